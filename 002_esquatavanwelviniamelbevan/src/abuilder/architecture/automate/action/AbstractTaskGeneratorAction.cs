@@ -1,0 +1,134 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization;
+    using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
+    using es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui;
+    using es.quatavan.welvinia.renvilor.properties;
+    using ikvm.@internal;
+    using java.awt;
+    using javax.swing;
+    using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
+
+    /// <summary>
+    /// Base for actions that first choose an agent type and then one task generator of the project;
+    /// the subclass acts on that generator in doTaskAction.
+    /// </summary>
+    [Serializable]
+    public abstract class AbstractTaskGeneratorAction : es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action.AbstractAutomateAgentTypeAction
+    {
+        /// <summary>
+        /// Selected task generator; null whenever a dialog was cancelled or the project has no
+        /// tasks, which makes doAgentAction do nothing.
+        /// </summary>
+        protected internal TaskGenerator task;
+        
+        [LineNumberTable(new byte[] { 65, 135 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AbstractTaskGeneratorAction(AgentBuilder agentBuilder) : base(agentBuilder)
+        {
+        }
+
+        protected internal abstract void doTaskAction();
+        
+        [LineNumberTable(new byte[] {
+            160, 93, 144, 102, 111, 103, 104, 103, 103, 108, 
+            140, 103, 102, 113, 168, 103, 108, 104, 137, 15, 
+            232, 70, 110, 137, 247, 73, 132, 142, 104, 194, 
+            103
+        })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal virtual bool showSelectTaskDialog(JMenuItem parent, java.util.List tasks)
+        {
+            // One-column form: label in row 0, combo box in row 1, stretched horizontally (fill 2)
+            // and anchored to the left edge (anchor 17).
+            JPanel panel = new JPanel(new GridBagLayout());
+            GridBagConstraints gridBagConstraints = new GridBagConstraints();
+            gridBagConstraints.insets = new Insets(5, 5, 5, 5);
+            gridBagConstraints.fill = 2;
+            gridBagConstraints.anchor = 17;
+            gridBagConstraints.gridy = 0;
+            gridBagConstraints.gridx = 0;
+            gridBagConstraints.weightx = 1.0;
+            gridBagConstraints.weighty = 1.0;
+            DoubleResourceBundle localizedResources = this.getLocalizedResources();
+            JLabel jLabel = new JLabel();
+            jLabel.setText(localizedResources.getValue("SELECT_TASK_DIALOG_MESSAGE"));
+            panel.add(jLabel, gridBagConstraints);
+            JComboBox jComboBox = new JComboBox();
+            jComboBox.setRenderer((ListCellRenderer)new ClassGeneratorListCellRenderer());
+            int size = tasks.size();
+            for (int num = 0; num < size; num++)
+            {
+                jComboBox.addItem(tasks.@get(num));
+            }
+            gridBagConstraints.gridy++;
+            panel.add(jComboBox, gridBagConstraints);
+            // OK/Cancel dialog (2) with no icon (-1); only a return of 0 (OK) takes the selected
+            // item, while closing the window counts as a cancel.
+            if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_TASK_DIALOG_TITLE"), 2, -1) == 0)
+            {
+                this.setTaskGenerator((TaskGenerator)jComboBox.getSelectedItem());
+                return true;
+            }
+            // Clear the selection so an earlier choice is never reused.
+            this.setTaskGenerator(null);
+            return false;
+        }
+
+        public virtual void setTaskGenerator(TaskGenerator task)
+        {
+            this.task = task;
+        }
+        
+        [LineNumberTable(new byte[] {
+            102, 141, 113, 139, 138, 194, 103, 226, 69, 103, 
+            254, 72, 103, 103, 226, 69, 103
+        })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal override bool showSelectAgentDialog(JMenuItem parent, java.util.List agents)
+        {
+            // The task list is read only after an agent type has been chosen.
+            if (base.showSelectAgentDialog(parent, agents))
+            {
+                java.util.List tasks = this.agent.getProjectGenerator().getTasks();
+                // With no task generators the user is told so and both selections are cleared.
+                if (tasks != null && !tasks.isEmpty())
+                {
+                    if (this.showSelectTaskDialog(parent, tasks))
+                    {
+                        return true;
+                    }
+                    // A cancelled task choice also undoes the agent type choice.
+                    base.setAutomateAgentType(null);
+                    return false;
+                }
+                DoubleResourceBundle localizedResources = this.getLocalizedResources();
+                JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_TASKS_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_TASKS_DIALOG_TITLE"), -1);
+                this.setTaskGenerator(null);
+                base.setAutomateAgentType(null);
+                return false;
+            }
+            this.setTaskGenerator(null);
+            return false;
+        }
+        
+        [LineNumberTable(new byte[] {
+            160, 154, 136, 166
+        })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal override void doAgentAction()
+        {
+            // Null after any cancelled or empty selection; no edit is made then.
+            if (this.task != null)
+            {
+                this.doTaskAction();
+            }
+        }
+        
+        protected AbstractTaskGeneratorAction(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+{
+	/// <summary>
+	/// The fallback edge of a DecisionNode, stored apart from its out edges.
+	/// </summary>
+	public class DefaultEdge : ConstraintsEdge
+	{
+	}
+}

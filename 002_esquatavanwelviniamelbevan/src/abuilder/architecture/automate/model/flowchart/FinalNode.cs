@@ -1,0 +1,11 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+{
+
+	/// <summary>
+	/// An end node: it takes incoming edges but has no outgoing ones.
+	/// </summary>
+	public class FinalNode : DefaultMultipleInputNode
+	{
+	}
+
+}

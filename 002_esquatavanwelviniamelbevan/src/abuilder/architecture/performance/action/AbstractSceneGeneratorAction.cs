@@ -1,0 +1,131 @@
+using System;
+using System.Runtime.Serialization;
+using ikvm.@internal;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using es.quatavan.welvinia.melbevan.abuilder.action;
+using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
+using es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui;
+using es.quatavan.welvinia.renvilor.properties;
+using javax.swing;
+using java.awt;
+using java.awt.@event;
+
+namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
+{
+	/// <summary>
+	/// Base for actions that act on one scene generator chosen after an agent. The chosen scene is
+	/// kept in a field so the selection dialogs and doSceneAction can share it.
+	/// </summary>
+	[Serializable]
+	public abstract class AbstractSceneGeneratorAction : AbstractPerformanceAgentTypeAction
+	{
+		[LineNumberTable(new byte[] { 160, 93, 144, 102, 111, 103, 104, 103, 103, 108, 140, 103, 102, 113, 168, 103, 108, 104, 137, 15, 232, 70, 110, 137, 247, 73, 132, 142, 104, 194, 103 })]
+		protected internal virtual bool showSelectSceneDialog(JMenuItem parent, java.util.List scenes)
+		{
+			JPanel jPanel = new JPanel(new GridBagLayout());
+			GridBagConstraints gridBagConstraints = new GridBagConstraints();
+			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
+			gridBagConstraints.fill = 2;
+			gridBagConstraints.anchor = 17;
+			gridBagConstraints.gridy = 0;
+			gridBagConstraints.gridx = 0;
+			gridBagConstraints.weightx = 1f;
+			gridBagConstraints.weighty = 1f;
+			DoubleResourceBundle localizedResources = getLocalizedResources();
+			JLabel jLabel = new JLabel();
+			jLabel.setText(localizedResources.getValue("SELECT_SCENE_DIALOG_MESSAGE"));
+			jPanel.add(jLabel, gridBagConstraints);
+			JComboBox jComboBox = new JComboBox();
+			jComboBox.setRenderer(new ClassGeneratorListCellRenderer());
+			// Every scene in the list becomes a combo entry, in list order; the first one is
+			// preselected, so OK with no change picks it.
+			int num = scenes.size();
+			for (int i = 0; i < num; i++)
+			{
+				jComboBox.addItem(scenes.get(i));
+			}
+			gridBagConstraints.gridy++;
+			jPanel.add(jComboBox, gridBagConstraints);
+			// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; a return of
+			// 0 means OK, while Cancel or closing the dialog gives other values.
+			int num2 = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), 2, -1, null);
+			if (num2 == 0)
+			{
+				SceneGenerator sceneGenerator = (SceneGenerator)jComboBox.getSelectedItem();
+				setSceneGenerator(sceneGenerator);
+				return true;
+			}
+			// Clearing the scene on cancel makes doAgentAction skip doSceneAction instead of
+			// reusing a scene left from an earlier run.
+			setSceneGenerator(null);
+			return false;
+		}
+
+		[LineNumberTable(new byte[] { 102, 141, 113, 139, 138, 194, 103, 226, 69, 103, 254, 72, 103, 103, 226, 69, 103 })]
+		protected internal override bool showSelectAgentDialog(JMenuItem parent, java.util.List agents)
+		{
+			// Agent, then scene: each step that fails or is cancelled clears the selections made
+			// so far, so no stale agent or scene survives into doAgentAction.
+			if (base.showSelectAgentDialog(parent, agents))
+			{
+				java.util.List scenes = this.agent.getProjectGenerator().getScenes();
+				// A null or empty scene list leads to a notice instead of an empty dialog, where
+				// OK would select nothing.
+				if (scenes != null && !scenes.isEmpty())
+				{
+					if (this.showSelectSceneDialog(parent, scenes))
+					{
+						return true;
+					}
+					this.setPerformanceAgentType(null);
+					return false;
+				}
+				else
+				{
+					DoubleResourceBundle localizedResources = this.getLocalizedResources();
+					JOptionPane.showMessageDialog((Component)parent, (object)localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), -1, (Icon)null);
+					this.setSceneGenerator(null);
+					this.setPerformanceAgentType(null);
+					return false;
+				}
+			}
+			else
+			{
+				this.setSceneGenerator(null);
+				return false;
+			}
+		}
+
+		public virtual void setSceneGenerator(SceneGenerator scene)
+		{
+			this.scene = scene;
+		}
+
+		[LineNumberTable(new byte[] { 65, 135 })]
+		public AbstractSceneGeneratorAction(AgentBuilder agentBuilder)
+			: base(agentBuilder)
+		{
+		}
+
+		[LineNumberTable(new byte[] { 160, 154, 136, 166 })]
+		protected internal override void doAgentAction()
+		{
+			// Runs only after a scene was selected; with no selection the action does nothing.
+			if (this.scene != null)
+			{
+				this.doSceneAction();
+			}
+		}
+
+		protected internal abstract void doSceneAction();
+
+		[HideFromJava]
+		protected AbstractSceneGeneratorAction(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		protected internal SceneGenerator scene;
+	}
+}

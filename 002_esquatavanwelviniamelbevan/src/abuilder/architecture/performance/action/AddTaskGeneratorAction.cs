@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.Serialization;
+using ikvm.@internal;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
+using es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo;
+
+namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
+{
+	[Serializable]
+	public class AddTaskGeneratorAction : AbstractPerformanceAgentTypeAction
+	{
+		[LineNumberTable(new byte[] { 34, 135 })]
+		public AddTaskGeneratorAction(AgentBuilder agentBuilder)
+			: base(agentBuilder)
+		{
+		}
+
+		[LineNumberTable(new byte[] { 51, 214, 102, 136 })]
+		protected internal override void doAgentAction()
+		{
+			// A new, empty task generator is created for each run and applied at once with doEdit.
+			AddTaskGeneratorUndoableEdit undoableEdit = new AddTaskGeneratorUndoableEdit(this.agent.getProjectGenerator(), new TaskGenerator());
+			undoableEdit.doEdit();
+			// The edit is recorded only after doEdit has run, so undo reverses a change already
+			// made.
+			this.addEdit(undoableEdit);
+		}
+
+		[HideFromJava]
+		protected AddTaskGeneratorAction(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+	}
+}

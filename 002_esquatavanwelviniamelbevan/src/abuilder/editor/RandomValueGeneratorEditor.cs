@@ -1,0 +1,567 @@
+using System;
+using java.lang;
+using java.util;
+using ikvm.extensions;
+using ikvm.runtime;
+using es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool;
+using es.quatavan.welvinia.melbevan.ameli.dummy;
+using es.quatavan.welvinia.melbevan.ameli.services;
+using java.beans;
+using java.awt;
+using java.io;
+using java.net;
+using java.text;
+using javax.swing;
+using java.awt.@event;
+using org.apache.log4j;
+using javax.swing.undo;
+using javax.swing.border;
+using javax.swing.table;
+using System.Collections;
+using es.quatavan.welvinia.melbevan.ameli.common;
+using es.quatavan.welvinia.melbevan.ameli.configuration;
+using es.quatavan.welvinia.melbevan.ameli.institution;
+using es.quatavan.welvinia.melbevan.abuilder.tree;
+using es.quatavan.welvinia.melbevan.ameli.common.id;
+using es.quatavan.welvinia.melbevan.abuilder.undo;
+using es.quatavan.welvinia.melbevan.abuilder.icon;
+using es.quatavan.welvinia.melbevan.ameli.common.generator;
+using es.quatavan.welvinia.melbevan.abuilder.dialog;
+using es.quatavan.welvinia.melbevan.abuilder.model;
+using es.quatavan.welvinia.melbevan.abuilder.formatter;
+namespace es.quatavan.welvinia.melbevan.abuilder.editor{
+/// <summary>
+/// Editor for the lower and upper bounds of a random numeric generator. Each text field commits its
+/// value on Enter or when focus is lost, and each change becomes an undoable edit.
+/// </summary>
+[System.Serializable][IKVM.Attributes.ImplementsAttribute(new string[]{"java.awt.event.ActionListener", "java.awt.event.FocusListener"})]
+public class RandomValueGeneratorEditor:AbstractABuilderPanelEditor,java.awt.@event.ActionListener,java.util.EventListener,java.awt.@event.FocusListener{
+// These indices are the child positions fixed by buildComponents; getComponent calls rely on this
+// exact insertion order.
+protected internal const int LOWER_LABEL = 0;
+protected internal const int LOWER_TEXT_FIELD = 1;
+protected internal const int UPPER_LABEL = 2;
+protected internal const int UPPER_TEXT_FIELD = 3;
+protected internal es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator model;
+/*
+Instance the panel.<p>
+*/
+public RandomValueGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator platform):base(agentBuilder, (object)platform){}
+/*
+Stop editing the lower value.<p>
+*/
+public virtual bool stopEditingLowerValue(){
+    if(this.model != null){
+        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)1);
+        // Double.valueOf throws NumberFormatException when the text is not a number, and that
+        // exception is not caught here. Text such as "1e3" parses to 1000.0.
+        double value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        double oldValue = (double)this.model.getLowerValue();
+        // Leaving the field with the value unchanged records no edit and fires no event.
+        if(oldValue != value){
+            es.quatavan.welvinia.melbevan.abuilder.undo.LowerRandomUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.LowerRandomUndoableEdit(this.model,value);
+            // The model changes before the edit is recorded and the listeners are notified with
+            // both the old and the new value.
+            edit.doEdit();
+            this.addEdit((javax.swing.undo.UndoableEdit)edit);
+            this.fireModelChanged((string)"lower", (object)new java.lang.Double(oldValue), (object)new java.lang.Double(value));
+            return true;
+        }
+        return false;
+    }
+    return false;
+}
+/*
+Stop editing the upper value.<p>
+*/
+public virtual bool stopEditingUpperValue(){
+    if(this.model != null){
+        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)3);
+        // Same parsing rules as the lower bound; nothing here checks that the upper bound is at
+        // least the lower bound.
+        double value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        double oldValue = (double)this.model.getUpperValue();
+        if(oldValue != value){
+            es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit(this.model,value);
+            edit.doEdit();
+            this.addEdit((javax.swing.undo.UndoableEdit)edit);
+            this.fireModelChanged((string)"upper", (object)new java.lang.Double(oldValue), (object)new java.lang.Double(value));
+            return true;
+        }
+        return false;
+    }
+    return false;
+}
+protected internal override void buildComponents(){
+    java.awt.GridBagConstraints constraints = new java.awt.GridBagConstraints();
+    constraints.insets = new java.awt.Insets((int)5,(int)5,(int)5,(int)5);
+    constraints.anchor = java.awt.GridBagConstraints.WEST;
+    constraints.fill = java.awt.GridBagConstraints.NONE;
+    constraints.gridy = (int)0;
+    constraints.gridx = (int)0;
+    constraints.weightx = ((float)0);
+    constraints.weighty = ((float)0);
+    constraints.gridwidth = (int)1;
+    // The components must be added with explicit indices 0 to 3 in this order, because localize,
+    // setModel and the listeners look them up by position.
+    this.add((java.awt.Component)new javax.swing.JLabel(),(object)constraints,(int)0);
+    javax.swing.JTextField textField = new javax.swing.JTextField();
+    textField.addActionListener((java.awt.@event.ActionListener)this);
+    textField.addFocusListener((java.awt.@event.FocusListener)this);
+    constraints.gridx++;
+    constraints.weightx = ((float)1);
+    constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+    // REMAINDER makes the text field end its row, so the next label starts a new line.
+    constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
+    this.add((java.awt.Component)textField,(object)constraints,(int)1);
+    constraints.gridy++;
+    constraints.gridx = (int)0;
+    constraints.weightx = ((float)0);
+    constraints.fill = java.awt.GridBagConstraints.NONE;
+    constraints.gridwidth = (int)1;
+    this.add((java.awt.Component)new javax.swing.JLabel(),(object)constraints,(int)2);
+    javax.swing.JTextField upperTextField = new javax.swing.JTextField();
+    upperTextField.addActionListener((java.awt.@event.ActionListener)this);
+    upperTextField.addFocusListener((java.awt.@event.FocusListener)this);
+    constraints.gridx++;
+    constraints.weightx = ((float)1);
+    constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+    constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
+    this.add((java.awt.Component)upperTextField,(object)constraints,(int)3);
+}
+protected internal override void localize(es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n){
+    javax.swing.JLabel label = (javax.swing.JLabel)this.getComponent((int)0);
+    label.setText((string)l10n.getValue((string)"LOWER_TEXT"));
+    label.setToolTipText((string)l10n.getValue((string)"LOWER_TOOL_TIP_TEXT"));
+    javax.swing.JLabel upperLabel = (javax.swing.JLabel)this.getComponent((int)2);
+    upperLabel.setText((string)l10n.getValue((string)"UPPER_TEXT"));
+    upperLabel.setToolTipText((string)l10n.getValue((string)"UPPER_TOOL_TIP_TEXT"));
+}
+// The field is assigned before base.setModel so that it is already set by the time the text fields
+// are refreshed.
+public override void setModel(object model){
+    this.model = (es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator)model;
+    base.setModel((object)model);
+    javax.swing.JTextField lower = (javax.swing.JTextField)this.getComponent((int)1);
+    javax.swing.JTextField upper = (javax.swing.JTextField)this.getComponent((int)3);
+    if(this.model == null){
+        // With no model both fields show "0.0", and edits to them are ignored because the stop
+        // methods check for a null model.
+        lower.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)((float)0))));
+        upper.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)((float)0))));
+    }else{
+        lower.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)this.model.getLowerValue())));
+        upper.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)this.model.getUpperValue())));
+    }
+}
+// Commits both bounds in a fixed order, lower then upper. The result is true whenever a model
+// exists, even if nothing changed.
+public override bool stopEditing(){
+    if(this.model != null){
+        stopEditingLowerValue();
+        stopEditingUpperValue();
+        return true;
+    }
+    return false;
+}
+// Enter in either text field commits only that field; events from any other source are only
+// logged.
+public virtual void actionPerformed(java.awt.@event.ActionEvent @event){
+    object obj = ((java.util.EventObject)@event).getSource();
+    if(obj == (object)this.getComponent((int)1)){
+        this.stopEditingLowerValue();
+    }else if(obj == (object)this.getComponent((int)3)){
+        this.stopEditingUpperValue();
+    }else{
+        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+        if(logger.isEnabledFor(org.apache.log4j.Level.WARN)){
+            logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+        }
+    }
+}
+public virtual void focusGained(java.awt.@event.FocusEvent @event){
+}
+// Losing focus commits the value the same way Enter does, so typed text is not lost when the user
+// clicks elsewhere.
+public virtual void focusLost(java.awt.@event.FocusEvent @event){
+    object obj = ((java.util.EventObject)@event).getSource();
+    if(obj == (object)this.getComponent((int)1)){
+        this.stopEditingLowerValue();
+    }else if(obj == (object)this.getComponent((int)3)){
+        this.stopEditingUpperValue();
+    }else{
+        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+        if(logger.isEnabledFor(org.apache.log4j.Level.WARN)){
+            logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+        }
+    }
+}
+}
+}
+
+namespace es.quatavan.welvinia.melbevan.abuilder.editor{
+public class ServicePropertiesTablePanelModel:es.quatavan.welvinia.renvilor.gui.PropertiedButtonedTablePanelModel{
+protected internal const int SERVICE_COLUMN = 0;
+protected internal const int ARGUMENTS_COLUMN = 1;
+/*
+The agent builder whose undo manager records the edits.
+*/
+protected internal es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder;
+protected internal es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties model;
+protected internal javax.swing.DefaultCellEditor serviceClassEditor;
+protected internal javax.swing.DefaultCellEditor serviceArgumentsEditor;
+/*
+Build a service properties table panel model for the given element properties.<p>
+
+@param model the model element properties which show the service properties table
+*/
+public ServicePropertiesTablePanelModel(es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties model){
+    this.agentBuilder = agentBuilder;
+    this.model = model;
+    // The combo box is editable, so any class name may be typed; the items listed are only
+    // suggestions. The element-specific monitor class is listed first, and the two timer services
+    // are appended for every element kind.
+    javax.swing.JComboBox classes = new javax.swing.JComboBox();
+    classes.setEditable(true);
+    this.serviceClassEditor = new javax.swing.DefaultCellEditor(classes);
+    if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties){
+        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimplePlatformMonitor).TypeHandle).getName());
+        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgent).TypeHandle).getName());
+        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer).TypeHandle).getName());
+    }else if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.FederationProperties){
+        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleFederationMonitor).TypeHandle).getName());
+    }else if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties){
+        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleEInstitutionMonitor).TypeHandle).getName());
+    }
+    classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceSingleThread).TypeHandle).getName());
+    classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceMultipleThread).TypeHandle).getName());
+    this.serviceArgumentsEditor = new javax.swing.DefaultCellEditor(new javax.swing.JTextField());
+}
+/*
+Actions to set the service class name to the properties.<p>
+
+@param className the new service class name assigned
+@param row the element used to assigned the new service class name
+*/
+protected internal virtual void setServiceClass(string className, int row){
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    string cls = (string)service.getServiceClassName();
+    // The reference check is a fast path for identical strings, including both being null. A null
+    // new name against a non-null old one still records an edit. A non-null new name against a
+    // null old one reaches instancehelper_equals, which decides whether the names differ.
+    if((object)className != (object)cls){
+        if(className == null || !java.lang.String.instancehelper_equals(className,(object)cls)){
+            // The edit is applied through doEdit first and only then handed to the undo manager,
+            // so the model changes even when no agent builder is set and addEdit returns false.
+            es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceClassUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceClassUndoableEdit(cls,service,className);
+            edit.doEdit();
+            this.addEdit((javax.swing.undo.UndoableEdit)edit);
+        }
+    }
+}
+/*
+Actions to set the service arguments to the properties.<p>
+
+@param arguments the new service arguments assigned
+@param row the element used to assigned the new service arguments
+*/
+protected internal virtual void setServiceArguments(string arguments, int row){
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    string[] arg = (string[])service.getArgs();
+    java.util.ArrayList list = new java.util.ArrayList();
+    // Only one leading "[" and one trailing "]" are stripped, so the list text shown by
+    // getCellValue, such as "[x, y]", parses back to the same array.
+    if(!java.lang.String.instancehelper_equals("",(object)arguments)){
+        if(java.lang.String.instancehelper_startsWith(arguments,"[")){
+            arguments = java.lang.String.instancehelper_substring(arguments,(int)1);
+        }
+        if(java.lang.String.instancehelper_endsWith(arguments,"]")){
+            arguments = java.lang.String.instancehelper_substring(arguments,(int)0,java.lang.String.instancehelper_length(arguments) - ((int)1));
+        }
+        // The character code 44 is the comma separator, and each piece before it is trimmed before
+        // it is stored.
+        int index = (int)java.lang.String.instancehelper_indexOf(arguments,(int)44);
+        while(index != -1){
+            list.add((object)java.lang.String.instancehelper_trim(java.lang.String.instancehelper_substring(arguments,(int)0,index)));
+            arguments = java.lang.String.instancehelper_substring(arguments,index + ((int)1));
+            index = (int)java.lang.String.instancehelper_indexOf(arguments,(int)44);
+        }
+        // After the last comma, text that is left over becomes the final element only when it is
+        // non-empty, so "a," yields just {"a"}.
+        if(java.lang.String.instancehelper_length(arguments) != 0){
+            list.add((object)java.lang.String.instancehelper_trim(arguments));
+        }
+    }
+    string[] newArguments = new string[list.size()];
+    newArguments = (string[])list.toArray((object[])newArguments);
+    // Arrays.equals compares element by element, so re-entering the same argument text records no
+    // undo edit. A stored null and an empty input differ (null vs length 0), so such a pair still
+    // records one.
+    if(newArguments != arg && !java.util.Arrays.equals((object[])newArguments,(object[])arg)){
+        es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceArgumentsUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceArgumentsUndoableEdit(arg,service,newArguments);
+        edit.doEdit();
+        this.addEdit((javax.swing.undo.UndoableEdit)edit);
+    }
+}
+/*
+Check the edit and to do it on the undo manager.<p>
+
+@param edit the undoable edit information
+*/
+protected internal virtual bool addEdit(javax.swing.undo.UndoableEdit edit){
+    // Without an agent builder there is no undo manager, so the edit is not recorded and false is
+    // returned.
+    if(this.agentBuilder != null){
+        es.quatavan.welvinia.melbevan.abuilder.undo.ABuilderUndoManager undoManager = (es.quatavan.welvinia.melbevan.abuilder.undo.ABuilderUndoManager)this.agentBuilder.getUndoManager();
+        return undoManager.addEdit(edit);
+    }
+    return false;
+}
+/*
+Gets the number of rows in the model.
+
+@return the number of rows in the model
+@see #getColumnCount
+*/
+public override int getRowCount(){
+    // A null model shows an empty table instead of failing.
+    if(this.model == null){
+        return (int)0;
+    }
+    return (int)this.model.getServicesCount();
+}
+/*
+Returns true if the cell at <code>rowIndex</code> and
+     * <code>columnIndex</code>
+     * is editable.  Otherwise, setValueAt on the cell will not change
+     * the value of that cell.
+     *
+     * @param rowIndex the row whose value to be queried
+     * @param columnIndex the column whose value to be queried
+
+     * @return true if the cell is editable
+     * @see #setValueAt
+*/
+public override bool isCellEditable(int row, int column){
+    // checkCell is called for its bounds check only; every in-range cell is editable.
+    this.checkCell((int)row,(int)column);
+    return true;
+}
+/*
+Defines an object that is able to edit the cells in the given column.
+ *
+ * @param column the desired column in the table
+ * @return the editor object in the given column
+*/
+public override javax.swing.table.TableCellEditor getColumnEditor(int column){
+    switch(column){
+        case (int)0:
+            return (javax.swing.table.TableCellEditor)this.serviceClassEditor;
+        case (int)1:
+            return (javax.swing.table.TableCellEditor)this.serviceArgumentsEditor;
+    }
+    // Columns beyond the two service columns fall back to the base editor.
+    return (javax.swing.table.TableCellEditor)base.getColumnEditor((int)column);
+}
+/*
+Returns the value for the cell at <code>rowIndex</code> and
+     * <code>columnIndex</code>.
+     *
+     * @param rowIndex the row whose value is to be queried
+     * @param columnIndex the column whose value is to be queried
+     * @return the value Object at the specified cell
+*/
+public override object getCellValue(int row, int column){
+    this.checkCell((int)row,(int)column);
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    switch(column){
+        case (int)0:
+            {
+                string className = (string)service.getServiceClassName();
+                if(className == null){
+                    // A null class name is shown as localized placeholder text. If that text is
+                    // committed unchanged, setCellValue passes it on as a class name.
+                    return (object)this.properties.getValue("NO_SERVICE_DEFINED");
+                }
+                return (object)className;
+            }
+        case (int)1:
+            {
+                string[] arguments = (string[])service.getArgs();
+                if(arguments == null){
+                    return (object)this.properties.getValue("NO_ARGUMENTS_DEFINED");
+                }
+                // Arrays.asList(...).toString() renders as "[a, b]". setServiceArguments strips
+                // these brackets, so the cell text survives an edit round trip.
+                return (object)java.lang.Object.instancehelper_toString((object)java.util.Arrays.asList((object[])arguments));
+            }
+    }
+    return null;
+}
+/*
+Sets the value in the cell at <code>columnIndex</code> and
+     * <code>rowIndex</code> to <code>aValue</code>.
+     *
+     * @param value the new value
+     * @param row the row whose value is to be changed
+    * @param column the column whose value is to be changed
+*/
+public override void setCellValue(object value, int row, int column){
+    this.checkCell((int)row,(int)column);
+    switch(column){
+        case (int)0:
+            // Values that are not strings are ignored silently, and strings are trimmed before
+            // use, so surrounding spaces never reach the model.
+            if(value is string){
+                string val = (string)java.lang.String.instancehelper_trim((string)value);
+                this.setServiceClass(val,(int)row);
+            }
+            break;
+        case (int)1:
+            if(value is string){
+                string val = (string)java.lang.String.instancehelper_trim((string)value);
+                this.setServiceArguments(val,(int)row);
+            }
+            break;
+    }
+}
+/*
+Adds a new empty service to the model.
+*/
+public override void addRow(){
+    // A blank ServiceProperties is inserted through an undoable edit, so adding a row can be
+    // undone.
+    es.quatavan.welvinia.melbevan.abuilder.undo.InsertServiceUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.InsertServiceUndoableEdit(this.model,new es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties());
+    edit.doEdit();
+    this.addEdit((javax.swing.undo.UndoableEdit)edit);
+}
+/*
+Removes the service at the given row from the model.
+ *
+ * @param row the row to remove
+*/
+public override void removeRow(int row){
+    // The row is validated before the service is looked up, so an out-of-range row fails before
+    // any edit is created.
+    this.checkRow((int)row);
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties serv = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    es.quatavan.welvinia.melbevan.abuilder.undo.RemoveServiceUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.RemoveServiceUndoableEdit(this.model,serv);
+    edit.doEdit();
+    this.addEdit((javax.swing.undo.UndoableEdit)edit);
+}
+}
+}
+
+namespace es.quatavan.welvinia.melbevan.abuilder.formatter{
+/// <summary>
+/// Renders each population generator by the name of its agent type. Values of any other type are
+/// rejected.
+/// </summary>
+[System.Serializable]public class AgentPopulationGeneratorListCellRenderer:javax.swing.DefaultListCellRenderer{
+/*
+Constructs a default list cell renderer object.
+    */
+public AgentPopulationGeneratorListCellRenderer():base(){}
+public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, object value, int index, bool isSelected, bool cellHasFocus){
+    int selected = isSelected ? 1 : 0;
+    int focused = cellHasFocus ? 1 : 0;
+    // A null value is allowed and renders as an empty cell; any other foreign type throws
+    // IllegalArgumentException.
+    if(value != null && !(value is AgentPopulationGenerator)){
+        string message = (string)new java.lang.StringBuilder().append("The value '").append((object)value).append("' is not a AgentPopulationGenerator object.").toString();
+        throw new java.lang.IllegalArgumentException((string)message);
+    }
+    // The base call applies the selection and focus colours, and the text set afterwards overrides
+    // its default text.
+    base.getListCellRendererComponent((javax.swing.JList)list,(object)value,(int)index,(bool)(selected != 0),(bool)(focused != 0));
+    if(value == null){
+        this.setText((string)"");
+    }else{
+        string name = null;
+        AgentPopulationGenerator apg = (AgentPopulationGenerator)value;
+        ABuilderAgentType type = (ABuilderAgentType)apg.getAgentType();
+        if(type != null){
+            name = (string)((es.quatavan.welvinia.melbevan.common.model.Named)type).getName();
+        }
+        // Without an agent type or name the label falls back to the list index, for example
+        // "AgentPopulationGenerator -- 2".
+        if(name == null){
+            this.setText((string)new java.lang.StringBuilder().append("AgentPopulationGenerator -- ").append((int)index).toString());
+        }else{
+            this.setText((string)name);
+        }
+    }
+    return (java.awt.Component)this;
+}
+}
+}
+
+namespace es.quatavan.welvinia.melbevan.abuilder.formatter{
+/// <summary>
+/// Renders a property value generator as its name plus, for the default kind, a short summary of
+/// its value generator.
+/// </summary>
+[System.Serializable]public class PropertyValueGeneratorListCellRenderer:javax.swing.DefaultListCellRenderer{
+/*
+Constructs a default list cell renderer object.
+    */
+public PropertyValueGeneratorListCellRenderer():base(){}
+public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, object value, int index, bool isSelected, bool cellHasFocus){
+    int selected = isSelected ? 1 : 0;
+    int focused = cellHasFocus ? 1 : 0;
+    if(value != null && !(value is es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator)){
+        string message = (string)new java.lang.StringBuilder().append("The value '").append((object)value).append("' is not a property value generator object.").toString();
+        throw new java.lang.IllegalArgumentException((string)message);
+    }
+    base.getListCellRendererComponent((javax.swing.JList)list,(object)value,(int)index,(bool)(selected != 0),(bool)(focused != 0));
+    if(value == null){
+        this.setText((string)"");
+        return (java.awt.Component)this;
+    }
+    es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator apg = (es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator)value;
+    java.lang.StringBuffer buffer = new java.lang.StringBuffer();
+    string name = (string)((es.quatavan.welvinia.melbevan.common.model.Named)apg).getName();
+    if(name != null){
+        buffer.append((string)name);
+    }
+    // Only the default kind gets the " : " suffix; other generators show just their name, or
+    // nothing if the name is null.
+    if((object)apg is es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator){
+        es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator dpv = (es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator)(object)apg;
+        buffer.append((string)" : ");
+        es.quatavan.welvinia.melbevan.ameli.common.generator.ValueGenerator cvc = (es.quatavan.welvinia.melbevan.ameli.common.generator.ValueGenerator)dpv.getProperties();
+        if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator cnvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator)(object)cvc;
+            buffer.append((string)"Constant(");
+            // Examples: "speed : Constant(3.0)", "speed : Random(1.0, 5.0)", "speed : Normal(10.0,
+            // 2.0)".
+            buffer.append(cnvg.getConstantValue());
+            buffer.append((string)")");
+        }else if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator rvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator)(object)cvc;
+            buffer.append((string)"Random(");
+            buffer.append(rvg.getLowerValue());
+            buffer.append((string)", ");
+            buffer.append(rvg.getUpperValue());
+            buffer.append((string)")");
+        }else if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator nvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator)(object)cvc;
+            buffer.append((string)"Normal(");
+            buffer.append(nvg.getMeanValue());
+            buffer.append((string)", ");
+            buffer.append(nvg.getDeviationValue());
+            buffer.append((string)")");
+        }else if(cvc != null){
+            // For an unknown generator, the text after the last '.' (code 46) in the class name is
+            // shown, such as "MyGenerator" for "a.b.MyGenerator". A null generator leaves only
+            // "name : ".
+            string nameValue = (string)java.lang.Object.instancehelper_getClass((object)cvc).getName();
+            nameValue = (string)java.lang.String.instancehelper_substring(nameValue,(int)java.lang.String.instancehelper_lastIndexOf(nameValue,(int)46) + ((int)1));
+            buffer.append((string)nameValue);
+        }
+    }
+    this.setText((string)buffer.toString());
+    return (java.awt.Component)this;
+}
+}
+}

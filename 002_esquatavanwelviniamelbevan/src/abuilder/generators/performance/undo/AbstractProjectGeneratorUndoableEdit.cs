@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+
+namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
+{
+	/// <summary>
+	/// Base for undoable edits whose target is a ProjectGenerator. The typed model field mirrors
+	/// the base model and must be kept in step with it.
+	/// </summary>
+	[Serializable]
+	abstract public class AbstractProjectGeneratorUndoableEdit : es.quatavan.welvinia.renvilor.app.AbstractModelUndoableEdit
+	{
+		protected internal ProjectGenerator model;
+
+		[LineNumberTable(new byte[] { 56, 135 })]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal AbstractProjectGeneratorUndoableEdit(ProjectGenerator model)
+			: base((object)model)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 43, 135 })]
+		protected internal AbstractProjectGeneratorUndoableEdit()
+			: this((ProjectGenerator)null)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 77, 108, 135 })]
+		public override void setModel(object model)
+		{
+			// Set the typed field before calling base, so both views agree; a non-ProjectGenerator
+			// argument throws InvalidCastException here.
+			this.model = (ProjectGenerator)model;
+			base.setModel(model);
+		}
+
+		[HideFromJava]
+		protected AbstractProjectGeneratorUndoableEdit(global::System.Runtime.Serialization.SerializationInfo A_1, global::System.Runtime.Serialization.StreamingContext A_2)
+			: base(A_1, A_2)
+		{
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using ikvm.lang;
+
+
+namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
+{
+	/// <summary>
+	/// Menu action for one exception node. The node is captured when the menu is built, so the
+	/// action targets the node that was right-clicked.
+	/// </summary>
+	[Modifiers(Modifiers.Super)]
+	[InnerClass((string) null, 0)]
+	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildEditExceptionNodeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExceptionNode;)Ljavax.swing.JMenuItem;")]
+	[Implements(new string[]
+	{
+		"java.awt.event.ActionListener"
+	})]
+	[SourceFile("SceneActionsGraphMouseController.java")]
+	internal sealed class EditExceptionNodeActionListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
+	{
+		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
+		internal es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExceptionNode node;
+
+		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
+		internal SceneActionsGraphMouseController owner;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(873)]
+		internal EditExceptionNodeActionListener(SceneActionsGraphMouseController mouseController, es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExceptionNode exceptionNode)
+		{
+			owner = mouseController;
+			// The node is fixed for the life of this listener. A new menu must be built to act on
+			// a different node.
+			node = exceptionNode;
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			162, 254, 145
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void actionPerformed(java.awt.@event.ActionEvent e)
+		{
+			// Editing is handed to the controller, which owns the dialog and the model update.
+			owner.editExceptionNode(node);
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using ikvm.lang;
+
+
+namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
+{
+	/// <summary>
+	/// Menu action for one status constraints edge. The edge is captured when the menu is built, so
+	/// the action always targets the edge that was right-clicked, even if the selection changes
+	/// before the click.
+	/// </summary>
+	[Modifiers(Modifiers.Super)]
+	[InnerClass((string) null, 0)]
+	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildEditStatusConstraintsEdgeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge;)Ljavax.swing.JMenuItem;")]
+	[Implements(new string[]
+	{
+		"java.awt.event.ActionListener"
+	})]
+	[SourceFile("SceneActionsGraphMouseController.java")]
+	internal sealed class EditStatusConstraintsEdgeActionListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
+	{
+		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
+		internal es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge edge;
+
+		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
+		internal SceneActionsGraphMouseController owner;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(912)]
+		internal EditStatusConstraintsEdgeActionListener(SceneActionsGraphMouseController mouseController, es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge constraintsEdge)
+		{
+			owner = mouseController;
+			// The edge is fixed for the life of this listener. A new menu must be built to act on
+			// a different edge.
+			edge = constraintsEdge;
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			163, 37, 145
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void actionPerformed(java.awt.@event.ActionEvent e)
+		{
+			// Editing is handed to the controller, which owns the dialog and the model update.
+			owner.editStatusConstraintsEdge(edge);
+		}
+	}
+}

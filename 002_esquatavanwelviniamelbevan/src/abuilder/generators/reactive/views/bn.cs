@@ -1,0 +1,34 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
+{
+	using System.Runtime.CompilerServices;
+	using IKVM.Attributes;
+
+    /// <summary>
+    /// Listener for the toggle button that switches the editor into adding final nodes; each click
+    /// goes through the view's controller.
+    /// </summary>
+    [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddFinalNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
+    sealed internal class bn : java.lang.Object, java.awt.@event.ActionListener
+    {
+
+        [LineNumberTable(492)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal bn(SceneActionsGraphView view)
+        {
+            // The view is stored once here and read on every click, so it must not be null.
+            graphView = view;
+        }
+
+        [LineNumberTable(new byte[] {161, 125, 144})]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void actionPerformed(java.awt.@event.ActionEvent actionEvent)
+        {
+            // Only changes the controller's mode; a node is added later, when the user acts on the
+            // graph.
+            graphView.controller.setAddFinalNodeMode();
+        }
+
+        [Modifiers(Modifiers.Synthetic | Modifiers.Final)]
+        internal SceneActionsGraphView graphView;
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Runtime.Serialization;
+using System.Security;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using java.lang;
+
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
+{
+	/// <summary>
+	/// Task node whose label appends the model's platform, federation and institution to the base
+	/// label.
+	/// </summary>
+	[Serializable]
+	public class MainTaskTreeNode : TaskTreeNode
+	{
+		protected internal MainTaskModel model;
+
+		[LineNumberTable(new byte[]
+		{
+			30, 105, 103
+		})]
+		public MainTaskTreeNode(MainTaskModel model)
+			: base(model)
+		{
+			this.model = model;
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			44,
+			103,
+			106,
+			102,
+			127,
+			2,
+			127,
+			12,
+			127,
+			12
+		})]
+		public override string toString()
+		{
+			string text = base.toString();
+			// With no model the base label is returned unchanged, so a node built with null still
+			// renders.
+			if (this.model == null)
+			{
+				return text;
+			}
+			string text2 = "";
+			text2 = new StringBuilder().append(text2).append(this.model.getPlatform()).toString();
+			text2 = new StringBuilder().append(text2).append(":").append(this.model.getFederation()).toString();
+			text2 = new StringBuilder().append(text2).append(":").append(this.model.getEInstitution()).toString();
+			return new StringBuilder().append(text).append(":").append(text2).toString();
+		}
+
+		[HideFromJava]
+		protected MainTaskTreeNode(SerializationInfo A_0, StreamingContext A_1)
+			: base(A_0, A_1)
+		{
+		}
+	}
+}

@@ -1,0 +1,182 @@
+using System;
+
+namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
+{
+	
+	
+	/// <summary>
+	/// Dialog that edits a node's named properties, one row per map key.
+	/// </summary>
+	public class NodePropertiesInputDialog
+		: AbstractContentElementInputDialog
+	{
+		protected internal override AbstractContentElementInputDialog.AbstractContentElementTableModel  buildTableModel()
+		{
+			return new NodePropertiesInputDialog.NodePropertiesElementTableModel(this);
+		}
+		
+		protected internal override void  setDialogContentElement(object nodeProperties)
+		{
+			this.nodeProperties = (java.util.Map) nodeProperties;
+			((NodePropertiesInputDialog.NodePropertiesElementTableModel) table.getModel()).upDateIndexes();
+		}
+		
+		protected internal override object  getDialogContentElement()
+		{
+			return nodeProperties;
+		}
+		
+		public NodePropertiesInputDialog()
+		{
+			properties.setGrandParent(new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractContentElementInputDialog).TypeHandle)));
+			nodeProperties = null;
+		}
+		
+		protected internal java.util.Map nodeProperties;
+		
+		/// <summary>
+		/// Table model mapping row numbers to property names.
+		/// </summary>
+		public class NodePropertiesElementTableModel : AbstractContentElementInputDialog.AbstractContentElementTableModel
+		{
+			protected internal java.util.Map rowPropertyRelations;
+			
+			internal NodePropertiesInputDialog dialog;
+			
+			public virtual void  upDateIndexes()
+			{
+				// Rows are numbered 0..n-1 in the map's key iteration order, which may differ
+				// after keys change.
+				rowPropertyRelations.clear();
+				bool flag1 = dialog.nodeProperties != null;
+				if (flag1)
+				{
+					java.util.Iterator propertyIterator = dialog.nodeProperties.keySet().iterator();
+					int num = 0;
+					while (true)
+					{
+						bool flag2 = !propertyIterator.hasNext();
+						if (flag2)
+						{
+							break;
+						}
+						string property = (string) propertyIterator.next();
+						rowPropertyRelations.put(new java.lang.Integer(num), property);
+						num++;
+					}
+				}
+				
+			}
+			
+			protected internal override object  getIdentifier(int row)
+			{
+				return rowPropertyRelations.get(new java.lang.Integer(row));
+			}
+			
+			public NodePropertiesElementTableModel(NodePropertiesInputDialog npid)
+				: base(npid)
+			{
+				dialog = npid;
+				rowPropertyRelations = new java.util.HashMap();
+				upDateIndexes();
+			}
+			
+			public override int getRowCount()
+			{
+				return rowPropertyRelations.size();
+			}
+			
+			protected internal override object  getValue(int row)
+			{
+				return dialog.nodeProperties.get(getIdentifier(row));
+			}
+			
+			/// <summary>
+			/// Renaming keeps the value and the row number; an existing key with the new name is
+			/// overwritten.
+			/// </summary>
+			protected internal override void  setIdentifier(object identifier, int row)
+			{
+				string text = (string) identifier;
+				string text2 = (string) getIdentifier(row);
+				bool tempBool2;
+				if (!text2.Equals((object) text))
+				{
+					tempBool2 = true;
+				}
+				else
+				{
+					tempBool2 = false;
+				}
+				bool flag1 = tempBool2;
+				if (flag1)
+				{
+					// text2 must not be null here; equality is called on it.
+					object obj = dialog.nodeProperties.remove(text2);
+					dialog.nodeProperties.put(text, obj);
+					rowPropertyRelations.put(new java.lang.Integer(row), text);
+					fireTableCellUpdated(row, 0);
+				}
+			}
+			
+			protected internal override void  setValue(object value, int row)
+			{
+				string val = (string) getIdentifier(row);
+				object obj = dialog.nodeProperties.get(val);
+				bool flag1 = obj != value;
+				if (flag1)
+				{
+					dialog.nodeProperties.put(val, value);
+					fireTableCellUpdated(row, 2);
+					bool flag2;
+					if (value == null || obj == null)
+					{
+						flag2 = false;
+					}
+					else
+					{
+						flag2 = object.ReferenceEquals(value.GetType(), obj.GetType());
+					}
+					bool flag3 = flag2;
+					if (!flag3)
+					{
+						fireTableCellUpdated(row, 1);
+					}
+				}
+			}
+			
+			public override void  addRow()
+			{
+				// Picks the first default name not already a key, trying 0, 1, 2 and so on.
+				int val = 0;
+				string val2 = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(val) });
+				while (true)
+				{
+					bool flag1 = !dialog.nodeProperties.containsKey(val2);
+					if (flag1)
+					{
+						break;
+					}
+					val++;
+					val2 = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(val) });
+				}
+				
+				// The new row goes after the existing ones, at index size before insertion.
+				int val3 = dialog.nodeProperties.size();
+				rowPropertyRelations.put(new java.lang.Integer(val3), val2);
+				dialog.nodeProperties.put(val2, null);
+				fireTableRowsInserted(val3, val3);
+			}
+			
+			public override void  removeRow(int row)
+			{
+				string val = (string) rowPropertyRelations.remove(new java.lang.Integer(row));
+				dialog.nodeProperties.remove(val);
+				// Indexes are rebuilt after removal so rows stay contiguous, and the whole table
+				// is refreshed.
+				upDateIndexes();
+				fireTableDataChanged();
+			}
+		}
+	}
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Threading;
+using IKVM.Runtime;
+using java.io;
+using java.lang;
+using java.lang.reflect;
+using java.util;
+
+namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
+    /// <summary>
+    /// Named variable holding one VariableValue per agent and scene instance; every access locks on
+    /// the value list.
+    /// </summary>
+    public class Variable : java.lang.Object {
+        protected internal string identifier;
+
+        protected internal List values;
+
+        public virtual string getIdentifier() {
+            return this.identifier;
+        }
+
+        public virtual void addValue(VariableValue value) {
+            List list;
+            // Locks the list object itself, so every method here shares one lock per variable.
+            Monitor.Enter((object)(list = this.values));
+            try {
+                this.values.add((object)value);
+            } finally {
+                Monitor.Exit((object)list);
+            }
+        }
+
+        public virtual void removeValue(VariableValue value) {
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                // Removes by equals; VariableValue keeps identity equality, so only the same
+                // object is removed.
+                this.values.remove((object)value);
+            } finally {
+                Monitor.Exit((object)list);
+            }
+        }
+
+        public Variable(string identifier) {
+            this.identifier = identifier;
+            this.values = new ArrayList();
+        }
+
+        /// <summary>
+        /// Removes and returns only the first value matching both instance and agent; returns null
+        /// when none matches.
+        /// </summary>
+        public virtual VariableValue removeValue(long instance, string agentName) {
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                Iterator iterator = this.values.iterator();
+                while (iterator.hasNext()) {
+                    VariableValue variableValue = (VariableValue)iterator.next();
+                    // A null agentName never matches here.
+                    if (variableValue.getInstance() == instance && java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agentName)) {
+                        iterator.remove();
+                        return variableValue;
+                    }
+                }
+            } finally {
+                Monitor.Exit((object)list);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The iterator is over the live list and is used after the lock is released, so adding or
+        /// removing values while it is read can make it throw.
+        /// </summary>
+        public virtual Iterator getValues() {
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                return this.values.iterator();
+            } finally {
+                Monitor.Exit((object)list);
+            }
+        }
+
+        /// <summary>
+        /// Copies the matches under the lock, so the returned iterator is unaffected by later
+        /// changes.
+        /// </summary>
+        public virtual Iterator getValues(string agent) {
+            ArrayList arrayList = new ArrayList();
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                Iterator iterator = this.values.iterator();
+                while (iterator.hasNext()) {
+                    VariableValue variableValue = (VariableValue)iterator.next();
+                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agent))
+                        ((List)arrayList).add((object)variableValue);
+                }
+            } finally {
+                Monitor.Exit((object)list);
+            }
+            return ((List)arrayList).iterator();
+        }
+
+        /// <summary>
+        /// Returns the first match by agent and instance, or null; duplicates after it are not
+        /// seen.
+        /// </summary>
+        public virtual VariableValue getValue(long instance, string agent) {
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                Iterator iterator = this.values.iterator();
+                while (iterator.hasNext()) {
+                    VariableValue variableValue = (VariableValue)iterator.next();
+                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agent) && variableValue.getInstance() == instance)
+                        return variableValue;
+                }
+            } finally {
+                Monitor.Exit((object)list);
+            }
+            return null;
+        }
+
+        public override string toString() {
+            string str = new java.lang.StringBuilder().append(this.identifier).append(" = ").toString();
+            List list;
+            Monitor.Enter((object)(list = this.values));
+            try {
+                str = new java.lang.StringBuilder().append(str).append(java.lang.Object.instancehelper_toString((object)this.values)).toString();
+            } finally {
+                Monitor.Exit((object)list);
+            }
+            return str;
+        }
+    }
+}

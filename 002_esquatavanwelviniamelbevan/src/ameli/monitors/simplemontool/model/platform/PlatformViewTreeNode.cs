@@ -1,0 +1,20 @@
+using System;
+using java.util;
+using javax.swing.tree;
+using es.quatavan.welvinia.melbevan.ameli.content;
+using es.quatavan.welvinia.melbevan.ameli.monitors.events;
+using es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform;
+namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform
+{
+	/// <summary>
+	/// Base class for every node in the platform view. It starts with a null user object, and
+	/// subclasses hold their own state.
+	/// </summary>
+	[Serializable]
+	public class PlatformViewTreeNode : DefaultMutableTreeNode
+	{
+		public PlatformViewTreeNode() : base((object) null)
+		{
+		}
+    }
+}

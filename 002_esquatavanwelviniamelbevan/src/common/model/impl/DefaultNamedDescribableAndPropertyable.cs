@@ -1,0 +1,134 @@
+namespace es.quatavan.welvinia.melbevan.common.model.impl
+{
+    using global::System;
+    using global::java.lang;
+    using global::IKVM.Attributes;
+    using global::IKVM.Runtime;
+
+    /// <summary>
+    /// Adds a synchronized list of properties; equality treats the list as a bag of items, ignoring
+    /// order.
+    /// </summary>
+    [global::IKVM.Attributes.Implements(new string[] { "es.quatavan.welvinia.melbevan.common.model.Propertyable" })]
+    public class DefaultNamedDescribableAndPropertyable : global::es.quatavan.welvinia.melbevan.common.model.impl.DefaultNamedAndDescribable, global::es.quatavan.welvinia.melbevan.common.model.Propertyable
+    {
+        protected internal global::java.util.List properties;
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DefaultNamedDescribableAndPropertyable()
+            : this((string)null, (string)null)
+        {
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DefaultNamedDescribableAndPropertyable(string name)
+            : this(name, (string)null)
+        {
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DefaultNamedDescribableAndPropertyable(string name, string textDescription) : base(name, textDescription)
+        {
+            // Wrapped with Collections.synchronizedList, which locks on the wrapper itself;
+            // getProperty holds that same lock while it scans.
+            this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DefaultNamedDescribableAndPropertyable(global::es.quatavan.welvinia.melbevan.common.model.Named named) : base(named)
+        {
+            if ((object)named is global::es.quatavan.welvinia.melbevan.common.model.Propertyable)
+            {
+                global::es.quatavan.welvinia.melbevan.common.model.Propertyable propertyable = (global::es.quatavan.welvinia.melbevan.common.model.Propertyable)named;
+                // Shallow copy: a new list holding the same Property objects, so adding or
+                // removing later leaves the source untouched, but edits to the shared elements
+                // show on both sides.
+                this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection)propertyable.getProperties()));
+            }
+            else
+            {
+                this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+            }
+        }
+        
+        public virtual global::java.util.List getProperties()
+        {
+            return this.properties;
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public virtual global::es.quatavan.welvinia.melbevan.common.model.Property getProperty(string name)
+        {
+            global::java.util.List expr_07 = this.properties;
+            // Locks the synchronized wrapper so that the size read and the indexed reads see one
+            // consistent list while other threads add or remove.
+            global::System.Threading.Monitor.Enter((object)expr_07);
+            global::es.quatavan.welvinia.melbevan.common.model.Property result;
+            try
+            {
+                int num = this.properties.size();
+                int num2 = 0;
+                while (num2 < num)
+                {
+                    global::es.quatavan.welvinia.melbevan.common.model.Property property = (global::es.quatavan.welvinia.melbevan.common.model.Property)this.properties.@get(num2);
+                    string name2 = property.getName();
+                    // The reference check matches two nulls or the same string instance, and the
+                    // equals call covers equal text; the first match in list order wins.
+                    if (!(name != name2) || (name2 != null && global::java.lang.String.instancehelper_equals((string)(object)name2, (object)name)))
+                    {
+                        result = property;
+                        return result;
+                    }
+                    num2++;
+                }
+            }
+            finally
+            {
+                global::System.Threading.Monitor.Exit((object)expr_07);
+            }
+            result = null;
+            return result;
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override bool equals(object @object)
+        {
+            // The argument must also be Propertyable before the base name and description check
+            // runs.
+            return @object is global::es.quatavan.welvinia.melbevan.common.model.Propertyable && base.equals(@object) && this.equalsProperties((global::es.quatavan.welvinia.melbevan.common.model.Propertyable)@object);
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected internal virtual bool equalsProperties(global::es.quatavan.welvinia.melbevan.common.model.Propertyable propertyable)
+        {
+            // Equal sizes plus an empty remainder after removeAll means every element here has an
+            // equal element there. Duplicates are not counted, so [a, a, b] equals [a, b, b].
+            if (this.properties.size() != propertyable.getProperties().size())
+            {
+                return false;
+            }
+            else
+            {
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.properties);
+                ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)propertyable.getProperties());
+                return ((global::java.util.List)arrayList).isEmpty();
+            }
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override int hashCode()
+        {
+            int num = base.hashCode();
+            num *= 31;
+            if (this.properties != null)
+            {
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.properties);
+                // Sorting first makes the hash independent of list order, in line with equals. It
+                // needs every property to be Comparable, or sort throws.
+                global::java.util.Collections.sort((global::java.util.List)arrayList);
+                num += global::java.lang.Object.instancehelper_hashCode((object)arrayList);
+            }
+            return num;
+        }
+    }
+}

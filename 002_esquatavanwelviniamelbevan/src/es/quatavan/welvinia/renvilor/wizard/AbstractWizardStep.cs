@@ -1,0 +1,437 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using java.awt;
+
+namespace es.quatavan.welvinia.renvilor.wizard
+{
+	/// <summary>
+	/// Base for wizard steps. A step reaches the wizard's button bar only through the wizard set by
+	/// setWizard, and every button helper below does nothing while that wizard or its panel is
+	/// null.
+	/// </summary>
+	[Implements(new string[]
+	{
+		"es.quatavan.welvinia.renvilor.wizard.WizardStep"
+	})]
+	public abstract class AbstractWizardStep : object, WizardStep
+	{
+		// The neighbouring steps and title are left to subclasses, so equality and navigation
+		// depend on how they are stored there.
+		[HideFromReflection]
+		public abstract WizardStep getNextStep();
+
+		[HideFromReflection]
+		public abstract WizardStep getPreviousStep();
+
+		[HideFromReflection]
+		public abstract string getStepTitle();
+
+		// Implementations receive the hosting wizard here, so this is the natural point to call
+		// setWizard before any button helper is used.
+		[HideFromReflection]
+		public abstract Component getWizardStepEditor(Wizard param_0);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public AbstractWizardStep() : base()
+		{
+			// A new step starts detached; until a wizard is set, the setters are no-ops and the
+			// getters report false.
+			setWizard(null);
+		}
+
+		// Overridable so subclasses can react when a step is attached to or detached from a
+		// wizard; passing null detaches it.
+		protected internal virtual void setWizard(Wizard wizard)
+		{
+			this.wizard = wizard;
+		}
+
+		// The helpers below address panel buttons by number: 1 for previous, 2 for next, 3 for
+		// finish and 4 for cancel. Changing a number here moves the effect to a different button.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void visiblePrevious()
+		{
+			// Both the wizard and its panel may be absent, for example before the dialog is built,
+			// so each level is checked before use.
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(1, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void invisiblePrevious()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(1, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void enabledPrevious()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(1, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void disabledPrevious()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(1, false);
+				}
+			}
+		}
+
+		// Returns false when there is no wizard or panel, so callers cannot tell "disabled" from
+		// "not attached".
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isPreviousEnabled()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isEnabled(1);
+				}
+			}
+			return result;
+		}
+
+		// As with the enabled query, false also means the step is detached.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isPreviousVisible()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isVisible(1);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void visibleNext()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(2, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void invisibleNext()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(2, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void enabledNext()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(2, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void disabledNext()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(2, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isNextEnabled()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isEnabled(2);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isNextVisible()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isVisible(2);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void visibleFinish()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(3, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void invisibleFinish()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(3, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void enabledFinish()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(3, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void disabledFinish()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(3, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isFinishEnabled()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isEnabled(3);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isFinishVisible()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isVisible(3);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void visibleCancel()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(4, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void invisibleCancel()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setVisible(4, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void enabledCancel()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(4, true);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual void disabledCancel()
+		{
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					wizardPanel.setEnabled(4, false);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isCancelEnabled()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isEnabled(4);
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual bool isCancelVisible()
+		{
+			bool result = false;
+			bool flag = this.wizard != null;
+			if (flag)
+			{
+				WizardPanel wizardPanel = this.wizard.getWizardPanel();
+				bool flag2 = wizardPanel != null;
+				if (flag2)
+				{
+					result = wizardPanel.isVisible(4);
+				}
+			}
+			return result;
+		}
+
+		// Shared by all helpers and replaced on every setWizard call. Only the latest wizard a
+		// step was shown in is kept.
+		protected internal Wizard wizard;
+	}
+}

@@ -1,0 +1,270 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using java.lang;
+using java.util;
+using org.jdom;
+
+namespace es.quatavan.welvinia.melbevan.extras.pdt
+{
+	/// <summary>
+	/// Base for formatters that turn project entities into XML elements and back. Elements are
+	/// matched to entities by their uniqueId attribute.
+	/// </summary>
+	public abstract class AbstractXMLEntityFormatter : AbstractXMLPDEFormatter
+	{
+		public abstract object toEntity(Element e, Map m);
+
+		public abstract Element toElement(object e);
+
+		/// <summary>
+		/// Looks up the entity by uniqueId in the map, or creates a new instance of entityType. A
+		/// missing, blank or non-numeric uniqueId reads as 0, so all such elements share the key 0.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 160, 85, 109, 103, 131, 119, 131, 159, 2, 194, 226, 72, 123, 248, 72, 129 })]
+		protected internal virtual object getOrBuildEntity(Class entityType, Element element, Map entities)
+		{
+			int num = getIntAttribute(element, UNIQUE_ID);
+			Integer integer = new Integer(num);
+			object entity;
+			// A null map means there is nothing to look up, so a new instance is always attempted.
+			if (entities != null)
+			{
+				entity = entities.get(integer);
+				if (entity != null)
+				{
+					// An entity already stored under this id but of another type is not reused.
+					// The caller gets null instead.
+					if (!entityType.isInstance(entity))
+					{
+						return null;
+					}
+					return entity;
+				}
+			}
+			try
+			{
+				entity = entityType.newInstance();
+				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+			}
+			catch (System.Exception)
+			{
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Same as the overload above, but the type comes from the element's entityType attribute
+		/// instead of a Class argument.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			160, 182, 109, 103, 131, 119, 131, 226, 69, 98,
+			108, 141, 139, 141, 235, 70, 114, 127, 4, byte.MaxValue,
+			14, 70, 226, 60, 129, 226, 69
+		})]
+		protected internal virtual object getOrBuildEntity(Element element, Map entities)
+		{
+			int num = getIntAttribute(element, UNIQUE_ID);
+			Integer integer = new Integer(num);
+			object entity;
+			if (entities != null)
+			{
+				entity = entities.get(integer);
+				if (entity != null)
+				{
+					return entity;
+				}
+			}
+			// The class name is DATA_PACKAGE followed by this value. For example, "Goal" gives
+			// "au.edu.rmit.cs.prometheus.datamodel.jacob.Goal".
+			string attributeValue = element.getAttributeValue(ENTITY_TYPE);
+			// Scenario and Stakeholder are checked before the by-name load below, so they never go
+			// through it.
+			if (SCENARIO_TYPE.Equals(attributeValue))
+			{
+				throw new NoClassDefFoundError("es.quatavan.welvinia.melbevan.extras.pdt.Scenario");
+			}
+			if (STAKEHOLDER_TYPE.Equals(attributeValue))
+			{
+				throw new NoClassDefFoundError("es.quatavan.welvinia.melbevan.extras.pdt.Stakeholder");
+			}
+			try
+			{
+				ClassLoader classLoader = java.lang.Object.instancehelper_getClass(this).getClassLoader();
+				Class @class = classLoader.loadClass(new StringBuilder().append(DATA_PACKAGE).append(attributeValue).toString());
+				entity = @class.newInstance();
+			}
+			catch (System.Exception)
+			{
+				return null;
+			}
+			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+		}
+
+		/// <summary>
+		/// Builds an entity of the given type and reads its name attribute. Returns null when the
+		/// entity cannot be obtained.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 161, 36, 106, 131, 216 })]
+		protected internal virtual object buildEntityFrom(Element element, Class entityType, Map entities)
+		{
+			object orBuildEntity = getOrBuildEntity(entityType, element, entities);
+			if (orBuildEntity != null)
+			{
+				getStringAttribute(element, NAME);
+				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+			}
+			return orBuildEntity;
+		}
+
+		[LineNumberTable(494)]
+		protected internal virtual void setEntityReferenceAttributes(Element element, object entity)
+		{
+			throw new NoClassDefFoundError("java.lang.Object");
+		}
+
+		/// <summary>
+		/// A null entity adds no child element at all. Otherwise the child gets a name attribute
+		/// plus the entity's reference attributes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 159, 12, 84, 132, 103, 109, 105, 168 })]
+		protected internal virtual void addEntityReference(Element element, string elementReferenceName, string name, object entity)
+		{
+			if (entity != null)
+			{
+				Element element2 = new Element(elementReferenceName);
+				setAttributeValue(element2, NAME, name);
+				setEntityReferenceAttributes(element2, entity);
+				element.addContent(element2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 100, 134 })]
+		protected internal AbstractXMLEntityFormatter()
+		{
+		}
+
+		/// <summary>
+		/// Returns false as soon as a child cannot be resolved. A parent with no matching children
+		/// returns true.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 77, 148, 104, 103, 134, 109, 108, 132, 194,
+			239, 69
+		})]
+		protected internal virtual bool getOrBuildEntitiesAndAdd(Class entityType, Element parent, string childName, Map entities, object list)
+		{
+			List children = parent.getChildren(childName);
+			int num = children.size();
+			int i = 0;
+			if (i < num)
+			{
+				Element element = (Element)children.get(i);
+				object orBuildEntity = getOrBuildEntity(entityType, element, entities);
+				if (orBuildEntity == null)
+				{
+					return false;
+				}
+				throw new NoClassDefFoundError("aos.apib.BaseList");
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Same as above, but each child's type comes from its entityType attribute.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 51, 116, 104, 103, 134, 109, 106, 132, 194,
+			239, 69
+		})]
+		protected internal virtual bool getOrBuildEntitiesAndAdd(Element parent, string childName, Map entities, object list)
+		{
+			List children = parent.getChildren(childName);
+			int num = children.size();
+			int i = 0;
+			if (i < num)
+			{
+				Element element = (Element)children.get(i);
+				object orBuildEntity = getOrBuildEntity(element, entities);
+				if (orBuildEntity == null)
+				{
+					return false;
+				}
+				throw new NoClassDefFoundError("aos.apib.BaseList");
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Returns false when a child cannot be built. No children gives true.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 32, 84, 104, 103, 134, 109, 108, 132, 207,
+			226, 69
+		})]
+		protected internal virtual bool buildEntitiesFromAndAdd(Element parent, string childName, Class entityType, Map entities, object list)
+		{
+			List children = parent.getChildren(childName);
+			int num = children.size();
+			int i = 0;
+			if (i < num)
+			{
+				Element element = (Element)children.get(i);
+				object obj = buildEntityFrom(element, entityType, entities);
+				if (obj != null)
+				{
+					throw new NoClassDefFoundError("aos.apib.BaseList");
+				}
+				return false;
+			}
+			return true;
+		}
+
+		[LineNumberTable(475)]
+		protected internal virtual void setEntityAttributes(Element element, object entity)
+		{
+			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+		}
+
+		/// <summary>
+		/// A null list writes nothing.
+		/// </summary>
+		[LineNumberTable(new byte[] { 159, 5, 84, 132, 237, 73 })]
+		protected internal virtual void addEntityReferences(Element element, string elementReferenceName, string name, object list)
+		{
+			if (list != null)
+			{
+				throw new NoClassDefFoundError("aos.apib.BaseList");
+			}
+		}
+
+		/// <summary>
+		/// Attribute names and values shared by the XML reader and writer. Changing them breaks
+		/// reading of files already written.
+		/// </summary>
+		public const string NAME = "name";
+
+		public const string DESCRIPTION = "description";
+
+		public const string UNIQUE_ID = "uniqueId";
+
+		public const string ENTITY_TYPE = "entityType";
+
+		public const string DATA_PACKAGE = "au.edu.rmit.cs.prometheus.datamodel.jacob.";
+
+		public const string SCENARIO_TYPE = "Scenario";
+
+		public const string STAKEHOLDER_TYPE = "Stakeholder";
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using es.quatavan.welvinia.renvilor.properties;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using java.awt;
+using java.awt.@event;
+using java.beans;
+using java.lang;
+
+namespace es.quatavan.welvinia.melbevan.islander.action
+{
+	/// <summary>
+	/// Adds a new scene type to the open project; the project type is not checked.
+	/// </summary>
+	[Serializable]
+	public class InsertSceneTypeAction : AbstractIslanderAction
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			42,
+			137,
+			135,
+			145
+		})]
+		public InsertSceneTypeAction(Islander islander) : base(islander)
+		{
+			// Disabled until an "islanderProject" change reports a non-null project.
+			this.setEnabled(false);
+			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			64,
+			103,
+			141,
+			212,
+			167
+		})]
+		public override void propertyChange(PropertyChangeEvent @event)
+		{
+			object obj = @event.getPropertyName();
+			if (!"islanderProject".Equals(obj))
+			{
+				base.propertyChange(@event);
+			}
+			else
+			{
+				// Enabled exactly when the new project is non-null.
+				this.setEnabled(@event.getNewValue() != null);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			85,
+			108,
+			135
+		})]
+		public override void actionPerformed(ActionEvent @event)
+		{
+			// Relies on the enabled state to guarantee a project is open.
+			IslanderProject islanderProject = this.islander.getIslanderProject();
+			islanderProject.addNewSceneType();
+		}
+
+		[HideFromJava]
+		protected InsertSceneTypeAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		{
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+
+
+namespace es.quatavan.welvinia.melbevan.islander.gui
+{
+	
+	/// <summary>
+	/// Adds a new data type to the ontology. Only the ontology controller is kept, since no
+	/// existing type is involved.
+	/// </summary>
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewDataTypeItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	internal sealed class AddNewDataTypeListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
+	{
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal es.quatavan.welvinia.melbevan.islander.controllers.OntologyController controller;
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal ProjectStructureTreeListener listener;
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(738)]
+		internal AddNewDataTypeListener(ProjectStructureTreeListener listener, es.quatavan.welvinia.melbevan.islander.controllers.OntologyController controller)
+		{
+			this.listener = listener;
+			this.controller = controller;
+		}
+
+		// Each click creates one more data type; this listener passes nothing else to the
+		// controller.
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 118, 140 })]
+		public void actionPerformed(java.awt.@event.ActionEvent e)
+		{
+			controller.addNewDataType();
+		}
+
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using ikvm.lang;
+
+using es.quatavan.welvinia.melbevan.common.model;
+
+using java.lang;
+using java.util;
+using java.awt;
+using java.io;
+using java.awt.@event;
+using javax.swing;
+
+namespace es.quatavan.welvinia.melbevan.islander.gui
+{
+	[Serializable]
+	public partial class ImportElementDialog : JDialog, ActionListener
+	{
+		public ImportElementPane importElementPane;
+
+		private void initGUI()
+		{
+			getContentPane().setLayout((LayoutManager)new BorderLayout());
+			getContentPane().add((Component)this.importElementPane, "Center");
+			getContentPane().add(buildBottomPane(), "South");
+		}
+
+		private Component buildBottomPane()
+		{
+			JPanel jPanel = new JPanel();
+			// Axis 0 lays the buttons out left to right; the glue pushes them to the right edge.
+			jPanel.setLayout((LayoutManager)new BoxLayout((Container)jPanel, 0));
+			((JComponent)jPanel).setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
+			jPanel.add(Box.createHorizontalGlue());
+			JButton jButton = new JButton("Import");
+			jButton.setActionCommand("import");
+			jButton.addActionListener((ActionListener)this);
+			jPanel.add((Component)jButton);
+			jButton = new JButton("Cancel");
+			jButton.setActionCommand("cancel");
+			jButton.addActionListener((ActionListener)this);
+			jPanel.add((Component)jButton);
+			JPanel jPanel2 = new JPanel();
+			// Axis 1 stacks the separator above the button row.
+			jPanel2.setLayout((LayoutManager)new BoxLayout((Container)jPanel2, 1));
+			((JComponent)jPanel2).setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
+			jPanel2.add((Component)new JSeparator());
+			jPanel2.add((Component)jPanel);
+			return jPanel2;
+		}
+
+		/// <summary>
+		/// Both commands end by closing the dialog; any other command closes it too.
+		/// </summary>
+		public virtual void actionPerformed(ActionEvent e)
+		{
+			string text = e.getActionCommand();
+			if (java.lang.String.instancehelper_equals(text, "import"))
+			{
+			}
+			else if (java.lang.String.instancehelper_equals(text, "cancel"))
+			{
+			}
+			this.dispose();
+		}
+
+		/// <summary>
+		/// The caller always receives an empty list, whichever button closed the dialog.
+		/// </summary>
+		public static List showImportDialog(Frame frame, string title, bool modal, IslanderProject islanderProject)
+		{
+			ImportElementDialog dialog = new ImportElementDialog(frame, title, modal, islanderProject);
+			dialog.pack();
+			// The fixed 400 by 300 size overrides the packed size, so centring uses these numbers.
+			dialog.setSize(400, 300);
+			// Centres relative to the frame's size only, not its screen position; a 1000 by 700
+			// frame gives an offset of 300, 200.
+			dialog.setLocation((frame.getWidth() - dialog.getWidth()) / 2, (frame.getHeight() - dialog.getHeight()) / 2);
+			dialog.setVisible(true);
+			return new ArrayList();
+		}
+	}
+}

@@ -1,0 +1,1326 @@
+using System;
+
+using java.lang;
+using java.util;
+using java.awt;
+using java.awt.@event;
+using javax.swing;
+using javax.swing.@event;
+using javax.swing.tree;
+using ikdotnet.extensions;
+using org.apache.log4j;
+using Object = java.lang.Object;
+using Exception = java.lang.Exception;
+
+using es.quatavan.welvinia.renvilor.properties;
+using es.quatavan.welvinia.renvilor.i18n;
+
+using es.quatavan.welvinia.melbevan.common.model;
+using es.quatavan.welvinia.melbevan.islander.action;
+using es.quatavan.welvinia.melbevan.islander.controllers;
+
+namespace es.quatavan.welvinia.melbevan.islander.gui
+{
+	public class ProjectStructureTreeListener
+		: MouseAdapter
+		, TreeSelectionListener
+		, KeyListener
+		, Localable
+	{
+		private Islander islander;
+		private JTree tree;
+		protected internal DoubleResourceBundle properties;
+
+
+		/// <summary>
+		/// Forces single selection so that the lead path and getSelectionPath always name the one
+		/// selected node. Only the mouse listener is registered here; selection and key events
+		/// reach this object only if it is registered for them elsewhere.
+		/// </summary>
+		public ProjectStructureTreeListener(Islander islander, JTree tree)
+		{
+			this.islander = islander;
+			this.properties = this.getLocalization();
+			this.tree = tree;
+			this.tree.getSelectionModel().setSelectionMode(TreeSelectionModel.SINGLE_TREE_SELECTION);
+			this.tree.addMouseListener(this);
+		}
+
+		/// <summary>
+		/// Deletes the element at the end of the path, using the model call that matches its type.
+		/// A null path leaves both cell and parent null, so no branch matches and nothing is
+		/// removed.
+		/// </summary>
+		protected internal virtual void removeElement(TreePath path)
+		{
+			object cell = null;
+			object parent = null;
+
+			// Tree nodes wrap model objects; other path components are taken to be the model
+			// objects themselves.
+			if (path != null)
+			{
+				object o1 = path.getLastPathComponent();
+				if (o1 is ProjectTreeNode)
+				{
+					cell = ((ProjectTreeNode)o1).getUserObject();
+				}
+				else
+				{
+					cell = o1;
+				}
+
+				// Climbs toward the root until it finds the nearest ancestor that is an
+				// EIComponent. Parent ends up as the last ancestor checked even when none
+				// qualifies; a one-element path leaves parent null.
+				while (path.getPathCount() > 1 &&
+				       !(parent is EIComponent))
+				{
+					path = path.getParentPath();
+					object o2 = path.getLastPathComponent();
+					if (o2 is ProjectTreeNode)
+					{
+						parent = ((ProjectTreeNode)o2).getUserObject();
+					}
+					else
+					{
+						parent = o2;
+					}
+				}
+			}
+
+			// The cell's own type is tested before the parent's, so top-level project elements are
+			// removed through the project even when they sit under a graph node. Graph members
+			// only reach the parent-based branches when their type matches none of the earlier
+			// tests.
+			if (cell is ElectronicInstitution)
+			{
+			}
+			else if (cell is PerformativeStructure)
+			{
+				islander.getIslanderProject()
+				        .removePerformativeStructure((PerformativeStructure) cell);
+			}
+			else if (cell is Norm)
+			{
+				islander.getIslanderProject()
+				        .removeNorm((Norm) cell);
+			}
+			else if (cell is Ontology)
+			{
+				islander.getIslanderProject()
+				        .removeOntology((Ontology) cell);
+			}
+			else if (cell is PerformativeStructure)
+			{
+				islander.getIslanderProject()
+				        .removePerformativeStructure((PerformativeStructure) cell);
+			}
+			else if (cell is DialogicalFramework)
+			{
+				islander.getIslanderProject()
+				        .removeDialogicalFramework((DialogicalFramework) cell);
+			}
+			else if (cell is SceneType)
+			{
+				islander.getIslanderProject()
+				        .removeSceneType((SceneType) cell);
+			}
+			else if (cell is IllocutionScheme)
+			{
+				islander.getIslanderProject()
+				        .removeIllocutionScheme((IllocutionScheme) cell);
+			}
+			else if (parent is PerformativeStructureGraph)
+			{
+				PerformativeStructureController controller
+					= islander.getIslanderProject()
+					          .getControllerOf((PerformativeStructureGraph) parent);
+				if (cell is PerformativeStructureNode)
+				{
+					controller.removeNode((PerformativeStructureNode) cell);
+				}
+				else if (cell is PerformativeStructureArc)
+				{
+					controller.removeArc((PerformativeStructureArc) cell);
+				}
+			}
+			else if (parent is SceneTypeGraph)
+			{
+				SceneTypeController controller
+					= this.islander.getIslanderProject()
+					    .getControllerOf((SceneTypeGraph) parent);
+				if (cell is SceneState)
+				{
+					controller.removeSceneState((SceneState) cell);
+				}
+				else if (cell is SceneArc)
+				{
+					controller.removeSceneArc((SceneArc) cell);
+				}
+			}
+			else if (parent is DialogicalFrameworkGraph)
+			{
+				DialogicalFrameworkController controller
+					= this.islander.getIslanderProject()
+					    .getControllerOf((DialogicalFrameworkGraph) parent);
+				if (cell is Role)
+				{
+					controller.removeRole((Role) cell);
+				}
+				else if (cell is RoleRelation)
+				{
+					controller.removeRoleRelation((RoleRelation) cell);
+				}
+			}
+			else if (parent is Ontology)
+			{
+				OntologyController controller = this.islander.getIslanderProject()
+					    .getControllerOf((Ontology) parent);
+				if (cell is NamedType)
+				{
+					controller.removeType((NamedType) cell);
+				}
+			}
+			else if (cell is World)
+			{
+				this.islander.getIslanderProject()
+				    .removeWorld((World) cell);
+			}
+		}
+
+
+		/// <summary>
+		/// Loads the texts for the locale of the main window, so the islander must be a Window or
+		/// the cast throws. If that locale has no bundle, it logs a warning and falls back to the
+		/// default bundle instead of failing.
+		/// </summary>
+		protected internal virtual DoubleResourceBundle getLocalization()
+		{
+			Locale locale = ((Window) this.islander).getLocale();
+
+			try
+			{
+				return new DoubleResourceBundle(this.GetType(), locale);
+			}
+			catch (MissingResourceException e)
+			{
+				Logger log = Logger.getLogger(this.GetType());
+				if (log.isEnabledFor(Level.WARN))
+				{
+					log.warn("The '" + this.GetType().getName() +
+					         "' could not be localized to '" + locale + "'.");
+				}
+
+				return new DoubleResourceBundle(this.GetType());
+			}
+		}
+
+
+		/// <summary>
+		/// The reference test covers the case where both locales are null, since Equals cannot be
+		/// called on a null locale.
+		/// </summary>
+		public virtual bool equalsLocale(Locale locale)
+		{
+			return this.properties.getLocale() == locale ||
+			       (this.properties.getLocale() != null &&
+			        this.properties.getLocale().Equals(locale));
+		}
+
+
+		/// <summary>
+		/// Called on both press and release because Swing reports the popup trigger on different
+		/// events depending on the platform. Clicks outside any row give row -1 or a null path and
+		/// show nothing.
+		/// </summary>
+		private void maybeShowPopup(MouseEvent e)
+		{
+			int selectionRow = this.tree.getRowForLocation(e.getX(), e.getY());
+			TreePath selPath = this.tree.getPathForLocation(e.getX(), e.getY());
+
+            if (!(selectionRow == -1 || selPath == null) && e.isPopupTrigger())
+            {
+                JPopupMenu popup = this.buildPopUpFor(selPath);
+
+                // A null or empty menu is never shown; the institution node returns null on
+                // purpose.
+                if (popup != null && popup.getComponentCount() > 0)
+                {
+                    popup.show(this.tree, e.getX(), e.getY());
+                }
+            }
+		}
+
+
+		/// <summary>
+		/// Builds the context menu for one tree node. Type-specific items come first, then a
+		/// separator, then the remove item, which every node except the institution node gets.
+		/// </summary>
+		protected internal virtual JPopupMenu buildPopUpFor(TreePath path)
+		{
+			object selectedElement = path.getLastPathComponent();
+			object userObject = selectedElement;
+
+			if (selectedElement is ProjectTreeNode)
+			{
+				userObject = ((ProjectTreeNode)selectedElement).getUserObject();
+			}
+
+			if (selectedElement is EInstitutionTreeNode)
+			{
+				return null;
+			}
+
+			JPopupMenu popup = new JPopupMenu();
+
+			// Graph components toggle between hide and view, depending on whether their graph is
+			// open in the graph pane right now.
+			if (userObject is EIGraphComponent)
+			{
+				EIGraphComponent element
+					= (EIGraphComponent) userObject;
+
+				if (this.islander.getGraphPane().isGraphVisible(element))
+				{
+					popup.add(this.buildHideGraphItem(element));
+				}
+                else
+				{
+					popup.add(this.buildViewGraphItem(element));
+				}
+
+				if (userObject is DialogicalFrameworkGraph)
+				{
+					popup.addSeparator();
+
+					popup.add(this.buildAddNewRoleItem(
+						(DialogicalFrameworkGraph) userObject));
+				}
+				else if (userObject is SceneTypeGraph)
+				{
+					SceneTypeGraph sceneType
+						= (SceneTypeGraph) userObject;
+
+					// The export action is one shared instance, so the scene type is stored on it
+					// when the menu is built. It acts on the scene type of the last menu built for
+					// a scene type.
+					FileExportLCCAction exportLCCAction
+						= (FileExportLCCAction) this.islander
+							.getIslanderAction(typeof(FileExportLCCAction));
+					exportLCCAction.setSelectedSceneType(sceneType);
+
+					popup.addSeparator();
+
+					popup.add(exportLCCAction);
+				}
+			}
+			else if (userObject is Ontology)
+			{
+				Ontology ontology = (Ontology) userObject;
+
+				popup.add(this.buildAddNewDataTypeItem(ontology));
+				popup.add(this.buildAddNewFunctionTypeItem(ontology));
+				popup.add(this.buildAddNewEnumerationTypeItem(ontology));
+				popup.add(this.buildAddNewExtendedTypeItem(ontology));
+			}
+			else if (userObject is DataType)
+			{
+				DataType dataType = (DataType) userObject;
+				Ontology ontology = null;
+
+				// The search starts at Length - 2 to skip the selected node itself. It walks up to
+				// the nearest enclosing ontology, so the closest one wins when ontologies are
+				// nested.
+				object[] t = path.getPath();
+				for (int i = t.Length - 2; i >= 0; i--)
+				{
+					if (t[i] is ProjectTreeNode)
+					{
+						ProjectTreeNode projectNode
+							= (ProjectTreeNode) t[i];
+						if (projectNode.getUserObject() is Ontology)
+						{
+							ontology = (Ontology) projectNode.getUserObject();
+							break;
+						}
+					}
+				}
+
+				// Without an enclosing ontology there is no controller to act through, so the data
+				// type only gets the remove item.
+				if (ontology != null)
+				{
+					popup.add(this.buildAddNewParentItem(ontology, dataType));
+					popup.add(this.buildAddParentItem(ontology, dataType));
+					// Remove-parent and remove-child items are offered only when there is
+					// something to remove.
+					if (!dataType.getParents().isEmpty())
+					{
+						popup.add(this.buildRemoveParentItem(ontology, dataType));
+					}
+
+					popup.addSeparator();
+
+					popup.add(this.buildAddNewChildItem(ontology, dataType));
+					popup.add(this.buildAddChildItem(ontology, dataType));
+					if (!dataType.getChildren().isEmpty())
+					{
+						popup.add(this.buildRemoveChildItem(ontology, dataType));
+					}
+				}
+			}
+			else if (userObject is Role)
+			{
+				Role role = (Role) userObject;
+				DialogicalFrameworkGraph dialogicalFramework = null;
+
+				// Same upward search as for data types: finds the nearest dialogical framework
+				// graph above the role, whose controller owns role relations.
+				object[] t = path.getPath();
+				for (int i = t.Length - 2; i >= 0; i--)
+				{
+					if (t[i] is ProjectTreeNode)
+					{
+						ProjectTreeNode projectNode
+							= (ProjectTreeNode) t[i];
+						if (projectNode.getUserObject() is DialogicalFrameworkGraph)
+						{
+							dialogicalFramework = (DialogicalFrameworkGraph) projectNode.getUserObject();
+							break;
+						}
+					}
+				}
+
+				// A role outside any dialogical framework graph only gets the remove item.
+				if (dialogicalFramework != null)
+				{
+					popup.add(this.buildAddNewParentItem(dialogicalFramework, role));
+					popup.add(this.buildAddParentItem(dialogicalFramework, role));
+					if (!role.getParents().isEmpty())
+					{
+						popup.add(this.buildRemoveParentItem(dialogicalFramework, role));
+					}
+
+					popup.addSeparator();
+
+					popup.add(this.buildAddNewChildItem(dialogicalFramework, role));
+					popup.add(this.buildAddChildItem(dialogicalFramework, role));
+					if (!role.getChildren().isEmpty())
+					{
+						popup.add(this.buildRemoveChildItem(dialogicalFramework, role));
+					}
+				}
+			}
+
+			// The separator is added only when items come before it, so a menu never starts with
+			// one.
+			if (popup.getComponentCount() != 0)
+			{
+				popup.addSeparator();
+			}
+
+			popup.add(this.buildRemoveElementItem(path, userObject));
+
+			return popup;
+		}
+
+
+		/// <summary>
+		/// The listener keeps the element chosen when the menu was built, not the tree selection at
+		/// click time.
+		/// </summary>
+		protected internal virtual JMenuItem buildHideGraphItem(
+			EIGraphComponent element)
+		{
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("HIDE_GRAPH"));
+			result.setToolTipText(this.properties.getValue("HIDE_GRAPH_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper(this, element));
+
+			return result;
+		}
+
+		/// <summary>
+		/// Each helper class holds what one menu item needs at click time, captured when the menu
+		/// is built.
+		/// </summary>
+		private class ActionListenerAnonymousInnerClassHelper : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private EIGraphComponent element;
+
+			public ActionListenerAnonymousInnerClassHelper(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
+			{
+				this.outerInstance = outerInstance;
+				this.element = element;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				outerInstance.islander.getGraphPane().hideGraph(element);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildViewGraphItem(
+			EIGraphComponent element)
+		{
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("VIEW_GRAPH"));
+			result.setToolTipText(this.properties.getValue("VIEW_GRAPH_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper2(this, element));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper2 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private EIGraphComponent element;
+
+			public ActionListenerAnonymousInnerClassHelper2(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
+			{
+				this.outerInstance = outerInstance;
+				this.element = element;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				outerInstance.islander.getGraphPane().viewGraph(element);
+			}
+		}
+
+
+		/// <summary>
+		/// The controller is looked up when the menu is built, so the item acts on the framework
+		/// the menu was opened on.
+		/// </summary>
+		protected internal virtual JMenuItem buildAddNewRoleItem(
+			DialogicalFrameworkGraph dialogicalFramework)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_ROLE"));
+			result.setToolTipText(this.properties.getValue("ADD_ROLE_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper3(this, controller));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper3 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+
+			public ActionListenerAnonymousInnerClassHelper3(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				// The created role goes through the controller, so it appears both in the graph
+				// and in the tree.
+				controller.createRole(true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewDataTypeItem(
+			Ontology ontology)
+		{
+			OntologyController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(ontology);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_DATA_TYPE"));
+			result.setToolTipText(this.properties.getValue("ADD_DATA_TYPE_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper4(this, controller));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper4 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			public ActionListenerAnonymousInnerClassHelper4(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				// The Type argument picks which kind of data type the controller creates; the
+				// following helpers differ only in that argument.
+				controller.createDataType(typeof(DataType), true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewFunctionTypeItem(
+			Ontology ontology)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+            JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_FUNCTION_TYPE"));
+			result.setToolTipText(this.properties.getValue("ADD_FUNCTION_TYPE_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper5(this, controller));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper5 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			public ActionListenerAnonymousInnerClassHelper5(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createDataType(typeof(FunctionalType), true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewEnumerationTypeItem(Ontology ontology)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+		    JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_ENUMERATION_TYPE"));
+			result.setToolTipText(this.properties.getValue("ADD_ENUMERATION_TYPE_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper6(this, controller));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper6 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			public ActionListenerAnonymousInnerClassHelper6(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createDataType(typeof(EnumerationType), true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewExtendedTypeItem(
+			Ontology ontology)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_EXTENDED_TYPE"));
+			result.setToolTipText(this.properties.getValue("ADD_EXTENDED_TYPE_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper7(this, controller));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper7 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			public ActionListenerAnonymousInnerClassHelper7(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createDataType(typeof(ExtendedType), true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewParentItem(
+			Ontology ontology, DataType child)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+		    JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_NEW_PARENT"));
+			result.setToolTipText(this.properties.getValue("ADD_NEW_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper8(this, controller, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper8 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			private DataType child;
+
+			public ActionListenerAnonymousInnerClassHelper8(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.child = child;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createDataTypeParent(child, typeof(DataType), true);
+			}
+		}
+
+
+		/// <summary>
+		/// Adding an existing parent opens a dialog, so the menu item is kept to find the window
+		/// that owns it.
+		/// </summary>
+		protected internal virtual JMenuItem buildAddParentItem(
+			Ontology ontology, DataType child)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_PARENT"));
+			result.setToolTipText(this.properties.getValue("ADD_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper9(this, controller, result, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper9 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+			private JMenuItem result;
+			private DataType child;
+
+			public ActionListenerAnonymousInnerClassHelper9(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.child = child;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					// Resolved at click time from the menu item, giving the dialog a top-level
+					// owner. Any exception is handed to the islander's handler rather than left to
+					// escape into the event thread.
+					Component parent = (Component) SwingUtilities.getRoot(result);
+					controller.addExistingDataTypeParent(parent, child);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildRemoveParentItem(
+			Ontology ontology, DataType child)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("REMOVE_PARENT"));
+			result.setToolTipText(this.properties.getValue("REMOVE_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper10(this, controller, result, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper10 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+			private JMenuItem result;
+			private DataType child;
+
+			public ActionListenerAnonymousInnerClassHelper10(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.child = child;
+			}
+
+			/// <summary>
+			/// Same pattern as adding a parent: the window is found from the menu item, and
+			/// failures go to the islander's handler.
+			/// </summary>
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component parent = (Component) SwingUtilities.getRoot(result);
+					controller.removeDataTypeParent(parent, child);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewChildItem(Ontology ontology,
+                                                                  DataType parent)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+            JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_NEW_CHILD"));
+			result.setToolTipText(this.properties.getValue("ADD_NEW_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper11(this, controller, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper11 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+
+			private DataType parent;
+
+			public ActionListenerAnonymousInnerClassHelper11(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				// Creating a new child needs no dialog, so no owner component and no exception
+				// handling are involved here.
+				controller.createDataTypeChild(parent, typeof(DataType), true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddChildItem(
+			Ontology ontology, DataType parent)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+		    JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_CHILD"));
+			result.setToolTipText(this.properties.getValue("ADD_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper12(this, controller, result, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper12 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+			private JMenuItem result;
+			private DataType parent;
+
+			public ActionListenerAnonymousInnerClassHelper12(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component c = (Component) SwingUtilities.getRoot(result);
+					controller.addExistingDataTypeChild(c, parent);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildRemoveChildItem(
+			Ontology ontology, DataType parent)
+		{
+			OntologyController controller = this.islander.getIslanderProject().getControllerOf(ontology);
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("REMOVE_CHILD"));
+			result.setToolTipText(this.properties.getValue("REMOVE_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper13(this, controller, result, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper13 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private OntologyController controller;
+			private JMenuItem result;
+			private DataType parent;
+
+			public ActionListenerAnonymousInnerClassHelper13(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component c = (Component) SwingUtilities.getRoot(result);
+					controller.removeDataTypeChild(c, parent);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewParentItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role child)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_NEW_ROLE_PARENT"));
+			result.setToolTipText(this.properties.getValue("ADD_NEW_ROLE_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper14(this, controller, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper14 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+
+			private Role child;
+
+			public ActionListenerAnonymousInnerClassHelper14(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.child = child;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createRoleParent(child, true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddParentItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role child)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_ROLE_PARENT"));
+			result.setToolTipText(this.properties.getValue("ADD_ROLE_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper15(this, controller, result, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper15 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+			private JMenuItem result;
+			private Role child;
+
+			public ActionListenerAnonymousInnerClassHelper15(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.child = child;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component parent = (Component) SwingUtilities.getRoot(result);
+					controller.addExistingRoleParent(parent, child);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildRemoveParentItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role child)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("REMOVE_ROLE_PARENT"));
+			result.setToolTipText(this.properties.getValue("REMOVE_ROLE_PARENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper16(this, controller, result, child));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper16 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+			private JMenuItem result;
+			private Role child;
+
+			public ActionListenerAnonymousInnerClassHelper16(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.child = child;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component parent = (Component) SwingUtilities.getRoot(result);
+					controller.removeRoleParent(parent, child);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddNewChildItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role parent)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_NEW_ROLE_CHILD"));
+			result.setToolTipText(this.properties.getValue("ADD_NEW_ROLE_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper17(this, controller, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper17 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+
+			private Role parent;
+
+			public ActionListenerAnonymousInnerClassHelper17(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				controller.createRoleChild(parent, true);
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildAddChildItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role parent)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("ADD_ROLE_CHILD"));
+			result.setToolTipText(this.properties.getValue("ADD_ROLE_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper18(this, controller, result, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper18 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+			private JMenuItem result;
+			private Role parent;
+
+			public ActionListenerAnonymousInnerClassHelper18(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component c = (Component) SwingUtilities.getRoot(result);
+					controller.addExistingRoleChild(c, parent);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		protected internal virtual JMenuItem buildRemoveChildItem(
+			DialogicalFrameworkGraph dialogicalFramework,
+			Role parent)
+		{
+			DialogicalFrameworkController controller
+				= this.islander.getIslanderProject()
+				    .getControllerOf(dialogicalFramework);
+
+			JMenuItem result = new JMenuItem();
+			result.setText(this.properties.getValue("REMOVE_ROLE_CHILD"));
+			result.setToolTipText(this.properties.getValue("REMOVE_ROLE_CHILD_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper19(this, controller, result, parent));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper19 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private DialogicalFrameworkController controller;
+			private JMenuItem result;
+			private Role parent;
+
+			public ActionListenerAnonymousInnerClassHelper19(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
+			{
+				this.outerInstance = outerInstance;
+				this.controller = controller;
+				this.result = result;
+				this.parent = parent;
+			}
+
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				try
+				{
+					Component c = (Component) SwingUtilities.getRoot(result);
+					controller.removeRoleChild(c, parent);
+				}
+				catch (Exception t)
+				{
+					outerInstance.islander.handleException(t);
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// The element's name fills the placeholder in the menu text; for elements that are not
+		/// Named it is passed as null.
+		/// </summary>
+		protected internal virtual JMenuItem buildRemoveElementItem(
+			TreePath path, object element)
+		{
+			JMenuItem result = new JMenuItem();
+			string name = null;
+			if (element is Named)
+			{
+				name = ((Named)element).getName();
+			}
+			result.setText(this.properties.getValue("REMOVE_ELEMENT", new object[]{name}));
+			result.setToolTipText(this.properties.getValue("REMOVE_ELEMENT_HELP"));
+			result.addActionListener(new ActionListenerAnonymousInnerClassHelper20(this, path));
+
+			return result;
+		}
+
+		private class ActionListenerAnonymousInnerClassHelper20 : ActionListener
+		{
+			private readonly ProjectStructureTreeListener outerInstance;
+
+			private TreePath path;
+
+			public ActionListenerAnonymousInnerClassHelper20(ProjectStructureTreeListener outerInstance, TreePath path)
+			{
+				this.outerInstance = outerInstance;
+				this.path = path;
+			}
+
+			/// <summary>
+			/// Deletes by the path captured when the menu was built, which may differ from the
+			/// current selection.
+			/// </summary>
+			public virtual void actionPerformed(ActionEvent e)
+			{
+				outerInstance.removeElement(path);
+			}
+		}
+
+
+		/// <summary>
+		/// The bundle is only reloaded when the locale actually changes.
+		/// </summary>
+		public virtual void setLocale(Locale locale)
+		{
+			if (!this.equalsLocale(locale))
+			{
+				this.properties.setLocale(locale);
+			}
+		}
+
+
+		public virtual Locale getLocale()
+		{
+			return this.properties.getLocale();
+		}
+
+
+		/// <summary>
+		/// Tells the editor what is selected, based on the depth of the path. Depth 1 is the
+		/// project itself. Depth 2 passes the project and the group node. Deeper paths pass the
+		/// group node at index 1 and the selected leaf, skipping the levels in between. Every
+		/// component is cast to ProjectTreeNode, so other node types would throw here.
+		/// </summary>
+		public virtual void valueChanged(TreeSelectionEvent @event)
+		{
+			// A null lead path, as when the selection is cleared, leaves the editor's selection
+			// unchanged, but focus still returns to the tree.
+			if (@event.getNewLeadSelectionPath() != null)
+			{
+				TreePath selectedPath = @event.getNewLeadSelectionPath();
+
+				int pathLength = selectedPath.getPathCount();
+				if (pathLength == 1)
+				{
+					ProjectTreeNode node
+						= (ProjectTreeNode) selectedPath.getLastPathComponent();
+					this.islander.setSelectedElement(node.getUserObject());
+				}
+				else if (pathLength == 2)
+				{
+					ProjectTreeNode projectNode
+						= (ProjectTreeNode) selectedPath.getPathComponent(0);
+					ProjectTreeNode miscNode
+						= (ProjectTreeNode) selectedPath.getPathComponent(1);
+					this.islander.setSelectedElement(
+						projectNode.getUserObject(), miscNode.getUserObject());
+				}
+				else if (pathLength >= 3)
+				{
+					ProjectTreeNode miscNode
+						= (ProjectTreeNode) selectedPath.getPathComponent(1);
+					ProjectTreeNode node
+						= (ProjectTreeNode) selectedPath.getLastPathComponent();
+					this.islander.setSelectedElement(
+						miscNode.getUserObject(), node.getUserObject());
+				}
+				else
+				{
+					this.islander.setSelectedElement(null);
+				}
+			}	
+			
+			this.islander.requestFocusInTree();
+		}
+
+
+		public virtual void keyPressed(KeyEvent e)
+		{
+		}
+
+
+		public virtual void keyTyped(KeyEvent e)
+		{
+		}
+
+
+		/// <summary>
+		/// Delete acts on key release. With single selection the selection path is the one selected
+		/// node; when nothing is selected it is null, and removeElement does nothing.
+		/// </summary>
+		public virtual void keyReleased(KeyEvent e)
+		{
+			if (e.getKeyCode() == KeyEvent.VK_DELETE)
+			{
+				this.removeElement(this.tree.getSelectionPath());
+			}
+		}
+
+
+		public override void mousePressed(MouseEvent @event)
+		{
+			this.maybeShowPopup(@event);
+		}
+
+
+		public override void mouseReleased(MouseEvent @event)
+		{
+			this.maybeShowPopup(@event);
+		}
+	}
+}

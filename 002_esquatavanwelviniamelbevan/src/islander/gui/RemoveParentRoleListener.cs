@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+
+
+using es.quatavan.welvinia.melbevan.common.model;
+
+using javax.swing;
+
+namespace es.quatavan.welvinia.melbevan.islander.gui
+{
+	
+	/// <summary>
+	/// Lets the user pick one of a role's parents to unlink. The menu item and role are captured
+	/// when the context menu is built.
+	/// </summary>
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildRemoveParentItem", "(Les.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph;Les.quatavan.welvinia.melbevan.common.model.Role;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	internal sealed class RemoveParentRoleListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
+	{
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal es.quatavan.welvinia.melbevan.islander.controllers.DialogicalFrameworkController controller;
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal JMenuItem menuItem;
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal Role role;
+
+		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+		internal ProjectStructureTreeListener listener;
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1319)]
+		internal RemoveParentRoleListener(ProjectStructureTreeListener listener, es.quatavan.welvinia.melbevan.islander.controllers.DialogicalFrameworkController controller, JMenuItem menuItem, Role role)
+		{
+			this.listener = listener;
+			this.controller = controller;
+			this.menuItem = menuItem;
+			this.role = role;
+		}
+
+		// Delegates straight to the controller, which shows the removal dialog; this listener
+		// neither checks nor changes the role's parents.
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 164, 187, 152 })]
+		public void actionPerformed(java.awt.@event.ActionEvent e)
+		{
+			controller.showRemoveParentRoleFrom(menuItem, role);
+		}
+
+	}
+}

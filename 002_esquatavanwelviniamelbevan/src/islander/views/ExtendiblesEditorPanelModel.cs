@@ -1,0 +1,3 @@
+namespace es.quatavan.welvinia.melbevan.islander.views
+{
+}

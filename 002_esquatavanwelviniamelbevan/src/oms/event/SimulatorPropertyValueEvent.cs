@@ -1,0 +1,26 @@
+using System;
+using java.lang;
+
+namespace es.quatavan.welvinia.melbevan.oms.@event
+{
+	/// <summary>
+	/// Reports a value of a simulator property; the value may be any object, including null.
+	/// </summary>
+	public class SimulatorPropertyValueEvent : PropertyValueEvent
+	{
+		public SimulatorPropertyValueEvent(object source, System.String propertyName, object value) : base(global::java.lang.System.currentTimeMillis(), source, propertyName, value)
+		{
+		}
+		
+		/// <summary>
+		/// Reports with no source and a wall-clock time stamp.
+		/// </summary>
+		public SimulatorPropertyValueEvent(System.String propertyName, object value) : base(global::java.lang.System.currentTimeMillis(), (object) null, propertyName, value)
+		{
+		}
+		
+		public SimulatorPropertyValueEvent(long timeStamp, object source, System.String propertyName, object value) : base(timeStamp, source, propertyName, value)
+		{
+		}
+	}
+}

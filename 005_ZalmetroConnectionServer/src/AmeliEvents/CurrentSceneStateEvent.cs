@@ -1,0 +1,47 @@
+using System.Xml;
+using Zalmetro.Ei;
+using java = es.quatavan.welvinia.melbevan.ameli.monitors;
+
+namespace Zalmetro.ConnectionServer.AmeliEvents
+{
+    public class CurrentSceneStateEvent : AmeliEvent
+    {
+        #region Constructors
+
+        // From XML
+
+        public CurrentSceneStateEvent(XmlDocument doc)
+            : base(doc)
+        {
+            // The XML form must contain /CurrentSceneStateEvent/state or this throws on a null
+            // node.
+            Subject = MessageExternal.SelectSingleNode("/CurrentSceneStateEvent/state").InnerText;
+        }
+
+        // From Ameli
+
+        public CurrentSceneStateEvent(java.MonitorEvent evt)
+            : base(evt)
+        {
+            var ev = (java.events.SceneStateEvent)evt;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The XML message is read here even for events built from monitor objects, so
+        /// MessageExternal must be available in both forms.
+        /// </summary>
+        public override bool Play()
+        {
+            // Setting initial scene state
+            var caState = new ConversationAttribute(MessageExternal.SelectSingleNode("/CurrentSceneStateEvent/ConversationAttribute"));
+
+            var eiState = CausalConnectionServer.EiStates[Institution];
+            var sceneState = eiState.GetSceneState(caState);
+            sceneState.CurrentState = sceneState.Scene.GetState(Subject);
+
+            return true;
+        }
+    }
+}
