@@ -54,10 +54,10 @@ namespace Zalmetro.Ei
 			get { return System.IO.Path.GetFileName(_path); }
 			set
 			{
-				// A value starting with "/" is used as given. Otherwise it is resolved under
+				// A rooted value is used as given. Otherwise it is resolved under
 				// ActiveDirectory, so "a.xml" becomes ActiveDirectory/Ei/a.xml. The getter returns
 				// only the file name, and FullPath returns the resolved path.
-				_path = value.StartsWith("/") ? value : System.IO.Path.Combine(ActiveDirectory, "Ei", value);
+				_path = System.IO.Path.IsPathRooted(value) ? value : System.IO.Path.Combine(ActiveDirectory, "Ei", value);
 				if (!File.Exists(_path))
 				{
 					throw new FileNotFoundException(string.Format("EI file '{0}' not found!", value), value);

@@ -12,6 +12,7 @@ namespace Zalmetro.Ei {
         public event PropertyChangedEventHandler PropertyChanged;
 
         public string Name { get; set; }
+        public string Id { get { return Name; } }
         public Role Parent { get; set; }
         public List<Role> Children { get; private set; }
         public List<PropertyInstance> Properties { get; private set; }
@@ -35,14 +36,14 @@ namespace Zalmetro.Ei {
 
         /// <summary>
         /// Walks from this role up towards the root and returns the first one named on any arc
-        /// leaving the initial scene of the first performative structure. A role that cannot enter
+        /// leaving the initial scene of the main performative structure. A role that cannot enter
         /// itself may thus enter as an ancestor.
         /// </summary>
         public Role EntryRole {
             get {
                 // Find returns null when no scene is initial, and the next loop then throws on
                 // initialScene.
-                Scene initialScene = this.ElectronicInstitution.PerformativeStructures[0].Scenes.Find(w => w.IsInitial);
+                Scene initialScene = this.ElectronicInstitution.MainPs.Scenes.Find(w => w.IsInitial);
                 for (Role r = this; r != null; r = r.Parent) {
                     foreach (IEdge e in initialScene.OutputArcs) {
                         // Assumes every output arc of a scene is a PsArc; any other IEdge makes

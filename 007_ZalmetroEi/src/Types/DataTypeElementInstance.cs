@@ -30,7 +30,7 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            throw new System.NotImplementedException();
+            return new DataTypeElementInstance { Name = Name, Value = Value == null ? null : Value.Clone() };
         }
 
         public override string ToString()

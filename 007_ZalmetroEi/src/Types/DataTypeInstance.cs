@@ -38,7 +38,9 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            throw new System.NotImplementedException();
+            var clone = new DataTypeInstance { Name = Name };
+            if (Parameters != null) clone.Parameters = Parameters.ConvertAll(w => (DataTypeElementInstance)w.Clone());
+            return clone;
         }
 
         public override string ToString()

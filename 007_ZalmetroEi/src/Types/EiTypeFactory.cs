@@ -22,5 +22,12 @@ namespace Zalmetro.Ei.Types
             }
             throw new NotImplementedException(string.Format("Type '{0}' is not implemented!", nod.Name));
         }
+
+        /// <summary>Turns a value of the runtime's model (a property value of a monitor event) into an Instance.</summary>
+        public static IEiType CreateType(object value)
+        {
+            if (value == null) return new NullInstance();
+            return new Instance(value.ToString());
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            throw new System.NotImplementedException();
+            return new FunctionInstance { Name = Name, Value = Value == null ? null : Value.Clone() };
         }
 
         public void GetXml(XmlNode root)

@@ -32,7 +32,7 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            throw new System.NotImplementedException();
+            return new ListInstance { List = List.ConvertAll(w => w.Clone()) };
         }
 
         /// <summary>

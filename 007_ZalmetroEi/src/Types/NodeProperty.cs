@@ -21,7 +21,7 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            throw new NotImplementedException();
+            return new NodeProperty { Name = Name, Value = Value == null ? null : Value.Clone() };
         }
 
         public void GetXml(XmlNode root)

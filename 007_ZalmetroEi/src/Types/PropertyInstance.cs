@@ -137,7 +137,7 @@ namespace Zalmetro.Ei.Types
 
         public PropertyInstance Clone()
         {
-            return new PropertyInstance(Name, Value.Clone());
+            return new PropertyInstance(Name, Value == null ? null : Value.Clone());
         }
 
         public override string ToString()

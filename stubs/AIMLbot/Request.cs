@@ -1,0 +1,29 @@
+// Stand-in for the AIMLbot library's Request and Result: the user's input and the bot's reply.
+namespace AIMLbot
+{
+    public class Request
+    {
+        public string rawInput { get; private set; }
+        public User user { get; private set; }
+        public Bot bot { get; private set; }
+
+        public Request(string rawInput, User user, Bot bot)
+        {
+            this.rawInput = rawInput;
+            this.user = user;
+            this.bot = bot;
+        }
+    }
+
+    public class Result
+    {
+        public Request request { get; private set; }
+        public string Output { get; private set; }
+
+        public Result(Request request, string output)
+        {
+            this.request = request;
+            Output = output;
+        }
+    }
+}

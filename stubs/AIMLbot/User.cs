@@ -1,0 +1,16 @@
+// Stand-in for the AIMLbot library's User: one conversation partner of a Bot, remembering the bot's last reply (AIML "that").
+namespace AIMLbot
+{
+    public class User
+    {
+        public string UserID { get; private set; }
+        public Bot bot { get; private set; }
+        internal string LastOutput { get; set; }
+
+        public User(string userID, Bot bot)
+        {
+            UserID = userID;
+            this.bot = bot;
+        }
+    }
+}
