@@ -61,9 +61,7 @@ namespace Zalmetro.Genetics
 			if (genderItems.Length == 0)
         return;
 
-			// The upper bound is exclusive, so the last candidate is never chosen and a single
-			// candidate still gives index 0.
-			var selected = genderItems[r.Next(genderItems.Length-1)];
+			var selected = genderItems[r.Next(genderItems.Length)];
 			AddFeature(outfit, selected);
     }
 
@@ -78,9 +76,8 @@ namespace Zalmetro.Genetics
       }
       else
       {
-        // Same exclusive bound: the last attachment point is never chosen. The added copy holds
-        // only name and the chosen point.
-        var attPoint = feature.AttachmentPoints[new Random().Next(feature.AttachmentPoints.Length - 1)];
+        // The added copy holds only name and the chosen point.
+        var attPoint = feature.AttachmentPoints[new Random().Next(feature.AttachmentPoints.Length)];
         outfit.Add(new AppearanceItem { Name = feature.Name, AttachmentPoints = new string[] { attPoint } });
       }
 
