@@ -14,7 +14,7 @@ namespace java.lang
         {
             if (fmt == null) throw new NullPointerException();
             args = args ?? new object[] { null };
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             int pos = 0, next = 0, last = -1;
             foreach (Match m in spec.Matches(fmt))
             {

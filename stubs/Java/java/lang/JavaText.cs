@@ -36,8 +36,27 @@ namespace java.lang
             return "[" + code;
         }
 
-        public static string dbl(double d) => num(d, d.ToString("R", CultureInfo.InvariantCulture));
-        public static string flt(float f) => num(f, f.ToString("R", CultureInfo.InvariantCulture));
+        public static string dbl(double d)
+        {
+            string r = null;
+            for (int p = 15; p <= 17; p++)
+            {
+                r = d.ToString("E" + (p - 1), CultureInfo.InvariantCulture);
+                if (double.TryParse(r, NumberStyles.Float, CultureInfo.InvariantCulture, out double back) && back == d) break;
+            }
+            return num(d, r);
+        }
+
+        public static string flt(float f)
+        {
+            string r = null;
+            for (int p = 6; p <= 9; p++)
+            {
+                r = f.ToString("E" + (p - 1), CultureInfo.InvariantCulture);
+                if (float.TryParse(r, NumberStyles.Float, CultureInfo.InvariantCulture, out float back) && back == f) break;
+            }
+            return num(f, r);
+        }
 
         static string num(double d, string r)
         {
@@ -56,7 +75,7 @@ namespace java.lang
             while (lead < digits.Length - 1 && digits[lead] == '0') { lead++; pointPos--; }
             digits = digits.Substring(lead).TrimEnd('0');
             if (digits.Length == 0) digits = "0";
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             if (neg) sb.Append('-');
             double a = global::System.Math.Abs(d);
             if (a >= 1e-3 && a < 1e7)
@@ -98,7 +117,7 @@ namespace java.lang
 
         static string translate(string p)
         {
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             int depth = 0;
             for (int i = 0; i < p.Length; i++)
             {
@@ -153,7 +172,7 @@ namespace java.lang
         public static string replacement(string javaRep, Regex re)
         {
             if (javaRep == null) throw new NullPointerException();
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             for (int i = 0; i < javaRep.Length; i++)
             {
                 char c = javaRep[i];

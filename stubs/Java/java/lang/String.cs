@@ -13,7 +13,7 @@ namespace java.lang
         {
             if (charsetName == null) throw new NullPointerException("charsetName");
             try { return Encoding.GetEncoding(charsetName); }
-            catch (global::System.ArgumentException) { throw new IllegalArgumentException("Unsupported encoding: " + charsetName); }
+            catch (global::System.ArgumentException) { throw new java.io.UnsupportedEncodingException(charsetName); }
         }
 
         static Encoding enc(java.nio.charset.Charset cs) => Encoding.GetEncoding(cs.name());
@@ -44,7 +44,7 @@ namespace java.lang
         }
         public static string newhelper(int[] codePoints, int offset, int count)
         {
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             for (int i = offset; i < offset + count; i++) sb.Append(char.ConvertFromUtf32(codePoints[i]));
             return sb.ToString();
         }

@@ -20,7 +20,7 @@ namespace java.lang
             detailMessage = cause == null ? null : instancehelper_toString(cause); this.cause = cause; causeSet = true;
         }
         protected Throwable(string message, global::System.Exception cause, bool enableSuppression, bool writableStackTrace) : this(message, cause) { }
-        protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { detailMessage = base.Message; cause = InnerException; causeSet = true; }
+        protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { detailMessage = info.GetString("Message"); cause = InnerException; causeSet = true; }
 
         public virtual string getMessage() => detailMessage;
         public virtual string getLocalizedMessage() => getMessage();
@@ -63,6 +63,7 @@ namespace java.lang
         public static string instancehelper_toString(global::System.Exception e)
         {
             if (e is Throwable t) return t.toString();
+            if (global::IKVM.Runtime.ByteCodeHelper.Map(e) is Throwable mapped) return mapped.toString();
             string name = e.GetType().FullName;
             return string.IsNullOrEmpty(e.Message) ? name : name + ": " + e.Message;
         }
@@ -73,7 +74,7 @@ namespace java.lang
 
         internal static string stackText(global::System.Exception e)
         {
-            var sb = new StringBuilder();
+            var sb = new global::System.Text.StringBuilder();
             string prefix = "";
             for (int depth = 0; e != null && depth < 32; depth++)
             {

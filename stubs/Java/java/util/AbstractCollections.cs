@@ -31,6 +31,7 @@ namespace java.util
         public virtual bool removeAll(Collection c) { bool m = false; for (var it = iterator(); it.hasNext();) if (c.contains(it.next())) { it.remove(); m = true; } return m; }
         public virtual bool retainAll(Collection c) { bool m = false; for (var it = iterator(); it.hasNext();) if (!c.contains(it.next())) { it.remove(); m = true; } return m; }
         public virtual void clear() { for (var it = iterator(); it.hasNext();) { it.next(); it.remove(); } }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => new IterEnumerator(this);
         public override string toString()
         {
             var sb = new StringBuilder("["); bool first = true;
@@ -56,7 +57,6 @@ namespace java.util
         public override Iterator iterator() => new ListItr(this, 0);
         public virtual ListIterator listIterator() => new ListItr(this, 0);
         public virtual ListIterator listIterator(int index) { if (index < 0 || index > size()) throw new java.lang.IndexOutOfBoundsException("Index: " + index); return new ListItr(this, index); }
-        public virtual List subList(int fromIndex, int toIndex) { var r = new ArrayList(); for (int i = fromIndex; i < toIndex; i++) r.add(get(i)); return r; }
         public override bool equals(object o)
         {
             if (ReferenceEquals(o, this)) return true;
@@ -65,6 +65,20 @@ namespace java.util
             return true;
         }
         public override int hashCode() { int h = 1; for (int i = 0, n = size(); i < n; i++) h = unchecked(31 * h + Jh.hash(get(i))); return h; }
+        object System.Collections.IList.this[int index] { get => get(index); set => set(index, value); }
+        int System.Collections.ICollection.Count => size();
+        bool System.Collections.IList.IsReadOnly => false;
+        bool System.Collections.IList.IsFixedSize => false;
+        object System.Collections.ICollection.SyncRoot => this;
+        bool System.Collections.ICollection.IsSynchronized => false;
+        int System.Collections.IList.Add(object o) => NetList.Add(this, o);
+        bool System.Collections.IList.Contains(object o) => contains(o);
+        int System.Collections.IList.IndexOf(object o) => indexOf(o);
+        void System.Collections.IList.Insert(int i, object o) => add(i, o);
+        void System.Collections.IList.Remove(object o) => remove(o);
+        void System.Collections.IList.RemoveAt(int i) => remove(i);
+        void System.Collections.IList.Clear() => clear();
+        void System.Collections.ICollection.CopyTo(System.Array a, int i) => NetList.CopyTo(this, a, i);
     }
 
     // List iterator over any List by index (remove/add/set write through).

@@ -10,7 +10,8 @@ namespace java.util
     public interface EventListener { }
     public interface RandomAccess { }
 
-    public interface Collection : java.lang.Iterable
+    // Also enumerable from .NET (002 walks some lists with foreach, and uses one as System.Collections.IList).
+    public interface Collection : java.lang.Iterable, System.Collections.IEnumerable
     {
         int size(); bool isEmpty(); bool contains(object o); new Iterator iterator();
         object[] toArray(); object[] toArray(object[] a);
@@ -18,11 +19,11 @@ namespace java.util
         bool removeAll(Collection c); bool retainAll(Collection c); void clear();
         bool equals(object o); int hashCode();
     }
-    public interface List : Collection
+    public interface List : Collection, System.Collections.IList
     {
         object get(int index); object set(int index, object element); void add(int index, object element); object remove(int index);
         int indexOf(object o); int lastIndexOf(object o); bool addAll(int index, Collection c);
-        ListIterator listIterator(); ListIterator listIterator(int index); List subList(int fromIndex, int toIndex);
+        ListIterator listIterator(); ListIterator listIterator(int index);
     }
     public interface Set : Collection { }
     public interface SortedSet : Set { Comparator comparator(); object first(); object last(); }
@@ -53,17 +54,36 @@ namespace java.util
         }
         internal static void checkIndex(int i, int size) { if (i < 0 || i >= size) throw new java.lang.IndexOutOfBoundsException("Index: " + i + ", Size: " + size); }
     }
+    [System.Serializable]
+    // .NET views of a Java collection/list: enumeration through its iterator, IList members mapped to the Java ones.
+    internal sealed class IterEnumerator : System.Collections.IEnumerator
+    {
+        readonly Collection c; Iterator it; object cur;
+        internal IterEnumerator(Collection c) { this.c = c; it = c.iterator(); }
+        public bool MoveNext() { if (!it.hasNext()) return false; cur = it.next(); return true; }
+        public object Current => cur;
+        public void Reset() { it = c.iterator(); }
+    }
+    internal static class NetList
+    {
+        internal static int Add(List l, object o) { l.add(o); return l.size() - 1; }
+        internal static void CopyTo(Collection c, System.Array a, int i) => System.Array.Copy(c.toArray(), 0, a, i, c.size());
+    }
+
+    [System.Serializable]
     internal sealed class JComparer : G.IComparer<object>
     {
         readonly Comparator c; internal JComparer(Comparator c) { this.c = c; }
         public int Compare(object a, object b) => Jh.cmp(a, b, c);
     }
+    [System.Serializable]
     internal sealed class JEq : G.IEqualityComparer<object>
     {
         internal static readonly JEq I = new JEq();
         public new bool Equals(object a, object b) => Jh.eq(a, b);
         public int GetHashCode(object o) => Jh.hash(o);
     }
+    [System.Serializable]
     internal sealed class IdEq : G.IEqualityComparer<object>
     {
         internal static readonly IdEq I = new IdEq();

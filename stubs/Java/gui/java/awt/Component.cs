@@ -54,11 +54,14 @@ namespace java.awt
 		public virtual bool hasFocus() => KeyboardFocus.owner == this;
 		public virtual bool isFocusOwner() => hasFocus();
 
-		public virtual Color getBackground() => background ?? parent?.getBackground();
+		// what a look and feel would install when nothing was set
+		internal static readonly Font defaultFont = new Font("Dialog", Font.PLAIN, 12);
+		internal static readonly Color defaultBackground = new Color(0xeeeeee);
+		public virtual Color getBackground() => background ?? parent?.getBackground() ?? defaultBackground;
 		public virtual void setBackground(Color c) { Color old = background; background = c; firePropertyChange("background", old, c); }
-		public virtual Color getForeground() => foreground ?? parent?.getForeground();
+		public virtual Color getForeground() => foreground ?? parent?.getForeground() ?? Color.black;
 		public virtual void setForeground(Color c) { Color old = foreground; foreground = c; firePropertyChange("foreground", old, c); }
-		public virtual Font getFont() => font ?? parent?.getFont();
+		public virtual Font getFont() => font ?? parent?.getFont() ?? defaultFont;
 		public virtual void setFont(Font f) { Font old = font; font = f; firePropertyChange("font", old, f); }
 		public virtual Cursor getCursor() => cursor ?? parent?.getCursor() ?? Cursor.getDefaultCursor();
 		public virtual void setCursor(Cursor c) { cursor = c; }

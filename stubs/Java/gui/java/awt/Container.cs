@@ -40,7 +40,8 @@ namespace java.awt
 		public virtual Component[] getComponents() => children.ToArray();
 		public virtual int getComponentZOrder(Component comp) => children.IndexOf(comp);
 		public virtual bool isAncestorOf(Component c) { for (Container p = c?.parent; p != null; p = p.parent) if (p == this) return true; return false; }
-		public virtual void remove(int index)
+		public virtual void remove(int index) => removeChild(index);
+		internal void removeChild(int index)
 		{
 			Component comp = getComponent(index);
 			children.RemoveAt(index); constraints.RemoveAt(index);
@@ -49,8 +50,8 @@ namespace java.awt
 			invalidate();
 			fireContainer(ContainerEvent.COMPONENT_REMOVED, comp);
 		}
-		public virtual void remove(Component comp) { int i = children.IndexOf(comp); if (i >= 0) remove(i); }
-		public virtual void removeAll() { for (int i = children.Count - 1; i >= 0; i--) remove(i); }
+		public virtual void remove(Component comp) { int i = children.IndexOf(comp); if (i >= 0) removeChild(i); }
+		public virtual void removeAll() { for (int i = children.Count - 1; i >= 0; i--) removeChild(i); }
 		// the constraints the child was added with (headless layouts keep them)
 		internal object getConstraints(Component comp) { int i = children.IndexOf(comp); return i >= 0 ? constraints[i] : null; }
 
@@ -58,7 +59,7 @@ namespace java.awt
 		public virtual void setLayout(LayoutManager mgr) { layout = mgr; invalidate(); }
 		public override void doLayout() => layout?.layoutContainer(this);
 		public override void validate() { if (!valid) { doLayout(); foreach (var c in children.ToArray()) c.validate(); } base.validate(); }
-		public override void invalidate() { layout?.invalidateLayout(this); base.invalidate(); }
+		public override void invalidate() { (layout as LayoutManager2)?.invalidateLayout(this); base.invalidate(); }
 		public virtual Insets getInsets() => new Insets(0, 0, 0, 0);
 		internal override Dimension computePreferredSize() => layout != null ? layout.preferredLayoutSize(this) : base.computePreferredSize();
 		public virtual Component getComponentAt(int x, int y)
