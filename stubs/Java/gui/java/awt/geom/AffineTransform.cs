@@ -144,6 +144,6 @@ namespace java.awt.geom
 		public override object clone() => MemberwiseClone();
 		public override bool equals(object obj) => obj is AffineTransform t && m00 == t.m00 && m01 == t.m01 && m02 == t.m02 && m10 == t.m10 && m11 == t.m11 && m12 == t.m12;
 		public override int hashCode() => m00.GetHashCode() ^ (m01.GetHashCode() * 3) ^ (m02.GetHashCode() * 5) ^ (m10.GetHashCode() * 7) ^ (m11.GetHashCode() * 11) ^ (m12.GetHashCode() * 13);
-		public override string toString() => "AffineTransform[[" + m00 + ", " + m01 + ", " + m02 + "], [" + m10 + ", " + m11 + ", " + m12 + "]]";
+		public override string toString() => "AffineTransform[[" + java.lang.String.valueOf(m00) + ", " + java.lang.String.valueOf(m01) + ", " + java.lang.String.valueOf(m02) + "], [" + java.lang.String.valueOf(m10) + ", " + java.lang.String.valueOf(m11) + ", " + java.lang.String.valueOf(m12) + "]]";
 	}
 }

@@ -31,7 +31,7 @@ namespace java.awt.geom
 			public override double getX() => x;
 			public override double getY() => y;
 			public override void setLocation(double x, double y) { this.x = x; this.y = y; }
-			public override string toString() => "Point2D.Double[" + x + ", " + y + "]";
+			public override string toString() => "Point2D.Double[" + java.lang.String.valueOf(x) + ", " + java.lang.String.valueOf(y) + "]";
 		}
 
 		[Serializable]
@@ -45,7 +45,7 @@ namespace java.awt.geom
 			public override double getY() => y;
 			public override void setLocation(double x, double y) { this.x = (float)x; this.y = (float)y; }
 			public virtual void setLocation(float x, float y) { this.x = x; this.y = y; }
-			public override string toString() => "Point2D.Float[" + x + ", " + y + "]";
+			public override string toString() => "Point2D.Float[" + java.lang.String.valueOf(x) + ", " + java.lang.String.valueOf(y) + "]";
 		}
 	}
 

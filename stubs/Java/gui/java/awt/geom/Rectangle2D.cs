@@ -157,7 +157,7 @@ namespace java.awt.geom
 			public override int outcode(double px, double py) => outcodeOf(px, py);
 			public override Rectangle2D createIntersection(Rectangle2D r) { var d = new Double(); intersect(this, r, d); return d; }
 			public override Rectangle2D createUnion(Rectangle2D r) { var d = new Double(); union(this, r, d); return d; }
-			public override string toString() => "java.awt.geom.Rectangle2D$Double[x=" + x + ",y=" + y + ",w=" + width + ",h=" + height + "]";
+			public override string toString() => "java.awt.geom.Rectangle2D$Double[x=" + java.lang.String.valueOf(x) + ",y=" + java.lang.String.valueOf(y) + ",w=" + java.lang.String.valueOf(width) + ",h=" + java.lang.String.valueOf(height) + "]";
 		}
 
 		[Serializable]
@@ -177,7 +177,7 @@ namespace java.awt.geom
 			public override int outcode(double px, double py) => outcodeOf(px, py);
 			public override Rectangle2D createIntersection(Rectangle2D r) { var d = new Float(); intersect(this, r, d); return d; }
 			public override Rectangle2D createUnion(Rectangle2D r) { var d = new Float(); union(this, r, d); return d; }
-			public override string toString() => "java.awt.geom.Rectangle2D$Float[x=" + x + ",y=" + y + ",w=" + width + ",h=" + height + "]";
+			public override string toString() => "java.awt.geom.Rectangle2D$Float[x=" + java.lang.String.valueOf(x) + ",y=" + java.lang.String.valueOf(y) + ",w=" + java.lang.String.valueOf(width) + ",h=" + java.lang.String.valueOf(height) + "]";
 		}
 	}
 }

@@ -161,7 +161,7 @@ namespace javax.swing.tree
 		public virtual DefaultMutableTreeNode getFirstLeaf() { DefaultMutableTreeNode n = this; while (!n.isLeaf()) n = (DefaultMutableTreeNode)n.getFirstChild(); return n; }
 		public virtual DefaultMutableTreeNode getLastLeaf() { DefaultMutableTreeNode n = this; while (!n.isLeaf()) n = (DefaultMutableTreeNode)n.getLastChild(); return n; }
 		public override object clone() { var n = (DefaultMutableTreeNode)MemberwiseClone(); n.kids = null; n.parent = null; return n; }
-		public override string toString() => userObject == null ? null : userObject.ToString();
+		public override string toString() => userObject == null ? null : java.lang.Object.instancehelper_toString(userObject);
 	}
 
 	[Serializable]
