@@ -119,8 +119,9 @@ namespace java.awt
 		public virtual void doLayout() { }
 		public virtual bool imageUpdate(Image img, int flags, int x, int y, int w, int h) => false;
 
-		public virtual void requestFocus() => KeyboardFocus.move(this);
-		public virtual bool requestFocusInWindow() => focusable && enabled ? KeyboardFocus.move(this) : false;
+		// as in AWT, only a showing, focusable, enabled component can take the focus
+		public virtual void requestFocus() => requestFocusInWindow();
+		public virtual bool requestFocusInWindow() => focusable && enabled && isShowing() && KeyboardFocus.move(this);
 		protected virtual bool requestFocusInWindow(bool temporary) => requestFocusInWindow();
 		public virtual void transferFocus() { }
 

@@ -1,4 +1,4 @@
-// Headless stand-in for java.awt.EventQueue (AWT): one event-dispatch thread that runs posted work in order.
+// Headless stand-in for java.awt.EventQueue (AWT): one event-dispatch thread that runs posted work in order and ends when the queue stays empty.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -19,7 +19,8 @@ namespace java.awt
 				queue.Enqueue(a);
 				if (dispatcher == null)
 				{
-					dispatcher = new Thread(loop) { IsBackground = true, Name = "AWT-EventQueue-0" };
+					// a foreground thread while work is queued, so work posted just before Main returns still runs
+					dispatcher = new Thread(loop) { IsBackground = false, Name = "AWT-EventQueue-0" };
 					dispatcher.Start();
 				}
 				Monitor.PulseAll(queue);
@@ -30,7 +31,12 @@ namespace java.awt
 			while (true)
 			{
 				Action a;
-				lock (queue) { while (queue.Count == 0) Monitor.Wait(queue); a = queue.Dequeue(); }
+				lock (queue)
+				{
+					// the thread ends once the queue has stayed empty for a while; the next post starts a new one
+					while (queue.Count == 0) if (!Monitor.Wait(queue, 500) && queue.Count == 0) { dispatcher = null; return; }
+					a = queue.Dequeue();
+				}
 				try { a(); }
 				catch (Exception e) { Console.Error.WriteLine("Exception in thread \"AWT-EventQueue-0\" " + e); }
 			}

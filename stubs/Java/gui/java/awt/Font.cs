@@ -1,4 +1,4 @@
-// Stand-ins for java.awt.Font and java.awt.FontMetrics (AWT): a font holds name, style and size; metrics are estimated from the size (nothing is rendered).
+// Stand-ins for java.awt.Font, java.awt.FontMetrics and java.awt.font.TextAttribute (AWT): a font holds name, style and size; metrics are estimated from the size (nothing is rendered).
 using System;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,4 @@
-// Headless stand-ins for java.awt.Graphics, Graphics2D, Stroke, BasicStroke and RenderingHints (AWT): a graphics context keeps its state (colour, font, stroke, transform, clip, hints) and draws nothing.
+// Headless stand-ins for java.awt.Graphics, Graphics2D, Stroke, Paint, BasicStroke and RenderingHints (AWT): a graphics context keeps its state (colour, font, stroke, transform, clip, hints) and draws nothing.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

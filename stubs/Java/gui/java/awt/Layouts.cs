@@ -1,4 +1,4 @@
-// Headless stand-ins for java.awt.LayoutManager(2), BorderLayout, CardLayout, FlowLayout, GridLayout, GridBagLayout and GridBagConstraints (AWT): they keep their settings and constraints; nothing is placed on a screen.
+// Headless stand-ins for java.awt.LayoutManager(2), BorderLayout, CardLayout, FlowLayout, GridLayout, GridBagLayout and GridBagConstraints (AWT), over a shared HeadlessLayout base: they keep their settings and constraints; nothing is placed on a screen.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,4 +1,4 @@
-// Headless stand-ins for java.awt.Window, Frame and Dialog (AWT): a window records that it is shown and fires window events; nothing appears on a screen.
+// Headless stand-ins for java.awt.Window, Frame, MenuBar and Dialog (AWT): a window records that it is shown and fires window events; nothing appears on a screen.
 using System;
 using System.Runtime.Serialization;
 using java.awt.@event;

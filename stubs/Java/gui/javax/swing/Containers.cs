@@ -1,4 +1,4 @@
-// Headless stand-ins for javax.swing.Box, BoxLayout, JScrollPane, JViewport, JScrollBar, JSplitPane, JToolBar and JTabbedPane (Swing): they keep their children, views, tabs and selection and fire change events.
+// Headless stand-ins for javax.swing.Box, BoxLayout, JScrollPane, JViewport, JScrollBar, JSplitPane, JToolBar and JTabbedPane (Swing), and java.awt.AWTError: they keep their children, views, tabs and selection and fire change events.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

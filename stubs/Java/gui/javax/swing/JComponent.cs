@@ -1,4 +1,4 @@
-// Headless stand-in for javax.swing.JComponent (Swing): keeps border, sizes, tool tip, opacity and client properties and fires property changes; paints nothing.
+// Headless stand-in for javax.swing.JComponent (plus the RootPaneContainer, TransferHandler and InputVerifier names) (Swing): keeps border, sizes, tool tip, opacity and client properties and fires property changes; paints nothing.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -83,7 +83,7 @@ namespace javax.swing
 		public virtual string getUIClassID() => "ComponentUI";
 		public virtual Rectangle getVisibleRect() => new Rectangle(0, 0, width, height);
 		public virtual void scrollRectToVisible(Rectangle r) { }
-		public virtual bool requestFocus(bool temporary) { requestFocus(); return true; }
+		public virtual bool requestFocus(bool temporary) => requestFocusInWindow();
 		public override bool requestFocusInWindow() => base.requestFocusInWindow();
 		protected override bool requestFocusInWindow(bool temporary) => base.requestFocusInWindow();
 		public virtual void grabFocus() => requestFocus();

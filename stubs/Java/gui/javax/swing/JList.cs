@@ -1,4 +1,4 @@
-// Headless stand-ins for javax.swing.JList, ListCellRenderer and DefaultListCellRenderer (Swing): a list view over a real ListModel with a working selection model.
+// Headless stand-ins for javax.swing.JList, ListCellRenderer, Scrollable and DefaultListCellRenderer (Swing): a list view over a real ListModel with a working selection model.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -319,8 +319,14 @@ namespace javax.swing
 			{
 				TreePath parent = e.getTreePath();
 				if (parent == null) { tree.expanded.Clear(); tree.clearSelection(); return; }
-				if (parent.getPathCount() == 1) { tree.expanded.RemoveWhere(p => true); tree.expanded.Add(parent); tree.clearSelection(); return; }
-				tree.expanded.RemoveWhere(p => parent.isDescendant(p) && !p.equals(parent));
+				if (parent.getPathCount() == 1)
+				{
+					tree.expanded.Clear();
+					if (!tree.treeModel.isLeaf(parent.getLastPathComponent())) { tree.expanded.Add(parent); tree.everExpanded.Add(parent); }
+					object root = parent.getLastPathComponent();
+					drop(p => p.getPathComponent(0) != root);
+				}
+				else tree.expanded.RemoveWhere(p => parent.isDescendant(p) && !p.equals(parent));
 				drop(p => parent.isDescendant(p) && !p.equals(parent));
 			}
 			public virtual void treeNodesRemoved(TreeModelEvent e)

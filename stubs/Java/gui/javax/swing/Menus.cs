@@ -1,4 +1,4 @@
-// Headless stand-ins for javax.swing.JMenuItem, JMenu, JCheckBoxMenuItem, JMenuBar, JPopupMenu, JSeparator, KeyStroke and MenuElement (Swing): menus keep their items; showing a popup records where and fires its popup events.
+// Headless stand-ins for javax.swing.JMenuItem, JMenu, JCheckBoxMenuItem, JMenuBar, JPopupMenu, JSeparator and KeyStroke (Swing): menus keep their items; showing a popup records where and fires its popup events.
 using System;
 using System.Runtime.Serialization;
 using java.awt;

@@ -1,4 +1,4 @@
-// Headless stand-ins for javax.swing.JRootPane, JFrame, JDialog, JWindow and JPanel (Swing): windows keep a content pane, menu bar and close operation; closing runs the chosen operation; nothing is shown.
+// Headless stand-ins for javax.swing.JRootPane, JFrame, JDialog and JPanel (Swing), and java.awt.IllegalComponentStateException: windows keep a content pane, menu bar and close operation; closing runs the chosen operation; nothing is shown.
 using System;
 using System.Runtime.Serialization;
 using java.awt;
