@@ -1,7 +1,7 @@
 using OpenMetaverse;
 using OpenMetaverse.Packets;
 using Zalmetro.OpenSim.Utils;
-using SLog = Zalmetro.Logging;
+using SLog;
 
 using Zalmetro.OpenSim;
 

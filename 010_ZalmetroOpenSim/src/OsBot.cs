@@ -746,6 +746,9 @@ namespace Zalmetro.OpenSim
         protected virtual void InitializeClient()
         {
             Client = new GridClient();
+            // The managers work on the client they were made with, so a new client gets new ones.
+            _appearance = null;
+            _inventory = null;
             Client.Network.LoginProgress += LoginHandler;
             Client.Network.Disconnected += DestroyBot;
             Client.Objects.TerseObjectUpdate += ObjectUpdateHandler;

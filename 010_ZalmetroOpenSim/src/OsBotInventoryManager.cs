@@ -23,6 +23,7 @@ namespace Zalmetro.OpenSim
         private readonly OsBot _bot;
 
         private Dictionary<UUID, InventoryItem> _inventoryItems;
+        private bool _reloading;
         public OsBotInventoryManager(OsBot bot)
         {
             _bot = bot;
@@ -66,8 +67,9 @@ namespace Zalmetro.OpenSim
             get
             {
                 // An empty dictionary is treated as not loaded, so an inventory that is truly
-                // empty is listed again from the server on every read.
-                if (_inventoryItems.Count == 0)
+                // empty is listed again from the server on every read (but not again while
+                // ReloadInventory itself saves the cache).
+                if (_inventoryItems.Count == 0 && !_reloading)
                 {
                     ReloadInventory();
                 }
@@ -116,7 +118,9 @@ namespace Zalmetro.OpenSim
             // previous dictionary keep the old contents.
             _inventoryItems = new Dictionary<UUID, InventoryItem>();
             ListObjectsFolder("USR", "/", _inventoryItems, Client.Inventory.Store.RootFolder.UUID);
+            _reloading = true;
             _bot.SaveCache();
+            _reloading = false;
         }
 
         private void ListObjectsFolder(string libName, string folderName, Dictionary<UUID, InventoryItem> library, UUID folderId)

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OpenMetaverse;
-using SLog = Zalmetro.Logging;
+using SLog;
 
 
 namespace Zalmetro.OpenSim

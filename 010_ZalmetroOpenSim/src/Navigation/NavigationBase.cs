@@ -627,10 +627,10 @@ namespace Zalmetro.OpenSim.Navigation
                 Client.Self.SimRotation.GetEulerAngles(out x, out y, out z);
 
                 eurPath.X = x;
-                // Y and Z are swapped so callers can read yaw from Z, as MoveForward and the turns
-                // do.
-                eurPath.Y = z;
-                eurPath.Z = y;
+                // GetEulerAngles gives roll, pitch, yaw, so callers read yaw from Z, as MoveForward
+                // and the turns do.
+                eurPath.Y = y;
+                eurPath.Z = z;
                 return eurPath;
             }
             catch (Exception ex)

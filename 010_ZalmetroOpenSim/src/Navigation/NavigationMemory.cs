@@ -46,7 +46,7 @@ namespace Zalmetro.OpenSim.Navigation
         /// Cached grid built by GetObstacles. Null means it is stale and is rebuilt from the bitmap
         /// on the next GetObstacles call.
         /// </summary>
-        private Byte[,] mObstacles = new Byte[kMemoryUpperBound, kMemoryUpperBound];
+        private Byte[,] mObstacles = null;
 
         /// <summary>
         /// Bitmap of memory used for Navigation

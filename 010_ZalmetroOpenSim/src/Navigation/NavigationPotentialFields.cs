@@ -414,7 +414,7 @@ namespace Zalmetro.OpenSim.Navigation
         /// </summary>
         public bool NextSafePositionCallback(int x, int y)
         {
-            Vector3 toApproach = _memory.Point2Pos(new Point(x, y));
+            Vector3 toApproach = _memory.Point2Pos(new System.Drawing.Point(x, y));
 
             if (_positionsToApproach.Contains(toApproach))
             {
