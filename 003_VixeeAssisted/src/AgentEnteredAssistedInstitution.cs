@@ -8,7 +8,6 @@ using Zalmetro.ConnectionServer.AmeliEvents;
 using Zalmetro.ConnectionServer.AmeliMessages;
 using Zalmetro.ConnectionServer.MovieScript;
 using Zalmetro.Controllers.SecondLife;
-using Zalmetro.Controllers.OpenSim;
 using Zalmetro.Ei;
 using Zalmetro.Ei.Types;
 
@@ -64,9 +63,10 @@ namespace VixeeAssisted
                     _personalAssistants[sender.Name] = pA;
             }
 
-            // Folders are set on every entry, whether the assistant is new or reused.
-            pA.TracCurrentFolder = "C:\\Users\\Tordalix\\Desktop\\Vixee\\v-mWaterWorkSpace\\v-mWater\\v-mWaterProject\\CurrentTrac\\";
-            pA.TracPastFolder = "C:\\Users\\Tordalix\\Desktop\\Vixee\\v-mWaterWorkSpace\\v-mWater\\v-mWaterProject\\PastTrac\\";
+            // Folders are set on every entry, whether the assistant is new or reused; the settings
+            // are relative to the program's folder unless rooted.
+            pA.TracCurrentFolder = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, Settings.Default.TracCurrentFolder);
+            pA.TracPastFolder = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, Settings.Default.TracPastFolder);
             
             // The trader registers only if not already in the "Assistance" scene; its result is
             // combined with the assistant's.
@@ -81,11 +81,12 @@ namespace VixeeAssisted
 
             SlController sc = Zalmetro.ServerManager.DefaultServer.GetAvatarControllerByAvatarName("Assistant Manager") as SlController;
             // The first connect passes false and the second passes true with "v-mWater"; the
-            // second is tried only if the first leaves the controller disconnected. An avatar that
-            // is already connected is sent home instead.
+            // second is tried only if the first could not be queued (the login itself runs later).
+            // An avatar that is connected or connecting is sent home.
+            bool connecting = false;
             if (!sc.IsConnected)
-                sc.Connect(null, null, false);
-            if (!sc.IsConnected)
+                connecting = sc.Connect(null, null, false);
+            if (!connecting && !sc.IsConnected)
             {
                 sc.Connect(null, "v-mWater", true);
             }

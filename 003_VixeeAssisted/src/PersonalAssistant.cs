@@ -7,7 +7,6 @@ using Zalmetro.ConnectionServer;
 using Zalmetro.ConnectionServer.AmeliMessages;
 using Zalmetro.ConnectionServer.AmeliEvents;
 using Zalmetro.Ei;
-using Zalmetro.Common.LocationServer.Metaverse;
 using Zalmetro.Controllers.SecondLife;
 using Zalmetro.Ei.Types;
 using LumenWorks.Framework.IO.Csv;

@@ -50,11 +50,9 @@ namespace VixeeAssisted
             string eiName = "Assistance";
             string roleName = "RtAg";
             if (!CausalConnectionServer.Agents.ContainsKey(ThisAgent.Name))
-                return ActionResult.NotOk("Agent '{0}' should be logged in the Federation before entering Assistance");
-            // The dictionary indexer is used before the null check, so it depends on how EiStates
-            // reports a missing key.
-            ElectronicInstitutionState eiSt = CausalConnectionServer.EiStates[eiName];
-            if (eiSt == null)
+                return ActionResult.NotOk("Agent '{0}' should be logged in the Federation before entering Assistance", ThisAgent.Name);
+            ElectronicInstitutionState eiSt;
+            if (!CausalConnectionServer.EiStates.TryGetValue(eiName, out eiSt))
                 return ActionResult.NotOk(string.Format("Ei '{0}' does not exist!", eiName));
             Role r = eiSt.Ei.Roles.FirstOrDefault(w => w.Name == roleName);
             if (r == null)

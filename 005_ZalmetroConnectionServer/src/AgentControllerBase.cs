@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Zalmetro.Common;
 using Zalmetro.Ei;
-using Zalmetro.Ei.PsArc;
-using Zalmetro.Ei.PsEvent;
-using Zalmetro.Ei.SceneArc;
+using static Zalmetro.Ei.PsArc;
+using static Zalmetro.Ei.SceneArc;
 
 namespace Zalmetro.ConnectionServer
 {
@@ -28,14 +27,14 @@ namespace Zalmetro.ConnectionServer
             set;
         }
 
-        public abstract AgentControllerBase GetInstance(EiAgent agent);
+        public virtual AgentControllerBase GetInstance(EiAgent agent) { return null; }
 
-        public abstract void SpeedUp();
-        public abstract void SlowDown();
+        public virtual void SpeedUp() { }
+        public virtual void SlowDown() { }
 
-        public abstract void Pause();
-        public abstract void Resume();
-        public abstract void Stop();
+        public virtual void Pause() { }
+        public virtual void Resume() { }
+        public virtual void Stop() { }
 
         /// <summary>
         /// Rebuilds one state per role, joins the federation, then joins each institution in turn.

@@ -1,5 +1,4 @@
 using System;
-using java.util;
 using monitors = es.quatavan.welvinia.melbevan.ameli.monitors;
 using monitorsSm = es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool;
 using System.Threading;
@@ -14,7 +13,7 @@ namespace Zalmetro.ConnectionServer
     /// Receives monitor events in-process and replays them one at a time on a single background
     /// thread, in arrival order.
     /// </summary>
-    public class AmeliMonitorInternal : monitors.MonitorEventListener, EventListener
+    public class AmeliMonitorInternal : monitors.MonitorEventListener
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 

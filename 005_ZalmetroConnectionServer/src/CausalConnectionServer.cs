@@ -177,6 +177,7 @@ namespace Zalmetro.ConnectionServer
 
             PluginFactory = new PluginFactory();
             PluginFactory.InitPlugins();
+            PluginFactory.ActivatePlugins();
         }
 
         public static string[] AmeliEvents
@@ -338,7 +339,7 @@ namespace Zalmetro.ConnectionServer
                 properties["port"] = tcpPort.ToString();
                 properties["name"] = "agentServerChannel";
                 var serverProv = new BinaryServerFormatterSinkProvider();
-                serverProv.TypeFilterLevel = TypeFilterLevel.Low;
+                serverProv.TypeFilterLevel = TypeFilterLevel.Full;
                 _chan = new TcpChannel(properties, null, serverProv);
                 ChannelServices.RegisterChannel(_chan);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(AgentServer.AgentServer), "AgentServer",
@@ -472,7 +473,7 @@ namespace Zalmetro.ConnectionServer
         {
             var expr = GetExpression(expression);
             var eval = expr.Evaluate(variableManager);
-            return (PropertyInstance)eval;
+            return eval == null ? null : new PropertyInstance(expression, eval);
         }
 
         private static MixedExpression GetExpression(string expression)
@@ -498,7 +499,7 @@ namespace Zalmetro.ConnectionServer
         /// <returns></returns>
         public static EiAgent CreateAgent(string type)
         {            
-            return AgentTypes.First(w => w.GetType().Name == type);
+            return (EiAgent)Activator.CreateInstance(AgentTypes.First(w => w.GetType().Name == type).GetType());
         }
 
         /// <summary>

@@ -218,10 +218,10 @@ namespace Zalmetro.ConnectionServer
             {
                 Scene scene = state.ElectronicInstitution.MainPs.Scenes.Find(m => m.Name == activityNames[i]); 
                 // Find returns null when no arc links the current transition to the scene, and
-                // reading AgentConjunctions then throws. Only the first conjunction of the arc is
-                // used.
+                // reading AgentConjunctions then throws. The conjunction of the agent's role (or
+                // an ancestor of it) is used.
                 List<AgentConjunction> conjunctions = state.ElectronicInstitution.MainPs.TransitionToSceneArcs.Find(w => w.From == state.Transition && w.To == scene).AgentConjunctions;
-                arcs[i] = conjunctions[0];
+                arcs[i] = conjunctions.Find(w => state.Role.Is(w.Role));
             }
 
             // Only null conjunctions inside an existing arc reach this check.
@@ -335,7 +335,7 @@ namespace Zalmetro.ConnectionServer
                 
                 // Registering the scene state here is what lets MoveToScenes count and pick it
                 // afterwards.
-                state.EiState.AddSceneState(Int32.Parse(newWay.SelectSingleNode("ConversationId").InnerText), sceneName, attr.PsInstanceName, attr.PsInstanceId);
+                state.EiState.AddSceneState(Int32.Parse(newWay.SelectSingleNode("ConversationId").InnerText), sceneName, attr.PsInstanceName, attr.PsInstanceId, null);
                 return ActionResult.OK;
             }
             else if (result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/CreateNodeWay") != null)
@@ -552,6 +552,7 @@ namespace Zalmetro.ConnectionServer
             if (message != null)
             {
                 bool ret;
+                ActionResult result = ActionResult.OK;
                 // A message with no AmeliPositiveResponse is fire-and-forget. Send's return value
                 // is the only result.
                 if (string.IsNullOrEmpty(message.AmeliPositiveResponse))
@@ -564,7 +565,6 @@ namespace Zalmetro.ConnectionServer
                     // the second parameter is Message response, that CS will receive based on which the waitingest wil known the answer
                     // The third one is response results, that the CS is processing
                     AutoResetEvent signal = new AutoResetEvent(false);
-                    ActionResult result = ActionResult.OK;
                     // The entry is pushed before Send so that a reply arriving before WaitOne
                     // still finds its waiter. The shared Result object is handed over so the
                     // observer can add the script result to it.
@@ -582,12 +582,13 @@ namespace Zalmetro.ConnectionServer
                         }
                     }
                 }
-                // Reached when Send fails on either path. A successful send that waited falls
-                // through to OK.
+                // Reached when Send fails on either path. A successful send that waited returns
+                // the script result added by AmeliEventObserved.
                 if (!ret)
                 {
                     return ActionResult.NotOkWarn("Failed executing message '{0}'", message.Name);
                 }
+                return result;
             }
             return ActionResult.OK;
         }
@@ -608,12 +609,12 @@ namespace Zalmetro.ConnectionServer
             // ignored until the newer one is popped.
             Tuple<AutoResetEvent, MessageBase, ActionResult> tuple = _messageStack.Peek();
 
-            // Both the positive and the negative response release the waiter. The caller gets OK
-            // either way, with the script result added into the shared ActionResult.
+            // Both the positive and the negative response release the waiter. The script result
+            // is added into the shared ActionResult, which the caller gets.
             if (tuple.Item2.AmeliPositiveResponse.Equals(message.Name) || tuple.Item2.AmeliNegativeResponse.Equals(message.Name))
             {
                 _messageStack.Pop();
-                tuple.Item3.Add(movieScriptResult);
+                tuple.Item3.Message = tuple.Item3.Add(movieScriptResult).Message;
                 tuple.Item1.Set();
             }
         }

@@ -6,22 +6,14 @@ using System.Linq;
 using System.Runtime;
 using System.Threading;
 using SLog;
-using Zalmetro.Ameli.AmeliRule;
 using Zalmetro.ConnectionServer;
 using Zalmetro.ConnectionServer.AmeliEvents;
 using Zalmetro.ConnectionServer.AmeliMessages;
-using Zalmetro.ConnectionServer.EiEngineMore;
 using Zalmetro.ConnectionServer.Expressions;
 using Zalmetro.ConnectionServer.MovieScript;
 using Zalmetro.ConnectionServer.Plans;
-using Zalmetro.ConnectionServer.Rules;
-using Zalmetro.ConnectionServerDataAccess;
 using Zalmetro.Ei;
-using Zalmetro.Ie;
 using Zalmetro.Common;
-using Zalmetro.Common.V001;
-using Zalmetro.Eie;
-using Zalmetro.Ei.RuleEngine.MessageBuilder;
 
 namespace Zalmetro.ConnectionServer
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zalmetro.Ei;
 using Zalmetro.Ei.Types;
-using VisualiserNotifications = Zalmetro.Ei.Notifications;
 using Common = Zalmetro.Common;
 using Zalmetro.ConnectionServer.Expressions;
 using SLog;
@@ -19,17 +18,20 @@ namespace Zalmetro.ConnectionServer
         private static EiAgent _currentAgent;
 
         /// <summary>
-        /// The institution file path, host, port and platform and federation names are fixed here;
-        /// the loop ends only on the exact input "quit".
+        /// Arguments: [institution file (default Ei/UrukEi.xml beside the exe)] [agent host] [agent port]
+        /// [platform] [federation]; the runtime's events arrive on the monitor port 2435. The loop
+        /// ends on "quit" or at the end of the input.
         /// </summary>
         public static void Main(string[] args)
         {
             LogManager.Colors.Add(typeof(AmeliMonitorInternal).FullName, ConsoleColor.DarkYellow);
             LogManager.Targets.Add(new ConsoleTarget());
-            CausalConnectionServer.Init("localhost", 4343, new ElectronicInstitution[]
+            ElectronicInstitution.ActiveDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            CausalConnectionServer.Init(args.Length > 1 ? args[1] : "localhost", args.Length > 2 ? int.Parse(args[2]) : 4343, new ElectronicInstitution[]
                                                                 {
-                                                                    new ElectronicInstitution("/Users/jdoe/Documents/Projects/Zalmetro/Zalmetro.Projects/Uruk/Ei/UrukEi.xml")
-                                                                }, "UrukPlatform", "UrukFederation", null, null);
+                                                                    new ElectronicInstitution(args.Length > 0 ? System.IO.Path.GetFullPath(args[0]) : "UrukEi.xml")
+                                                                }, args.Length > 3 ? args[3] : "UrukPlatform", args.Length > 4 ? args[4] : "UrukFederation", null, null);
+            CausalConnectionServer.StartExternalAmeliMonitor();
             Console.WriteLine("Initalized! Type command or type 'help'");
             while (true)
             {
@@ -38,7 +40,7 @@ namespace Zalmetro.ConnectionServer
                     Console.Write(">> ");
                     string cmd = Console.ReadLine();
 
-                    if (cmd == "quit")
+                    if (cmd == null || cmd == "quit")
                         break;
 
                     ProcessCommand(cmd);
@@ -51,6 +53,7 @@ namespace Zalmetro.ConnectionServer
                 }
             }
 
+            CausalConnectionServer.Stop();
             Console.WriteLine("Finished!");
         }
 

@@ -84,6 +84,8 @@ namespace Zalmetro.ConnectionServer
                     // Each client gets its own reader thread, but all of them share one restLine.
                     // Overlapping clients can therefore mix partial messages.
                     _readerThread = new Thread(() => ReadFromStream(clientStream));
+                    // A connected runtime does not keep the process alive after quit.
+                    _readerThread.IsBackground = true;
                     _readerThread.Start();
 
                     if (ConnectionAccepted != null)

@@ -58,6 +58,7 @@ namespace Zalmetro.ConnectionServer {
                 // Reading runs on its own thread. Replies reach OnReceivedMessage, which signals
                 // _timerHandle to release the waiting Send.
                 _readerThread = new System.Threading.Thread(() => ReadFromStream(_stream));
+                _readerThread.IsBackground = true;
                 _readerThread.Start();
                 Log.Info("Accepting connections at {0}:{1}", _host, _port);
             } catch (Exception ex) {
@@ -93,14 +94,14 @@ namespace Zalmetro.ConnectionServer {
             try
             {
                 var bytes = Encoding.ASCII.GetBytes(message + eotChar);
+                // The handle is reset before the write, so a reply that arrives at once still
+                // releases the wait.
+                _timerHandle.Reset();
                 _writer.Write(bytes);
                 _writer.Flush();
                 OnSent(message);
-                // The handle is reset only after the write, so a reply that arrives before Reset
-                // is lost and the wait runs to its timeout.
                 if(_sync || _currentMessage != null)
                 { 
-                    _timerHandle.Reset();
                     _timerHandle.WaitOne(ReadTimeout);
                 }
                 return _returnData;

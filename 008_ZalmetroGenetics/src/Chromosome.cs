@@ -142,8 +142,9 @@ namespace Zalmetro.Genetics
       Male = (gender == 0) ? true : false;
 
 
-      // Throws if no gene has the sex id after crossover.
-      Genes.Find(w => w.Id == SexGeneId).Value = (Male) ? 100 : 0;
+      // Throws if no gene has the sex id after crossover. Set on the 0–100 scale, so the value is
+      // the gene's maximum (male) or minimum.
+      Genes.Find(w => w.Id == SexGeneId).IntegerValue = (Male) ? 100 : 0;
 
       OnGenotypeChanged();
       return true;

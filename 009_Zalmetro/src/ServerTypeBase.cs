@@ -69,6 +69,13 @@ namespace Zalmetro {
 
 	public static class ServerManager {
 
+		static ServerManager() {
+			// The server types exported by the plug-ins in the working directory, found once.
+			foreach (var server in new Zalmetro.ConnectionServer.Plugins.ServerFactory().Servers) {
+				Servers.Add(server.Value);
+			}
+		}
+
 		/// <summary>
 		/// The first registered server is the default. This throws ArgumentOutOfRangeException
 		/// while Servers is empty.

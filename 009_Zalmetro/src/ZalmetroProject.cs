@@ -12,8 +12,6 @@ using System.Xml.XPath;
 using SLog;
 using Zalmetro.ConnectionServer;
 using Zalmetro.Controllers;
-using Zalmetro.CausalViewpoint;
-using Zalmetro.Viewer.Data;
 using Zalmetro.Execution;
 using Zalmetro.Ei;
 using Zalmetro.ViAgents;
@@ -325,9 +323,8 @@ namespace Zalmetro
         #region Constructors
 
         /// <summary>
-        /// XmlSerializer needs this parameterless constructor. Avatars, Servers and Environments
-        /// are not created here; for a loaded project they come from the file or from Init, so a
-        /// project built only by this constructor must not touch them before then.
+        /// XmlSerializer needs this parameterless constructor. Environments are not created here;
+        /// Init builds them from the project's folder.
         /// </summary>
         public ZalmetroProject()
         {
@@ -336,6 +333,8 @@ namespace Zalmetro
             this.Roles = new ObservableCollection<ViAgentRole>();
             this.LaunchConfigurations = new ObservableCollection<LaunchConfiguration>();
             this.ElectronicInstitutions = new ObservableCollection<ElectronicInstitution>();
+            this.Avatars = new ObservableCollection<AvatarData>();
+            this.Servers = new ObservableCollection<ServerData>();
             this.ChildTestAccount = new UserAccount();
             this.MotherTestAccount = new UserAccount();
             this.FatherTestAccount = new UserAccount();

@@ -401,7 +401,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         /// Destroys a child process still running when this launcher is finalized, without closing
         /// its streams.
         /// </summary>
-        protected override void finalize()
+        public override void finalize()
         {
             if (experimentProcess != null)
                 experimentProcess.destroy();

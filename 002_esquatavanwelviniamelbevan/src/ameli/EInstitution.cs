@@ -6,7 +6,6 @@ using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.kernel;
 using es.quatavan.welvinia.melbevan.ameli.norms;
 using es.quatavan.welvinia.melbevan.common.model;
-using es.quatavan.welvinia.melbevan.utils.logging;
 
 namespace es.quatavan.welvinia.melbevan.ameli
 {

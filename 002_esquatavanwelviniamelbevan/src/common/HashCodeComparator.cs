@@ -29,10 +29,5 @@ namespace es.quatavan.welvinia.melbevan.common {
             }
             return flag;
         }
-
-        [HideFromJava]
-        bool Comparator.equals(object a) {
-            return java.lang.Object.instancehelper_equals(this, a);
-        }
     }
 }

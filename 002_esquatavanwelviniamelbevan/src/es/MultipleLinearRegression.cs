@@ -85,6 +85,22 @@ namespace es
 								// solution, which is what regression needs; it fails when the
 								// columns of x are rank-deficient.
 								dfu = matX.solve(dfu);
+								// Sums of squares of the fit, for R2.
+								double mean = 0.0;
+								for (int i = 0; i < N; i++)
+								{
+									mean += y[i] / N;
+								}
+								for (int i = 0; i < N; i++)
+								{
+									double fitted = 0.0;
+									for (int j = 0; j < x[i].Length; j++)
+									{
+										fitted += x[i][j] * beta(j);
+									}
+									SSE += (y[i] - fitted) * (y[i] - fitted);
+									SST += (y[i] - mean) * (y[i] - mean);
+								}
 							}
 							
 							public virtual double R2()

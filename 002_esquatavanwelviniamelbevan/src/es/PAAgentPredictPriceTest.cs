@@ -66,7 +66,7 @@ namespace es
 								{
 									// The agent is built with null arguments because only its
 									// prediction method is used here.
-									this.pa = new PAAgent(null, null, null);
+									this.pa = new PAAgent((string) null, null, null);
 									// The trace folder has to be set before the model is created,
 									// because createPredictorPrice loads the model from it.
 									PAAgent.setTraceFolder("..//amWaterExperiments//test//ini//");

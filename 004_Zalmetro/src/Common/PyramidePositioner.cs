@@ -83,7 +83,7 @@ namespace Zalmetro.Common
 
                 _currentElement++;
 
-                return _currentPoint;
+                return new Point3d(_currentPoint.X, _currentPoint.Y, _currentPoint.Z);
             }
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zalmetro.Ei;
-using ZALMETRO.Common;
 
 namespace Zalmetro.ConnectionServer.AgentServer
 {

@@ -32,7 +32,7 @@ namespace Zalmetro.ConnectionServer.AmeliEvents {
 
         public string Subject { get; protected set; }
 
-        public Dictionary<string, object> Content { get; private set; }
+        public Dictionary<string, object> Content { get; protected set; } = new Dictionary<string, object>();
 
         public string Sender { get; protected set; }
 

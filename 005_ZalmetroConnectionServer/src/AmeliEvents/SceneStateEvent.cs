@@ -1,15 +1,12 @@
 using System;
 using System.Xml;
-using es.quatavan.welvinia.melbevan.ameli.common.illocution;
 using es.quatavan.welvinia.melbevan.ameli.monitors;
 using es.quatavan.welvinia.melbevan.ameli.monitors.events;
 using SLog;
 using Zalmetro.Ei;
-using Zalmetro.Ei.PsEvent;
-using Zalmetro.Ei.SceneArc;
+using static Zalmetro.Ei.SceneArc;
 using Zalmetro.Ei.Types;
 using LogLevel = SLog.LogLevel;
-using MessageType = Zalmetro.Ei.SceneArc.MessageType;
 
 namespace Zalmetro.ConnectionServer.AmeliEvents
 {

@@ -1,12 +1,9 @@
 using System;
-using es.quatavan.welvinia.melbevan.ameli.common.message;
 using es.quatavan.welvinia.melbevan.ameli.monitors.events;
 using SLog;
 using Zalmetro.Ei;
-using Zalmetro.Ei.PsEvent;
-using Zalmetro.Ei.SceneArc;
+using static Zalmetro.Ei.SceneArc;
 using Zalmetro.Ei.Types;
-using MessageType = Zalmetro.Ei.SceneArc.MessageType;
 
 namespace Zalmetro.ConnectionServer.AmeliMessages
 {

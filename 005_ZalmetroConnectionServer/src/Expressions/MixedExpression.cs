@@ -36,12 +36,11 @@ namespace Zalmetro.ConnectionServer.Expressions
             {
                 if(expression.Length > i+1)
                 {
-                    if(expression[i+1] != '=')
+                    if(expression[i+1] != '=' && "<>!".IndexOf(expression[i-1]) < 0)
                     {
-                        // A single "=" makes this an assignment; the text up to i-1 drops the
-                        // character just before "=", expecting a space there. "==" is left for
-                        // comparison.
-                        _left = AtomicExpression.Parse(expression.Substring(0, i-1));
+                        // A single "=" makes this an assignment; the text before it, trimmed, is
+                        // the target. "==", "<=", ">=" and "!=" are left for comparison.
+                        _left = AtomicExpression.Parse(expression.Substring(0, i).Trim());
                         expression = expression.Substring(i+1);
                     }
                     

@@ -130,7 +130,7 @@ namespace Zalmetro.ConnectionServer.MovieScript
                 return null;
 
             // name is lowercased without a null check, so a null name throws. A content filter
-            // throws KeyNotFoundException if content lacks that key.
+            // does not match when content lacks that key.
             var lines = ScriptLines.Where(l =>
                 (l.Name == "*" || l.Name.ToLower() == name.ToLower()) &&
                 (l.Subject == "*" || l.Subject == subject || subject == null) &&
@@ -143,7 +143,7 @@ namespace Zalmetro.ConnectionServer.MovieScript
                 (l.ToAgent == "*" || l.ToAgent == receiver || receiver == null || string.IsNullOrEmpty(l.ToAgent)) &&
                 (l.ToRole == "*" || l.ToRole == receiverRole || receiverRole == null || string.IsNullOrEmpty(l.ToRole)) &&
                 (l.Location == "*" || l.Location == location || location == null) &&
-                (l.Content == null || l.Content.Count == 0 || l.Content.All(w => string.IsNullOrEmpty(w.Value) || w.Value.Equals(content[w.Key].ToString())))
+                (l.Content == null || l.Content.Count == 0 || l.Content.All(w => string.IsNullOrEmpty(w.Value) || content.TryGetValue(w.Key, out var v) && w.Value.Equals(v.ToString())))
             );
             return lines.ToArray();
         }

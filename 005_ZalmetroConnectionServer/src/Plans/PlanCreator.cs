@@ -186,7 +186,7 @@ namespace Zalmetro.ConnectionServer.Plans
                 if (scene.SceneProtocol == null)
                     return false;
                 
-                foreach (var x in scene.SceneProtocol.States.Where(w => w.EnterRoles.Any(z => z == _state.Role))
+                foreach (var x in scene.SceneProtocol.States.Where(w => w.EnterRoles.Any(z => _state.Role.Is(z)))
 )
                 {
                     Enqueue(node, null, x);

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Drawing;
 using Zalmetro.Common;
 using System.IO;
-using Zalmetro.Common.Xml;
 using System.ComponentModel;
 using SLog;
 using System;

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Zalmetro.Common;
 
 namespace Zalmetro.Controllers
 {
@@ -31,6 +32,13 @@ namespace Zalmetro.Controllers
         }
         public int Type { get; set; }
         public string Url { get; set; }
+
+        /// <summary>
+        /// Where an avatar of this server logs in when its controller is given no place.
+        /// </summary>
+        public string DefaultSim { get; set; }
+        public Point3d DefaultLocation { get; set; }
+        public bool DefaultTeleportHome { get; set; }
 
         [Localizable(false)]
         protected void OnPropertyChanged(string name)

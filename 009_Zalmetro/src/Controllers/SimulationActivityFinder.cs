@@ -48,6 +48,23 @@ namespace Zalmetro.Controllers
             return null;
         }
 
+        protected override Point3d CurrentPosition { get; set; }
+
+        /// <summary>
+        /// A simulated agent is at the object at once.
+        /// </summary>
+        public override WorldObjectActivity MoveTo(EiAgentState state, WorldObject worldObject, string activity, CancellationToken cancelation)
+        {
+            CurrentPosition = Environment.GetEnvObject(worldObject).Position;
+            _controller.OnPositionChanged(CurrentPosition);
+            return worldObject.Activities.FirstOrDefault(w => w.Activity == activity);
+        }
+
+        public override void Stop()
+        {
+            _wait.Set();
+        }
+
         public override void Pause()
         {
             _wait.Reset();

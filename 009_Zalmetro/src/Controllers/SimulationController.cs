@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading;
 using Zalmetro.Common;
 using Zalmetro.ConnectionServer;
@@ -33,6 +34,65 @@ namespace Zalmetro.Controllers
         public override bool IsConnected
         {
             get { return true; }
+        }
+
+        public override bool Connect(Point3d location = null, string simName = null, bool teleportHome = false)
+        {
+            return true;
+        }
+
+        public override bool Disconnect()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The appearance of a simulated agent is the genes of its chromosome.
+        /// </summary>
+        public override Gene[] GetAppearance()
+        {
+            return ViAgent.Chromosome.Genes.ToArray();
+        }
+
+        public override bool SetAppearance(Gene[] genes, bool persist)
+        {
+            ViAgent.Chromosome.SetChromosome(genes);
+            return true;
+        }
+
+        public override void SetOutfit(List<AppearanceItem> outfit)
+        {
+            ViAgent.Outfit = outfit;
+        }
+
+        public override AgentControllerBase GetInstance(EiAgent agent)
+        {
+            return new SimulationController((ViAgent)agent);
+        }
+
+        /// <summary>
+        /// The simulated clock pauses and resumes this agent's activity lookups.
+        /// </summary>
+        public override bool Start(Environment environment, List<ViAgentRole> roles, TimeKeeper timer)
+        {
+            if (timer != null)
+            {
+                timer.Paused += w => Pause();
+                timer.Started += w => Resume();
+            }
+            return base.Start(environment, roles, timer);
+        }
+
+        public override void Pause()
+        {
+            TimerPaused(null);
+            ActivityFinder.Pause();
+        }
+
+        public override void Resume()
+        {
+            TimerStarted(null);
+            ActivityFinder.Resume();
         }
 
         /// <summary>

@@ -50,6 +50,11 @@ namespace Zalmetro.Execution
         internal bool LoadConfiguration(LaunchConfiguration configuration)
         {
             _configuration = configuration;
+            // The configuration's server picks the launcher: a simulator runs agents without
+            // avatars, a virtual world drives the agents' avatars.
+            var server = configuration == null ? null : Project.GetServer(configuration.ServerName);
+            if (server != null)
+                AgentLauncher = server.Type == ServerType.Evt ? (IAgentRunner)new SimulationAgentLauncher(new ControllerProvider()) : new ViAgentLauncher(new ControllerProvider());
             return true;
         }
 
@@ -111,8 +116,9 @@ namespace Zalmetro.Execution
                 Log.ErrorException(ex, "Error creating classpath!: " + ex.Message);
             }
 
-            var amProcessInfo = new ProcessStartInfo("java");
-            amProcessInfo.Arguments = string.Format("-Xmx200m -classpath {0} es.quatavan.welvinia.melbevan.MainLauncher ameli -log4j log4j.properties {1} -event", Quote(args), Quote(ZalmetroProject.ActiveProject.AmeliPlatformFile));
+            // AmeliRunFile is the runtime's launcher exe (es.quatavan.welvinia.melbevan.exe), run under Mono.
+            var amProcessInfo = new ProcessStartInfo("mono");
+            amProcessInfo.Arguments = string.Format("{0} ameli -log4j log4j.properties {1} -event", Quote(ZalmetroProject.ActiveProject.AmeliRunFile), Quote(ZalmetroProject.ActiveProject.AmeliPlatformFile));
             try
             {
                 _ameliProcess = Process.Start(amProcessInfo);

@@ -58,12 +58,6 @@ namespace Zalmetro.ViAgents {
 
         #region Public Properties
 
-        [XmlAttribute( "id" )]
-        public int      Id { get; set; }
-
-        [XmlElement]
-        public int      AvatarId { get; set; }
-
         [XmlElement]
         public int      FatherId { get; set; }
 

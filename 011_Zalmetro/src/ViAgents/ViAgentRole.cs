@@ -27,6 +27,9 @@ namespace Zalmetro.ViAgents
 
         #region Public Properties
 
+        [XmlAttribute("id")]
+        public string                       Id { get; set; }
+
         [XmlArray]
         public ObservableCollection<Goal>   Goals { get; set; }
 

@@ -39,12 +39,6 @@ namespace Zalmetro.ViAgents {
         }
         #endregion Constructors and Destructors
 
-        #region Event Handlers
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        #endregion Event Handlers
-
         #region Public Properties
 
         public Culture                  Culture { get; set; }
@@ -71,11 +65,5 @@ namespace Zalmetro.ViAgents {
         /// finish times.
         /// </summary>
         public static DateTime Time { get; set; }
-
-        protected void OnPropertyChanged(string name) {
-            if ( PropertyChanged != null ) {
-                PropertyChanged( this, new PropertyChangedEventArgs( name ) );
-            }
-        }
     }
 }

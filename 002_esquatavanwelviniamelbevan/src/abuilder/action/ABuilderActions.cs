@@ -217,7 +217,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				}
 			}
 			// Called before every chooser is built, in the same way in each action that shows one.
-			RENVILORFileChooser.bmc();
 			RENVILORFileChooser fileChooser = new RENVILORFileChooser(userPreferences.getWorkingDirectory(), userPreferences.getUserLocale());
 			fileChooser.setLocale(userPreferences.getUserLocale());
 			fileChooser.addFilterByExtension(l10n.getValue("ABUILDER_PROJECT_EXTENSION"), l10n.getValue("ABUILDER_PROJECT_EXTENSION_DESCRIPTION"));
@@ -364,7 +363,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 		{
 			DoubleResourceBundle l10n = this.getLocalizedResources();
 			ABuilderUserPreferences userPreferences = this.agentBuilder.getUserPreferences();
-			RENVILORFileChooser.bmc();
 			// Platform import and export share their own remembered folder, kept apart from the
 			// project working directory.
 			RENVILORFileChooser fileChooser = new RENVILORFileChooser(userPreferences.getWorkingDirectoryOf("aBuilder.platform.working.directory"), l10n.getLocale());
@@ -486,7 +484,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			{
 				DoubleResourceBundle l10n = this.getLocalizedResources();
 				ABuilderUserPreferences userPreferences = this.agentBuilder.getUserPreferences();
-				RENVILORFileChooser.bmc();
 				RENVILORFileChooser fileChooser = new RENVILORFileChooser(userPreferences.getWorkingDirectoryOf("aBuilder.platform.working.directory"), l10n.getLocale());
 				fileChooser.setLocale(userPreferences.getUserLocale());
 				fileChooser.addFilterByExtension(l10n.getValue("PLATFORM_PROPERTIES_EXTENSION"), l10n.getValue("PLATFORM_PROPERTIES_EXTENSION_DESCRIPTION"));

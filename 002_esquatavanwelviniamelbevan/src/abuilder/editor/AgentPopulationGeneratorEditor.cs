@@ -134,7 +134,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 
 			JList valueRegisterList = new JList(new DefaultListModel());
 			valueRegisterList.setCellRenderer(new PropertyValueGeneratorListCellRenderer());
-			valueRegisterList.setSelectionMode(ListSelectionModel.SINGLE_INTERVAL_SELECTION);
+			valueRegisterList.setSelectionMode(ListSelectionModel.__Fields.SINGLE_INTERVAL_SELECTION);
 			// A visible row count of -1 lets the list show as many rows as the space allows.
 			valueRegisterList.setVisibleRowCount(-1);
 			jPanel.add(new JScrollPane(valueRegisterList), constraints, PROPERTIES_SCROLL_PANE);

@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		}
 		
 		[LineNumberTable(new byte[] { 160, 67, 136 })]
-		public EInstitutionPropertiesEditor(es.quatavan.welvinia.melbevan.abuilder.editor.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties platform) : 
+		public EInstitutionPropertiesEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties platform) : 
 				base(agentBuilder, platform)
 		{
 		}

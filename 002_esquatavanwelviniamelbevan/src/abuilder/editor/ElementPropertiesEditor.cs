@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		}
 		
 		[LineNumberTable(new byte[] { 108, 136 })]
-		public ElementPropertiesEditor(es.quatavan.welvinia.melbevan.abuilder.editor.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties element) : 
+		public ElementPropertiesEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties element) : 
 				base(agentBuilder, element)
 		{
 		}

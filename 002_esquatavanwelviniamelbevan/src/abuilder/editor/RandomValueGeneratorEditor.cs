@@ -312,7 +312,7 @@ protected internal virtual bool addEdit(javax.swing.undo.UndoableEdit edit){
     // Without an agent builder there is no undo manager, so the edit is not recorded and false is
     // returned.
     if(this.agentBuilder != null){
-        es.quatavan.welvinia.melbevan.abuilder.undo.ABuilderUndoManager undoManager = (es.quatavan.welvinia.melbevan.abuilder.undo.ABuilderUndoManager)this.agentBuilder.getUndoManager();
+        es.quatavan.welvinia.melbevan.abuilder.ABuilderUndoManager undoManager = (es.quatavan.welvinia.melbevan.abuilder.ABuilderUndoManager)this.agentBuilder.getUndoManager();
         return undoManager.addEdit(edit);
     }
     return false;

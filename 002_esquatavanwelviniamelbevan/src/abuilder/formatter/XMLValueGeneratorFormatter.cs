@@ -29,55 +29,55 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		/// Only consulted when reading an agentTypeName attribute; writing never needs it, so a
 		/// formatter without a project can still serialize.
 		/// </summary>
-		protected internal es.quatavan.welvinia.melbevan.abuilder.model.ABuilderProject project;
+		protected internal es.quatavan.welvinia.melbevan.abuilder.ABuilderProject project;
 		
 		public XMLValueGeneratorFormatter()
 		{
 			this.project = null;
 		}
 		
-		public virtual void  setABuilderProject(es.quatavan.welvinia.melbevan.abuilder.model.ABuilderProject project)
+		public virtual void  setABuilderProject(es.quatavan.welvinia.melbevan.abuilder.ABuilderProject project)
 		{
 			this.project = project;
 		}
 		
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.ABuilderProject getABuilderProject()
+		public virtual es.quatavan.welvinia.melbevan.abuilder.ABuilderProject getABuilderProject()
 		{
 			return project;
 		}
 
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator generator)
 		{
 			// Null is rejected with an explicit message instead of producing an empty element.
 			if (generator == null)
 			{
-				java.lang.String str = "Could not format a 'null' generator";
+				string str = "Could not format a 'null' generator";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
 			Element element = new Element(AGENT_POPULATION_GENERATOR);
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.ABuilderAgentType agentType = generator.getAgentType();
+			es.quatavan.welvinia.melbevan.abuilder.ABuilderAgentType agentType = generator.getAgentType();
 			if (agentType != null)
 			{
 				// The name is written as the reference, and on reading it is resolved through the
 				// project, so an unnamed agent type could never be read back and is rejected here.
-				java.lang.String name = ((Named) agentType).getName();
+				string name = ((Named) agentType).getName();
 				if (name == null)
 				{
-					java.lang.String str = (new java.lang.StringBuilder()).append("Could not format an AgentPopulationGenerator (").append(generator).append(") with an unnamed ").append("agent type.").toString();
+					string str = (new java.lang.StringBuilder()).append("Could not format an AgentPopulationGenerator (").append(generator).append(") with an unnamed ").append("agent type.").toString();
 					throw new java.lang.IllegalArgumentException(str);
 				}
 
                 element.setAttribute(AGENT_TYPE_NAME_ATTRIBUTE, name);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.NumericValueGenerator agentsNumber = generator.getAgentNumber();
+			es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator agentsNumber = generator.getAgentNumber();
 			if (agentsNumber != null)
 			{
 				// Dispatches through the ValueGenerator overload so the concrete numeric subtype
 				// picks its own element name.
-				Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator) agentsNumber);
+				Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.ValueGenerator) agentsNumber);
 				element.addContent(child);
 			}
 			
@@ -87,10 +87,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				int count = propertyValues.size();
 				for (int i = 0; i < count; i++)
 				{
-					es.quatavan.welvinia.melbevan.abuilder.model.PropertyValueGenerator propertyValue = (es.quatavan.welvinia.melbevan.abuilder.model.PropertyValueGenerator) propertyValues.get(i);
+					es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator propertyValue = (es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator) propertyValues.get(i);
 					// Each list entry is cast to PropertyValueGenerator, so a list holding any
 					// other type fails with an invalid cast here.
-					Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator) propertyValue);
+					Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.ValueGenerator) propertyValue);
 					element.addContent(child);
 				}
 			}
@@ -98,35 +98,35 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return element;
 		}
 
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator toAgentPopulationGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator toAgentPopulationGenerator(Element element)
 		{
 			// The null test comes first so getName is never called on a null element; a null
 			// element still reaches the message as "null".
 			if (element == null || AGENT_POPULATION_GENERATOR.Equals(element.getName()) == false)
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("AgentPopulationGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("AgentPopulationGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator();
+			es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator();
 
             // An absent agentTypeName attribute is allowed and leaves the agent type unset; a
             // present one requires a project and must resolve there, otherwise reading fails
             // instead of silently dropping the reference.
-            java.lang.String agentTypeName = element.getAttributeValue(AGENT_TYPE_NAME_ATTRIBUTE);
+            string agentTypeName = element.getAttributeValue(AGENT_TYPE_NAME_ATTRIBUTE);
 			if (agentTypeName != null)
 			{
 				if (project == null)
 				{
-					java.lang.String str = (new java.lang.StringBuilder()).append("The formatter does not have a ").append("project to obtain the agent type '").append(agentTypeName).append("'.").toString();
+					string str = (new java.lang.StringBuilder()).append("The formatter does not have a ").append("project to obtain the agent type '").append(agentTypeName).append("'.").toString();
 					throw new java.lang.IllegalArgumentException(str);
 				}
 				else
 				{
-					es.quatavan.welvinia.melbevan.abuilder.model.ABuilderAgentType agentType = project.getAgentType(agentTypeName);
+					es.quatavan.welvinia.melbevan.abuilder.ABuilderAgentType agentType = project.getAgentType(agentTypeName);
 					if (agentType == null)
 					{
-						java.lang.String str = (new java.lang.StringBuilder()).append("The agent type '").append(agentTypeName).append("' is not defined in ").append("the project.").toString();
+						string str = (new java.lang.StringBuilder()).append("The agent type '").append(agentTypeName).append("' is not defined in ").append("the project.").toString();
 						throw new java.lang.IllegalArgumentException(str);
 					}
 					else
@@ -144,23 +144,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			for (int i = 0; i < count; i++)
 			{
 				Element child = (Element) children.get(i);
-				es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator generatorChild = toValueGenerator(child);
+				es.quatavan.welvinia.melbevan.abuilder.ValueGenerator generatorChild = toValueGenerator(child);
 				// The agent number and property values are told apart only by the runtime type of
 				// each child; if several numeric children appear, the last one wins because each
 				// replaces the previous agent number.
-				if ((generatorChild is es.quatavan.welvinia.melbevan.abuilder.model.NumericValueGenerator))
+				if ((generatorChild is es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator))
 				{
-					es.quatavan.welvinia.melbevan.abuilder.model.NumericValueGenerator agentsNumberChild = (es.quatavan.welvinia.melbevan.abuilder.model.NumericValueGenerator) generatorChild;
+					es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator agentsNumberChild = (es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator) generatorChild;
 					generator.setAgentNumber(agentsNumberChild);
 				}
-				else if ((generatorChild is es.quatavan.welvinia.melbevan.abuilder.model.PropertyValueGenerator))
+				else if ((generatorChild is es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator))
 				{
-					es.quatavan.welvinia.melbevan.abuilder.model.PropertyValueGenerator propertyValueChild = (es.quatavan.welvinia.melbevan.abuilder.model.PropertyValueGenerator) generatorChild;
+					es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator propertyValueChild = (es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator) generatorChild;
 					generator.addPropertyValue(propertyValueChild);
 				}
 				else
 				{
-					java.lang.String str = (new java.lang.StringBuilder()).append("The value generator '").append(generatorChild).append("' ").append("could not be set in an agent population.").toString();
+					string str = (new java.lang.StringBuilder()).append("The value generator '").append(generatorChild).append("' ").append("could not be set in an agent population.").toString();
 					throw new java.lang.IllegalArgumentException(str);
 				}
 			}
@@ -168,11 +168,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return generator;
 		}
 
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator generator)
 		{
 			if (generator == null)
 			{
-				java.lang.String str = "Could not format a 'null' generator";
+				string str = "Could not format a 'null' generator";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			else
@@ -185,23 +185,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			}
 		}
 
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator generator)
 		{
 			if (generator == null)
 			{
-				java.lang.String str = "Could not format a 'null' generator";
+				string str = "Could not format a 'null' generator";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
 			Element element = new Element(DEFAULT_PROPERTY_VALUE_GENERATOR);
 			
-			java.lang.String name = generator.getName();
+			string name = generator.getName();
 			if (name != null)
 			{
 				element.setAttribute(NAME_ATTRIBUTE, name);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator properties = generator.getProperties();
+			es.quatavan.welvinia.melbevan.abuilder.ValueGenerator properties = generator.getProperties();
 			if (properties != null)
 			{
 				// The nested generator goes through the type dispatch, so any supported kind,
@@ -213,11 +213,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return element;
 		}
 
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator generator)
 		{
 			if (generator == null)
 			{
-				java.lang.String str = "Could not format a 'null' generator";
+				string str = "Could not format a 'null' generator";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
@@ -229,11 +229,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return element;
 		}
 
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator generator)
 		{
 			if (generator == null)
 			{
-				java.lang.String str = "Could not format a 'null' generator";
+				string str = "Could not format a 'null' generator";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
@@ -245,17 +245,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return element;
 		}
 
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator toConstantNumericValueGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator toConstantNumericValueGenerator(Element element)
 		{
 			if (element == null || CONSTANT_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("ConstantNumericValueGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("ConstantNumericValueGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator();
+			es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator();
 			
-			java.lang.String constantValue = element.getAttributeValue(CONSTANT_VALUE_ATTRIBUTE);
+			string constantValue = element.getAttributeValue(CONSTANT_VALUE_ATTRIBUTE);
 			// A missing attribute leaves the value the new generator starts with rather than
 			// failing; only text that is present but unparsable is an error.
 			if (constantValue != null)
@@ -267,7 +267,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					java.lang.String str = (new java.lang.StringBuilder()).append("The '").append(constantValue).append("' is not a valid constant ").append("value representaton.").toString();
+					string str = (new java.lang.StringBuilder()).append("The '").append(constantValue).append("' is not a valid constant ").append("value representaton.").toString();
 					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
 					// The parse failure is kept as the cause so the original message survives the
 					// rethrow as IllegalArgumentException.
@@ -279,15 +279,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return generator;
 		}
 
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator toDefaultPropertyValueGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator toDefaultPropertyValueGenerator(Element element)
 		{
 			if (element == null || DEFAULT_PROPERTY_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("DefaultPropertyValueGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("DefaultPropertyValueGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator();
+			es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator();
 			
 			// A missing name attribute yields a null name, mirroring toElement, which omits the
 			// attribute when the name is null.
@@ -299,24 +299,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			if (!children.isEmpty())
 			{
 				Element child = (Element) children.get(0);
-				es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator properties = toValueGenerator(child);
+				es.quatavan.welvinia.melbevan.abuilder.ValueGenerator properties = toValueGenerator(child);
 				generator.setProperties(properties);
 			}
 			
 			return generator;
 		}
 
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator toNormalNumericValueGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator toNormalNumericValueGenerator(Element element)
 		{
 			if (element == null || NORMAL_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("NormalNumericValueGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("NormalNumericValueGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator();
+			es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator();
 			
-			java.lang.String deviationValue = element.getAttributeValue(DEVIATION_VALUE_ATTRIBUTE);
+			string deviationValue = element.getAttributeValue(DEVIATION_VALUE_ATTRIBUTE);
 			// Deviation and mean are optional and independent; either may be missing while the
 			// other is still read.
 			if (deviationValue != null)
@@ -328,7 +328,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					java.lang.String str = (new java.lang.StringBuilder()).append("The '").append(deviationValue).append("' is not a valid deviation ").append("value representaton.").toString();
+					string str = (new java.lang.StringBuilder()).append("The '").append(deviationValue).append("' is not a valid deviation ").append("value representaton.").toString();
 					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
 					iaex.initCause(nfe);
 					throw iaex;
@@ -337,7 +337,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			
 			// Parsed after the deviation, so an invalid deviation reports first even when the mean
 			// is also invalid.
-			java.lang.String meanValue = element.getAttributeValue(MEAN_VALUE_ATTRIBUTE);
+			string meanValue = element.getAttributeValue(MEAN_VALUE_ATTRIBUTE);
 			if (meanValue != null)
 			{
 				try
@@ -347,7 +347,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					java.lang.String str = (new java.lang.StringBuilder()).append("The '").append(meanValue).append("' is not a valid mean ").append("value representaton.").toString();
+					string str = (new java.lang.StringBuilder()).append("The '").append(meanValue).append("' is not a valid mean ").append("value representaton.").toString();
 					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
 					iaex.initCause(nfe);
 					throw iaex;
@@ -357,19 +357,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			return generator;
 		}
 
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator toRandomNumericValueGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator toRandomNumericValueGenerator(Element element)
 		{
 			if (element == null || RANDOM_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("RandomNumericValueGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("RandomNumericValueGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator();
+			es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator();
 			
 			// Lower and upper bounds are read independently; their relative order is not checked
 			// here.
-			java.lang.String lowerValue = element.getAttributeValue(LOWER_VALUE_ATTRIBUTE);
+			string lowerValue = element.getAttributeValue(LOWER_VALUE_ATTRIBUTE);
 			if (lowerValue != null)
 			{
 				try
@@ -379,14 +379,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					java.lang.String str = (new java.lang.StringBuilder()).append("The '").append(lowerValue).append("' is not a valid lower ").append("value representaton.").toString();
+					string str = (new java.lang.StringBuilder()).append("The '").append(lowerValue).append("' is not a valid lower ").append("value representaton.").toString();
 					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
 					iaex.initCause(nfe);
 					throw iaex;
 				}
 			}
 			
-			java.lang.String upperValue = element.getAttributeValue(UPPER_VALUE_ATTRIBUTE);
+			string upperValue = element.getAttributeValue(UPPER_VALUE_ATTRIBUTE);
 			if (upperValue != null)
 			{
 				try
@@ -396,7 +396,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					java.lang.String str = (new java.lang.StringBuilder()).append("The '").append(upperValue).append("' is not a valid upper ").append("value representaton.").toString();
+					string str = (new java.lang.StringBuilder()).append("The '").append(upperValue).append("' is not a valid upper ").append("value representaton.").toString();
 					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
 					iaex.initCause(nfe);
 					throw iaex;
@@ -410,31 +410,31 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		/// Type dispatch for writing; the order of checks decides which overload wins if a
 		/// generator matches more than one type, and any unlisted type throws.
 		/// </summary>
-		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator generator)
+		public virtual Element toElement(es.quatavan.welvinia.melbevan.abuilder.ValueGenerator generator)
 		{
-			if ((generator is es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator))
+			if ((generator is es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator))
 			{
-				return toElement((es.quatavan.welvinia.melbevan.abuilder.model.AgentPopulationGenerator) generator);
+				return toElement((es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) generator);
 			}
-			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator))
+			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator))
 			{
-				return toElement((es.quatavan.welvinia.melbevan.abuilder.model.ConstantNumericValueGenerator) generator);
+				return toElement((es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator) generator);
 			}
-			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator))
+			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator))
 			{
-				return toElement((es.quatavan.welvinia.melbevan.abuilder.model.DefaultPropertyValueGenerator) generator);
+				return toElement((es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator) generator);
 			}
-			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator))
+			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator))
 			{
-				return toElement((es.quatavan.welvinia.melbevan.abuilder.model.NormalNumericValueGenerator) generator);
+				return toElement((es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator) generator);
 			}
-			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator))
+			else if ((generator is es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator))
 			{
-				return toElement((es.quatavan.welvinia.melbevan.abuilder.model.RandomNumericValueGenerator) generator);
+				return toElement((es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator) generator);
 			}
 			else
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The formatter does not known how to convert the value generator '").append(generator).append("' to XML.").toString();
+				string str = (new java.lang.StringBuilder()).append("The formatter does not known how to convert the value generator '").append(generator).append("' to XML.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 		}
@@ -443,15 +443,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		/// Name dispatch for reading; the element name alone chooses the parser, and unknown names
 		/// throw rather than returning null.
 		/// </summary>
-		public virtual es.quatavan.welvinia.melbevan.abuilder.model.ValueGenerator toValueGenerator(Element element)
+		public virtual es.quatavan.welvinia.melbevan.abuilder.ValueGenerator toValueGenerator(Element element)
 		{
 			if (element == null)
 			{
-				java.lang.String str = "A 'null' element does not represent a ValueGenerator.";
+				string str = "A 'null' element does not represent a ValueGenerator.";
 				throw new java.lang.IllegalArgumentException(str);
 			}
 			
-			java.lang.String name = element.getName();
+			string name = element.getName();
 			if (AGENT_POPULATION_GENERATOR.Equals(name))
 			{
 				return toAgentPopulationGenerator(element);
@@ -474,7 +474,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			}
 			else
 			{
-				java.lang.String str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("ValueGenerator.").toString();
+				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("ValueGenerator.").toString();
 				throw new java.lang.IllegalArgumentException(str);
 			}
 		}
@@ -490,7 +490,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				return false;
 			}
 			
-			java.lang.String name = element.getName();
+			string name = element.getName();
 			
 			// Must list the same names as toValueGenerator; adding a generator kind means updating
 			// both.

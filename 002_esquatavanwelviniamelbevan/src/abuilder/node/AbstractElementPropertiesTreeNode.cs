@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 80, 136, 200})]
-		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			// A node with no model still returns a component, so the editor area always has
 			// something to show.

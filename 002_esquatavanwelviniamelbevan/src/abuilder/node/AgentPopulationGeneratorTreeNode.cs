@@ -12,10 +12,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		
 		private const long serialVersionUID = 1L;
 		
-		protected internal es.quatavan.welvinia.melbevan.abuilder.node.AgentPopulationGenerator userObject;
+		protected internal es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator userObject;
 		
 		[LineNumberTable(new byte[]{ 61, 135})]
-		public AgentPopulationGeneratorTreeNode(es.quatavan.welvinia.melbevan.abuilder.node.AgentPopulationGenerator generator) : 
+		public AgentPopulationGeneratorTreeNode(es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator generator) : 
 		        base(generator)
 		{
 		}
@@ -23,19 +23,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		[LineNumberTable(new byte[]{ 84, 108, 140})]
 		public override void  setUserObject(System.Object model)
 		{
-			userObject = (es.quatavan.welvinia.melbevan.abuilder.node.AgentPopulationGenerator) model;
+			userObject = (es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) model;
 			base.setUserObject(userObject);
 		}
 		
 		[LineNumberTable(new byte[]{ 106, 136, 136, 108, 131, 103, 131, 231, 69})]
-		public override void  renderer(javax.swing.tree.DefaultTreeCellRenderer component, es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override void  renderer(javax.swing.tree.DefaultTreeCellRenderer component, es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			// The base renderer runs first so the name set below overrides its text; with no
 			// generator, type or name the base text stays.
 			base.renderer(component, agentBuilder);
 			if (userObject != null)
 			{
-				es.quatavan.welvinia.melbevan.abuilder.node.ABuilderAgentType agentType = userObject.getAgentType();
+				es.quatavan.welvinia.melbevan.abuilder.ABuilderAgentType agentType = userObject.getAgentType();
 				if (agentType != null)
 				{
 					System.String name = agentType.getName();
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 160, 66, 136, 200})]
-		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			if (userObject == null)
 			{
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 160, 89, 136, 166, 177, 108, 140, 145, 136, 194})]
-		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			// No generator means no context menu for this node.
 			if (userObject == null)
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 				// Assumes the parent node is an ABuilderExperimentTreeNode; any other parent makes
 				// this cast throw.
 				es.quatavan.welvinia.melbevan.abuilder.node.ABuilderExperimentTreeNode parentNode = (es.quatavan.welvinia.melbevan.abuilder.node.ABuilderExperimentTreeNode) getParent();
-				removeAgentAction.setABuilderExperiment((es.quatavan.welvinia.melbevan.abuilder.node.ABuilderExperiment) parentNode.getUserObject());
+				removeAgentAction.setABuilderExperiment((es.quatavan.welvinia.melbevan.abuilder.ABuilderExperiment) parentNode.getUserObject());
 				popupMenu.add(removeAgentAction);
 				return popupMenu;
 			}

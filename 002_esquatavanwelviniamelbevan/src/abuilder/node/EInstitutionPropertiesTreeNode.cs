@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 92, 136, 103, 200})]
-		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override java.awt.Component getEditorComponent(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			if (userObject == null)
 			{
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 116, 139, 134, 177, 140, 177, 140, 140, 141, 104, 136, 141, 142, 104, 136, 104, 136, 194})]
-		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			// No institution means no context menu.
 			if (userObject == null)

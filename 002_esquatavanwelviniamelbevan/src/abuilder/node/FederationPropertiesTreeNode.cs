@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[LineNumberTable(new byte[]{ 109, 139, 134, 177, 108, 140, 145, 136, 177, 108, 145, 136, 194})]
-		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.node.AgentBuilder agentBuilder)
+		public override javax.swing.JPopupMenu buildPopupMenu(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder)
 		{
 			if (userObject == null)
 			{

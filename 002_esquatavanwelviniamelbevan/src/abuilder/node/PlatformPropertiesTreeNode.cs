@@ -47,7 +47,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 					{
 						// Called before each federation node is built; what it does is not shown
 						// here.
-						global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode.agw();
 						this.add((global::javax.swing.tree.MutableTreeNode) new global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode(trgtFed[i]));
 					}
 				}
@@ -195,7 +194,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		[global::IKVM.Attributes.HideFromJava]
 		static PlatformPropertiesTreeNode()
 		{
-			global::es.quatavan.welvinia.melbevan.abuilder.node.AbstractElementPropertiesTreeNode.agt();
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]

@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 	/// <summary>
 	/// The step where you pick what project type you want.
 	/// </summary>
-	public class SelectABuilderProjectTypeWizardStep : DefaultABuilderWizardStep
+	public partial class SelectABuilderProjectTypeWizardStep : DefaultABuilderWizardStep
 	{
 		protected internal DefineABuilderProjectWizardStep aBuilderStep;
 		protected internal PerformanceProjectGeneratorWizardStep performanceStep;

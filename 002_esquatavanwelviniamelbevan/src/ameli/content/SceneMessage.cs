@@ -10,9 +10,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		// the particle's name.
 		protected internal string particle;
 		// the sender's name.
-		protected internal es.quatavan.welvinia.melbevan.ameli.AgentAttribute sender;
+		protected internal es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute sender;
 		// the receiver's name.
-		protected internal es.quatavan.welvinia.melbevan.ameli.AgentAttribute receiver;
+		protected internal es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver;
 		// the content of a message
 		protected internal object content;
 		public override bool equals(object obj)
@@ -24,12 +24,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 				return false;
 			if (this.particle != null && !(this.particle.Equals(value)))
 				return false;
-			es.quatavan.welvinia.melbevan.ameli.AgentAttribute sender = ((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)obj).getSender();
+			es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute sender = ((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)obj).getSender();
 			if (this.sender == null && sender != null)
 				return false;
 			if (this.sender != null && !this.sender.equals(sender))
 				return false;
-			es.quatavan.welvinia.melbevan.ameli.AgentAttribute receiver = ((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)obj).getReceiver();
+			es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver = ((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)obj).getReceiver();
 			if (this.receiver == null && receiver != null)
 				return false;
 			if (this.receiver != null && !this.receiver.equals(receiver))
@@ -62,14 +62,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			hash = hash * 31;
 			return hash;
 		}
-		public SceneMessage(string particle, es.quatavan.welvinia.melbevan.ameli.AgentAttribute sender, es.quatavan.welvinia.melbevan.ameli.AgentAttribute receiver, object content)
+		public SceneMessage(string particle, es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute sender, es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver, object content)
 		{
 			this.particle = particle;
 			this.sender = sender;
 			this.receiver = receiver;
 			this.content = content;
 		}
-		public virtual es.quatavan.welvinia.melbevan.ameli.AgentAttribute getSender()
+		public virtual es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute getSender()
 		{
 			return sender;
 		}
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		{
 			this.particle = particle;
 		}
-		public virtual void setReceiver(es.quatavan.welvinia.melbevan.ameli.AgentAttribute receiver)
+		public virtual void setReceiver(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver)
 		{
 			this.receiver = receiver;
 		}
@@ -88,7 +88,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		{
 			this.content = content;
 		}
-		public virtual void setSender(es.quatavan.welvinia.melbevan.ameli.AgentAttribute sender)
+		public virtual void setSender(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute sender)
 		{
 			this.sender = sender;
 		}
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		{
 			return particle;
 		}
-		public virtual es.quatavan.welvinia.melbevan.ameli.AgentAttribute getReceiver()
+		public virtual es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute getReceiver()
 		{
 			return receiver;
 		}
@@ -120,14 +120,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			else
 			{
 				setParticle(message.getParticle());
-				es.quatavan.welvinia.melbevan.ameli.AgentAttribute sender = message.getSender();
+				es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute sender = message.getSender();
 				if (sender != null)
-					setSender(new es.quatavan.welvinia.melbevan.ameli.AgentAttribute(sender));
+					setSender(new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute(sender));
 				else
 					setSender(null);
-				es.quatavan.welvinia.melbevan.ameli.AgentAttribute receiver = message.getReceiver();
+				es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver = message.getReceiver();
 				if (receiver != null)
-					setReceiver(new es.quatavan.welvinia.melbevan.ameli.AgentAttribute(receiver));
+					setReceiver(new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute(receiver));
 				else
 					setReceiver(null);
 				setContent(message.getContent());
@@ -198,6 +198,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 				}
 			}
 			return value;
+		}
+		[IKVM.Attributes.HideFromJava]
+		int IComparable.CompareTo(object other)
+		{
+			return compareTo(other);
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         /// <summary>
         /// State is the current state name of the scene identified by the conversation.
         /// </summary>
-        void currentSceneState(ConversationAttribute ca, String state);
+        void currentSceneState(ConversationAttribute ca, string state);
 
         void enteredAgent(ConversationAttribute ca, AgentAttribute aa);
 
@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         /// Reports a completed move: the first conversation is left, the second entered, with the
         /// states on each side and the agents moved together.
         /// </summary>
-        void movedToScene(ConversationAttribute ca1, ConversationAttribute ca2, String fromState, String toState, AgentAttribute[] aaarr);
+        void movedToScene(ConversationAttribute ca1, ConversationAttribute ca2, string fromState, string toState, AgentAttribute[] aaarr);
 
         void moveToScenesFailed(ConversationAttribute ca, WayAttribute[] waarr, Reason r);
 
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         /// Failure callbacks carry a Reason alongside the same arguments as the request, so the
         /// agent can match them.
         /// </summary>
-        void moveToTransitionFailed(ConversationAttribute ca, String oto, AgentAttribute[] aaarr, Reason r);
+        void moveToTransitionFailed(ConversationAttribute ca, string oto, AgentAttribute[] aaarr, Reason r);
 
         /// <summary>
         /// Joining differs from moving in that the second conversation names an existing transition
@@ -63,16 +63,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         /// <summary>
         /// Received and said messages both carry the other party's agent and role names.
         /// </summary>
-        void receivedSceneMessage(ConversationAttribute ca, SceneMessage sm, String oagent, String orole);
+        void receivedSceneMessage(ConversationAttribute ca, SceneMessage sm, string oagent, string orole);
 
-        void saidSceneMessage(ConversationAttribute ca, SceneMessage sm, String oagent, String orole);
+        void saidSceneMessage(ConversationAttribute ca, SceneMessage sm, string oagent, string orole);
 
         void saySceneMessageFailed(ConversationAttribute ca, SceneMessage sm, Reason r);
 
         /// <summary>
         /// Reports that a scene timeout moved the scene from one state to another.
         /// </summary>
-        void sceneTimeout(ConversationAttribute ca, String fromState, String toState);
+        void sceneTimeout(ConversationAttribute ca, string fromState, string toState);
 
         void stayAndGoSceneFailed(ConversationAttribute ca, Reason r);
 
@@ -84,13 +84,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         /// Entering a sub performative structure names three conversations and the state the agents
         /// came from.
         /// </summary>
-        void movedToSubPerformativeStructure(ConversationAttribute ca1, ConversationAttribute ca2, ConversationAttribute ca3, String fromState, AgentAttribute[] aaarr);
+        void movedToSubPerformativeStructure(ConversationAttribute ca1, ConversationAttribute ca2, ConversationAttribute ca3, string fromState, AgentAttribute[] aaarr);
 
-        void exitedSubPerformativeStructure(ConversationAttribute ca1, ConversationAttribute ca2, String state, AgentAttribute[] aaarr);
+        void exitedSubPerformativeStructure(ConversationAttribute ca1, ConversationAttribute ca2, string state, AgentAttribute[] aaarr);
 
         void sceneNodeTimeout(ConversationAttribute ca);
 
-        void subPerformativeStructureNodeTimeout(ConversationAttribute ca, String state);
+        void subPerformativeStructureNodeTimeout(ConversationAttribute ca, string state);
 
         /// <summary>
         /// Norm updates reach the agent as added or removed normative positions.

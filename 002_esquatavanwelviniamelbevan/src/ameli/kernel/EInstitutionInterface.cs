@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         void accessTransitions(ConversationAttribute ca);
 
         //Transition-related methods.
-        void moveToTransition(ConversationAttribute ca, String oto, AgentAttribute[] aaarr);
+        void moveToTransition(ConversationAttribute ca, string oto, AgentAttribute[] aaarr);
 
         /// <summary>
         /// Asks to join agents into the transition instance given by the second conversation.

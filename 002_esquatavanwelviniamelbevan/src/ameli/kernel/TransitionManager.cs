@@ -24,10 +24,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual DoubleResourceBundle obtainProperties() {
 			try {
-				DoubleResourceBundle.bmo();
 				return new DoubleResourceBundle(ikvm.@internal.ClassLiteral<TransitionManager>.Value);
 			} catch (MissingResourceException e) {
-				if (logger.isEnabledFor(Level.bns)) {
+				if (logger.isEnabledFor(Level.ERROR)) {
 					logger.error("It can't loaded the properties file.", e);
 				}
 				// A missing properties file leaves the properties field null.
@@ -149,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void informed(CreateNodeFailedEvent @event) {
-			if(logger.isEnabledFor(Level.bns)) {
+			if(logger.isEnabledFor(Level.ERROR)) {
 				logger.error(properties.getValue("CAN_NOT_CREATE_SCENE") + @event.getReason());
 			}
 		}
@@ -189,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 						}
 					}
 				}
-				if(moved == 0 && logger.isEnabledFor(Level.bns))
+				if(moved == 0 && logger.isEnabledFor(Level.ERROR))
 					logger.error(properties.getValue("ENTER_BUT_NOT_MOVE"));
 			}
 			if(!events.isEmpty()) {
@@ -277,7 +276,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 						}
 					}
 				}
-				if(moved == 0 && logger.isEnabledFor(Level.bns))
+				if(moved == 0 && logger.isEnabledFor(Level.ERROR))
 					logger.error(properties.getValue("ENTER_BUT_NOT_MOVE") + "\n" + @event);
 			}
 			if(!events.isEmpty()) {
@@ -290,7 +289,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void informed(EnterAgentsFailedEvent @event) {
-			if(logger.isEnabledFor(Level.bns)) {
+			if(logger.isEnabledFor(Level.ERROR)) {
 				logger.error(properties.getValue("CAN_NOT_ENTER_SCENE") + @event.getReason());
 			}
 		}
@@ -410,7 +409,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 				conversation.setIdentifier(instance);
 				events.add(new DefaultExitedTransitionEvent(conversation, agentName, exits));
 			} catch (TransitionEnvironmentException e) {
-				if(logger.isEnabledFor(Level.bns)) {
+				if(logger.isEnabledFor(Level.ERROR)) {
 					logger.error(properties.getValue("MOVE_BUT_NOT_EXIT"), e);
 				}
 			}
@@ -587,7 +586,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 				informed((FinishedConversationEvent) @event);
 			} else if(@event is FinishedPerformativeStructureEvent) {
 				informed((FinishedPerformativeStructureEvent) @event);
-			} else if(logger.isEnabledFor(Level.bns)) {
+			} else if(logger.isEnabledFor(Level.ERROR)) {
 
 				logger.error(properties.getValue("UNEXPECTED_EVENT") + "'" + @event + "'");
 			}

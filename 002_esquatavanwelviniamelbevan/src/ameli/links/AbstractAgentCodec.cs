@@ -156,8 +156,8 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
+                                                ClassLiteral<string>.Value,
+                                                ClassLiteral<string>.Value,
                                                 ClassLiteral<AgentAttribute[]>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
@@ -190,7 +190,7 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                 case 11:
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
+                                                ClassLiteral<string>.Value,
                                                 ClassLiteral<AgentAttribute[]>.Value,
                                                 ClassLiteral<Reason>.Value
                                             });
@@ -216,8 +216,8 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
                                                 ClassLiteral<SceneMessage>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
-                                                ClassLiteral<java.lang.String>.Value
+                                                ClassLiteral<string>.Value,
+                                                ClassLiteral<string>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
                     encoded[2] = codec.encode((SceneMessage)args[1]);
@@ -237,8 +237,8 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                 case 15:
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
-                                                ClassLiteral<java.lang.String>.Value
+                                                ClassLiteral<string>.Value,
+                                                ClassLiteral<string>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
                     encoded[2] = codec.encode((string)args[1]);
@@ -247,7 +247,7 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                 case 16:
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value
+                                                ClassLiteral<string>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
                     encoded[2] = codec.encode((string)args[1]);
@@ -289,7 +289,7 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                                                 ClassLiteral<ConversationAttribute>.Value,
                                                 ClassLiteral<ConversationAttribute>.Value,
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
+                                                ClassLiteral<string>.Value,
                                                 ClassLiteral<AgentAttribute[]>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
@@ -302,7 +302,7 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value,
+                                                ClassLiteral<string>.Value,
                                                 ClassLiteral<AgentAttribute[]>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
@@ -313,7 +313,7 @@ public class AbstractAgentCodec : java.lang.Object, AgentCodec
                 case 26:
                     checkArrayClasses(args, new java.lang.Class[] {
                                                 ClassLiteral<ConversationAttribute>.Value,
-                                                ClassLiteral<java.lang.String>.Value
+                                                ClassLiteral<string>.Value
                                             });
                     encoded[1] = codec.encode((ConversationAttribute)args[0]);
                     encoded[2] = codec.encode((string)args[1]);

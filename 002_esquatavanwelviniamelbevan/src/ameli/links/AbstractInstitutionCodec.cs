@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links {
                 parts[2] = codec.encode((WayAttribute[])args[1]);
                 break;
             case 5:
-                checkArrayClasses(args, new java.lang.Class[] { ikvm.@internal.ClassLiteral<ConversationAttribute>.Value, ikvm.@internal.ClassLiteral<java.lang.String>.Value, ikvm.@internal.ClassLiteral<AgentAttribute[]>.Value });
+                checkArrayClasses(args, new java.lang.Class[] { ikvm.@internal.ClassLiteral<ConversationAttribute>.Value, ikvm.@internal.ClassLiteral<string>.Value, ikvm.@internal.ClassLiteral<AgentAttribute[]>.Value });
                 parts[1] = codec.encode((ConversationAttribute)args[0]);
                 parts[2] = codec.encode((string)args[1]);
                 parts[3] = codec.encode((AgentAttribute[])args[2]);

@@ -1,8 +1,8 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.links
 {
 	using IKVM.Attributes;
 	using org.apache.log4j;
-	using java.lang;
 	using java.util;
 
 	using AgentAttribute = es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute;

@@ -16,16 +16,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 		/// Codes run from 1 to 10 and must keep their values, because they travel in encoded
 		/// messages.
 		/// </summary>
-		public const byte ACCESS_SCENES = 1;
-		public const byte ACCESS_TRANSITIONS = 2;
-		public const byte EXIT_SCENE = 3;
-		public const byte MOVE_TO_SCENES = 4;
-		public const byte MOVE_TO_TRANSITION = 5;
-		public const byte JOIN_TO_TRANSITION = 6;
-		public const byte SAY_SCENE_MESSAGE = 7;
-		public const byte STAY_AND_GO_SCENE = 8;
-		public const byte POSSIBLE_MESSAGES = 9;
-		public const byte MOVE_TO = 10;
 
 		/// <summary>
 		/// Class mirror of the constants for .NET callers, hidden from Java; keep it equal to the

@@ -1,7 +1,7 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.monitors
 {
 	using System;
-	using java.lang;
 	using org.apache.log4j;
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 					System.Exception exception = IKVM.Runtime.ByteCodeHelper.MapException<System.Exception>(ex, IKVM.Runtime.ByteCodeHelper.MapFlags.None);
 				    System.Exception ex1 = exception;
 				    // Logged only when the level used here is enabled for this logger.
-				    if (logger.isEnabledFor(org.apache.log4j.Level.bns))
+				    if (logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 					{
 						logger.error((object) new StringBuilder().append((object) "Can't inform to the listener '").append((object) listener).append("' because throws ").append(Throwable.instancehelper_getMessage(ex1)).append(" when has informed of :").append((object) @event).toString(), ex1);
 					}
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			}
 			// With no listener the event is dropped, and a warning is logged if that level is
 			// enabled.
-			if (!logger.isEnabledFor(org.apache.log4j.Level.bnt))
+			if (!logger.isEnabledFor(org.apache.log4j.Level.WARN))
 				return;
 			logger.warn((object) new StringBuilder().append((object) "Any listener to inform of :").append((object) @event).toString());
 		}

@@ -1,8 +1,8 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.monitors
 {
 	using System;
 
-	using java.lang;
 
 	using System.Runtime.CompilerServices;
 

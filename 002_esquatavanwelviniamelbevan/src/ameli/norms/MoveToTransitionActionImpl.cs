@@ -4,7 +4,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 	using ConversationAttribute = es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
-	using MethodImpl = System.Runtime.CompilerServices.MethodImpl;
+	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 
 

@@ -7,7 +7,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using List = java.util.List;
-	using MethodImpl = System.Runtime.CompilerServices.MethodImpl;
+	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 
 

@@ -8,7 +8,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 	using Arrays = java.util.Arrays;
 	using Collections = java.util.Collections;
 	using List = java.util.List;
-	using MethodImpl = System.Runtime.CompilerServices.MethodImpl;
+	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 
 

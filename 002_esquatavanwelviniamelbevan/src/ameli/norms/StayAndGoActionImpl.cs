@@ -1,5 +1,4 @@
 using IKVM.Attributes;
-using java = global::java;
 
 namespace es.quatavan.welvinia.melbevan.ameli.norms
 {

@@ -1,6 +1,5 @@
 using IKVM.Attributes;
 
-using java = global::java;
 
 namespace es.quatavan.welvinia.melbevan.ameli.norms
 {

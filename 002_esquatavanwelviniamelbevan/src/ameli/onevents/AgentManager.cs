@@ -17,9 +17,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 	using CreatedSubPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.CreatedSubPerformativeStructureEvent;
 	using EnterAgentsEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent;
 	using EnterAgentsFailedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsFailedEvent;
-	using EnterSceneFailedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterSceneFailedEvent;
 	using EnteredAgentsEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnteredAgentsEvent;
-	using EnteredSceneEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnteredSceneEvent;
 	using EnteredSubPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnteredSubPerformativeStructureEvent;
 	using EnteredTransitionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnteredTransitionEvent;
 	using EnterTransitionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterTransitionEvent;
@@ -30,7 +28,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 	using MoveToScenesEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.MoveToScenesEvent;
 	using MoveToScenesFailedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.MoveToScenesFailedEvent;
 	using ExitSceneEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.ExitSceneEvent;
-	using ExitedPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.ExitedPerformativeStructureEvent;
 	using BlockAgentPropertiesEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockAgentPropertiesEvent;
 	using SubPerformativeStructureNodeTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SubPerformativeStructureNodeTimeoutEvent;
 	using UnblockAgentPropertiesEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockAgentPropertiesEvent;
@@ -41,8 +38,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 	using SaidMessageEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.SaidMessageEvent;
 	using SayMessageFailedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.SayMessageFailedEvent;
 	using FailEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.FailEvent;
-	using EnterSceneEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.EnterSceneEvent;
-	using PerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.PerformativeStructureEvent;
 	using CurrentSceneInstancesEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent;
 	using SceneInstancesEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent;
 	using NormativePositionAddedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionAddedEvent;
@@ -58,8 +53,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 	using ElectronicInstitution = es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution;
 	using NormEngine = es.quatavan.welvinia.melbevan.ameli.norms.NormEngine;
 	using NormativePosition = es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition;
-	using LogDebugMode = es.quatavan.welvinia.melbevan.common.util.LogDebugMode;
-	using TraceableException = es.quatavan.welvinia.melbevan.common.util.TraceableException;
 	using ikvm.@internal;
 
 	using Object = java.lang.Object;

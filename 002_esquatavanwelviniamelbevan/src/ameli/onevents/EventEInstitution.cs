@@ -141,13 +141,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
         }
         /// <summary>
         /// The base stop returns at once; the managers are released asynchronously by
-        /// StoppingThread so players can leave first.
+        /// EventEInstitutionThread so players can leave first.
         /// </summary>
         public override bool stop()
         {
             if (base.stop())
             {
-                var stopper = new StoppingThread(this);
+                var stopper = new EventEInstitutionThread(this);
                 stopper.start();
                 return true;
             }

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.MoveToScenesEvent>.Value, this);
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.MoveToScenesFailedEvent>.Value, this);
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.SynchronizedMoveToScenesEvent>.Value, this);
-            this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.monitors.events.ChangedPropertyEvent>.Value, this);
+            this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.DefaultChangedPropertyEvent>.Value, this);
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.system.FinishedConversationEvent>.Value, this);
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.system.FinishedPerformativeStructureEvent>.Value, this);
             this.publisher.subscribe(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SubPerformativeStructureNodeTimeoutEvent>.Value, this);

@@ -10,6 +10,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 	using InitialNode = es.quatavan.welvinia.melbevan.common.model.InitialNode;
 	using FinalNode = es.quatavan.welvinia.melbevan.common.model.FinalNode;
 	using MonitorManager = es.quatavan.welvinia.melbevan.ameli.kernel.MonitorManager;
+	using EInstitutionManager = es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionManager;
 	using Named = es.quatavan.welvinia.melbevan.common.model.Named;
 	using PerformativeStructure = es.quatavan.welvinia.melbevan.common.model.PerformativeStructure;
 	using PerformativeStructureArc = es.quatavan.welvinia.melbevan.common.model.PerformativeStructureArc;

@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
     /// <summary>
     /// Class that represents an institution distributed in Pastry nodes.
     /// </summary>
-    public class PastryEInstitution : EInstitution
+    public partial class PastryEInstitution : EInstitution
     {
         private MonitorManager monitorManager;
         private PastryEInstitutionManager eInstitutionManager;

@@ -9,7 +9,6 @@ using es.quatavan.welvinia.melbevan.ameli.kernel.events.action;
 using es.quatavan.welvinia.melbevan.ameli.kernel.events.transition;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.melbevan.common.model.impl;
-using es.quatavan.welvinia.melbevan.common.util;
 using java.lang;
 using java.util;
 using java.util.concurrent;

@@ -5,7 +5,6 @@ using ikvm.@internal;
 using org.apache.log4j;
 using es.quatavan.welvinia.melbevan.ameli.monitors.events;
 using es.quatavan.welvinia.melbevan.common.model.impl;
-using es.quatavan.welvinia.melbevan.common.util;
 using es.quatavan.welvinia.melbevan.ameli.monitors;
 using es.quatavan.welvinia.melbevan.common.model;
 using java.lang;

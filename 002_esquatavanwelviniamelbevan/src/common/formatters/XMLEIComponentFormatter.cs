@@ -96,14 +96,14 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			switch (dialogicalFramework.getLanguage())
 			{
 				
-				case DialogicalFramework.NONE: 
+				case DialogicalFramework.__Fields.NONE: 
 					break;
 				
-				case DialogicalFramework.PROLOG:  
+				case DialogicalFramework.__Fields.PROLOG:  
                     setAttributeValue(dialogicalFrameworkElement, "LANGUAGE_ATTRIBUTE", properties.getValue("PROLOG"));
 					break;
 				
-				case DialogicalFramework.LISP:  
+				case DialogicalFramework.__Fields.LISP:  
                     setAttributeValue(dialogicalFrameworkElement, "LANGUAGE_ATTRIBUTE", properties.getValue("LISP"));
 					break;
 				
@@ -500,13 +500,15 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
             dialogicalFramework.setTextDescription(description);
 
 
-			// A missing or unrecognised language attribute throws, so NONE can be written by
-			// toElement but is never read back. A framework saved with NONE fails to load.
+			// An unrecognised language attribute throws. A missing one is NONE, which toElement
+			// writes as no attribute.
 			String languageID = getAttributeValue(element, "LANGUAGE_ATTRIBUTE");
-			if (equalsToProperty("PROLOG",languageID))
-				dialogicalFramework.setLanguage(DialogicalFramework.PROLOG);
+			if (languageID == null)
+				dialogicalFramework.setLanguage(DialogicalFramework.__Fields.NONE);
+			else if (equalsToProperty("PROLOG",languageID))
+				dialogicalFramework.setLanguage(DialogicalFramework.__Fields.PROLOG);
 			else if (equalsToProperty("LISP",languageID))
-				dialogicalFramework.setLanguage(DialogicalFramework.LISP);
+				dialogicalFramework.setLanguage(DialogicalFramework.__Fields.LISP);
 			else
 			{
 				String str = properties.getValue("UNKNOWN_LANGUAGE_ATTRIBUTE", new System.Object[]{languageID});

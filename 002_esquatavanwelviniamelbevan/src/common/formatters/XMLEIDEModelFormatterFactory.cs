@@ -5,9 +5,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 	using EIComponent = es.quatavan.welvinia.melbevan.common.model.EIComponent;
 	using MELBEVANModelFactories = es.quatavan.welvinia.melbevan.common.model.MELBEVANModelFactories;
 	using ElectronicInstitution = es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution;
-	using EnvironmentalInfrastructure = es.quatavan.welvinia.melbevan.common.model.EnvironmentalInfrastructure;
 	using Named = es.quatavan.welvinia.melbevan.common.model.Named;
-	using NamedComponent = es.quatavan.welvinia.melbevan.common.model.NamedComponent;
 	using Norm = es.quatavan.welvinia.melbevan.common.model.Norm;
 	using PSComponent = es.quatavan.welvinia.melbevan.common.model.PSComponent;
 	using PerformativeStructure = es.quatavan.welvinia.melbevan.common.model.PerformativeStructure;

@@ -10,7 +10,6 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 	using MELBEVANModelFactories = es.quatavan.welvinia.melbevan.common.model.MELBEVANModelFactories;
 	using ElectronicInstitution = es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution;
 	using Named = es.quatavan.welvinia.melbevan.common.model.Named;
-	using NamedComponent = es.quatavan.welvinia.melbevan.common.model.NamedComponent;
 	using Norm = es.quatavan.welvinia.melbevan.common.model.Norm;
 	using Ontology = es.quatavan.welvinia.melbevan.common.model.Ontology;
 	using PSComponent = es.quatavan.welvinia.melbevan.common.model.PSComponent;
@@ -396,7 +395,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 		{
 			try
 			{
-				return this.save(new java.io.PrintWriter(new java.io.BufferedWriter(new java.io.FileWriter(new java.io.File(path)))), scheme, true);
+				return this.save(new java.io.PrintWriter(new java.io.BufferedWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(new java.io.File(path)), "ISO-8859-1"))), scheme, true);
 			}
 			catch (System.Exception)
 			{

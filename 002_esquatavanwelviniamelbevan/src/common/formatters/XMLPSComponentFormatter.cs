@@ -3,12 +3,9 @@
 
     using JDOMException = org.jdom.JDOMException;
 
-    using MELBEVANLogger = es.quatavan.welvinia.melbevan.common.util.logging.MELBEVANLogger;
 
 	using AgentConjunction = es.quatavan.welvinia.melbevan.common.model.AgentConjunction;
 	using AgentVariable = es.quatavan.welvinia.melbevan.common.model.AgentVariable;
-	using BasicType = es.quatavan.welvinia.melbevan.common.model.BasicType;
-	using CollectionType = es.quatavan.welvinia.melbevan.common.model.CollectionType;
 	using ElectronicInstitution = es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution;
 	using FinalNode = es.quatavan.welvinia.melbevan.common.model.FinalNode;
 	using InitialNode = es.quatavan.welvinia.melbevan.common.model.InitialNode;
@@ -22,15 +19,12 @@
 	using PSComponent = es.quatavan.welvinia.melbevan.common.model.PSComponent;
 	using Role = es.quatavan.welvinia.melbevan.common.model.Role;
 	using SceneType = es.quatavan.welvinia.melbevan.common.model.SceneType;
-	using StructuredType = es.quatavan.welvinia.melbevan.common.model.StructuredType;
 	using Type = es.quatavan.welvinia.melbevan.common.model.Type;
 	using TransitionNode = es.quatavan.welvinia.melbevan.common.model.TransitionNode;
 	using TransitionToProtocolArc = es.quatavan.welvinia.melbevan.common.model.TransitionToProtocolArc;
 	using DFComponentFactory = es.quatavan.welvinia.melbevan.common.model.DFComponentFactory;
 	using EIComponentFactory = es.quatavan.welvinia.melbevan.common.model.EIComponentFactory;
-	using Namespace = es.quatavan.welvinia.melbevan.common.model.Namespace;
 	using Ontology = es.quatavan.welvinia.melbevan.common.model.Ontology;
-	using UsedNamespace = es.quatavan.welvinia.melbevan.common.model.UsedNamespace;
 
     using Element = org.jdom.Element;
     using IKVM.Attributes;

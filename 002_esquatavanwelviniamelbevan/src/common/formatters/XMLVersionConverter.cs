@@ -73,10 +73,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters {
             org.jdom.output.XMLOutputter xmlOutputter = new org.jdom.output.XMLOutputter(org.jdom.output.Format.getPrettyFormat());
             xmlOutputter.getFormat().setIndent("  ");
             xmlOutputter.getFormat().setEncoding("ISO-8859-1");
-            // The writer comes from FileWriter, which uses the platform default encoding, while
-            // the declaration says ISO-8859-1. The two only agree where the default is that
-            // encoding.
-            java.io.PrintWriter writer = new java.io.PrintWriter(new java.io.BufferedWriter(new java.io.FileWriter(file)), true);
+            // The writer uses ISO-8859-1, the encoding the declaration names.
+            java.io.PrintWriter writer = new java.io.PrintWriter(new java.io.BufferedWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(file), "ISO-8859-1")), true);
             org.jdom.Document doc = element.getDocument();
             // An element with no parent document gets wrapped in a new one, because the outputter
             // writes whole documents.

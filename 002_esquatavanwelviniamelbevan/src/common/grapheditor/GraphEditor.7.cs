@@ -10,7 +10,6 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 	using javax.swing;
 	using javax.swing.@event;
 	using es.quatavan.welvinia.renvilor.app;
-	using es.quatavan.welvinia.renvilor.app.copy;
 	using sun.awt;
 	
 	public partial class GraphEditor : JPanel, GraphDataListener, UndoActionListener, ApplicationUndoManagerListener, RedoActionListener
@@ -242,13 +241,13 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						azd.repaint(clipRect);
 						if (azd.graphEditorListener != null)
 						{
-							azd.graphEditorListener.selectedGraphNode(this.gEditor, azd.selectedNode);
+							azd.graphEditorUpdateListener.selectedGraphNode(this.gEditor, azd.selectedNode);
 						}
 					}
 					else if (azd.selectedEdge != null)
 					{
 						if (azd.graphEditorListener != null)
-							azd.graphEditorListener.selectedGraphEdge(this.gEditor, azd.selectedEdge);
+							azd.graphEditorUpdateListener.selectedGraphEdge(this.gEditor, azd.selectedEdge);
 					}
 				}
 				

@@ -2,13 +2,9 @@ using System;
 
 namespace es.quatavan.welvinia.melbevan.common.grapheditor
 {
-	using UpdateException = es.quatavan.welvinia.melbevan.common.grapheditor.undo.UpdateException;
 	using MultipleGraphEditorUndoableEdit = es.quatavan.welvinia.melbevan.common.grapheditor.undo.MultipleGraphEditorUndoableEdit;
-	using InvalidNameException = es.quatavan.welvinia.melbevan.common.grapheditor.nodes.InvalidNameException;
 	using ApplicationUndoManager = es.quatavan.welvinia.renvilor.app.ApplicationUndoManager;
-	using RedoActionEvent = es.quatavan.welvinia.renvilor.app.RedoActionEvent;
 	using RedoActionListener = es.quatavan.welvinia.renvilor.app.RedoActionListener;
-	using UndoActionEvent = es.quatavan.welvinia.renvilor.app.UndoActionEvent;
 	using UndoActionListener = es.quatavan.welvinia.renvilor.app.UndoActionListener;
 
 
@@ -109,7 +105,39 @@ private GraphData graphData;
 			public  java.awt.Font reallyBigFont   = null;
 			public  java.awt.Font reallyBigBoldFont = null;
     
-			internal GraphEditor.RelaxThread relaxThread;
+			internal GraphEditor.RelaxThread axz;
+
+			// Label colour, set in the static constructor and read through labelColor.
+			internal static java.awt.Color axy;
+
+			// Accessors the inner classes of GraphEditor.6.cs use; each setter returns the value.
+			internal static int ayb(GraphEditor e) { return e.currentX; }
+			internal static int ayd(GraphEditor e) { return e.currentY; }
+			internal static int ayf(GraphEditor e, int v) { return e.currentX = v; }
+			internal static int ayg(GraphEditor e, int v) { return e.currentY = v; }
+			internal static int ayc(GraphEditor e, int v) { return e.oldX = v; }
+			internal static int aye(GraphEditor e, int v) { return e.oldY = v; }
+			internal static int ayh(GraphEditor e) { return e.oldX; }
+			internal static int ayi(GraphEditor e) { return e.oldY; }
+			internal static GraphNode ayj(GraphEditor e, GraphNode n) { return e.secondNode = n; }
+			internal static GraphNode ayk(GraphEditor e) { return e.secondNode; }
+			internal static GraphEditorUpdateListener ayl(GraphEditor e) { return e.graphEditorUpdateListener; }
+			internal static java.awt.Rectangle aym(GraphEditor e) { return e.rect1; }
+
+			// The names GraphEditor.7.cs uses for the same fields (handles in the order source,
+			// first control point, second control point, target).
+			internal int mouseX { get { return currentX; } set { currentX = value; } }
+			internal int mouseY { get { return currentY; } set { currentY = value; } }
+			internal int prevMouseX { get { return oldX; } set { oldX = value; } }
+			internal int prevMouseY { get { return oldY; } set { oldY = value; } }
+			internal java.awt.Rectangle dragMode { get { return ctrlRect; } set { ctrlRect = value; } }
+			internal bool updatingNodes { get { return ctrlPressOut; } set { ctrlPressOut = value; } }
+			internal java.awt.Rectangle selectedEdgeSrcNodeConnPointHandle { get { return rect1; } set { rect1 = value; } }
+			internal java.awt.Rectangle selectedEdgeSrcNodeControlPoint { get { return rect2; } set { rect2 = value; } }
+			internal java.awt.Rectangle selectedEdgeTrgtNodeControlPoint { get { return rect3; } set { rect3 = value; } }
+			internal java.awt.Rectangle selectedEdgeTrgtNodeConnPointHandle { get { return rect4; } set { rect4 = value; } }
+			internal java.awt.geom.Point2D[] selectedEdgeSrcNodeConnectionPointsArray { get { return outPorts; } set { outPorts = value; } }
+			internal java.awt.geom.Point2D[] selectedEdgeTrgtNodeConnectionPointsArray { get { return inPorts; } set { inPorts = value; } }
 	    
 			/** 
 			 * Editor's undoManager

@@ -191,7 +191,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			// closing is handled there instead of disposing outright.
 			this.setModal(true);
 			base.setDefaultCloseOperation(1);
-			this.addWindowListener(new gi(this));
+			this.addWindowListener(new NodesEditorDialog_windowAdapter(this));
 			this.originalEditorMode = graphEditor.getEditorMode();
 			this.originalSelectedNode = graphEditor.getSelectedGraphNode();
 			this.originalSelectedEdge = graphEditor.getSelectedGraphEdge();
@@ -222,14 +222,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		protected internal virtual JButton buildOkButton()
 		{
 			JButton jButton = new JButton();
-			jButton.addActionListener(new gj(this));
+			jButton.addActionListener(new NodesEditorDialog_buildOkButton_actionAdapter(this));
 			return jButton;
 		}
 
 		protected internal virtual JButton buildCancelButton()
 		{
 			JButton jButton = new JButton();
-			jButton.addActionListener(new gk(this));
+			jButton.addActionListener(new NodesEditorDialog_buildCancelButton_actionAdapter(this));
 			return jButton;
 		}
 
@@ -327,11 +327,6 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				}
 				return java.lang.String.instancehelper_compareTo(text, text2);
 			}
-
-			bool Comparator.equals(object obj)
-			{
-				return java.lang.Object.instancehelper_equals(this, obj);
-			}
 		}
 
 		/// <summary>
@@ -414,7 +409,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				switch (column)
 				{
 				case 0:
-					result = ClassLiteral<java.lang.String>.Value;
+					result = ClassLiteral<string>.Value;
 					break;
 				case 1:
 				case 2:

@@ -8,8 +8,13 @@ namespace es.quatavan.welvinia.melbevan.common.model {
     public interface DialogicalFramework : EIComponent, Named, java.lang.Comparable, Describable {
         // Content language codes for getLanguage and setLanguage. Any other int is outside this
         // set.
-        const int PROLOG = 1;
-        const int LISP = 2;
+        // Kept in a nested class: an interface of this target cannot hold constants.
+        public static class __Fields {
+            // No content language set; written as no language attribute.
+            public const int NONE = 0;
+            public const int PROLOG = 1;
+            public const int LISP = 2;
+        }
 
         // Looks a role up by name.
         Role getRole(String s);

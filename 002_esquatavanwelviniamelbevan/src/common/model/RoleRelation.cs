@@ -9,8 +9,11 @@ namespace es.quatavan.welvinia.melbevan.common.model {
     [Implements(new String[]{"es.quatavan.welvinia.melbevan.common.model.DFComponent"})]
     public interface RoleRelation : DFComponent, Named, java.lang.Comparable, Describable {
         // Values for setRelationType; other ints are not defined here.
-        const int STATIC_SEPARATION_OF_DUTIES = 1;
-        const int DYNAMIC_SEPARATION_OF_DUTIES = 2;
+        // Kept in a nested class: an interface of this target cannot hold constants.
+        public static class __Fields {
+            public const int STATIC_SEPARATION_OF_DUTIES = 1;
+            public const int DYNAMIC_SEPARATION_OF_DUTIES = 2;
+        }
 
         Role getSource();
 

@@ -10,9 +10,12 @@ namespace es.quatavan.welvinia.melbevan.common.model {
     public interface SceneIOAction : SceneTypeComponent {
         // Values for getActionType. STAY_AND_GO (3) is separate from both ENTER_SCENE (1) and
         // EXIT_SCENE (2).
-        const byte ENTER_SCENE = 1;
-        const byte EXIT_SCENE = 2;
-        const byte STAY_AND_GO = 3;
+        // Kept in a nested class: an interface of this target cannot hold constants.
+        public static class __Fields {
+            public const byte ENTER_SCENE = 1;
+            public const byte EXIT_SCENE = 2;
+            public const byte STAY_AND_GO = 3;
+        }
         byte getActionType();
         void setActionType(byte b);
         // The agent variable that moves in or out.

@@ -9,10 +9,13 @@ namespace es.quatavan.welvinia.melbevan.common.model {
     [Implements(new String[]{"es.quatavan.welvinia.melbevan.common.model.PerformativeStructureArc"})]
     public interface TransitionToProtocolArc : PerformativeStructureArc, PSComponent, Named, java.lang.Comparable, Describable {
         // Values for setDestinationMode.
-        const int NEW = 1;
-        const int ONE = 2;
-        const int SOME = 3;
-        const int ALL = 4;
+        // Kept in a nested class: an interface of this target cannot hold constants.
+        public static class __Fields {
+            public const int NEW = 1;
+            public const int ONE = 2;
+            public const int SOME = 3;
+            public const int ALL = 4;
+        }
         // The protocol node at the end of the arc.
         ProtocolNode getTargetProtocol();
         /**

@@ -71,12 +71,5 @@ namespace es.quatavan.welvinia.melbevan.common.model
 		{
 			return compare((Type)x0, (Type)x1);
 		}
-
-
-		[HideFromJava]
-		bool Comparator.equals(object a)
-		{
-			return Equals(a);
-		}
 	}
 }

@@ -266,5 +266,81 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		public const string SCENARIO_TYPE = "Scenario";
 
 		public const string STAKEHOLDER_TYPE = "Stakeholder";
+
+		public const string ENTITY_GLOBAL_IDENTIFIER = "globalIdentifier";
+
+		public const string LIFETIME_ENTITY = "Lifetime";
+
+		/// <summary>
+		/// Writes the attribute when there is a value; a null value writes nothing.
+		/// </summary>
+		protected internal virtual void setAttributeField(Element element, string name, string value)
+		{
+			if (value != null)
+			{
+				element.setAttribute(name, value);
+			}
+		}
+
+		/// <summary>
+		/// The entity already built under this key, or null when there is none.
+		/// </summary>
+		protected internal virtual object resolveReference(string key, Map entities)
+		{
+			if (key == null || entities == null)
+			{
+				return null;
+			}
+			return entities.get(key);
+		}
+
+		/// <summary>
+		/// Adds a reference element whose text is the kind of the entity (what the readers compare
+		/// with the XMLProcessor names), with its global identifier and, when asked, its name. A
+		/// null entity adds nothing.
+		/// </summary>
+		protected internal virtual void setEntityReference(Element element, object entity, string entityKind, string elementName, bool withName)
+		{
+			if (entity == null)
+			{
+				return;
+			}
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Entity theEntity = (au.edu.rmit.cs.prometheus.datamodel.jacob.Entity) entity;
+			Element reference = new Element(elementName);
+			if (withName)
+			{
+				setAttributeField(reference, NAME, theEntity.getName());
+			}
+			setAttributeField(reference, ENTITY_GLOBAL_IDENTIFIER, theEntity.getGlobalIdentifier());
+			reference.setText(entityKind);
+			element.addContent(reference);
+		}
+
+		/// <summary>
+		/// Fills a lifetime defined inline from the attributes of its element, keeping what the
+		/// element does not give.
+		/// </summary>
+		protected internal virtual void resolveLifetime(au.edu.rmit.cs.prometheus.datamodel.jacob.Lifetime lifetime, Element element, Map entities)
+		{
+			if (lifetime == null || element == null)
+			{
+				return;
+			}
+			string value = element.getAttributeValue(ENTITY_GLOBAL_IDENTIFIER);
+			if (value != null)
+			{
+				lifetime.setGlobalIdentifier(value);
+			}
+			value = element.getAttributeValue(NAME);
+			if (value != null)
+			{
+				lifetime.setName(value);
+			}
+			value = element.getAttributeValue(DESCRIPTION);
+			if (value != null)
+			{
+				lifetime.setDescription(value);
+			}
+		}
 	}
 }

@@ -9,7 +9,6 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
 {
 	using EIComponent = es.quatavan.welvinia.melbevan.common.model.EIComponent;
 	
-	using VerificationMessage = es.quatavan.welvinia.melbevan.common.model.VerificationMessage;
 	using ArrayList = java.util.ArrayList;
 	using List = java.util.List;
 	

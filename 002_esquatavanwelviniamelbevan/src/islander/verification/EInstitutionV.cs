@@ -88,8 +88,6 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
             if (lo != null && !lo.isEmpty())
             {
                 es.quatavan.welvinia.melbevan.common.model.PerformativeStructure lependingPs = (es.quatavan.welvinia.melbevan.common.model.PerformativeStructure) lo.get(0);
-                // This static call is made before the performative structure verifier is built.
-                es.quatavan.welvinia.melbevan.islander.verification.PerformativeStructureV.bie();
                 es.quatavan.welvinia.melbevan.islander.verification.PerformativeStructureV pv = new es.quatavan.welvinia.melbevan.islander.verification.PerformativeStructureV(lependingPs, myElement);
                 pv.verify(messages);
                 int lJ = lo.size();

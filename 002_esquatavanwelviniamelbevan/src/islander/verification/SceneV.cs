@@ -338,7 +338,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification {
 						}
 						if (!roles.contains(role.getName())) {
 							// error! role does not exists
-							SceneVM msg = new SceneVM(scene.getName(), 2, 202);
+							SceneVM msg = new SceneVM(scene.getName(), 2, 412);
 							msg.setRole(role.getName());
 							messages.add(msg);
 						}

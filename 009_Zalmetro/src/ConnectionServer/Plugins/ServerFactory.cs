@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace Zalmetro.ConnectionServer.Plugins {
 	public class ServerFactory {
 
-		[ImportMany]public static Lazy<ServerTypeBase, IDictionary<string,object>>[] Servers {get;set;}
+		[ImportMany]public Lazy<ServerTypeBase, IDictionary<string,object>>[] Servers {get;set;}
 
 		public ServerFactory() {
 			var catalog = new AggregateCatalog();
@@ -15,7 +15,7 @@ namespace Zalmetro.ConnectionServer.Plugins {
             // the process was started.
             catalog.Catalogs.Add(new DirectoryCatalog("."));
             var container = new CompositionContainer(catalog);
-            // Fills the static Servers import from every matching export in that folder.
+            // Fills the Servers import from every matching export in that folder.
             container.ComposeParts(this);
 		}
 

@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 				while (actionIterator.hasNext())
 				{
 					TaskActionGenerator taskActionGenerator = (TaskActionGenerator)actionIterator.next();
-					es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction modelledTaskAction = taskActionGenerator.getModelledAction();
+					es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction modelledTaskAction = taskActionGenerator.getModelledAction();
 					if (modelledTaskAction != null)
 					{
 						actions.add(modelledTaskAction);
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 
 			public override void run()
 			{
-				this.reactiveAgent.executeAgent();
+				this.reactiveAgent.init();
 			}
 
 			private readonly es.quatavan.welvinia.melbevan.abuilder.layers.reactive.ReactiveEIAgent reactiveAgent;

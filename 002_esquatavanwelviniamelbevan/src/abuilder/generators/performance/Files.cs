@@ -152,7 +152,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			try
 			{
-				XMLOutputter.cir();
 				XMLOutputter xMLOutputter = new XMLOutputter(Format.getPrettyFormat());
 				xMLOutputter.getFormat().setIndent("  ");
 				// The declared XML encoding says ISO-8859-1, but the FileWriter below writes in

@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			global::es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution eInstitution = properties.getEInstitution();
 			if (eInstitution != null)
 			{
-				global::java.util.Set roles = global::es.quatavan.welvinia.melbevan.abuilder.generators.ElectronicInstitutionGeneratorUtil.getElectronicInstitutionGeneratorUtilInstance().initialRoles(eInstitution.getMainPerformativeStructure());
+				global::java.util.Set roles = global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ElectronicInstitutionGeneratorUtil.getElectronicInstitutionGeneratorUtilInstance().initialRoles(eInstitution.getMainPerformativeStructure());
 				for (global::java.util.Iterator iter = roles.iterator(); iter.hasNext(); )
 				{
 					global::es.quatavan.welvinia.melbevan.common.model.Role role = (global::es.quatavan.welvinia.melbevan.common.model.Role) iter.next();

@@ -9,7 +9,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         {
             try
             {
-                es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle.bmo();
                 es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle bundle = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder>.Value);
                 // The help text is read with getResourceValue, not getValue as in the error
                 // methods, so it may resolve the key differently from them.
@@ -54,7 +53,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             {
                 // The static call runs before each bundle is built here and in the other two
                 // report methods; keep that order in any new method that reads the bundle.
-                es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle.bmo();
                 es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle bundle = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder>.Value);
                 // Errors are printed to standard output, not standard error. A key missing from
                 // the bundle throws MissingResourceException, which prints only a stack trace, so
@@ -128,7 +126,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         {
             try
             {
-                es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle.bmo();
                 es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle bundle = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder>.Value);
                 global::java.lang.System.@out.println(bundle.getValue(errorKey));
                 // The stack trace goes to standard output too, so it comes right after the message

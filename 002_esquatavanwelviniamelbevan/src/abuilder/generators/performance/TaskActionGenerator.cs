@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			234, 69, 109, 150, 234, 70, 141, 130, 109, 233, 
 			70
 		})]
-		public virtual es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction getModelledAction()
+		public virtual es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction getModelledAction()
 		{
 			if (action is GoScenesAction)
 			{
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (action is ShutDownTaskAction)
 			{
-				return new es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ShutDownTaskAction(this);
+				return new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ShutDownTaskAction(this);
 			}
 			return null;
 		}

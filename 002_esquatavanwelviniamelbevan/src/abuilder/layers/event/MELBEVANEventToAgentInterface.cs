@@ -10,15 +10,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event
 	using CurrentSceneStateEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.CurrentSceneStateEvent;
 	using EnteredAgentInSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EnteredAgentInSceneEvent;
 	using ExitedAgentFromSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedAgentFromSceneEvent;
-	using ExitedEInstitutionEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedEInstitutionEvent;
+	using ExitedEInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.ExitedEInstitutionEvent;
 	using ExitedFromSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedFromSceneEvent;
 	using ExitedFromTransitionEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedFromTransitionEvent;
 	using ExitFromSceneFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitFromSceneFailedEvent;
-	using MovedToSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MovedToSceneEvent;
+	using MovedToSceneEvent = es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSceneEvent;
 	using MoveToProtocolNodesFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToProtocolNodesFailedEvent;
 	using MovedToTransitionEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MovedToTransitionEvent;
 	using JoinedToTransitionEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.JoinedToTransitionEvent;
-	using MoveToTransitionFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToTransitionFailedEvent;
+	using MoveToTransitionFailedEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.MoveToTransitionFailedEvent;
 	using JoinToTransitionFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.JoinToTransitionFailedEvent;
 	using ReceivedSceneMessageEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ReceivedSceneMessageEvent;
 	using SaySceneMessageFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.SaySceneMessageFailedEvent;
@@ -27,12 +27,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event
 	using StayAndGoSceneFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.StayAndGoSceneFailedEvent;
 	using StayedAndGoneSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.StayedAndGoneSceneEvent;
 	using CurrentPossibleMessagesInSceneEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.CurrentPossibleMessagesInSceneEvent;
-	using MovedToSubPerformativeStructureEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MovedToSubPerformativeStructureEvent;
+	using MovedToSubPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent;
 	using ExitedSubPerformativeStructureEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedSubPerformativeStructureEvent;
 	using SceneNodeTimeoutEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.SceneNodeTimeoutEvent;
 	using SubPerformativeStructureNodeTimeoutEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.SubPerformativeStructureNodeTimeoutEvent;
-	using NormativePositionAddedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.NormativePositionAddedEvent;
-	using NormativePositionRemovedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.NormativePositionRemovedEvent;
+	using NormativePositionAddedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionAddedEvent;
+	using NormativePositionRemovedEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionRemovedEvent;
 	using Logger = org.apache.log4j.Logger;
 	
 	/// <summary> 

@@ -87,17 +87,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 
 		protected internal virtual void addEnterListener()
 		{
-			this.enter.addActionListener(new bw(this));
+			this.enter.addActionListener(new EnterAgentListener(this));
 		}
 
 		protected internal virtual void addAddListener()
 		{
-			this.@add.addActionListener(new bx(this));
+			this.@add.addActionListener(new AddAgentListener(this));
 		}
 
 		protected internal virtual void addRemoveListener()
 		{
-			this.@remove.addActionListener(new bz(this));
+			this.@remove.addActionListener(new RemoveAgentListener(this));
 		}
 
 		protected internal virtual void initializeLayout()

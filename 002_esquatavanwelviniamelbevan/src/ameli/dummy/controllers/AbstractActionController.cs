@@ -46,11 +46,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				{
 					MELBEVANActionEvent action = (MELBEVANActionEvent)actions.get(0);
 					action = adjustWithStatus(action);
-					long previousTimeStamp = action.TimeStamp;
+					long previousTimeStamp = action.getTimeStamp();
 					// The recorded stamp is replaced with the replay time only after it has been
 					// saved in previousTimeStamp. Reversing the two steps would make every later
 					// delta be computed from the current clock.
-					action.TimeStamp = java.lang.System.currentTimeMillis();
+					action.setTimeStamp(java.lang.System.currentTimeMillis());
 					execute(action);
 
 					// n is read once, so elements appended to the list during replay are not
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 						// example, recorded stamps 1000 and 1500 give a 500 ms wait, however long
 						// the previous execute call took. previousTimeStamp must therefore be
 						// captured before the stamp is overwritten.
-						long deltaTimeStamp = nextAction.TimeStamp - previousTimeStamp;
+						long deltaTimeStamp = nextAction.getTimeStamp() - previousTimeStamp;
 
 						if (deltaTimeStamp > 0)
 						{
@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 								// runs inside the lock block. While waiting it releases that lock,
 								// so another thread can briefly lock the list. A Pulse on the same
 								// list ends the wait early and the next action runs at once.
-								Monitor.Wait(actions, TimeSpan.FromMilliseconds(deltaTimeStamp));
+								global::System.Threading.Monitor.Wait(actions, TimeSpan.FromMilliseconds(deltaTimeStamp));
 							}
 							catch (ThreadInterruptedException)
 							{
@@ -84,8 +84,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 						// left by the actions already executed rather than the state when replay
 						// began.
 						action = adjustWithStatus(nextAction);
-						previousTimeStamp = action.TimeStamp;
-						action.TimeStamp = java.lang.System.currentTimeMillis();
+						previousTimeStamp = action.getTimeStamp();
+						action.setTimeStamp(java.lang.System.currentTimeMillis());
 
 						execute(action);
 					}
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			{
 				// Only actions that passed adjustment are reported, whether they are a copy or the
 				// original instance.
-				dummy.EventController.informAdjusted(adjusted);
+				dummy.getEventController().informAdjusted(adjusted);
 				return adjusted;
 			}
 
@@ -145,7 +145,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				// The recorded event is copied rather than edited, so the list stays replayable.
 				// The agent name recorded is replaced by this dummy's own name.
 				EnterAgentEInstitutionEvent enter = new EnterAgentEInstitutionEvent((EnterAgentEInstitutionEvent)action);
-				enter.Agent = dummy.Name;
+				enter.setAgent(dummy.getName());
 				return enter;
 			}
 			else if (action is AccessTransitionsEvent)
@@ -198,7 +198,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			if (action is EnterAgentFederationEvent)
 			{
 				EnterAgentFederationEvent enter = new EnterAgentFederationEvent((EnterAgentFederationEvent)action);
-				enter.Agent = dummy.Name;
+				enter.setAgent(dummy.getName());
 				return enter;
 			}
 			else if (action is AccessEInstitutionsEvent)
@@ -210,7 +210,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			else if (action is ExitAgentFederationEvent)
 			{
 				ExitAgentFederationEvent exit = new ExitAgentFederationEvent((ExitAgentFederationEvent)action);
-				exit.Agent = dummy.Name;
+				exit.setAgent(dummy.getName());
 				return exit;
 			}
 
@@ -227,7 +227,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			if (action is EnterAgentPlatformEvent)
 			{
 				EnterAgentPlatformEvent enter = new EnterAgentPlatformEvent((EnterAgentPlatformEvent)action);
-				enter.Agent = dummy.Name;
+				enter.setAgent(dummy.getName());
 				return enter;
 			}
 			else if (action is AccessFederationsEvent)
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			else if (action is ExitAgentPlatformEvent)
 			{
 				ExitAgentPlatformEvent exit = new ExitAgentPlatformEvent((ExitAgentPlatformEvent)action);
-				exit.Agent = dummy.Name;
+				exit.setAgent(dummy.getName());
 				return exit;
 			}
 
@@ -257,11 +257,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			{
 				// Access and listing requests look for a conversation the agent is not playing in
 				// (playing false). Actions done from inside a scene use true.
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Conversation, false);
-				if (source != action.Conversation)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getConversation(), false);
+				if (source != action.getConversation())
 				{
 					AccessTransitionsEvent adjusted = new AccessTransitionsEvent(action);
-					adjusted.Conversation = source;
+					adjusted.setConversation(source);
 					return adjusted;
 				}
 			}
@@ -278,11 +278,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Conversation, false);
-				if (source != action.Conversation)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getConversation(), false);
+				if (source != action.getConversation())
 				{
 					AccessScenesEvent adjusted = new AccessScenesEvent(action);
-					adjusted.Conversation = source;
+					adjusted.setConversation(source);
 					return adjusted;
 				}
 			}
@@ -302,15 +302,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				// Joining a transition starts from a conversation not yet played, false, and
 				// targets one already played, true. Either side changing produces a copy with both
 				// sides set.
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Source, false);
-				ConversationAttribute target = adjustConversation(playingEInstitution, action.Target, true);
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getSource(), false);
+				ConversationAttribute target = adjustConversation(playingEInstitution, action.getTarget(), true);
 				// These are reference comparisons. They rely on adjustConversation returning the
 				// very same instance when nothing changes.
-				if (action.Source != source || action.Target != target)
+				if (action.getSource() != source || action.getTarget() != target)
 				{
 					JoinToTransitionEvent adjusted = new JoinToTransitionEvent(action);
-					adjusted.Source = source;
-					adjusted.Target = target;
+					adjusted.setSource(source);
+					adjusted.setTarget(target);
 					return adjusted;
 				}
 			}
@@ -327,11 +327,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Source, false);
-				if (action.Source != source)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getSource(), false);
+				if (action.getSource() != source)
 				{
 					MoveToTransitionEvent adjusted = new MoveToTransitionEvent(action);
-					adjusted.Source = source;
+					adjusted.setSource(source);
 					return adjusted;
 				}
 			}
@@ -350,11 +350,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			{
 				// Staying, exiting and moving to scenes act on a conversation the agent is
 				// currently playing in.
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Source, true);
-				if (action.Source != source)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getSource(), true);
+				if (action.getSource() != source)
 				{
 					StayAndGoEvent adjusted = new StayAndGoEvent(action);
-					adjusted.Source = source;
+					adjusted.setSource(source);
 					return adjusted;
 				}
 			}
@@ -371,11 +371,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Source, true);
-				if (action.Source != source)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getSource(), true);
+				if (action.getSource() != source)
 				{
 					ExitSceneEvent adjusted = new ExitSceneEvent(action);
-					adjusted.Source = source;
+					adjusted.setSource(source);
 					return adjusted;
 				}
 			}
@@ -392,11 +392,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Source, true);
-				if (action.Source != source)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getSource(), true);
+				if (action.getSource() != source)
 				{
 					MoveToScenesEvent adjusted = new MoveToScenesEvent(action);
-					adjusted.Source = source;
+					adjusted.setSource(source);
 					return adjusted;
 				}
 			}
@@ -414,17 +414,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 
 			// A message that has a receiver is always copied. The second constructor argument is
 			// set to null and particle, receiver and content are kept.
-			if (action.Message != null && action.Message.Receiver != null)
+			if (action.getMessage() != null && action.getMessage().getReceiver() != null)
 			{
 				adjusted = new SayMessageEvent(action);
-				adjusted.Message = new SceneMessage(action.Message.Particle, null, action.Message.Receiver, action.Message.Content);
+				adjusted.setMessage(new SceneMessage(action.getMessage().getParticle(), null, action.getMessage().getReceiver(), action.getMessage().getContent()));
 			}
 
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Conversation, true);
-				if (action.Conversation != source)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getConversation(), true);
+				if (action.getConversation() != source)
 				{
 					// The copy made for the message is reused, so both changes end up on a single
 					// event.
@@ -432,7 +432,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 					{
 						adjusted = new SayMessageEvent(action);
 					}
-					adjusted.Conversation = source;
+					adjusted.setConversation(source);
 				}
 			}
 
@@ -450,11 +450,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			EInstitutionStatus playingEInstitution = searchPlayingEInstitution(action);
 			if (playingEInstitution != null)
 			{
-				ConversationAttribute source = adjustConversation(playingEInstitution, action.Conversation, false);
-				if (source != action.Conversation)
+				ConversationAttribute source = adjustConversation(playingEInstitution, action.getConversation(), false);
+				if (source != action.getConversation())
 				{
 					PossibleMessagesEvent adjusted = new PossibleMessagesEvent(action);
-					adjusted.Conversation = source;
+					adjusted.setConversation(source);
 					return adjusted;
 				}
 			}
@@ -478,7 +478,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			// callers rely on that identity when they compare with != to decide whether to copy
 			// the event.
 			ConversationStatus conversationForPlaying = eInstitution.getConversationStatus(conversation);
-			if (conversationForPlaying != null && conversationForPlaying.Playing == playing && !conversationForPlaying.hasMoved())
+			if (conversationForPlaying != null && conversationForPlaying.isPlaying() == playing && !conversationForPlaying.hasMoved())
 			{
 				return conversation;
 			}
@@ -491,8 +491,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				// A parent structure other than the institution's own conversation is resolved
 				// recursively and must itself be playing. If any level along the chain cannot be
 				// matched, the whole result is null.
-				ConversationAttribute parent = conversation.PerformativeStructure;
-				if (parent != null && !parent.Equals(eInstitution.Conversation))
+				ConversationAttribute parent = conversation.getPerformativeStructure();
+				if (parent != null && !parent.Equals(eInstitution.getConversation()))
 				{
 					parent = adjustConversation(eInstitution, parent, true);
 					if (parent == null)
@@ -503,7 +503,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 					// The caller's attribute is copied before its parent is replaced, so the
 					// recorded action is not modified.
 					conversation = new ConversationAttribute(conversation);
-					conversation.PerformativeStructure = parent;
+					conversation.setPerformativeStructure(parent);
 					status = eInstitution.getPerformativeStructureStatusFor(conversation);
 					if (status == null)
 					{
@@ -518,21 +518,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				}
 			}
 
-			System.Collections.IList statusList = status.ConversationStatus;
+			System.Collections.IList statusList = status.getConversationStatus();
 			// The list is locked while it is scanned. The first entry matching name, type and
 			// playing state that has not moved wins, and a copy of it is returned, not the stored
 			// attribute.
 			lock (statusList)
 			{
-				string conversationName = conversation.Name;
-				string conversationType = conversation.Type;
+				string conversationName = conversation.getName();
+				string conversationType = conversation.getType();
 
 				for (int i = 0, n = statusList.Count; i < n; i++)
 				{
 					ConversationStatus convStatus = (ConversationStatus)statusList[i];
-					if (convStatus.Conversation.Name.Equals(conversationName) && convStatus.Conversation.Type.Equals(conversationType) && convStatus.Playing == playing && !convStatus.hasMoved())
+					if (convStatus.getConversation().getName().Equals(conversationName) && convStatus.getConversation().getType().Equals(conversationType) && convStatus.isPlaying() == playing && !convStatus.hasMoved())
 					{
-						return new ConversationAttribute(convStatus.Conversation);
+						return new ConversationAttribute(convStatus.getConversation());
 					}
 				}
 			}
@@ -551,11 +551,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			// An institution counts only when both its federation and the institution itself are
 			// playing for this agent. Otherwise the event is returned as recorded.
-			FederationStatus federationStatus = dummy.PlatformStatus.getFederation(@event.Federation);
-			if (federationStatus != null && federationStatus.Playing)
+			FederationStatus federationStatus = dummy.getPlatformStatus().getFederation(@event.getFederation());
+			if (federationStatus != null && federationStatus.isPlaying())
 			{
-				EInstitutionStatus eInstitutionStatus = federationStatus.getEInstitution(@event.EInstitution);
-				if (eInstitutionStatus != null && eInstitutionStatus.Playing)
+				EInstitutionStatus eInstitutionStatus = federationStatus.getEInstitution(@event.getEInstitution());
+				if (eInstitutionStatus != null && eInstitutionStatus.isPlaying())
 				{
 					return eInstitutionStatus;
 				}

@@ -3,6 +3,7 @@ using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.dummy.events;
 using es.quatavan.welvinia.melbevan.ameli.monitors.events;
 using es.quatavan.welvinia.melbevan.common.events;
+using EnteredAgentEInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.dummy.events.EnteredAgentEInstitutionEvent;
 namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
     /// <summary>
     /// Routes each queued action to the platform, federation or institution helper held in the

@@ -10,11 +10,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		
 		protected internal global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.ActionScheduler scheduler;
 		
-		protected internal global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.EInstitutionStatus status;
+		protected internal global::es.quatavan.welvinia.melbevan.ameli.dummy.EInstitutionStatus status;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 70, 136, 103, 135 })]
-		public AgentListener(global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.ActionScheduler scheduler, global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.EInstitutionStatus status)
+		public AgentListener(global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.ActionScheduler scheduler, global::es.quatavan.welvinia.melbevan.ameli.dummy.EInstitutionStatus status)
 		{
 			
 			
@@ -70,7 +70,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			// Events are labelled with the performative structure that owns the conversation. When
 			// none is found, the top-level status supplies the platform, federation and
 			// institution names instead. The same fallback is used by every handler below.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			{
 				// Automatic scene moves need the transition's status. A null status, or a null
 				// ways array, means no move is attempted even with auto actions on.
-				global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.TransitionStatus ss = this.status.getTransitionStatusFor(from);
+				global::es.quatavan.welvinia.melbevan.ameli.dummy.TransitionStatus ss = this.status.getTransitionStatusFor(from);
 				if (ss != null && ways != null)
 				{
 					// Now, it only manages AND and OR transitions
@@ -131,7 +131,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			{
 				// Automatic transition moves require a protocol status for the origin
 				// conversation. Without one the offer is only reported.
-				global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.ProtocolStatus ps = this.status.getProtocolStatusFor(from);
+				global::es.quatavan.welvinia.melbevan.ameli.dummy.ProtocolStatus ps = this.status.getProtocolStatusFor(from);
 				// Only a single, non-null offered transition is entered automatically. With
 				// several transitions the test agent must choose. Null is passed as the last
 				// argument of moveToTransition.
@@ -163,14 +163,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentSceneStateEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentSceneStateEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic actions
@@ -188,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -206,7 +206,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -223,7 +223,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentEInstitutionEvent(this.status.getPlatformName(), this.status.getFederationName(), this.status.getEInstitutionName(), this.status.getDummyName());
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentEInstitutionEvent(this.status.getPlatformName(), this.status.getFederationName(), this.status.getEInstitutionName(), this.status.getDummyName());
 			scheduler.getDummy().getEventController().inform(evt);
 			// The reset comes after inform, because the event is built from status fields that
 			// reset sets to null. Any notification arriving after this point finds no status to
@@ -237,14 +237,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedSceneEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedSceneEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -264,14 +264,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			// Leaving a transition triggers no automatic action. The next step comes from the move
 			// or join notification.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -283,14 +283,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			// Failures are only reported. No automatic retry follows, so the agent waits for the
 			// test agent or for a later notification.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.ExitSceneFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.ExitSceneFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -300,7 +300,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -325,14 +325,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// A failed scene move is only reported. The transition status is left as it was.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MoveToScenesFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MoveToScenesFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -342,14 +342,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -368,14 +368,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MoveToTransitionFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, new global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute(0L, to, null), agents, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MoveToTransitionFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, new global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute(0L, to, null), agents, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -385,14 +385,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -411,14 +411,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// A failed join is only reported, and no other scenes are requested.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinToTransitionFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinToTransitionFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, agents, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -428,14 +428,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SaidMessageEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target, msg);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SaidMessageEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target, msg);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -453,14 +453,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SaidMessageEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target, msg);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SaidMessageEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target, msg);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -478,7 +478,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -490,7 +490,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				// The scene state is included when the conversation has a scene status. Otherwise
 				// the event carries a null state. The cast assumes getConversationStatus returns a
 				// SceneStatus for a scene conversation.
-				global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.SceneStatus ss = (global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.SceneStatus) status.getConversationStatus(from);
+				global::es.quatavan.welvinia.melbevan.ameli.dummy.SceneStatus ss = (global::es.quatavan.welvinia.melbevan.ameli.dummy.SceneStatus) status.getConversationStatus(from);
 				if (ss != null)
 				{
 					state = ss.getState();
@@ -498,7 +498,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SayMessageFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state, msg, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SayMessageFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state, msg, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -508,14 +508,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SceneTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SceneTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, target);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -534,14 +534,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// A failed stay-and-go is only reported.
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, reason);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, reason);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -551,14 +551,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.StayedAndGoneEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, goneScene);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.StayedAndGoneEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, goneScene);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatic action
@@ -576,7 +576,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
@@ -588,7 +588,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				// The state is looked up as in saySceneMessageFailed, so listeners can relate the
 				// offered messages to the scene state. If no scene status exists, a null state is
 				// sent.
-				global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.SceneStatus ss = (global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.SceneStatus) status.getConversationStatus(from);
+				global::es.quatavan.welvinia.melbevan.ameli.dummy.SceneStatus ss = (global::es.quatavan.welvinia.melbevan.ameli.dummy.SceneStatus) status.getConversationStatus(from);
 				if (ss != null)
 				{
 					state = ss.getState();
@@ -596,7 +596,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentPossibleMessagesEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state, messages);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentPossibleMessagesEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), from, state, messages);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -606,14 +606,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, initialNodeInstance, role, players);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, initialNodeInstance, role, players);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatically make a stayAndGo
@@ -631,14 +631,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.ExitedSubPerformativeStructureEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, role, players);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.ExitedSubPerformativeStructureEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, to, role, players);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatically make a stayAndGo
@@ -656,14 +656,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SceneNodeTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SceneNodeTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatically make a stayAndGo
@@ -681,14 +681,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			
 			
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.controllers.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
+			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
 			if (status == null)
 			{
 				status = this.status;
 			}
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.SubPerformativeStructureNodeTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, role);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.SubPerformativeStructureNodeTimeoutEvent(status.getPlatformName(), status.getFederationName(), status.getEInstitutionName(), status.getConversation(), status.getDummyName(), from, role);
 			scheduler.getDummy().getEventController().inform(evt);
 			
 			// Automatically make a stayAndGo
@@ -707,7 +707,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionAddedEvent(position);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionAddedEvent(position);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 		
@@ -718,7 +718,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			
 			
 			// Inform event controllers
-			global::es.quatavan.welvinia.melbevan.ameli.dummy.events.Event evt = new global::es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionRemovedEvent(position);
+			global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent evt = new global::es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormativePositionRemovedEvent(position);
 			scheduler.getDummy().getEventController().inform(evt);
 		}
 	}

@@ -1,3 +1,4 @@
+using java.lang;
 using System;
 
 namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
@@ -11,7 +12,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 	using org.jdom;
 	using org.jdom.output;
 	using java.io;
-    using java.lang;
     using java.net;
     using java.util;
 	

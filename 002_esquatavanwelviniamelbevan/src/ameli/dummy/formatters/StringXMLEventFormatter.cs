@@ -7,7 +7,6 @@ using java.io;
 using es.quatavan.welvinia.melbevan.common.events;
 
 
-using es.quatavan.welvinia.melbevan.common.events.formatter;
 
 namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 {

@@ -10,9 +10,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 
 	using javax.swing;
 
-	using es.quatavan.welvinia.ameli.util;
 	using es.quatavan.welvinia.melbevan.ameli.dummy.controllers;
-	using es.quatavan.welvinia.melbevan.ameli.helper;
 
 
 	/// <summary>

@@ -16,14 +16,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 
 	using DummyAgentController = es.quatavan.welvinia.melbevan.ameli.dummy.controllers.DummyAgentController;
 	using DummyTreeModelFormatter = es.quatavan.welvinia.melbevan.ameli.dummy.formatters.DummyTreeModelFormatter;
-	using PerformativeStructureStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.PerformativeStructureStatus;
-	using Status = es.quatavan.welvinia.melbevan.ameli.dummy.status.Status;
-	using ConversationStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.ConversationStatus;
-	using EInstitutionStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.EInstitutionStatus;
-	using FederationStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.FederationStatus;
-	using PlatformStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.PlatformStatus;
-	using SceneStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.SceneStatus;
-	using TransitionStatus = es.quatavan.welvinia.melbevan.ameli.dummy.status.TransitionStatus;
+	using PerformativeStructureStatus = es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus;
+	using Status = es.quatavan.welvinia.melbevan.ameli.dummy.Status;
+	using ConversationStatus = es.quatavan.welvinia.melbevan.ameli.dummy.ConversationStatus;
+	using EInstitutionStatus = es.quatavan.welvinia.melbevan.ameli.dummy.EInstitutionStatus;
+	using FederationStatus = es.quatavan.welvinia.melbevan.ameli.dummy.FederationStatus;
+	using PlatformStatus = es.quatavan.welvinia.melbevan.ameli.dummy.PlatformStatus;
+	using SceneStatus = es.quatavan.welvinia.melbevan.ameli.dummy.SceneStatus;
+	using TransitionStatus = es.quatavan.welvinia.melbevan.ameli.dummy.TransitionStatus;
 
 	public class DummyTreeView : DefaultPopUpMenuView, TreeCellRenderer, TreeSelectionListener, PopupMenuListener
 	{	

@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					java.util.List players = this.owner.scene.getPlayers();
 					// The players list is a shared list from the scene; iterating under its own
 					// lock keeps size() and get(i) consistent with other threads.
-					Monitor.Enter(@players);
+					global::System.Threading.Monitor.Enter(@players);
 					try
 					{
 						int count = players.size();
@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					}
 					finally
 					{
-						Monitor.Exit(@players);
+						global::System.Threading.Monitor.Exit(@players);
 					}
 				}
 				Iterator iterator = ((Set)treeSet).iterator();
@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				if (flag2)
 				{
 					java.util.List players = this.owner.scene.getPlayers();
-					Monitor.Enter(@players);
+					global::System.Threading.Monitor.Enter(@players);
 					try
 					{
 						int count = players.size();
@@ -162,7 +162,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					}
 					finally
 					{
-						Monitor.Exit(@players);
+						global::System.Threading.Monitor.Exit(@players);
 					}
 				}
 				Iterator iterator = ((Set)treeSet).iterator();
@@ -579,7 +579,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				if (flag2)
 				{
 					java.util.List players = this.owner.scene.getPlayers();
-					Monitor.Enter(@players);
+					global::System.Threading.Monitor.Enter(@players);
 					try
 					{
 						int count = players.size();
@@ -599,7 +599,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					}
 					finally
 					{
-						Monitor.Exit(@players);
+						global::System.Threading.Monitor.Exit(@players);
 					}
 				}
 			}

@@ -162,7 +162,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					global::System.Exception ex3 = ex2;
 					Exception ex4 = ex3;
 					// The agent's failure is logged only at this level and never passed on.
-					if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+					if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 					{
 						this.logger.fatal((object)"When inform 'CurrentAccessScenes' throws an exception.", ex4);
 					}
@@ -204,7 +204,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'JoinedTransition' throws an exception.", ex4);
 				}
@@ -282,7 +282,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'movedToTransition' throws an exception.", ex4);
 				}
@@ -387,7 +387,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'JoinToTransitionFailed' throws an exception.", ex4);
 				}
@@ -454,7 +454,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'MoveToTransitionFailed' throws an exception.", ex4);
 				}
@@ -515,7 +515,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'MoveToScenesFailed' throws an exception.", ex4);
 				}
@@ -551,7 +551,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitedTransition' throws an exception.", ex4);
 				}
@@ -596,7 +596,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'MovedToScene' throws an exception.", ex4);
 				}
@@ -640,7 +640,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'MovedToSubPerformativeStructure' throws an exception.", ex4);
 				}
@@ -671,7 +671,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'EnteredAgent' throws an exception.", ex4);
 				}
@@ -714,7 +714,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitedScene' throws an exception.", ex4);
 				}
@@ -757,7 +757,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitedSubPerformativeStructure' throws an exception.", ex4);
 				}
@@ -794,7 +794,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'CurrentAccessTransitions' throws an exception.", ex4);
 				}
@@ -827,7 +827,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'SaySceneMessageFailed' throws an exception.", ex4);
 				}
@@ -862,7 +862,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'saidSceneMessage' throws an exception.", ex4);
 				}
@@ -897,7 +897,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ReceivedSceneMessage' throws an exception.", ex4);
 				}
@@ -928,7 +928,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'CurrentSceneState' throws an exception.", ex4);
 				}
@@ -959,7 +959,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'StayAndGoSceneFailed' throws an exception.", ex4);
 				}
@@ -990,7 +990,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitSceneFailed' throws an exception.", ex4);
 				}
@@ -1023,7 +1023,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'StayedAndGoneScene' throws an exception.", ex4);
 				}
@@ -1054,7 +1054,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitedAgent' throws an exception.", ex4);
 				}
@@ -1091,7 +1091,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'CurrentPossibleMessages' throws an exception.", ex4);
 				}
@@ -1123,7 +1123,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'SceneTimeout' throws an exception.", ex4);
 				}
@@ -1151,7 +1151,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'ExitedEInstitution' throws an exception.", ex4);
 				}
@@ -1183,7 +1183,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'SceneNodeTimeout' throws an exception.", ex4);
 				}
@@ -1264,7 +1264,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'subPerformativeStructureTimeout' throws an exception.", ex4);
 				}
@@ -1294,7 +1294,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'normativePositionAdded' throws an exception.", ex4);
 				}
@@ -1324,7 +1324,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				global::System.Exception ex3 = ex2;
 				Exception ex4 = ex3;
-				if (this.logger.isEnabledFor(org.apache.log4j.Level.bnr))
+				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal((object)"When inform 'normativePositionRemoved' throws an exception.", ex4);
 				}

@@ -1,11 +1,10 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 {
-	using java.lang;
 	using java.util;
 
 	using es.quatavan.welvinia.melbevan.ameli.kernel;
 	using es.quatavan.welvinia.melbevan.ameli.kernel.scene;
-	using es.quatavan.welvinia.melbevan.ameli.kernel.scene.behaviours;
 	using es.quatavan.welvinia.melbevan.common.model;
 
 

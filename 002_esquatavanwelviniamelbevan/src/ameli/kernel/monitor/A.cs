@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         {
             // The listener is read from the layer when inform() runs, not when the informer is
             // built, so a listener swapped in between receives the event.
-            layer.listener.createdTransition(transition, time);
+            layer.arj.createdTransition(transition, time);
         }
 
         protected internal override string getDebugMessage()
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.saidMessage(scene, message, agent, time);
+            layer.arj.saidMessage(scene, message, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.exitedScene(scene, agent, time);
+            layer.arj.exitedScene(scene, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.exitedTransition(transition, agent, time);
+            layer.arj.exitedTransition(transition, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.destroyedTransition(transition, time);
+            layer.arj.destroyedTransition(transition, time);
         }
 
         protected internal override string getDebugMessage()
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.destroyedScene(scene, time);
+            layer.arj.destroyedScene(scene, time);
         }
 
         protected internal override string getDebugMessage()
@@ -198,7 +198,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.exited(agent, time);
+            layer.arj.exited(agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -226,7 +226,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.entered(agent, time);
+            layer.arj.entered(agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -256,7 +256,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.timeout(scene, timeoutName, time);
+            layer.arj.timeout(scene, timeoutName, time);
         }
 
         protected internal override string getDebugMessage()
@@ -289,7 +289,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.stayedAndGone(source, target, agent, time);
+            layer.arj.stayedAndGone(source, target, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.startedPerformativeStructure(structure, time);
+            layer.arj.startedPerformativeStructure(structure, time);
         }
 
         protected internal override string getDebugMessage()
@@ -348,7 +348,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.createdScene(scene, agent, time);
+            layer.arj.createdScene(scene, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -376,7 +376,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.listener.finishedPerformativeStructure(structure, time);
+            layer.arj.finishedPerformativeStructure(structure, time);
         }
 
         protected internal override string getDebugMessage()

@@ -3,7 +3,6 @@ using java.util;
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.kernel.events.transition;
 using es.quatavan.welvinia.melbevan.common.model;
-using es.quatavan.welvinia.melbevan.common.util;
 
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 {

@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using Logger = org.apache.log4j.Logger;
 using OneValueVariable = es.quatavan.welvinia.melbevan.ameli.kernel.scene.OneValueVariable;
-using PropertiesService = es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertiesService;
-using Scene = es.quatavan.welvinia.melbevan.ameli.kernel.scene.Scene;
 using PropertyVariable = es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable;
 using History = es.quatavan.welvinia.melbevan.ameli.kernel.scene.Historia;
 using Type = es.quatavan.welvinia.melbevan.common.model.Type;
-using Variable = es.quatavan.welvinia.melbevan.common.model.Variable;
 using Ontology = es.quatavan.welvinia.melbevan.common.model.Ontology;
 using ExpressionManager = es.quatavan.welvinia.melbevan.ameli.kernel.constraints.ExpressionManager;
 using ExpressioAvaluar = es.quatavan.welvinia.melbevan.ameli.kernel.constraints.ExpressioAvaluar;
 using WayAttribute = es.quatavan.welvinia.melbevan.ameli.content.WayAttribute;
 using AgentAttribute = es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute;
 using AgentConjunction = es.quatavan.welvinia.melbevan.common.model.AgentConjunction;
-using ArgumentAttribute = es.quatavan.welvinia.melbevan.ameli.content.ArgumentAttribute;
 using ConversationAttribute = es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute;
-using PropertyAttribute = es.quatavan.welvinia.melbevan.ameli.content.PropertyAttribute;
 
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 {
@@ -168,7 +163,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 				return false;
 			}
 			agents.put(varId, agent);
-			OneValueVariable.aru();
 			OneValueVariable agentVariable = new OneValueVariable(varId, (Type) es.quatavan.welvinia.melbevan.common.model.impl.AgentTypeImpl.getInstance());
 			agentVariable.setValue(agent.getAgent());
 			variables.add(agentVariable);

@@ -6,10 +6,7 @@ using java.lang.reflect;
 using java.util;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.melbevan.common.model.impl;
-using es.quatavan.welvinia.melbevan.ameli.petrinet;
 using es.quatavan.welvinia.melbevan.ameli.content;
-using es.quatavan.welvinia.melbevan.ameli.petrinet.elements.impl;
-using es.quatavan.welvinia.melbevan.ameli.petrinet.elements;
 
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
     /// <summary>

@@ -23,23 +23,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public virtual void addValue(VariableValue value) {
             List list;
             // Locks the list object itself, so every method here shares one lock per variable.
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 this.values.add((object)value);
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
         }
 
         public virtual void removeValue(VariableValue value) {
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 // Removes by equals; VariableValue keeps identity equality, so only the same
                 // object is removed.
                 this.values.remove((object)value);
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
         }
 
@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual VariableValue removeValue(long instance, string agentName) {
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
                     }
                 }
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
             return null;
         }
@@ -77,11 +77,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual Iterator getValues() {
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 return this.values.iterator();
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
         }
 
@@ -92,7 +92,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public virtual Iterator getValues(string agent) {
             ArrayList arrayList = new ArrayList();
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
                         ((List)arrayList).add((object)variableValue);
                 }
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
             return ((List)arrayList).iterator();
         }
@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual VariableValue getValue(long instance, string agent) {
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
@@ -121,7 +121,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
                         return variableValue;
                 }
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
             return null;
         }
@@ -129,11 +129,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public override string toString() {
             string str = new java.lang.StringBuilder().append(this.identifier).append(" = ").toString();
             List list;
-            Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter((object)(list = this.values));
             try {
                 str = new java.lang.StringBuilder().append(str).append(java.lang.Object.instancehelper_toString((object)this.values)).toString();
             } finally {
-                Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit((object)list);
             }
             return str;
         }

@@ -5,9 +5,7 @@ using java.lang;
 using java.lang.reflect;
 using java.util;
 using es.quatavan.welvinia.melbevan.common.model;
-using es.quatavan.welvinia.melbevan.ameli.petrinet;
 using es.quatavan.welvinia.melbevan.ameli.content;
-using es.quatavan.welvinia.melbevan.ameli.petrinet.elements.impl;
 
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
     /// <summary>

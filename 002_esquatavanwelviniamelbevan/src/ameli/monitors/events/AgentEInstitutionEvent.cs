@@ -1,6 +1,6 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 {
-	using java.lang;
 
 	using System.Runtime.CompilerServices;
 

@@ -3,7 +3,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 	using EInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent;
 	using SystemEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SystemEvent;
 	using ConversationAttribute = es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute;
-	using ConversationObject = es.quatavan.welvinia.melbevan.ameli.content.ConversationObject;
 	using MELBEVANEvent = es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent;
 	
 	/// <summary> Event that represents an agent  inside a performative structure.

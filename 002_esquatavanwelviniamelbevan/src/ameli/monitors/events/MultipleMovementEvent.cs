@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			// A null array is printed as the text null, so the output is the same whether ways is
 			// null or unset.
 			if (ways != null) {
-				buffer.append(Arrays.asList(ways).toString());
+				buffer.append(java.lang.Object.instancehelper_toString(Arrays.asList(ways)));
 			}
 			else {
 				buffer.append("null");

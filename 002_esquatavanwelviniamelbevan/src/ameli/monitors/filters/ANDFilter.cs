@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
        /// The event is the event to be checked if it matches the event filter condition.
        /// If the filter returns true, the action of the filter is started.
 		/// </param>
-		public override bool  apply(es.quatavan.welvinia.melbevan.ameli.monitors.events.MonitorEvent event_Renamed)
+		public override bool  apply(es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent event_Renamed)
 		{
 			// An empty AND filter matches nothing, unlike the logical convention where an empty
 			// conjunction is true.

@@ -20,7 +20,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// is the sender or receiver of a message. It there is a match, the filter returns
 		/// true.
 		/// </summary>
-		/// <seealso cref="es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter"/>
+		/// <seealso cref="es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter"/>
 		/// <seealso cref="es.quatavan.welvinia.melbevan.ameli.monitors.events.MonitorEvent"/>
 		/// <seealso cref="es.quatavan.welvinia.melbevan.ameli.monitors.events.AgentPlatformEvent"/>
 		/// <seealso cref="es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent"/>

@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         160, 216, 102, 130, 140, 136, 108, 106, 105, 111, 162, 130, 132, 169})]
-		public virtual es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilter buildMonitorEventFilter()
+		public virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildMonitorEventFilter()
 		{
 			es.quatavan.welvinia.melbevan.ameli.monitors.filters.ORFilter oRFilter = new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ORFilter();
 			int num = 0;
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// them.
 				if (!jCheckBoxMenuItem.getState())
 				{
-					oRFilter.add((es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilter)array[1]);
+					oRFilter.add((es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter)array[1]);
 					num = 1;
 				}
 			}
@@ -183,7 +183,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		{
 			// The filter is built once before the loop and the same instance is handed to every
 			// listener.
-			es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilter monitorEventFilter = this.buildMonitorEventFilter();
+			es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter monitorEventFilter = this.buildMonitorEventFilter();
 			java.util.List list;
 			// Listeners are called while the list's monitor is held, so the same lock should guard
 			// any change to the list; a listener that blocks on another thread holding this lock
@@ -345,7 +345,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         161, 115, 134})]
-		public virtual void filterChanged(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenu monitorEventFilterMenu, es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilter monitorEventFilter)
+		public virtual void filterChanged(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenu monitorEventFilterMenu, es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter monitorEventFilter)
 		{
 			// The arguments are ignored; the filter is rebuilt from this menu's own vector, which
 			// already includes the submenu's shared boxes.

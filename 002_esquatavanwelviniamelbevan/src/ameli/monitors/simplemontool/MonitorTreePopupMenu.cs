@@ -7,6 +7,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 	using es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform;
 	using es.quatavan.welvinia.melbevan.common.chart;
 	using Runtime = IKVM.Runtime;
+	using SceneTreeNode = es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneTreeNode;
+	using PerformativeStructureTreeNode = es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PerformativeStructureTreeNode;
 
 	public class MonitorTreePopupMenu : AbstractChartTreePopupMenu
 	{

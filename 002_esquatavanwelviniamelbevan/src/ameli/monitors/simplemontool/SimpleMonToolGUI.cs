@@ -65,6 +65,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		internal JToggleButton tStampButton;
 		private HelpMenu helpMenu;
 		private DoubleResourceBundle properties;
+
+		internal static DoubleResourceBundle propertiesOf(SimpleMonToolGUI gui)
+		{
+			return gui.properties;
+		}
 		protected internal PlatformViewEventFilters platformFilters;
 		protected internal AgentViewEventFilters agentFilters;
 
@@ -640,7 +645,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.viewMode = PLATFORM_VIEW_MODE;
 			// The table has a single EVENT column. Each row holds the MonitorEvent object itself,
 			// which the column renderer and the details text area read back.
-			this.monitorEventTableModel = new fr(this, (object[])new string[1]
+			this.monitorEventTableModel = new NonEditableTableModel(this, (object[])new string[1]
 			{
 				"EVENT"
 			}, 0);
@@ -649,7 +654,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// The close button does nothing by itself; closing is left to the window listener
 			// added next.
 			this.setDefaultCloseOperation(WindowConstants.__Fields.DO_NOTHING_ON_CLOSE);
-			this.addWindowListener((WindowListener)new fs(this));
+			this.addWindowListener((WindowListener)new ExitConfirmationListener(this));
 			// Monitoring starts in the playing state, and the toolbar toggles are then synced to
 			// it.
 			this.monitorEventPlayer.play();
@@ -668,7 +673,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void received(MonitorEvent @event)
 		{
-			ft runnable = new ft(this, @event);
+			ViewUpdater runnable = new ViewUpdater(this, @event);
 			SwingUtilities.invokeLater((global::java.lang.Runnable)runnable);
 		}
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
-using es.quatavan.welvinia.melbevan.ameli.events;
 using es.quatavan.welvinia.melbevan.ameli.monitors;
 using java.lang;
 using es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool;

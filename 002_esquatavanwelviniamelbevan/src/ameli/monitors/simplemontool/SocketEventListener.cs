@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using IKVM.Attributes;
-using es.quatavan.welvinia.melbevan.ameli.events;
 using es.quatavan.welvinia.melbevan.ameli.monitors.formatters;
 using java.io;
 using java.lang;
@@ -101,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the run loop; notifyAll wakes it if it is waiting on an
 				// empty list so it can see the change.
 				thread = null;
-				Monitor.Enter((object)(java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter((object)(java.util.List)(object)listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					Monitor.Exit((object)(java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)listener.messages);
 				}
 			}
 
@@ -197,7 +196,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					java.util.List messages = listener.messages;
 					// The monitor stays held while the event is delivered, so the attender's
 					// notify step blocks for as long as received takes.
-					Monitor.Enter(messages);
+					global::System.Threading.Monitor.Enter(messages);
 					try
 					{
 						if (listener.messages.isEmpty())
@@ -231,7 +230,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					}
 					finally
 					{
-						Monitor.Exit(messages);
+						global::System.Threading.Monitor.Exit(messages);
 					}
 				}
 				// Lines still queued when the loop ends are logged and left undelivered.
@@ -318,14 +317,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the read loop at the next check; a thread blocked in
 				// readLine keeps waiting until a line arrives or the stream ends.
 				thread = null;
-				Monitor.Enter((object)(java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter((object)(java.util.List)(object)listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					Monitor.Exit((object)(java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)listener.messages);
 				}
 			}
 
@@ -393,14 +392,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 							// then notifyAll wakes the informer.
 							listener.messages.add((object)output);
 							java.util.List messages = listener.messages;
-							Monitor.Enter(messages);
+							global::System.Threading.Monitor.Enter(messages);
 							try
 							{
 								global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 							}
 							finally
 							{
-								Monitor.Exit(messages);
+								global::System.Threading.Monitor.Exit(messages);
 							}
 						}
 					}

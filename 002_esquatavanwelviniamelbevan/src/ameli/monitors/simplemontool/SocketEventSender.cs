@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using es.quatavan.welvinia.melbevan.ameli.events;
 using es.quatavan.welvinia.melbevan.ameli.monitors.formatters;
 using IKVM.Attributes;
 using IKVM.Runtime;
@@ -101,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// waiting for events.
 			attender = null;
 			object monitor;
-			Monitor.Enter(monitor = (java.util.List)(object)events);
+			global::System.Threading.Monitor.Enter(monitor = (java.util.List)(object)events);
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)events);
 			}
 			finally
 			{
-				Monitor.Exit((object)(java.util.List)(object)events);
+				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)events);
 			}
 		}
 
@@ -169,7 +168,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					socket = server.accept();
 					PrintWriter writer = new PrintWriter((Writer)new BufferedWriter((Writer)new OutputStreamWriter(socket.getOutputStream())));
 					java.util.List lockedEvents = this.events;
-					Monitor.Enter(lockedEvents);
+					global::System.Threading.Monitor.Enter(lockedEvents);
 					try
 					{
 						// Inner loop never returns by itself; it ends only when writing to the
@@ -200,7 +199,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					}
 					finally
 					{
-						Monitor.Exit(lockedEvents);
+						global::System.Threading.Monitor.Exit(lockedEvents);
 					}
 				}
 				catch (System.Exception e)
@@ -272,14 +271,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.events.add((object)@event);
 			object obj1;
 			// Waking the sender while it waits lets the new event go out right away.
-			Monitor.Enter(obj1 = (java.util.List)(object)this.events);
+			global::System.Threading.Monitor.Enter(obj1 = (java.util.List)(object)this.events);
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 			}
 			finally
 			{
-				Monitor.Exit((object)(java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
 			}
 		}
 
@@ -316,21 +315,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.events.clear();
 			eventIndex = 0;
 			object obj1;
-			Monitor.Enter(obj1 = (java.util.List)(object)this.events);
+			global::System.Threading.Monitor.Enter(obj1 = (java.util.List)(object)this.events);
 			bool flag = false;
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 				// The lock is released inside the try, and the flag stops the finally block from
 				// releasing it again.
-				Monitor.Exit((object)(java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
 				flag = true;
 			}
 			finally
 			{
 				if (!flag)
 				{
-					Monitor.Exit((object)(java.util.List)(object)this.events);
+					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
 				}
 			}
 			try

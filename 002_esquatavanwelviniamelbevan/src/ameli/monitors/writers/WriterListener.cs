@@ -1,8 +1,8 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.monitors.writers
 {
     using System;
     using java.io;
-    using java.lang;
     using java.util;
     using IKVM.Attributes;
     using es.quatavan.welvinia.melbevan.ameli.monitors;

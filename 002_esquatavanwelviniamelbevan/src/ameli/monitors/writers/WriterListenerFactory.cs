@@ -1,6 +1,6 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.monitors.writers
 {
-    using java.lang;
     using es.quatavan.welvinia.melbevan.ameli.monitors;
     using es.quatavan.welvinia.melbevan.ameli.monitors.formatters;
 	using Exception = java.lang.Exception;

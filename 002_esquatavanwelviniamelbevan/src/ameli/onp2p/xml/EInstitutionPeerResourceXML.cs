@@ -1,3 +1,4 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.ameli.onp2p.xml
 {
 	using System;
@@ -6,7 +7,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.xml
 	using java.beans;
 	using java.beans.beancontext;
 	using java.io;
-	using java.lang;
 	using java.math;
 	using java.net;
 	using java.nio;

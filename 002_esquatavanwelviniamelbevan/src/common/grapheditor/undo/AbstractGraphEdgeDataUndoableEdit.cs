@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 {
 	
 	[Serializable]
-	public abstract class AbstractGraphEdgeDataUndoableEdit:AbstractModelUndoableEdit
+	public abstract class AbstractGraphEdgeDataUndoableEdit:AbstractModelUndoableEdit, GraphEditorUndoableEdit
 	{
 		/// <summary>
 		/// Hides the base field; setModel keeps both in sync, so the model must be set through it.

@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 {
 	
 	[Serializable]
-	public abstract class AbstractGraphNodeDataUndoableEdit:AbstractModelUndoableEdit
+	public abstract class AbstractGraphNodeDataUndoableEdit:AbstractModelUndoableEdit, GraphEditorUndoableEdit
 	{
 		/// <summary>
 		/// Hides the base field; setModel keeps both in sync, so the model must be set through it.

@@ -64,7 +64,7 @@ public class GraphElementXml : java.lang.Object
 			el.setAttribute(USERID, gElement.getUserId());
 		}
 
-		java.lang.Object o = gElement.getUserObject();
+		object o = gElement.getUserObject();
 
 		// Only a Named user object is stored, by name; the reader never restores it, so the caller
 		// must resolve IDREF itself.

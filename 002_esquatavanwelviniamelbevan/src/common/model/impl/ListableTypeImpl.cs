@@ -96,6 +96,12 @@ using es.quatavan.welvinia.renvilor.i18n;
       [MethodImpl(MethodImplOptions.NoInlining)]
       public ListableTypeImpl() : this(false, false, (Type) null, (object) null) {
       }
+
+      // Every subclass (properties, data type elements, arguments, extended types) reads the
+      // texts of this class, so one bundle serves them all.
+      protected internal override es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle buildClassResourceBundle() {
+        return new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(ikvm.@internal.ClassLiteral<ListableTypeImpl>.Value);
+      }
       
       public virtual bool isRequired() {
         return bad;

@@ -325,7 +325,7 @@ using java.util;
       }
 
       [HideFromJava]
-      int System.IComparable.CompareTo(object a) {
+      int global::System.IComparable.CompareTo(object a) {
         return this.compareTo(a);
       }
     }

@@ -4,7 +4,6 @@ using System.Threading;
 using IKVM.Attributes;
 namespace es.quatavan.welvinia.melbevan.common.model.impl
 {
-	using Description = es.quatavan.welvinia.melbevan.common.model.Description;
 	using DialogicalFramework = es.quatavan.welvinia.melbevan.common.model.DialogicalFramework;
 	using PerformativeStructure = es.quatavan.welvinia.melbevan.common.model.PerformativeStructure;
 	using PerformativeStructureArc = es.quatavan.welvinia.melbevan.common.model.PerformativeStructureArc;

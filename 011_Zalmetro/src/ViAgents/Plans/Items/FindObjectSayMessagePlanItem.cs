@@ -1,5 +1,5 @@
 using Zalmetro.Ei;
-using Zalmetro.Ei.SceneArc;
+using static Zalmetro.Ei.SceneArc;
 using Zalmetro.ConnectionServer;
 using Zalmetro.ConnectionServer.Plans;
 using Zalmetro.ConnectionServer.Plans.Items;
@@ -52,7 +52,8 @@ namespace Zalmetro.ViAgents.Plans.Items
                     Log.Warn("One of activity '{0}' parameters in empty!", activity.Activity);
                 }
 
-                var prop = ((MessageDefinition)Arc).FunctionArguments[i];
+                // Stored as "<function>.<argument>", the name SaySceneMessage reads.
+                var prop = md.FunctionName + "." + ((MessageDefinition)Arc).FunctionArguments[i];
                 AgentState.SetProperty(prop, activity.Variables[i].Value);
             }
 

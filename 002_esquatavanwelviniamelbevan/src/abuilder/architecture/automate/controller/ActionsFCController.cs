@@ -10,43 +10,43 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 	/// </summary>
 	public abstract class ActionsFCController : java.lang.Object
 	{
-		protected internal es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.Node currentNode;
+		protected internal es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node currentNode;
 
-		protected internal es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ActionsFlowChart flowchart;
+		protected internal es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionsFlowChart flowchart;
 
 		protected internal ActionsFCListener listener;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual void nextNode(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.Node node)
+		protected internal virtual void nextNode(es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node node)
 		{
 			// Recorded before branching so a later timerTimeout can tell which decision node the
 			// walk is waiting on.
 			currentNode = node;
-			if (node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ActionSequenceNode)
+			if (node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionSequenceNode)
 			{
-				java.util.List actions = ((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ActionSequenceNode)node).getActions();
+				java.util.List actions = ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionSequenceNode)node).getSceneActions();
 				// Actions run before moving on, so the next node sees the status they leave
 				// behind.
 				listener.executeActions(actions);
 				// Recursion continues at once; one call can run many action nodes in a row, and a
 				// cycle made only of action nodes would never return.
-				nextNode(((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ActionSequenceNode)node).getOutEdge().getTarget());
+				nextNode(((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionSequenceNode)node).getOutEdge().getTarget());
 			}
-			else if (node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ExceptionNode)
+			else if (node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExceptionNode)
 			{
 				// An exception node only logs its message and ends the walk.
-				java.lang.System.err.println(new java.lang.StringBuilder().append("Exception node:").append(((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ExceptionNode)node).getMessage()).toString());
+				java.lang.System.err.println(new java.lang.StringBuilder().append("Exception node:").append(((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExceptionNode)node).getMessage()).toString());
 			}
-			else if (!(node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.FinalNode))
+			else if (!(node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.FinalNode))
 			{
 				// An event decision node stops the walk here; it resumes only when timerTimeout
 				// follows one of its edges.
-				if (!(node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventDecisionNode))
+				if (!(node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode))
 				{
-					if (node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DecisionNode)
+					if (node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DecisionNode)
 					{
-						es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DecisionNode decisionNode = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DecisionNode)node;
-						es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ConstraintsEdge edge = evaluateStatusConstraintsEdges(decisionNode);
+						es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DecisionNode decisionNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DecisionNode)node;
+						es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ConstraintsEdge edge = evaluateStatusConstraintsEdges(decisionNode);
 						// With no satisfied edge and no default edge the walk stays parked on this
 						// node until a timer retries it.
 						if (edge != null)
@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ConstraintsEdge evaluateStatusConstraintsEdges(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DecisionNode node)
+		protected internal virtual es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ConstraintsEdge evaluateStatusConstraintsEdges(es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DecisionNode node)
 		{
 			// Edges are tried in list order and the first satisfied one wins, so edge order sets
 			// priority; every out edge must be a StatusConstraintsEdge or the cast fails.
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 			int size = outEdges.size();
 			for (int i = 0; i < size; ++i)
 			{
-				es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.StatusConstraintsEdge edge = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.StatusConstraintsEdge)outEdges.get(i);
+				es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge edge = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge)outEdges.get(i);
 				if (satisfied(edge))
 				{
 					return edge;
@@ -85,14 +85,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual bool satisfied(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.StatusConstraintsEdge edge)
+		protected internal virtual bool satisfied(es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge edge)
 		{
 			// All constraints must hold; an edge with an empty list is always satisfied.
 			java.util.List constraints = edge.getConstraints();
 			int size = constraints.size();
 			for (int i = 0; i < size; ++i)
 			{
-				es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.AgentStatusConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.AgentStatusConstraint)constraints.get(i);
+				es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentStatusConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentStatusConstraint)constraints.get(i);
 				if (!satisfied(constraint))
 				{
 					return false;
@@ -102,11 +102,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual bool satisfied(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.AgentStatusConstraint constraint)
+		protected internal virtual bool satisfied(es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentStatusConstraint constraint)
 		{
-			if (constraint is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.PropertyConstraint)
+			if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.PropertyConstraint)
 			{
-				string expression = ((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.PropertyConstraint)constraint).getExpression();
+				string expression = ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.PropertyConstraint)constraint).getExpression();
 				return listener.satisfiedConstraint(expression);
 			}
 			// Only property constraints are evaluated; any other constraint kind counts as
@@ -123,7 +123,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ActionsFCController(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.ActionsFlowChart flowchart, ActionsFCListener listener)
+		public ActionsFCController(es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionsFlowChart flowchart, ActionsFCListener listener)
 		{
 			currentNode = null;
 			this.flowchart = flowchart;
@@ -151,10 +151,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 							break;
 						}
 
-						es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.Node node = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.Node)nodes.get(i);
-						if (node is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.InitialNode && ((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.InitialNode)node).getOutEdge() != null && ((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.InitialNode)node).getOutEdge().getTarget() != null)
+						es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node node = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node)nodes.get(i);
+						if (node is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.InitialNode && ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.InitialNode)node).getOutEdge() != null && ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.InitialNode)node).getOutEdge().getTarget() != null)
 						{
-							nextNode(((es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.InitialNode)node).getOutEdge().getTarget());
+							nextNode(((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.InitialNode)node).getOutEdge().getTarget());
 							break;
 						}
 						++i;
@@ -179,9 +179,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public virtual void timerTimeout()
 		{
-			if (currentNode is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventDecisionNode)
+			if (currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
 			{
-				es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventDecisionNode decisionNode = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventDecisionNode)currentNode;
+				es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode decisionNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)currentNode;
 				int done = 0;
 				java.util.List outEdges = decisionNode.getOutEdges();
 				if (outEdges != null && !outEdges.isEmpty())
@@ -199,11 +199,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 								break;
 							}
 
-							es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventConstraintsEdge edge = (es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventConstraintsEdge)outEdges.get(j);
-							es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.EventConstraint constraint = edge.getEventConstraint();
+							es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraintsEdge edge = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraintsEdge)outEdges.get(j);
+							es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = edge.getEventConstraint();
 							// The first edge with a timer timeout constraint is taken; later ones
 							// are never reached.
-							if (constraint is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.TimerTimeoutConstraint)
+							if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.TimerTimeoutConstraint)
 							{
 								done = 1;
 								nextNode(edge.getTarget());
@@ -223,7 +223,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.controlle
 					nextNode(decisionNode.getDefaultEdge().getTarget());
 				}
 			}
-			else if (currentNode is es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DecisionNode)
+			else if (currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DecisionNode)
 			{
 				// A plain decision node is re-evaluated on each timeout, so a branch blocked
 				// earlier can be taken once the status changes.

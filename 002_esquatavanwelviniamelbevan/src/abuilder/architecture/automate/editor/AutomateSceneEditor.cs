@@ -21,13 +21,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		// index.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {89, 136, 173, 103, 103, 108, 102, 103, 254, 71, 255, 13, 71, 102, 104, 255, 0, 70, 109, 140})]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public AutomateSceneEditor(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder agentBuilder) : 
+		public AutomateSceneEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder) : 
 				base()
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass((object)this));
 			// The settings pane gets no preferences and no change listener; undo history is shared
 			// with the agent builder.
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane _3_sceneGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences)null);
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane _3_sceneGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane((global::es.quatavan.welvinia.renvilor.app.UserPreferences)null);
 			_3_sceneGeneratorPane.setChangeListener((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPaneChangeListener)null);
 			_3_sceneGeneratorPane.setUndoManager(agentBuilder.getUndoManager());
 			// build runs after the undo manager is set and before hiding the class/package fields,
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		}
 		// Builds the tabs first, then loads the generator; a null generator leaves all tabs empty.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 74, 137, 135})]
-		public AutomateSceneEditor(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator sceneGenerator) : this((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)agentBuilder)
+		public AutomateSceneEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator sceneGenerator) : this((global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)agentBuilder)
 		{
 			this.setSceneGenerator(sceneGenerator);
 		}

@@ -17,11 +17,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		// graph inside a scroll pane.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {76, 136, 173, 103, 103, 103, 108, 102, 103, 254, 71, 255, 13, 71})]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder agentBuilder) : 
+		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder) : 
 				base()
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass((object)this));
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences)null);
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane((global::es.quatavan.welvinia.renvilor.app.UserPreferences)null);
 			_3_taskGeneratorPane.setConstraintsVisible((bool)true);
 			_3_taskGeneratorPane.setChangeListener((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPaneChangeListener)null);
 			_3_taskGeneratorPane.setUndoManager(agentBuilder.getUndoManager());
@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		// structure. taskGenerator must not be null, since getProject is called on it. With no
 		// project or no institution the graph tab is left empty.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {116, 137, 135, 103, 131, 103, 131, 236, 70})]
-		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator) : this((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)agentBuilder)
+		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator) : this((global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)agentBuilder)
 		{
 			this.setTaskGenerator(taskGenerator);
 			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator _2_projectGenerator = taskGenerator.getProject();
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		}
 		// Uses the given structure instead of looking one up through the task's project.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 85, 137, 103, 135})]
-		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator, global::es.quatavan.welvinia.melbevan.common.model.PerformativeStructure performativeStructure) : this((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AgentBuilder)agentBuilder)
+		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator, global::es.quatavan.welvinia.melbevan.common.model.PerformativeStructure performativeStructure) : this((global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)agentBuilder)
 		{
 			this.setTaskGenerator(taskGenerator);
 			this.setPerformativeStructure(performativeStructure);

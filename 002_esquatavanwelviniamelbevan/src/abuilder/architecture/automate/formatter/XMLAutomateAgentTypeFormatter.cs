@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		// eInstitution reference and project generator children. Null parts are left out rather
 		// than written empty.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 144, 131, 240, 70, 139, 103, 131, 173, 103, 131, 107, 104, 168, 136, 132, 106, 169, 104, 132, 105, 132, 240, 70, 201})]
-		public virtual global::org.jdom.Element toElement(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType agentType)
+		public virtual global::org.jdom.Element toElement(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType agentType)
 		{
 			// A null agent type is rejected with IllegalArgumentException.
 			if ((object)agentType == null)
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		// are recognised, and any other child is taken to be a project generator, failing if it
 		// does not parse. Several project children leave only the last one set.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {161, 13, 137, 255, 16, 70, 102, 145, 103, 103, 137, 110, 105, 142, 146, 142, 106, 136, 130, 137, 132, 255, 17, 70, 232, 39, 233, 94})]
-		public virtual global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType toAutomateAgentType(global::org.jdom.Element element)
+		public virtual global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType toAutomateAgentType(global::org.jdom.Element element)
 		{
 			if (this.isABuilderAgentType((global::org.jdom.Element)element) == (bool)false)
 			{
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 				global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);
 				throw _2_exception;
 			}
-			global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType _3_agentType = new global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType();
+			global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType _3_agentType = new global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType();
 			// A missing name attribute gives a null name.
 			_3_agentType.setName(element.getAttributeValue("name"));
 			global::java.util.List _4_sons = element.getChildren();
@@ -219,9 +219,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 96, 136, 207})]
 		public virtual global::org.jdom.Element toElement(ABuilderAgentType agentType)
 		{
-			if (agentType is global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType)
+			if (agentType is global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType)
 			{
-				return this.toElement((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter.AutomateAgentType)(object)agentType);
+				return this.toElement((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType)(object)agentType);
 			}
 			string _1_msg = "The agent type '" + (object)agentType + "' does not represents an AutomateAgentType.";
 			global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);

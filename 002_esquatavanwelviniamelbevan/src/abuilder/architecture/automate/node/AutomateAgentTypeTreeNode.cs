@@ -110,7 +110,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 				return new javax.swing.JPanel();
 			}
 			// The static hook on the editor class runs before its constructor is called.
-			es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateAgentTypeEditor.um();
 			return new es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateAgentTypeEditor(agentBuilder, this.userObject);
 		}
 
@@ -396,7 +395,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		[HideFromJava]
 		static AutomateAgentTypeTreeNode()
 		{
-			es.quatavan.welvinia.melbevan.abuilder.node.AbstractABuilderAgentTypeTreeNode.agr();
 		}
 
 		[HideFromJava]

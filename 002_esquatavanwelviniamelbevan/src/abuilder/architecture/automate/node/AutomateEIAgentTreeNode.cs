@@ -84,7 +84,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		[HideFromJava]
 		static AutomateEIAgentTreeNode()
 		{
-			es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node.AbstractClassGeneratorTreeNode.vk();
 		}
 
 		[HideFromJava]

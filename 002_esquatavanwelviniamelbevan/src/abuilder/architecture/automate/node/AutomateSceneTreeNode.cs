@@ -48,7 +48,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 				return new javax.swing.JPanel();
 			}
 			// The static hook on the editor class runs before its constructor is called.
-			es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateSceneEditor.un();
 			return new es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateSceneEditor(agentBuilder, this.userObject);
 		}
 
@@ -78,7 +77,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		[HideFromJava]
 		static AutomateSceneTreeNode()
 		{
-			es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node.AbstractClassGeneratorTreeNode.vk();
 		}
 
 		[HideFromJava]

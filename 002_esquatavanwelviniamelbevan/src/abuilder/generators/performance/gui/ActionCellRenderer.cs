@@ -29,22 +29,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             // only when the table is not sorted and columns are not reordered.
             base.getTableCellRendererComponent(table, color, num != 0, num2 != 0, row, column);
             object valueAt = table.getModel().getValueAt(row, column);
-            if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGenerator)
+            if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)
             {
                 setIcon(sceneIcon);
                 // Null parts are appended as "null", unlike ActionComboBoxRenderer, which omits
                 // them.
-                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGenerator)valueAt).getClassPackage()).toString());
+                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)valueAt).getClassPackage()).toString());
             }
-            else if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TransitionGenerator)
+            else if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TransitionGenerator)
             {
                 setIcon(transitionIcon);
-                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TransitionGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TransitionGenerator)valueAt).getClassPackage()).toString());
+                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TransitionGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TransitionGenerator)valueAt).getClassPackage()).toString());
             }
-            else if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator)
+            else if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)
             {
                 setIcon(taskIcon);
-                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator)valueAt).getClassPackage()).toString());
+                setText(new global::java.lang.StringBuilder().append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)valueAt).getClassName()).append("::").append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)valueAt).getClassPackage()).toString());
             }
             else
             {

@@ -30,9 +30,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             // The base call resets text, colours and border for this reuse of the shared
             // component.
             base.getListCellRendererComponent(list, value, index, num != 0, num2 != 0);
-            if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)
+            if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)
             {
-                global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator classGenerator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)value;
+                global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator classGenerator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)value;
                 java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
                 string className = classGenerator.getClassName();
                 // Missing parts are omitted, so a null name with package "p" renders as "::p" and
@@ -51,15 +51,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 // SceneGenerator is checked first, so a value matching several kinds gets the
                 // scene icon. A generator of no listed kind keeps whatever icon the component
                 // already holds.
-                if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGenerator)
+                if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)
                 {
                     setIcon(sceneIcon);
                 }
-                else if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TransitionGenerator)
+                else if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TransitionGenerator)
                 {
                     setIcon(transitionIcon);
                 }
-                else if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator)
+                else if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)
                 {
                     setIcon(taskIcon);
                 }

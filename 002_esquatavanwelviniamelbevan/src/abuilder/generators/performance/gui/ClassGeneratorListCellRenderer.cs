@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             int num = isSelected ? 1 : 0;
             int num2 = cellHasFocus ? 1 : 0;
             // Null is accepted so an empty list slot or combo box with no selection still renders.
-            if (value == null || value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)
+            if (value == null || value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)
             {
                 // The base call sets selection colours and focus border before the text is
                 // replaced.
@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 }
                 else
                 {
-                    string className = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)value).getClassName();
+                    string className = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)value).getClassName();
                     if (className == null)
                     {
                         // A generator with no class name shows as blank rather than the text

@@ -8,13 +8,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
     /// </summary>
     public class ClassGeneratorPane : global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPane, global::java.awt.@event.ActionListener, global::java.util.EventListener, global::java.awt.@event.FocusListener
     {
-        public ClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator generator, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
+        public ClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator generator, global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
         : base(userPreferences)
         {
             this.generator = generator;
         }
 
-        public ClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
+        public ClassGeneratorPane(global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
         : base(userPreferences)
         {
             this.generator = null;
@@ -264,7 +264,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         protected internal virtual void setEditElement(object @object)
         {
-            generator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)@object;
+            generator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)@object;
             if ((object)generator != null)
             {
                 setProjectGenerator(generator.getProject());
@@ -346,7 +346,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             }
         }
 
-        protected internal global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator generator;
+        protected internal global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator generator;
 
         protected internal global::javax.swing.JLabel classPackageLabel;
 

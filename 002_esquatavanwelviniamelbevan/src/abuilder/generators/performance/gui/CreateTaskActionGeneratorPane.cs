@@ -106,7 +106,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			return null;
 		}
 		
-		public CreateTaskActionGeneratorPane(TaskGenerator task) : base(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator())
+		public CreateTaskActionGeneratorPane(TaskGenerator task) : base(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator())
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle value = this.properties;
 			value.setGrandParent(new global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane>.Value));

@@ -1,3 +1,4 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 {
 	using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
@@ -6,7 +7,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 	using ikvm.@internal;
 	using java.awt;
 	using java.awt.@event;
-	using java.lang;
 	using java.util;
 	using javax.swing;
 	

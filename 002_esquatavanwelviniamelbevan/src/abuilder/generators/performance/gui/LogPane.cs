@@ -1,10 +1,10 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 {
 	using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
 	using es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences;
 	using es.quatavan.welvinia.renvilor.properties;
 	using java.awt;
-	using java.lang;
 	using javax.swing;
 	
 	[System.Serializable]

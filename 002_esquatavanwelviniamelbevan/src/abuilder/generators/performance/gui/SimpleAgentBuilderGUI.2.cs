@@ -15,12 +15,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         private EditionPane editionPane;
         private LogPane logPane;
         private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferencesPane userPreferencesPane;
-        private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences;
+        private es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences;
         private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.PaneBehaviour paneBehaviour;
         private SimpleAgentBuilderGUI.GUIActionListener guiActionListener;
         private SimpleAgentBuilderGUI.RecentFilesMenuListener recentFilesMenuListener;
         protected internal string workingDir;
-        protected internal es.quatavan.welvinia.melbevan.islander.ImageResource imageResource;
+        protected internal es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource imageResource;
         protected internal es.quatavan.welvinia.renvilor.gui.HelpMenu helpMenu;
         
         public static void main(string[] args)
@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             }
         }
         
-        internal static es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences accessUserPreferences(SimpleAgentBuilderGUI simpleAgentBuilderGUI)
+        internal static es.quatavan.welvinia.renvilor.app.UserPreferences accessUserPreferences(SimpleAgentBuilderGUI simpleAgentBuilderGUI)
         {
             return simpleAgentBuilderGUI.userPreferences;
         }
@@ -450,7 +450,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             new ProjectTreePopupMenu(projectTree);
             projectTree.setCellRenderer(new ProjectTreeCellRenderer());
             projectTree.setShowsRootHandles(true);
-            projectTree.getSelectionModel().setSelectionMode(javax.swing.tree.TreeSelectionModel.SINGLE_TREE_SELECTION);
+            projectTree.getSelectionModel().setSelectionMode(javax.swing.tree.TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION);
             projectTreeSelectionListener = new ProjectTreeSelectionListener(this);
             projectTree.addTreeSelectionListener(projectTreeSelectionListener);
             javax.swing.JScrollPane jScrollPane = new javax.swing.JScrollPane(projectTree);
@@ -464,8 +464,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             verticalSplitPane.setOneTouchExpandable(true);
             getContentPane().add(verticalSplitPane);
             userPreferencesPane = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferencesPane(userPreferences);
-            setDefaultCloseOperation(javax.swing.WindowConstants.DO_NOTHING_ON_CLOSE);
-            addWindowListener(new WindowClosingAdapter(this));
+            setDefaultCloseOperation(javax.swing.WindowConstants.__Fields.DO_NOTHING_ON_CLOSE);
+            addWindowListener(new GuiWindowAdapter(this));
         }
         
         private void updateTitle()
@@ -492,9 +492,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         public SimpleAgentBuilderGUI()
             : base()
         {
-            imageResource = es.quatavan.welvinia.melbevan.islander.ImageResource.getInstance();
+            imageResource = es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.getInstance();
             properties = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(ikvm.runtime.Util.getClassFromObject(this));
-            userPreferences = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences();
+            userPreferences = new es.quatavan.welvinia.renvilor.app.UserPreferences();
             paneBehaviour = (es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.PaneBehaviour) userPreferences.getPreferenceByClassName("PaneBehaviour");
             projectTreeModel = new ProjectTreeModel((ProjectGenerator) null);
             guiActionListener = new GUIActionListener(this);
@@ -707,7 +707,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             jButton.addActionListener(guiActionListener);
             jToolBar.add(jButton);
             jToolBar.add(javax.swing.Box.createHorizontalStrut(10));
-            jButton = new javax.swing.JButton(es.quatavan.welvinia.melbevan.islander.ImageResource.getInstance().getImageIcon(es.quatavan.welvinia.melbevan.islander.ImageResource.UDTLOGO));
+            jButton = new javax.swing.JButton(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.getInstance().getImageIcon(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.UDTLOGO));
             jButton.setMargin(new java.awt.Insets(0, 0, 0, 0));
             jButton.setToolTipText("Sample Lab");
             jToolBar.add(javax.swing.Box.createHorizontalGlue());

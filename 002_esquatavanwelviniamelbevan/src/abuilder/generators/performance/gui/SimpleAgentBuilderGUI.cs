@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			// Closing goes through SimpleAgentBuilderGUI.close, so the window does not just
 			// disappear on the close button.
-			SimpleAgentBuilderGUI.close(this.gui);
+			SimpleAgentBuilderGUI.accessCloseSimpleAgentBuilder(this.gui);
 		}
 
 		[LineNumberTable(345)]
@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			// The generator and its listener are read when the thread starts, not when it is
 			// created.
-			SimpleAgentBuilderGUI.getGenerator(this.gui).generate(SimpleAgentBuilderGUI.getGeneratorListener(this.gui));
+			SimpleAgentBuilderGUI.accessProjectGenerator(this.gui).generate(SimpleAgentBuilderGUI.accessLogPane(this.gui));
 		}
 
 		[LineNumberTable(899)]

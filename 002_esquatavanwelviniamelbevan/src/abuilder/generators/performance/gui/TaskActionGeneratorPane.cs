@@ -51,7 +51,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		public TaskActionGeneratorPane(TaskActionGenerator generator)
 		{
-			DoubleResourceBundle.bmo();
 			this.properties = new DoubleResourceBundle(this.getClass());
 			this.undoableEdits = new ArrayList();
 			// setModel runs before the component fields are nulled. isBuilt() is false here, so

@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// A single creation pane and model live across every retry of the loop below, so a
 				// rejected entry can be corrected instead of retyped.
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.CreateTaskActionGeneratorPane createTaskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.CreateTaskActionGeneratorPane(pane.generator);
-				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator taskActionGenerator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)createTaskActionGeneratorPane.getModel();
+				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator taskActionGenerator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)createTaskActionGeneratorPane.getModel();
 				// The loop runs until the user cancels either dialog or a complete action is
 				// added; when scene, location or action is missing, an error is shown and the
 				// first dialog opens again on the same model, so earlier input stays.
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// The edit gets the model of the second pane, which is the same object as
 						// taskActionGenerator because buildTaskActionPane wraps the generator it
 						// is given.
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.AddTaskActionGeneratorUndoableEdit addTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.AddTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)taskActionGeneratorPane.getModel());
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.AddTaskActionGeneratorUndoableEdit addTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.AddTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel());
 						// doEdit applies the addition to the generator, and addEdit then records
 						// it; the undo entry is registered only once the change has been made.
 						addTaskActionGeneratorUndoableEdit.doEdit();
@@ -210,7 +210,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					// the same index change in the generator, e.g. 2 to 3.
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow);
 					pane.actions.dataModel.actionPanels.add(selectedRow + 1, (object)taskActionGeneratorPane);
-					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow + 1);
+					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow + 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
 					pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)moveTaskActionGeneratorUndoableEdit);
 					// Rows selectedRow and selectedRow + 1 are both reported as deleted so that
@@ -256,7 +256,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					// same swap, from selectedRow to selectedRow - 1.
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow);
 					pane.actions.dataModel.actionPanels.add(selectedRow - 1, (object)taskActionGeneratorPane);
-					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow - 1);
+					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow - 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
 					pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)moveTaskActionGeneratorUndoableEdit);
 					// The two swapped rows are reported as deleted so that both get repainted; the
@@ -293,7 +293,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				}
 				// The panel is taken out of the row list first, and its model then goes into the
 				// remove edit; the generator changes only when doEdit runs.
-				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit removeTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow)).getModel());
+				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit removeTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow)).getModel());
 				removeTaskActionGeneratorUndoableEdit.doEdit();
 				pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)removeTaskActionGeneratorUndoableEdit);
 				pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow);
@@ -399,7 +399,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						int size = taskActions.size();
 						for (int i = 0; i < size; i++)
 						{
-							global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = pane.buildTaskActionPane((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator)taskActions.get(i));
+							global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = pane.buildTaskActionPane((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActions.get(i));
 							actionPanels.add((object)taskActionGeneratorPane);
 						}
 					}
@@ -471,14 +471,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					return ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)actionPanels.get(row)).generator.getLocation();
 				case 2:
 				{
-					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskAction action = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)actionPanels.get(row)).generator.getAction();
+					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction action = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)actionPanels.get(row)).generator.getAction();
 					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction)
 					{
 						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction goScenesAction = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction)action;
 						// The TreeSet sorts the scene names and drops duplicates, so two way
 						// patterns that name the same scene show it once, e.g. "[a, b]".
 						global::java.util.TreeSet treeSet = new global::java.util.TreeSet();
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.WayAttributePattern[] wayPatterns = goScenesAction.getWayPatterns();
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.WayAttributePattern[] wayPatterns = goScenesAction.getWayPatterns();
 						if (wayPatterns != null)
 						{
 							for (int i = 0; i < wayPatterns.Length; i++)
@@ -490,13 +490,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// set is appended in bracketed list form.
 						return (!goScenesAction.getAccessScenes()) ? new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_SCENES_ACTION")).append(((global::java.util.AbstractCollection)treeSet).toString()).toString() : new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_ACCESS_SCENES_ACTION")).append(((global::java.util.AbstractCollection)treeSet).toString()).toString();
 					}
-					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoTransitionAction)
+					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoTransitionAction)
 					{
-						return new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_TRANSITION_ACTION")).append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoTransitionAction)action).getTransition()).toString();
+						return new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_TRANSITION_ACTION")).append(((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoTransitionAction)action).getTransition()).toString();
 					}
-					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchScenePerfAction)
+					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchScenePerfAction)
 					{
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGenerator generator = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchScenePerfAction)action).getGenerator();
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator generator = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchScenePerfAction)action).getGenerator();
 						// A launch action that has no target generator yet shows only the label,
 						// without a class name.
 						if (generator != null)
@@ -507,14 +507,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					}
 					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)
 					{
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator generator2 = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)action).getGenerator();
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator2 = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)action).getGenerator();
 						if (generator2 != null)
 						{
 							return new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("LAUNCH_TASK_ACTION")).append(generator2.getClassName()).toString();
 						}
 						return pane.paneProperties.getValue("LAUNCH_TASK_ACTION");
 					}
-					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ShutDownTaskAction)
+					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ShutDownTaskAction)
 					{
 						return pane.paneProperties.getValue("SHUT_DOWN_TASK_ACTION");
 					}
@@ -535,7 +535,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		}
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Protected)]
-		protected internal global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator generator;
+		protected internal global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator;
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Protected)]
 		protected internal global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.TaskActionsTable actions;
@@ -569,7 +569,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		[LineNumberTable(new byte[] { 160, 76, 105, 186, 103, 103, 103, 103, 103, 103, 103, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
+		public TaskGeneratorPane(global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
 			: base(userPreferences)
 		{
 			// The class-level resource bundle is set as the grandparent, so lookups can fall back
@@ -634,13 +634,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			136, 201, 168, 140
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane buildTaskActionPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGenerator generator)
+		protected internal virtual global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane buildTaskActionPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator generator)
 		{
 			// The pane subtype is chosen from the concrete action type; any other type, including
 			// none, gets the generic pane.
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskAction action = generator.getAction();
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction action = generator.getAction();
 			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane;
-			if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchScenePerfAction)
+			if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchScenePerfAction)
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchScenePerfActionPane(generator);
 			}
@@ -648,7 +648,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskActionPane(generator);
 			}
-			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoTransitionAction)
+			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoTransitionAction)
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoTransitionActionPane(generator);
 			}
@@ -671,7 +671,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			108, 136, 108, 255, 3, 69, 172
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual void updatePropertiesTable(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator generator)
+		protected internal virtual void updatePropertiesTable(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator)
 		{
 			global::es.quatavan.welvinia.melbevan.common.model.Ontology ontology = null;
 			// Each link of the chain is checked, so with no project, institution, main structure
@@ -704,8 +704,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		[LineNumberTable(new byte[] { 160, 102, 106, 186, 103, 103, 103, 103, 103, 103, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator generator, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
-			: base((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGenerator)generator, userPreferences)
+		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator, global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
+			: base((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)generator, userPreferences)
 		{
 			paneProperties.setGrandParent(new global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane>.Value));
 			// This constructor sets no null defaults for the move buttons, and it turns
@@ -725,7 +725,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			base.setEditElement(@object);
 			// The element has to be a TaskGenerator or the cast throws.
-			generator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGenerator)@object;
+			generator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)@object;
 		}
 
 		[LineNumberTable(new byte[]
@@ -858,7 +858,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		[HideFromJava]
 		static TaskGeneratorPane()
 		{
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane.ym();
 		}
 
 		[HideFromJava]

@@ -247,7 +247,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("EDIT_ACTION_SEQUENCE_NODE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("EDIT_ACTION_SEQUENCE_NODE_MENU_HELP"));
-			jMenuItem.addActionListener(new EditActionSequenceNodeListener(this, node));
+			jMenuItem.addActionListener(new EditActionSequenceNodeActionListener(this, node));
 			return jMenuItem;
 		}
 
@@ -255,7 +255,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("EDIT_EXCEPTION_NODE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("EDIT_EXCEPTION_NODE_MENU_HELP"));
-			jMenuItem.addActionListener(new EditExceptionNodeListener(this, node));
+			jMenuItem.addActionListener(new EditExceptionNodeActionListener(this, node));
 			return jMenuItem;
 		}
 
@@ -263,7 +263,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("FORMAT_NODE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("FORMAT_NODE_MENU_HELP"));
-			jMenuItem.addActionListener(new FormatNodeListener(this, node, properties));
+			jMenuItem.addActionListener(new FormatNodeActionListener(this, node, properties));
 			return jMenuItem;
 		}
 
@@ -271,7 +271,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("EDIT_STATUS_CONSTRAINTS_EDGE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("EDIT_STATUS_CONSTRAINTS_EDGE_MENU_HELP"));
-			jMenuItem.addActionListener(new EditStatusConstraintsEdgeListener(this, edge));
+			jMenuItem.addActionListener(new EditStatusConstraintsEdgeActionListener(this, edge));
 			return jMenuItem;
 		}
 
@@ -279,7 +279,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("EDIT_EVENT_CONSTRAINTS_EDGE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("EDIT_EVENT_CONSTRAINTS_EDGE_MENU_HELP"));
-			jMenuItem.addActionListener(new EditEventConstraintsEdgeListener(this, edge));
+			jMenuItem.addActionListener(new EditEventConstraintsEdgeActionListener(this, edge));
 			return jMenuItem;
 		}
 
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("SET_EDGE_LABEL_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("SET_EDGE_LABEL_MENU_HELP"));
-			jMenuItem.addActionListener(new SetEdgeLabelListener(this, properties, edge));
+			jMenuItem.addActionListener(new SetEdgeLabelActionListener(this, properties, edge));
 			return jMenuItem;
 		}
 
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("STRAIGHT_EDGE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("STRAIGHT_EDGE_MENU_HELP"));
-			jMenuItem.addActionListener(new StraightEdgeListener(this, edge));
+			jMenuItem.addActionListener(new StraightEdgeActionListener(this, edge));
 			return jMenuItem;
 		}
 
@@ -303,7 +303,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("SET_EDGE_AS_LINE_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("SET_EDGE_AS_LINE_MENU_HELP"));
-			jMenuItem.addActionListener(new SetEdgeAsLineListener(this, edge));
+			jMenuItem.addActionListener(new SetEdgeAsLineActionListener(this, edge));
 			return jMenuItem;
 		}
 
@@ -311,7 +311,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("SET_EDGE_AS_BEZIER_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("SET_EDGE_AS_BEZIER_MENU_HELP"));
-			jMenuItem.addActionListener(new SetEdgeAsBezierListener(this, edge));
+			jMenuItem.addActionListener(new SetEdgeAsBezierActionListener(this, edge));
 			return jMenuItem;
 		}
 
@@ -319,7 +319,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("FORMAT_ALL_NODES_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("FORMAT_ALL_NODES_MENU_HELP"));
-			jMenuItem.addActionListener(new FormatAllNodesListener(this));
+			jMenuItem.addActionListener(new FormatAllNodesActionListener(this));
 			return jMenuItem;
 		}
 
@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			JMenuItem jMenuItem = new JMenuItem(properties.getValue("SAVE_IMAGE_AS_MENU"));
 			jMenuItem.setToolTipText(properties.getValue("SAVE_IMAGE_AS_MENU_HELP"));
-			jMenuItem.addActionListener(new SaveImageAsListener(this));
+			jMenuItem.addActionListener(new SaveImageAsActionListener(this));
 			return jMenuItem;
 		}
 

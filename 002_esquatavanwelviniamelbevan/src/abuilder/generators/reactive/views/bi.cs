@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// view so each click acts on that view's current graph editor.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildRefreshButton", "()Ljavax.swing.JButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bi : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class RefreshButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(741)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bi(SceneActionsGraphView view)
+        internal RefreshButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// acts on that view's current graph editor.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildReorganizeGraphButton", "()Ljavax.swing.JButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bj : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class ReorganizeGraphButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(774)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bj(SceneActionsGraphView view)
+        internal ReorganizeGraphButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// acts on that view's current graph editor.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildReorganizeEdgesButton", "()Ljavax.swing.JButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bk : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class ReorganizeEdgesButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(811)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bk(SceneActionsGraphView view)
+        internal ReorganizeEdgesButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

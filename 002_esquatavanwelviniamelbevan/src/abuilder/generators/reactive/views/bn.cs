@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// goes through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddFinalNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bn : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddFinalNodeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(492)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bn(SceneActionsGraphView view)
+        internal AddFinalNodeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// click goes through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddDecisionNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bo : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddDecisionNodeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(527)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bo(SceneActionsGraphView view)
+        internal AddDecisionNodeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -8,11 +8,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// each click goes through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddEventDecisionNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bp : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddEventDecisionNodeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
         [LineNumberTable(562)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bp(SceneActionsGraphView view)
+        internal AddEventDecisionNodeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// each click goes through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddActionSequenceNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bq : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddActionSequenceNodeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(598)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bq(SceneActionsGraphView view)
+        internal AddActionSequenceNodeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

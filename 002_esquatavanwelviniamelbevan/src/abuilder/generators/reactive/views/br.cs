@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// click goes through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddExceptionNodeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class br : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddExceptionNodeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(634)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal br(SceneActionsGraphView view)
+        internal AddExceptionNodeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

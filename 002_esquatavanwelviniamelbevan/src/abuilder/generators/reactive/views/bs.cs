@@ -8,12 +8,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
     /// through the view's controller.
     /// </summary>
     [InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView", "buildAddEdgeButton", "()Ljavax.swing.JToggleButton;"), SourceFile("SceneActionsGraphView.java"), Implements(new string[] {"java.awt.event.ActionListener"}), Modifiers(Modifiers.Synchronized)]
-    sealed internal class bs : java.lang.Object, java.awt.@event.ActionListener
+    sealed internal class AddEdgeButtonListener : java.lang.Object, java.awt.@event.ActionListener
     {
 
         [LineNumberTable(669)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bs(SceneActionsGraphView view)
+        internal AddEdgeButtonListener(SceneActionsGraphView view)
         {
             // The view is stored once here and read on every click, so it must not be null.
             graphView = view;

@@ -1,5 +1,5 @@
 using System;
-using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.RegisteredFederationEvent;
+using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.RegisteredFederationEvent;
 using MELBEVANEventFilter = es.quatavan.welvinia.melbevan.common.events.MELBEVANEventFilter;
 using MELBEVANEvent = es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent;
 

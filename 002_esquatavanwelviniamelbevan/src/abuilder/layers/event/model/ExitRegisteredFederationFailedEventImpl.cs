@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
 using ExitRegisteredFederationFailedEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitRegisteredFederationFailedEvent;
-using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.RegisteredFederationEvent;
+using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.RegisteredFederationEvent;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 {

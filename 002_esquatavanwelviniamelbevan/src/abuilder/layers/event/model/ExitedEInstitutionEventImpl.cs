@@ -3,7 +3,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using ExitedEInstitutionEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedEInstitutionEvent;
+using ExitedEInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.ExitedEInstitutionEvent;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 {

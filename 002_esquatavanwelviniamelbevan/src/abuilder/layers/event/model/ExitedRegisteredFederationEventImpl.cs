@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
 using ExitedRegisteredFederationEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.ExitedRegisteredFederationEvent;
-using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.RegisteredFederationEvent;
+using RegisteredFederationEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.RegisteredFederationEvent;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 {

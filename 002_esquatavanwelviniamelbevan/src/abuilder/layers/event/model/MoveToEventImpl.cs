@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     /// counts and the contents of the agent and destination arrays match, ignoring array order.
     /// </summary>
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "es.quatavan.welvinia.melbevan.abuilder.layers.event.model.MoveToEvent" })]
-    public class MoveToEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
+    public class MoveToEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEvent, es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
     {
         protected internal es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute protocolNode;
         protected internal es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute transitionNode;

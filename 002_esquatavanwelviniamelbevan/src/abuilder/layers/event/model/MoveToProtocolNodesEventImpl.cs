@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     /// treat the ways array as an unordered multiset.
     /// </summary>
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "es.quatavan.welvinia.melbevan.abuilder.layers.event.model.MoveToProtocolNodesEvent" })]
-    public class MoveToProtocolNodesEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToProtocolNodesEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
+    public class MoveToProtocolNodesEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToProtocolNodesEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionInterfaceEvent, es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
     {
         protected internal es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute transitionNode;
         protected internal es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] ways;

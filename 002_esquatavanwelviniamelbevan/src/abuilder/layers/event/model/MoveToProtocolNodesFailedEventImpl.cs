@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     /// the reason. Equality ignores the order of the ways.
     /// </summary>
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "es.quatavan.welvinia.melbevan.abuilder.layers.event.model.MoveToProtocolNodesFailedEvent" })]
-    public class MoveToProtocolNodesFailedEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.AgentInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToProtocolNodesFailedEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.AgentInterfaceEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
+    public class MoveToProtocolNodesFailedEventImpl : es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.AgentInterfaceEventImpl, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.MoveToProtocolNodesFailedEvent, es.quatavan.welvinia.melbevan.abuilder.layers.@event.model.AgentInterfaceEvent, es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent, global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent
     {
         protected internal es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute transitionNode;
         protected internal es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] ways;

@@ -1,9 +1,9 @@
+using java.lang;
 namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 {
 	using ConversationAttribute = es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute;
 	using AgentAttribute = es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute;
 
-	using java.lang;
 	using java.util;
 	using es.quatavan.welvinia.melbevan.ameli.content;
 	using es.quatavan.welvinia.melbevan.common.events;

@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			// Properties are refreshed on the calling thread; the follow-up work is posted to the
 			// Swing event thread.
 			node.updateProperties(gui.treeModel);
-			SwingUtilities.invokeLater(new ce(this,node));
+			SwingUtilities.invokeLater(new NodeUpdater(this,node));
 			return true;
 		}
 
@@ -180,7 +180,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		{
 			// Deferred to the Swing event thread, because table changes must happen there and
 			// callers may be on other threads.
-			SwingUtilities.invokeLater(new cf(this));
+			SwingUtilities.invokeLater(new EventsTableUpdater(this));
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -235,7 +235,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			submenu.add("FinishedPerformanceEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.FinishedPerformanceEvent>.Value));
 			submenu.add("UserPropertyEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.UserPropertyEvent>.Value));
 			submenu.add("SceneStateChangedEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.SceneStateChangedEvent>.Value));
-			submenu.add("ExitSceneFailedEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.ExitSceneFailedEvent>.Value));
+			submenu.add("ExitSceneFailedEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.ExitSceneFailedEvent>.Value));
 			submenu.add("StayAndGoFailedEvent", new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EventClassFilter(ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent>.Value));
 			viewMenu.add(submenu);
 

@@ -64,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			{
 				return imageResource.getImageIcon(ImageResource.STATE);
 			}
-			else if (@event is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent || @event is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.ExitSceneFailedEvent)
+			else if (@event is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.ExitSceneFailedEvent)
 			{
 				return imageResource.getImageIcon(ImageResource.AGENT_EXITED);
 			}
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			{
 				setBackground(FAILED_COLOR);
 			}
-			else if (value is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent || value is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.ExitSceneFailedEvent)
+			else if (value is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.StayAndGoFailedEvent || value is es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.ExitSceneFailedEvent)
 			{
 				setBackground(FAILED_COLOR);
 			}

@@ -1,7 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 	using Reason = es.quatavan.welvinia.melbevan.ameli.content.Reason;
 	using DefaultFailEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.DefaultFailEvent;
-	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.actions.ActionEvent;
+	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ActionEvent;
 	using IKVM.Attributes;
 
 	using StringBuilder = java.lang.StringBuilder;

@@ -1,7 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 	using List = java.util.List;
 	using DefaultResultEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.DefaultResultEvent;
-	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.actions.ActionEvent;
+	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ActionEvent;
 	using IKVM.Attributes;
 
 	using ArrayList = java.util.ArrayList;

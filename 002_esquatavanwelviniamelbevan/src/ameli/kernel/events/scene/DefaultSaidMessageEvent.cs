@@ -1,8 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 
 	using System;
-	using DefaultChangeSceneStateEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.DefaultChangeSceneStateEvent;
-	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.actions.ActionEvent;
+	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ActionEvent;
 	using IKVM.Attributes;
 
 	using StringBuilder = java.lang.StringBuilder;

@@ -1,27 +1,20 @@
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 {
-	using EInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.EInstitutionEvent;
+	using EInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent;
 	using AgentAttribute = es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute;
 	using ConversationAttribute = es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute;
-	using SceneAttribute = es.quatavan.welvinia.melbevan.ameli.content.SceneAttribute;
 	using WayAttribute = es.quatavan.welvinia.melbevan.ameli.content.WayAttribute;
 	using ConversationAttributeXml = es.quatavan.welvinia.melbevan.ameli.content.xml.ConversationAttributeXml;
 	using WayAttributeXml = es.quatavan.welvinia.melbevan.ameli.content.xml.WayAttributeXml;
-	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.action.ActionEvent;
-	using ActionEventXml = es.quatavan.welvinia.melbevan.ameli.kernel.events.action.xml.ActionEventXml;
+	using ActionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ActionEvent;
 	using NormEngineEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.NormEngineEvent;
-	using NormEngineEventXMLFormatter = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.xml.NormEngineEventXMLFormatter;
-	using QueryEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.query.QueryEvent;
-	using QueryEventXml = es.quatavan.welvinia.melbevan.ameli.kernel.events.query.xml.QueryEventXml;
-	using ReplyEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.reply.ReplyEvent;
-	using ReplyEventXml = es.quatavan.welvinia.melbevan.ameli.kernel.events.reply.xml.ReplyEventXml;
-	using ResultEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.result.ResultEvent;
-	using ResultEventXml = es.quatavan.welvinia.melbevan.ameli.kernel.events.result.xml.ResultEventXml;
+	using QueryEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.QueryEvent;
+	using ReplyEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ReplyEvent;
+	using ResultEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent;
 	using DefaultSceneNodeTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.DefaultSceneNodeTimeoutEvent;
 	using DefaultSceneTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.DefaultSceneTimeoutEvent;
 	using SceneNodeTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.SceneNodeTimeoutEvent;
 	using SceneTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.SceneTimeoutEvent;
-	using ChangeSceneStateEventXml = es.quatavan.welvinia.melbevan.ameli.kernel.events.scene.xml.ChangeSceneStateEventXml;
 	using DefaultExitedEInstitutionEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.DefaultExitedEInstitutionEvent;
 	using DefaultCloseConversationEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.DefaultCloseConversationEvent;
 	using DefaultExitedPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.kernel.events.system.DefaultExitedPerformativeStructureEvent;
@@ -524,7 +517,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 			
 			// The agent is written by the normengine AgentEventXml helper. toSceneNodeTimeoutEvent
 			// reads it back with the matching setAgent, and a failure there rejects the event.
-			root = es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.xml.AgentEventXml.addAgent(@event, root);
+			root = es.quatavan.welvinia.melbevan.ameli.kernel.events.xml.AgentEventXml.addAgent(@event, root);
 			root = ConversationEventXml.addConversation(@event, root);
 			
 			return addTimeStamp(@event, root);
@@ -862,7 +855,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 			
 			// The order here is conversation, then agent, then time stamp. The first failure
 			// returns null.
-			return (!ConversationEventXml.setConversation(root, @event) || !es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.xml.AgentEventXml.setAgent(root, @event) || !setTimeStamp(root, @event))?null:@event;
+			return (!ConversationEventXml.setConversation(root, @event) || !es.quatavan.welvinia.melbevan.ameli.kernel.events.xml.AgentEventXml.setAgent(root, @event) || !setTimeStamp(root, @event))?null:@event;
 		}
 		
 		/// <summary> 

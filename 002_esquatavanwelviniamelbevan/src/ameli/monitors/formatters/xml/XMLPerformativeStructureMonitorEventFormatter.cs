@@ -6,7 +6,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml
 	using ExitedAgentPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentPerformativeStructureEvent;
 	using FinishedPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent;
 	using FinishedSubPerformativeStructureNodeByTimeoutEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent;
-	using MonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.MonitorEvent;
+	using MonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent;
 	using MovementEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent;
 	using AgentPerformativeStructureEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.AgentPerformativeStructureEvent;
 	using ConversationEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.ConversationEvent;

@@ -5,7 +5,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml
 	using ExitedAgentPlatformEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentPlatformEvent;
 	using FinishedPlatformEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPlatformEvent;
 	using FederationMonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.FederationMonitorEvent;
-	using MonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.MonitorEvent;
+	using MonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent;
 	using PlatformMonitorEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.PlatformMonitorEvent;
 	using StartedPlatformEvent = es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPlatformEvent;
 	using Element = org.jdom.Element;

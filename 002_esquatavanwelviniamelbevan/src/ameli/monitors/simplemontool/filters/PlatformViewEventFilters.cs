@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			143, 136, 143, 136, 143, 136, 143, 136, 143, 136, 175
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformViewTreeNode node) {
+		public virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformViewTreeNode node) {
 			// Only the outermost node reaches here. It yields null, meaning no filter, so callers
 			// must accept a null result. Every other kind goes to its own overload below.
 			if (node is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformsTreeNode) {
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			69
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertiesTreeNode node) {
+		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertiesTreeNode node) {
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				// World properties under an institution show only world property changes of that
@@ -176,7 +176,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			161, 248, 103, 136, 103, 103, 136, 255, 0, 70
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertyTreeNode node) {
+		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertyTreeNode node) {
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertiesTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertiesTreeNode propertiesTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PropertiesTreeNode)treeNode;
@@ -370,7 +370,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			137, 237, 69
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneTreeNode node) {
+		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneTreeNode node) {
 			string text = default(string);
 			string text2 = default(string);
 			string text3 = default(string);
@@ -404,7 +404,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			161, 39, 103, 136, 254, 69
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneStateTreeNode node)
+		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneStateTreeNode node)
 		{
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			// A state node under a scene shows only state events of that scene. Elsewhere it shows
@@ -420,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			161, 62, 103, 136, 255, 1, 69
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneAgentTreeNode node) {
+		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneAgentTreeNode node) {
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			// An agent under a scene is matched within that scene. Elsewhere the agent is matched
 			// in every scene.

@@ -29,6 +29,10 @@ namespace es.quatavan.welvinia.renvilor
 			{
 			}
 
+			protected StringMapWrapper(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+			{
+			}
+
 			virtual public long getLong(System.String key)
 			{
 				return getLong(key, DEFAULT_LONG_VALUE);
@@ -274,10 +278,10 @@ namespace es.quatavan.welvinia.renvilor
 						value4 = value.ToString();
 					}
 					
-					// The regex replacement writes a backslash before each newline. The properties
-					// loader reads that as a line continuation, so multi-line text survives a
+					// The regex replacement writes each newline as the escape \n, which the
+					// properties loader reads back as a newline, so multi-line text survives a
 					// store and load round trip.
-					var value2 = java.lang.String.instancehelper_replaceAll(value4, "\n", "\\\\\n");
+					var value2 = java.lang.String.instancehelper_replaceAll(value4, "\n", "\\\\n");
 					writer.print(value2);
 				}
 			}

@@ -1,23 +1,23 @@
 using System.Collections.Generic;
 
-namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart
 {
 	/// <summary>
 	/// Flowchart node that runs a list of actions. It accepts several incoming edges but has
 	/// exactly one outgoing edge slot.
 	/// </summary>
-	[global::IKVM.Attributes.Implements(new string[] {"es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SingleOutputNode"})]
-	public class ActionSequenceNode : global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.DefaultMultipleInputNode, global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SingleOutputNode
+	[global::IKVM.Attributes.Implements(new string[] {"es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SingleOutputNode"})]
+	public class ActionSequenceNode : global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.DefaultMultipleInputNode, global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SingleOutputNode
 	{
-		protected internal global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SimpleEdge outEdge;
+		protected internal global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge outEdge;
 		// Raw list whose element type is not checked here; it stays null until setActions is
 		// called, and getActions returns the same list, not a copy.
 		protected internal global::java.util.List actions;
-		public virtual global::java.util.List getActions()
+		public virtual global::java.util.List getSceneActions()
 		{
 			return this.actions;
 		}
-		public virtual global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SimpleEdge getOutEdge()
+		public virtual global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge getOutEdge()
 		{
 			return this.outEdge;
 		}
@@ -26,15 +26,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flo
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ActionSequenceNode()
 		{
-			this.outEdge = (global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SimpleEdge)null;
+			this.outEdge = (global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge)null;
 			this.actions = (global::java.util.List)null;
 		}
 		// Replaces any existing outgoing edge; null disconnects the node.
-		public virtual void setOutEdge(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart.SimpleEdge outEdge)
+		public virtual void setOutEdge(global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge outEdge)
 		{
 			this.outEdge = outEdge;
 		}
-		public virtual void setActions(global::java.util.List actions)
+		public virtual void setSceneActions(global::java.util.List actions)
 		{
 			this.actions = actions;
 		}

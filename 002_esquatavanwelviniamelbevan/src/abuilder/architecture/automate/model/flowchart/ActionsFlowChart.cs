@@ -1,4 +1,4 @@
-namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart
 {
 	/// <summary>
 	/// Holds the flowchart's nodes and edges and keeps each edge's source and target consistent

@@ -1,6 +1,6 @@
 using es.quatavan.welvinia.melbevan.common.grapheditor;
 
-namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart
 {
 
 	using DefaultGraphEdgeData = es.quatavan.welvinia.melbevan.common.grapheditor.DefaultGraphEdgeData;

@@ -1,4 +1,4 @@
-namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.model.flowchart
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart
 {
 	/// <summary>
 	/// The fallback edge of a DecisionNode, stored apart from its out edges.

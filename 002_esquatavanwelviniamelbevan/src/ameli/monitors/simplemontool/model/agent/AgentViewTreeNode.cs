@@ -19,6 +19,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.agent
         {
         }
 
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void aul()
+        {
+        }
+
         [HideFromJava]
         protected AgentViewTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
         {

@@ -16,5 +16,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		public PlatformViewTreeNode() : base((object) null)
 		{
 		}
+
+		public PlatformViewTreeNode(object userObject) : base(userObject)
+		{
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void ave()
+		{
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		protected PlatformViewTreeNode(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
     }
 }

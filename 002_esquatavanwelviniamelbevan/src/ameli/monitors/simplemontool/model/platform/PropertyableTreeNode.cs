@@ -41,5 +41,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 			: base(null)
 		{
 		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void avj()
+		{
+		}
 	}
 }

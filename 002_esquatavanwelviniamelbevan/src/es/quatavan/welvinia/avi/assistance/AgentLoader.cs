@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.avi.assistance {
 			AgentLoader.logger.info((object)("Agent Class Name: " + className));
 			try {
 				Class agentClass = java.lang.Class.forName(className);
-				Constructor constructor = agentClass.getConstructor(new Class[]{ikvm.@internal.ClassLiteral<java.lang.String>.Value, ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.FederationHelper>.Value, ikvm.@internal.ClassLiteral<java.util.HashMap>.Value});
+				Constructor constructor = agentClass.getConstructor(new Class[]{ikvm.@internal.ClassLiteral<string>.Value, ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.FederationHelper>.Value, ikvm.@internal.ClassLiteral<java.util.HashMap>.Value});
 				// Each agent gets its own helper built from the profile.
 				agent = (EIAgent)constructor.newInstance(new object[]{agentName, this._profile.buildHelper(), parameters});
 			}catch(InstantiationException e) {

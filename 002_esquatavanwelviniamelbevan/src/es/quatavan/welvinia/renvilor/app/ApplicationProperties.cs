@@ -59,6 +59,10 @@ namespace es.quatavan.welvinia.renvilor.app
 			support = new JCL_PropertyChangeSupport(this);
 		}
 
+		protected ApplicationProperties(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+
 		public virtual void addPropertyChangeListener(JCL_PropertyChangeListener listener)
 		{
 			support.addPropertyChangeListener(listener);
@@ -78,7 +82,7 @@ namespace es.quatavan.welvinia.renvilor.app
 				string key = (string) it.next();
 				// Setting each key to null makes every listener see its value drop to null before
 				// the map is emptied; keys already null fire nothing.
-				put(key,null);
+				put(key,(object) null);
 			}
 			base.clear();
 		}

@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			// The listener on the old project is removed before the project is replaced, so a
 			// stale project cannot trigger derivation on this generator.
 			this.removePropertyChangesListener();
-			global::org.apache.velocity.context.Context _ = context;
+			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
 		}
 
@@ -203,7 +203,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		[global::IKVM.Attributes.LineNumberTable(278)]
 		public virtual global::es.quatavan.welvinia.renvilor.generator.ProjectInformation getProject()
 		{
-			global::org.apache.velocity.context.Context _ = context;
+			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
 		}
 
@@ -598,7 +598,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 			}
 			string value2 = l10n.getValue(keyPrefix + ProjectGenerator._TEMPLATE);
-			global::org.apache.velocity.context.Context _ = context;
+			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
 		}
 
@@ -819,28 +819,28 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			global::org.apache.velocity.context.Context _ = context;
+			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(956)]
 		protected internal virtual global::java.io.File mkdir(global::java.io.File parent, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n, string key)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = runtimeInstance;
+			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(1000)]
 		public virtual global::java.io.File cp(global::java.io.File parent, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n, string keyPrefix)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = runtimeInstance;
+			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(1362)]
 		protected internal virtual global::java.io.File mkdirPackage(global::java.io.File parent, string packageName, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = runtimeInstance;
+			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
 		}
 
@@ -965,7 +965,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		public override bool generate()
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localization = this.getLocalization();
-			global::org.apache.velocity.runtime.RuntimeInstance _ = runtimeInstance;
+			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
 			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
 		}
 

@@ -179,6 +179,16 @@ namespace es.quatavan.welvinia.renvilor.generator
 		/// </summary>
 		///
 		/// <returns> the project information </returns>
+		public virtual void setModel(object model)
+		{
+			setModel((es.quatavan.welvinia.renvilor.generator.ProjectInformation) model);
+		}
+
+		object es.quatavan.welvinia.renvilor.app.ModelEditor.getModel()
+		{
+			return getModel();
+		}
+
 		public virtual ProjectInformation getModel()
 		{
 			return model;

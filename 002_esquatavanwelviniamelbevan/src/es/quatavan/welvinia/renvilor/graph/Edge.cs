@@ -1,4 +1,3 @@
-using es.quatavan.welvinia.renvilor.util;
 using java.util;
 
 namespace es.quatavan.welvinia.renvilor.graph

@@ -260,7 +260,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			while (it.hasNext())
 			{
 				Edge edge = (Edge) it.next();
-				if ((global::java.lang.Object) edge != null && source.equals(edge.getSource()) && target.equals(edge.getTarget()))
+				if ((object) edge != null && source.equals(edge.getSource()) && target.equals(edge.getTarget()))
 				{
 
 					return true;
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> <tt>true</tt> if added to the graph, <tt>false</tt> otherwise. </returns>
 		public virtual bool addEdge(Edge edge)
 		{
-			if ((global::java.lang.Object) edge == null)
+			if ((object) edge == null)
 			{
 
 				return false;

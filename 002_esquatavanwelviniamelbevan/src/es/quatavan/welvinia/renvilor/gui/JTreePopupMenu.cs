@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem expandNode = new JMenuItem();
 			expandNode.setText(properties.getValue("EXPAND_NODE_MENU_TEXT"));
 			expandNode.setToolTipText(properties.getValue("EXPAND_NODE_MENU_TOOL_TIP_TEXT"));
-			expandNode.addActionListener(new ExpandNodeActionListener0(this, path));
+			expandNode.addActionListener(new ExpandNodeActionListener(this, path));
 			
 			return expandNode;
 		}
@@ -140,7 +140,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem collapseNode = new JMenuItem();
 			collapseNode.setText(properties.getValue("COLLAPSE_NODE_MENU_TEXT"));
 			collapseNode.setToolTipText(properties.getValue("COLLAPSE_NODE_MENU_TOOL_TIP_TEXT"));
-			collapseNode.addActionListener(new CollapseNodeActionListener0(this, path));
+			collapseNode.addActionListener(new CollapseNodeActionListener(this, path));
 			
 			return collapseNode;
 		}
@@ -150,7 +150,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem expandParentNode = new JMenuItem();
 			expandParentNode.setText(properties.getValue("EXPAND_PARENT_NODE_MENU_TEXT"));
 			expandParentNode.setToolTipText(properties.getValue("EXPAND_PARENT_NODE_MENU_TOOL_TIP_TEXT"));
-			expandParentNode.addActionListener(new ExpandParentNodeActionListener0(this, path));
+			expandParentNode.addActionListener(new ExpandParentNodeActionListener(this, path));
 			
 			return expandParentNode;
 		}
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem collapseParentNode = new JMenuItem();
 			collapseParentNode.setText(properties.getValue("COLLAPSE_PARENT_NODE_MENU_TEXT"));
 			collapseParentNode.setToolTipText(properties.getValue("COLLAPSE_PARENT_NODE_MENU_TOOL_TIP_TEXT"));
-			collapseParentNode.addActionListener(new CollapseParentNodeActionListener0(this, path));
+			collapseParentNode.addActionListener(new CollapseParentNodeActionListener(this, path));
 			
 			return collapseParentNode;
 		}
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem expandSiblingsNode = new JMenuItem();
 			expandSiblingsNode.setText(properties.getValue("EXPAND_SIBLINGS_NODE_MENU_TEXT"));
 			expandSiblingsNode.setToolTipText(properties.getValue("EXPAND_SIBLINGS_NODE_MENU_TOOL_TIP_TEXT"));
-			expandSiblingsNode.addActionListener(new ExpandSiblingsNodeActionListener0(this, path));
+			expandSiblingsNode.addActionListener(new ExpandSiblingsActionListener(this, path));
 			
 			return expandSiblingsNode;
 		}
@@ -180,7 +180,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			JMenuItem collapseSiblingsNode = new JMenuItem();
 			collapseSiblingsNode.setText(properties.getValue("COLLAPSE_SIBLINGS_NODE_MENU_TEXT"));
 			collapseSiblingsNode.setToolTipText(properties.getValue("COLLAPSE_SIBLINGS_NODE_MENU_TOOL_TIP_TEXT"));
-			collapseSiblingsNode.addActionListener(new CollapseSiblingsNodeActionListener0(this, path));
+			collapseSiblingsNode.addActionListener(new CollapseSiblingsActionListener(this, path));
 			
 			return collapseSiblingsNode;
 		}

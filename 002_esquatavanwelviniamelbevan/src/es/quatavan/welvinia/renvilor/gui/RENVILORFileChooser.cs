@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using es.quatavan.welvinia.renvilor.gui.util;
 using es.quatavan.welvinia.renvilor.properties;
 using IKVM.Attributes;
 using IKVM.Runtime;
@@ -264,6 +263,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 			154
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected RENVILORFileChooser(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+
 		public RENVILORFileChooser()
 		{
 			// Uses only the default language and drops the country, e.g. "es_AR" becomes "es".

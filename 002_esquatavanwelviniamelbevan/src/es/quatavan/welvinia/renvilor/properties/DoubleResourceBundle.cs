@@ -519,7 +519,7 @@ namespace es.quatavan.welvinia.renvilor.properties
         /// Only the locale set is consulted here. For missing keys, ResourceBundle's own lookup
         /// then falls back through parent.
         /// </summary>
-        protected internal override object handleGetObject(string key)
+        protected override object handleGetObject(string key)
         {
             if (this.RBLocale != null)
             {

@@ -246,7 +246,7 @@ namespace es.quatavan.welvinia.renvilor.wizard {
             constraints.weightx = 0;
             constraints.weighty = 0;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            add(new JSeparator(SwingConstants.HORIZONTAL), constraints, SEPARATOR);
+            add(new JSeparator(SwingConstants.__Fields.HORIZONTAL), constraints, SEPARATOR);
             
             // Build the action buttons
             constraints.gridy++;

@@ -4,7 +4,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.configurationman
 {
 	using PeerManager = es.quatavan.welvinia.melbevan.ameli.onp2p.peer.PeerManager;
 	using ConfigurationManager = es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.ConfigurationManager;
-	using Module = es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.Module;
+	using Module = es.quatavan.welvinia.melbevan.ameli.onp2p.peer.Module;
 	using Logger = org.apache.log4j.Logger;
 	public class ConfigurationManagerImpl : ConfigurationManager, Module
 	{

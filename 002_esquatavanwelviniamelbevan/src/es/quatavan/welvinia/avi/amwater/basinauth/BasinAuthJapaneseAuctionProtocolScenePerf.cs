@@ -7,6 +7,7 @@ using es.quatavan.welvinia.avi.amwater.basinauth;
 using es.quatavan.welvinia.avi.amwater.performance;
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.common.model;
+using Ontology = es.quatavan.welvinia.avi.amwater.performance.Ontology;
 
 
 namespace es.quatavan.welvinia.avi.amwater.basinauth {

@@ -5,7 +5,7 @@ using IMap = java.util.Map;
 using Iterator = java.util.Iterator;
 using Set = java.util.Set;
 
-using Area = es.quatavan.welvinia.avi.amwater.Area;
+using Area = es.quatavan.welvinia.avi.amwater.performance.Area;
 
 using DataType = es.quatavan.welvinia.melbevan.common.model.DataType;
 using DataTypeInstance = es.quatavan.welvinia.melbevan.common.model.DataTypeInstance;

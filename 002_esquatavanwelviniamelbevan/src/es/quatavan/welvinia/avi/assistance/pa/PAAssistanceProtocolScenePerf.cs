@@ -5,6 +5,7 @@ using IKVM.Runtime;
 using java.util;
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.common.model;
+using Ontology = es.quatavan.welvinia.avi.assistance.performance.Ontology;
 using es.quatavan.welvinia.avi.assistance.performance;
 
 namespace es.quatavan.welvinia.avi.assistance.pa

@@ -28,19 +28,19 @@ namespace es.quatavan.welvinia.avi.assistance.performance
 				throw new IllegalArgumentException("Unexpected exited from a 'null' scene.");
 			}
 			string name = scene.getName();
-			if (String.instancehelper_equals(this.ASSISTANCE, name))
+			if (String.instancehelper_equals(ASSISTANCE, name))
 			{
 				this.exitedAssistance(scene, performance);
 			}
 			else
 			{
-				if (String.instancehelper_equals(this.COMM, name))
+				if (String.instancehelper_equals(COMM, name))
 				{
 					this.exitedComm(scene, performance);
 				}
 				else
 				{
-					if (String.instancehelper_equals(this.FINAL, name))
+					if (String.instancehelper_equals(FINAL, name))
 					{
 						this.exitedFinal(scene);
 					}
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.avi.assistance.performance
 					{
 						// INITIAL is checked last, and only on exit; entering INITIAL is rejected
 						// by enteredScene.
-						if (!String.instancehelper_equals(this.INITIAL, name))
+						if (!String.instancehelper_equals(INITIAL, name))
 						{
 							throw new IllegalArgumentException(new StringBuilder("Unexpected exited from the scene:").append(scene).toString());
 						}
@@ -72,19 +72,19 @@ namespace es.quatavan.welvinia.avi.assistance.performance
 				throw new IllegalArgumentException("Unexpected entered to a 'null' scene.");
 			}
 			string name = to.getName();
-			if (String.instancehelper_equals(this.ASSISTANCE, name))
+			if (String.instancehelper_equals(ASSISTANCE, name))
 			{
 				this.enteredAssistance(from, to, status);
 			}
 			else
 			{
-				if (String.instancehelper_equals(this.COMM, name))
+				if (String.instancehelper_equals(COMM, name))
 				{
 					this.enteredComm(from, to, status);
 				}
 				else
 				{
-					if (!String.instancehelper_equals(this.FINAL, name))
+					if (!String.instancehelper_equals(FINAL, name))
 					{
 						throw new IllegalArgumentException(new StringBuilder("Unexpected entered to the scene:").append(to).toString());
 					}

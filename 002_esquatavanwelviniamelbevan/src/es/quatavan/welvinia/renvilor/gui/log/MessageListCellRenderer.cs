@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 					else
 					{
 						// Set text placing it at the top of the icon.
-						setVerticalTextPosition(SwingConstants.TOP);
+						setVerticalTextPosition(SwingConstants.__Fields.TOP);
 
 						// Add new lines.
 						text = text.Replace("\n", "<br>");

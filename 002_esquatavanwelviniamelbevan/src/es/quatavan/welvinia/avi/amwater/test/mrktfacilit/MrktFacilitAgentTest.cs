@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.mrktfacilit
 		{
 			// The agent is built with all three arguments null, so these tests touch only its
 			// register list and not any institution connection.
-			mfa = new global::es.quatavan.welvinia.avi.amwater.mrktfacilit.MrktFacilitAgent(null, null, null);
+			mfa = new global::es.quatavan.welvinia.avi.amwater.mrktfacilit.MrktFacilitAgent((string) null, null, null);
 			// Holds ten registers with ids "0" to "9". Each comes from its own seller,
 			// "Seller_Bot_0" to "Seller_Bot_9".
 			global::java.util.ArrayList twrrList = new global::java.util.ArrayList();
@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.mrktfacilit
 				.ToString());
 			// A sort that reorders in place must leave the size unchanged at 10.
 			bool b1 = mfa.getTwrrList().size() == 10;
-			throw new global::java.lang.NoClassDefFoundError("org.junit.Assert");
+			org.junit.Assert.assertTrue("Ascending order changed the number of registers", b1);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.mrktfacilit
 				.ToString());
 			// Reversing the order must not change the count either.
 			bool b1 = mfa.getTwrrList().size() == 10;
-			throw new global::java.lang.NoClassDefFoundError("org.junit.Assert");
+			org.junit.Assert.assertTrue("Descending order changed the number of registers", b1);
 		}
 	}
 }

@@ -1,0 +1,7 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.editor
+{
+	[System.Serializable]
+	public class AMELIABuilderExperimentLauncherEditor : AbstractABuilderPanelEditor
+	{
+	}
+}

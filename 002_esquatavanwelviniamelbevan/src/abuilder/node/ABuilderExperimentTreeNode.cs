@@ -1,0 +1,7 @@
+namespace es.quatavan.welvinia.melbevan.abuilder.node
+{
+	[System.Serializable]
+	public class ABuilderExperimentTreeNode : AbstractABuilderTreeNode
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using IKVM.Attributes;
+
+
+#pragma warning disable 1591
+
+namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
+{
+	/// <summary>
+	/// Blocking the properties of a conversation failed.
+	/// </summary>
+	public interface BlockPropertiesFailedEvent : global::es.quatavan.welvinia.melbevan.ameli.kernel.events.FailEvent, SystemEvent
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.Serialization;
+using IKVM.Attributes;
+namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform
+{
+	/// <summary>
+	/// The world properties of an institution: a properties group kept apart from the
+	/// institution's own properties.
+	/// </summary>
+	[Serializable]
+	public class WorldPropertiesTreeNode : PropertiesTreeNode
+	{
+		[HideFromJava]
+		protected WorldPropertiesTreeNode(SerializationInfo A_1, StreamingContext A_2)
+			: base(A_1, A_2)
+		{
+		}
+		public WorldPropertiesTreeNode()
+		{
+		}
+	}
+}

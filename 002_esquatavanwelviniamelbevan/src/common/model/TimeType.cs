@@ -1,0 +1,12 @@
+using System; 
+using Symbol = IKVM.Attributes.SignatureAttribute;
+using Implements = IKVM.Attributes.ImplementsAttribute;
+
+namespace es.quatavan.welvinia.melbevan.common.model {
+    /// <summary>
+    /// The basic Time type: checks and parses its values.
+    /// </summary>
+    [Implements(new String[]{"es.quatavan.welvinia.melbevan.common.model.Type"})]
+    public interface TimeType : Type {
+    }
+}

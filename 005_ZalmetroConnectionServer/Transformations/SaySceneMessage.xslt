@@ -1,0 +1,24 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!-- Request of an agent to say a message in its scene; input content/FunctionInstance (SaySceneMessage). Renders the request that the runtime's agent server reads (one element, one line). -->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:output method="xml" omit-xml-declaration="yes" indent="no"/>
+  <xsl:param name="world" select="''"/>
+  <xsl:param name="platform" select="''"/>
+  <xsl:param name="federation" select="''"/>
+  <xsl:param name="institution" select="''"/>
+  <xsl:param name="agent" select="''"/>
+  <xsl:param name="timestamp" select="''"/>
+  <xsl:param name="psId" select="''"/>
+  <xsl:param name="source" select="''"/>
+  <xsl:param name="sourceId" select="''"/>
+  <xsl:param name="sourceType" select="''"/>
+  <xsl:param name="state" select="''"/>
+  <xsl:param name="particle" select="''"/>
+  <xsl:param name="senderName" select="''"/>
+  <xsl:param name="senderRole" select="''"/>
+  <xsl:param name="receiverName" select="''"/>
+  <xsl:param name="receiverRole" select="''"/>
+  <xsl:template match="/">
+    <SayMessageEvent><state><xsl:value-of select="$state"/></state><SceneMessage><particle><xsl:value-of select="$particle"/></particle><sender><AgentAttribute><Name><xsl:value-of select="$senderName"/></Name><Role><xsl:value-of select="$senderRole"/></Role></AgentAttribute></sender><receiver><AgentAttribute><Name><xsl:value-of select="$receiverName"/></Name><Role><xsl:value-of select="$receiverRole"/></Role></AgentAttribute></receiver><content><xsl:copy-of select="/content/*"/></content></SceneMessage><ConversationAttribute><Identifier><xsl:value-of select="$sourceId"/></Identifier><Name><xsl:value-of select="$source"/></Name><Type><xsl:value-of select="$sourceType"/></Type></ConversationAttribute><eInstitution><xsl:value-of select="$institution"/></eInstitution><federation><xsl:value-of select="$federation"/></federation><platform><xsl:value-of select="$platform"/></platform><timeStamp><xsl:value-of select="$timestamp"/></timeStamp></SayMessageEvent>
+  </xsl:template>
+</xsl:stylesheet>

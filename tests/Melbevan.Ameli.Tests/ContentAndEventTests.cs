@@ -1,0 +1,43 @@
+using es.quatavan.welvinia.melbevan.ameli.content;
+using es.quatavan.welvinia.melbevan.ameli.content.xml;
+using es.quatavan.welvinia.melbevan.ameli.kernel.events.scene;
+using org.jdom;
+using org.jdom.input;
+using org.jdom.output;
+using Xunit;
+
+namespace Melbevan.Ameli.Tests
+{
+    public class ContentAndEventTests
+    {
+        static ConversationAttribute Scene() =>
+            new ConversationAttribute(3L, "auction", "Auction", new ConversationAttribute(1L, "market", "Market"));
+
+        // The text an element makes on the wire, parsed back.
+        static Element Reparse(Element element) =>
+            new SAXBuilder().build(new java.io.StringReader(new XMLOutputter().outputString(element))).getRootElement();
+
+        [Fact]
+        public void KernelEventCarriesItsAgentAndConversation()
+        {
+            var exit = new DefaultExitSceneEvent(42L, Scene(), new AgentAttribute("bob", "Buyer"));
+
+            Assert.Equal("bob", exit.getAgent().getName());
+            Assert.Equal("Buyer", exit.getAgent().getRole());
+            Assert.Equal(3L, exit.getConversation().getIdentifier());
+            Assert.Equal("market", exit.getConversation().getPerformativeStructure().getName());
+            Assert.True(exit.equals(new DefaultExitSceneEvent(42L, Scene(), new AgentAttribute("bob", "Buyer"))));
+            Assert.False(exit.equals(new DefaultExitSceneEvent(42L, Scene(), new AgentAttribute("bob", "Seller"))));
+        }
+
+        [Fact]
+        public void AttributesWrittenAsXmlReadBackEqual()
+        {
+            var agent = new AgentAttribute("bob", "Buyer");
+            var scene = Scene();
+
+            Assert.True(agent.equals(AgentAttributeXml.toAgentAttribute(Reparse(AgentAttributeXml.toElement(agent)))));
+            Assert.True(scene.equals(ConversationAttributeXml.toConversationAttribute(Reparse(ConversationAttributeXml.toElement(scene)))));
+        }
+    }
+}

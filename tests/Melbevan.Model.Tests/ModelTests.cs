@@ -1,0 +1,98 @@
+using es.quatavan.welvinia.melbevan.common.model;
+using es.quatavan.welvinia.melbevan.common.model.impl;
+using Xunit;
+
+namespace Melbevan.Model.Tests
+{
+    // The institution model as the runtime and the editors build it: through the factories.
+    public class ModelTests
+    {
+        static readonly MELBEVANModelFactories F = MELBEVANModelFactoriesImpl.getMELBEVANModelFactories();
+
+        [Fact]
+        public void InstitutionBuiltThroughTheFactoriesIsFoundByItsLookups()
+        {
+            ElectronicInstitution ei = F.buildElectronicInstitution("fishmarket");
+
+            Ontology ontology = F.getEIComponentFactory().buildOntology("goods");
+            FunctionType bid = F.getTypeFactory().buildFunctionType("bid");
+            bid.setReturnType(F.getTypeFactory().buildIntegerType());
+            Assert.True(ontology.addType(bid));
+            Assert.False(ontology.addType(F.getTypeFactory().buildDataType("bid")));
+            ei.getOntologies().add(ontology);
+
+            DialogicalFramework df = F.getEIComponentFactory().buildDialogicalFramework("df");
+            Role buyer = F.getDFComponentFactory().buildRole("buyer");
+            Role guest = F.getDFComponentFactory().buildRole("guest");
+            buyer.addParent(guest);
+            df.getRoles().add(buyer);
+            df.getRoles().add(guest);
+            ei.getDialogicalFrameworks().add(df);
+
+            SceneTypeComponentFactory stf = F.getSceneTypeComponentFactory();
+            SceneType auction = F.getEIComponentFactory().buildSceneType("auction");
+            auction.setDialogicalFramework(df);
+            SceneState w0 = stf.buildSceneState("w0");
+            SceneState w1 = stf.buildSceneState("w1");
+            SceneArc arc = stf.buildSceneArc("a0");
+            arc.setSourceState(w0);
+            arc.setTargetState(w1);
+            auction.getStates().add(w0);
+            auction.getStates().add(w1);
+            auction.getArcs().add(arc);
+            ei.getSceneTypes().add(auction);
+
+            PSComponentFactory psf = F.getPSComponentFactory();
+            PerformativeStructure ps = F.getEIComponentFactory().buildPerformativeStructure("root");
+            InitialNode initial = psf.buildInitialNode("initial");
+            FinalNode final = psf.buildFinalNode("final");
+            TransitionNode t = psf.buildTransitionNode("t0");
+            ProtocolToTransitionArc toT = psf.buildProtocolToTransitionArc("in");
+            toT.setSourceProtocol(initial);
+            toT.setTargetTransition(t);
+            TransitionToProtocolArc fromT = psf.buildTransitionToProtocolArc("out");
+            fromT.setSourceTransition(t);
+            fromT.setTargetProtocol(final);
+            ps.getNodes().add(initial);
+            ps.getNodes().add(final);
+            ps.getNodes().add(t);
+            ps.getArcs().add(toT);
+            ps.getArcs().add(fromT);
+            ei.getPerformativeStructures().add(ps);
+            ei.setMainPerformativeStructure(ps);
+
+            Assert.Same(bid, ei.getOntology("goods").getTypeByName("bid"));
+            Assert.Same(guest, ei.getDialogicalFramework("df").getRole("buyer").getParents().get(0));
+            Assert.Same(buyer, guest.getChildren().get(0));
+            SceneType st = ei.getSceneType("auction");
+            Assert.Same(w1, st.getArc("a0").getTargetState());
+            Assert.Same(w0, st.getState("w0"));
+            Assert.Null(ei.getSceneType("missing"));
+            PerformativeStructure main = ei.getMainPerformativeStructure();
+            Assert.Same(t, main.getNode("t0"));
+            Assert.Same(toT, main.getArcsBySource(initial).get(0));
+            Assert.Same(fromT, main.getArcsByTarget(final).get(0));
+            Assert.Equal("bid", ((FunctionInstance)F.getInstanceFactory().buildDefaultInstanceOf(bid)).getName());
+        }
+
+        // The runtime copies a type's default value before handing it out, so changing the copy
+        // must leave the default as it was.
+        [Fact]
+        public void CopyOfAValueSharesNothingWithIt()
+        {
+            InstanceFactory factory = F.getInstanceFactory();
+            DataTypeInstance lot = factory.buildDataTypeInstance("lot");
+            java.util.ArrayList boxes = new java.util.ArrayList();
+            boxes.add(factory.buildFunctionInstance("box"));
+            lot.setElementValue("boxes", boxes);
+
+            DataTypeInstance copy = (DataTypeInstance)factory.buildCopyOf(lot);
+            ((java.util.List)copy.getElementValue("boxes")).add("crate");
+            ((FunctionInstance)((java.util.List)copy.getElementValue("boxes")).get(0)).addArgument("5");
+
+            Assert.Equal(1, boxes.size());
+            Assert.Equal(0, ((FunctionInstance)boxes.get(0)).getArgumentsCount());
+            Assert.True(lot.Equals(factory.buildCopyOf(lot)));
+        }
+    }
+}

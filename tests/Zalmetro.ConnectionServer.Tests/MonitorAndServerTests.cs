@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+using Zalmetro.ConnectionServer.AgentServer;
+using Zalmetro.Ei;
+
+namespace Zalmetro.ConnectionServer.Tests
+{
+    public class MonitorAndServerTests
+    {
+        private static string Ca(int id, string name, string type)
+        {
+            return "<ConversationAttribute><Identifier>" + id + "</Identifier><Name>" + name + "</Name><Type>" + type
+                + "</Type><psInstance><Identifier>1</Identifier><Name>UrukPS</Name></psInstance></ConversationAttribute>";
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(50);
+            return condition();
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void MonitorLinesOnPort2435MoveTheAgent()
+        {
+            CausalConnectionServer.Init("localhost", FreePort(), new[] { Sample.Load() }, "UrukPlatform", "UrukFederation", null, null);
+            CausalConnectionServer.StartExternalAmeliMonitor();
+            try
+            {
+                TcpClient client = null;
+                WaitFor(() => { try { client = new TcpClient("127.0.0.1", 2435); return true; } catch (SocketException) { return false; } });
+                using (client)
+                {
+                    const string ei = "<eInstitution>Uruk</eInstitution><federation>UrukFederation</federation><platform>UrukPlatform</platform>";
+                    var lines = new[]
+                    {
+                        "<FirstLineIsDropped/>",
+                        "<StartedEInstitutionEvent>" + ei + "<timeStamp>1</timeStamp></StartedEInstitutionEvent>",
+                        "<EnteredAgentPlatformEvent><agent>bob</agent><platform>UrukPlatform</platform><timeStamp>2</timeStamp></EnteredAgentPlatformEvent>",
+                        "<EnteredAgentEInstitutionEvent><agent>bob</agent>" + ei + "<timeStamp>3</timeStamp></EnteredAgentEInstitutionEvent>",
+                        "<EnteredSceneEvent><target>" + Ca(1, "root", "scene") + "</target><role>FisherMan</role><agent>bob</agent>" + ei + "</EnteredSceneEvent>",
+                        "<EnteredTransitionEvent><source>" + Ca(1, "root", "scene") + "</source><target>" + Ca(2, "goInitCitizen", "transition") + "</target><agent>bob</agent>" + ei + "</EnteredTransitionEvent>",
+                    };
+                    var bytes = Encoding.ASCII.GetBytes(string.Join("\n", lines) + "\n");
+                    client.GetStream().Write(bytes, 0, bytes.Length);
+
+                    Assert.True(WaitFor(() => CausalConnectionServer.Agents.ContainsKey("bob")
+                        && CausalConnectionServer.Agents["bob"].States.Any(w => w.PsPosition != null && w.PsPosition.Name == "goInitCitizen")));
+                    var state = CausalConnectionServer.Agents["bob"].GetStateByInstitution("Uruk");
+                    Assert.Equal("FisherMan", state.CurrentRole.Name);
+                    Assert.Equal("goInitCitizen", state.Transition.Name);
+                    Assert.Equal(new[] { "Uruk" }, CausalConnectionServer.EiStates.Keys);
+                }
+            }
+            finally
+            {
+                CausalConnectionServer.StopExternalAmeliMonitor();
+            }
+        }
+
+        public class Callback : MarshalByRefObject, IAgentCallback
+        {
+            public readonly List<string> Messages = new List<string>();
+            public void SayMessage(string message) { Messages.Add(message); }
+        }
+
+        [Fact]
+        public void RemoteClientListsInstitutionsGetsCallbacksAndRegistersDistinctCustomAgents()
+        {
+            // no runtime listens on the agent port: joining fails, the agents are registered all the same
+            CausalConnectionServer.Init("localhost", FreePort(), new[] { Sample.Load() }, "UrukPlatform", "UrukFederation", null, null);
+            CausalConnectionServer.EiStates["Uruk"] = new ElectronicInstitutionState(CausalConnectionServer.Eis[0]);
+            var server = (IAgentServer)Activator.GetObject(typeof(IAgentServer), "tcp://localhost:9020/AgentServer");
+
+            Assert.Equal(new[] { "Uruk" }, server.GetEis());
+            Assert.Equal(new[] { "Citizen", "FisherMan" }, server.GetRoles("Uruk"));
+
+            var callback = new Callback();
+            server.Subscribe(callback);
+            new AgentServer.AgentServer().SayMessage("hello all");
+            Assert.Equal(new[] { "hello all" }, callback.Messages);
+
+            server.RegisterCustomAgent("ann", "Uruk", "FisherMan", "EiAgent");
+            server.RegisterCustomAgent("bea", "Uruk", "Citizen", "EiAgent");
+            Assert.NotSame(CausalConnectionServer.Agents["ann"], CausalConnectionServer.Agents["bea"]);
+            Assert.Equal("ann", CausalConnectionServer.Agents["ann"].Name);
+            Assert.Equal("FisherMan", CausalConnectionServer.Agents["ann"].States.Single().Role.Name);
+        }
+
+        /// <summary>Runs the console exe on the input; with a runtime monitor connected to its port 2435 when asked.</summary>
+        private static string RunConsole(string input, bool monitorConnected = false)
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Zalmetro.ConnectionServer.exe") + "\"")
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = dir
+            };
+            TcpClient monitor = null;
+            using (var p = Process.Start(psi))
+            {
+                var output = p.StandardOutput.ReadToEndAsync();
+                if (monitorConnected)
+                    Assert.True(WaitFor(() => { try { monitor = new TcpClient("127.0.0.1", 2435); return true; } catch (SocketException) { return false; } }));
+                p.StandardInput.Write(input);
+                p.StandardInput.Close();
+                bool ended = p.WaitForExit(30000);
+                if (!ended) p.Kill();
+                if (monitor != null) monitor.Close();
+                Assert.True(ended, "the console did not end");
+                return output.Result;
+            }
+        }
+
+        [Fact]
+        public void ConsoleRunsCommandsAndQuits()
+        {
+            var output = RunConsole("help\njoinF\nagent bob FisherMan\nagent\nquit\n", monitorConnected: true);
+
+            Assert.Contains("agent <name> <role>", output);
+            Assert.Contains("<< Agent changed to: bob", output);
+            Assert.Contains("Object reference not set", output); // joinF before any agent
+            Assert.Contains("Index was outside the bounds", output); // agent without its arguments
+            Assert.Contains("Finished!", output);
+        }
+
+        [Fact]
+        public void ConsoleEndsAtEndOfInput()
+        {
+            Assert.Contains("Finished!", RunConsole("help\n"));
+        }
+    }
+}
