@@ -9,9 +9,9 @@
   <xsl:template match="/">
     <platform name="{/root/platform}">
       <xsl:if test="translate($startDummy, 'TRUE', 'true') = 'true'">
-        <service class="es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer"><argument>4343</argument></service>
+        <service class="es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer"><arg>4343</arg></service>
       </xsl:if>
-      <service class="es.quatavan.welvinia.melbevan.ameli.monitors.writers.WriterPlatformMonitor"><argument>-xml</argument><argument>-port</argument><argument>2435</argument><argument>-host</argument><argument>localhost</argument></service>
+      <service class="es.quatavan.welvinia.melbevan.ameli.monitors.writers.WriterPlatformMonitor"><arg>-xml</arg><arg>-port</arg><arg>2435</arg><arg>-host</arg><arg>localhost</arg></service>
       <federation name="{/root/federation}">
         <xsl:for-each select="/root/institution">
           <eInstitution name="{name}"><specification><xsl:value-of select="path"/></specification></eInstitution>

@@ -21,6 +21,6 @@
     <xsl:param name="role"/>
     <xsl:param name="type"/>
     <xsl:param name="id"/>
-    <WayAttribute><SceneName><xsl:value-of select="$scene"/></SceneName><Role><xsl:value-of select="$role"/></Role><xsl:choose><xsl:when test="translate($type, 'ONE', 'one') = 'one'"><Destination>ONE</Destination><ConversationId><xsl:value-of select="$id"/></ConversationId></xsl:when><xsl:otherwise><Destination>NEW</Destination></xsl:otherwise></xsl:choose></WayAttribute>
+    <WayAttribute><SceneName><xsl:value-of select="$scene"/></SceneName><Role><xsl:value-of select="$role"/></Role><xsl:choose><xsl:when test="translate($type, 'ONE', 'one') = 'one'"><Destination>ONE</Destination><ConversationIds><Identifier><xsl:value-of select="$id"/></Identifier></ConversationIds></xsl:when><xsl:otherwise><Destination>NEW</Destination></xsl:otherwise></xsl:choose></WayAttribute>
   </xsl:template>
 </xsl:stylesheet>

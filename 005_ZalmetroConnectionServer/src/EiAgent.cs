@@ -323,7 +323,7 @@ namespace Zalmetro.ConnectionServer
                 // sceneName is inserted into the XPath literal as is, so a name containing a
                 // single quote breaks the query.
                 var newWay = result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/WayAttribute[SceneName = '" + sceneName + "']");
-                if (newWay == null || newWay.SelectSingleNode("ConversationId") == null)
+                if (newWay == null || newWay.SelectSingleNode("ConversationIds/Identifier") == null)
                 {
                     return ActionResult.NotOkWarn("Scene '{0}' is not accessible",sceneName);
                     // Scene is not accessible by our agent
@@ -335,7 +335,7 @@ namespace Zalmetro.ConnectionServer
                 
                 // Registering the scene state here is what lets MoveToScenes count and pick it
                 // afterwards.
-                state.EiState.AddSceneState(Int32.Parse(newWay.SelectSingleNode("ConversationId").InnerText), sceneName, attr.PsInstanceName, attr.PsInstanceId, null);
+                state.EiState.AddSceneState(Int32.Parse(newWay.SelectSingleNode("ConversationIds/Identifier").InnerText), sceneName, attr.PsInstanceName, attr.PsInstanceId, null);
                 return ActionResult.OK;
             }
             else if (result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/CreateNodeWay") != null)

@@ -1,6 +1,8 @@
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.content.xml;
 using es.quatavan.welvinia.melbevan.ameli.kernel.events.scene;
+using es.quatavan.welvinia.melbevan.ameli.monitors.events;
+using es.quatavan.welvinia.melbevan.ameli.monitors.formatters;
 using org.jdom;
 using org.jdom.input;
 using org.jdom.output;
@@ -38,6 +40,20 @@ namespace Melbevan.Ameli.Tests
 
             Assert.True(agent.equals(AgentAttributeXml.toAgentAttribute(Reparse(AgentAttributeXml.toElement(agent)))));
             Assert.True(scene.equals(ConversationAttributeXml.toConversationAttribute(Reparse(ConversationAttributeXml.toElement(scene)))));
+        }
+
+        [Fact]
+        public void MonitorEventsWrittenAsXmlLinesReadBackEqual()
+        {
+            var formatter = new StringXMLFormatter();
+            var way = new WayAttribute("ONE", "Buyer", "auction", new long[] { 3L }, new[] { new AgentAttribute("bob", "Buyer") });
+            var moved = new MoveToScenesEvent(11L, "platform", "federation", "fishing", Scene().getPerformativeStructure(), "bob", Scene(), new[] { way });
+            var entered = new EnteredSceneEvent(12L, "platform", "federation", "fishing", Scene().getPerformativeStructure(), "bob", null, Scene(), "Buyer");
+
+            string line = formatter.toString(moved);
+            Assert.DoesNotContain("\n", line);
+            Assert.True(moved.equals(formatter.toMonitorEvent(line)));
+            Assert.True(entered.equals(formatter.toMonitorEvent(formatter.toString(entered))));
         }
     }
 }

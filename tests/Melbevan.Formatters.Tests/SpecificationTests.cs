@@ -28,6 +28,10 @@ namespace Melbevan.Formatters.Tests
                 ElectronicInstitution again = formatter.load(saved);
                 Assert.NotNull(again);
                 Assert.Equal(formatter.toString(ei), formatter.toString(again));
+                IllocutionScheme scheme = again.getIllocutionScheme("informScheme");
+                Assert.Equal("x", ((BoundPattern) scheme.getSender().getAgentName()).getVariableName());
+                Assert.Equal("String", ((VariablePattern) scheme.getContent()).getTypeName());
+                Assert.Equal("t", scheme.getTimeVariable().getVariableName());
 
                 // 007's reader sees the same roles, scenes and arcs in the saved file.
                 var read = new Zalmetro.Ei.ElectronicInstitution(saved);
@@ -93,11 +97,16 @@ namespace Melbevan.Formatters.Tests
             ElectronicInstitution ei = new XMLEInstitutionFormatter().load(Sample);
             Assert.Equal(0, new EInstitutionV(ei).verify().size());
 
-            ei.getSceneType("InitRolesProtocol").getArcs().clear();
+            SceneType scene = ei.getSceneType("InitRolesProtocol");
+            scene.getArcs().clear();
+            // A role constraint on a role the scene does not use is a role that does not exist (412).
+            var constraint = new es.quatavan.welvinia.melbevan.common.model.impl.RoleConstraintImpl(new es.quatavan.welvinia.melbevan.common.model.impl.RoleImpl("Stranger"), 0, 1);
+            scene.getRoleConstraints().add(constraint);
             var messages = new EInstitutionV(ei).verify().toArray().Cast<VerificationMessage>().ToList();
             var unreached = messages.OfType<SceneVM>().Single(m => m.getCode() == VerificationMessage.STATE_NOT_ACCESSIBLE);
             Assert.Equal("W1", unreached.getState());
             Assert.Equal("InitRolesProtocol", unreached.getName());
+            Assert.Equal("Stranger", messages.OfType<SceneVM>().Single(m => m.getCode() == VerificationMessage.NON_EXISTING_ROLE).getRole());
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.melbevan.common.model.impl;
+using es.quatavan.welvinia.melbevan.common.model.undo;
 using Xunit;
 
 namespace Melbevan.Model.Tests
@@ -93,6 +94,44 @@ namespace Melbevan.Model.Tests
             Assert.Equal(1, boxes.size());
             Assert.Equal(0, ((FunctionInstance)boxes.get(0)).getArgumentsCount());
             Assert.True(lot.Equals(factory.buildCopyOf(lot)));
+        }
+
+        [Fact]
+        public void PropertiesSortedByNameStaySortedAfterARename()
+        {
+            Role role = F.getDFComponentFactory().buildRole("buyer");
+            Property credit = F.getTypeFactory().buildProperty("credit", false, false, F.getTypeFactory().buildIntegerType(), null);
+            Property age = F.getTypeFactory().buildProperty("age", false, false, F.getTypeFactory().buildIntegerType(), null);
+            role.getProperties().add(credit);
+            role.getProperties().add(age);
+            new SortPropertyableUndoableEdit(role).doEdit();
+            Assert.Same(age, role.getProperties().get(0));
+
+            new ChangeNameUndoableEdit(age, "zone").doEdit();
+            new SortPropertyableUndoableEdit(role).doEdit();
+
+            Assert.Same(credit, role.getProperties().get(0));
+            Assert.Same(age, role.getProperty("zone"));
+        }
+
+        [Fact]
+        public void UndoneAndRedoneEditsRestoreTheModel()
+        {
+            Property p = F.getTypeFactory().buildProperty("price", false, false, F.getTypeFactory().buildIntegerType(), null);
+            ChangeNameUndoableEdit rename = new ChangeNameUndoableEdit(p, "cost");
+            rename.doEdit();
+            ChangePropertyTypeUndoableEdit retype = new ChangePropertyTypeUndoableEdit(p, F.getTypeFactory().buildFloatType());
+            retype.doEdit();
+
+            retype.undo();
+            rename.undo();
+            Assert.Equal("price", p.getName());
+            Assert.Same(F.getTypeFactory().buildIntegerType(), p.getType());
+
+            rename.redo();
+            retype.redo();
+            Assert.Equal("cost", p.getName());
+            Assert.Same(F.getTypeFactory().buildFloatType(), p.getType());
         }
     }
 }

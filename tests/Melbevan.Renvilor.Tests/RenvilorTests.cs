@@ -137,6 +137,7 @@ namespace Melbevan.Renvilor.Tests
                 var left = task.getBackupsOf(source);
                 Assert.Equal(2, left.Length);
                 Assert.All(left, f => Assert.Contains(File.ReadAllText(f.getPath()), new[] { "v2", "v3" }));
+                Assert.Equal("v3", File.ReadAllText(task.getLastBackupOf(source).getPath()));
             }
             finally { dir.Delete(true); }
         }

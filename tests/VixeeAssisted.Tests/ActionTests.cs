@@ -17,13 +17,8 @@ namespace VixeeAssisted.Tests
     {
         private static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;
 
-        private static ScriptLine Line(string action, string eventName)
-        {
-            return new ScriptLine { Action = action, Name = eventName, Subject = "*", World = "*", Platform = "*", Federation = "*", Institution = "*", Agent = "*", Role = "*", ToAgent = "*", ToRole = "*", Location = "*", Particle = "*" };
-        }
-
         [Fact]
-        public void ScriptDirectorHandsTheTradersInfoRtRequestToItsAssistantWhichAnswersTheValues()
+        public void ShippedScriptHandsTheTradersInfoRtRequestToItsAssistantWhichAnswersTheValues()
         {
             var replies = new Dictionary<string, string> { { "SayMessageEvent", "<SayMessageFailedEvent/>" } };
             using (var runtime = new FakeRuntime(replies))
@@ -32,16 +27,19 @@ namespace VixeeAssisted.Tests
                 CausalConnectionServer.Init("localhost", runtime.Port, new[] { ei }, "UrukPlatform", "UrukFederation", null, null);
                 var eiState = new ElectronicInstitutionState(ei);
                 CausalConnectionServer.EiStates["Assistance"] = eiState;
-                // the assistant of trader "trader" in scene Assistance, after the trader's request (as the entry action leaves it)
-                var pA = new PersonalAssistant(new RuntimeAgent(new EiAgent { Name = "trader" })) { TracPastFolder = Path.Combine(BaseDir, "Trac/Past/") };
-                var role = ei.Roles.Single(w => w.Name == "PA");
+                // trader "trader" and its assistant in scene Assistance, after the trader's request (as the entry action leaves them)
                 var scene = new ConversationAttribute(5, "Assistance", "AssistanceProtocol", 1, "AssistancePS");
+                var trader = new EiAgent { Name = "trader" };
+                var rtAg = ei.Roles.Single(w => w.Name == "RtAg");
+                trader.States.Add(new EiAgentState(eiState) { Agent = trader, Role = rtAg, CurrentRole = rtAg, PsPosition = scene });
+                CausalConnectionServer.AddAgent(trader);
+                var pA = new PersonalAssistant(new RuntimeAgent(trader)) { TracPastFolder = Path.Combine(BaseDir, "Trac/Past/") };
+                var role = ei.Roles.Single(w => w.Name == "PA");
                 pA.States.Add(new EiAgentState(eiState) { Agent = pA, Role = role, CurrentRole = role, PsPosition = scene });
                 eiState.AddSceneState(scene, "W2");
                 eiState.GetSceneState(scene).Variables["r"] = new Instance("trader");
                 AgentEnteredAssistedInstitution._personalAssistants["trader"] = pA;
-                var script = new Script();
-                script.Lines.Add(Line("AssistanceRequestReceived", "SaidMessageEvent"));
+                var script = CausalConnectionServer.LoadScriptFile(Path.Combine(BaseDir, "Scripts", "Ameli.xml"));
                 var request = new XmlDocument();
                 request.LoadXml("<SaidMessageEvent><agent>trader</agent><eInstitution>Assistance</eInstitution><state>W2</state>"
                     + "<SceneMessage><particle>request</particle><sender><AgentAttribute><Name>trader</Name><Role>RtAg</Role></AgentAttribute></sender>"

@@ -1,16 +1,21 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Xml;
+using System.Xml.Xsl;
 using Xunit;
 using Zalmetro.ConnectionServer.AmeliMessages;
 using Zalmetro.Ei;
 using Zalmetro.Ei.Types;
 using dummy = es.quatavan.welvinia.melbevan.ameli.dummy.events;
 using monitor = es.quatavan.welvinia.melbevan.ameli.monitors.events;
-using StringXMLEventFormatter = es.quatavan.welvinia.melbevan.ameli.dummy.formatters.StringXMLEventFormatter;
+using XMLActionFormatter = es.quatavan.welvinia.melbevan.ameli.dummy.formatters.XMLActionFormatter;
+using PlatformProperties = es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties;
 
 namespace Zalmetro.ConnectionServer.Tests
 {
-    /// <summary>Each request is rendered as TcpSender.Send renders it and read back by the runtime's agent-server parser.</summary>
+    /// <summary>Each request is rendered as TcpSender.Send renders it and read back by the runtime's agent-server action parser.</summary>
     public class StylesheetTests
     {
         private static object Render(MessageBase message, string agent = "bob")
@@ -24,7 +29,8 @@ namespace Zalmetro.ConnectionServer.Tests
             var sb = new StringBuilder();
             transformer.Transform(message.Document, message.Arguments, new StringWriter(sb));
             Assert.DoesNotContain("\n", sb.ToString());
-            return new StringXMLEventFormatter().toMELBEVANEvent(sb.ToString());
+            var request = new org.jdom.input.SAXBuilder().build(new java.io.StringReader(sb.ToString())).getRootElement();
+            return new XMLActionFormatter().toMELBEVANActionEvent(request);
         }
 
         [Fact]
@@ -86,6 +92,30 @@ namespace Zalmetro.ConnectionServer.Tests
             Assert.Equal("all", say.getMessage().getReceiver().getRole());
             Assert.Equal("InitRoles", say.getConversation().getName());
             Assert.NotNull(say.getMessage().getContent());
+        }
+    
+        [Fact]
+        public void PlatformFileIsReadByTheRuntime()
+        {
+            // the input and parameters ZalmetroProject.Save gives the stylesheet
+            var input = new XmlDocument();
+            input.LoadXml("<root><platform>UrukPlatform</platform><federation>UrukFederation</federation><institution><name>Uruk</name><path>" + Sample.Path + "</path></institution></root>");
+            var args = new XsltArgumentList();
+            args.AddParam("startDummy", string.Empty, true);
+            args.AddParam("agentLauncher", string.Empty, string.Empty);
+            var xslt = new XslCompiledTransform();
+            xslt.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Transformations", "AmeliPlatform.xslt"));
+            var file = Path.Combine(Path.GetTempPath(), "ameli.xml");
+            using (var writer = File.CreateText(file))
+                xslt.Transform(input, args, writer);
+
+            var platform = new PlatformProperties();
+            Assert.True(platform.load(file));
+
+            Assert.Equal("UrukPlatform", platform.getName());
+            Assert.Equal(new[] { "4343" }, platform.getService("es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer").getArgs());
+            Assert.Equal(new[] { "-xml", "-port", "2435", "-host", "localhost" }, platform.getService("es.quatavan.welvinia.melbevan.ameli.monitors.writers.WriterPlatformMonitor").getArgs());
+            Assert.Equal(Sample.Path, platform.getFederation("UrukFederation").getEInstitution("Uruk").getSpecification());
         }
     }
 }

@@ -76,6 +76,18 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void PropertyChangesOfAnAgentStateReachItsListeners()
+        {
+            var state = new ViAgentState(new ElectronicInstitutionState(new ElectronicInstitution(SamplePath)));
+            var changed = new List<string>();
+            state.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            state.SetProperty("hello.text", "hey");
+
+            Assert.Equal(new[] { "Properties" }, changed);
+        }
+
+        [Fact]
         public void PlanFindsTheObjectOfTheActivityAndSaysTheMessageWithItsArguments()
         {
             var environment = new Zalmetro.Environment();

@@ -413,9 +413,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 				// AgentInstanceConfiguration uses.
 				agentName = "Agent";
 			}
-			// agentNumber must be set before this call or it throws. A zero or negative count
-			// yields an empty list.
-			int agentCount = this.agentNumber.nextInt();
+			// A generator whose agent number is not chosen yet (as the experiment wizard makes
+			// them) launches no agents. A zero or negative count also yields an empty list.
+			int agentCount = this.agentNumber == null ? 0 : this.agentNumber.nextInt();
 			int propertyCount = propertyValues.size();
 			int i = 0;
 			while (i < agentCount) {
@@ -445,7 +445,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 			if (generator == null) {
 				return false;
 			}
-			if (agentType == null) {
+			if (this.agentType == null) {
 				return generator.getAgentType() == null;
 			}
 			// The local deliberately shadows the field, so the rest of this method uses

@@ -6,6 +6,17 @@ namespace es.quatavan.welvinia.melbevan.islander
 	/// </summary>
 	public class GUIConstants : java.lang.Object
 	{
+		// Other names the inspect panes use for the same paddings and borders.
+		public static javax.swing.border.Border PANE_BORDER { get { return emptyBorder10; } }
+		public static javax.swing.border.Border BORDER { get { return emptyBorder10; } }
+		public static javax.swing.border.Border thickEmptyBorder { get { return emptyBorder10; } }
+		public static javax.swing.border.Border bbj { get { return emptyBorder10; } }
+		public static java.awt.Dimension HORIZONTAL_SPACE { get { return hpad5; } }
+		public static java.awt.Dimension VERTICAL_SPACE { get { return vpad5; } }
+		public static java.awt.Dimension V_SEPARATOR { get { return vpad5; } }
+		public static java.awt.Dimension smallVerticalSpace { get { return vpad5; } }
+		public static java.awt.Dimension bigGap { get { return vpad20; } }
+
         /// <summary>
         /// java.awt.Dimension and java.awt.Insets are mutable, and one instance is handed to every
         /// caller. A caller that changes a field on one changes the spacing in every window that

@@ -480,7 +480,6 @@ namespace es.quatavan.welvinia.melbevan.islander {
         [HideFromJava]
         static InspectDialogicalFrameworkPane()
         {
-            AbstractInspectPane.ban();
         }
 
         [HideFromJava]

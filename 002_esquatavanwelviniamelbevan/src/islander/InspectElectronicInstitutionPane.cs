@@ -204,7 +204,6 @@ namespace es.quatavan.welvinia.melbevan.islander
         public InspectElectronicInstitutionPane(Islander islander, InspectPane treeNodeParentPane)
             : base(islander, treeNodeParentPane)
         {
-            DoubleResourceBundle.bmo();
             properties = new DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this));
             // The pane starts with no institution, so updateMasData does nothing until updatePane
             // is called.
@@ -350,7 +349,6 @@ namespace es.quatavan.welvinia.melbevan.islander
         [HideFromJava]
         static InspectElectronicInstitutionPane()
         {
-            AbstractInspectPane.ban();
         }
 
         [HideFromJava]

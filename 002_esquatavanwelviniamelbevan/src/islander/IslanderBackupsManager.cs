@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                 // Each backup goes to the next backup file for the current project, not to the
                 // project file itself.
                 PrintWriter printWriter =
-                    new PrintWriter(new BufferedWriter(new FileWriter(nextBackupFileFor(currentProjectFile))));
+                    new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(nextBackupFileFor(currentProjectFile)), "ISO-8859-1")));
                 var xmlislanderEInstitutionFormatter = new XMLIslanderEInstitutionFormatter(this.islander);
                 if (xmlislanderEInstitutionFormatter.save(printWriter, islanderProject.getEInstitution(), true))
                 {

@@ -1,3 +1,4 @@
+using IKVM.Attributes;
 using System;
 using es.quatavan.welvinia.melbevan.common.grapheditor;
 using java.awt;

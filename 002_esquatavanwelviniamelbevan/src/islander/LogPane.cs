@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.islander
             this.logTree.setRootVisible(false);
             // Single selection keeps the last selected node the only one the listeners read.
             this.logTree.getSelectionModel().setSelectionMode(
-                                    TreeSelectionModel.SINGLE_TREE_SELECTION);
+                                    TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION);
             this.logTree.setCellRenderer(new TreeRenderer(this));
 
             logTree.addMouseListener(new LogTreeMouseListener(this));
@@ -71,8 +71,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 
             // Both scrollbars are always shown, so long messages scroll rather than wrap.
             JScrollPane logScroll = new JScrollPane(logTree,
-                                            ScrollPaneConstants.VERTICAL_SCROLLBAR_ALWAYS,
-                                            ScrollPaneConstants.HORIZONTAL_SCROLLBAR_ALWAYS);
+                                            ScrollPaneConstants.__Fields.VERTICAL_SCROLLBAR_ALWAYS,
+                                            ScrollPaneConstants.__Fields.HORIZONTAL_SCROLLBAR_ALWAYS);
 
             this.add(logScroll);
 
@@ -225,7 +225,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                             // Multi-line general messages are shown as HTML, with each newline
                             // turned into a break, and the icon is aligned to the top of the text
                             // block.
-                            setVerticalTextPosition(SwingConstants.TOP);
+                            setVerticalTextPosition(SwingConstants.__Fields.TOP);
                             showText = showText.Replace("\n", "<br>\n");
                             setText("<html>" + showText + "</html>");
                         }

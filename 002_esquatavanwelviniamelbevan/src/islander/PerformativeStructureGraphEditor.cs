@@ -31,8 +31,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 		}
 
-		public PerformativeStructureGraphEditor(IslanderGraphConstants constants) : base(
-			constants)
+		public PerformativeStructureGraphEditor(IslanderGraphConstants constants) : base()
 		{
 			// Set the shapes we are going to use
 			addNodeShape(IslanderGraphConstants.sceneShape.getNodeShapeId

@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 		}
 
-		public SceneTypeGraphEditor(IslanderGraphConstants constants) : base(constants)
+		public SceneTypeGraphEditor(IslanderGraphConstants constants) : base()
 		{
 			// Set the shapes we are going to use
 			addNodeShape(IslanderGraphConstants.stateShape.getNodeShapeId(), IslanderGraphConstants

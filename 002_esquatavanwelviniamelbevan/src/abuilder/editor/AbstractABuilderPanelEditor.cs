@@ -200,5 +200,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor {
 		protected internal abstract void buildComponents();
 
 		protected internal abstract void localize(DoubleResourceBundle drb);
+
+		[IKVM.Attributes.HideFromJava]
+		protected AbstractABuilderPanelEditor(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
 	}
 }

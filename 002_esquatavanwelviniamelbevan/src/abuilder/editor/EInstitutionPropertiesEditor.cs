@@ -123,7 +123,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		protected internal virtual void  showEInstitutionSpecificationFileChooser()
 		{
 			es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n = this.getLocalization();
-			es.quatavan.welvinia.melbevan.abuilder.editor.ABuilderUserPreferences agentBuilderUserPreferences = this.agentBuilder.getUserPreferences();
+			es.quatavan.welvinia.melbevan.abuilder.ABuilderUserPreferences agentBuilderUserPreferences = this.agentBuilder.getUserPreferences();
 			es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser eInstitutionSpecificationFileChooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(agentBuilderUserPreferences.getWorkingDirectoryOf("aBuilder.platform.eInstitution.working.directory"), l10n.getLocale());
 			eInstitutionSpecificationFileChooser.addFilterByExtension(l10n.getValue("SPECIFICATION_EXTENSION"), l10n.getValue("SPECIFICATION_EXTENSION_DESCRIPTION"));
 			java.io.File selectedFile = eInstitutionSpecificationFileChooser.showLoadDialog(this.getComponent(4));

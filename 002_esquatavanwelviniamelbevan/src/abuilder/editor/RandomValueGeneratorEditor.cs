@@ -18,16 +18,8 @@ using javax.swing.undo;
 using javax.swing.border;
 using javax.swing.table;
 using System.Collections;
-using es.quatavan.welvinia.melbevan.ameli.common;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
-using es.quatavan.welvinia.melbevan.ameli.institution;
-using es.quatavan.welvinia.melbevan.abuilder.tree;
-using es.quatavan.welvinia.melbevan.ameli.common.id;
 using es.quatavan.welvinia.melbevan.abuilder.undo;
-using es.quatavan.welvinia.melbevan.abuilder.icon;
-using es.quatavan.welvinia.melbevan.ameli.common.generator;
-using es.quatavan.welvinia.melbevan.abuilder.dialog;
-using es.quatavan.welvinia.melbevan.abuilder.model;
 using es.quatavan.welvinia.melbevan.abuilder.formatter;
 namespace es.quatavan.welvinia.melbevan.abuilder.editor{
 /// <summary>
@@ -42,11 +34,11 @@ protected internal const int LOWER_LABEL = 0;
 protected internal const int LOWER_TEXT_FIELD = 1;
 protected internal const int UPPER_LABEL = 2;
 protected internal const int UPPER_TEXT_FIELD = 3;
-protected internal es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator model;
+protected internal es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator model;
 /*
 Instance the panel.<p>
 */
-public RandomValueGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator platform):base(agentBuilder, (object)platform){}
+public RandomValueGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator platform):base(agentBuilder, (object)platform){}
 /*
 Stop editing the lower value.<p>
 */
@@ -140,7 +132,7 @@ protected internal override void localize(es.quatavan.welvinia.renvilor.properti
 // The field is assigned before base.setModel so that it is already set by the time the text fields
 // are refreshed.
 public override void setModel(object model){
-    this.model = (es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator)model;
+    this.model = (es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator)model;
     base.setModel((object)model);
     javax.swing.JTextField lower = (javax.swing.JTextField)this.getComponent((int)1);
     javax.swing.JTextField upper = (javax.swing.JTextField)this.getComponent((int)3);
@@ -206,7 +198,7 @@ protected internal const int ARGUMENTS_COLUMN = 1;
 /*
 The agent builder whose undo manager records the edits.
 */
-protected internal es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder;
+protected internal es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder;
 protected internal es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties model;
 protected internal javax.swing.DefaultCellEditor serviceClassEditor;
 protected internal javax.swing.DefaultCellEditor serviceArgumentsEditor;
@@ -215,7 +207,7 @@ Build a service properties table panel model for the given element properties.<p
 
 @param model the model element properties which show the service properties table
 */
-public ServicePropertiesTablePanelModel(es.quatavan.welvinia.melbevan.abuilder.model.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties model){
+public ServicePropertiesTablePanelModel(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties model){
     this.agentBuilder = agentBuilder;
     this.model = model;
     // The combo box is editable, so any class name may be typed; the items listed are only
@@ -509,7 +501,7 @@ public PropertyValueGeneratorListCellRenderer():base(){}
 public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, object value, int index, bool isSelected, bool cellHasFocus){
     int selected = isSelected ? 1 : 0;
     int focused = cellHasFocus ? 1 : 0;
-    if(value != null && !(value is es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator)){
+    if(value != null && !(value is es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator)){
         string message = (string)new java.lang.StringBuilder().append("The value '").append((object)value).append("' is not a property value generator object.").toString();
         throw new java.lang.IllegalArgumentException((string)message);
     }
@@ -518,7 +510,7 @@ public override java.awt.Component getListCellRendererComponent(javax.swing.JLis
         this.setText((string)"");
         return (java.awt.Component)this;
     }
-    es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator apg = (es.quatavan.welvinia.melbevan.ameli.common.generator.PropertyValueGenerator)value;
+    es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator apg = (es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator)value;
     java.lang.StringBuffer buffer = new java.lang.StringBuffer();
     string name = (string)((es.quatavan.welvinia.melbevan.common.model.Named)apg).getName();
     if(name != null){
@@ -526,26 +518,26 @@ public override java.awt.Component getListCellRendererComponent(javax.swing.JLis
     }
     // Only the default kind gets the " : " suffix; other generators show just their name, or
     // nothing if the name is null.
-    if((object)apg is es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator){
-        es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator dpv = (es.quatavan.welvinia.melbevan.ameli.common.generator.DefaultPropertyValueGenerator)(object)apg;
+    if((object)apg is es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator){
+        es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator dpv = (es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator)(object)apg;
         buffer.append((string)" : ");
-        es.quatavan.welvinia.melbevan.ameli.common.generator.ValueGenerator cvc = (es.quatavan.welvinia.melbevan.ameli.common.generator.ValueGenerator)dpv.getProperties();
-        if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator){
-            es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator cnvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.ConstantNumericValueGenerator)(object)cvc;
+        es.quatavan.welvinia.melbevan.abuilder.ValueGenerator cvc = (es.quatavan.welvinia.melbevan.abuilder.ValueGenerator)dpv.getProperties();
+        if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator cnvg = (es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator)(object)cvc;
             buffer.append((string)"Constant(");
             // Examples: "speed : Constant(3.0)", "speed : Random(1.0, 5.0)", "speed : Normal(10.0,
             // 2.0)".
             buffer.append(cnvg.getConstantValue());
             buffer.append((string)")");
-        }else if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator){
-            es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator rvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.RandomNumericValueGenerator)(object)cvc;
+        }else if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator rvg = (es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator)(object)cvc;
             buffer.append((string)"Random(");
             buffer.append(rvg.getLowerValue());
             buffer.append((string)", ");
             buffer.append(rvg.getUpperValue());
             buffer.append((string)")");
-        }else if((object)cvc is es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator){
-            es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator nvg = (es.quatavan.welvinia.melbevan.ameli.common.generator.NormalNumericValueGenerator)(object)cvc;
+        }else if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator){
+            es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator nvg = (es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator)(object)cvc;
             buffer.append((string)"Normal(");
             buffer.append(nvg.getMeanValue());
             buffer.append((string)", ");

@@ -2,8 +2,8 @@ using System;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 {
-    using ABuilderExperiment = es.quatavan.welvinia.melbevan.abuilder.language.experiment.ABuilderExperiment;
-    using ABuilderProject = es.quatavan.welvinia.melbevan.abuilder.project.ABuilderProject;
+    using ABuilderExperiment = es.quatavan.welvinia.melbevan.abuilder.ABuilderExperiment;
+    using ABuilderProject = es.quatavan.welvinia.melbevan.abuilder.ABuilderProject;
     using EInstitutionProperties = es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties;
     using FederationProperties = es.quatavan.welvinia.melbevan.ameli.configuration.FederationProperties;
     using PlatformProperties = es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties;

@@ -2,9 +2,9 @@ using System;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 {
-    using AMELIABuilderExperimentLauncher = es.quatavan.welvinia.melbevan.abuilder.language.experiment.AMELIABuilderExperimentLauncher;
-    using ABuilderExperiment = es.quatavan.welvinia.melbevan.abuilder.language.experiment.ABuilderExperiment;
-    using OMSABuilderExperimentLauncher = es.quatavan.welvinia.melbevan.abuilder.language.experiment.OMSABuilderExperimentLauncher;
+    using AMELIABuilderExperimentLauncher = es.quatavan.welvinia.melbevan.abuilder.AMELIABuilderExperimentLauncher;
+    using ABuilderExperiment = es.quatavan.welvinia.melbevan.abuilder.ABuilderExperiment;
+    using OMSABuilderExperimentLauncher = es.quatavan.welvinia.melbevan.abuilder.OMSABuilderExperimentLauncher;
     using DoubleResourceBundle = es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;
     using Wizard = es.quatavan.welvinia.renvilor.wizard.Wizard;
     using WizardStep = es.quatavan.welvinia.renvilor.wizard.WizardStep;

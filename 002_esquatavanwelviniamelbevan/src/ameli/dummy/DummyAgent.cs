@@ -208,7 +208,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
         protected internal virtual void executeInitialActions()
         {
             URL url = toURL(initialActions);
-            var reader = new cw(this, url);
+            var reader = new InitialActionsReader(this, url);
             reader.start();
         }
 
@@ -377,10 +377,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
             if (!showGUI)
             {
                 eventController = new DefaultEventController(this);
-            }
-            else
-            {
-                eventController = new es.quatavan.welvinia.melbevan.ameli.dummy.controllers.DummyAgentController(this);
             }
 
             // The connection is tried only when an address is set, and openConnection is skipped

@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 namespace es.quatavan.welvinia.melbevan.common.chart
 {
 	
-	using ChartView = es.quatavan.welvinia.melbevan.common.chart.ChartView;
-	using ChartPropertySeries = es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries;
 	using java.util;
 	
 	/// <seealso cref="ChartView"/>
@@ -23,14 +21,83 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			return tmpGeneratedAssignment != null && !views.isEmpty();
 		}
 		
+		/// <summary>
+		/// A new chart named after the property it shows; the property series goes into it when it
+		/// is selected.
+		/// </summary>
 		virtual public object addNewChartView(System.String title)
 		{
-			throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartView");
+			ChartView view = new ChartView(title, this);
+			if (views == null)
+				views = new ArrayList();
+			views.add(view);
+			addChartProperty(title);
+			return view;
 		}
 
+		/// <summary>
+		/// Returns the series of the property, registering a new one the first time; a series in
+		/// no chart yet goes into the chart selected next.
+		/// </summary>
 		virtual public object addChartProperty(System.String propertyName)
 		{
-			throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
+			if (propertySeries == null)
+				propertySeries = java.util.Collections.synchronizedList(new ArrayList());
+			lock (propertySeries)
+			{
+				int n = propertySeries.size();
+				for (int i = 0; i < n; i++)
+				{
+					ChartPropertySeries p = (ChartPropertySeries) propertySeries.get(i);
+					if (p.getPropertyName().Equals(propertyName))
+						return p;
+				}
+				ChartPropertySeries series = new ChartPropertySeries(propertyName);
+				propertySeries.add(series);
+				return series;
+			}
+		}
+
+		/// <summary>
+		/// Shows the chart and puts into it the property series that are in no chart yet.
+		/// </summary>
+		public virtual void setSelectedChart(ChartView view)
+		{
+			if (propertySeries != null)
+			{
+				lock (propertySeries)
+				{
+					int n = propertySeries.size();
+					for (int i = 0; i < n; i++)
+					{
+						ChartPropertySeries p = (ChartPropertySeries) propertySeries.get(i);
+						if (getChartViewOf(p.getXYSeries()) == null)
+							view.getSeriesCollection(0).addSeries(p.getXYSeries());
+					}
+				}
+			}
+			view.show();
+		}
+
+		/// <summary>
+		/// The property series whose values the given series holds, or null.
+		/// </summary>
+		public virtual ChartPropertySeries getChartPropertySeriesOf(org.jfree.data.xy.XYSeries series)
+		{
+			if (propertySeries != null)
+			{
+				lock (propertySeries)
+				{
+					int n = propertySeries.size();
+					for (int i = 0; i < n; i++)
+					{
+						ChartPropertySeries p = (ChartPropertySeries) propertySeries.get(i);
+						if (p.getXYSeries() == series)
+							return p;
+					}
+				}
+			}
+			return null;
 		}
 		
 		/// <summary> Returns number of "ChartView" elements currently registered in the 
@@ -102,7 +169,8 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				for (int i = 0; i < n; i++)
 				{
 					ChartView v = (ChartView) views.get(i);
-					throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartView");
+					if (v.getSeriesCollection(0).indexOf((org.jfree.data.xy.XYSeries) series) >= 0)
+						return v;
 				}
 			}
 			
@@ -177,7 +245,8 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				for (int i = 0; i < n; i++)
 				{
 					ChartPropertySeries p = (ChartPropertySeries) propertySeries.get(i);
-					throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
+					if (p.getPropertyName().Equals(propertyName))
+						return true;
 				}
 			}
 			return false;
@@ -199,7 +268,8 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 					for (int i = 0; i < n; i++)
 					{
 						ChartPropertySeries serie = (ChartPropertySeries) propertySeries.get(i);
-						throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
+						if (serie.getPropertyName().Equals(propertyName))
+							serie.add(time, value_Renamed);
 					}
 				}
 			}
@@ -222,7 +292,8 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 					while (it.hasNext())
 					{
 						ChartPropertySeries chart_series = (ChartPropertySeries) it.next();
-						throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
+						if ((object) chart_series.getXYSeries() == series)
+							it.remove();
 					}
 					
 					// Set the field to null when no other series is registered

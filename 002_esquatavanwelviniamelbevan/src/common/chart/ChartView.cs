@@ -6,6 +6,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 	
 	using DoubleResourceBundle = es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;
 	using XYSeries = org.jfree.data.xy.XYSeries;
+	using XYSeriesCollection = org.jfree.data.xy.XYSeriesCollection;
 	
 	[Serializable]
 	public class ChartViewListCellRenderer : javax.swing.DefaultListCellRenderer
@@ -23,7 +24,9 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			if (value_Renamed is ChartView)
 			{
 				ChartView chartView = (ChartView) value_Renamed;
-				throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartView");
+				this.setText(chartView.getTitle());
+				this.setToolTipText(chartView.getTitle());
+				return this;
 			}
 			// To avoid null's.
 			if (value_Renamed == null)
@@ -118,7 +121,9 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			if (value_Renamed is XYSeries)
 			{
 				XYSeries serie = (XYSeries) value_Renamed;
-				throw new java.lang.NoClassDefFoundError("org.jfree.data.xy.XYSeries");
+				this.setText(java.lang.String.valueOf(serie.getKey()));
+				this.setToolTipText(serie.getDescription());
+				return this;
 			}
 			// To avoid null's.
 			if (value_Renamed == null)
@@ -148,7 +153,14 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 
 		public override void  windowClosed(java.awt.@event.WindowEvent event_Renamed)
 		{
-			throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartView");
+			// The chart leaves the controller, and so do the property series it showed.
+			ChartController controller = enclosingInstance.getController();
+			controller.removeChartView(enclosingInstance);
+			XYSeriesCollection collection = enclosingInstance.getSeriesCollection(0);
+			for (int i = 0; i < collection.getSeriesCount(); i++)
+			{
+				controller.removedSeriesFromChart(collection.getSeries(i));
+			}
 		}
 	}
 }

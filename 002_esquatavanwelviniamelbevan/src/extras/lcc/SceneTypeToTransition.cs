@@ -425,10 +425,9 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 				isclause = 0;
 			}
 
-			// Index 0 never receives a clause because j starts at 1, and the last clause written
-			// (index j-1) is also skipped, so with three clauses built only clauses[1] and
-			// clauses[2] of indexes 1..3 reach the writer.
-			for (var ii = 1; ii < j - 1; ii++)
+			// Index 0 never receives a clause because j starts at 1, so clauses[1] to
+			// clauses[j-1] reach the writer.
+			for (var ii = 1; ii < j; ii++)
 			{
 				writer.write(clauses[ii].clause);
 				writer.write("\n");

@@ -30,18 +30,58 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				this.project = project;
 				if (this.project == null)
 				{
-					throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+					this.project = new au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject();
 				}
-				_ = this.project;
-				throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+				// The project takes the institution's name and description; then roles, goals
+				// (from norms), data (from ontologies) and scenarios (from performative
+				// structures) are added.
+				au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData projectData = modelData().getProjectData();
+				if (projectData == null)
+				{
+					projectData = new au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData();
+					modelData().setProjectData(projectData);
+				}
+				projectData.setName(this.eInstitution.getName());
+				projectData.setDescription(this.eInstitution.getTextDescription());
+				projectData.setApplicationVersion(PDT_VERSION);
+				buildRoles();
+				buildGoals();
+				buildData();
+				buildScenarios();
 			}
 		}
 
 		[LineNumberTable(263)]
 		protected internal virtual void buildRoles()
 		{
-			_ = project;
-			throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			List dialogicalFrameworks = eInstitution.getDialogicalFrameworks();
+			for (int i = 0; i < dialogicalFrameworks.size(); i++)
+			{
+				List roles = ((DialogicalFramework)dialogicalFrameworks.get(i)).getRoles();
+				for (int j = 0; j < roles.size(); j++)
+				{
+					getOrBuidRole((Role)roles.get(j));
+				}
+			}
+		}
+
+		private au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData modelData()
+		{
+			return ((au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject)project).getModelData();
+		}
+
+		// The entity of the list with this name, or null.
+		private static au.edu.rmit.cs.prometheus.datamodel.jacob.Entity findByName(List entities, string name)
+		{
+			for (int i = 0; i < entities.size(); i++)
+			{
+				au.edu.rmit.cs.prometheus.datamodel.jacob.Entity entity = (au.edu.rmit.cs.prometheus.datamodel.jacob.Entity)entities.get(i);
+				if (java.lang.String.instancehelper_equals(name, entity.getName()))
+				{
+					return entity;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>
@@ -59,10 +99,28 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				int num = performativeStructures.size();
 				int i = 0;
-				if (i < num)
+				for (; i < num; i++)
 				{
-					_ = (PerformativeStructure)performativeStructures.get(i);
-					throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario");
+					PerformativeStructure performativeStructure = (PerformativeStructure)performativeStructures.get(i);
+					// One scenario per performative structure; its steps follow the scenes from
+					// the first node on, and scenes no walk reaches start a walk of their own.
+					au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario scenario = new au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario();
+					scenario.setName(performativeStructure.getName());
+					scenario.setDescription(performativeStructure.getTextDescription());
+					List sources = new ArrayList();
+					List nodes = performativeStructure.getNodes();
+					for (int j = 0; j < nodes.size(); j++)
+					{
+						if (nodes.get(j) is ProtocolNode)
+						{
+							sources.add(nodes.get(j));
+						}
+					}
+					while (!sources.isEmpty())
+					{
+						buildStepsFrom((ProtocolNode)sources.get(0), performativeStructure, sources, scenario);
+					}
+					modelData().getScenarios().add(scenario);
 				}
 			}
 		}
@@ -81,10 +139,19 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			List norms = eInstitution.getNorms();
 			int num = norms.size();
 			int i = 0;
-			if (i < num)
+			for (; i < num; i++)
 			{
-				_ = (Norm)norms.get(i);
-				throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Goal");
+				Norm norm = (Norm)norms.get(i);
+				// A norm becomes a goal whose description carries the norm's language and code.
+				au.edu.rmit.cs.prometheus.datamodel.jacob.Goal goal = (au.edu.rmit.cs.prometheus.datamodel.jacob.Goal)findByName(modelData().getGoals(), norm.getName());
+				if (goal == null)
+				{
+					goal = new au.edu.rmit.cs.prometheus.datamodel.jacob.Goal();
+					goal.setName(norm.getName());
+					modelData().getGoals().add(goal);
+				}
+				string description = norm.getTextDescription();
+				goal.setDescription((description == null ? "" : description) + LANGUAGE_PREFIX + norm.getLanguage() + CODE_PREFIX + norm.getCode());
 			}
 		}
 
@@ -129,7 +196,13 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 								object orBuidDataConnection = getOrBuidDataConnection(dataType2);
 								if (orBuidDataConnection != null)
 								{
-									throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection");
+									au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection parent = (au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection)getOrBuidDataConnection(dataType);
+									au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection child = (au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection)orBuidDataConnection;
+									if (child.getParentConnection() == null)
+									{
+										child.setParentConnection(parent);
+										parent.addChildConnection(child);
+									}
 								}
 							}
 						}
@@ -202,17 +275,40 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				List agentConjunctions = performativeStructureArc.getAgentConjunctions();
 				int num3 = agentConjunctions.size();
 				int j = 0;
-				if (j < num3)
+				for (; j < num3; j++)
 				{
-					_ = (AgentConjunction)agentConjunctions.get(j);
-					throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
+					// One step per group of agents that enters the scene, with their roles.
+					AgentConjunction agentConjunction = (AgentConjunction)agentConjunctions.get(j);
+					au.edu.rmit.cs.prometheus.datamodel.jacob.Step step = buildStep(mpn, scenario);
+					List agentVariables = agentConjunction.getAgentVariables();
+					for (int k = 0; k < agentVariables.size(); k++)
+					{
+						au.edu.rmit.cs.prometheus.datamodel.jacob.Role role = (au.edu.rmit.cs.prometheus.datamodel.jacob.Role)getOrBuidRole(((AgentVariable)agentVariables.get(k)).getRole());
+						if (role != null)
+						{
+							step.addRole(role);
+						}
+					}
+					num++;
 				}
 				i++;
 			}
+			// A scene that no agents enter still gets one step, without roles.
 			if (num == 0)
 			{
-				throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
+				buildStep(mpn, scenario);
 			}
+		}
+
+		private au.edu.rmit.cs.prometheus.datamodel.jacob.Step buildStep(MultipleProtocolNode mpn, object scenario)
+		{
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Step step = new au.edu.rmit.cs.prometheus.datamodel.jacob.Step();
+			step.setName(mpn.getName());
+			step.setDescription(mpn.getTextDescription());
+			step.setType("other");
+			((au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario)scenario).addStep(step);
+			modelData().getSteps().add(step);
+			return step;
 		}
 
 		/// <summary>
@@ -226,9 +322,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			((Named)role).getName();
-			_ = project;
-			throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			string name = ((Named)role).getName();
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Entity entity = findByName(modelData().getRoles(), name);
+			if (entity == null)
+			{
+				entity = new au.edu.rmit.cs.prometheus.datamodel.jacob.Role();
+				entity.setName(name);
+				modelData().getRoles().add(entity);
+			}
+			return entity;
 		}
 
 		/// <summary>
@@ -242,9 +344,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			((Named)dattaType).getName();
-			_ = project;
-			throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			string name = ((Named)dattaType).getName();
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Entity entity = findByName(modelData().getData(), name);
+			if (entity == null)
+			{
+				entity = new au.edu.rmit.cs.prometheus.datamodel.jacob.Data();
+				entity.setName(name);
+				modelData().getData().add(entity);
+			}
+			return entity;
 		}
 
 		/// <summary>
@@ -259,9 +367,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			getOrBuidData(dattaType2);
-			_ = project;
-			throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Data data = (au.edu.rmit.cs.prometheus.datamodel.jacob.Data)getOrBuidData(dattaType2);
+			au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection connection = (au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection)findByName(modelData().getDataConnections(), data.getName());
+			if (connection == null)
+			{
+				connection = new au.edu.rmit.cs.prometheus.datamodel.jacob.DataConnection();
+				connection.setName(data.getName());
+				connection.setDataType(data);
+				modelData().getDataConnections().add(connection);
+			}
+			return connection;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

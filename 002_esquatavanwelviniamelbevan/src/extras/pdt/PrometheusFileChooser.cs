@@ -17,6 +17,11 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 	public class PrometheusFileChooser : RENVILORFileChooser
 	{
 		#region Methods
+		public PrometheusFileChooser(Locale locale) : base()
+		{
+			setLocale(locale);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] 
 		{

@@ -81,9 +81,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public virtual void transform(object project, ElectronicInstitution eInstitution)
 		{
-			// A null project clears the institution and returns normally. Any non-null project
-			// gets as far as creating an institution when none is given, then throws
-			// NoClassDefFoundError.
+			// A null project clears the institution and returns normally. A non-null project is
+			// read into the given institution, or into a new one when none is given.
 			ByteCodeHelper.DynamicCast(project, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
 			this.project = project;
 			if (this.project == null)
@@ -99,7 +98,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 					// callers may pass null.
 					this.eInstitution = this.factories.buildElectronicInstitution();
 				}
-				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+				this.extractInfoFrom(((au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject)this.project).getModelData());
 			}
 		}
 
@@ -194,36 +193,111 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			new StringBuffer();
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData");
+			// The project's description, then its author and version, each after its prefix.
+			au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData projectData = (au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData)data;
+			StringBuffer stringBuffer = new StringBuffer();
+			if (projectData.getDescription() != null)
+			{
+				stringBuffer.append(projectData.getDescription());
+			}
+			if (projectData.getAuthor() != null)
+			{
+				stringBuffer.append(PrometheusProjectToElectronicInstitution.AUTHOR_PREFIX).append(projectData.getAuthor());
+			}
+			if (projectData.getVersion() != null)
+			{
+				stringBuffer.append(PrometheusProjectToElectronicInstitution.VERSION_PREFIX).append(projectData.getVersion());
+			}
+			return stringBuffer.toString();
 		}
 
 		[LineNumberTable(491)]
 		protected internal virtual void extractInfoFrom(object model)
 		{
 			ByteCodeHelper.DynamicCast(model, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData");
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData");
+			au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData modelData = (au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData)model;
+			au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData projectData = modelData.getProjectData();
+			if (projectData != null)
+			{
+				string name = this.toIdentifier(projectData.getName());
+				if (name != null)
+				{
+					this.eInstitution.setName(name);
+				}
+				this.eInstitution.setTextDescription(this.toTextDescription(projectData));
+			}
+			// Roles and particles go to the dialogical framework, goals become norms and data
+			// becomes data types; the scenarios, which refer to the roles, come last.
+			this.buildRoles(modelData.getRoles());
+			this.buildIllocutionaryParticles(modelData.getMessages());
+			this.buildNorms(modelData.getGoals());
+			this.buildDataTypes();
+			this.buildPerformativeStructures(modelData.getScenarios());
 		}
 
 		[LineNumberTable(602)]
 		protected internal virtual void buildRoles(object list)
 		{
 			ByteCodeHelper.DynamicCast(list, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "aos.apib.BaseList");
-			throw new NoClassDefFoundError("aos.apib.BaseList");
+			aos.apib.BaseList roles = (aos.apib.BaseList)list;
+			for (int i = 0; i < roles.size(); i++)
+			{
+				this.getOrBuildRole(roles.get(i));
+			}
 		}
 
 		[LineNumberTable(626)]
 		protected internal virtual void buildPerformativeStructures(object list)
 		{
 			ByteCodeHelper.DynamicCast(list, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "aos.apib.BaseList");
-			throw new NoClassDefFoundError("aos.apib.BaseList");
+			// One performative structure per scenario: each step is a scene its roles move to
+			// through a transition, from the scene each role was last in (the initial node at
+			// first); every role ends through a transition to the final node.
+			aos.apib.BaseList scenarios = (aos.apib.BaseList)list;
+			for (int i = 0; i < scenarios.size(); i++)
+			{
+				au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario scenario = (au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario)scenarios.get(i);
+				string name = this.toIdentifier(scenario.getName());
+				if (name == null || this.eInstitution.getPerformativeStructure(name) != null)
+				{
+					name = (name == null ? "" : name) + PrometheusProjectToElectronicInstitution.PROMETHEUS_GENERATED_NAME_SUFFIX + i;
+				}
+				PerformativeStructure ps = this.factories.getEIComponentFactory().buildPerformativeStructure(name);
+				ps.setTextDescription(scenario.getDescription());
+				ps.setDialogicalFramework(this.getOrBuildDialogicalFramework());
+				this.eInstitution.getPerformativeStructures().add(ps);
+				if (this.eInstitution.getMainPerformativeStructure() == null)
+				{
+					this.eInstitution.setMainPerformativeStructure(ps);
+				}
+				this.getOrBuildInitialNodeFor(ps);
+				HashMap role_protocol = new HashMap();
+				aos.apib.BaseList steps = scenario.getSteps();
+				for (int j = 0; j < steps.size(); j++)
+				{
+					object step = steps.get(j);
+					TransitionNode transition = this.buildArcsToTransition(ps, step, role_protocol);
+					this.buildArcToProtocol(ps, transition, step, role_protocol);
+				}
+				this.buildArcsToFinalNode(ps, role_protocol);
+			}
 		}
 
 		[LineNumberTable(1257)]
 		protected internal virtual void buildIllocutionaryParticles(object messages)
 		{
 			ByteCodeHelper.DynamicCast(messages, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "aos.apib.BaseList");
-			throw new NoClassDefFoundError("aos.apib.BaseList");
+			// Each message kind becomes an illocutionary particle of the dialogical framework.
+			aos.apib.BaseList list = (aos.apib.BaseList)messages;
+			List particles = this.getOrBuildDialogicalFramework().getParticles();
+			for (int i = 0; i < list.size(); i++)
+			{
+				string particle = this.toIdentifier(((au.edu.rmit.cs.prometheus.datamodel.jacob.Message)list.get(i)).getName());
+				if (particle != null && !particles.contains(particle))
+				{
+					particles.add(particle);
+				}
+			}
 		}
 
 		[LineNumberTable(new byte[]
@@ -237,14 +311,31 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual void buildNorms(object goals)
 		{
 			ByteCodeHelper.DynamicCast(goals, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "aos.apib.BaseList");
-			this.factories.getEIComponentFactory();
-			throw new NoClassDefFoundError("aos.apib.BaseList");
+			EIComponentFactory eicomponentFactory = this.factories.getEIComponentFactory();
+			aos.apib.BaseList list = (aos.apib.BaseList)goals;
+			List norms = this.eInstitution.getNorms();
+			for (int i = 0; i < list.size(); i++)
+			{
+				au.edu.rmit.cs.prometheus.datamodel.jacob.Goal goal = (au.edu.rmit.cs.prometheus.datamodel.jacob.Goal)list.get(i);
+				string name = this.toIdentifier(goal.getName());
+				if (name == null || this.eInstitution.getNorm(name) != null)
+				{
+					continue;
+				}
+				Norm norm = eicomponentFactory.buildNorm(name);
+				norm.setTextDescription(goal.getDescription());
+				norms.add(norm);
+			}
 		}
 
 		[LineNumberTable(1390)]
 		protected internal virtual void buildDataTypes()
 		{
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			aos.apib.BaseList data = ((au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject)this.project).getModelData().getData();
+			for (int i = 0; i < data.size(); i++)
+			{
+				this.getOrBuildDataType(data.get(i));
+			}
 		}
 
 		[LineNumberTable(new byte[]
@@ -300,7 +391,24 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			DialogicalFramework orBuildDialogicalFramework = this.getOrBuildDialogicalFramework();
 			if (role != null)
 			{
-				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Role");
+				// A role is found by its identifier in the framework, or built and added there.
+				au.edu.rmit.cs.prometheus.datamodel.jacob.Role prometheusRole = (au.edu.rmit.cs.prometheus.datamodel.jacob.Role)role;
+				string name = this.toIdentifier(prometheusRole.getName());
+				Role found = orBuildDialogicalFramework.getRole(name);
+				if (found == null)
+				{
+					found = this.factories.getDFComponentFactory().buildRole(name);
+					found.setTextDescription(prometheusRole.getDescription());
+					if (orBuildDialogicalFramework is DialogicalFrameworkGraph)
+					{
+						((DialogicalFrameworkGraph)orBuildDialogicalFramework).addRoleAndNodeOnTop(found);
+					}
+					else
+					{
+						orBuildDialogicalFramework.getRoles().add(found);
+					}
+				}
+				return found;
 			}
 			// A null role maps to a role looked up and built with a null name. It is created once
 			// and then found again on later calls.
@@ -559,8 +667,14 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				return null;
 			}
 			PSComponentFactory pscomponentFactory = this.factories.getPSComponentFactory();
-			pscomponentFactory.buildAgentConjunction();
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
+			// One agent variable, named "x", per role of the step.
+			AgentConjunction agentConjunction = pscomponentFactory.buildAgentConjunction();
+			aos.apib.BaseList roles = ((au.edu.rmit.cs.prometheus.datamodel.jacob.Step)step).getRoles();
+			for (int i = 0; i < roles.size(); i++)
+			{
+				agentConjunction.getAgentVariables().add(pscomponentFactory.buildAgentVariable(PrometheusProjectToElectronicInstitution.DEFAULT_AGENT_VARIABLE_NAME, this.getOrBuildRole(roles.get(i))));
+			}
+			return agentConjunction;
 		}
 
 		[LineNumberTable(new byte[]
@@ -735,7 +849,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			}
 			PSComponentFactory pscomponentFactory = this.factories.getPSComponentFactory();
 			MultipleProtocolNode multipleProtocolNode = pscomponentFactory.buildMultipleProtocolNode(text);
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
+			multipleProtocolNode.setTextDescription(((au.edu.rmit.cs.prometheus.datamodel.jacob.Step)step).getDescription());
+			if (ps is PerformativeStructureGraph)
+			{
+				((PerformativeStructureGraph)ps).addPerformativeStructureNodeAndNodeOnTop(multipleProtocolNode);
+			}
+			else
+			{
+				ps.getNodes().add(multipleProtocolNode);
+			}
+			return multipleProtocolNode;
 		}
 
 		[LineNumberTable(new byte[]
@@ -846,7 +969,13 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
+			// The scene is named after the step; an unnamed step gets a generated name.
+			string name = this.toIdentifier(((au.edu.rmit.cs.prometheus.datamodel.jacob.Step)step).getName());
+			if (name == null)
+			{
+				return "Step" + PrometheusProjectToElectronicInstitution.PROMETHEUS_GENERATED_NAME_SUFFIX;
+			}
+			return name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -901,7 +1030,18 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// A null argument gives null with no error.
 			if (data != null)
 			{
-				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Data");
+				// A data entity becomes a data type of the ontology, found by its identifier or built.
+				Ontology ontology = this.getOrBuildOntology();
+				string name = this.toIdentifier(((au.edu.rmit.cs.prometheus.datamodel.jacob.Data)data).getName());
+				NamedType type = ontology.getTypeByName(name);
+				if (type is DataType)
+				{
+					return (DataType)type;
+				}
+				DataType dataType = this.factories.getTypeFactory().buildDataType(name);
+				dataType.setTextDescription(((au.edu.rmit.cs.prometheus.datamodel.jacob.Data)data).getDescription());
+				ontology.addType(dataType);
+				return dataType;
 			}
 			return null;
 		}

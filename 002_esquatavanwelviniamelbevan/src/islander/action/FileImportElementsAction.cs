@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 						// dialog can list its components; it never becomes the current project.
 						es.quatavan.welvinia.melbevan.islander.IslanderProject electronicInstitutionInspectedProject = new es.quatavan.welvinia.melbevan.islander.IslanderProject(this.islander);
 						electronicInstitutionInspectedProject.setEInstitution(electronicInstitution);
-						java.util.List selectedComponents = es.quatavan.welvinia.melbevan.islander.action.ImportPane.showImportDialog(this.islander, electronicInstitutionInspectedProject);
+						java.util.List selectedComponents = es.quatavan.welvinia.melbevan.islander.ImportPane.showImportDialog(this.islander, electronicInstitutionInspectedProject);
 						// A null or empty selection means the dialog was cancelled or nothing
 						// chosen, leaving the project unmarked.
 						if (selectedComponents != null && !selectedComponents.isEmpty())

@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 				File currentProjectFile = this.islander.getCurrentProjectFile();
 				IslanderProject islanderProject = this.islander.getIslanderProject();
 				ElectronicInstitution eInstitution = islanderProject.getEInstitution();
-				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new FileWriter(currentProjectFile)));
+				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(currentProjectFile), "ISO-8859-1")));
 				XMLIslanderEInstitutionFormatter xmlislanderEInstitutionFormatter = new XMLIslanderEInstitutionFormatter(this.islander);
 				// The formatter's return value decides whether the save counts as done; on false
 				// the file is not marked as saved.

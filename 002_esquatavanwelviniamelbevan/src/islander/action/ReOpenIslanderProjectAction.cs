@@ -6,9 +6,6 @@ using es.quatavan.welvinia.renvilor.properties;
 
 namespace es.quatavan.welvinia.melbevan.islander.action
 {
-	using FileCloseAction = es.quatavan.welvinia.melbevan.islander.action.FileCloseAction;
-	using FileOpenAction = es.quatavan.welvinia.melbevan.islander.action.FileOpenAction;
-	using AbstractIslanderAction = es.quatavan.welvinia.melbevan.islander.action.AbstractIslanderAction;
 	using Islander = es.quatavan.welvinia.melbevan.islander.Islander;
 	using IslanderUserPreferences = es.quatavan.welvinia.melbevan.islander.IslanderUserPreferences;
 

@@ -5,9 +5,6 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 {
 	using EIGraphComponent = es.quatavan.welvinia.melbevan.islander.EIGraphComponent;
 	using Islander = es.quatavan.welvinia.melbevan.islander.Islander;
-	using ElementAddedTask = es.quatavan.welvinia.melbevan.islander.controllers.ElementAddedTask;
-	using ElementRemovedTask = es.quatavan.welvinia.melbevan.islander.controllers.ElementRemovedTask;
-	using ElementModifiedTask = es.quatavan.welvinia.melbevan.islander.controllers.ElementModifiedTask;
 	using Named = es.quatavan.welvinia.melbevan.common.model.Named;
 
 /// <summary>

@@ -1,12 +1,9 @@
 using sys = System;
 using java.util;
-using es.quatavan.welvinia.melbevan.common.controllers;
 using es.quatavan.welvinia.melbevan.common.grapheditor;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.melbevan.common.model.util;
-using es.quatavan.welvinia.melbevan.common.util;
 using es.quatavan.welvinia.melbevan.islander.grapheditor.styler;
-using es.quatavan.welvinia.melbevan.islander.project;
 
 namespace es.quatavan.welvinia.melbevan.islander.controllers
 {

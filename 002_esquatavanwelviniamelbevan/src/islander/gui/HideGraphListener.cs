@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 86, 155 })]
 		public void actionPerformed(java.awt.@event.ActionEvent e)
 		{
-			ProjectStructureTreeListener.bht(listener).getGraphPane().hideGraph(graphComponent);
+			listener.islander.getGraphPane().hideGraph(graphComponent);
 		}
 
 	}

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
 
         private void initTableModel() {
             // Starts with zero rows; updateTableModel replaces the whole data vector afterwards.
-            tableModel = new ElementsTableModel(this, columnIdentifiers, 0);
+            tableModel = new ImportElementTableModel(this, columnIdentifiers, 0);
         }
 
         private void initGUI() {

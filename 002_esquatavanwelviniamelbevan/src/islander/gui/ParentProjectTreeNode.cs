@@ -15,9 +15,9 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
             } else if(isLeaf() || !isValidChildContent(@object)) {
                 return null;
             } else {
-                int childCount = children.size();
+                int childCount = getChildCount();
                 for(int i = 0; i < childCount; i++) {
-                    ProjectTreeNode child = (ProjectTreeNode)children.get(i);
+                    ProjectTreeNode child = (ProjectTreeNode)getChildAt(i);
                     ProjectTreeNode found = child.search(@object);
                     if(found != null) {
                         return found;
@@ -54,11 +54,11 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                             // A node found later is moved up to position i; its own children are
                             // not re-synced in this pass.
                             if (idx != i) {
-                                ProjectTreeNode child = (ProjectTreeNode)children.get(idx);
+                                ProjectTreeNode child = (ProjectTreeNode)getChildAt(idx);
                                   treeModel.removeNodeFromParent(child);
                                 treeModel.insertNodeInto(child, this, i);
                             } else {
-                                ProjectTreeNode child = (ProjectTreeNode)children.get(i);
+                                ProjectTreeNode child = (ProjectTreeNode)getChildAt(i);
                                 child.changeModel(treeModel);
                             }
                         }
@@ -84,14 +84,14 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
             if(isLeaf()) {
                 return false;
             }
-            int childCount = children.size();
+            int childCount = getChildCount();
             if(index > childCount) {
                 return false;
             }
             for(int i = index; i < childCount; i++) {
                 // Reads at index every time because each removal shifts the next child into that
                 // slot.
-                ProjectTreeNode childToRemove = (ProjectTreeNode)children.get(index);
+                ProjectTreeNode childToRemove = (ProjectTreeNode)getChildAt(index);
                 treeModel.removeNodeFromParent(childToRemove);
             }
             return true;
@@ -104,9 +104,9 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
             if (isLeaf()) {
                 return -1;
             } else {
-                int childrenSize = children.size();
+                int childrenSize = getChildCount();
                 for (int i = fromIndex; i < childrenSize; i++) {
-                    ProjectTreeNode childNode = (ProjectTreeNode)children.get(i);
+                    ProjectTreeNode childNode = (ProjectTreeNode)getChildAt(i);
                     if(childNode.hasSameModel(model)) {
                         return i;
                     }

@@ -7,7 +7,7 @@ using java.awt.@event;
 using javax.swing;
 using javax.swing.@event;
 using javax.swing.tree;
-using ikdotnet.extensions;
+using ikvm.extensions;
 using org.apache.log4j;
 using Object = java.lang.Object;
 using Exception = java.lang.Exception;
@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		, KeyListener
 		, Localable
 	{
-		private Islander islander;
+		internal Islander islander;
 		private JTree tree;
 		protected internal DoubleResourceBundle properties;
 
@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			this.islander = islander;
 			this.properties = this.getLocalization();
 			this.tree = tree;
-			this.tree.getSelectionModel().setSelectionMode(TreeSelectionModel.SINGLE_TREE_SELECTION);
+			this.tree.getSelectionModel().setSelectionMode(TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION);
 			this.tree.addMouseListener(this);
 		}
 
@@ -201,18 +201,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			try
 			{
-				return new DoubleResourceBundle(this.GetType(), locale);
+				return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this), locale);
 			}
 			catch (MissingResourceException e)
 			{
-				Logger log = Logger.getLogger(this.GetType());
+				Logger log = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 				if (log.isEnabledFor(Level.WARN))
 				{
-					log.warn("The '" + this.GetType().getName() +
+					log.warn("The '" + java.lang.Object.instancehelper_getClass(this).getName() +
 					         "' could not be localized to '" + locale + "'.");
 				}
 
-				return new DoubleResourceBundle(this.GetType());
+				return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this));
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				// The created role goes through the controller, so it appears both in the graph
 				// and in the tree.
-				controller.createRole(true);
+				controller.addNewRole();
 			}
 		}
 
@@ -565,7 +565,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				// The Type argument picks which kind of data type the controller creates; the
 				// following helpers differ only in that argument.
-				controller.createDataType(typeof(DataType), true);
+				controller.addNewDataType();
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createDataType(typeof(FunctionalType), true);
+				controller.addNewFunctionType();
 			}
 		}
 
@@ -626,7 +626,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createDataType(typeof(EnumerationType), true);
+				controller.addNewEnumerationType();
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createDataType(typeof(ExtendedType), true);
+				controller.addNewExtendedType();
 			}
 		}
 
@@ -691,7 +691,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createDataTypeParent(child, typeof(DataType), true);
+				controller.addNewParentTo(child);
 			}
 		}
 
@@ -736,7 +736,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 					// owner. Any exception is handed to the islander's handler rather than left to
 					// escape into the event thread.
 					Component parent = (Component) SwingUtilities.getRoot(result);
-					controller.addExistingDataTypeParent(parent, child);
+					controller.showAddParentDataTypeFor(parent, child);
 				}
 				catch (Exception t)
 				{
@@ -783,7 +783,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component parent = (Component) SwingUtilities.getRoot(result);
-					controller.removeDataTypeParent(parent, child);
+					controller.showRemoveParentDataTypeFrom(parent, child);
 				}
 				catch (Exception t)
 				{
@@ -824,7 +824,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				// Creating a new child needs no dialog, so no owner component and no exception
 				// handling are involved here.
-				controller.createDataTypeChild(parent, typeof(DataType), true);
+				controller.addNewChildTo(parent);
 			}
 		}
 
@@ -862,7 +862,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component c = (Component) SwingUtilities.getRoot(result);
-					controller.addExistingDataTypeChild(c, parent);
+					controller.showAddChildDataTypeFor(c, parent);
 				}
 				catch (Exception t)
 				{
@@ -905,7 +905,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component c = (Component) SwingUtilities.getRoot(result);
-					controller.removeDataTypeChild(c, parent);
+					controller.showRemoveChildDataTypeFrom(c, parent);
 				}
 				catch (Exception t)
 				{
@@ -948,7 +948,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createRoleParent(child, true);
+				controller.addNewParentTo(child);
 			}
 		}
 
@@ -990,7 +990,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component parent = (Component) SwingUtilities.getRoot(result);
-					controller.addExistingRoleParent(parent, child);
+					controller.showAddParentRoleFor(parent, child);
 				}
 				catch (Exception t)
 				{
@@ -1037,7 +1037,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component parent = (Component) SwingUtilities.getRoot(result);
-					controller.removeRoleParent(parent, child);
+					controller.showRemoveParentRoleFrom(parent, child);
 				}
 				catch (Exception t)
 				{
@@ -1080,7 +1080,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.createRoleChild(parent, true);
+				controller.addNewChildTo(parent);
 			}
 		}
 
@@ -1122,7 +1122,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component c = (Component) SwingUtilities.getRoot(result);
-					controller.addExistingRoleChild(c, parent);
+					controller.showAddChildRoleFor(c, parent);
 				}
 				catch (Exception t)
 				{
@@ -1169,7 +1169,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				try
 				{
 					Component c = (Component) SwingUtilities.getRoot(result);
-					controller.removeRoleChild(c, parent);
+					controller.showRemoveChildRoleFrom(c, parent);
 				}
 				catch (Exception t)
 				{

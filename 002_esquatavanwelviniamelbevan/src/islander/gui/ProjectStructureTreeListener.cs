@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		{
 		    // The pane is reached through the tree listener at the moment the action runs, not
 		    // when the menu was built.
-		    ProjectStructureTreeListener.bht(treeListener).getGraphPane().showGraph(graphComponent);
+		    treeListener.islander.getGraphPane().showGraph(graphComponent);
 		}
 	}
 

@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
     public class ProjectStructureTreeModel : DefaultTreeModel
     {
         private Islander islander;
-        private es.quatavan.welvinia.melbevan.islander.gui.IslanderProject islanderProject;
+        private es.quatavan.welvinia.melbevan.islander.IslanderProject islanderProject;
 
         public virtual void updated(object element)
         {
@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             }
         }
 
-        public virtual void setIslanderProject(es.quatavan.welvinia.melbevan.islander.gui.IslanderProject islanderProject)
+        public virtual void setIslanderProject(es.quatavan.welvinia.melbevan.islander.IslanderProject islanderProject)
         {
             this.islanderProject = islanderProject;
             // Setting the project always rebuilds the whole tree, including to an empty tree when
@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             update();
         }
 
-        public ProjectStructureTreeModel(es.quatavan.welvinia.melbevan.islander.gui.Islander islander) : base(null)
+        public ProjectStructureTreeModel(es.quatavan.welvinia.melbevan.islander.Islander islander) : base(null)
         {
             this.islander = islander;
             islanderProject = null;
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             projectTreeNode.changeModel(this);
         }
 
-        public virtual es.quatavan.welvinia.melbevan.islander.gui.IslanderProject getIslanderProject()
+        public virtual es.quatavan.welvinia.melbevan.islander.IslanderProject getIslanderProject()
         {
             return islanderProject;
         }

@@ -9,13 +9,13 @@ namespace es.quatavan.welvinia.melbevan.islander.inspectpane
     /// Inspector pane that edits the text description of a describable element.
     /// </summary>
     [Serializable()]
-	public class InspectDescriptionPane : es.quatavan.welvinia.melbevan.islander.inspectpane.AbstractInspectPane
+	public class InspectDescriptionPane : es.quatavan.welvinia.melbevan.islander.AbstractInspectPane
 	{
 		protected internal JTextArea descriptionTextArea;
 
 		protected internal es.quatavan.welvinia.melbevan.common.model.Describable describable;
 
-        public InspectDescriptionPane(es.quatavan.welvinia.melbevan.islander.gui.Islander islander, InspectPane inspectPane) : base(islander, 
+        public InspectDescriptionPane(es.quatavan.welvinia.melbevan.islander.Islander islander, InspectPane inspectPane) : base(islander, 
 			inspectPane)
         {
             describable = null;

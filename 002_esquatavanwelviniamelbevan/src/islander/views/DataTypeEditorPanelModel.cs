@@ -10,7 +10,6 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 	using TextTypeFormatter = es.quatavan.welvinia.melbevan.common.formatters.TextTypeFormatter;
 	using Localable = es.quatavan.welvinia.renvilor.i18n.Localable;
 	using PropertiedButtonedTablePanelModel = es.quatavan.welvinia.renvilor.gui.PropertiedButtonedTablePanelModel;
-	using FormatterTableCellEditor = es.quatavan.welvinia.renvilor.gui.FormatterTableCellEditor;
 	using TableCellEditor = javax.swing.table.TableCellEditor;
 
 	/// <summary>

@@ -8,7 +8,6 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 	using DataTypeInstance = es.quatavan.welvinia.melbevan.common.model.DataTypeInstance;
 	using Localable = es.quatavan.welvinia.renvilor.i18n.Localable;
 	using PropertiedButtonedTablePanelModel = es.quatavan.welvinia.renvilor.gui.PropertiedButtonedTablePanelModel;
-	using FormatterTableCellEditor = es.quatavan.welvinia.renvilor.gui.FormatterTableCellEditor;
 	using TableCellEditor = javax.swing.table.TableCellEditor;
 
 	/// <summary>

@@ -18,8 +18,6 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 	using FormatException = es.quatavan.welvinia.melbevan.islander.FormatException;
 	using TypePatternToStringFormatter = es.quatavan.welvinia.melbevan.islander.formatters.TypePatternToStringFormatter;
 
-	using IllocutionPatternEditorPanel = es.quatavan.welvinia.melbevan.islander.views.IllocutionPatternEditorPanel;
-	using IllocutionSchemeComboBox = es.quatavan.welvinia.melbevan.islander.views.IllocutionSchemeComboBox;
 	
 	using StreamingContext = System.Runtime.Serialization.StreamingContext;
 	using SerializationInfo = System.Runtime.Serialization.SerializationInfo;

@@ -1,7 +1,6 @@
 using System;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.melbevan.islander.controllers;
-using es.quatavan.welvinia.renvilor.editor.model;
 using es.quatavan.welvinia.renvilor.gui;
 using es.quatavan.welvinia.renvilor.properties;
 using javax.swing;

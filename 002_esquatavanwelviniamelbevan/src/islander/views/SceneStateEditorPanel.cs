@@ -1,4 +1,3 @@
-using es.quatavan.welvinia.renvilor.editor.model;
 using es.quatavan.welvinia.renvilor.gui;
 using es.quatavan.welvinia.renvilor.properties;
 using java.awt;

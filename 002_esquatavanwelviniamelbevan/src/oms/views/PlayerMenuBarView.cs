@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.oms.views
 		}
 
 		// Property updating
-		public override void updateProperties()
+		protected internal override void updateProperties()
 		{
 			// Walks every top-level menu so a locale change relabels the whole bar.
 			for (int i = 0; i < menuBar.getMenuCount(); i++)

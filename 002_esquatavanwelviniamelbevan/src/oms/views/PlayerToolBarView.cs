@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.oms.views
 		}
 
 		// Property updating
-		public override void updateProperties()
+		protected internal override void updateProperties()
 		{
 			// play
 			playButton.setIcon(getImageIcon("PLAY_ICON"));

@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 				while (actionIterator.hasNext())
 				{
 					TaskActionGenerator taskActionGenerator = (TaskActionGenerator)actionIterator.next();
-					es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction modelledTaskAction = taskActionGenerator.getModelledAction();
+					es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction modelledTaskAction = taskActionGenerator.getModelledAction();
 					if (modelledTaskAction != null)
 					{
 						actions.add(modelledTaskAction);
@@ -216,9 +216,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 			while (actionIterator.hasNext())
 			{
 				TaskActionGenerator taskActionGenerator = (TaskActionGenerator)actionIterator.next();
-				if (taskActionGenerator.getAction() is LaunchTaskAction)
+				if (taskActionGenerator.getAction() is es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)
 				{
-					LaunchTaskAction launchTaskAction = (LaunchTaskAction)taskActionGenerator.getAction();
+					es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction launchTaskAction = (es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)taskActionGenerator.getAction();
 					TaskGenerator generator = launchTaskAction.getGenerator();
 					hashSet.add(generator);
 					Iterator subTaskIterator = this.getSubTasks(generator).iterator();

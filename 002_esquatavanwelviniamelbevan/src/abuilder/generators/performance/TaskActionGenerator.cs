@@ -1,5 +1,4 @@
 using System;
-using es.quatavan.welvinia.melbevan.abuilder.generators.performance.generators;
 using es.quatavan.welvinia.melbevan.common.model;
 using ikvm.@internal;
 using java.lang;
@@ -69,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			234, 69, 109, 150, 234, 70, 141, 130, 109, 233, 
 			70
 		})]
-		public virtual es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction getModelledAction()
+		public virtual es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction getModelledAction()
 		{
 			if (action is GoScenesAction)
 			{
@@ -96,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (action is ShutDownTaskAction)
 			{
-				return new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ShutDownTaskAction(this);
+				return new es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ShutDownTaskAction(this);
 			}
 			return null;
 		}

@@ -1,6 +1,5 @@
 using System;
 
-using es.quatavan.welvinia.melbevan.abuilder.layers.performance.content;
 
 using es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor;
 using es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events;

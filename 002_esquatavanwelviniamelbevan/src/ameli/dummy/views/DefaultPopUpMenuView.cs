@@ -1,7 +1,6 @@
 namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 {
 
-using RENVILORProps = es.quatavan.welvinia.renvilor.properties.RENVILORProperties;
 using MELBEVANView = es.quatavan.welvinia.melbevan.common.gui.View;
 using DummyAgentController = es.quatavan.welvinia.melbevan.ameli.dummy.controllers.DummyAgentController;
 

@@ -2,11 +2,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 {
 
 
-using MELBEVANController = es.quatavan.welvinia.melbevan.common.gui.Controller;
 using MELBEVANView = es.quatavan.welvinia.melbevan.common.gui.View;
 using DummyAgentController = es.quatavan.welvinia.melbevan.ameli.dummy.controllers.DummyAgentController;
 
-using SwingController = es.quatavan.welvinia.tabot.util.gui.swing.SwingController;
 
 using LinkedList = java.util.LinkedList;
 using ListIterator = java.util.ListIterator;

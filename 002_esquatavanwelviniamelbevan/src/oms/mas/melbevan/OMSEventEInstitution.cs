@@ -7,6 +7,7 @@ using IKVM.Attributes;
 using IKVM.Runtime;
 using java.lang;
 using java.util;
+using MonitorManager = es.quatavan.welvinia.melbevan.ameli.onevents.MonitorManager;
 namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 {
     /// <summary>

@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass((object)this));
 			// The settings pane gets no preferences and no change listener; undo history is shared
 			// with the agent builder.
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane _3_sceneGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane((global::es.quatavan.welvinia.renvilor.app.UserPreferences)null);
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane _3_sceneGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SceneGeneratorPane((es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences)null);
 			_3_sceneGeneratorPane.setChangeListener((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPaneChangeListener)null);
 			_3_sceneGeneratorPane.setUndoManager(agentBuilder.getUndoManager());
 			// build runs after the undo manager is set and before hiding the class/package fields,

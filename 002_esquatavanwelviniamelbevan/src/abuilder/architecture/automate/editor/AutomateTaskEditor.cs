@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 				base()
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass((object)this));
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane((global::es.quatavan.welvinia.renvilor.app.UserPreferences)null);
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane((es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences)null);
 			_3_taskGeneratorPane.setConstraintsVisible((bool)true);
 			_3_taskGeneratorPane.setChangeListener((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPaneChangeListener)null);
 			_3_taskGeneratorPane.setUndoManager(agentBuilder.getUndoManager());

@@ -6,6 +6,7 @@ using es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo;
 using es.quatavan.welvinia.melbevan.abuilder.wizard;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.renvilor.app;
+using UserPreferences = es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences;
 using es.quatavan.welvinia.renvilor.wizard;
 using java.awt;
 namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.wizard

@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 
 		public const string LAST_LICENSE_DIR = "aBuilder.performance.extension.last.license.dir";
 
-		protected internal es.quatavan.welvinia.melbevan.abuilder.architecture.performance.model.PerformanceAgentType model;
+		protected internal es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceAgentType model;
 
 		/// <summary>
 		///          Stop edit the name of the agent extension.
@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			}
 		}
 
-		public PerformanceProjectGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.architecture.performance.model.PerformanceAgentType agentType) : 
+		public PerformanceProjectGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceAgentType agentType) : 
 				base(agentBuilder, (object)agentType)
 		{
 		}
@@ -460,7 +460,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 		{
 			// The typed field is set before the base call so this editor already sees the new
 			// model if the base class reacts to it.
-			this.model = (es.quatavan.welvinia.melbevan.abuilder.architecture.performance.model.PerformanceAgentType)model;
+			this.model = (es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceAgentType)model;
 			base.setModel(model);
 			global::javax.swing.JTextField nameTextField = (global::javax.swing.JTextField)getComponent(NAME_TEXT_FIELD);
 			global::javax.swing.JTextField constantPackageTextField = (global::javax.swing.JTextField)getComponent(PACKAGE_TEXT_FIELD);

@@ -8,13 +8,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
     /// </summary>
     public class ClassGeneratorPane : global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPane, global::java.awt.@event.ActionListener, global::java.util.EventListener, global::java.awt.@event.FocusListener
     {
-        public ClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator generator, global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
+        public ClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator generator, es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
         : base(userPreferences)
         {
             this.generator = generator;
         }
 
-        public ClassGeneratorPane(global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
+        public ClassGeneratorPane(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
         : base(userPreferences)
         {
             this.generator = null;
@@ -355,5 +355,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         protected internal global::javax.swing.JLabel classNameLabel;
 
         protected internal global::javax.swing.JTextField className;
-    }
+
+		[IKVM.Attributes.HideFromJava]
+		protected ClassGeneratorPane(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+	}
 }

@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 	{
 		protected internal ConstantClassGenerator generator;
 		
-		public ConstantClassGeneratorPane(es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences) : base(userPreferences)
+		public ConstantClassGeneratorPane(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences) : base(userPreferences)
 		{
 			// Labels not found in this pane's own bundle are looked up in the ClassGeneratorPane
 			// bundle, set as the grandparent.
@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.generator = null;
 		}
 		
-		public ConstantClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConstantClassGenerator generator, es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences) : base(generator, userPreferences)
+		public ConstantClassGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConstantClassGenerator generator, es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences) : base(generator, userPreferences)
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle value = this.paneProperties;
 			value.setGrandParent(new global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane>.Value));

@@ -74,16 +74,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		protected internal virtual TaskAction getSelectedTaskAction()
 		{
 			object selectedItem = this.taskActions.getSelectedItem();
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction goScenesAction;
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction goScenesAction;
 			if (global::java.lang.String.instancehelper_equals(this.properties.getValue("GO_ACCESS_SCENES_ACTION"), selectedItem))
 			{
-				goScenesAction = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction();
+				goScenesAction = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction();
 				goScenesAction.setAccessScenes(true);
 				return goScenesAction;
 			}
 			if (global::java.lang.String.instancehelper_equals(this.properties.getValue("GO_SCENES_ACTION"), selectedItem))
 			{
-				goScenesAction = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction();
+				goScenesAction = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction();
 				goScenesAction.setAccessScenes(false);
 				return goScenesAction;
 			}

@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		protected internal javax.swing.JCheckBox monitor;
 		protected internal es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel propertiesTable;
 
-		public EIAgentGeneratorPane(es.quatavan.welvinia.renvilor.app.UserPreferences
+		public EIAgentGeneratorPane(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences
 		                            userPreferences) : base(userPreferences)
 		{
 			// Lets resource lookups fall back to the ClassGeneratorPane bundle.
@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		}
 
 		public EIAgentGeneratorPane(EIAgentGenerator generator,
-		                            es.quatavan.welvinia.renvilor.app.UserPreferences
+		                            es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences
 		                            userPreferences) : base(generator, userPreferences)
 		{
 			this.paneProperties.setGrandParent(new DoubleResourceBundle(typeof(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane)));

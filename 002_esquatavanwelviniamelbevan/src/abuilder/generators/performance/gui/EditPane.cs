@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences;
 using es.quatavan.welvinia.renvilor.app;
+using UserPreferences = es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences;
 using es.quatavan.welvinia.renvilor.properties;
 using ikvm.extensions;
 using java.util;

@@ -3,7 +3,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
     using System;
     using ChangeSceneNameUndoableEdit       = es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeSceneNameUndoableEdit;
     using ChangeSceneAgentRoleUndoableEdit  = es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeSceneAgentRoleUndoableEdit;
-    using UserPreferences                   = es.quatavan.welvinia.renvilor.app.UserPreferences;
+    using UserPreferences                   = es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences;
     using DoubleResourceBundle              = es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle; 
 
     using ButtonedTablePanel                = es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel;

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         private EditionPane editionPane;
         private LogPane logPane;
         private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferencesPane userPreferencesPane;
-        private es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences;
+        private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences;
         private es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.PaneBehaviour paneBehaviour;
         private SimpleAgentBuilderGUI.GUIActionListener guiActionListener;
         private SimpleAgentBuilderGUI.RecentFilesMenuListener recentFilesMenuListener;
@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             }
         }
         
-        internal static es.quatavan.welvinia.renvilor.app.UserPreferences accessUserPreferences(SimpleAgentBuilderGUI simpleAgentBuilderGUI)
+        internal static es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences accessUserPreferences(SimpleAgentBuilderGUI simpleAgentBuilderGUI)
         {
             return simpleAgentBuilderGUI.userPreferences;
         }
@@ -494,7 +494,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         {
             imageResource = es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.getInstance();
             properties = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(ikvm.runtime.Util.getClassFromObject(this));
-            userPreferences = new es.quatavan.welvinia.renvilor.app.UserPreferences();
+            userPreferences = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences();
             paneBehaviour = (es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.PaneBehaviour) userPreferences.getPreferenceByClassName("PaneBehaviour");
             projectTreeModel = new ProjectTreeModel((ProjectGenerator) null);
             guiActionListener = new GUIActionListener(this);

@@ -526,5 +526,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				((JComponent)this.constraintsScroll).setVisible(visible);
 			}
 		}
+
+		[IKVM.Attributes.HideFromJava]
+		protected TaskActionGeneratorPane(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
 	}
 }

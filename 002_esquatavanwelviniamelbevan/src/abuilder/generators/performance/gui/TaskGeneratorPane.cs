@@ -472,9 +472,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				case 2:
 				{
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction action = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)actionPanels.get(row)).generator.getAction();
-					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction)
+					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction)
 					{
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction goScenesAction = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction)action;
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction goScenesAction = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction)action;
 						// The TreeSet sorts the scene names and drops duplicates, so two way
 						// patterns that name the same scene show it once, e.g. "[a, b]".
 						global::java.util.TreeSet treeSet = new global::java.util.TreeSet();
@@ -505,9 +505,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						}
 						return pane.paneProperties.getValue("LAUNCH_SCENE_ACTION");
 					}
-					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)
+					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)
 					{
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator2 = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)action).getGenerator();
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator2 = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)action).getGenerator();
 						if (generator2 != null)
 						{
 							return new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("LAUNCH_TASK_ACTION")).append(generator2.getClassName()).toString();
@@ -569,7 +569,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		[LineNumberTable(new byte[] { 160, 76, 105, 186, 103, 103, 103, 103, 103, 103, 103, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TaskGeneratorPane(global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
+		public TaskGeneratorPane(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
 			: base(userPreferences)
 		{
 			// The class-level resource bundle is set as the grandparent, so lookups can fall back
@@ -644,7 +644,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchScenePerfActionPane(generator);
 			}
-			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskAction)
+			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.LaunchTaskActionPane(generator);
 			}
@@ -652,7 +652,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoTransitionActionPane(generator);
 			}
-			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesAction)
+			else if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction)
 			{
 				taskActionGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.GoScenesActionPane(generator);
 			}
@@ -704,7 +704,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		[LineNumberTable(new byte[] { 160, 102, 106, 186, 103, 103, 103, 103, 103, 103, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator, global::es.quatavan.welvinia.renvilor.app.UserPreferences userPreferences)
+		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator, es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
 			: base((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)generator, userPreferences)
 		{
 			paneProperties.setGrandParent(new global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane>.Value));

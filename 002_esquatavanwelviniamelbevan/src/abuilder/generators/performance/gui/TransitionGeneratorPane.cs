@@ -1,6 +1,6 @@
 using System;
 using ClassGenerator = es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator;
-using UserPreferences = es.quatavan.welvinia.renvilor.app.UserPreferences;
+using UserPreferences = es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences;
 using ChangeTransitionNameUndoableEdit = es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeTransitionNameUndoableEdit;
 using PerformativeStructure = es.quatavan.welvinia.melbevan.common.model.PerformativeStructure;
 using ElectronicInstitution = es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution;

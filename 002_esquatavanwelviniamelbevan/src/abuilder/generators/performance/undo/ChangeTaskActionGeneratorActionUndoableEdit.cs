@@ -1,7 +1,7 @@
 using System;
 namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 {
-	using TaskAction = es.quatavan.welvinia.melbevan.em.performance.TaskAction;
+	using TaskAction = es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskAction;
 	using TaskActionGenerator = es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator;
 	using EditingException = es.quatavan.welvinia.melbevan.abuilder.undo.EditingException;
 	

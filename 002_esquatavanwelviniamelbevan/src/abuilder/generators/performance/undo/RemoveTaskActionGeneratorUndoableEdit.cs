@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using ObjectHasBeenRemovedException = es.quatavan.welvinia.melbevan.em.ObjectHasBeenRemovedException;
 using TaskActionGenerator = es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator;
 using TaskGenerator = es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator;
 using EditingException = es.quatavan.welvinia.melbevan.abuilder.undo.EditingException;

@@ -11,6 +11,5 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.pref
 	{
 	    Element toElement();
 		void setPreference(Element e);
-		String toString();
 	}
 }

@@ -21,5 +21,9 @@ namespace es.quatavan.welvinia.renvilor.app
 		protected internal AbstractModelUndoableEdit() : base()
 		{
 		}
+
+		protected AbstractModelUndoableEdit(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
 	}
 }

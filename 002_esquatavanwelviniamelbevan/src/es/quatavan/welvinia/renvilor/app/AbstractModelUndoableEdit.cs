@@ -26,6 +26,10 @@ namespace es.quatavan.welvinia.renvilor.app
 		{
 		}
 
+		protected AbstractModelUndoableEdit(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+
 		public virtual object getModel()
 		{
 			return model;

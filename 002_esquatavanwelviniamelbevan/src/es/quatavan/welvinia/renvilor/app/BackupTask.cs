@@ -182,7 +182,8 @@ namespace es.quatavan.welvinia.renvilor.app
 		
 		
 		/// <summary>
-		/// Returns element 0 after sorting by last modified time; null when there are no backups.
+		/// Returns the newest backup (the last after sorting by last modified time); null when
+		/// there are no backups.
 		/// </summary>
 		public virtual java.io.File getLastBackupOf(java.io.File file)
 		{
@@ -193,7 +194,7 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				//Sort the backups by the last modify time
 				java.util.Arrays.sort(backups, new FileLastModifiedComparator());
-				return backups[0];
+				return backups[length - 1];
 			}
 			else if (length == 1)
 			{

@@ -27,13 +27,16 @@ namespace es.quatavan.welvinia.renvilor.generator
 		[LineNumberTable(new byte[] {159})]
 		protected internal virtual object buildRuntimeInstance()
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			return new org.apache.velocity.runtime.RuntimeInstance();
 		}
 
 		[LineNumberTable(new byte[] {195})]
 		protected internal virtual object buildContext()
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.velocity.VelocityContext");
+			org.apache.velocity.VelocityContext velocityContext = new org.apache.velocity.VelocityContext();
+			velocityContext.put(UTIL, new VelocityGeneratorUtil());
+			velocityContext.put(GENERATOR, this);
+			return velocityContext;
 		}
 
 		[LineNumberTable(new byte[]
@@ -42,7 +45,23 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public virtual bool generateTemplate(string templateName, File file)
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			try
+			{
+				java.io.Writer writer = new java.io.OutputStreamWriter(new java.io.FileOutputStream(file), "UTF-8");
+				try
+				{
+					return generateTemplate(templateName, writer);
+				}
+				finally
+				{
+					writer.close();
+				}
+			}
+			catch (java.io.IOException e)
+			{
+				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not write the template '" + templateName + "' to '" + file + "'", e);
+				return false;
+			}
 		}
 
 		[LineNumberTable(new byte[]
@@ -51,7 +70,37 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public virtual bool generateTemplate(string templateName, Writer writer)
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			// The template is a resource of the class path, named as the bundles name it.
+			try
+			{
+				java.net.URL url = java.lang.Object.instancehelper_getClass((object)this).getClassLoader().getResource(templateName);
+				if (url == null)
+				{
+					Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("The template '" + templateName + "' does not exist");
+					return false;
+				}
+				java.io.BufferedReader reader = new java.io.BufferedReader(new java.io.InputStreamReader(url.openStream(), "UTF-8"));
+				java.lang.StringBuilder template = new java.lang.StringBuilder();
+				try
+				{
+					for (string line = reader.readLine(); line != null; line = reader.readLine())
+					{
+						template.append(line).append('\n');
+					}
+				}
+				finally
+				{
+					reader.close();
+				}
+				writer.write(TemplateMerger.merge(template.toString(), (org.apache.velocity.context.Context)context));
+				writer.flush();
+				return true;
+			}
+			catch (Exception t)
+			{
+				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not merge the template '" + templateName + "'", t);
+				return false;
+			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -65,7 +114,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			runtimeInstance = buildRuntimeInstance();
 			try
 			{
-				throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+				((org.apache.velocity.runtime.RuntimeInstance)runtimeInstance).init();
 			}
 			catch (Exception t)
 			{
@@ -81,7 +130,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		[LineNumberTable(213)]
 		public virtual bool generate(object logChute)
 		{
-			throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.renvilor.generator.WrappedLogChute");
+			return generate();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -109,7 +158,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			catch (Exception)
 			{
-				throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+				return "";
 			}
 		}
 
@@ -119,7 +168,15 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public virtual string generateStringTemplate(string template)
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			try
+			{
+				return TemplateMerger.merge(template, (org.apache.velocity.context.Context)context);
+			}
+			catch (Exception t)
+			{
+				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not merge the template '" + template + "'", t);
+				return template;
+			}
 		}
 	}
 }

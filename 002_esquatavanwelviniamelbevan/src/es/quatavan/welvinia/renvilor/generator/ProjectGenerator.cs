@@ -47,8 +47,10 @@ namespace es.quatavan.welvinia.renvilor.generator
 			// The listener on the old project is removed before the project is replaced, so a
 			// stale project cannot trigger derivation on this generator.
 			this.removePropertyChangesListener();
-			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
+			((global::org.apache.velocity.context.Context) context).put(ProjectGenerator.PROJECT, project);
+			this.generateDefaultProjectInformation();
+			this.addPropertyChangesListener();
+			this.actualizeProjectInformationInWizardEditors();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -203,8 +205,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		[global::IKVM.Attributes.LineNumberTable(278)]
 		public virtual global::es.quatavan.welvinia.renvilor.generator.ProjectInformation getProject()
 		{
-			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
+			return (global::es.quatavan.welvinia.renvilor.generator.ProjectInformation) ((global::org.apache.velocity.context.Context) context).get(ProjectGenerator.PROJECT);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -394,7 +395,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 			global::es.quatavan.welvinia.renvilor.generator.ProjectLibrariesEditor librariesEditor = new global::es.quatavan.welvinia.renvilor.generator.ProjectLibrariesEditor(getProject());
 			global::es.quatavan.welvinia.renvilor.wizard.DefaultWizardStep librariesStep = new global::es.quatavan.welvinia.renvilor.wizard.DefaultWizardStep(filesHeaderStep, l10n.getValue("PROJECT_LIBRARIES_STEP_TITLE"), librariesEditor);
 			filesHeaderStep.setNextStep(librariesStep);
-			throw new global::java.lang.NoClassDefFoundError("es.quatavan.welvinia.renvilor.generator.VelocityGeneratorWizardStep");
+			// The last step merges the templates when it is reached and shows how it went.
+			global::es.quatavan.welvinia.renvilor.generator.VelocityGeneratorWizardStep generationStep = new global::es.quatavan.welvinia.renvilor.generator.VelocityGeneratorWizardStep(librariesStep, l10n.getValue("PROJECT_GENERATION_STEP_TITLE"), this);
+			librariesStep.setNextStep(generationStep);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -598,8 +601,8 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 			}
 			string value2 = l10n.getValue(keyPrefix + ProjectGenerator._TEMPLATE);
-			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
+			((global::org.apache.velocity.context.Context) context).put(ProjectGenerator.FILE, file);
+			return this.generateTemplate(value2, file);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -819,29 +822,72 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			global::org.apache.velocity.context.Context _ = (global::org.apache.velocity.context.Context) context;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.context.Context");
+			global::org.apache.velocity.context.Context velocityContext = (global::org.apache.velocity.context.Context) context;
+			velocityContext.put(ProjectGenerator.PACKAGE_NAME, @string);
+			velocityContext.put(ProjectGenerator.PACKAGE_DESCRIPTION, project.getString("description", ""));
+			int num = this.mergeTemplate(file3, l10n, "PACKAGE_HTML") ? 1 : 0;
+			num = ((!this.mergeTemplate(file3, l10n, "MAIN_JAVA") || num == 0) ? 0 : 1);
+			return num != 0;
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(956)]
 		protected internal virtual global::java.io.File mkdir(global::java.io.File parent, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n, string key)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			global::java.io.File directory = new global::java.io.File(parent, l10n.getValue(key));
+			if (!directory.isDirectory() && !directory.mkdirs())
+			{
+				return null;
+			}
+			return directory;
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(1000)]
 		public virtual global::java.io.File cp(global::java.io.File parent, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n, string keyPrefix)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			// Copies the resource named by the _RESOURCE key into the file named by the _NAME key.
+			global::java.net.URL resource = l10n.getResource(keyPrefix + ProjectGenerator._RESOURCE);
+			if (resource == null)
+			{
+				return null;
+			}
+			global::java.io.File file = new global::java.io.File(parent, l10n.getValue(keyPrefix + ProjectGenerator._NAME));
+			try
+			{
+				global::java.io.InputStream input = resource.openStream();
+				global::java.io.OutputStream output = new global::java.io.FileOutputStream(file);
+				byte[] buffer = new byte[4096];
+				for (int read = input.read(buffer); read > 0; read = input.read(buffer))
+				{
+					output.write(buffer, 0, read);
+				}
+				input.close();
+				output.close();
+			}
+			catch (global::java.io.IOException)
+			{
+				return null;
+			}
+			return file;
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(1362)]
 		protected internal virtual global::java.io.File mkdirPackage(global::java.io.File parent, string packageName, global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n)
 		{
-			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			// One directory per name of the package, e.g. "a.b" gives parent/a/b.
+			global::java.io.File directory = parent;
+			string[] names = global::java.lang.String.instancehelper_split(packageName, "\\" + ProjectGenerator.PACKAGE_DELIMITER);
+			foreach (string name in names)
+			{
+				if (name.Length > 0)
+				{
+					directory = new global::java.io.File(directory, name);
+				}
+			}
+			if (!directory.isDirectory() && !directory.mkdirs())
+			{
+				return null;
+			}
+			return directory;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -865,7 +911,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		protected internal override object buildRuntimeInstance()
 		{
 			object obj = base.buildRuntimeInstance();
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			return obj;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -965,8 +1011,18 @@ namespace es.quatavan.welvinia.renvilor.generator
 		public override bool generate()
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localization = this.getLocalization();
-			global::org.apache.velocity.runtime.RuntimeInstance _ = (global::org.apache.velocity.runtime.RuntimeInstance) runtimeInstance;
-			throw new global::java.lang.NoClassDefFoundError("org.apache.velocity.runtime.RuntimeInstance");
+			// The project tree is made in the project directory: bin, doc, etc and src.
+			global::es.quatavan.welvinia.renvilor.generator.ProjectInformation project = getProject();
+			global::java.io.File mainDir = project.getFile("directory");
+			if (mainDir == null || (!mainDir.isDirectory() && !mainDir.mkdirs()))
+			{
+				return false;
+			}
+			int num = this.generateBin(mainDir, localization) ? 1 : 0;
+			num = ((!this.generateDoc(mainDir, localization) || num == 0) ? 0 : 1);
+			num = ((!this.generateEtc(mainDir, localization) || num == 0) ? 0 : 1);
+			num = ((!this.generateSrc(mainDir, localization) || num == 0) ? 0 : 1);
+			return num != 0;
 		}
 
 		public const string PROJECT = "project";

@@ -39,6 +39,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		protected internal java.util.List listeners;
 
+		protected ButtonedTablePanel(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+
 		public ButtonedTablePanel(ButtonedTablePanelModel model) : this()
 		{
 			this.setModel(model);

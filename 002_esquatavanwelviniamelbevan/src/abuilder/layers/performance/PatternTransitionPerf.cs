@@ -1,0 +1,89 @@
+using es.quatavan.welvinia.melbevan.ameli.content;
+
+namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
+{
+	/// <summary>
+	/// Goes to the scenes open to the agent that match patterns: it asks for the accessible
+	/// scenes and moves to those whose scene name (and role, when the pattern has one) match.
+	/// Without patterns every accessible scene is taken.
+	/// </summary>
+	public class PatternTransitionPerf : TransitionPerf
+	{
+		protected internal WayAttribute[] patterns;
+
+		public PatternTransitionPerf()
+		{
+		}
+
+		public PatternTransitionPerf(string sceneName) : this(new string[] { sceneName })
+		{
+		}
+
+		public PatternTransitionPerf(string[] sceneNames)
+		{
+			if (sceneNames != null)
+			{
+				patterns = new WayAttribute[sceneNames.Length];
+				for (int i = 0; i < sceneNames.Length; i++)
+				{
+					patterns[i] = new WayAttribute();
+					patterns[i].setSceneName(sceneNames[i]);
+				}
+			}
+		}
+
+		public PatternTransitionPerf(WayAttribute[] patterns)
+		{
+			this.patterns = patterns;
+		}
+
+		public override void launched()
+		{
+			accessScenes();
+		}
+
+		public override void currentAccessScenes(WayAttribute[] ways)
+		{
+			java.util.ArrayList chosen = new java.util.ArrayList();
+			if (ways != null)
+			{
+				for (int i = 0; i < ways.Length; i++)
+				{
+					if (ways[i] != null && matches(ways[i]))
+					{
+						chosen.add(ways[i]);
+					}
+				}
+			}
+			WayAttribute[] selected = new WayAttribute[chosen.size()];
+			for (int i = 0; i < selected.Length; i++)
+			{
+				selected[i] = (WayAttribute)chosen.get(i);
+			}
+			goScenes(selected);
+		}
+
+		protected internal virtual bool matches(WayAttribute way)
+		{
+			if (patterns == null || patterns.Length == 0)
+			{
+				return true;
+			}
+			for (int i = 0; i < patterns.Length; i++)
+			{
+				WayAttribute pattern = patterns[i];
+				if (pattern == null)
+				{
+					continue;
+				}
+				bool scene = pattern.getSceneName() == null || pattern.getSceneName().Equals(way.getSceneName());
+				bool role = pattern.getRole() == null || pattern.getRole().Equals(way.getRole());
+				if (scene && role)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}

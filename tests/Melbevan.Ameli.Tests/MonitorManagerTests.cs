@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Threading;
+using es.quatavan.welvinia.melbevan.ameli.content;
+using es.quatavan.welvinia.melbevan.ameli.kernel;
+using es.quatavan.welvinia.melbevan.ameli.kernel.events;
+using es.quatavan.welvinia.melbevan.ameli.monitors;
+using es.quatavan.welvinia.melbevan.ameli.monitors.events;
+using es.quatavan.welvinia.melbevan.ameli.onevents;
+using Xunit;
+
+namespace Melbevan.Ameli.Tests
+{
+    public class MonitorManagerTests
+    {
+        // Delivers each published event at once to the subscribers of a class it is an instance of.
+        sealed class Publisher : EInstitutionEventService
+        {
+            readonly List<KeyValuePair<java.lang.Class, EInstitutionEventSubscriber>> subscriptions = new List<KeyValuePair<java.lang.Class, EInstitutionEventSubscriber>>();
+            public void publish(EInstitutionEvent e) { foreach (var s in subscriptions.ToArray()) if (s.Key.isInstance(e)) s.Value.inform(e); }
+            public bool subscribe(java.lang.Class c, EInstitutionEventSubscriber s) { subscriptions.Add(new KeyValuePair<java.lang.Class, EInstitutionEventSubscriber>(c, s)); return true; }
+            public bool subscribe(java.lang.Class c, EInstitutionEventFilter f, EInstitutionEventSubscriber s) => subscribe(c, s);
+            public bool unsubscribe(java.lang.Class c, EInstitutionEventFilter f, EInstitutionEventSubscriber s) => unsubscribe(c, s);
+            public bool unsubscribe(java.lang.Class c, EInstitutionEventSubscriber s) => subscriptions.RemoveAll(p => p.Value == s && p.Key.equals(c)) > 0;
+            public bool unsubscribe(EInstitutionEventSubscriber s) => subscriptions.RemoveAll(p => p.Value == s) > 0;
+        }
+
+        sealed class Listener : MonitorEventListener
+        {
+            public readonly List<MonitorEvent> Received = new List<MonitorEvent>();
+            public void received(MonitorEvent me) { lock (Received) { Received.Add(me); Monitor.PulseAll(Received); } }
+        }
+
+        [Fact]
+        public void ChangedAgentPropertyReachesTheInstitutionMonitor()
+        {
+            var publisher = new Publisher();
+            var listener = new Listener();
+            var manager = new es.quatavan.welvinia.melbevan.ameli.onevents.MonitorManager(publisher);
+            manager.add(new DefaultEInstitutionMonitor("fishing", listener, "platform", "federation"));
+            manager.startInformer();
+            manager.activeMonitorManager();
+            try
+            {
+                publisher.publish(new DefaultChangedAgentPropertyEvent(new AgentAttribute("bob", "FisherMan"), "money", new java.lang.Integer(5), 7L));
+                lock (listener.Received)
+                {
+                    while (listener.Received.Count == 0 && Monitor.Wait(listener.Received, 5000)) { }
+                }
+                var changed = Assert.IsType<ChangedAgentPropertyValueEvent>(Assert.Single(listener.Received));
+                Assert.Equal("bob", changed.getAgent());
+                Assert.Equal("FisherMan", changed.getRole());
+                Assert.Equal("money", changed.getPropertyName());
+                Assert.Equal("fishing", changed.getEInstitution());
+                Assert.Equal(7L, changed.getTimeStamp());
+            }
+            finally
+            {
+                manager.shutDown();
+            }
+        }
+    }
+}
