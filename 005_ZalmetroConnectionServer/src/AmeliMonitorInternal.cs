@@ -65,7 +65,7 @@ namespace Zalmetro.ConnectionServer
         public void received(monitors.MonitorEvent me)
         {
             // Add ameli event to our message queue
-            _messageQueue.Enqueue(me);
+            lock (_messageQueue) _messageQueue.Enqueue(me);
             // Signal the event λ
             _waitEvent.Set();
         }
@@ -87,8 +87,9 @@ namespace Zalmetro.ConnectionServer
                 // Process all elements in queue (they can be added while looping)
                 while (_messageQueue.Count > 0)
                 {
-                    // Queue is shared with the receiving thread without a lock.
-                    var message = _messageQueue.Dequeue();
+                    // Queue is shared with the receiving thread, under a lock.
+                    monitors.MonitorEvent message;
+                    lock (_messageQueue) message = _messageQueue.Dequeue();
                     ProcessMessage(message);
                 }
 
@@ -199,7 +200,8 @@ namespace Zalmetro.ConnectionServer
                 // Process all elements in queue (they can be added while looping)
                 while (_messageQueue.Count > 0)
                 {
-                    var message = _messageQueue.Dequeue();
+                    string message;
+                    lock (_messageQueue) message = _messageQueue.Dequeue();
                     ProcessMessage(message);
                 }
 
@@ -259,7 +261,7 @@ namespace Zalmetro.ConnectionServer
         void EventReceived(TcpCommunicator sender, string message)
         {
             // Add MiddlwareEvent to our dispatch queue
-            _messageQueue.Enqueue(message);
+            lock (_messageQueue) _messageQueue.Enqueue(message);
             // Signal the event λ
             _waitEvent.Set();
         }

@@ -79,10 +79,9 @@ namespace Zalmetro.Controllers.SecondLife
             // Only X and Y are sent; the height is always passed as zero, so the server is left to
             // place the agent vertically.
             SlController.OsServer.MoveTo(AgentId, (float)dest.X, (float)dest.Y, 0);
-            // The arrival check runs right after the move request and compares against the last
-            // position reported through PositionChanged. It only succeeds if that position is
-            // already within 5 units of the target on both X and Y, so a slow update counts as a
-            // failure.
+            // The bot server returns once the bot has arrived or given up, its PositionChanged
+            // reports having come in on the way. The agent has arrived when the last reported
+            // position is within 5 units of the target on both X and Y.
             if (System.Math.Abs(dest.X - _position.X) > 5 || System.Math.Abs(dest.Y - _position.Y) > 5)
             {
                 Log.Error("Agent did not arrive to his position");

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Zalmetro.Common;
+using Zalmetro.Genetics;
 using Zalmetro.ConnectionServer;
 using Zalmetro.Controllers.SecondLife;
 using Zalmetro.ViAgents;
@@ -34,7 +37,54 @@ namespace Zalmetro.Controllers.SecondLife
         {
             var controller = new SlController(agent, avatardef);
             OnAvatarCreated(controller);
-            return controller;
+            return new SlAgentController(agent, avatardef, controller);
         }
+    }
+
+    /// <summary>
+    /// The launch manager's side of an SlController: the agent runs with the controller's activity
+    /// finder and hears its movement; starting logs the avatar in first.
+    /// </summary>
+    public class SlAgentController : AgentController
+    {
+        public SlController Controller { get; private set; }
+
+        public SlAgentController(ViAgent agent, AvatarData avatar, SlController controller)
+            : base(agent, avatar)
+        {
+            Controller = controller;
+            controller.Runner = this;
+            ActivityFinder = controller.ActivityFinder;
+        }
+
+        public override bool Start(Environment environment, List<ViAgentRole> roles, TimeKeeper timer)
+        {
+            Controller.Connect();
+            return base.Start(environment, roles, timer);
+        }
+
+        public override bool Connect(Point3d location = null, string simName = null, bool teleportHome = false)
+        {
+            return Controller.Connect(location, simName, teleportHome);
+        }
+
+        public override bool Disconnect()
+        {
+            return Controller.Disconnect();
+        }
+
+        public override bool IsConnected
+        {
+            get { return Controller.IsConnected; }
+        }
+
+        // The bot server offers no appearance or stop calls.
+        public override Gene[] GetAppearance() { throw new NotSupportedException(); }
+
+        public override bool SetAppearance(Gene[] genes, bool persist) { throw new NotSupportedException(); }
+
+        public override void SetOutfit(List<AppearanceItem> outfit) { throw new NotSupportedException(); }
+
+        public override void StopMovement() { throw new NotSupportedException(); }
     }
 }

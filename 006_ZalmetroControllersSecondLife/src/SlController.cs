@@ -38,6 +38,23 @@ namespace Zalmetro.Controllers.SecondLife
 
         public Dictionary<string, object> Memory;
 
+        /// <summary>
+        /// Where the bot server is published and the local port its callbacks come back on (app
+        /// settings "BotServerUrl" and "CallbackPort").
+        /// </summary>
+        public static string BotServerUrl = System.Configuration.ConfigurationManager.AppSettings["BotServerUrl"] ?? "tcp://localhost:9010/BotServer";
+        public static int CallbackPort = int.Parse(System.Configuration.ConfigurationManager.AppSettings["CallbackPort"] ?? "10006");
+
+        /// <summary>
+        /// Finds activities and follows the bot's movement; the bot server reports to it once subscribed.
+        /// </summary>
+        public SlActivityFinder ActivityFinder { get; private set; }
+
+        /// <summary>
+        /// The launch manager's controller this avatar runs for (SlAgentRunner); it hears the movement events.
+        /// </summary>
+        public AgentController Runner { get; set; }
+
         static SlController()
         {
             _actionQueue = new Queue<Action>();
@@ -88,6 +105,7 @@ namespace Zalmetro.Controllers.SecondLife
 
             _timerHandle.Reset();
             _initialized = false;
+            ActivityFinder = new SlActivityFinder(this);
         }
 
         public static BotServer.Server OsServer
@@ -104,13 +122,13 @@ namespace Zalmetro.Controllers.SecondLife
                         {
                             var serverProv = new BinaryServerFormatterSinkProvider();
                             var props = new System.Collections.Hashtable();
-                            props["port"] = 10006;
+                            props["port"] = CallbackPort;
                             props["bindTo"] = "127.0.0.1";
-                            // Local channel on port 10006 bound to the loopback address,
+                            // Local channel on the callback port (10006) bound to the loopback address,
                             // registered before the proxy is requested.
                             Channel = new TcpChannel(props, null, serverProv);
                             ChannelServices.RegisterChannel(Channel);
-                            string url = "tcp://localhost:9010/BotServer";
+                            string url = BotServerUrl;
                             // Activator.GetObject only builds a proxy and does not contact the
                             // server, so an unreachable server shows up later, as a remoting
                             // exception on the first call.
@@ -163,6 +181,7 @@ namespace Zalmetro.Controllers.SecondLife
                 // The callback is stored on the instance so it stays referenced locally while the
                 // remote server holds its proxy.
                 EnqueueServerAction(() => OsServer.SubscribeAgent(AgentId, _agentCallback));
+                EnqueueServerAction(() => OsServer.SubscribeMovement(AgentId, ActivityFinder));
             }
             catch (Exception e)
             {
@@ -171,8 +190,8 @@ namespace Zalmetro.Controllers.SecondLife
         }
 
         /// <summary>
-        /// The location, simName and teleportHome arguments only affect logging; the queued call
-        /// takes its values from Avatar and the matching server entry.
+        /// The location, simName and teleportHome arguments, when given, come before the values of
+        /// Avatar and the matching server entry.
         /// </summary>
         public override bool Connect(Point3d location = null, string simName = null, bool teleportHome = false)
         {
@@ -199,10 +218,10 @@ namespace Zalmetro.Controllers.SecondLife
                                                server.Url,
                                                Avatar.UserName,
                                                Avatar.Password,
-                                               String.IsNullOrEmpty(Avatar.Sim) ? server.DefaultSim : Avatar.Sim,
-                                               Avatar.Location
+                                               !String.IsNullOrEmpty(simName) ? simName : String.IsNullOrEmpty(Avatar.Sim) ? server.DefaultSim : Avatar.Sim,
+                                               location ?? Avatar.Location
                                                ?? (server.DefaultLocation != null ? GetPositioner(server.DefaultLocation).GetPosition() : null),
-                                               Avatar.TeleportHome || server.DefaultTeleportHome));
+                                               teleportHome || Avatar.TeleportHome || server.DefaultTeleportHome));
                     }
                     catch (Exception e)
                     {
@@ -372,6 +391,16 @@ namespace Zalmetro.Controllers.SecondLife
         {
             OnStatusChanged(status);
         }
+
+        public void OnObjectSpotted(string id, Point3d[] bounds) { Runner?.OnObjectSpotted(id, bounds); }
+
+        public void OnPositionChanged(Point3d position) { Runner?.OnPositionChanged(position); }
+
+        public void OnPathGenerated(Point3d[] path) { Runner?.OnPathGenerated(path); }
+
+        public void OnPathError() { Runner?.OnPathError(); }
+
+        public void OnPathFinished() { Runner?.OnPathFinished(); }
 
         /// <summary>
         /// Runs the action right away on the caller's thread instead of queueing it, and returns

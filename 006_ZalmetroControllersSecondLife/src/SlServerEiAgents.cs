@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.Composition;
 using Zalmetro.ConnectionServer;
 
 namespace Zalmetro.Controllers.SecondLife
@@ -7,6 +8,7 @@ namespace Zalmetro.Controllers.SecondLife
     /// Server type that keeps one SlController per avatar or per agent and reuses it on later
     /// lookups.
     /// </summary>
+    [Export(typeof(ServerTypeBase))]
     public class SlServerEiAgents : ServerTypeBase
     {
         static readonly Type agentType = typeof (EiAgent);

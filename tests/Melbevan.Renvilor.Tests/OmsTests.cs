@@ -32,6 +32,35 @@ namespace Melbevan.Renvilor.Tests
             Assert.Same(system, mas.system);
         }
 
+        // EO-J6 with a MAS: events an institution publishes reach its subscribers only when the OMS steps it.
+        [Fact]
+        public void QueuedEventsAreDeliveredOnStep()
+        {
+            var queue = new OMSQueuePublishService();
+            var seen = new Subscriber();
+            queue.subscribe(typeof(Tick), seen);
+            queue.publish(new Tick());
+            queue.publish(new Tick());
+            Assert.Equal(0, seen.count);
+            queue.step();
+            Assert.Equal(2, seen.count);
+            queue.step();
+            Assert.Equal(2, seen.count);
+        }
+
+        class Tick : java.lang.Object, es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent
+        {
+            long stamp;
+            public long getTimeStamp() => stamp;
+            public void setTimeStamp(long l) { stamp = l; }
+        }
+
+        class Subscriber : java.lang.Object, es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEventSubscriber
+        {
+            public int count;
+            public void inform(es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent e) => count++;
+        }
+
         class Side : AbstractOMSInterface
         {
             public int steps;

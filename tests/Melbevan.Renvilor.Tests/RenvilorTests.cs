@@ -199,6 +199,29 @@ namespace Melbevan.Renvilor.Tests
             Assert.Equal(Wizard.FINISHED, wizard.getStatus());
         }
 
+        // EO-J16: a child process's output reaches the log listener as information, its errors as errors.
+        [Fact]
+        public void ProcessStreamsReachTheLogListener()
+        {
+            var log = new Lines();
+            var process = new java.lang.ProcessBuilder("/bin/sh", "-c", "echo started; echo failed 1>&2").start();
+            var reader = new es.quatavan.welvinia.renvilor.log.ProcessStreamsToLogListener(log, process);
+            process.waitFor();
+            for (int i = 0; i < 100 && (log.infos.Count == 0 || log.errors.Count == 0); i++) System.Threading.Thread.Sleep(50);
+            Assert.Equal(new[] { "started" }, log.infos);
+            Assert.Equal(new[] { "failed" }, log.errors);
+        }
+
+        class Lines : java.lang.Object, es.quatavan.welvinia.renvilor.log.LogListener
+        {
+            public readonly System.Collections.Generic.List<string> infos = new System.Collections.Generic.List<string>(), errors = new System.Collections.Generic.List<string>();
+            public void error(string message) { lock (errors) errors.Add(message); }
+            public void error(string message, System.Exception throwable) { lock (errors) errors.Add(message); }
+            public void warning(string message) { }
+            public void warning(string message, System.Exception throwable) { }
+            public void info(string message) { lock (infos) infos.Add(message); }
+        }
+
         // EO-J16: the add button of a buttoned table adds a row to its model and tells the listeners.
         [Fact]
         public void ButtonedTableAddButtonAddsARow()

@@ -10,6 +10,7 @@ using System.Threading;
 using Xunit;
 using Zalmetro.ConnectionServer.AgentServer;
 using Zalmetro.Ei;
+using ameli = es.quatavan.welvinia.melbevan.ameli;
 
 namespace Zalmetro.ConnectionServer.Tests
 {
@@ -72,6 +73,34 @@ namespace Zalmetro.ConnectionServer.Tests
             finally
             {
                 CausalConnectionServer.StopExternalAmeliMonitor();
+            }
+        }
+
+        [Fact]
+        public void InProcessMonitorEventsMoveTheAgent()
+        {
+            CausalConnectionServer.Init("localhost", FreePort(), new[] { Sample.Load() }, "UrukPlatform", "UrukFederation", null, null);
+            CausalConnectionServer.StartInternalAmeliMonitor();
+            try
+            {
+                // what the runtime's in-process bridge hands on
+                var ps = new ameli.content.ConversationAttribute(1, "UrukPS", "ps");
+                var monitor = CausalConnectionServer.AmeliMonitor;
+                monitor.received(new ameli.monitors.events.StartedEInstitutionEvent(1, "UrukPlatform", "UrukFederation", "Uruk"));
+                monitor.received(new ameli.monitors.events.EnteredAgentPlatformEvent("UrukPlatform", "bob"));
+                monitor.received(new ameli.monitors.events.EnteredAgentEInstitutionEvent(3, "UrukPlatform", "UrukFederation", "Uruk", "bob"));
+                monitor.received(new ameli.monitors.events.EnteredSceneEvent(4, "UrukPlatform", "UrukFederation", "Uruk", ps, "bob", null,
+                    new ameli.content.ConversationAttribute(1, "root", "scene", ps), "FisherMan"));
+
+                Assert.True(WaitFor(() => CausalConnectionServer.Agents.ContainsKey("bob")
+                    && CausalConnectionServer.Agents["bob"].States.Any(w => w.PsPosition != null)));
+                var state = CausalConnectionServer.Agents["bob"].GetStateByInstitution("Uruk");
+                Assert.Equal("FisherMan", state.CurrentRole.Name);
+                Assert.Equal("root", state.Scene.Name);
+            }
+            finally
+            {
+                CausalConnectionServer.StopInternalAmeliMonitor();
             }
         }
 

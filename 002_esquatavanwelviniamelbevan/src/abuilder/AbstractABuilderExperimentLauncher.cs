@@ -300,7 +300,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                             if (federation1 == null)
                             {
                                 federation1 = new
-                                    FederationProperties(federationName);
+                                    FederationProperties(p);
+                                federation1.setName(federationName);
                                 federation1.addServicesOf(federationProperties);
                                 p.add(federation1);
                             }

@@ -12,7 +12,6 @@ using es.quatavan.welvinia.melbevan.abuilder.undo;
 using es.quatavan.welvinia.melbevan.abuilder.wizard;
 using es.quatavan.welvinia.melbevan.ameli;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
-using es.quatavan.welvinia.melbevan.ameli.experiment;
 using es.quatavan.welvinia.renvilor.app;
 using es.quatavan.welvinia.renvilor.gui;
 using es.quatavan.welvinia.renvilor.properties;

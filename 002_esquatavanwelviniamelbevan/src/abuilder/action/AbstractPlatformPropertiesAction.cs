@@ -190,5 +190,10 @@ public abstract class AbstractPlatformPropertiesAction: AbstractABuilderAction, 
             return false;
         }
     }
+
+    [IKVM.Attributes.HideFromJava]
+    protected AbstractPlatformPropertiesAction(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+    {
+    }
 }
 }

@@ -92,7 +92,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			cardPanel.add(new ConstantValueGeneratorEditor(agentBuilder, new ConstantNumericValueGenerator(1.00)), "2");
 
 			JComboBox jComboBox = new JComboBox();
-			jComboBox.addActionListener(new AnonymousActionListener(this, cardLayout, cardPanel, jComboBox));
+			jComboBox.addActionListener(new ValueOptionsListener(this, cardLayout, cardPanel, jComboBox));
 			// This editor renders the combo items, which are Class objects, through
 			// getListCellRendererComponent.
 			jComboBox.setRenderer(this);

@@ -219,8 +219,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		[LineNumberTable(new byte[] {161, 4, 249, 73})]
 		public virtual void unfederated(System.String eInstitution, long timeStamp)
 		{
-			// This sends the same event type as federated(). The child monitor stays in the list.
-			inform(new es.quatavan.welvinia.melbevan.ameli.monitors.events.FederatedEInstitutionEvent(timeStamp, this.platform, this.name, eInstitution));
+			// Only an event is sent. The child monitor stays in the list.
+			inform(new es.quatavan.welvinia.melbevan.ameli.monitors.events.UnfederatedEInstitutionEvent(timeStamp, this.platform, this.name, eInstitution));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

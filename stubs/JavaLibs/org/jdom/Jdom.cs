@@ -381,17 +381,12 @@ namespace org.jdom
         private readonly System.Predicate<Content> filter;
         private readonly bool elementsOnly;
         internal ContentList(Element owner, System.Predicate<Content> filter, bool elementsOnly) { this.owner = owner; this.filter = filter; this.elementsOnly = elementsOnly; }
-        private G.List<int> positions;
-        private int seen = -1;
-        // Positions in the owner's content of the items this view admits, refreshed when the content changes.
+        // Positions in the owner's content of the items this view admits, found anew on every call
+        // (as JDOM re-applies the filter), so a child renamed away drops out at once.
         private G.List<int> view()
         {
-            if (seen != owner.modCount || positions == null)
-            {
-                positions = new G.List<int>();
-                for (int i = 0; i < owner.content.Count; i++) if (filter == null || filter(owner.content[i])) positions.Add(i);
-                seen = owner.modCount;
-            }
+            var positions = new G.List<int>();
+            for (int i = 0; i < owner.content.Count; i++) if (filter == null || filter(owner.content[i])) positions.Add(i);
             return positions;
         }
         private int map(int index) { var v = view(); return index >= 0 && index < v.Count ? v[index] : -1; }

@@ -6,13 +6,13 @@ namespace org.jfree.data.general
     [System.Serializable]
     public abstract class Series : java.lang.Object
     {
-        private java.lang.Comparable key;
+        private object key;
         private string description;
         protected Series() { }
-        protected Series(java.lang.Comparable key) : this(key, null) { }
-        protected Series(java.lang.Comparable key, string description) { this.key = key ?? throw new java.lang.IllegalArgumentException("Null 'key' argument."); this.description = description; }
-        public virtual java.lang.Comparable getKey() => key;
-        public virtual void setKey(java.lang.Comparable key) { this.key = key ?? throw new java.lang.IllegalArgumentException("Null 'key' argument."); }
+        protected Series(object key) : this(key, null) { }
+        protected Series(object key, string description) { this.key = key ?? throw new java.lang.IllegalArgumentException("Null 'key' argument."); this.description = description; }
+        public virtual object getKey() => key;
+        public virtual void setKey(object key) { this.key = key ?? throw new java.lang.IllegalArgumentException("Null 'key' argument."); }
         public virtual string getDescription() => description;
         public virtual void setDescription(string description) { this.description = description; }
         public abstract int getItemCount();
@@ -48,9 +48,9 @@ namespace org.jfree.data.xy
         private readonly G.List<XYDataItem> data = new G.List<XYDataItem>();
         private readonly bool autoSort, allowDuplicateXValues;
         protected XYSeries() { autoSort = true; allowDuplicateXValues = true; }
-        public XYSeries(java.lang.Comparable key) : this(key, true, true) { }
-        public XYSeries(java.lang.Comparable key, bool autoSort) : this(key, autoSort, true) { }
-        public XYSeries(java.lang.Comparable key, bool autoSort, bool allowDuplicateXValues) : base(key) { this.autoSort = autoSort; this.allowDuplicateXValues = allowDuplicateXValues; }
+        public XYSeries(object key) : this(key, true, true) { }
+        public XYSeries(object key, bool autoSort) : this(key, autoSort, true) { }
+        public XYSeries(object key, bool autoSort, bool allowDuplicateXValues) : base(key) { this.autoSort = autoSort; this.allowDuplicateXValues = allowDuplicateXValues; }
         public override int getItemCount() => data.Count;
         public virtual java.util.List getItems() { var r = new java.util.ArrayList(); foreach (var d in data) r.add(d); return r; }
         public virtual void add(double x, double y) => add(new XYDataItem(x, y));
@@ -91,7 +91,7 @@ namespace org.jfree.data.xy
     public interface XYDataset
     {
         int getSeriesCount();
-        java.lang.Comparable getSeriesKey(int series);
+        object getSeriesKey(int series);
         int getItemCount(int series);
         double getXValue(int series, int item);
         double getYValue(int series, int item);
@@ -119,7 +119,7 @@ namespace org.jfree.data.xy
             return series[index];
         }
         public virtual int indexOf(XYSeries s) => series.IndexOf(s);
-        public virtual java.lang.Comparable getSeriesKey(int index) => getSeries(index).getKey();
+        public virtual object getSeriesKey(int index) => getSeries(index).getKey();
         public virtual int getItemCount(int index) => getSeries(index).getItemCount();
         public virtual double getXValue(int s, int item) => getSeries(s).getDataItem(item).getXValue();
         public virtual double getYValue(int s, int item) => getSeries(s).getDataItem(item).getYValue();

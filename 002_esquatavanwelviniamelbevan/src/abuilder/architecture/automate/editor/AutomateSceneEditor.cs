@@ -86,12 +86,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			// before dereferencing sceneGenerator.
 			if ((object)sceneGenerator == null)
 			{
-				_6_actionsController.setModel((object)null);
+				_6_actionsController.setModel((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SceneActionsFlowChart)null);
 				_6_actionsController.setSceneType((global::es.quatavan.welvinia.melbevan.common.model.SceneType)null);
-				_6_actionsController.setRole((global::es.quatavan.welvinia.melbevan.common.model.Role)null);
+				_6_actionsController.setRole((string)null);
 				return ;
 			}
-			_6_actionsController.setModel((object)sceneGenerator.getFlowChart());
+			_6_actionsController.setModel(sceneGenerator.getFlowChart());
 			_6_actionsController.setSceneType(sceneGenerator.getSceneType());
 			_6_actionsController.setRole(sceneGenerator.getRole());
 		}

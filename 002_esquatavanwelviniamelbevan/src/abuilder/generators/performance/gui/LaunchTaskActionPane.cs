@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				}
 				else
 				{
-					launchTaskAction = new LaunchTaskAction(null);
+					launchTaskAction = new LaunchTaskAction((TaskGenerator)null);
 				}
 				TaskAction action = this.generator.getAction();
 				// An edit is recorded only when the chosen action differs from the current one by

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using java = global::java;
 using javax.swing.tree;
 
 namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui {

@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             public virtual void showEditorDialogFor(SayMessageAction action)
             {
                 DefaultReactiveMessagePattern pattern = new DefaultReactiveMessagePattern((ReactiveMessagePattern) action);
-                ReactiveMessagePatternEditorPanel panel = new ReactiveMessagePatternEditorPanel((ReactiveMessagePattern) pattern, panelModel.sceneType, panelModel.role, true);
+                ReactiveMessagePatternEditorPanel panel = new ReactiveMessagePatternEditorPanel(new ReactiveMessagePatternEditorPanelModel((ReactiveMessagePattern) pattern), panelModel.sceneType, panelModel.role, true);
                 Locale locale = panelModel.getLocale();
                 if (locale != null)
                 {

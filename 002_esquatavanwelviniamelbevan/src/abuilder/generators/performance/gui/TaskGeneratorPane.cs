@@ -356,6 +356,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				getColumnModel().getColumn(2).setPreferredWidth(300);
 			}
 
+			/// <summary>
+			/// The table of the task actions of a pane, over its own model of those actions.
+			/// </summary>
+			public TaskActionsTable(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane pane)
+			{
+				this.pane = pane;
+				dataModel = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.TaskActionsTableModel(pane);
+				setModel(dataModel);
+			}
+
 			[HideFromJava]
 			protected TaskActionsTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 				: base(info, context)
@@ -410,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			public override global::java.lang.Class getColumnClass(int column)
 			{
 				// Every column is shown as text, including the scene and location values.
-				return global::ikvm.@internal.ClassLiteral<global::java.lang.String>.Value;
+				return global::ikvm.@internal.ClassLiteral<string>.Value;
 			}
 
 			[LineNumberTable(new byte[] { 162, 97, 148, 184, 184, 184 })]

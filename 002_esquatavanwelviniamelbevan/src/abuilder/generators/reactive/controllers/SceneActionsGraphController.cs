@@ -1,6 +1,8 @@
 using System;
 using es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views;
 using es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart;
+using InitialNode = es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.InitialNode;
+using FinalNode = es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.FinalNode;
 using es.quatavan.welvinia.melbevan.common.grapheditor;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.renvilor.properties;

@@ -6,11 +6,9 @@ using javax.swing;
 using java.util;
 using java.awt;
 using es.quatavan.welvinia.renvilor.gui;
-using es.quatavan.welvinia.util.log;
 using es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart;
 using es.quatavan.welvinia.melbevan.common.model;
 using es.quatavan.welvinia.renvilor.properties;
-using es.quatavan.welvinia.melbevan.util.serialization;
 using java.awt.@event;
 using List = java.util.List;
 namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
