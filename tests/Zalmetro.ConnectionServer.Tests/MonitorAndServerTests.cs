@@ -7,6 +7,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
+using Zalmetro.ConnectionServer.AmeliMessages;
 using Xunit;
 using Zalmetro.ConnectionServer.AgentServer;
 using Zalmetro.Ei;
@@ -102,6 +104,44 @@ namespace Zalmetro.ConnectionServer.Tests
             {
                 CausalConnectionServer.StopInternalAmeliMonitor();
             }
+        }
+
+        [Fact]
+        public void RequestGoesOutOnTheAgentPortAndItsRepliesAreAwaited()
+        {
+            // the runtime's agent port: reads one request (ended by char 23) and answers with two replies
+            var runtime = new TcpListener(IPAddress.Loopback, 0);
+            runtime.Start();
+            var received = Task.Run(() =>
+            {
+                using (var client = runtime.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    var text = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (text.ToString().IndexOf((char)23) < 0)
+                        text.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                    var replies = Encoding.ASCII.GetBytes("<EnteredAgentPlatformEvent><agent>bob</agent></EnteredAgentPlatformEvent>" + (char)23 + "<CurrentAccessFederationsEvent/>" + (char)23);
+                    stream.Write(replies, 0, replies.Length);
+                    stream.ReadByte(); // until the sender closes
+                    return text.ToString();
+                }
+            });
+            var sender = new TcpSender("bob", "127.0.0.1", ((IPEndPoint)runtime.LocalEndpoint).Port);
+            var message = new EnterPlatformMessage { Agent = "bob", Platform = "UrukPlatform" };
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                Assert.True(sender.Send(message));
+                Assert.True(watch.ElapsedMilliseconds < 5000, "waited for the reply timeout");
+                Assert.Equal("EnteredAgentPlatformEvent", message.FirstResponse.DocumentElement.Name);
+            }
+            finally
+            {
+                sender.Stop();
+                runtime.Stop();
+            }
+            Assert.StartsWith("<EnterAgentPlatformEvent><agent>bob</agent><platform>UrukPlatform</platform>", received.Result);
         }
 
         public class Callback : MarshalByRefObject, IAgentCallback

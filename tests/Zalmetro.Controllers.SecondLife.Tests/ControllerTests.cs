@@ -72,12 +72,15 @@ namespace Zalmetro.Controllers.SecondLife.Tests
             var statuses = new List<string>();
             sc.StatusChanged += (c, s) => { lock (statuses) statuses.Add(s); };
 
+            // refused by the bot server before login: the queue drops it and goes on
+            sc.ChatNormal("too early", 0);
             Assert.True(sc.Connect(new Point3d(14, 12, 0), "Pond"));
             Assert.True(World.LoggedIn(sc, statuses));
             var id = UUID.Parse(sc.SlID);
             Assert.Equal(14f, SimulatedGrid.PositionOf(id).X);
             sc.ChatNormal("good morning", 0);
             Assert.True(World.WaitFor(() => SimulatedGrid.Actions(id).Any(a => a.Contains("good morning"))));
+            Assert.DoesNotContain(SimulatedGrid.Actions(id), a => a.Contains("too early"));
 
             sc.Disconnect();
             Assert.True(World.WaitFor(() => !sc.IsConnected));

@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		public void run()
 		{
 			// The table is updated before nodeChanged so the repaint shows the new data.
-			monitor.upDateEventsTableOf(agentNode);
+			monitor.upDateEventsTableOf((DefaultAgentMonitorTreeNode)agentNode);
 			monitor.gui.treeModel.nodeChanged((TreeNode)agentNode);
 		}
 	}

@@ -88,7 +88,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			if (value is es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.PerformanceMonitorEvent)
 			{
 				es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.PerformanceMonitorEvent ame = (es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.events.PerformanceMonitorEvent) value;
-				setText(formatter.format(ame));
+				setText((string)formatter.format(ame));
 			}
 
 			// Set background colors depending on the kind of event
