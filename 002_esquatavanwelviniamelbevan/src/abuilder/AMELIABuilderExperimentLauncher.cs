@@ -222,7 +222,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                 if (federationProperties != null)
                 {
                     PlatformProperties platformProperties = federationProperties.getPlatform();
-                    if (platformProperties != null && platformProperties.equalsName(platformProperties))
+                    if (platformProperties != null && object.Equals(platformProperties.getName(), platform.getName()))
                     {
                         Federation federation = platform.getFederation(federationProperties.getName());
                         if (federation != null)

@@ -70,7 +70,7 @@ namespace es
 								System.String tmpString2;
 								tmpString2 = "RtAg";
 								directions.setRole(tmpString2);
-								System.String tmpString3;
+								long tmpString3;
 								// The conversation id comes from the agent, so every participant
 								// joining with the same id lands in the same assistance scene
 								// instance.

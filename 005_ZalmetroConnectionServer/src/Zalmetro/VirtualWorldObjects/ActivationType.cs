@@ -10,6 +10,7 @@ namespace Zalmetro.VirtualWorldObjects
         Nothing,      // Does not react to activation
         Touch,        // Reacts to being touched
         Click,        // Reacts to mouse-click
+        Approach,     // Reacts when the avatar comes within range
 
         /// <summary>
         /// Each attach value names the body spot used.

@@ -156,6 +156,7 @@ namespace java.util
         }
         public static bool equals(int[] a, int[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
         public static bool equals(byte[] a, byte[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
+        public static bool equals(long[] a, long[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
         public static int hashCode(object[] a) { if (a == null) return 0; int h = 1; foreach (var o in a) h = unchecked(31 * h + Jh.hash(o)); return h; }
         public static string toString(object[] a) => a == null ? "null" : "[" + string.Join(", ", System.Linq.Enumerable.Select(a, Jh.str)) + "]";
         public static int[] copyOf(int[] a, int newLength) { var r = new int[newLength]; System.Array.Copy(a, r, System.Math.Min(a.Length, newLength)); return r; }

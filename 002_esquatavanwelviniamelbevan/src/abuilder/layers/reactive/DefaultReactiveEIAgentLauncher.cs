@@ -172,7 +172,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         while (iterator2.hasNext())
         {
           TaskActionGenerator taskActionGenerator = (TaskActionGenerator) iterator2.next();
-          TaskAction modelledAction = taskActionGenerator.getModelledAction();
+          es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction modelledAction = taskActionGenerator.getModelledAction();
           if (modelledAction != null)
             ((java.util.List) arrayList).add((object) modelledAction);
         }
@@ -205,7 +205,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
           return (ReactiveAgentConfig) null;
         }
       }
-      ReactiveAgentConfig reactiveAgentConfig = new ReactiveAgentConfig(initRole, properties1, className1, this.eInstitution, (java.util.Map) hashtable1, (java.util.Map) hashtable2, (java.util.Map) hashtable3, (java.util.Map) hashtable4, (java.util.Map) hashtable5);
+      ReactiveAgentConfig reactiveAgentConfig = new ReactiveAgentConfig(initRole, properties1, className1, this.eInstitution, hashtable1, hashtable2, hashtable3, hashtable4, hashtable5);
       return reactiveAgentConfig;
     }
     
@@ -282,9 +282,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
       while (iterator.hasNext())
       {
         TaskActionGenerator taskActionGenerator = (TaskActionGenerator) iterator.next();
-        if (taskActionGenerator.getAction() is LaunchTaskAction)
+        if (taskActionGenerator.getAction() is es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)
         {
-          TaskGenerator generator = ((LaunchTaskAction) taskActionGenerator.getAction()).getGenerator();
+          TaskGenerator generator = ((es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction) taskActionGenerator.getAction()).getGenerator();
           ((java.util.Set) hashSet).add((object) generator);
           java.util.Iterator iterator1 = this.getSubTasks(generator).iterator();
           while (iterator1.hasNext())
@@ -333,22 +333,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
               this.gui = true;
             else if (args[index1].StartsWith(DefaultReactiveEIAgentLauncher.AGENT, StringComparison.Ordinal))
             {
-              // Expects "-agent name role [monitoring] ...": each field must be followed by a
-              // space, so a missing space after the name or role makes IndexOf return -1 and
-              // Substring throw.
-              int startIndex1 = DefaultReactiveEIAgentLauncher.AGENT.Length + 1;
-              int num = args[index1].IndexOf(' ', startIndex1);
-              string key = args[index1].Substring(startIndex1, num - startIndex1).Trim();
-              int startIndex2 = num + 1;
-              int startIndex3 = args[index1].IndexOf(' ', startIndex2);
-              string str1 = args[index1].Substring(startIndex2, startIndex3 - startIndex2).Trim();
-              int startIndex4 = startIndex3 + 1;
-              int num1 = args[index1].IndexOf(' ', startIndex4);
-              // Monitoring defaults to "false" when no third space exists, so "-agent a1 buyer
-              // true" keeps "false" unless a trailing space follows "true".
-              string str2 = "false";
-              if (num1 != -1)
-                str2 = args[index1].Substring(startIndex4, num1 - startIndex4).Trim();
+              // Expects "-agent name role [monitoring]": the fields are separated by blanks and
+              // monitoring defaults to "false".
+              string[] fields = java.lang.String.instancehelper_split(args[index1].Substring(DefaultReactiveEIAgentLauncher.AGENT.Length).Trim(), "\\s+");
+              string key = fields[0];
+              string str1 = fields.Length > 1 ? fields[1] : null;
+              string str2 = fields.Length > 2 ? fields[2] : "false";
               // Element 0 is the initial role and element 1 the monitoring text; start() reads
               // them in this order. A repeated agent name replaces the earlier entry.
               string[] strArray = new string[2]{ str1, str2 };
@@ -410,7 +400,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         {
           // The frame is created once and reused on later starts while gui stays true.
           if (this.launcherGui == null)
-            this.launcherGui = ReactiveAgentsEditorPanel.toFrame((EInstitutionService) this);
+            this.launcherGui = ReactiveAgentsEditorPanel.toFrame(this);
           ((java.awt.Window) this.launcherGui).pack();
           this.launcherGui.setVisible(true);
         }

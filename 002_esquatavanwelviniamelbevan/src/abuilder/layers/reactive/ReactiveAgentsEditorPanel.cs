@@ -179,7 +179,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive {
     /// <summary>
     /// Window listener created by toFrame that asks for confirmation before exiting.
     /// </summary>
-    [InnerClass()]
+    [InnerClass(null, 0)]
     [EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.layers.reactive.ReactiveAgentsEditorPanel", "toFrame", "(Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.DefaultReactiveEIAgentLauncher;)Ljavax.swing.JFrame;")]
     [SourceFile("ReactiveAgentsEditorPanel.java")]
     internal sealed class FrameClosingListener : java.awt.@event.WindowAdapter {

@@ -3,7 +3,6 @@ using es.quatavan.welvinia.avi.amwater.performance;
 using es.quatavan.welvinia.avi.amwater.util;
 using es.quatavan.welvinia.avi.assistance.rtag;
 using es.quatavan.welvinia.avi.assistance.pa;
-using es.quatavan.welvinia.avi.assistance.rtag.util;
 using es.quatavan.welvinia.melbevan.abuilder;
 using es.quatavan.welvinia.melbevan.abuilder.layers.performance;
 using es.quatavan.welvinia.melbevan.ameli;

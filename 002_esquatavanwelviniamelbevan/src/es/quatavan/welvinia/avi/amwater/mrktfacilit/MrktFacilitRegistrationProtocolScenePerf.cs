@@ -2,7 +2,6 @@ using System;
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.common.model;
 using Ontology = es.quatavan.welvinia.avi.amwater.performance.Ontology;
-using es.quatavan.welvinia.melbevan.ameli.performance.interfaces;
 using es.quatavan.welvinia.avi.amwater.performance;
 using java.util;
 

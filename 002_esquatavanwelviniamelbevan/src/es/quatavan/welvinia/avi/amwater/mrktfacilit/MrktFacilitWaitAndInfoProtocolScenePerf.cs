@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using es.quatavan.welvinia.melbevan.ameli.performance.interfaces;
 using es.quatavan.welvinia.melbevan.common.model;
 using Ontology = es.quatavan.welvinia.avi.amwater.performance.Ontology;
 using java.util;

@@ -1,6 +1,5 @@
 using System;
 
-using CollectionFactory = es.quatavan.welvinia.melbevan.common.model.CollectionFactory;
 
 using java.util;
 using IMap = java.util.Map;

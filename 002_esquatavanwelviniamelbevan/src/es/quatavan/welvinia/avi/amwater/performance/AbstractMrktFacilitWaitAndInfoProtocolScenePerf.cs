@@ -1,4 +1,3 @@
-using es.quatavan.welvinia.melbevan.ameli.performance.interfaces;
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.abuilder.layers.performance;
 using es.quatavan.welvinia.melbevan.common.model;

@@ -1,4 +1,3 @@
-using CollectionFactory = es.quatavan.welvinia.melbevan.common.model.CollectionFactory;
 
 using java.util;
 using IMap = java.util.Map;

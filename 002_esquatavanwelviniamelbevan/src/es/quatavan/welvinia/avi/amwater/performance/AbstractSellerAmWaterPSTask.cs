@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using es.quatavan.welvinia.melbevan.ameli.content;
-using es.quatavan.welvinia.melbevan.ameli.performance.interfaces;
 using es.quatavan.welvinia.melbevan.abuilder.layers.performance;
 
 namespace es.quatavan.welvinia.avi.amwater.performance

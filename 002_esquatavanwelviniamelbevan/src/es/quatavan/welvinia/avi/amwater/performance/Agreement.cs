@@ -2,7 +2,6 @@ using System;
 
 using es.quatavan.welvinia.melbevan.common.model.impl;
 using es.quatavan.welvinia.melbevan.common.model;
-using es.quatavan.welvinia.melbevan.common.model.type;
 
 using java.lang;
 

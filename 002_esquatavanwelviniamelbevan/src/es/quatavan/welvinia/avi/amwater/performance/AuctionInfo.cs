@@ -1,4 +1,3 @@
-using es.quatavan.welvinia.melbevan.common.model.type;
 using es.quatavan.welvinia.melbevan.common.model.impl;
 
 using java.lang;

@@ -1,4 +1,3 @@
-using CollectionFactory = es.quatavan.welvinia.melbevan.common.model.CollectionFactory;
 
 using java.util;
 using IMap = java.util.Map;
@@ -10,7 +9,6 @@ using Area = es.quatavan.welvinia.avi.amwater.performance.Area;
 using DataType = es.quatavan.welvinia.melbevan.common.model.DataType;
 using DataTypeInstance = es.quatavan.welvinia.melbevan.common.model.DataTypeInstance;
 using DataTypeInstanceImpl = es.quatavan.welvinia.melbevan.common.model.impl.DataTypeInstanceImpl;
-using IType = es.quatavan.welvinia.melbevan.common.model.IType;
 using java.lang;
 using java.math;
 using java.util.concurrent;

@@ -1,0 +1,214 @@
+using es.quatavan.welvinia.melbevan.ameli;
+using es.quatavan.welvinia.melbevan.ameli.configuration;
+using es.quatavan.welvinia.melbevan.ameli.onevents;
+using org.apache.log4j;
+using org.apache.log4j.xml;
+
+namespace es.quatavan.welvinia.melbevan
+{
+    /// <summary>
+    /// The start of the MELBEVAN tools: the first argument names the tool and the rest go to it.
+    /// <code>ameli [-log4j file] platform.xml [-event]</code> runs an AMELI platform until the
+    /// process is stopped; <code>islander file</code> and <code>abuilder file</code> open those
+    /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
+    /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions).
+    /// </summary>
+    public class MainLauncher : java.lang.Object
+    {
+        public const string AMELI = "ameli";
+        public const string ISLANDER = "islander";
+        public const string ABUILDER = "abuilder";
+        public const string DUMMY = "dummy";
+        public const string LOG4J = "-log4j";
+        public const string EVENT = "-event";
+        public const string JADE = "-jade";
+        public const string PASTRY = "-pastry";
+
+        protected internal static void usage()
+        {
+            java.lang.System.err.println("usage: MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event]");
+            java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
+            java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
+            java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host h] [-port p] [-name n] [-actions file] [-autoActions] [-gui]");
+        }
+
+        /// <summary>
+        /// A name ending in "xml" goes to the DOM configurator, any other to the properties one;
+        /// when the file can't be read log4j gets its basic console setup.
+        /// </summary>
+        protected internal static void configureLog4j(string path)
+        {
+            try
+            {
+                java.io.File file = new java.io.File(path);
+                if (!file.canRead())
+                {
+                    throw new java.io.FileNotFoundException(path);
+                }
+                java.net.URL url = file.toURI().toURL();
+                if (java.lang.String.instancehelper_endsWith(java.lang.String.instancehelper_toLowerCase(path), "xml"))
+                {
+                    DOMConfigurator.configure(url);
+                }
+                else
+                {
+                    PropertyConfigurator.configure(url);
+                }
+            }
+            catch (global::System.Exception e)
+            {
+                BasicConfigurator.configure();
+                Logger.getLogger(typeof(MainLauncher).FullName).error("Can't configure log4j with '" + path + "'.", e);
+            }
+        }
+
+        protected internal static int launchAMELI(string[] args)
+        {
+            string platformFile = null;
+            string layer = EVENT;
+            for (int i = 1; i < args.Length; i++)
+            {
+                if (LOG4J.Equals(args[i]) && i + 1 < args.Length)
+                {
+                    configureLog4j(args[++i]);
+                }
+                else if (java.lang.String.instancehelper_startsWith(args[i], "-"))
+                {
+                    layer = args[i];
+                }
+                else
+                {
+                    platformFile = args[i];
+                }
+            }
+            if (!Logger.getRootLogger().getAllAppenders().hasMoreElements())
+            {
+                BasicConfigurator.configure();
+            }
+            if (platformFile == null)
+            {
+                usage();
+                return 1;
+            }
+            Configurator configurator;
+            if (EVENT.Equals(layer))
+            {
+                configurator = new EventConfigurator();
+            }
+            else if (JADE.Equals(layer) || PASTRY.Equals(layer))
+            {
+                java.lang.System.err.println("The communication layer '" + layer + "' isn't built in this program; use -event.");
+                return 1;
+            }
+            else
+            {
+                java.lang.System.err.println("Unknown communication layer '" + layer + "'.");
+                usage();
+                return 1;
+            }
+            PlatformProperties properties = new PlatformProperties();
+            if (!properties.load(platformFile))
+            {
+                java.lang.System.err.println("Can't load the platform '" + platformFile + "'.");
+                return 1;
+            }
+            Platform platform = configurator.build(properties);
+            if (platform == null || !platform.start())
+            {
+                java.lang.System.err.println("Can't start the platform of '" + platformFile + "'.");
+                return 1;
+            }
+            java.lang.System.@out.println("Platform '" + properties.getName() + "' started.");
+            // The platform runs on its own threads; this one waits until the process is stopped.
+            lock (platform)
+            {
+                while (true)
+                {
+                    java.lang.Object.instancehelper_wait(platform, 0L);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the static main(string[]) of a tool's start class when that class is in this build.
+        /// </summary>
+        protected internal static int launchTool(string tool, string className, string[] args)
+        {
+            string[] rest = new string[args.Length - 1];
+            global::System.Array.Copy(args, 1, rest, 0, rest.Length);
+            global::System.Type type = typeof(MainLauncher).Assembly.GetType(className);
+            global::System.Reflection.MethodInfo main = type == null ? null : type.GetMethod("main", new[] { typeof(string[]) });
+            if (main == null)
+            {
+                java.lang.System.err.println("The tool '" + tool + "' (" + className + ") isn't built in this program.");
+                return 1;
+            }
+            main.Invoke(null, new object[] { rest });
+            return 0;
+        }
+
+        protected internal static int launchDummy(string[] args)
+        {
+            java.util.List rest = new java.util.ArrayList();
+            for (int i = 1; i < args.Length; i++)
+            {
+                if (LOG4J.Equals(args[i]) && i + 1 < args.Length)
+                {
+                    configureLog4j(args[++i]);
+                }
+                else
+                {
+                    rest.add(args[i]);
+                }
+            }
+            string[] dummyArgs = new string[rest.size()];
+            for (int i = 0; i < dummyArgs.Length; i++)
+            {
+                dummyArgs[i] = (string) rest.get(i);
+            }
+            es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgent.main(dummyArgs);
+            return 0;
+        }
+
+        public static void main(string[] args)
+        {
+            int status;
+            if (args == null || args.Length == 0)
+            {
+                usage();
+                status = 1;
+            }
+            else if (AMELI.Equals(args[0]))
+            {
+                status = launchAMELI(args);
+            }
+            else if (ISLANDER.Equals(args[0]))
+            {
+                status = launchTool(ISLANDER, "es.quatavan.welvinia.melbevan.islander.Islander", args);
+            }
+            else if (ABUILDER.Equals(args[0]))
+            {
+                status = launchTool(ABUILDER, "es.quatavan.welvinia.melbevan.abuilder.AgentBuilder", args);
+            }
+            else if (DUMMY.Equals(args[0]))
+            {
+                status = launchDummy(args);
+            }
+            else
+            {
+                java.lang.System.err.println("Unknown tool '" + args[0] + "'.");
+                usage();
+                status = 1;
+            }
+            if (status != 0)
+            {
+                java.lang.System.exit(status);
+            }
+        }
+
+        public static void Main(string[] args)
+        {
+            main(args);
+        }
+    }
+}
