@@ -1,6 +1,3 @@
-using es.quatavan.welvinia.melbevan.ameli;
-using es.quatavan.welvinia.melbevan.ameli.configuration;
-using es.quatavan.welvinia.melbevan.ameli.onevents;
 using org.apache.log4j;
 using org.apache.log4j.xml;
 
@@ -13,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan
     /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
     /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions).
     /// </summary>
-    public class MainLauncher : java.lang.Object
+    public partial class MainLauncher : java.lang.Object
     {
         public const string AMELI = "ameli";
         public const string ISLANDER = "islander";
@@ -62,72 +59,11 @@ namespace es.quatavan.welvinia.melbevan
             }
         }
 
-        protected internal static int launchAMELI(string[] args)
-        {
-            string platformFile = null;
-            string layer = EVENT;
-            for (int i = 1; i < args.Length; i++)
-            {
-                if (LOG4J.Equals(args[i]) && i + 1 < args.Length)
-                {
-                    configureLog4j(args[++i]);
-                }
-                else if (java.lang.String.instancehelper_startsWith(args[i], "-"))
-                {
-                    layer = args[i];
-                }
-                else
-                {
-                    platformFile = args[i];
-                }
-            }
-            if (!Logger.getRootLogger().getAllAppenders().hasMoreElements())
-            {
-                BasicConfigurator.configure();
-            }
-            if (platformFile == null)
-            {
-                usage();
-                return 1;
-            }
-            Configurator configurator;
-            if (EVENT.Equals(layer))
-            {
-                configurator = new EventConfigurator();
-            }
-            else if (JADE.Equals(layer) || PASTRY.Equals(layer))
-            {
-                java.lang.System.err.println("The communication layer '" + layer + "' isn't built in this program; use -event.");
-                return 1;
-            }
-            else
-            {
-                java.lang.System.err.println("Unknown communication layer '" + layer + "'.");
-                usage();
-                return 1;
-            }
-            PlatformProperties properties = new PlatformProperties();
-            if (!properties.load(platformFile))
-            {
-                java.lang.System.err.println("Can't load the platform '" + platformFile + "'.");
-                return 1;
-            }
-            Platform platform = configurator.build(properties);
-            if (platform == null || !platform.start())
-            {
-                java.lang.System.err.println("Can't start the platform of '" + platformFile + "'.");
-                return 1;
-            }
-            java.lang.System.@out.println("Platform '" + properties.getName() + "' started.");
-            // The platform runs on its own threads; this one waits until the process is stopped.
-            lock (platform)
-            {
-                while (true)
-                {
-                    java.lang.Object.instancehelper_wait(platform, 0L);
-                }
-            }
-        }
+        /// <summary>
+        /// Runs the AMELI platform (MainLauncher.Ameli.cs); left out while the platform layer isn't
+        /// built, and then status keeps its value.
+        /// </summary>
+        static partial void launchAMELI(string[] args, ref int status);
 
         /// <summary>
         /// Runs the static main(string[]) of a tool's start class when that class is in this build.
@@ -180,7 +116,13 @@ namespace es.quatavan.welvinia.melbevan
             }
             else if (AMELI.Equals(args[0]))
             {
-                status = launchAMELI(args);
+                status = -1;
+                launchAMELI(args, ref status);
+                if (status == -1)
+                {
+                    java.lang.System.err.println("The AMELI runtime (es.quatavan.welvinia.melbevan.ameli.Platform and its configurators) isn't built in this program.");
+                    status = 1;
+                }
             }
             else if (ISLANDER.Equals(args[0]))
             {

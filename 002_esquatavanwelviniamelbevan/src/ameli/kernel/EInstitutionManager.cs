@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 	/// agent manager each), the institution and structure properties and the norm engine. How the
 	/// scene, transition and agent managers are built and reached is left to the layer.
 	/// </summary>
-	public abstract class EInstitutionManager : global::__WorkaroundBaseClass__.es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionManager
+	public abstract partial class EInstitutionManager : global::__WorkaroundBaseClass__.es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionManager
 	{
 		/// <summary>
 		/// The world properties of the institution; a changed value is told to its monitors.
@@ -306,19 +306,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			return environment;
 		}
 
+		/// <summary>
+		/// The environments of the execution engine (EInstitutionManager.2.cs); left null, and the
+		/// node not created, while the engine is not built.
+		/// </summary>
+		partial void buildTransitionManager(ConversationAttribute transition, PerformativeStructure ps, ref TransitionManager manager);
+
+		partial void buildSceneEnvironment(CreateNodeEvent @event, ConversationAttribute scene, PerformativeStructure ps, MultipleProtocolNode node, SceneType type, ref SceneEnvironment environment, ref SceneTimeoutTimer timer);
+
 		protected internal virtual bool createTransitionManagerFor(ConversationAttribute transition, PerformativeStructure ps)
 		{
 			try
 			{
-				global::es.quatavan.welvinia.melbevan.ameli.kernel.transition.DefaultTransitionEnvironment environment = new global::es.quatavan.welvinia.melbevan.ameli.kernel.transition.DefaultTransitionEnvironment(transition, ps);
-				TransitionManager manager = createTransitionManager(environment);
-				if (manager == null)
-				{
-					return false;
-				}
-				environment.setPropertiesService(manager);
-				environment.setNormEngine(normEngine);
-				return true;
+				TransitionManager manager = null;
+				buildTransitionManager(transition, ps, ref manager);
+				return manager != null;
 			}
 			catch (System.Exception e)
 			{
@@ -334,9 +336,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		{
 			try
 			{
-				global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DefaultSceneTimeoutTimer timer = new global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DefaultSceneTimeoutTimer();
-				global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DefaultSceneEnvironment environment = new global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DefaultSceneEnvironment(scene, ps, timer, node, type, @event);
-				timer.setEnvironment(environment);
+				SceneEnvironment environment = null;
+				SceneTimeoutTimer timer = null;
+				buildSceneEnvironment(@event, scene, ps, node, type, ref environment, ref timer);
+				if (environment == null)
+				{
+					return false;
+				}
 				if (@event != null)
 				{
 					environment.addPlayers(@event.getAgents());

@@ -849,7 +849,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				// always written.
 				if (@event is global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinToTransitionFailedEvent || @event is global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent || @event is global::es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSceneEvent)
 				{
-					return toElement((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent)@event);
+					return ((XMLActionFormatter)this).toElement((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent)@event);
 				}
 				global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent movementEvent = (global::es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent)@event;
 				// For other movement events the shared formatter is tried first. A null result
@@ -858,7 +858,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				element = global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.toElement(movementEvent);
 				if (element == null)
 				{
-					return toElement(movementEvent);
+					return ((XMLActionFormatter)this).toElement(movementEvent);
 				}
 				return element;
 			}
@@ -870,7 +870,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				element = global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLConversationEventFormatter.toElement(conversationEvent);
 				if (element == null)
 				{
-					return toElement(conversationEvent);
+					return ((XMLActionFormatter)this).toElement(conversationEvent);
 				}
 				return element;
 			}
@@ -883,7 +883,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				// everything else.
 				if (element == null)
 				{
-					return toElement((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.EInstitutionMonitorEvent)performativeStructureEvent);
+					return ((XMLActionFormatter)this).toElement((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.EInstitutionMonitorEvent)performativeStructureEvent);
 				}
 				return element;
 			}
@@ -893,7 +893,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				element = global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLEInstitutionMonitorEventFormatter.toElement(eInstitutionEvent);
 				if (element == null)
 				{
-					return toElement(eInstitutionEvent);
+					return ((XMLActionFormatter)this).toElement(eInstitutionEvent);
 				}
 				return element;
 			}
@@ -905,7 +905,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				element = global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLFederationMonitorEventFormatter.toElement(federationEvent);
 				if (element == null)
 				{
-					return toElement(federationEvent);
+					return ((XMLActionFormatter)this).toElement(federationEvent);
 				}
 				return element;
 			}
@@ -915,7 +915,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				element = global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLPlatformMonitorEventFormatter.toElement(platformEvent);
 				if (element == null)
 				{
-					return toElement(platformEvent);
+					return ((XMLActionFormatter)this).toElement(platformEvent);
 				}
 				return element;
 			}

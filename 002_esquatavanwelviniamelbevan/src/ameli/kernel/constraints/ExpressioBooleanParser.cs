@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 	/// </summary>
 	public class ExpressioBooleanParser : java.lang.Object
 	{
-		public const byte BOOLEAN = 3;
+		public const byte TIPUS = 3;
 
 		protected internal ExpressioTokenizer tokens;
 
@@ -80,9 +80,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		protected internal virtual List comparacio()
 		{
 			int mark = tokens.mark();
-			List list = comparacio(parser.NUMERIC(), ExpressioNumericParser.NUMERIC, mark);
-			if (list == null) list = comparacio(parser.STRING(), ExpressioStringParser.STRING, mark);
-			if (list == null) list = comparacio(parser.SET(), ExpressioSetParser.SET, mark);
+			List list = comparacio(parser.NUMERIC(), ExpressioNumericParser.TIPUS, mark);
+			if (list == null) list = comparacio(parser.STRING(), ExpressioStringParser.TIPUS, mark);
+			if (list == null) list = comparacio(parser.SET(), ExpressioSetParser.TIPUS, mark);
 			if (list == null) list = comparacio(parser.DataType(), 6, mark);
 			return list;
 		}
@@ -140,11 +140,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			tokens.previousToken();
-			List list = parser.Variable(BOOLEAN);
-			if (list == null) list = parser.Bound(BOOLEAN);
-			if (list == null) list = parser.Property(BOOLEAN);
-			if (list == null) list = parser.Funcio(BOOLEAN);
-			if (list == null) list = parser.constructorParser.CONSTRUCTOR(BOOLEAN);
+			List list = parser.Variable(TIPUS);
+			if (list == null) list = parser.Bound(TIPUS);
+			if (list == null) list = parser.Property(TIPUS);
+			if (list == null) list = parser.Funcio(TIPUS);
+			if (list == null) list = parser.constructorParser.CONSTRUCTOR(TIPUS);
 			return list;
 		}
 	}

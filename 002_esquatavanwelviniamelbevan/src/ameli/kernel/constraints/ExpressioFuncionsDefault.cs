@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				case 0:
 					return new Long(((Collection) arguments.get(0)).size());
 				case 1:
-					return ExpressioAvaluar.numero(arguments.get(0), Math.abs(((Number) arguments.get(0)).doubleValue()));
+					return ExpressioAvaluar.numero(arguments.get(0), global::System.Math.Abs(((Number) arguments.get(0)).doubleValue()));
 				case 2:
 				case 3:
 					double a = ((Number) arguments.get(0)).doubleValue(), b = ((Number) arguments.get(1)).doubleValue();

@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 	/// </summary>
 	public class ExpressioNumericParser : java.lang.Object
 	{
-		public const byte NUMERIC = 2;
+		public const byte TIPUS = 2;
 
 		protected internal ExpressioTokenizer tokens;
 
@@ -101,11 +101,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			tokens.previousToken();
-			List list = parser.Variable(NUMERIC);
-			if (list == null) list = parser.Bound(NUMERIC);
-			if (list == null) list = parser.Property(NUMERIC);
-			if (list == null) list = parser.Funcio(NUMERIC);
-			if (list == null) list = parser.constructorParser.CONSTRUCTOR(NUMERIC);
+			List list = parser.Variable(TIPUS);
+			if (list == null) list = parser.Bound(TIPUS);
+			if (list == null) list = parser.Property(TIPUS);
+			if (list == null) list = parser.Funcio(TIPUS);
+			if (list == null) list = parser.constructorParser.CONSTRUCTOR(TIPUS);
 			return list;
 		}
 	}

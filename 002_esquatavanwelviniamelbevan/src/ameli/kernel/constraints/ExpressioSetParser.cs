@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 	/// </summary>
 	public class ExpressioSetParser : java.lang.Object
 	{
-		public const byte SET = 4;
+		public const byte TIPUS = 4;
 
 		protected internal ExpressioTokenizer tokens;
 
@@ -89,12 +89,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			tokens.previousToken();
-			List found = parser.Variable(SET);
-			if (found == null) found = parser.Bound(SET);
+			List found = parser.Variable(TIPUS);
+			if (found == null) found = parser.Bound(TIPUS);
 			if (found == null) found = parser.BoundParametric();
-			if (found == null) found = parser.Property(SET);
-			if (found == null) found = parser.Funcio(SET);
-			if (found == null) found = parser.constructorParser.CONSTRUCTOR(SET);
+			if (found == null) found = parser.Property(TIPUS);
+			if (found == null) found = parser.Funcio(TIPUS);
+			if (found == null) found = parser.constructorParser.CONSTRUCTOR(TIPUS);
 			return found;
 		}
 	}

@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 	/// </summary>
 	public class ExpressioStringParser : java.lang.Object
 	{
-		public const byte STRING = 1;
+		public const byte TIPUS = 1;
 
 		protected internal ExpressioTokenizer tokens;
 
@@ -62,11 +62,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			tokens.previousToken();
-			List list = parser.Variable(STRING);
-			if (list == null) list = parser.Bound(STRING);
-			if (list == null) list = parser.Property(STRING);
-			if (list == null) list = parser.Funcio(STRING);
-			if (list == null) list = parser.constructorParser.CONSTRUCTOR(STRING);
+			List list = parser.Variable(TIPUS);
+			if (list == null) list = parser.Bound(TIPUS);
+			if (list == null) list = parser.Property(TIPUS);
+			if (list == null) list = parser.Funcio(TIPUS);
+			if (list == null) list = parser.constructorParser.CONSTRUCTOR(TIPUS);
 			return list;
 		}
 	}

@@ -1,6 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 {
 	using java.util;
+	using Comparable = java.lang.Comparable;
 	using es.quatavan.welvinia.melbevan.common.model;
 	using Type = es.quatavan.welvinia.melbevan.common.model.Type;
 
@@ -118,7 +119,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 
 		public virtual List getTransicions(int inici, int fi)
 		{
-			return new ArrayList(transicions.subList(java.lang.Math.max(0, inici), java.lang.Math.min(transicions.size(), fi + 1)));
+			ArrayList retorn = new ArrayList();
+			for (int i = java.lang.Math.max(0, inici); i <= fi && i < transicions.size(); i++) retorn.add(transicions.get(i));
+			return retorn;
 		}
 
 		/// <summary>Position of the transition with the identifier, or -1.</summary>

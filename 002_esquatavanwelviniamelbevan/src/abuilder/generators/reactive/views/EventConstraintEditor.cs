@@ -242,7 +242,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.DefaultReactiveMessagePattern defaultReactiveMessagePattern = new global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.DefaultReactiveMessagePattern(constraint);
 			// The last argument is false only for ReceivedMsgConstraint; every other message
 			// constraint passes true.
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanel reactiveMessagePatternEditorPanel = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanel(defaultReactiveMessagePattern, controller.getSceneType(), controller.getRole(), !(constraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReceivedMsgConstraint));
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanel reactiveMessagePatternEditorPanel = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanel(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanelModel(defaultReactiveMessagePattern), controller.getSceneType(), controller.getRole(), !(constraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReceivedMsgConstraint));
 			global::java.util.Locale locale = properties.getLocale();
 			if (locale != null)
 			{
