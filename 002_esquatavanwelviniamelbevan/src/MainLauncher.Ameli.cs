@@ -78,4 +78,5 @@ namespace es.quatavan.welvinia.melbevan
                 }
             }
         }
+    }
 }

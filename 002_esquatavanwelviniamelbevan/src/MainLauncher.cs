@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan
             java.lang.System.err.println("usage: MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event]");
             java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
             java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
-            java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host h] [-port p] [-name n] [-actions file] [-autoActions] [-gui]");
+            java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host=h] [-port=p] [-name=n] [-actions=file] [-autoActions] [-gui]");
         }
 
         /// <summary>

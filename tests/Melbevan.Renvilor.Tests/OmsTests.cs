@@ -32,6 +32,40 @@ namespace Melbevan.Renvilor.Tests
             Assert.Same(system, mas.system);
         }
 
+        // EO-J6: the player loads an experiment file: its timer step and its property mapping.
+        [Fact]
+        public void ExperimentFileLoadsTimerAndMapper()
+        {
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "renv-oms-" + System.Guid.NewGuid() + ".xml");
+            System.IO.File.WriteAllText(file, "<OMSExperiment><timer><stepLength>60000</stepLength></timer>"
+                + "<propertiesMapper><simulatorToMAS><simulator>level</simulator><mas>waterLevel</mas></simulatorToMAS></propertiesMapper></OMSExperiment>");
+            try
+            {
+                var system = OMSExperimentLoader.getOMSSystem(new java.io.File(file));
+                Assert.Equal(60000, system.getTimerController().getStepLength());
+                Assert.Equal("waterLevel", system.getPropertiesController().getSimulatorToMASProperty("level"));
+                Assert.Null(system.getMASController());
+                system.getTimerController().step();
+                Assert.Equal(60000, system.getTimerController().getCurrentTime());
+            }
+            finally { System.IO.File.Delete(file); }
+        }
+
+        // EO-J7: an experiment whose MAS is an AMELI platform has the platform built when it is loaded;
+        // the first step starts it and the later steps advance it.
+        [Fact]
+        public void AmeliMasIsBuiltOnLoadAndStartedByTheFirstStep()
+        {
+            var system = OMSExperimentLoader.getOMSSystem(new java.io.File(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "OMSExperiment.xml")));
+            var mas = (AmeliMASInterface)system.getMASController().getMASInterface();
+            Assert.NotNull(mas.getPlatform());
+            Assert.False(mas.getPlatform().isRunning());
+            system.getTimerController().step();
+            Assert.True(mas.getPlatform().isRunning());
+            system.getTimerController().step();
+            Assert.True(mas.shutdown());
+        }
+
         // EO-J6 with a MAS: events an institution publishes reach its subscribers only when the OMS steps it.
         [Fact]
         public void QueuedEventsAreDeliveredOnStep()

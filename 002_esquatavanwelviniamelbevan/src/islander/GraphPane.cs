@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.melbevan.islander
         private void initGUI()
         {
             setLayout(new BorderLayout());
-            tabbedPane = new javax.swing.JTabbedPane(JTabbedPane.TOP);
+            tabbedPane = new javax.swing.JTabbedPane(SwingConstants.__Fields.TOP);
             tabbedPaneChangeListener = new TabbedPaneChangeListener(this);
             tabbedPane.addChangeListener(tabbedPaneChangeListener);
             tabbedPane.addMouseListener(new TabbedPaneMouseListener(this));

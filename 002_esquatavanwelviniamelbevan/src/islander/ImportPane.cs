@@ -245,7 +245,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				case 1:
 					return ClassLiteral<javax.swing.ImageIcon>.Value;
 				case 2:
-					return ClassLiteral<java.lang.String>.Value;
+					return ClassLiteral<string>.Value;
 				default:
 				{
 						string message = new java.lang.StringBuilder().append("The table doesn't contains the column '").append(column).append("'.").toString();

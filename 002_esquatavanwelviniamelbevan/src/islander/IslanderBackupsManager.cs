@@ -26,6 +26,12 @@ namespace es.quatavan.welvinia.melbevan.islander
 
         protected internal java.util.Timer timer;
 
+        public IslanderBackupsManager(Islander islander, java.io.File backupDirectory) : base(backupDirectory)
+        {
+            this.islander = islander;
+            setMaxFiles(islander.preferences.getInt(IslanderUserPreferences.BACKUP_MAX_FILES, getMaxFiles()));
+        }
+
         [LineNumberTable(new byte[]
             {
                 160, 76, 108, 134, 104, 223, 6, 113, 255, 25, 71, 131, 114, 146, 108, 115, 
@@ -58,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                         this.islander.currentProjectFile = file;
                         this.islander.preferences.setWorkDirectory(workDirectory);
                         // Marks the reopened content as differing from the saved file.
-                        this.islander.bdl = true;
+                        this.islander.modified();
                         this.islander.upDateTitle();
                     }
                 }

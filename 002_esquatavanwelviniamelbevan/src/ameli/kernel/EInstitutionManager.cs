@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				PerformativeStructureNode child = (PerformativeStructureNode)nodes.get(i);
 				if (child is TransitionNode)
 				{
-					ConversationAttribute transition = new ConversationAttribute(0, ((Named)child).getName(), null, instance);
+					ConversationAttribute transition = new ConversationAttribute(0, ((Named)child).getName(), PerformativeStructureEnvironment.getNodeType(child), instance);
 					if (createTransitionManagerFor(transition, nodeType))
 					{
 						environment.addInstance(transition);

@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
 		/// <summary>
 		/// The type name a conversation of the node carries: the (only or static) node type of a
-		/// scene node, the structure name of a sub-structure node, and null for the other nodes.
+		/// scene node, and the node's own name for the other nodes (initial, final, transition).
 		/// </summary>
 		public static string getNodeType(PerformativeStructureNode node)
 		{
@@ -70,7 +70,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				}
 				return type is Named ? ((Named)type).getName() : null;
 			}
-			return null;
+			return node is Named ? ((Named)node).getName() : null;
 		}
 
 		protected internal override void informChangedProperty(Property p)

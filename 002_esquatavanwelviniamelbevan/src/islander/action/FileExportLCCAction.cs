@@ -146,8 +146,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
                 // A null file means the save dialog was cancelled.
                 if (file != null)
                 {
-                    es.quatavan.welvinia.melbevan.extras.lcc.SceneTypeToLCC sceneTypeToLcc = new es.quatavan.welvinia.melbevan.extras.lcc.SceneTypeToLCC();
-                    sceneTypeToLcc.store(sceneType, file, this.islander);
+                    es.quatavan.welvinia.melbevan.extras.lcc.SceneTypeToTransition sceneTypeToLcc = new es.quatavan.welvinia.melbevan.extras.lcc.SceneTypeToTransition();
+                    sceneTypeToLcc.store(sceneTypeToLcc.toTransitions(sceneType), file);
                 }
             }
         }

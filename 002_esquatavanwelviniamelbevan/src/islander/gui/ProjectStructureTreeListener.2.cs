@@ -489,7 +489,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				outerInstance.islander.getGraphPane().viewGraph(element);
+				outerInstance.islander.getGraphPane().showGraph(element);
 			}
 		}
 

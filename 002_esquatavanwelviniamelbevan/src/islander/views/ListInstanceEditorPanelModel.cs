@@ -8,7 +8,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 	using Exception = java.lang.Exception;
 	using Throwable = java.lang.Throwable;
 	using IllegalArgumentException = java.lang.IllegalArgumentException;
-	using ClassLiteral = ikvm.@internal.ClassLiteral;
+	using ikvm.@internal;
 	using Integer = java.lang.Integer;
 	using String = java.lang.String;
 	using StringBuilder = java.lang.StringBuilder;

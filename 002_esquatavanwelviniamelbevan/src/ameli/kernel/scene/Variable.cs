@@ -6,12 +6,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 	using Type = es.quatavan.welvinia.melbevan.common.model.Type;
 
 	/// <summary>
-	/// A named, typed variable of a scene. Its values are the bindings of the transitions (said
+	/// A named, typed variable of a scene (those of its message patterns). Its values are the bindings of the transitions (said
 	/// messages) that bound it, oldest first; "the last value" is that of the newest transition.
 	/// Type identifiers as the parsers use them: 1 string, 2 numeric, 3 boolean, 4 set (list),
 	/// 5 data type, 6 any element.
 	/// </summary>
-	public abstract class Variable : java.lang.Object, Named, Comparable
+	public class Variable : java.lang.Object, Named, Comparable
 	{
 		protected internal string name;
 
@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		{
 		}
 
-		protected internal Variable(string name, Type type)
+		public Variable(string name, Type type)
 		{
 			this.name = name;
 			this.type = type;

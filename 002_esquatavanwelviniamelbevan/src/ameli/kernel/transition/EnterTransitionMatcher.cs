@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			// later checks work on that same conjunction.
 			if (this.inArcs == null || this.inArcs.isEmpty())
 			{
-				throw new TransitionEnvironmentException("Empty input arcs list");
+				throw new TransitionEnvironmentException(new Reason(Reason.UNDEFINED_WAY, "Empty input arcs list"));
 			}
 			AgentAttribute[] agents = action.getAgents();
 			ArrayList agentList;
@@ -123,7 +123,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			// complete a group makes the method return false instead.
 			if (!pending)
 			{
-				throw new TransitionEnvironmentException("The event does not match an appropriate incoming arc");
+				throw new TransitionEnvironmentException(new Reason(Reason.UNDEFINED_WAY, "The event does not match an appropriate incoming arc"));
 			}
 			return false;
 		}
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 		{
 			if (player == null || player.restJoinArcs == null || player.restJoinArcs.isEmpty())
 			{
-				throw new TransitionEnvironmentException("Empty input arcs list");
+				throw new TransitionEnvironmentException(new Reason(Reason.UNDEFINED_WAY, "Empty input arcs list"));
 			}
 			AgentAttribute[] agents = action.getAgents();
 			ArrayList agentList;
@@ -224,7 +224,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			}
 			if (!pending)
 			{
-				throw new TransitionEnvironmentException("The event does not match an appropriate incoming arc");
+				throw new TransitionEnvironmentException(new Reason(Reason.UNDEFINED_WAY, "The event does not match an appropriate incoming arc"));
 			}
 			return false;
 		}
@@ -236,8 +236,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 
 		protected internal virtual bool matchAgent(AgentVariable variable, AgentAttribute agent)
 		{
-			// A missing agent or role matches any variable, so only a stated role is checked.
-			return agent == null || agent.getRole() == null || String.instancehelper_equals(variable.getRole().getName(), agent.getRole());
+			// A missing agent or role matches any variable; a stated role matches its own variables and those of its parent roles.
+			return agent == null || agent.getRole() == null || String.instancehelper_equals(variable.getRole().getName(), agent.getRole()) || environment.isRole(agent.getRole(), variable.getRole().getName());
 		}
 
 		protected internal virtual bool matchAgentVariables(List agentVariables, List agents)

@@ -260,7 +260,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			{
 				System.Object key = iterator.next();
 				VariableValue val = (VariableValue) agents.get(key);
-				java.util.List values = val.getPatterns();
+				java.util.Set values = val.getPatterns();
 				wayPatterns.addAll(values);
 			}
 			// Todas las ways del evento

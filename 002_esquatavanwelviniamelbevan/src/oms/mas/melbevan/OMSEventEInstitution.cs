@@ -191,7 +191,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
                 int size = this.services.size();
                 for (int i = 0; i < size; i++)
                 {
-                    EInstitutionService service = ((DefaultElement.ServicePair)this.services.get(i)).service;
+                    EInstitutionService service = (EInstitutionService)((DefaultElement.ServicePair)this.services.get(i)).service;
                     if (service is OMSEInstitutionService)
                     {
                         OMSEInstitutionService service2 = (OMSEInstitutionService)service;

@@ -1,6 +1,3 @@
-// Rename to PlatformRuntimeTests.cs once ameli/EInstitution.cs, the root element files, configuration/Configurator.cs and
-// the onevents EventConfigurator/EventEInstitution chain are in 002's build (they wait for kernel.EInstitutionManager,
-// kernel.AgentManager and the scene/transition environments).
 using System.IO;
 using System.Threading;
 using es.quatavan.welvinia.melbevan.ameli;
@@ -49,7 +46,7 @@ namespace Melbevan.Ameli.Tests
         {
             var platform = new EventConfigurator().build(Load(""));
             var events = new Events();
-            platform.add((Monitor) new DefaultPlatformMonitor(null, events));
+            platform.add((es.quatavan.welvinia.melbevan.ameli.Monitor) new DefaultPlatformMonitor(null, events));
 
             Assert.True(platform.start());
             try
