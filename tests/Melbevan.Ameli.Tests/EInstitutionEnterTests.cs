@@ -82,7 +82,12 @@ namespace Melbevan.Ameli.Tests
             Assert.True(helper.enterFederation("UrukFederation"));
         }
 
-        public void Dispose() => platform.stop();
+        // The agents never leave here: reset drops them, so the institution's stopping thread ends.
+        public void Dispose()
+        {
+            platform.stop();
+            platform.reset();
+        }
 
         EInstitution Uruk() => platform.getFederation("UrukFederation").getEInstitution("Uruk");
 

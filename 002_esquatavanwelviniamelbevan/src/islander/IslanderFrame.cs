@@ -242,19 +242,18 @@ namespace es.quatavan.welvinia.melbevan.islander
 
 		public virtual java.io.File chooseOpenFile()
 		{
-			es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser chooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(preferences.getWorkDirectory(), getLocale());
-			if (chooser.showOpenDialog(this) != JFileChooser.APPROVE_OPTION)
-			{
-				return null;
-			}
-			preferences.setWorkDirectory(chooser.getCurrentDirectory());
-			return chooser.getSelectedFile();
+			return chooseFile(true);
 		}
 
 		public virtual java.io.File chooseSaveFile()
 		{
+			return chooseFile(false);
+		}
+
+		protected internal virtual java.io.File chooseFile(bool open)
+		{
 			es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser chooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(preferences.getWorkDirectory(), getLocale());
-			if (chooser.showSaveDialog(this) != JFileChooser.APPROVE_OPTION)
+			if ((open ? chooser.showOpenDialog(this) : chooser.showSaveDialog(this)) != JFileChooser.APPROVE_OPTION)
 			{
 				return null;
 			}

@@ -394,6 +394,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                 if (transitionEnvironment == null)
                     transitionEnvironment = psEnvironment.addTransitionEnvironment(transition);
                 transitionEnvironment.joinFrom(from);
+                // Bind the agent's variable on the arc it came by: the role it plays where it came
+                // from, else the role it entered with and then each parent role.
+                AgentProtocolEnvironment fromEnvironment = psEnvironment.getProtocolEnvironment(from);
+                if (transitionEnvironment.agentVariableName == null && fromEnvironment != null && fromEnvironment.getRoleEnvironment() != null)
+                    transitionEnvironment.binding(fromEnvironment);
+                for (int i = 0; transitionEnvironment.agentVariableName == null && environment.roleEnvironments != null && i < environment.roleEnvironments.size(); i++)
+                    transitionEnvironment.binding(new AgentProtocolEnvironment((AgentRoleEnvironment) environment.roleEnvironments.get(i), from, psEnvironment));
                 transitionEnvironment.setPlaying(true);
             }
             if (action is JoinTransitionEvent)

@@ -480,7 +480,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		/// </summary>
 		protected internal virtual void manageInformed(EnterAgentsEvent @event)
 		{
-			publisher.publish(new DefaultEnteredAgentsEvent(eInstitution.getTimeStamp(), @event, null, @event.getAgents()));
+			PerformativeStructureEnvironment entered = @event.getScene() == null ? null : (PerformativeStructureEnvironment)psEnvironments.get(@event.getScene());
+			if (entered != null)
+			{
+				publisher.publish(new DefaultEnteredSubPerformativeStructureEvent(eInstitution.getTimeStamp(), @event, entered.getInitialNodeInstance(), entered.getFinalNodeInstance()));
+			}
+			else
+			{
+				publisher.publish(new DefaultEnteredAgentsEvent(eInstitution.getTimeStamp(), @event, null, @event.getAgents()));
+			}
 		}
 
 		protected internal virtual void manageInformed(FinishedConversationEvent @event)

@@ -35,6 +35,14 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 			return getLocaleResources().getValue(key);
 		}
 
+		/// <summary>Adds the new component to the live list of the institution and tells the views.</summary>
+		protected internal virtual object addTo(java.util.List list, object element)
+		{
+			list.add(element);
+			elementAddedTo(eInstitution, element);
+			return element;
+		}
+
 		public virtual Ontology addNewOntology()
 		{
 			return addNewOntology(prefix("ONTOLOGY_PREFIX"));
@@ -42,18 +50,12 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 
 		public virtual Ontology addNewOntology(string name)
 		{
-			Ontology ontology = getEIComponentFactory().buildOntology(buildName(eInstitution.getOntologies(), name));
-			eInstitution.getOntologies().add(ontology);
-			elementAddedTo(eInstitution, ontology);
-			return ontology;
+			return (Ontology)addTo(eInstitution.getOntologies(), getEIComponentFactory().buildOntology(buildName(eInstitution.getOntologies(), name)));
 		}
 
 		public virtual DialogicalFrameworkGraph addNewDialogicalFramework()
 		{
-			DialogicalFrameworkGraph dialogicalFramework = (DialogicalFrameworkGraph)getEIComponentFactory().buildDialogicalFramework(buildName(eInstitution.getDialogicalFrameworks(), prefix("DIALOGICAL_FRAMEWORK_PREFIX")));
-			eInstitution.getDialogicalFrameworks().add(dialogicalFramework);
-			elementAddedTo(eInstitution, dialogicalFramework);
-			return dialogicalFramework;
+			return (DialogicalFrameworkGraph)addTo(eInstitution.getDialogicalFrameworks(), getEIComponentFactory().buildDialogicalFramework(buildName(eInstitution.getDialogicalFrameworks(), prefix("DIALOGICAL_FRAMEWORK_PREFIX"))));
 		}
 
 		public virtual SceneTypeGraph addNewSceneType()
@@ -63,10 +65,7 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 
 		public virtual SceneTypeGraph addNewSceneType(string name)
 		{
-			SceneTypeGraph sceneType = (SceneTypeGraph)getEIComponentFactory().buildSceneType(buildName(eInstitution.getSceneTypes(), name));
-			eInstitution.getSceneTypes().add(sceneType);
-			elementAddedTo(eInstitution, sceneType);
-			return sceneType;
+			return (SceneTypeGraph)addTo(eInstitution.getSceneTypes(), getEIComponentFactory().buildSceneType(buildName(eInstitution.getSceneTypes(), name)));
 		}
 
 		public virtual PerformativeStructureGraph addNewPerformativeStructure()
@@ -76,10 +75,7 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 
 		public virtual PerformativeStructureGraph addNewPerformativeStructure(string name)
 		{
-			PerformativeStructureGraph performativeStructure = (PerformativeStructureGraph)getEIComponentFactory().buildPerformativeStructure(buildName(eInstitution.getPerformativeStructures(), name));
-			eInstitution.getPerformativeStructures().add(performativeStructure);
-			elementAddedTo(eInstitution, performativeStructure);
-			return performativeStructure;
+			return (PerformativeStructureGraph)addTo(eInstitution.getPerformativeStructures(), getEIComponentFactory().buildPerformativeStructure(buildName(eInstitution.getPerformativeStructures(), name)));
 		}
 
 		public virtual IllocutionScheme addNewIllocutionScheme()
@@ -89,18 +85,12 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 
 		public virtual IllocutionScheme addNewIllocutionScheme(string name)
 		{
-			IllocutionScheme illocutionScheme = getEIComponentFactory().buildIllocutionScheme(buildName(eInstitution.getIllocutionSchemes(), name));
-			eInstitution.getIllocutionSchemes().add(illocutionScheme);
-			elementAddedTo(eInstitution, illocutionScheme);
-			return illocutionScheme;
+			return (IllocutionScheme)addTo(eInstitution.getIllocutionSchemes(), getEIComponentFactory().buildIllocutionScheme(buildName(eInstitution.getIllocutionSchemes(), name)));
 		}
 
 		public virtual Norm addNewNorm()
 		{
-			Norm norm = getEIComponentFactory().buildNorm(buildName(eInstitution.getNorms(), prefix("NORM_PREFIX")));
-			eInstitution.getNorms().add(norm);
-			elementAddedTo(eInstitution, norm);
-			return norm;
+			return (Norm)addTo(eInstitution.getNorms(), getEIComponentFactory().buildNorm(buildName(eInstitution.getNorms(), prefix("NORM_PREFIX"))));
 		}
 
 		public virtual World addNewWorld()

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			/// </summary>
 			protected internal virtual bool registerToTimeListener()
 			{
-				var profiles = performance.getServices();
+				var profiles = performance.getEIAgent().getServices();
 				if (profiles != null && profiles.Length > 0) 
 				{
 					int length = profiles.Length;

@@ -23,6 +23,28 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
 		}
 
 		public virtual void inform(MELBEVANEvent @event) {
+			// The agent's status tree follows what it is told, so later actions find the
+			// federation and institution it plays in.
+			PlatformStatus status = dummy == null ? null : dummy.getPlatformStatus();
+			if (status != null) {
+				if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentPlatformEvent) {
+					status.setName(((es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentPlatformEvent)@event).getPlatform());
+					status.setPlaying(true);
+				} else if (@event is es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessFederationsEvent) {
+					status.setFederationNames(((es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessFederationsEvent)@event).getFederations());
+				} else if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentFederationEvent && status.getFederation(((es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentFederationEvent)@event).getFederation()) != null) {
+					status.getFederation(((es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentFederationEvent)@event).getFederation()).setPlaying(true);
+				} else if (@event is es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessEInstitutionsEvent && status.getFederation(((es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessEInstitutionsEvent)@event).getFederation()) != null) {
+					status.getFederation(((es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessEInstitutionsEvent)@event).getFederation()).setEInstitutionNames(((es.quatavan.welvinia.melbevan.ameli.dummy.events.CurrentAccessEInstitutionsEvent)@event).getEInstitutions());
+				} else if (@event is es.quatavan.welvinia.melbevan.ameli.dummy.events.EnteredAgentEInstitutionEvent) {
+					es.quatavan.welvinia.melbevan.ameli.dummy.events.EnteredAgentEInstitutionEvent entered = (es.quatavan.welvinia.melbevan.ameli.dummy.events.EnteredAgentEInstitutionEvent)@event;
+					FederationStatus federation = status.getFederation(entered.getFederation());
+					EInstitutionStatus eInstitution = federation == null ? null : federation.getEInstitution(entered.getEInstitution());
+					if (eInstitution != null) {
+						eInstitution.setPlaying(true);
+					}
+				}
+			}
 			if (logger.isEnabledFor(org.apache.log4j.Level.INFO)) {
 				logger.info(new StringBuilder().append(dummy == null ? null : dummy.getName()).append(" <- ").append(@event).toString());
 			}

@@ -1,3 +1,4 @@
+using System.Linq;
 using es.quatavan.welvinia.melbevan.ameli.content;
 
 namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
@@ -31,6 +32,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			return conversation != null && (layer.isPlaying(conversation) || layer.hasExited(conversation));
 		}
 
+		/// <summary>
+		/// A request may name a node without its enclosing structure (identifier, name and type
+		/// only, as the remote agents send it): it stands for the node of that identifier and name
+		/// the agent plays in or has left.
+		/// </summary>
+		protected internal virtual ConversationAttribute known(ConversationAttribute conversation)
+		{
+			if (conversation == null || conversation.getPerformativeStructure() != null)
+				return conversation;
+			object[] nodes = layer.playing.toArray();
+			object[] left = layer.exited.toArray();
+			foreach (object node in new object[][] { nodes, left }.SelectMany(w => w))
+				if (((ConversationAttribute) node).getIdentifier() == conversation.getIdentifier() && ((ConversationAttribute) node).getName().Equals(conversation.getName()))
+					return (ConversationAttribute) node;
+			return conversation;
+		}
+
 		protected internal virtual Reason refused(string action, ConversationAttribute conversation)
 		{
 			if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
@@ -42,6 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void accessTransitions(ConversationAttribute scene)
 		{
+			scene = known(scene);
 			if (isIn(scene))
 			{
 				manager.accessTransitions(scene);
@@ -55,6 +74,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void moveToTransition(ConversationAttribute from, string transition, AgentAttribute[] agents)
 		{
+			from = known(from);
 			if (isIn(from))
 			{
 				manager.moveToTransition(from, transition, agents);
@@ -67,6 +87,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void joinToTransition(ConversationAttribute from, ConversationAttribute transition, AgentAttribute[] agents)
 		{
+			from = known(from);
 			if (isIn(from))
 			{
 				manager.joinToTransition(from, transition, agents);
@@ -79,6 +100,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void possibleMessages(ConversationAttribute scene)
 		{
+			scene = known(scene);
 			if (layer.isPlaying(scene))
 			{
 				manager.possibleMessages(scene);
@@ -92,6 +114,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void saySceneMessage(ConversationAttribute scene, SceneMessage message)
 		{
+			scene = known(scene);
 			if (layer.isPlaying(scene))
 			{
 				manager.saySceneMessage(scene, message);
@@ -104,6 +127,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void exitScene(ConversationAttribute scene)
 		{
+			scene = known(scene);
 			if (layer.isPlaying(scene))
 			{
 				manager.exitScene(scene);
@@ -116,6 +140,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void stayAndGoScene(ConversationAttribute scene)
 		{
+			scene = known(scene);
 			if (layer.isPlaying(scene))
 			{
 				manager.stayAndGoScene(scene);
@@ -128,6 +153,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void accessScenes(ConversationAttribute transition)
 		{
+			transition = known(transition);
 			if (layer.isPlaying(transition))
 			{
 				manager.accessScenes(transition);
@@ -141,6 +167,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 
 		public virtual void moveToScenes(ConversationAttribute transition, WayAttribute[] ways)
 		{
+			transition = known(transition);
 			if (layer.isPlaying(transition))
 			{
 				manager.moveToScenes(transition, ways);
@@ -158,6 +185,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		/// </summary>
 		public virtual void moveTo(ConversationAttribute from, ConversationAttribute transition, AgentAttribute[] agents, WayAttribute[] ways, int tries, long timeBetweenTries)
 		{
+			from = known(from);
 			if (!isIn(from) || transition == null)
 			{
 				layer.informMoveToTransitionFailed(from, transition == null ? null : transition.getName(), agents, refused("moveTo", from));

@@ -39,8 +39,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 
 		public virtual char getType() { return tipus; }
 
-		public virtual void setTipus(char tipus) { this.tipus = tipus; }
-
 		public virtual void setType(char type) { tipus = type; }
 
 		public virtual object getValor() { return valor; }

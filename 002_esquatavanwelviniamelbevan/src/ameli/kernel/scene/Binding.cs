@@ -17,8 +17,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 
 		public virtual object getValor() { return valor; }
 
-		public virtual void setValor(object valor) { this.valor = valor; }
-
 		public override string toString() { return "(" + variable + " = " + valor + ")"; }
 	}
 }

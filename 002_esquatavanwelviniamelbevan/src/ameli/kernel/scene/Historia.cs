@@ -11,8 +11,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 
 		public virtual List getTransicions() { return transicions; }
 
-		public virtual int numeroTransicions() { return transicions.size(); }
-
 		/// <summary>The transitions from state origen to state desti, newest first.</summary>
 		public virtual List getTransicions(Estat origen, Estat desti)
 		{

@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 	using ChangeNameUndoableEdit = es.quatavan.welvinia.melbevan.common.model.undo.ChangeNameUndoableEdit;
 	using ChangeTextDescriptionUndoableEdit = es.quatavan.welvinia.melbevan.common.model.undo.ChangeTextDescriptionUndoableEdit;
 	using PerformanceAgentType = es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceAgentType;
-	using ChangeEInstitutionPropertiesUndoableEdit = es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo.ChangeEInstitutionPropertiesUndoableEdit;
+	using ChangeEInstitutionPropertiesUndoableEdit = es.quatavan.welvinia.melbevan.abuilder.architecture.performance.undo.ChangeEInstitutionPropertiesUndoableEdit;
 	using EInstitutionListCellRenderer = es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionListCellRenderer;
 	using DoubleResourceBundle = es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;
 	using Component = java.awt.Component;

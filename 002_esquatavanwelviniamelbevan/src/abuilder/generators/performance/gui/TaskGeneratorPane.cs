@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// doEdit applies the addition to the generator, and addEdit then records
 						// it; the undo entry is registered only once the change has been made.
 						addTaskActionGeneratorUndoableEdit.doEdit();
-						pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)addTaskActionGeneratorUndoableEdit);
+						pane.addEdit((global::javax.swing.undo.UndoableEdit)addTaskActionGeneratorUndoableEdit);
 						// Edits made inside both dialogs go to the shared undo manager after the
 						// add edit, in the order they were made: the creation pane's edits, then
 						// the typed pane's.
@@ -103,7 +103,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						((global::javax.swing.AbstractButton)pane.moveDownAction).setEnabled(0u != (uint)num2);
 						// Listeners are told only after the model, the row list and the undo
 						// history have all been updated.
-						pane.informListenersDataChanged((global::es.quatavan.welvinia.renvilor.model.DataChangeable)pane.generator);
+						pane.informListenersDataChanged((object)pane.generator);
 						break;
 					}
 					// The error dialog is parented to the button that fired the event, so the
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					// On OK the panel's edits go into the shared undo manager; the panel is reused
 					// in place, so its row needs no table event.
 					taskActionGeneratorPane.addAllEdits(pane.undoManager);
-					pane.informListenersDataChanged((global::es.quatavan.welvinia.renvilor.model.DataChangeable)pane.generator);
+					pane.informListenersDataChanged((object)pane.generator);
 					break;
 				default:
 					// Cancel and closing the window both roll back every edit made in the dialog,
@@ -212,14 +212,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					pane.actions.dataModel.actionPanels.add(selectedRow + 1, (object)taskActionGeneratorPane);
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow + 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
-					pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)moveTaskActionGeneratorUndoableEdit);
+					pane.addEdit((global::javax.swing.undo.UndoableEdit)moveTaskActionGeneratorUndoableEdit);
 					// Rows selectedRow and selectedRow + 1 are both reported as deleted so that
 					// JTable repaints the two swapped rows, since the list size does not change.
 					pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow + 1);
 					// The selection follows the moved row, so pressing the button again keeps
 					// moving the same action.
 					pane.actions.setRowSelectionInterval(selectedRow + 1, selectedRow + 1);
-					pane.informListenersDataChanged((global::es.quatavan.welvinia.renvilor.model.DataChangeable)pane.generator);
+					pane.informListenersDataChanged((object)pane.generator);
 				}
 			}
 		}
@@ -258,12 +258,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					pane.actions.dataModel.actionPanels.add(selectedRow - 1, (object)taskActionGeneratorPane);
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow - 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
-					pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)moveTaskActionGeneratorUndoableEdit);
+					pane.addEdit((global::javax.swing.undo.UndoableEdit)moveTaskActionGeneratorUndoableEdit);
 					// The two swapped rows are reported as deleted so that both get repainted; the
 					// total row count does not change.
 					pane.actions.dataModel.fireTableRowsDeleted(selectedRow - 1, selectedRow);
 					pane.actions.setRowSelectionInterval(selectedRow - 1, selectedRow - 1);
-					pane.informListenersDataChanged((global::es.quatavan.welvinia.renvilor.model.DataChangeable)pane.generator);
+					pane.informListenersDataChanged((object)pane.generator);
 				}
 			}
 		}
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// remove edit; the generator changes only when doEdit runs.
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit removeTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow)).getModel());
 				removeTaskActionGeneratorUndoableEdit.doEdit();
-				pane.addEdit((global::es.quatavan.welvinia.renvilor.undo.NamedUndoableEdit)removeTaskActionGeneratorUndoableEdit);
+				pane.addEdit((global::javax.swing.undo.UndoableEdit)removeTaskActionGeneratorUndoableEdit);
 				pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow);
 				// After removal, remove and modify stay on only while at least one row is left,
 				// and the move buttons only while at least two are left.
@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				num = ((pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0);
 				((global::javax.swing.AbstractButton)pane.moveUpAction).setEnabled(0u != (uint)num);
 				((global::javax.swing.AbstractButton)pane.moveDownAction).setEnabled(0u != (uint)num);
-				pane.informListenersDataChanged((global::es.quatavan.welvinia.renvilor.model.DataChangeable)pane.generator);
+				pane.informListenersDataChanged((object)pane.generator);
 			}
 		}
 
@@ -695,7 +695,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					ontology = mainPerformativeStructure.getDialogicalFramework().getOntology();
 				}
 			}
-			global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel propertyableEditorPanelModel = new global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel((global::es.quatavan.welvinia.melbevan.common.model.MELBEVANModelFactories)new global::es.quatavan.welvinia.melbevan.islander.views.EditorsFactory(global::es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), (global::es.quatavan.welvinia.melbevan.common.model.Propertyable)generator, ontology);
+			global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel propertyableEditorPanelModel = new global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel(new global::es.quatavan.welvinia.melbevan.islander.views.EditorsFactory(global::es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), (global::es.quatavan.welvinia.melbevan.common.model.Propertyable)generator, ontology);
 			// Property edits go through the pane's shared undo manager, the same one the action
 			// list uses.
 			propertyableEditorPanelModel.setUndoManager(undoManager);

@@ -65,5 +65,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 			}
 			return text;
 		}
+
+		// The leaves of this monitor keep only the current value of a property, so a new chart
+		// series has no earlier values to take.
+		public override void addPropertyPreviousValues(object cps, TreePath tp)
+		{
+		}
 	}
 }

@@ -755,7 +755,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     // name "x" and expression "3" is evaluated as "?x == 3". Only a Boolean true
                     // result lets the loop go on.
                     java.util.ArrayList arrayList = new java.util.ArrayList(1);
-                    ((java.util.List)arrayList).add((object)new es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
+                    ((java.util.List)arrayList).add((object)new es.quatavan.welvinia.melbevan.ameli.kernel.scene.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
                     string str = new java.lang.StringBuilder().append("?").append(binding.getVarName()).append(" == ").append(binding.getExpression()).toString();
                     object obj = this.scenePerf.evaluateExpression(str, (java.util.List)arrayList);
                     if (!(obj is java.lang.Boolean) || !((java.lang.Boolean)obj).booleanValue())
