@@ -238,7 +238,10 @@ namespace javax.swing.@event
 		{
 			object[] l = listenerList; var r = new List<EventListener>();
 			for (int i = l.Length - 2; i >= 0; i -= 2) if (same(t, l[i])) r.Insert(0, (EventListener)l[i + 1]);
-			return r.ToArray();
+			// As in Java the array's element type is t, so callers may cast it to t[].
+			var a = Array.CreateInstance(t.type, r.Count);
+			for (int i = 0; i < r.Count; i++) a.SetValue(r[i], i);
+			return (EventListener[])a;
 		}
 		public virtual int getListenerCount() => listenerList.Length / 2;
 		public virtual int getListenerCount(java.lang.Class t) { int n = 0; object[] l = listenerList; for (int i = 0; i < l.Length; i += 2) if (same(t, l[i])) n++; return n; }
