@@ -36,6 +36,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         protected internal AgentInformer informer;
         // Performative structure instances whose scene instances have been asked for.
         protected internal java.util.Set askedInstances;
+        protected internal java.util.Map pendingAccessScenes;
 
         public AgentManager(ConversationAttribute initial, ConversationAttribute finalNode, AgentInterface agent, AgentAttribute agentAttribute, ElectronicInstitution eInstitution, EInstitutionEventPublisher publisher, NormEngine normEngine)
         {
@@ -58,6 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             }
             informersGroup = new java.lang.ThreadGroup(agentAttribute.getName());
             askedInstances = java.util.Collections.synchronizedSet(new java.util.HashSet());
+            pendingAccessScenes = java.util.Collections.synchronizedMap(new java.util.HashMap());
             environment = new AgentEInstitutionEnvironment(agentAttribute.getName(), eInstitution, initial == null ? null : initial.getPerformativeStructure(), this);
             environment.addRole(agentAttribute.getRole());
             environment.setPlaying(true);
@@ -199,7 +201,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             WayAttribute[] result = new WayAttribute[ways == null ? 0 : ways.size()];
             if (ways != null)
                 ways.toArray(result);
-            layer.informCurrentAccessScenes(transition, result);
+            java.util.List ones = new java.util.ArrayList();
+            for (int i = 0; i < result.Length; i++)
+                if ("ONE".Equals(result[i].getDestination()) && !result[i].hasConversationIds())
+                    ones.add(result[i].getSceneName());
+            if (ones.isEmpty())
+            {
+                layer.informCurrentAccessScenes(transition, result);
+                return;
+            }
+            // ways to existing scenes get their instances before the answer goes back
+            pendingAccessScenes.put(transition.getPerformativeStructure(), new object[] { transition, result });
+            string[] scenes = new string[ones.size()];
+            ones.toArray(scenes);
+            askInstances(scenes, transition.getPerformativeStructure());
         }
 
         public virtual void moveToScenes(ConversationAttribute transition, WayAttribute[] ways)
@@ -627,7 +642,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         protected internal virtual bool informed(CurrentSceneInstancesEvent @event)
         {
             SceneInstancesEvent query = (SceneInstancesEvent) @event.getQuery();
-            return (query != null && askedInstances.remove(query.getPerformativeStructureInstance()));
+            if (!(query != null && askedInstances.remove(query.getPerformativeStructureInstance())))
+                return (false);
+            object[] pending = (object[]) pendingAccessScenes.remove(query.getPerformativeStructureInstance());
+            if (pending != null)
+            {
+                WayAttribute[] result = (WayAttribute[]) pending[1];
+                for (int i = 0; i < result.Length; i++)
+                    if ("ONE".Equals(result[i].getDestination()) && @event.getInstances(result[i].getSceneName()) != null)
+                        result[i].addConversationIds(@event.getInstances(result[i].getSceneName()));
+                layer.informCurrentAccessScenes((ConversationAttribute) pending[0], result);
+            }
+            return (true);
         }
 
         protected internal virtual void informAgent(BlockAgentPropertiesEvent @event)
