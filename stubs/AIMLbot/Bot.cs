@@ -59,6 +59,11 @@ namespace AIMLbot
                     });
                 }
             }
+            // Wildcard-free patterns are tried before patterns with wildcards, longer before shorter.
+            var ordered = _categories.OrderBy(c => c.Pattern.Count(IsWildcard)).ThenByDescending(c => c.Pattern.Length)
+                                     .ThenBy(c => c.That.Count(IsWildcard)).ThenByDescending(c => c.That.Length).ToList();
+            _categories.Clear();
+            _categories.AddRange(ordered);
         }
 
         public Result Chat(Request request)
@@ -74,9 +79,7 @@ namespace AIMLbot
             var words = Words(input);
             // Before the bot has said anything its last reply counts as "undefined", which only a * matches.
             var thatWords = Words(string.IsNullOrEmpty(that) ? "undefined" : that);
-            // Wildcard-free patterns are tried before patterns with wildcards, longer before shorter.
-            foreach (var cat in _categories.OrderBy(c => c.Pattern.Count(IsWildcard)).ThenByDescending(c => c.Pattern.Length)
-                                           .ThenBy(c => c.That.Count(IsWildcard)).ThenByDescending(c => c.That.Length))
+            foreach (var cat in _categories)
             {
                 var stars = new List<string>();
                 if (Match(cat.Pattern, 0, words, 0, stars) && Match(cat.That, 0, thatWords, 0, new List<string>()))
