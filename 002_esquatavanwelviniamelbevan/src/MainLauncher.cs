@@ -60,8 +60,7 @@ namespace es.quatavan.welvinia.melbevan
         }
 
         /// <summary>
-        /// Runs the AMELI platform (MainLauncher.Ameli.cs); left out while the platform layer isn't
-        /// built, and then status keeps its value.
+        /// Runs the AMELI platform (MainLauncher.Ameli.cs); it sets status when it stops.
         /// </summary>
         static partial void launchAMELI(string[] args, ref int status);
 
@@ -116,13 +115,8 @@ namespace es.quatavan.welvinia.melbevan
             }
             else if (AMELI.Equals(args[0]))
             {
-                status = -1;
+                status = 1;
                 launchAMELI(args, ref status);
-                if (status == -1)
-                {
-                    java.lang.System.err.println("The AMELI runtime (es.quatavan.welvinia.melbevan.ameli.Platform and its configurators) isn't built in this program.");
-                    status = 1;
-                }
             }
             else if (ISLANDER.Equals(args[0]))
             {

@@ -111,6 +111,7 @@ namespace Zalmetro.ConnectionServer
             }
             else if (command[0].StartsWith("par"))
             {
+                _currentAgent.GetState((EiAgentState)null).SetProperty(command[1], command[2]);
             }
             else if (command[0].StartsWith("macro1"))
             {

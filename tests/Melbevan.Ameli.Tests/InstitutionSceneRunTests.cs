@@ -103,7 +103,7 @@ namespace Melbevan.Ameli.Tests
             new SceneMessage("inform", new AgentAttribute("bob", role), new AgentAttribute("all", "all"), new ContentFunction("hello", new object[] { "hi" }));
 
         [Fact]
-        public void FisherManReachesInitRolesAndItsMessageMovesTheSceneToW1()
+        public void FisherManReachesInitRolesAndItsMessageMovesTheSceneToW0()
         {
             PlatformHelper helper = platform.getProfile().buildHelper();
             Assert.True(helper.enterPlatform("bob"));
@@ -118,15 +118,15 @@ namespace Melbevan.Ameli.Tests
             institution.moveToScenes(transition, new[] { new WayAttribute(WayAttribute.NEW, "FisherMan", "InitRoles", null, null) });
             var (scene, state) = agent.Wait("movedToScene");
             Assert.Equal("InitRoles", scene.getName());
-            Assert.Equal("W0", state);
+            Assert.Equal("START", state);
 
-            // A message with a sender role the arc W0 -> W1 doesn't allow is refused (the refusal
+            // A message with a sender role the arc START -> W0 doesn't allow is refused (the refusal
             // reaches the monitors; the agent's scene filter only passes its own role's messages).
             institution.saySceneMessage(scene, Hello("Citizen"));
             Assert.Equal(Reason.BAD_SENDER_ROLE, monitor.Wait<Monitored.SayMessageFailedEvent>(e => true).getReason().getCode());
             institution.saySceneMessage(scene, Hello("FisherMan"));
             agent.Wait("saidSceneMessage");
-            Assert.Equal("W1", monitor.Wait<Monitored.SaidMessageEvent>(e => true).getState());
+            Assert.Equal("W0", monitor.Wait<Monitored.SaidMessageEvent>(e => true).getState());
             institution.exitScene(scene);
             agent.Wait("exitedScene");
         }

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Melbevan.Ameli.Tests
 {
-    // One scene of the sample institution (InitRoles, protocol W0 -a1-> W1) run by its environment
+    // One scene of the sample institution (InitRoles, protocol START -a1-> W0) run by its environment
     // as the institution manager builds it.
     public class SceneEngineTests
     {
@@ -48,14 +48,14 @@ namespace Melbevan.Ameli.Tests
         }
 
         [Fact]
-        public void FisherManEntersAtW0AndItsMessageMovesTheSceneToW1()
+        public void FisherManEntersAtStartAndItsMessageMovesTheSceneToW0()
         {
             var scene = Scene();
-            Assert.Equal("W0", scene.getState());
+            Assert.Equal("START", scene.getState());
             Assert.False(scene.addPlayers(new[] { new AgentAttribute("ann", "Citizen") }));
             Assert.True(scene.addPlayers(new[] { new AgentAttribute("bob", "FisherMan") }));
 
-            Assert.Equal("W1", scene.say(Hello("bob", "FisherMan")));
+            Assert.Equal("W0", scene.say(Hello("bob", "FisherMan")));
             Assert.True(scene.isFinalState());
             Assert.True(scene.removePlayer(new AgentAttribute("bob", "FisherMan")));
             Assert.True(scene.isFinished());
@@ -73,8 +73,8 @@ namespace Melbevan.Ameli.Tests
             ((SceneArcAction)type.getArc("a1").getArcActions().get(0)).getConstraints().add("?text = \"hello\" and ?x = \"bob\"");
             scene.addPlayers(new[] { new AgentAttribute("bob", "FisherMan") });
             Assert.Equal(Reason.NO_SATISFY_CONSTRAINT, Refusal(() => scene.say(Hello("bob", "FisherMan"))));
-            Assert.Equal("W0", scene.getState());
-            Assert.Equal("W1", scene.say(Hello("bob", "FisherMan", "hello")));
+            Assert.Equal("START", scene.getState());
+            Assert.Equal("W0", scene.say(Hello("bob", "FisherMan", "hello")));
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace Melbevan.Ameli.Tests
         {
             var timer = new DefaultSceneTimeoutTimer();
             var scene = Scene(timer);
-            type.getArcs().add(new SceneArcImpl("late", type.getState("W0"), type.getState("W1")));
+            type.getArcs().add(new SceneArcImpl("late", type.getState("START"), type.getState("W0")));
             ((SceneArcImpl)type.getArcs().get(type.getArcs().size() - 1)).getArcActions().add(new SceneTimeOutActionImpl("t", "20 * 2"));
             var manager = new TimeoutRecorder(scene);
             timer.setEnvironment(scene);
@@ -90,8 +90,8 @@ namespace Melbevan.Ameli.Tests
             scene.start();
 
             Assert.True(manager.Fired.Wait(5000));
-            Assert.Equal("W1", manager.Exchange);
-            Assert.Equal("W1", scene.getState());
+            Assert.Equal("W0", manager.Exchange);
+            Assert.Equal("W0", scene.getState());
         }
     
         [Fact]

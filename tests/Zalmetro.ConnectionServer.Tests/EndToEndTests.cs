@@ -32,8 +32,17 @@ namespace Zalmetro.ConnectionServer.Tests
             return port;
         }
 
+        private static EiAgent NewAgent(string name, string role)
+        {
+            var agent = new EiAgent { Name = name };
+            var eiState = CausalConnectionServer.EiStates["Uruk"];
+            agent.States.Add(new EiAgentState(eiState) { Agent = agent, Role = eiState.Ei.Roles.Find(w => w.Name == role) });
+            CausalConnectionServer.AddAgent(agent);
+            return agent;
+        }
+
         [Fact]
-        public void ConsoleAgentEntersTheRuntimesInstitutionAndMovesToItsTransition()
+        public void ConsoleAgentRunsMacro1IntoInitRolesAndAWrongRoleIsRefusedByTheRuntime()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             var samples = Path.Combine(dir, "resources", "samples");
@@ -59,24 +68,37 @@ namespace Zalmetro.ConnectionServer.Tests
 
                 // the runtime's StartedEInstitutionEvent reaches the console's monitor
                 Assert.True(WaitFor(() => CausalConnectionServer.EiStates.ContainsKey("Uruk")));
-                // as the console's "agent bob FisherMan"
-                var bob = new EiAgent { Name = "bob" };
-                var eiState = CausalConnectionServer.EiStates["Uruk"];
-                bob.States.Add(new EiAgentState(eiState) { Agent = bob, Role = eiState.Ei.Roles.Find(w => w.Name == "FisherMan") });
-                CausalConnectionServer.AddAgent(bob);
+                // as the console's "agent bob FisherMan", "par hello.text hi", then macro1's steps
+                var bob = NewAgent("bob", "FisherMan");
                 var state = bob.States.Single();
+                state.SetProperty("hello.text", "hi");
 
                 Assert.True(bob.JoinFederation(null).IsOk);
                 Assert.False(state.Connected);
 
                 Assert.True(bob.JoinInstitution(null).IsOk);
                 Assert.True(state.Connected);
-                Assert.True(WaitFor(() => state.PsPosition != null && state.PsPosition.Name == "root"));
-                Assert.Equal("Citizen", state.CurrentRole.Name);
+                Assert.Equal("root", state.PsPosition.Name);
+                Assert.Equal("FisherMan", state.CurrentRole.Name);
 
                 Assert.True(bob.MoveToTransition("goInitCitizen", (EiAgentState)null).IsOk);
-                Assert.True(WaitFor(() => state.PsPosition.Name == "goInitCitizen"));
                 Assert.Equal("goInitCitizen", state.Transition.Name);
+
+                Assert.True(bob.MoveToScene("InitRoles", (EiAgentState)null).IsOk);
+                Assert.True(WaitFor(() => state.SceneState != null));
+                Assert.Equal("InitRoles", state.Scene.Name);
+                Assert.Equal("START", state.SceneState.CurrentState.Name);
+
+                Assert.True(bob.MoveToSceneState("W0", (EiAgentState)null).IsOk);
+                Assert.Equal("W0", state.SceneState.CurrentState.Name);
+
+                // "agent alice Citizen": the sample's scene admits no Citizen, and the runtime says so
+                var alice = NewAgent("alice", "Citizen");
+                Assert.True(alice.JoinFederation(null).IsOk);
+                Assert.True(alice.JoinInstitution(null).IsOk);
+                Assert.True(alice.MoveToTransition("goInitCitizen", (EiAgentState)null).IsOk);
+                Assert.False(alice.MoveToScene("InitRoles", (EiAgentState)null).IsOk);
+                Assert.Equal("goInitCitizen", alice.States.Single().PsPosition.Name);
             }
             finally
             {

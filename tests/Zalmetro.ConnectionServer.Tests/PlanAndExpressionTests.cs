@@ -23,8 +23,8 @@ namespace Zalmetro.ConnectionServer.Tests
         [Fact]
         public void PlanEntersSceneStateOpenToAnAncestorRole()
         {
-            // W0 is entered as Citizen; a FisherMan is a Citizen.
-            var ei = Sample.Load(doc => ((XmlElement)doc.SelectSingleNode("//SceneState[@id='W0']/SceneIOAction/AgentVariable")).SetAttribute("roleref", "Citizen"));
+            // START is entered as Citizen; a FisherMan is a Citizen.
+            var ei = Sample.Load(doc => ((XmlElement)doc.SelectSingleNode("//SceneState[@id='START']/SceneIOAction/AgentVariable")).SetAttribute("roleref", "Citizen"));
             var state = Sample.AgentAt(ei, "FisherMan", "root");
             var hello = ei.SceneProtocols[0].Arcs[0].Messages[0];
 

@@ -81,12 +81,12 @@ namespace Zalmetro.ConnectionServer.Tests
             var ei = Sample.Load();
             var state = Sample.AgentAt(ei, "FisherMan", "InitRoles");
             state.Agent = new EiAgent { Name = "bob" };
-            state.EiState.AddSceneState(state.PsPosition, "W0");
+            state.EiState.AddSceneState(state.PsPosition, "START");
             state.SetProperty("hello.text", new Instance("hi"));
 
             var say = Assert.IsType<dummy.SayMessageEvent>(Render(new SaySceneMessage(state, ei.SceneProtocols[0].Arcs[0].Messages[0])));
 
-            Assert.Equal("W0", say.getState());
+            Assert.Equal("START", say.getState());
             Assert.Equal("inform", say.getMessage().getParticle());
             Assert.Equal("bob", say.getMessage().getSender().getName());
             Assert.Equal("all", say.getMessage().getReceiver().getRole());

@@ -27,10 +27,9 @@ namespace Zalmetro.Ei.Tests
             Assert.Equal(new[] { "InitRoles", "root", "exit" }, ei.MainPs.Scenes.Select(w => w.Name));
             Assert.Equal(new[] { "goInitCitizen", "leave" }, ei.MainPs.Transitions.Select(w => w.Name));
             var protocol = ei.MainPs.GetScene("InitRoles").SceneProtocol;
-            Assert.Equal(fisherMan, protocol.GetState("W0").EnterRoles.Single());
+            Assert.Equal(fisherMan, protocol.GetState("START").EnterRoles.Single());
             Assert.Equal("hello", protocol.Arcs.Single().Messages[0].FunctionName);
-            // FisherMan may not enter itself: it enters as the ancestor named on the root's arc.
-            Assert.Equal("Citizen", fisherMan.EntryRole.Name);
+            Assert.Equal("FisherMan", fisherMan.EntryRole.Name);
         }
 
         [Fact]
@@ -54,6 +53,9 @@ namespace Zalmetro.Ei.Tests
             other.SetAttribute("id", "OtherPS");
             other.InnerXml = "<InitialNode id=\"start\"/><FinalNode id=\"exit\"/>";
             doc.DocumentElement.InsertBefore(other, doc.DocumentElement.SelectSingleNode("PerformativeStructure"));
+            // FisherMan may not enter itself then: it enters as the ancestor named on the root's arc.
+            var fisherMansWay = doc.SelectSingleNode("//ProtocolToTransitionArc[@id='p1']/AgentConjunction[AgentVariable/@roleref='FisherMan']");
+            fisherMansWay.ParentNode.RemoveChild(fisherMansWay);
             var path = Path.Combine(Path.GetTempPath(), "UrukTwoPs.xml");
             doc.Save(path);
 

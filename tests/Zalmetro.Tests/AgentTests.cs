@@ -67,7 +67,7 @@ namespace Zalmetro.Tests
                 // the refused move suspends the goal for a retry
                 Assert.True(FakeRuntime.WaitFor(() => state.GoalManager.CurrentGoal.State == GoalState.Suspended));
                 lock (Logged)
-                    Assert.Contains(Logged, w => w.StartsWith("Executing plan 'root -> goInitCitizen -> InitRoles -> W0 -> W1"));
+                    Assert.Contains(Logged, w => w.StartsWith("Executing plan 'root -> goInitCitizen -> InitRoles -> START -> W0"));
                 Assert.Equal(2, runtime.Requests.Count);
                 Assert.StartsWith("<AccessTransitionsEvent><ConversationAttribute><Identifier>1</Identifier><Name>root</Name>", runtime.Requests[0]);
                 Assert.StartsWith("<MoveToTransitionEvent><target><ConversationAttribute><Identifier>7</Identifier><Name>goInitCitizen</Name>", runtime.Requests[1]);
@@ -103,7 +103,7 @@ namespace Zalmetro.Tests
                 AgentController controller;
                 var inScene = new ConversationAttribute(9, "InitRoles", "InitRolesProtocol", 1, "UrukPS");
                 var state = StartAgent(runtime, inScene, environment, out controller);
-                state.EiState.AddSceneState(inScene, "W0");
+                state.EiState.AddSceneState(inScene, "START");
                 Point3d moved = null;
                 controller.PositionChanged += (c, p) => moved = p;
 
@@ -113,7 +113,7 @@ namespace Zalmetro.Tests
                 Assert.Equal(3, moved.X);
                 Assert.Equal(4, moved.Y);
                 var say = Assert.Single(runtime.Requests);
-                Assert.StartsWith("<SayMessageEvent><state>W0</state><SceneMessage><particle>inform</particle>", say);
+                Assert.StartsWith("<SayMessageEvent><state>START</state><SceneMessage><particle>inform</particle>", say);
                 Assert.Contains("<content><FunctionInstance name=\"hello\"><ListInstance><Instance class=\"string\">\"hey\"</Instance></ListInstance></FunctionInstance></content>", say);
                 Assert.Contains("<Name>InitRoles</Name>", say);
             }

@@ -4,12 +4,15 @@ namespace Zalmetro.ConnectionServer.AmeliMessages {
     /// </summary>
     public class EnterEiMessage : MessageBase {
         private const string PositiveResponseValue = "EnteredAgentEInstitutionEvent";
+        private const string PositiveAmeliResponseValue = "EnteredSceneEvent";
         private const string NegativeResponseValue = "EnterAgentEInstitutionFailedEvent";
         private const string MessageName = "EnterEiMessage";
         private const string TransfomId = "EnterInstitution";
 
         public override string TransformationId { get { return TransfomId; } }
         public override string PositiveResponse { get { return PositiveResponseValue; } }
+        // the monitor tells the entry before it places the agent at the initial scene; the wait ends there
+        public override string AmeliPositiveResponse { get { return PositiveAmeliResponseValue; } }
         public override string NegativeResponse { get { return NegativeResponseValue; } }
 
         /// <summary>

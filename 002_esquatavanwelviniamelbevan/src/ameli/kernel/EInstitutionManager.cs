@@ -362,7 +362,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
 		/// <summary>
 		/// Builds the scene manager of a new scene, links it with its environment and timer, starts
-		/// the scene and, for a requested scene, tells the transition it is created.
+		/// the scene and tells it is created (a requested scene to its transition, every scene to the monitors).
 		/// </summary>
 		protected internal virtual void createSceneManager(CreateNodeEvent @event, SceneEnvironment environment, SceneTimeoutTimer timer)
 		{
@@ -376,10 +376,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			environment.setManager(manager);
 			environment.setNormEngine(normEngine);
 			environment.start();
-			if (@event != null)
-			{
-				publisher.publish(new DefaultCreatedSceneEvent(eInstitution.getTimeStamp(), @event, environment.getState(), new ConversationAttribute(environment.getConversation())));
-			}
+			publisher.publish(new DefaultCreatedSceneEvent(eInstitution.getTimeStamp(), @event, environment.getState(), new ConversationAttribute(environment.getConversation())));
 			long timeout = environment.getSceneNodeTimerTime();
 			if (timeout >= 0L && eInstitutionTimer != null)
 			{

@@ -22,6 +22,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
         protected internal bool active;
 
+        /// <summary>the events informed before the manager is active (the scenes an institution starts with).</summary>
+        protected internal java.util.List pending = new java.util.ArrayList();
+
         public MonitorManager(EInstitutionEventPublisher publisher) : base(publisher)
         {
             layers = java.util.Collections.synchronizedList(new java.util.ArrayList());
@@ -92,6 +95,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                 {
                     ((MonitorLayer)layers.get(i)).start();
                 }
+                for (int i = 0; i < pending.size(); i++)
+                {
+                    informed((EInstitutionEvent)pending.get(i));
+                }
+                pending.clear();
             }
         }
 
@@ -130,6 +138,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
         protected internal override void informed(EInstitutionEvent @event)
         {
+            lock (layers)
+            {
+                if (!active)
+                {
+                    pending.add(@event);
+                    return;
+                }
+            }
             long time = @event.getTimeStamp();
             MonitorLayer[] all = getLayers();
             for (int i = 0; i < all.Length; i++)

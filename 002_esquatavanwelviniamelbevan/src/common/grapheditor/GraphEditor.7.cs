@@ -239,14 +239,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 							azd.updateEdgesFromNode(azd.selectedNode);
 						}
 						azd.repaint(clipRect);
-						if (azd.graphEditorListener != null)
+						if (azd.graphEditorUpdateListener != null)
 						{
 							azd.graphEditorUpdateListener.selectedGraphNode(this.gEditor, azd.selectedNode);
 						}
 					}
 					else if (azd.selectedEdge != null)
 					{
-						if (azd.graphEditorListener != null)
+						if (azd.graphEditorUpdateListener != null)
 							azd.graphEditorUpdateListener.selectedGraphEdge(this.gEditor, azd.selectedEdge);
 					}
 				}

@@ -25,11 +25,6 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 			return sceneType;
 		}
 
-		public virtual SceneArc getSceneArc()
-		{
-			return sceneArc;
-		}
-
 		public virtual SceneTypeComponentFactory getSceneTypeComponentFactory()
 		{
 			return islander.getMELBEVANModelFactories().getSceneTypeComponentFactory();

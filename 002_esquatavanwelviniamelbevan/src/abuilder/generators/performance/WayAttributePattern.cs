@@ -34,11 +34,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			return instanceExpression;
 		}
 
-		public virtual void setInstanceExpression(string instanceExpression)
-		{
-			this.instanceExpression = instanceExpression;
-		}
-
 		public override object clone()
 		{
 			return new WayAttributePattern(this);

@@ -14,8 +14,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 
 		void setActive(bool active);
 
-		bool isConsuming();
-
 		void setConsuming(bool consuming);
 	}
 }

@@ -107,11 +107,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			this.active = active;
 		}
 
-		public virtual bool isConsuming()
-		{
-			return consuming;
-		}
-
 		public virtual void setConsuming(bool consuming)
 		{
 			this.consuming = consuming;

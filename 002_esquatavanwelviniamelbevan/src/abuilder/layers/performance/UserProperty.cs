@@ -87,11 +87,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 		}
 
-		public virtual bool isConsuming()
-		{
-			return false;
-		}
-
 		public virtual void setConsuming(bool consuming)
 		{
 		}

@@ -2,14 +2,11 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 {
 	/// <summary>
 	/// The world of an OMS system as the institution sees it: the current values of the world
-	/// properties. A change is recorded and told to the world listeners (the OMS institution
-	/// services that registered through their profile).
+	/// properties. A change is recorded.
 	/// </summary>
 	public class OMSWorldService : java.lang.Object
 	{
 		protected internal java.util.Map properties;
-
-		protected internal java.util.List listeners;
 
 		protected internal EventController eventController;
 
@@ -22,7 +19,6 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		public OMSWorldService()
 		{
 			properties = java.util.Collections.synchronizedMap(new java.util.HashMap());
-			listeners = java.util.Collections.synchronizedList(new java.util.ArrayList());
 			profile = new OMSWorldServiceProfile(this);
 		}
 
@@ -34,16 +30,6 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		public virtual void propertyValueChanged(string key, object value)
 		{
 			properties.put(key, value);
-			object[] current = listeners.toArray();
-			foreach (object listener in current)
-			{
-				((OMSWorldListener) listener).propertyValueChanged(key, value);
-			}
-		}
-
-		public virtual void addOMSWorldListener(OMSWorldListener listener)
-		{
-			listeners.add(listener);
 		}
 
 		public virtual OMSWorldServiceProfile getWorldProfile()

@@ -16,16 +16,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 		}
 
-		public virtual string getCommand()
-		{
-			return command;
-		}
-
-		public virtual void setCommand(string command)
-		{
-			this.command = command;
-		}
-
 		/// <summary>
 		/// Opens the file in the editor; false when there is no editor or it cannot be started.
 		/// </summary>

@@ -256,6 +256,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 			return fileFilterByExtension;
 		}
 
+		protected RENVILORFileChooser(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			29,
@@ -263,10 +267,6 @@ namespace es.quatavan.welvinia.renvilor.gui
 			154
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected RENVILORFileChooser(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
-		{
-		}
-
 		public RENVILORFileChooser()
 		{
 			// Uses only the default language and drops the country, e.g. "es_AR" becomes "es".
