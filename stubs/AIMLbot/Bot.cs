@@ -24,7 +24,7 @@ namespace AIMLbot
 
         public bool isAcceptingUserInput = true;
 
-        public string PathToSettings
+        private string PathToSettings
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("config", "Settings.xml")); }
         }
@@ -68,10 +68,10 @@ namespace AIMLbot
 
         public Result Chat(Request request)
         {
-            if (!isAcceptingUserInput) return new Result(request, "");
+            if (!isAcceptingUserInput) return new Result("");
             var output = Respond(request.rawInput, request.user.LastOutput, 0);
             request.user.LastOutput = output;
-            return new Result(request, output);
+            return new Result(output);
         }
 
         private string Respond(string input, string that, int depth)

@@ -5,24 +5,20 @@ namespace AIMLbot
     {
         public string rawInput { get; private set; }
         public User user { get; private set; }
-        public Bot bot { get; private set; }
 
         public Request(string rawInput, User user, Bot bot)
         {
             this.rawInput = rawInput;
             this.user = user;
-            this.bot = bot;
         }
     }
 
     public class Result
     {
-        public Request request { get; private set; }
         public string Output { get; private set; }
 
-        public Result(Request request, string output)
+        public Result(string output)
         {
-            this.request = request;
             Output = output;
         }
     }

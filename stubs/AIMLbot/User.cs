@@ -3,14 +3,10 @@ namespace AIMLbot
 {
     public class User
     {
-        public string UserID { get; private set; }
-        public Bot bot { get; private set; }
         internal string LastOutput { get; set; }
 
         public User(string userID, Bot bot)
         {
-            UserID = userID;
-            this.bot = bot;
         }
     }
 }

@@ -104,14 +104,12 @@ namespace OpenMetaverse
     {
         public class WearableData
         {
-            public UUID ItemID, AssetID;
-            public WearableType WearableType;
-            public AssetType AssetType;
+            public UUID ItemID;
             public AssetWearable Asset;
 
             internal WearableData Clone()
             {
-                return new WearableData { ItemID = ItemID, AssetID = AssetID, WearableType = WearableType, AssetType = AssetType, Asset = Asset == null ? null : Asset.Clone() };
+                return new WearableData { ItemID = ItemID, Asset = Asset == null ? null : Asset.Clone() };
             }
         }
 
@@ -135,19 +133,18 @@ namespace OpenMetaverse
         /// <summary>Sends the worn list and the parameter values to the grid; AppearanceSet follows.</summary>
         public void RequestSetAppearance(bool forceRebake)
         {
-            bool ok = SimulatedGrid.SaveAppearance(_client);
+            SimulatedGrid.SaveAppearance(_client);
             SimulatedGrid.Reply(() =>
             {
                 var handler = AppearanceSet;
-                if (handler != null) handler(this, new AppearanceSetEventArgs(ok));
+                if (handler != null) handler(this, new AppearanceSetEventArgs());
             });
         }
     }
 
     public class AssetManager
     {
-        private readonly GridClient _client;
-        internal AssetManager(GridClient client) { _client = client; }
+        internal AssetManager() { }
 
         /// <summary>Stores the asset on the grid; the asset id is returned and tied to the transaction id.</summary>
         public UUID RequestUpload(out UUID assetID, AssetType type, byte[] data, bool storeLocal, UUID transactionID)

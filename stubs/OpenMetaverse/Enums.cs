@@ -1,19 +1,18 @@
-// Stands in for OpenMetaverse's enums and built-in animation ids that 010 calls (enum names/order are stored in XML: keep them).
+// Stands in for OpenMetaverse's enums and built-in animation ids that 010 calls (WearableType and AttachmentPoint names/order are read from and listed into XML: keep them).
 using System;
 
 namespace OpenMetaverse
 {
     public enum ChatType : byte { Whisper = 0, Normal = 1, Shout = 2 }
-    public enum LoginStatus { Failed = -1, None = 0, ConnectingToLogin, ReadingResponse, ConnectingToSim, Redirecting, Success }
-    public enum TeleportStatus { None, Start, Progress, Failed, Finished, Cancelled }
+    public enum LoginStatus { Failed, Success }
+    public enum TeleportStatus { Start, Failed, Finished }
     [Flags] public enum AgentFlags : byte { None = 0 }
     [Flags] public enum AgentState : byte { None = 0 }
     public enum InventorySortOrder { ByName = 0, ByDate = 1 }
-    public enum InventoryType : sbyte { Unknown = -1, Texture = 0, Object = 6, Notecard = 7, Category = 8, Wearable = 18 }
-    [Flags] public enum PermissionMask : uint { None = 0, Transfer = 1 << 13, Modify = 1 << 14, Copy = 1 << 15, Move = 1 << 19, All = 0x7FFFFFFF }
-    [Flags] public enum PrimFlags : uint { None = 0, Physics = 0x1, Phantom = 0x400 }
-    public enum LookAtType : byte { None, Idle, AutoListen, FreeLook, Respond, Hover, Conversation, Select, Focus, Mouselook, Clear }
-    public enum MeanCollisionType : byte { None, Bump, LLPushObject, SelectedObjectCollide, ScriptedObjectCollide, PhysicalObjectCollide }
+    public enum InventoryType : sbyte { Object, Wearable }
+    [Flags] public enum PermissionMask : uint { All = 0x7FFFFFFF }
+    [Flags] public enum PrimFlags : uint { None = 0, Phantom = 0x400 }
+    public enum LookAtType : byte { Focus }
 
     [Flags]
     public enum ScriptPermission
@@ -38,40 +37,29 @@ namespace OpenMetaverse
         Alpha, Tattoo, Physics, Invalid = 255
     }
 
-    public enum AssetType : sbyte
-    {
-        Unknown = -1, Texture = 0, Sound = 1, CallingCard = 2, Landmark = 3, Clothing = 5, Object = 6, Notecard = 7,
-        Folder = 8, RootFolder = 9, LSLText = 10, LSLBytecode = 11, TextureTGA = 12, Bodypart = 13, TrashFolder = 14,
-        SnapshotFolder = 15, LostAndFoundFolder = 16, SoundWAV = 17, ImageTGA = 18, ImageJPEG = 19, Animation = 20,
-        Gesture = 21, Simstate = 22
-    }
+    public enum AssetType : sbyte { Clothing, Object, Bodypart }
 
     /// <summary>Texture slots of a wearable asset (only their numbers are written into asset text).</summary>
-    public enum AvatarTextureIndex : sbyte
-    {
-        Unknown = -1, HeadBodypaint = 0, UpperShirt, LowerPants, EyesIris, Hair, UpperBodypaint, LowerBodypaint,
-        LowerShoes, HeadBaked, UpperBaked, LowerBaked, EyesBaked, LowerSocks, UpperJacket, LowerJacket, UpperGloves,
-        UpperUndershirt, LowerUnderpants, Skirt, SkirtBaked, HairBaked
-    }
+    public enum AvatarTextureIndex : sbyte { }
 
     /// <summary>Built-in animations; each id is derived from its name in this stand-in.</summary>
     public static class Animations
     {
-        public static readonly UUID AWAY = UUID.FromName("anim:away");
-        public static readonly UUID BACKFLIP = UUID.FromName("anim:backflip");
-        public static readonly UUID BELLY_LAUGH = UUID.FromName("anim:express_laugh");
-        public static readonly UUID BLOW_KISS = UUID.FromName("anim:blowkiss");
-        public static readonly UUID BOW = UUID.FromName("anim:bow");
-        public static readonly UUID CLAP = UUID.FromName("anim:clap");
-        public static readonly UUID DANCE1 = UUID.FromName("anim:dance1");
-        public static readonly UUID EXPRESS_SURPRISE = UUID.FromName("anim:express_surprise");
-        public static readonly UUID FALLDOWN = UUID.FromName("anim:falldown");
-        public static readonly UUID HELLO = UUID.FromName("anim:hello");
-        public static readonly UUID RUN = UUID.FromName("anim:run");
-        public static readonly UUID SALUTE = UUID.FromName("anim:salute");
-        public static readonly UUID SHRUG = UUID.FromName("anim:shrug");
-        public static readonly UUID SLEEP = UUID.FromName("anim:sleep");
-        public static readonly UUID STRETCH = UUID.FromName("anim:stretch");
-        public static readonly UUID TALK = UUID.FromName("anim:talk");
+        public static readonly UUID AWAY = UUID.FromName("anim:AWAY");
+        public static readonly UUID BACKFLIP = UUID.FromName("anim:BACKFLIP");
+        public static readonly UUID BELLY_LAUGH = UUID.FromName("anim:BELLY_LAUGH");
+        public static readonly UUID BLOW_KISS = UUID.FromName("anim:BLOW_KISS");
+        public static readonly UUID BOW = UUID.FromName("anim:BOW");
+        public static readonly UUID CLAP = UUID.FromName("anim:CLAP");
+        public static readonly UUID DANCE1 = UUID.FromName("anim:DANCE1");
+        public static readonly UUID EXPRESS_SURPRISE = UUID.FromName("anim:EXPRESS_SURPRISE");
+        public static readonly UUID FALLDOWN = UUID.FromName("anim:FALLDOWN");
+        public static readonly UUID HELLO = UUID.FromName("anim:HELLO");
+        public static readonly UUID RUN = UUID.FromName("anim:RUN");
+        public static readonly UUID SALUTE = UUID.FromName("anim:SALUTE");
+        public static readonly UUID SHRUG = UUID.FromName("anim:SHRUG");
+        public static readonly UUID SLEEP = UUID.FromName("anim:SLEEP");
+        public static readonly UUID STRETCH = UUID.FromName("anim:STRETCH");
+        public static readonly UUID TALK = UUID.FromName("anim:TALK");
     }
 }

@@ -6,15 +6,14 @@ namespace OpenMetaverse
 {
     public struct InstantMessage
     {
-        public UUID FromAgentID, ToAgentID;
-        public string FromAgentName, Message;
+        public UUID FromAgentID;
+        public string Message;
     }
 
     public class LoginProgressEventArgs : EventArgs
     {
         public LoginStatus Status { get; private set; }
-        public string Message { get; private set; }
-        public LoginProgressEventArgs(LoginStatus status, string message) { Status = status; Message = message; }
+        public LoginProgressEventArgs(LoginStatus status) { Status = status; }
     }
 
     public class DisconnectedEventArgs : EventArgs
@@ -35,13 +34,10 @@ namespace OpenMetaverse
     {
         public Simulator Simulator { get; private set; }
         public string Message { get; private set; }
-        public ChatType Type { get; private set; }
-        public string FromName { get; private set; }
         public UUID SourceID { get; private set; }
-        public Vector3 Position { get; private set; }
-        public ChatEventArgs(Simulator sim, string message, ChatType type, string fromName, UUID sourceID, Vector3 position)
+        public ChatEventArgs(Simulator sim, string message, UUID sourceID)
         {
-            Simulator = sim; Message = message; Type = type; FromName = fromName; SourceID = sourceID; Position = position;
+            Simulator = sim; Message = message; SourceID = sourceID;
         }
     }
 
@@ -68,73 +64,56 @@ namespace OpenMetaverse
 
     public class MeanCollisionEventArgs : EventArgs
     {
-        public MeanCollisionType Type { get; private set; }
         public UUID Aggressor { get; private set; }
         public UUID Victim { get; private set; }
-        public float Magnitude { get; private set; }
-        public MeanCollisionEventArgs(MeanCollisionType type, UUID aggressor, UUID victim, float magnitude)
-        {
-            Type = type; Aggressor = aggressor; Victim = victim; Magnitude = magnitude;
-        }
     }
 
     public class PrimEventArgs : EventArgs
     {
-        public Simulator Simulator { get; private set; }
         public bool IsNew { get; private set; }
-        public bool IsAttachment { get; private set; }
         public Primitive Prim { get; private set; }
-        public PrimEventArgs(Simulator sim, Primitive prim, bool isNew, bool isAttachment)
+        public PrimEventArgs(Primitive prim, bool isNew)
         {
-            Simulator = sim; Prim = prim; IsNew = isNew; IsAttachment = isAttachment;
+            Prim = prim; IsNew = isNew;
         }
     }
 
     public class TerseObjectUpdateEventArgs : EventArgs
     {
-        public Simulator Simulator { get; private set; }
         public Primitive Prim { get; private set; }
         public ObjectMovementUpdate Update { get; private set; }
-        public TerseObjectUpdateEventArgs(Simulator sim, Primitive prim, ObjectMovementUpdate update) { Simulator = sim; Prim = prim; Update = update; }
+        public TerseObjectUpdateEventArgs(Primitive prim, ObjectMovementUpdate update) { Prim = prim; Update = update; }
     }
 
     public class KillObjectEventArgs : EventArgs
     {
-        public Simulator Simulator { get; private set; }
-        public uint ObjectLocalID { get; private set; }
-        public KillObjectEventArgs(Simulator sim, uint localID) { Simulator = sim; ObjectLocalID = localID; }
     }
 
     public class ObjectPropertiesEventArgs : EventArgs
     {
-        public Simulator Simulator { get; private set; }
         public ObjectProperties Properties { get; private set; }
-        public ObjectPropertiesEventArgs(Simulator sim, ObjectProperties props) { Simulator = sim; Properties = props; }
+        public ObjectPropertiesEventArgs(ObjectProperties props) { Properties = props; }
     }
 
     public class FolderUpdatedEventArgs : EventArgs
     {
         public UUID FolderID { get; private set; }
-        public bool Success { get; private set; }
-        public FolderUpdatedEventArgs(UUID folderID, bool success) { FolderID = folderID; Success = success; }
+        public FolderUpdatedEventArgs(UUID folderID) { FolderID = folderID; }
     }
 
     public class AppearanceSetEventArgs : EventArgs
     {
-        public bool Success { get; private set; }
-        public AppearanceSetEventArgs(bool success) { Success = success; }
     }
 
     public class LandPatchReceivedEventArgs : EventArgs
     {
-        public Simulator Simulator { get; private set; }
         public int X { get; private set; }
         public int Y { get; private set; }
         public int PatchSize { get; private set; }
         public float[] HeightMap { get; private set; }
-        public LandPatchReceivedEventArgs(Simulator sim, int x, int y, int patchSize, float[] heightMap)
+        public LandPatchReceivedEventArgs(int x, int y, int patchSize, float[] heightMap)
         {
-            Simulator = sim; X = x; Y = y; PatchSize = patchSize; HeightMap = heightMap;
+            X = x; Y = y; PatchSize = patchSize; HeightMap = heightMap;
         }
     }
 

@@ -39,7 +39,7 @@ namespace OpenMetaverse
             Objects = new ObjectManager();
             Inventory = new InventoryManager(this);
             Appearance = new AppearanceManager(this);
-            Assets = new AssetManager(this);
+            Assets = new AssetManager();
         }
 
         public override string ToString() { return Self.Name; }
@@ -47,7 +47,7 @@ namespace OpenMetaverse
 
     public class LoginParams
     {
-        public string URI, FirstName, LastName, Password, UserAgent, Version, Start = "last";
+        public string FirstName, LastName, Password;
     }
 
     public class NetworkManager
@@ -66,7 +66,7 @@ namespace OpenMetaverse
 
         public LoginParams DefaultLoginParams(string firstName, string lastName, string password, string userAgent, string userVersion)
         {
-            return new LoginParams { URI = _client.Settings.LOGIN_SERVER, FirstName = firstName, LastName = lastName, Password = password, UserAgent = userAgent, Version = userVersion };
+            return new LoginParams { FirstName = firstName, LastName = lastName, Password = password };
         }
 
         /// <summary>Logs in synchronously; LoginProgress reports Success or Failed before this returns.</summary>
@@ -76,7 +76,7 @@ namespace OpenMetaverse
             bool ok = SimulatedGrid.Login(_client, loginParams, out message);
             LoginMessage = message;
             var handler = LoginProgress;
-            if (handler != null) handler(this, new LoginProgressEventArgs(ok ? LoginStatus.Success : LoginStatus.Failed, message));
+            if (handler != null) handler(this, new LoginProgressEventArgs(ok ? LoginStatus.Success : LoginStatus.Failed));
             return ok;
         }
 
@@ -215,7 +215,7 @@ namespace OpenMetaverse
         {
             Primitive prim;
             if (simulator != null && simulator.ObjectsPrimitives.TryGetValue(localID, out prim) && prim.Properties != null)
-                SimulatedGrid.Reply(() => OnProperties(new ObjectPropertiesEventArgs(simulator, prim.Properties)));
+                SimulatedGrid.Reply(() => OnProperties(new ObjectPropertiesEventArgs(prim.Properties)));
         }
 
         internal void OnUpdate(PrimEventArgs e) { var h = ObjectUpdate; if (h != null) h(this, e); }

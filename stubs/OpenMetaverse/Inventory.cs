@@ -89,7 +89,7 @@ namespace OpenMetaverse
             {
                 var list = FolderContents(folder, owner, folders, items, order, 0);
                 var handler = FolderUpdated;
-                if (handler != null) handler(this, new FolderUpdatedEventArgs(folder, list != null));
+                if (handler != null) handler(this, new FolderUpdatedEventArgs(folder));
             });
         }
 

@@ -20,8 +20,8 @@ namespace OpenMetaverse
 
     public class ObjectProperties
     {
-        public UUID ObjectID, ItemID, OwnerID;
-        public string Name, Description;
+        public UUID ObjectID, ItemID;
+        public string Name;
     }
 
     public class Primitive
@@ -47,7 +47,6 @@ namespace OpenMetaverse
     public class Parcel
     {
         public int LocalID, Area;
-        public string Name;
         public Vector3 AABBMin, AABBMax;
         public Parcel(int localID) { LocalID = localID; }
     }
@@ -68,7 +67,6 @@ namespace OpenMetaverse
         public int Count { get { lock (_dict) return _dict.Count; } }
         public TValue this[TKey key] { get { lock (_dict) return _dict[key]; } }
         public bool TryGetValue(TKey key, out TValue value) { lock (_dict) return _dict.TryGetValue(key, out value); }
-        public bool ContainsKey(TKey key) { lock (_dict) return _dict.ContainsKey(key); }
         public bool ContainsValue(TValue value) { lock (_dict) return _dict.ContainsValue(value); }
         public TValue Find(Predicate<TValue> match)
         {
@@ -84,7 +82,6 @@ namespace OpenMetaverse
         public Dictionary<TKey, TValue> Copy() { lock (_dict) return new Dictionary<TKey, TValue>(_dict); }
         internal void Set(TKey key, TValue value) { lock (_dict) _dict[key] = value; }
         internal bool Remove(TKey key) { lock (_dict) return _dict.Remove(key); }
-        internal List<TValue> Values() { lock (_dict) return new List<TValue>(_dict.Values); }
     }
 
     /// <summary>One client's view of the region it is in.</summary>

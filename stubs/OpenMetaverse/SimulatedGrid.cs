@@ -114,7 +114,7 @@ namespace OpenMetaverse
         {
             var region = new Region { Name = name, Ground = groundHeight, WaterHeight = waterHeight };
             if (parcels.Length == 0)
-                parcels = new[] { new Parcel(0) { Name = name, AABBMin = Vector3.Zero, AABBMax = new Vector3(RegionSize, RegionSize, 0), Area = RegionSize * RegionSize } };
+                parcels = new[] { new Parcel(0) { AABBMin = Vector3.Zero, AABBMax = new Vector3(RegionSize, RegionSize, 0), Area = RegionSize * RegionSize } };
             region.Parcels.AddRange(parcels);
             lock (Sync) Regions[name] = region;
         }
@@ -135,7 +135,7 @@ namespace OpenMetaverse
                 foreach (WearableType t in defaultBodyParts ? new[] { WearableType.Shape, WearableType.Skin, WearableType.Hair, WearableType.Eyes } : new WearableType[0])
                 {
                     var item = AddWearable(acc.AgentID, bodyParts.UUID, "Default " + t, t, true);
-                    acc.Worn[t] = new AppearanceManager.WearableData { ItemID = item.UUID, AssetID = item.AssetUUID, WearableType = t, AssetType = item.AssetType, Asset = Assets[item.AssetUUID].Clone() };
+                    acc.Worn[t] = new AppearanceManager.WearableData { ItemID = item.UUID, Asset = Assets[item.AssetUUID].Clone() };
                 }
                 Accounts[firstName + " " + lastName] = acc;
                 return acc.AgentID;
@@ -277,10 +277,7 @@ namespace OpenMetaverse
                 others = Online().Where(a => a.Region == agent.Region).ToList();
             }
             foreach (var o in others)
-            {
-                var sim = o.Client.Network.CurrentSim;
-                o.Client.SceneEvents.Post(() => o.Client.Objects.OnKill(new KillObjectEventArgs(sim, agent.Avatar.LocalID)));
-            }
+                o.Client.SceneEvents.Post(() => o.Client.Objects.OnKill(new KillObjectEventArgs()));
             client.MessageEvents.Post(() => client.Network.OnDisconnected(reason, message));
         }
 
@@ -519,8 +516,7 @@ namespace OpenMetaverse
             foreach (var v in viewers)
             {
                 var client = v.Client;
-                var sim = client.Network.CurrentSim;
-                client.SceneEvents.Post(() => client.Objects.OnTerse(new TerseObjectUpdateEventArgs(sim, agent.Avatar, update)));
+                client.SceneEvents.Post(() => client.Objects.OnTerse(new TerseObjectUpdateEventArgs(agent.Avatar, update)));
             }
         }
 
@@ -546,20 +542,19 @@ namespace OpenMetaverse
                 }
             }
             foreach (var prim in fresh)
-                client.SceneEvents.Post(() => client.Objects.OnUpdate(new PrimEventArgs(sim, prim, true, prim.ParentID != 0)));
+                client.SceneEvents.Post(() => client.Objects.OnUpdate(new PrimEventArgs(prim, true)));
         }
 
         private static void SendLand(Agent agent)
         {
             var client = agent.Client;
-            var sim = client.Network.CurrentSim;
             for (int px = 0; px < RegionSize / 16; px++)
                 for (int py = 0; py < RegionSize / 16; py++)
                 {
                     var heights = new float[256];
                     for (int i = 0; i < 256; i++) heights[i] = agent.Region.GroundHeight(px * 16 + i % 16, py * 16 + i / 16);
                     int x = px, y = py;
-                    client.SceneEvents.Post(() => client.Terrain.OnLandPatch(new LandPatchReceivedEventArgs(sim, x, y, 16, heights)));
+                    client.SceneEvents.Post(() => client.Terrain.OnLandPatch(new LandPatchReceivedEventArgs(x, y, 16, heights)));
                 }
         }
 
@@ -571,7 +566,7 @@ namespace OpenMetaverse
                 var client = a.Client;
                 var sim = client.Network.CurrentSim;
                 sim.ObjectsPrimitives.Remove(prim.LocalID);
-                client.SceneEvents.Post(() => client.Objects.OnKill(new KillObjectEventArgs(sim, prim.LocalID)));
+                client.SceneEvents.Post(() => client.Objects.OnKill(new KillObjectEventArgs()));
             }
         }
 
@@ -592,12 +587,11 @@ namespace OpenMetaverse
                 hearers = channel != 0 ? new List<Agent>() : Online().Where(a => a != agent && a.Region == agent.Region
                     && Vector3.Distance(a.Avatar.Position, agent.Avatar.Position) <= range).ToList();
             }
-            var pos = agent.Avatar.Position;
             foreach (var h in hearers)
             {
                 var c = h.Client;
                 var sim = c.Network.CurrentSim;
-                c.MessageEvents.Post(() => c.Self.OnChat(new ChatEventArgs(sim, message, type, client.Self.Name, agent.Avatar.ID, pos)));
+                c.MessageEvents.Post(() => c.Self.OnChat(new ChatEventArgs(sim, message, agent.Avatar.ID)));
             }
         }
 
@@ -608,7 +602,7 @@ namespace OpenMetaverse
             lock (Sync) agent.Account.Actions.Add("IM " + target + " " + message);
             var to = AgentOf(target);
             if (to == null) return;
-            var im = new InstantMessage { FromAgentID = agent.Avatar.ID, FromAgentName = client.Self.Name, ToAgentID = target, Message = message };
+            var im = new InstantMessage { FromAgentID = agent.Avatar.ID, Message = message };
             var c = to.Client;
             var sim = c.Network.CurrentSim;
             c.MessageEvents.Post(() => c.Self.OnIM(new InstantMessageEventArgs(im, sim)));
@@ -725,7 +719,7 @@ namespace OpenMetaverse
             lock (Sync) Assets.TryGetValue(item.AssetUUID, out asset);
             var data = new AppearanceManager.WearableData
             {
-                ItemID = item.UUID, AssetID = item.AssetUUID, WearableType = item.WearableType, AssetType = item.AssetType,
+                ItemID = item.UUID,
                 Asset = asset != null ? asset.Clone() : VisualParams.DefaultAsset(item.WearableType, item.Name)
             };
             lock (client.Appearance.Worn) client.Appearance.Worn[item.WearableType] = data;
@@ -793,7 +787,7 @@ namespace OpenMetaverse
                 PrimData = new ConstructionData { AttachmentPoint = point },
                 NameValues = new[] { new NameValue("AttachItemID", itemID.ToString()) }
             };
-            prim.Properties = new ObjectProperties { ObjectID = prim.ID, ItemID = itemID, OwnerID = agent.Account.AgentID, Name = item != null ? item.Name : "Object" };
+            prim.Properties = new ObjectProperties { ObjectID = prim.ID, ItemID = itemID, Name = item != null ? item.Name : "Object" };
             agent.Region.Prims.Add(prim);
         }
 

@@ -68,7 +68,6 @@ namespace OpenMetaverse
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static Vector3 operator *(Vector3 a, float s) { return new Vector3(a.X * s, a.Y * s, a.Z * s); }
-        public static Vector3 operator *(float s, Vector3 a) { return a * s; }
         public static bool operator ==(Vector3 a, Vector3 b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z; }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
         public bool Equals(Vector3 other) { return this == other; }
@@ -96,7 +95,6 @@ namespace OpenMetaverse
     [Serializable]
     public struct Vector3d
     {
-        public double X, Y, Z;
         public static readonly Vector3d Zero = new Vector3d();
     }
 

@@ -65,11 +65,6 @@ namespace Zalmetro.Controllers
             ViAgent.Outfit = outfit;
         }
 
-        public override AgentControllerBase GetInstance(EiAgent agent)
-        {
-            return new SimulationController((ViAgent)agent);
-        }
-
         /// <summary>
         /// The simulated clock pauses and resumes this agent's activity lookups.
         /// </summary>

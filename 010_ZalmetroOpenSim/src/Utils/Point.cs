@@ -38,10 +38,5 @@ namespace Zalmetro.OpenSim.Utils
         {
             return X.GetHashCode() ^ Y.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return "(" + X + ", " + Y + ")";
-        }
     }
 }

@@ -5,14 +5,6 @@ namespace jade.core
 {
     public class Agent : java.lang.Object
     {
-        private string localName;
-        public Agent() { }
-        public virtual string getLocalName() => localName;
-        internal void setLocalName(string name) { localName = name; }
-        protected virtual void setup() { }
-        protected virtual void takeDown() { }
-        internal void start() => setup();
-        internal void stop() => takeDown();
     }
 
     public abstract class Profile : java.lang.Object
@@ -31,7 +23,7 @@ namespace jade.core
         {
             string text;
             try { text = System.IO.File.ReadAllText(fileName, System.Text.Encoding.GetEncoding("ISO-8859-1")); }
-            catch (System.Exception e) { throw new ProfileException("Can't load properties: " + e.Message); }
+            catch (System.Exception e) { throw new ProfileException("cannot read profile " + fileName + ": " + e.Message); }
             foreach (var kv in org.apache.log4j.PropertyConfigurator.parse(text)) parameters[kv.Key] = kv.Value;
         }
         public override string getParameter(string key, string aDefault) => key != null && parameters.TryGetValue(key, out var v) ? v : aDefault;
@@ -78,15 +70,14 @@ namespace jade.wrapper
             check();
             lock (agents)
             {
-                if (agents.ContainsKey(nickname)) throw new StaleProxyException("Name-clash " + nickname + "@" + name);
-                agent.setLocalName(nickname);
-                return agents[nickname] = new AgentController(nickname, agent);
+                if (agents.ContainsKey(nickname)) throw new StaleProxyException("container " + name + " has an agent " + nickname + " already");
+                return agents[nickname] = new AgentController();
             }
         }
         public virtual AgentController getAgent(string localName)
         {
             check();
-            lock (agents) return agents.TryGetValue(localName, out var c) ? c : throw new ControllerException("Agent " + localName + " not found.");
+            lock (agents) return agents.TryGetValue(localName, out var c) ? c : throw new ControllerException("container " + name + " has no agent " + localName);
         }
         public virtual void kill()
         {
@@ -94,7 +85,7 @@ namespace jade.wrapper
             killed = true;
             lock (agents) { foreach (var c in agents.Values) c.kill(); agents.Clear(); }
         }
-        private void check() { if (killed) throw new StaleProxyException("Container " + name + " has been killed."); }
+        private void check() { if (killed) throw new StaleProxyException("container " + name + " is gone"); }
     }
 
     [System.Serializable]
@@ -105,12 +96,8 @@ namespace jade.wrapper
 
     public class AgentController : java.lang.Object
     {
-        private readonly string name;
-        private readonly core.Agent agent;
-        private bool started;
-        internal AgentController(string name, core.Agent agent) { this.name = name; this.agent = agent; }
-        public virtual string getName() => name;
-        public virtual void start() { if (!started) { started = true; agent.start(); } }
-        public virtual void kill() { if (started) { started = false; agent.stop(); } }
+        internal AgentController() { }
+        public virtual void start() { }
+        public virtual void kill() { }
     }
 }

@@ -5,6 +5,5 @@ namespace aos.apib
     public class BaseList : java.util.ArrayList
     {
         public BaseList() { }
-        public BaseList(java.util.Collection c) : base(c) { }
     }
 }

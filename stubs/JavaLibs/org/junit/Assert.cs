@@ -3,9 +3,7 @@ namespace org.junit
 {
     public class Assert : java.lang.Object
     {
-        protected Assert() { }
         public static void assertTrue(string message, bool condition) { if (!condition) fail(message); }
-        public static void assertTrue(bool condition) => assertTrue(null, condition);
         public static void fail(string message) => throw (message == null ? new java.lang.AssertionError() : new java.lang.AssertionError(message));
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the log4j 1.2 appenders and layouts (ConsoleAppender, FileAppender, RollingFileAppender, PatternLayout, SimpleLayout, TTCCLayout), own code over .NET console/files.
+// Stand-in for the log4j 1.2 appenders and layouts (ConsoleAppender, FileAppender, PatternLayout), own code over .NET console/files.
 using System.Text;
 
 namespace org.apache.log4j
@@ -6,10 +6,8 @@ namespace org.apache.log4j
     public interface Appender
     {
         void doAppend(spi.LoggingEvent e);
-        string getName();
         void setName(string name);
         void close();
-        Layout getLayout();
         void setLayout(Layout layout);
         bool requiresLayout();
     }
@@ -21,11 +19,8 @@ namespace org.apache.log4j
         protected Priority threshold;
         protected bool closed;
         protected AppenderSkeleton() { }
-        public virtual string getName() => name;
         public virtual void setName(string name) { this.name = name; }
-        public virtual Layout getLayout() => layout;
         public virtual void setLayout(Layout layout) { this.layout = layout; }
-        public virtual Priority getThreshold() => threshold;
         public virtual void setThreshold(Priority threshold) { this.threshold = threshold; }
         public virtual bool isAsSevereAsThreshold(Priority p) => threshold == null || p.isGreaterOrEqual(threshold);
         public virtual void activateOptions() { }
@@ -46,20 +41,14 @@ namespace org.apache.log4j
     public class WriterAppender : AppenderSkeleton
     {
         protected System.IO.TextWriter qw;
-        protected bool immediateFlush = true;
-        protected string encoding;
         protected WriterAppender() { }
-        public virtual void setImmediateFlush(bool value) { immediateFlush = value; }
-        public virtual bool getImmediateFlush() => immediateFlush;
-        public virtual void setEncoding(string value) { encoding = value; }
-        public virtual string getEncoding() => encoding;
         public override bool requiresLayout() => true;
         protected override void append(spi.LoggingEvent e)
         {
             if (qw == null || layout == null) return;
             qw.Write(layout.format(e));
             if (layout.ignoresThrowable() && e.getThrowable() != null) qw.Write(stackTrace(e.getThrowable()));
-            if (immediateFlush) qw.Flush();
+            qw.Flush();
         }
         internal static string stackTrace(System.Exception t)
         {
@@ -95,41 +84,33 @@ namespace org.apache.log4j
             target = SYSTEM_ERR.Equals(value?.Trim(), System.StringComparison.OrdinalIgnoreCase) ? SYSTEM_ERR : SYSTEM_OUT;
             qw = target == SYSTEM_ERR ? System.Console.Error : System.Console.Out;
         }
-        public virtual string getTarget() => target;
     }
 
     public class FileAppender : WriterAppender
     {
         protected string fileName;
-        protected bool fileAppend = true, bufferedIO;
-        protected int bufferSize = 8 * 1024;
+        protected bool fileAppend = true;
         public FileAppender() { }
-        public FileAppender(Layout layout, string filename) : this(layout, filename, true) { }
-        public FileAppender(Layout layout, string filename, bool append) { this.layout = layout; setFile(filename, append, false, bufferSize); }
         public virtual void setFile(string file) { fileName = file?.Trim(); }
-        public virtual string getFile() => fileName;
         public virtual void setAppend(bool flag) { fileAppend = flag; }
-        public virtual bool getAppend() => fileAppend;
-        public virtual void setBufferedIO(bool value) { bufferedIO = value; if (value) immediateFlush = false; }
-        public virtual void setBufferSize(int value) { bufferSize = value; }
         public override void activateOptions()
         {
-            if (fileName != null) setFile(fileName, fileAppend, bufferedIO, bufferSize);
-            else System.Console.Error.WriteLine("log4j:WARN File option not set for appender [" + name + "].");
+            if (fileName != null) setFile(fileName, fileAppend);
+            else System.Console.Error.WriteLine("log4j: appender " + name + " names no File; it writes nothing");
         }
-        public virtual void setFile(string fileName, bool append, bool bufferedIO, int bufferSize)
+        public virtual void setFile(string fileName, bool append)
         {
             lock (this)
             {
                 closeWriter();
-                this.fileName = fileName; fileAppend = append; this.bufferedIO = bufferedIO; this.bufferSize = bufferSize;
+                this.fileName = fileName; fileAppend = append;
                 try
                 {
                     var full = System.IO.Path.GetFullPath(fileName);
                     var dir = System.IO.Path.GetDirectoryName(full);
                     if (!string.IsNullOrEmpty(dir)) System.IO.Directory.CreateDirectory(dir);
                     var fs = new System.IO.FileStream(full, append ? System.IO.FileMode.Append : System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
-                    qw = new System.IO.StreamWriter(fs, JavaLibs.JIO.encoding(encoding), bufferSize);
+                    qw = new System.IO.StreamWriter(fs);
                 }
                 catch (System.Exception e)
                 {
@@ -141,65 +122,13 @@ namespace org.apache.log4j
         protected override void closeWriter() { qw?.Dispose(); qw = null; }
     }
 
-    public class RollingFileAppender : FileAppender
-    {
-        protected long maxFileSize = 10 * 1024 * 1024;
-        protected int maxBackupIndex = 1;
-        public RollingFileAppender() { }
-        public RollingFileAppender(Layout layout, string filename) : base(layout, filename) { }
-        public RollingFileAppender(Layout layout, string filename, bool append) : base(layout, filename, append) { }
-        public virtual void setMaxBackupIndex(int maxBackups) { maxBackupIndex = maxBackups; }
-        public virtual int getMaxBackupIndex() => maxBackupIndex;
-        public virtual void setMaximumFileSize(long maxFileSize) { this.maxFileSize = maxFileSize; }
-        public virtual long getMaximumFileSize() => maxFileSize;
-        public virtual void setMaxFileSize(string value) { maxFileSize = OptionConverter.toFileSize(value, maxFileSize + 1); }
-        protected override void append(spi.LoggingEvent e)
-        {
-            base.append(e);
-            if (fileName != null && qw != null)
-            {
-                qw.Flush();
-                if (new System.IO.FileInfo(fileName).Length >= maxFileSize) rollOver();
-            }
-        }
-        public virtual void rollOver()
-        {
-            closeWriter();
-            if (maxBackupIndex > 0)
-            {
-                if (System.IO.File.Exists(fileName + "." + maxBackupIndex)) System.IO.File.Delete(fileName + "." + maxBackupIndex);
-                for (int i = maxBackupIndex - 1; i >= 1; i--)
-                    if (System.IO.File.Exists(fileName + "." + i)) System.IO.File.Move(fileName + "." + i, fileName + "." + (i + 1));
-                System.IO.File.Move(fileName, fileName + ".1");
-            }
-            setFile(fileName, false, bufferedIO, bufferSize);
-        }
-    }
-
-    // Rolls by date in log4j; here it keeps writing to the one file named.
-    public class DailyRollingFileAppender : FileAppender
-    {
-        private string datePattern = "'.'yyyy-MM-dd";
-        public DailyRollingFileAppender() { }
-        public DailyRollingFileAppender(Layout layout, string filename, string datePattern) : base(layout, filename, true) { this.datePattern = datePattern; }
-        public virtual void setDatePattern(string pattern) { datePattern = pattern; }
-        public virtual string getDatePattern() => datePattern;
-    }
-
     public abstract class Layout : java.lang.Object
     {
         public static readonly string LINE_SEP = System.Environment.NewLine;
         protected Layout() { }
         public abstract string format(spi.LoggingEvent e);
         public virtual bool ignoresThrowable() => true;
-        public virtual string getContentType() => "text/plain";
         public virtual void activateOptions() { }
-    }
-
-    public class SimpleLayout : Layout
-    {
-        public SimpleLayout() { }
-        public override string format(spi.LoggingEvent e) => e.getLevel() + " - " + e.getRenderedMessage() + LINE_SEP;
     }
 
     // %[-][min][.max]X{option} with c C d F l L m M n p r t x X %.
@@ -210,7 +139,6 @@ namespace org.apache.log4j
         public PatternLayout() : this(DEFAULT_CONVERSION_PATTERN) { }
         public PatternLayout(string pattern) { this.pattern = pattern ?? DEFAULT_CONVERSION_PATTERN; }
         public virtual void setConversionPattern(string conversionPattern) { pattern = OptionConverter.convertSpecialChars(conversionPattern); }
-        public virtual string getConversionPattern() => pattern;
 
         public override string format(spi.LoggingEvent e)
         {
@@ -307,27 +235,11 @@ namespace org.apache.log4j
         }
     }
 
-    public class TTCCLayout : PatternLayout
-    {
-        public TTCCLayout() : base("%r [%t] %-5p %c %x - %m%n") { }
-    }
-
     // Option text conversions used by the configurators.
     internal static class OptionConverter
     {
         public static bool toBoolean(string value, bool def) =>
             value == null ? def : value.Trim().Equals("true", System.StringComparison.OrdinalIgnoreCase) ? true : value.Trim().Equals("false", System.StringComparison.OrdinalIgnoreCase) ? false : def;
-        public static int toInt(string value, int def) => value != null && int.TryParse(value.Trim(), out int r) ? r : def;
-        public static long toFileSize(string value, long def)
-        {
-            if (value == null) return def;
-            var s = value.Trim().ToUpperInvariant();
-            long mul = 1;
-            if (s.EndsWith("KB")) { mul = 1024; s = s.Substring(0, s.Length - 2); }
-            else if (s.EndsWith("MB")) { mul = 1024 * 1024; s = s.Substring(0, s.Length - 2); }
-            else if (s.EndsWith("GB")) { mul = 1024L * 1024 * 1024; s = s.Substring(0, s.Length - 2); }
-            return long.TryParse(s.Trim(), out long n) ? n * mul : def;
-        }
         public static string convertSpecialChars(string s)
         {
             if (s == null) return null;

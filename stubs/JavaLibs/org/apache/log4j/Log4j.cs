@@ -6,15 +6,11 @@ namespace org.apache.log4j
     public class Priority : java.lang.Object
     {
         public const int OFF_INT = int.MaxValue, FATAL_INT = 50000, ERROR_INT = 40000, WARN_INT = 30000, INFO_INT = 20000, DEBUG_INT = 10000, ALL_INT = int.MinValue;
-        public static readonly Priority FATAL = new Priority(FATAL_INT, "FATAL", 0), ERROR = new Priority(ERROR_INT, "ERROR", 3),
-            WARN = new Priority(WARN_INT, "WARN", 4), INFO = new Priority(INFO_INT, "INFO", 6), DEBUG = new Priority(DEBUG_INT, "DEBUG", 7);
-        internal int level, syslogEquivalent;
+        public static readonly Priority FATAL = new Priority(FATAL_INT, "FATAL");
+        internal int level;
         internal string levelStr;
-        protected Priority() : this(DEBUG_INT, "DEBUG", 7) { }
-        protected Priority(int level, string levelStr, int syslogEquivalent) { this.level = level; this.levelStr = levelStr; this.syslogEquivalent = syslogEquivalent; }
+        protected Priority(int level, string levelStr) { this.level = level; this.levelStr = levelStr; }
         public virtual bool isGreaterOrEqual(Priority r) => level >= r.level;
-        public int toInt() => level;
-        public int getSyslogEquivalent() => syslogEquivalent;
         public override bool equals(object o) => o is Priority p && p.level == level;
         public override int hashCode() => level;
         public sealed override string toString() => levelStr;
@@ -24,19 +20,18 @@ namespace org.apache.log4j
     public class Level : Priority
     {
         public const int TRACE_INT = 5000;
-        public static readonly Level OFF = new Level(OFF_INT, "OFF", 0);
-        public static readonly new Level FATAL = new Level(FATAL_INT, "FATAL", 0);
-        public static readonly new Level ERROR = new Level(ERROR_INT, "ERROR", 3);
-        public static readonly new Level WARN = new Level(WARN_INT, "WARN", 4);
-        public static readonly new Level INFO = new Level(INFO_INT, "INFO", 6);
-        public static readonly new Level DEBUG = new Level(DEBUG_INT, "DEBUG", 7);
-        public static readonly Level TRACE = new Level(TRACE_INT, "TRACE", 7);
-        public static readonly Level ALL = new Level(ALL_INT, "ALL", 7);
-        // Mangled names under which 002 reads FATAL, ERROR and WARN.
-        public static readonly Level bnr = FATAL, bns = ERROR, bnt = WARN;
+        public static readonly Level OFF = new Level(OFF_INT, "OFF");
+        public static readonly new Level FATAL = new Level(FATAL_INT, "FATAL");
+        public static readonly Level ERROR = new Level(ERROR_INT, "ERROR");
+        public static readonly Level WARN = new Level(WARN_INT, "WARN");
+        public static readonly Level INFO = new Level(INFO_INT, "INFO");
+        public static readonly Level DEBUG = new Level(DEBUG_INT, "DEBUG");
+        public static readonly Level TRACE = new Level(TRACE_INT, "TRACE");
+        public static readonly Level ALL = new Level(ALL_INT, "ALL");
+        // Mangled name under which 002 (abuilder's MonitorController) reads WARN.
+        public static readonly Level bnt = WARN;
 
-        protected Level(int level, string levelStr, int syslogEquivalent) : base(level, levelStr, syslogEquivalent) { }
-        public static Level toLevel(string s) => toLevel(s, DEBUG);
+        protected Level(int level, string levelStr) : base(level, levelStr) { }
         public static Level toLevel(int val) => toLevel(val, DEBUG);
         public static Level toLevel(int val, Level def)
         {
@@ -70,7 +65,6 @@ namespace org.apache.log4j
             for (var c = this; c != null; c = c.getParent()) if (c.level != null) return c.level;
             return Level.DEBUG;
         }
-        public virtual bool getAdditivity() => additive;
         public virtual void setAdditivity(bool additive) { this.additive = additive; }
         public virtual spi.LoggerRepository getLoggerRepository() => repository;
 
@@ -79,14 +73,12 @@ namespace org.apache.log4j
         public virtual void debug(object message) => log(Level.DEBUG, message, null);
         public virtual void debug(object message, System.Exception t) => log(Level.DEBUG, message, t);
         public virtual void info(object message) => log(Level.INFO, message, null);
-        public virtual void info(object message, System.Exception t) => log(Level.INFO, message, t);
         public virtual void warn(object message) => log(Level.WARN, message, null);
         public virtual void warn(object message, System.Exception t) => log(Level.WARN, message, t);
         public virtual void error(object message) => log(Level.ERROR, message, null);
         public virtual void error(object message, System.Exception t) => log(Level.ERROR, message, t);
         public virtual void fatal(object message) => log(Level.FATAL, message, null);
         public virtual void fatal(object message, System.Exception t) => log(Level.FATAL, message, t);
-        public virtual void log(Priority priority, object message) => log(priority, message, null);
         public virtual void log(Priority priority, object message, System.Exception t)
         {
             if (isEnabledFor(priority)) callAppenders(new spi.LoggingEvent(this, Level.toLevel(priority.level), message, t));
@@ -118,17 +110,14 @@ namespace org.apache.log4j
         protected internal Logger(string name) : base(name) { }
         public static Logger getLogger(string name) => LogManager.getLogger(name);
         public static Logger getLogger(java.lang.Class clazz) => LogManager.getLogger(clazz.getName());
-        public static Logger getLogger(string name, spi.LoggerFactory factory) => LogManager.hierarchy.getLogger(name, factory);
         public static Logger getRootLogger() => LogManager.getRootLogger();
     }
 
     public class LogManager : java.lang.Object
     {
         internal static readonly Hierarchy hierarchy = new Hierarchy();
-        protected LogManager() { }
         public static Logger getRootLogger() => hierarchy.getRootLogger();
         public static Logger getLogger(string name) => hierarchy.getLogger(name);
-        public static spi.LoggerRepository getLoggerRepository() => hierarchy;
     }
 
     // The one logger repository: loggers by name, parents by dotted name prefix.
@@ -138,16 +127,14 @@ namespace org.apache.log4j
         private readonly Logger root;
         internal Level threshold = Level.ALL;
         private bool warned;
-        private sealed class DefaultFactory : java.lang.Object, spi.LoggerFactory { public Logger makeNewLoggerInstance(string name) => new Logger(name); }
 
         internal Hierarchy() { root = new Logger("root") { repository = this }; root.setLevel(Level.DEBUG); }
         public Logger getRootLogger() => root;
-        public Logger getLogger(string name) => getLogger(name, new DefaultFactory());
-        public Logger getLogger(string name, spi.LoggerFactory factory)
+        public Logger getLogger(string name)
         {
             lock (loggers)
             {
-                if (!loggers.TryGetValue(name, out var l)) { l = factory.makeNewLoggerInstance(name); l.repository = this; loggers[name] = l; }
+                if (!loggers.TryGetValue(name, out var l)) { l = new Logger(name); l.repository = this; loggers[name] = l; }
                 return l;
             }
         }
@@ -177,8 +164,7 @@ namespace org.apache.log4j
         {
             if (warned) return;
             warned = true;
-            System.Console.Error.WriteLine("log4j:WARN No appenders could be found for logger (" + c.getName() + ").");
-            System.Console.Error.WriteLine("log4j:WARN Please initialize the log4j system properly.");
+            System.Console.Error.WriteLine("log4j: logger " + c.getName() + " has no appender to write to; configure log4j first");
         }
     }
 
@@ -193,7 +179,6 @@ namespace org.apache.log4j
 
     public class BasicConfigurator : java.lang.Object
     {
-        protected BasicConfigurator() { }
         public static void configure() => Logger.getRootLogger().addAppender(new ConsoleAppender(new PatternLayout(PatternLayout.TTCC_CONVERSION_PATTERN)));
     }
 }
@@ -203,13 +188,6 @@ namespace org.apache.log4j.spi
     public interface LoggerRepository
     {
         void resetConfiguration();
-        Logger getRootLogger();
-        Logger getLogger(string name);
-    }
-
-    public interface LoggerFactory
-    {
-        Logger makeNewLoggerInstance(string name);
     }
 
     public class LoggingEvent : java.lang.Object
@@ -227,9 +205,7 @@ namespace org.apache.log4j.spi
             this.logger = logger; this.level = level; this.message = message; this.throwable = throwable;
         }
         public virtual string getLoggerName() => logger.getName();
-        public virtual Category getLogger() => logger;
         public virtual Level getLevel() => level;
-        public virtual object getMessage() => message;
         public virtual string getRenderedMessage() => message == null ? "null" : java.lang.Object.instancehelper_toString(message);
         public virtual string getThreadName() => threadName;
         public virtual System.Exception getThrowable() => throwable;

@@ -9,19 +9,11 @@ namespace org.apache.log4j
 
         public PropertyConfigurator() { }
 
-        public static void configure(string configFilename)
-        {
-            string text;
-            try { text = System.IO.File.ReadAllText(configFilename, System.Text.Encoding.GetEncoding("ISO-8859-1")); }
-            catch (System.Exception e) { System.Console.Error.WriteLine("log4j:ERROR Could not read configuration file [" + configFilename + "]. " + e.Message); return; }
-            new PropertyConfigurator().doConfigure(parse(text));
-        }
-
         public static void configure(java.net.URL configURL)
         {
             byte[] data;
             try { data = JavaLibs.JIO.readAll(configURL); }
-            catch (System.Exception e) { System.Console.Error.WriteLine("log4j:ERROR Could not read configuration file from URL [" + configURL + "]. " + e.Message); return; }
+            catch (System.Exception e) { System.Console.Error.WriteLine("log4j: cannot read " + configURL + ": " + e.Message); return; }
             new PropertyConfigurator().doConfigure(parse(System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(data)));
         }
 
@@ -142,21 +134,21 @@ namespace org.apache.log4j
             }
             setOptions(appender, props, get, prefix + ".");
             try { (appender as AppenderSkeleton)?.activateOptions(); }
-            catch (System.Exception e) { System.Console.Error.WriteLine("log4j:ERROR Could not activate appender [" + name + "]: " + e.Message); return null; }
+            catch (System.Exception e) { System.Console.Error.WriteLine("log4j: appender " + name + " failed to start: " + e.Message); return null; }
             registry[name] = appender;
             return appender;
         }
 
         internal static object instantiate(string className, string what, string name)
         {
-            if (className == null) { System.Console.Error.WriteLine("log4j:ERROR Could not find value for key log4j." + what + "." + name); return null; }
+            if (className == null) { System.Console.Error.WriteLine("log4j: no class given for " + what + " " + name); return null; }
             var type = typeof(Layout).Assembly.GetType(className.Trim());
             if (type == null) foreach (var asm in System.AppDomain.CurrentDomain.GetAssemblies()) if ((type = asm.GetType(className.Trim())) != null) break;
             try { return System.Activator.CreateInstance(type); }
-            catch (System.Exception) { System.Console.Error.WriteLine("log4j:ERROR Could not instantiate class [" + className + "]."); return null; }
+            catch (System.Exception) { System.Console.Error.WriteLine("log4j: cannot make a " + className); return null; }
         }
 
-        // Bean properties: "X" sets setX(string|bool|int|long|Priority) on the object.
+        // Bean properties: "X" sets setX(string|bool|Priority) on the object.
         internal static void setOptions(object target, G.Dictionary<string, string> props, System.Func<string, string> get, string prefix)
         {
             foreach (var key in props.Keys)
@@ -177,13 +169,12 @@ namespace org.apache.log4j
                 if (m.Name != setter || ps.Length != 1) continue;
                 var t = ps[0].ParameterType;
                 object arg = t == typeof(string) ? value : t == typeof(bool) ? (object)OptionConverter.toBoolean(value, false)
-                    : t == typeof(int) ? OptionConverter.toInt(value, 0) : t == typeof(long) ? (object)OptionConverter.toFileSize(value, 0)
                     : typeof(Priority).IsAssignableFrom(t) ? Level.toLevel(value, Level.DEBUG) : null;
                 if (arg == null && t != typeof(string)) continue;
                 m.Invoke(target, new[] { arg });
                 return;
             }
-            System.Console.Error.WriteLine("log4j:WARN No such property [" + option + "] in " + target.GetType().FullName + ".");
+            System.Console.Error.WriteLine("log4j: " + target.GetType().FullName + " has no option " + option);
         }
     }
 }
@@ -193,14 +184,6 @@ namespace org.apache.log4j.xml
     // The log4j XML form (<appender>, <param>, <layout>, <logger>/<category>, <root>) read into the properties form.
     public class DOMConfigurator : java.lang.Object
     {
-        public DOMConfigurator() { }
-
-        public static void configure(string filename)
-        {
-            try { configure(System.Xml.Linq.XDocument.Load(filename)); }
-            catch (System.Exception e) { System.Console.Error.WriteLine("log4j:ERROR Could not parse file [" + filename + "]. " + e.Message); }
-        }
-
         public static void configure(java.net.URL url)
         {
             try
@@ -209,7 +192,7 @@ namespace org.apache.log4j.xml
                 var settings = new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Parse, XmlResolver = null };
                 using (var r = System.Xml.XmlReader.Create(new System.IO.MemoryStream(data), settings)) configure(System.Xml.Linq.XDocument.Load(r));
             }
-            catch (System.Exception e) { System.Console.Error.WriteLine("log4j:ERROR Could not parse url [" + url + "]. " + e.Message); }
+            catch (System.Exception e) { System.Console.Error.WriteLine("log4j: cannot read " + url + ": " + e.Message); }
         }
 
         private static void configure(System.Xml.Linq.XDocument doc)

@@ -5,19 +5,10 @@ namespace org.jdom.input
 {
     public class SAXBuilder : java.lang.Object
     {
-        private readonly System.Collections.Generic.Dictionary<string, bool> features = new System.Collections.Generic.Dictionary<string, bool>();
-        private bool validate, ignoringWhite;
-
         public SAXBuilder() { }
-        public SAXBuilder(bool validate) { this.validate = validate; }
-        public SAXBuilder(string saxDriverClass) { }
-        public SAXBuilder(string saxDriverClass, bool validate) { this.validate = validate; }
 
         // External DTDs and external entities are never fetched by this builder, whatever the features say.
-        public virtual void setFeature(string name, bool value) { features[name] = value; }
-        public virtual void setValidation(bool validate) { this.validate = validate; }
-        public virtual bool getValidation() => validate;
-        public virtual void setIgnoringElementContentWhitespace(bool ignoring) { ignoringWhite = ignoring; }
+        public virtual void setFeature(string name, bool value) { }
 
         public virtual Document build(java.io.File file) => build(file.getAbsolutePath());
         public virtual Document build(java.net.URL url)
@@ -48,12 +39,6 @@ namespace org.jdom.input
             var text = JavaLibs.JIO.readAll(reader);
             return parse(() => XmlReader.Create(new System.IO.StringReader(text), settings(), systemId));
         }
-        public virtual Document build(org.xml.sax.InputSource source)
-        {
-            if (source.getCharacterStream() != null) return build(source.getCharacterStream(), source.getSystemId());
-            if (source.getByteStream() != null) return build(source.getByteStream(), source.getSystemId());
-            return build(source.getSystemId());
-        }
 
         private XmlReaderSettings settings() => new XmlReaderSettings
         {
@@ -72,15 +57,13 @@ namespace org.jdom.input
             }
             catch (XmlException e)
             {
-                throw new JDOMException("Error on line " + e.LineNumber + (sourceOf(e) ?? "") + ": " + e.Message, e);
+                throw new JDOMException(e.SourceUri + " (line " + e.LineNumber + "): " + e.Message, e);
             }
         }
-        private static string sourceOf(XmlException e) => string.IsNullOrEmpty(e.SourceUri) ? null : " of document " + e.SourceUri;
 
         private Document read(XmlReader r)
         {
             var doc = new Document();
-            if (!string.IsNullOrEmpty(r.BaseURI)) doc.setBaseURI(r.BaseURI);
             Element current = null;
             while (r.Read())
             {
@@ -108,7 +91,7 @@ namespace org.jdom.input
                     case XmlNodeType.Text:
                     case XmlNodeType.Whitespace:
                     case XmlNodeType.SignificantWhitespace:
-                        if (current != null && !(ignoringWhite && r.NodeType != XmlNodeType.Text)) current.addContent(new Text(r.Value));
+                        if (current != null) current.addContent(new Text(r.Value));
                         break;
                     case XmlNodeType.CDATA:
                         if (current != null) current.addContent(new CDATA(r.Value));
@@ -127,7 +110,7 @@ namespace org.jdom.input
                         break;
                 }
             }
-            if (!doc.hasRootElement()) throw new JDOMException("Error on line 1: Premature end of file.");
+            if (!doc.hasRootElement()) throw new JDOMException("no root element in the XML read");
             return doc;
         }
     }

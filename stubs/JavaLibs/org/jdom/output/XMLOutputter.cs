@@ -1,4 +1,4 @@
-// Stand-in for org.jdom.output.XMLOutputter and Format (JDOM 1.x): writes the org.jdom tree as XML text (raw, pretty, compact), written for 002's calls.
+// Stand-in for org.jdom.output.XMLOutputter and Format (JDOM 1.x): writes the org.jdom tree as XML text (raw or pretty), written for 002's calls.
 using System.Text;
 
 namespace org.jdom.output
@@ -7,7 +7,7 @@ namespace org.jdom.output
     {
         public sealed class TextMode : java.lang.Object
         {
-            public static readonly TextMode PRESERVE = new TextMode("PRESERVE"), TRIM = new TextMode("TRIM"), NORMALIZE = new TextMode("NORMALIZE"), TRIM_FULL_WHITE = new TextMode("TRIM_FULL_WHITE");
+            public static readonly TextMode PRESERVE = new TextMode("PRESERVE"), TRIM = new TextMode("TRIM");
             private readonly string name;
             private TextMode(string name) { this.name = name; }
             public override string toString() => name;
@@ -19,7 +19,6 @@ namespace org.jdom.output
         private Format() { }
         public static Format getRawFormat() => new Format();
         public static Format getPrettyFormat() => new Format { indent = "  ", mode = TextMode.TRIM };
-        public static Format getCompactFormat() => new Format { mode = TextMode.NORMALIZE };
 
         public virtual Format setEncoding(string encoding) { this.encoding = encoding; return this; }
         public virtual Format setIndent(string indent) { this.indent = indent; return this; }
@@ -33,42 +32,16 @@ namespace org.jdom.output
 
         public XMLOutputter() : this(Format.getRawFormat()) { }
         public XMLOutputter(Format format) { this.format = (Format)format.clone(); }
-        public XMLOutputter(XMLOutputter that) : this(that.format) { }
 
         // The callers change the returned format in place (getFormat().setIndent(...)) and expect the outputter to use it.
         public virtual Format getFormat() => format;
         public virtual void setFormat(Format newFormat) { format = (Format)newFormat.clone(); }
 
-        // Mangled static member that 002 calls once and whose result it never uses.
-        public static void cir() { }
-
         public virtual void output(Document doc, java.io.Writer @out) => write(@out, doc);
         public virtual void output(Element element, java.io.Writer @out) => write(@out, element);
-        public virtual void output(java.util.List list, java.io.Writer @out) => write(@out, list);
-        public virtual void output(DocType doctype, java.io.Writer @out) => write(@out, doctype);
-        public virtual void output(Text text, java.io.Writer @out) => write(@out, text);
-        public virtual void output(CDATA cdata, java.io.Writer @out) => write(@out, cdata);
-        public virtual void output(Comment comment, java.io.Writer @out) => write(@out, comment);
-        public virtual void output(ProcessingInstruction pi, java.io.Writer @out) => write(@out, pi);
-        public virtual void output(EntityRef entity, java.io.Writer @out) => write(@out, entity);
         public virtual void output(Document doc, java.io.OutputStream @out) => write(@out, doc);
         public virtual void output(Element element, java.io.OutputStream @out) => write(@out, element);
-        public virtual void output(java.util.List list, java.io.OutputStream @out) => write(@out, list);
-        public virtual void output(DocType doctype, java.io.OutputStream @out) => write(@out, doctype);
-        public virtual void output(Text text, java.io.OutputStream @out) => write(@out, text);
-        public virtual void output(CDATA cdata, java.io.OutputStream @out) => write(@out, cdata);
-        public virtual void output(Comment comment, java.io.OutputStream @out) => write(@out, comment);
-        public virtual void output(ProcessingInstruction pi, java.io.OutputStream @out) => write(@out, pi);
-        public virtual void output(EntityRef entity, java.io.OutputStream @out) => write(@out, entity);
-        public virtual string outputString(Document doc) => render(doc);
         public virtual string outputString(Element element) => render(element);
-        public virtual string outputString(java.util.List list) => render(list);
-        public virtual string outputString(DocType doctype) => render(doctype);
-        public virtual string outputString(Text text) => render(text);
-        public virtual string outputString(CDATA cdata) => render(cdata);
-        public virtual string outputString(Comment comment) => render(comment);
-        public virtual string outputString(ProcessingInstruction pi) => render(pi);
-        public virtual string outputString(EntityRef entity) => render(entity);
 
         private void write(java.io.Writer w, object node) { w.write(render(node)); w.flush(); }
         private void write(java.io.OutputStream os, object node) => JavaLibs.JIO.write(os, JavaLibs.JIO.encoding(format.encoding).GetBytes(render(node)));
@@ -77,7 +50,6 @@ namespace org.jdom.output
         {
             var sb = new StringBuilder();
             if (node is Document d) printDocument(sb, d);
-            else if (node is java.util.List l) { foreach (var o in l.toArray()) printNode(sb, o, 0); }
             else printNode(sb, node, 0);
             return sb.ToString();
         }
@@ -105,7 +77,6 @@ namespace org.jdom.output
                 case Text t: sb.Append(escape(textOf(t.getText()), false)); break;
                 case Comment c: sb.Append("<!--").Append(c.getText()).Append("-->"); break;
                 case ProcessingInstruction pi: sb.Append("<?").Append(pi.getTarget()).Append(pi.getData() == "" ? "" : " " + pi.getData()).Append("?>"); break;
-                case EntityRef er: sb.Append('&').Append(er.getName()).Append(';'); break;
                 case DocType dt:
                     sb.Append("<!DOCTYPE ").Append(dt.getElementName());
                     if (dt.getPublicID() != null) sb.Append(" PUBLIC \"").Append(dt.getPublicID()).Append('"');
@@ -113,15 +84,12 @@ namespace org.jdom.output
                     if (dt.getInternalSubset() != null) sb.Append(" [").Append(format.lineSeparator).Append(dt.getInternalSubset()).Append(']');
                     sb.Append('>');
                     break;
-                case string s: sb.Append(escape(textOf(s), false)); break;
             }
         }
 
         private string textOf(string s)
         {
             if (format.mode == Format.TextMode.TRIM) return Element.jtrim(s);
-            if (format.mode == Format.TextMode.NORMALIZE) return Text.normalizeString(s);
-            if (format.mode == Format.TextMode.TRIM_FULL_WHITE && Element.jtrim(s) == "") return "";
             return s;
         }
 

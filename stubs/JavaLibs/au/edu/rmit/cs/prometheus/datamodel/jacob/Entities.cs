@@ -21,7 +21,6 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     public class Action : Entity
     {
         protected string durationDescription, durationType, failureDetector, failureNotificationDescription, parameters, partialChange, scope, sideEffects;
-        protected bool enabled = true;
         public Action() { }
         public virtual string getDurationDescription() => durationDescription;
         public virtual void setDurationDescription(string v) { durationDescription = v; }
@@ -39,32 +38,21 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setScope(string v) { scope = v; }
         public virtual string getSideEffects() => sideEffects;
         public virtual void setSideEffects(string v) { sideEffects = v; }
-        public virtual bool isEnabled() => enabled;
-        public virtual void setEnabled(bool v) { enabled = v; }
     }
 
     // The entity lists an agent or capability holds.
     [System.Serializable]
     public abstract class Container : Entity
     {
-        protected readonly BaseList actions = new BaseList(), capabilities = new BaseList(), data = new BaseList(), goals = new BaseList(),
-            messages = new BaseList(), percepts = new BaseList(), plans = new BaseList(), protocols = new BaseList();
+        protected readonly BaseList actions = new BaseList(), capabilities = new BaseList(), data = new BaseList(), goals = new BaseList(), messages = new BaseList(), percepts = new BaseList(), plans = new BaseList(), protocols = new BaseList();
         protected Container() { }
-        public virtual BaseList getActions() => actions;
         public virtual void addAction(Action e) => actions.add(e);
-        public virtual BaseList getCapabilities() => capabilities;
         public virtual void addCapability(Capability e) => capabilities.add(e);
-        public virtual BaseList getData() => data;
         public virtual void addData(Data e) => data.add(e);
-        public virtual BaseList getGoals() => goals;
         public virtual void addGoal(Goal e) => goals.add(e);
-        public virtual BaseList getMessages() => messages;
         public virtual void addMessage(Message e) => messages.add(e);
-        public virtual BaseList getPercepts() => percepts;
         public virtual void addPercept(Percept e) => percepts.add(e);
-        public virtual BaseList getPlans() => plans;
         public virtual void addPlan(Plan e) => plans.add(e);
-        public virtual BaseList getProtocols() => protocols;
         public virtual void addProtocol(Protocol e) => protocols.add(e);
     }
 
@@ -86,19 +74,13 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setDemise(bool v) { demise = v; }
         public virtual Lifetime getLifetime() => lifetime;
         public virtual void setLifetime(Lifetime v) { lifetime = v; }
-        public virtual BaseList getRoles() => roles;
         public virtual void addRole(Role e) => roles.add(e);
     }
 
     [System.Serializable]
     public class Capability : Container
     {
-        protected string processes, notes;
         public Capability() { }
-        public virtual string getProcesses() => processes;
-        public virtual void setProcesses(string v) { processes = v; }
-        public virtual string getNotes() => notes;
-        public virtual void setNotes(string v) { notes = v; }
     }
 
     [System.Serializable]
@@ -106,8 +88,7 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     {
         protected string dataType, includedFields, writtenWhen;
         protected bool externalToSystem, initialisation, persistent;
-        protected readonly BaseList dataConnections = new BaseList(), readByActions = new BaseList(), readByCapabilities = new BaseList(), readByGoals = new BaseList(),
-            readByPlans = new BaseList(), writtenByActions = new BaseList(), writtenByCapabilities = new BaseList(), writtenByPlans = new BaseList();
+        protected readonly BaseList dataConnections = new BaseList(), readByActions = new BaseList(), readByCapabilities = new BaseList(), readByGoals = new BaseList(), readByPlans = new BaseList(), writtenByActions = new BaseList(), writtenByCapabilities = new BaseList(), writtenByPlans = new BaseList();
         public Data() { }
         public virtual string getDataType() => dataType;
         public virtual void setDataType(string v) { dataType = v; }
@@ -121,21 +102,13 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setInitialisation(bool v) { initialisation = v; }
         public virtual bool getPersistent() => persistent;
         public virtual void setPersistent(bool v) { persistent = v; }
-        public virtual BaseList getDataConnections() => dataConnections;
         public virtual void addDataConnection(DataConnection e) => dataConnections.add(e);
-        public virtual BaseList getReadByActions() => readByActions;
         public virtual void addReadByAction(Action e) => readByActions.add(e);
-        public virtual BaseList getReadByCapabilities() => readByCapabilities;
         public virtual void addReadByCapability(Capability e) => readByCapabilities.add(e);
-        public virtual BaseList getReadByGoals() => readByGoals;
         public virtual void addReadByGoal(Goal e) => readByGoals.add(e);
-        public virtual BaseList getReadByPlans() => readByPlans;
         public virtual void addReadByPlan(Plan e) => readByPlans.add(e);
-        public virtual BaseList getWrittenByActions() => writtenByActions;
         public virtual void addWrittenByAction(Action e) => writtenByActions.add(e);
-        public virtual BaseList getWrittenByCapabilities() => writtenByCapabilities;
         public virtual void addWrittenByCapability(Capability e) => writtenByCapabilities.add(e);
-        public virtual BaseList getWrittenByPlans() => writtenByPlans;
         public virtual void addWrittenByPlan(Plan e) => writtenByPlans.add(e);
     }
 
@@ -149,20 +122,16 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public DataConnection() { }
         public virtual Data getDataType() => dataType;
         public virtual void setDataType(Data v) { dataType = v; }
-        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
         public virtual DataConnection getParentConnection() => parentConnection;
         public virtual void setParentConnection(DataConnection v) { parentConnection = v; }
-        public virtual BaseList getChildConnections() => childConnections;
         public virtual void addChildConnection(DataConnection e) => childConnections.add(e);
         // Reading and writing entities of any kind (goal, percept, plan, action, capability), in the order added.
-        public virtual BaseList getReadingEntities() => readingEntities;
         public virtual void addReadingAction(Action e) => readingEntities.add(e);
         public virtual void addReadingCapability(Capability e) => readingEntities.add(e);
         public virtual void addReadingGoal(Goal e) => readingEntities.add(e);
         public virtual void addReadingPercept(Percept e) => readingEntities.add(e);
         public virtual void addReadingPlan(Plan e) => readingEntities.add(e);
-        public virtual BaseList getWritingEntities() => writingEntities;
         public virtual void addWritingAction(Action e) => writingEntities.add(e);
         public virtual void addWritingCapability(Capability e) => writingEntities.add(e);
         public virtual void addWritingGoal(Goal e) => writingEntities.add(e);
@@ -181,7 +150,6 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setOrRefined(bool v) { orRefined = v; }
         public virtual string getScope() => scope;
         public virtual void setScope(string v) { scope = v; }
-        public virtual BaseList getSubGoals() => subGoals;
         public virtual void addSubGoal(Goal e) => subGoals.add(e);
     }
 
@@ -203,7 +171,6 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setOverlapDescription(string v) { overlapDescription = v; }
         public virtual string getPurpose() => purpose;
         public virtual void setPurpose(string v) { purpose = v; }
-        public virtual BaseList getMessageDistributionPairs() => distribution;
         public virtual void addMessageDistributionPair(MessageDistributionPair e) => distribution.add(e);
     }
 
@@ -217,19 +184,14 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public MessageDistributionPair() { }
         public virtual Message getMessageType() => messageType;
         public virtual void setMessageType(Message v) { messageType = v; }
-        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
-        public virtual MessageDistributionPair getParentDistributionPair() => parentDistributionPair;
         public virtual void setParentDistributionPair(MessageDistributionPair v) { parentDistributionPair = v; }
-        public virtual BaseList getChildDistributionPairs() => childDistributionPairs;
         public virtual void addChildDistributionPair(MessageDistributionPair e) => childDistributionPairs.add(e);
         // Senders and receivers of any kind (agent, role, information, unspecified pair), in the order added.
-        public virtual BaseList getFromEntities() => fromEntities;
         public virtual void addFromAgent(Agent e) => fromEntities.add(e);
         public virtual void addFromRole(Role e) => fromEntities.add(e);
         public virtual void addFromInformation(Data e) => fromEntities.add(e);
         public virtual void addFromUnspecified(MessageDistributionPair e) => fromEntities.add(e);
-        public virtual BaseList getToEntities() => toEntities;
         public virtual void addToAgent(Agent e) => toEntities.add(e);
         public virtual void addToRole(Role e) => toEntities.add(e);
         public virtual void addToInformation(Data e) => toEntities.add(e);
@@ -254,127 +216,47 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void setScope(string v) { scope = v; }
         public virtual string getSource() => source;
         public virtual void setSource(string v) { source = v; }
-        public virtual BaseList getAgentsResponding() => agentsResponding;
         public virtual void addAgentsResponding(Agent e) => agentsResponding.add(e);
     }
 
     [System.Serializable]
     public class Plan : Entity
     {
-        protected string context, failure, failureRecovery, procedure;
-        protected readonly BaseList triggers = new BaseList(), goals = new BaseList(), actions = new BaseList(), percepts = new BaseList(),
-            incomingMessages = new BaseList(), outgoingMessages = new BaseList(), data = new BaseList();
-        public Plan() { }
-        public virtual string getContext() => context;
-        public virtual void setContext(string v) { context = v; }
-        public virtual string getFailure() => failure;
-        public virtual void setFailure(string v) { failure = v; }
-        public virtual string getFailureRecovery() => failureRecovery;
-        public virtual void setFailureRecovery(string v) { failureRecovery = v; }
-        public virtual string getProcedure() => procedure;
-        public virtual void setProcedure(string v) { procedure = v; }
-        public virtual BaseList getTriggers() => triggers;
-        public virtual void addTrigger(Entity e) => triggers.add(e);
-        public virtual BaseList getGoals() => goals;
-        public virtual void addGoal(Goal e) => goals.add(e);
-        public virtual BaseList getActions() => actions;
-        public virtual void addAction(Action e) => actions.add(e);
-        public virtual BaseList getPercepts() => percepts;
-        public virtual void addPercept(Percept e) => percepts.add(e);
-        public virtual BaseList getIncomingMessages() => incomingMessages;
-        public virtual void addIncomingMessage(Message e) => incomingMessages.add(e);
-        public virtual BaseList getOutgoingMessages() => outgoingMessages;
-        public virtual void addOutgoingMessage(Message e) => outgoingMessages.add(e);
-        public virtual BaseList getData() => data;
-        public virtual void addData(Data e) => data.add(e);
     }
 
     [System.Serializable]
     public class Role : Entity
     {
-        protected string scope;
-        protected readonly BaseList goals = new BaseList(), actions = new BaseList(), percepts = new BaseList(), incomingMessages = new BaseList(),
-            outgoingMessages = new BaseList(), dataRead = new BaseList(), dataWritten = new BaseList();
         public Role() { }
-        public virtual string getScope() => scope;
-        public virtual void setScope(string v) { scope = v; }
-        public virtual BaseList getGoals() => goals;
-        public virtual void addGoal(Goal e) => goals.add(e);
-        public virtual BaseList getActions() => actions;
-        public virtual void addAction(Action e) => actions.add(e);
-        public virtual BaseList getPercepts() => percepts;
-        public virtual void addPercept(Percept e) => percepts.add(e);
-        public virtual BaseList getIncomingMessages() => incomingMessages;
-        public virtual void addIncomingMessage(Message e) => incomingMessages.add(e);
-        public virtual BaseList getOutgoingMessages() => outgoingMessages;
-        public virtual void addOutgoingMessage(Message e) => outgoingMessages.add(e);
-        public virtual BaseList getDataRead() => dataRead;
-        public virtual void addDataRead(Data e) => dataRead.add(e);
-        public virtual BaseList getDataWritten() => dataWritten;
-        public virtual void addDataWritten(Data e) => dataWritten.add(e);
     }
 
     [System.Serializable]
     public class Protocol : Entity
     {
-        protected string notes, aumlText;
-        protected readonly BaseList includedMessages = new BaseList(), protocolDistributionPairs = new BaseList(), agents = new BaseList(), scenarios = new BaseList();
-        public Protocol() { }
-        public virtual string getNotes() => notes;
-        public virtual void setNotes(string v) { notes = v; }
-        public virtual string getAumlText() => aumlText;
-        public virtual void setAumlText(string v) { aumlText = v; }
-        public virtual BaseList getIncludedMessages() => includedMessages;
-        public virtual void addIncludedMessage(Message e) => includedMessages.add(e);
-        public virtual BaseList getProtocolDistributionPairs() => protocolDistributionPairs;
-        public virtual void addProtocolDistributionPair(ProtocolDistributionPair e) => protocolDistributionPairs.add(e);
-        public virtual BaseList getAgents() => agents;
-        public virtual void addAgent(Agent e) => agents.add(e);
-        public virtual BaseList getScenarios() => scenarios;
-        public virtual void addScenario(Scenario e) => scenarios.add(e);
     }
 
     [System.Serializable]
     public class ProtocolDistributionPair : Entity
     {
-        protected Protocol protocolType;
-        protected string type;
-        protected Agent agent1, agent2;
-        public ProtocolDistributionPair() { }
-        public virtual Protocol getProtocolType() => protocolType;
-        public virtual void setProtocolType(Protocol v) { protocolType = v; }
-        public virtual string getType() => type;
-        public virtual void setType(string v) { type = v; }
-        public virtual Agent getAgent1() => agent1;
-        public virtual void setAgent1(Agent v) { agent1 = v; }
-        public virtual Agent getAgent2() => agent2;
-        public virtual void setAgent2(Agent v) { agent2 = v; }
     }
 
     [System.Serializable]
     public class Scenario : Entity
     {
-        protected string trigger;
         protected readonly BaseList steps = new BaseList();
         public Scenario() { }
-        public virtual string getTrigger() => trigger;
-        public virtual void setTrigger(string v) { trigger = v; }
         public virtual BaseList getSteps() => steps;
         public virtual void addStep(Step e) => steps.add(e);
     }
 
-    // One step of a scenario: its kind (goal, action, percept, scenario, other), the entity it names and the roles involved.
+    // One step of a scenario: its kind (goal, action, percept, scenario, other) and the roles involved.
     [System.Serializable]
     public class Step : Entity
     {
         protected string type;
-        protected Entity stepEntity;
         protected readonly BaseList roles = new BaseList();
         public Step() { }
-        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
-        public virtual Entity getStepEntity() => stepEntity;
-        public virtual void setStepEntity(Entity v) { stepEntity = v; }
         public virtual BaseList getRoles() => roles;
         public virtual void addRole(Role e) => roles.add(e);
     }
@@ -382,6 +264,5 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     [System.Serializable]
     public class Lifetime : Entity
     {
-        public Lifetime() { }
     }
 }

@@ -6,67 +6,32 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     [System.Serializable]
     public class ProjectData : java.lang.Object
     {
-        protected string applicationVersion, author, description, fileNameLastSavedAs, filePathLastSavedIn, name, openedAs, version;
+        protected string applicationVersion, author, description, name, version;
         public ProjectData() { }
-        public virtual string getApplicationVersion() => applicationVersion;
         public virtual void setApplicationVersion(string v) { applicationVersion = v; }
         public virtual string getAuthor() => author;
-        public virtual void setAuthor(string v) { author = v; }
         public virtual string getDescription() => description;
         public virtual void setDescription(string v) { description = v; }
-        public virtual string getFileNameLastSavedAs() => fileNameLastSavedAs;
-        public virtual void setFileNameLastSavedAs(string v) { fileNameLastSavedAs = v; }
-        public virtual string getFilePathLastSavedIn() => filePathLastSavedIn;
-        public virtual void setFilePathLastSavedIn(string v) { filePathLastSavedIn = v; }
         public virtual string getName() => name;
         public virtual void setName(string v) { name = v; }
-        public virtual string getOpenedAs() => openedAs;
-        public virtual void setOpenedAs(string v) { openedAs = v; }
         public virtual string getVersion() => version;
-        public virtual void setVersion(string v) { version = v; }
     }
 
     [System.Serializable]
     public class PrometheusModelData : java.lang.Object
     {
         protected ProjectData projectData = new ProjectData();
-        protected BaseList goals = new BaseList(), actions = new BaseList(), percepts = new BaseList(), roles = new BaseList(), data = new BaseList(),
-            dataConnections = new BaseList(), scenarios = new BaseList(), steps = new BaseList(), messages = new BaseList(),
-            messageDistributionPairs = new BaseList(), plans = new BaseList(), capabilities = new BaseList(), agents = new BaseList(),
-            protocols = new BaseList(), protocolDistributionPairs = new BaseList();
+        protected BaseList goals = new BaseList(), roles = new BaseList(), data = new BaseList(), dataConnections = new BaseList(), scenarios = new BaseList(), steps = new BaseList(), messages = new BaseList();
         public PrometheusModelData() { }
         public virtual ProjectData getProjectData() => projectData;
         public virtual void setProjectData(ProjectData v) { projectData = v; }
         public virtual BaseList getGoals() => goals;
-        public virtual void setGoals(BaseList v) { goals = v; }
-        public virtual BaseList getActions() => actions;
-        public virtual void setActions(BaseList v) { actions = v; }
-        public virtual BaseList getPercepts() => percepts;
-        public virtual void setPercepts(BaseList v) { percepts = v; }
         public virtual BaseList getRoles() => roles;
-        public virtual void setRoles(BaseList v) { roles = v; }
         public virtual BaseList getData() => data;
-        public virtual void setData(BaseList v) { data = v; }
         public virtual BaseList getDataConnections() => dataConnections;
-        public virtual void setDataConnections(BaseList v) { dataConnections = v; }
         public virtual BaseList getScenarios() => scenarios;
-        public virtual void setScenarios(BaseList v) { scenarios = v; }
         public virtual BaseList getSteps() => steps;
-        public virtual void setSteps(BaseList v) { steps = v; }
         public virtual BaseList getMessages() => messages;
-        public virtual void setMessages(BaseList v) { messages = v; }
-        public virtual BaseList getMessageDistributionPairs() => messageDistributionPairs;
-        public virtual void setMessageDistributionPairs(BaseList v) { messageDistributionPairs = v; }
-        public virtual BaseList getPlans() => plans;
-        public virtual void setPlans(BaseList v) { plans = v; }
-        public virtual BaseList getCapabilities() => capabilities;
-        public virtual void setCapabilities(BaseList v) { capabilities = v; }
-        public virtual BaseList getAgents() => agents;
-        public virtual void setAgents(BaseList v) { agents = v; }
-        public virtual BaseList getProtocols() => protocols;
-        public virtual void setProtocols(BaseList v) { protocols = v; }
-        public virtual BaseList getProtocolDistributionPairs() => protocolDistributionPairs;
-        public virtual void setProtocolDistributionPairs(BaseList v) { protocolDistributionPairs = v; }
     }
 
     [System.Serializable]
@@ -76,7 +41,5 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public PrometheusProject() : this(new PrometheusModelData()) { }
         public PrometheusProject(PrometheusModelData modelData) { this.modelData = modelData; }
         public virtual PrometheusModelData getModelData() => modelData;
-        public virtual void setModelData(PrometheusModelData v) { modelData = v; }
-        public virtual ProjectData getProjectData() => modelData?.getProjectData();
     }
 }
