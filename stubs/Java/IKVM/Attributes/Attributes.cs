@@ -7,9 +7,7 @@ namespace IKVM.Attributes
     public enum Modifiers : ushort
     {
         Public = 1, Private = 2, Protected = 4, Static = 8, Final = 0x10, Super = 0x20, Synchronized = 0x20,
-        Volatile = 0x40, Bridge = 0x40, Transient = 0x80, VarArgs = 0x80, Native = 0x100, Interface = 0x200,
-        Abstract = 0x400, Strictfp = 0x800, Synthetic = 0x1000, Annotation = 0x2000, Enum = 0x4000, Internal = 0x8000,
-        AccessMask = Public | Private | Protected
+        Bridge = 0x40, Abstract = 0x400, Synthetic = 0x1000, Internal = 0x8000
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
@@ -46,7 +44,6 @@ namespace IKVM.Attributes
     public sealed class ModifiersAttribute : Attribute
     {
         public ModifiersAttribute(Modifiers modifiers) { Modifiers = modifiers; }
-        public ModifiersAttribute(Modifiers modifiers, bool isEnum) { Modifiers = modifiers; }
         public Modifiers Modifiers { get; }
     }
 
@@ -58,11 +55,4 @@ namespace IKVM.Attributes
 
     [AttributeUsage(AttributeTargets.All)]
     public sealed class EnclosingMethodAttribute : Attribute { public EnclosingMethodAttribute(string className, string methodName, string signature) { } }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public sealed class MethodParametersAttribute : Attribute
-    {
-        public MethodParametersAttribute(Modifiers[] modifiers) { }
-        public MethodParametersAttribute(object[] modifiers) { }
-    }
 }

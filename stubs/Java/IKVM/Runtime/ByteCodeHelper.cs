@@ -1,5 +1,5 @@
 // Stand-in for IKVM.Runtime.ByteCodeHelper (IKVM runtime), written for 002's calls: Java number conversions,
-// exception mapping, dynamic casts by class name, volatile longs and multi-dimensional arrays.
+// exception mapping, dynamic casts by class name and multi-dimensional arrays.
 using System;
 using System.Threading;
 
@@ -79,13 +79,6 @@ namespace IKVM.Runtime
             if (d <= long.MinValue) return long.MinValue;
             return (long)d;
         }
-
-        public static long VolatileRead(ref long v) => Volatile.Read(ref v);
-        public static void VolatileWrite(ref long v, long value) => Volatile.Write(ref v, value);
-        public static int VolatileRead(ref int v) => Volatile.Read(ref v);
-        public static void VolatileWrite(ref int v, int value) => Volatile.Write(ref v, value);
-        public static double VolatileRead(ref double v) => Volatile.Read(ref v);
-        public static void VolatileWrite(ref double v, double value) => Volatile.Write(ref v, value);
 
         public static object multianewarray(RuntimeTypeHandle typeHandle, int[] lengths)
         {

@@ -15,16 +15,9 @@ namespace ikvm.@internal
     {
         protected CallerID() { }
 
-        public virtual Type type => GetType().DeclaringType ?? GetType();
+        public static CallerID create(RuntimeTypeHandle handle) => new TypeCallerID();
 
-        public static CallerID create(RuntimeTypeHandle handle) => new TypeCallerID(Type.GetTypeFromHandle(handle));
-
-        sealed class TypeCallerID : CallerID
-        {
-            readonly Type t;
-            internal TypeCallerID(Type t) { this.t = t; }
-            public override Type type => t;
-        }
+        sealed class TypeCallerID : CallerID { }
     }
 
     public static class Serialization

@@ -13,6 +13,5 @@ namespace ikvm.runtime
 
         public static java.lang.Class getClassFromTypeHandle(RuntimeTypeHandle handle) => java.lang.Class.of(Type.GetTypeFromHandle(handle));
         public static java.lang.Class getFriendlyClassFromType(Type type) => type == null ? null : java.lang.Class.of(type);
-        public static Type getInstanceTypeFromClass(java.lang.Class c) => c.type;
     }
 }

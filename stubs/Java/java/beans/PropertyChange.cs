@@ -21,8 +21,6 @@ namespace java.beans
             this.propertyName = propertyName; this.oldValue = oldValue; this.newValue = newValue;
         }
 
-        protected PropertyChangeEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-
         public virtual string getPropertyName() => propertyName;
         public virtual object getOldValue() => oldValue;
         public virtual object getNewValue() => newValue;
@@ -39,8 +37,6 @@ namespace java.beans
         readonly Dictionary<string, List<PropertyChangeListener>> named = new Dictionary<string, List<PropertyChangeListener>>();
 
         public PropertyChangeSupport(object sourceBean) { source = sourceBean ?? throw new java.lang.NullPointerException(); }
-
-        protected PropertyChangeSupport(SerializationInfo info, StreamingContext context) { }
 
         public virtual void addPropertyChangeListener(PropertyChangeListener listener)
         {
@@ -68,27 +64,10 @@ namespace java.beans
             lock (this) if (named.TryGetValue(propertyName, out var l)) l.Remove(listener);
         }
 
-        public virtual PropertyChangeListener[] getPropertyChangeListeners() { lock (this) return all.ToArray(); }
-
-        public virtual bool hasListeners(string propertyName)
-        {
-            lock (this) return all.Count > 0 || (propertyName != null && named.TryGetValue(propertyName, out var l) && l.Count > 0);
-        }
-
         public virtual void firePropertyChange(string propertyName, object oldValue, object newValue)
         {
             if (oldValue == null || newValue == null || !java.lang.Object.instancehelper_equals(oldValue, newValue))
                 firePropertyChange(new PropertyChangeEvent(source, propertyName, oldValue, newValue));
-        }
-
-        public virtual void firePropertyChange(string propertyName, int oldValue, int newValue)
-        {
-            if (oldValue != newValue) firePropertyChange(propertyName, java.lang.Integer.valueOf(oldValue), java.lang.Integer.valueOf(newValue));
-        }
-
-        public virtual void firePropertyChange(string propertyName, bool oldValue, bool newValue)
-        {
-            if (oldValue != newValue) firePropertyChange(propertyName, java.lang.Boolean.valueOf(oldValue), java.lang.Boolean.valueOf(newValue));
         }
 
         public virtual void firePropertyChange(PropertyChangeEvent evt)

@@ -16,17 +16,11 @@ namespace java.beans
 
     public class Encoder : java.lang.Object
     {
-        ExceptionListener listener;
-
         public Encoder() { }
-
-        public virtual void setExceptionListener(ExceptionListener l) => listener = l;
-        public virtual ExceptionListener getExceptionListener() => listener;
 
         internal void report(global::System.Exception e)
         {
-            if (listener != null) listener.exceptionThrown(e);
-            else java.lang.System.err.println("java.lang.Exception: XMLEncoder: discarding statement; " + java.lang.Throwable.instancehelper_toString(e));
+            java.lang.System.err.println("XMLEncoder: value not written: " + java.lang.Throwable.instancehelper_toString(e));
         }
     }
 
@@ -186,9 +180,7 @@ namespace java.beans
         int next;
 
         public XMLDecoder(java.io.InputStream @in) : this(@in, null, null) { }
-        public XMLDecoder(java.io.InputStream @in, object owner) : this(@in, owner, null) { }
         public XMLDecoder(java.io.InputStream @in, object owner, ExceptionListener exceptionListener) { this.@in = @in; listener = exceptionListener; }
-        public XMLDecoder(java.io.InputStream @in, object owner, ExceptionListener exceptionListener, java.lang.ClassLoader cl) : this(@in, owner, exceptionListener) { }
 
         public virtual object readObject()
         {

@@ -4,10 +4,9 @@ using SRS = System.Runtime.Serialization;
 namespace java.io
 {
     public struct Serializable { public interface __Interface { } }
-    public interface Closeable { void close(); }
-    public interface Flushable { void flush(); }
+    public interface Closeable { }
+    public interface Flushable { }
     public interface FilenameFilter { bool accept(File dir, string name); }
-    public interface FileFilter { bool accept(File pathname); }
 
     [System.Serializable]
     public class IOException : java.lang.Exception
@@ -15,29 +14,21 @@ namespace java.io
         public IOException() { }
         public IOException(string message) : base(message) { }
         public IOException(string message, System.Exception cause) : base(message, cause) { }
-        public IOException(System.Exception cause) : base(cause) { }
-        protected IOException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
     [System.Serializable]
     public class FileNotFoundException : IOException
     {
-        public FileNotFoundException() { }
         public FileNotFoundException(string message) : base(message) { }
-        protected FileNotFoundException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
     [System.Serializable]
     public class EOFException : IOException
     {
         public EOFException() { }
-        public EOFException(string message) : base(message) { }
-        protected EOFException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
     [System.Serializable]
     public class UnsupportedEncodingException : IOException
     {
-        public UnsupportedEncodingException() { }
         public UnsupportedEncodingException(string message) : base(message) { }
-        protected UnsupportedEncodingException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
 
     public abstract class InputStream : java.lang.Object, Closeable
@@ -53,19 +44,14 @@ namespace java.io
             for (; i < len; i++) { c = read(); if (c < 0) break; b[off + i] = (byte)c; }
             return i;
         }
-        public virtual long skip(long n) { long k = 0; while (k < n && read() >= 0) k++; return k; }
         public virtual int available() => 0;
         public virtual void close() { }
-        public virtual bool markSupported() => false;
-        public virtual void mark(int readlimit) { }
-        public virtual void reset() { throw new IOException("mark/reset not supported"); }
     }
 
     public abstract class OutputStream : java.lang.Object, Closeable, Flushable
     {
         protected OutputStream() { }
         public abstract void write(int b);
-        public virtual void write(byte[] b) => write(b, 0, b.Length);
         public virtual void write(byte[] b, int off, int len) { for (int i = 0; i < len; i++) write(b[off + i]); }
         public virtual void flush() { }
         public virtual void close() { }
@@ -77,14 +63,12 @@ namespace java.io
         protected FilterInputStream(InputStream @in) { this.@in = @in; }
         public override int read() => @in.read();
         public override int read(byte[] b, int off, int len) => @in.read(b, off, len);
-        public override long skip(long n) => @in.skip(n);
         public override int available() => @in.available();
         public override void close() => @in.close();
     }
     public class BufferedInputStream : FilterInputStream
     {
         public BufferedInputStream(InputStream @in) : base(@in) { }
-        public BufferedInputStream(InputStream @in, int size) : base(@in) { if (size <= 0) throw new java.lang.IllegalArgumentException("Buffer size <= 0"); }
     }
 
     public class FilterOutputStream : OutputStream
@@ -96,17 +80,12 @@ namespace java.io
         public override void flush() => @out.flush();
         public override void close() { try { flush(); } finally { @out.close(); } }
     }
-    public class BufferedOutputStream : FilterOutputStream
-    {
-        public BufferedOutputStream(OutputStream @out) : base(@out) { }
-        public BufferedOutputStream(OutputStream @out, int size) : base(@out) { }
-    }
 
     public class ByteArrayInputStream : InputStream
     {
-        protected byte[] buf; protected int pos, count, _mark;
+        protected byte[] buf; protected int pos, count;
         public ByteArrayInputStream(byte[] buf) : this(buf, 0, buf.Length) { }
-        public ByteArrayInputStream(byte[] buf, int offset, int length) { this.buf = buf; pos = offset; _mark = offset; count = System.Math.Min(offset + length, buf.Length); }
+        public ByteArrayInputStream(byte[] buf, int offset, int length) { this.buf = buf; pos = offset; count = System.Math.Min(offset + length, buf.Length); }
         public override int read() { lock (this) return pos < count ? buf[pos++] : -1; }
         public override int read(byte[] b, int off, int len)
         {
@@ -116,11 +95,7 @@ namespace java.io
                 int n = System.Math.Min(len, count - pos); System.Array.Copy(buf, pos, b, off, n); pos += n; return n;
             }
         }
-        public override long skip(long n) { lock (this) { long k = System.Math.Max(0, System.Math.Min(n, count - pos)); pos += (int)k; return k; } }
         public override int available() { lock (this) return count - pos; }
-        public override bool markSupported() => true;
-        public override void mark(int readlimit) { _mark = pos; }
-        public override void reset() { pos = _mark; }
     }
 
     public class ByteArrayOutputStream : OutputStream
@@ -131,11 +106,8 @@ namespace java.io
         public override void write(int b) { lock (this) m.WriteByte((byte)b); }
         public override void write(byte[] b, int off, int len) { lock (this) m.Write(b, off, len); }
         public virtual byte[] toByteArray() { lock (this) return m.ToArray(); }
-        public virtual int size() { lock (this) return (int)m.Length; }
         public virtual void reset() { lock (this) m.SetLength(0); }
-        public virtual void writeTo(OutputStream @out) { var b = toByteArray(); @out.write(b, 0, b.Length); }
         public override string toString() => IOUtil.DefaultEncoding.GetString(toByteArray());
-        public virtual string toString(string charsetName) => java.nio.charset.Charset.forName(charsetName).toEncoding().GetString(toByteArray());
     }
 
     public abstract class Reader : java.lang.Object, Closeable
@@ -144,9 +116,7 @@ namespace java.io
         protected Reader() { @lock = this; }
         protected Reader(object @lock) { this.@lock = @lock; }
         public virtual int read() { var c = new char[1]; return read(c, 0, 1) == -1 ? -1 : c[0]; }
-        public virtual int read(char[] cbuf) => read(cbuf, 0, cbuf.Length);
         public abstract int read(char[] cbuf, int off, int len);
-        public virtual long skip(long n) { long k = 0; while (k < n && read() >= 0) k++; return k; }
         public virtual bool ready() => false;
         public abstract void close();
     }
@@ -156,13 +126,9 @@ namespace java.io
         protected object @lock;
         protected Writer() { @lock = this; }
         protected Writer(object @lock) { this.@lock = @lock; }
-        public virtual void write(int c) => write(new[] { (char)c }, 0, 1);
-        public virtual void write(char[] cbuf) => write(cbuf, 0, cbuf.Length);
         public abstract void write(char[] cbuf, int off, int len);
         public virtual void write(string str) => write(str, 0, str.Length);
         public virtual void write(string str, int off, int len) => write(str.ToCharArray(off, len), 0, len);
-        public virtual Writer append(char c) { write(c); return this; }
-        public virtual Writer append(string s) { write(s ?? "null"); return this; }
         public abstract void flush();
         public abstract void close();
     }

@@ -1,4 +1,4 @@
-// Stand-in for java.io.File/FileDescriptor/FileInputStream/FileOutputStream (Java class library) over System.IO, written for 002's calls.
+// Stand-in for java.io.File/FileInputStream/FileOutputStream (Java class library) over System.IO, written for 002's calls.
 using IO = System.IO;
 using SRS = System.Runtime.Serialization;
 
@@ -9,8 +9,6 @@ namespace java.io
     {
         public static readonly char separatorChar = IO.Path.DirectorySeparatorChar;
         public static readonly string separator = separatorChar.ToString();
-        public static readonly char pathSeparatorChar = IO.Path.PathSeparator;
-        public static readonly string pathSeparator = pathSeparatorChar.ToString();
         private readonly string path;
 
         public File(string pathname) { path = normalize(pathname ?? throw new java.lang.NullPointerException()); }
@@ -25,7 +23,6 @@ namespace java.io
             if (!"file".Equals(uri.getScheme(), System.StringComparison.OrdinalIgnoreCase) || uri.getPath() == null) throw new java.lang.IllegalArgumentException("URI is not hierarchical or not a file URI");
             path = normalize(uri.getPath());
         }
-        protected File(SRS.SerializationInfo info, SRS.StreamingContext context) { path = ""; }
 
         static string normalize(string p)
         {
@@ -49,18 +46,14 @@ namespace java.io
         public virtual bool isAbsolute() => IO.Path.IsPathRooted(path);
         public virtual string getAbsolutePath() => isAbsolute() ? path : normalize(IO.Path.Combine(IO.Directory.GetCurrentDirectory(), path));
         public virtual File getAbsoluteFile() => new File(getAbsolutePath());
-        public virtual string getCanonicalPath() => normalize(full);
-        public virtual File getCanonicalFile() => new File(getCanonicalPath());
         public virtual bool exists() => IO.File.Exists(full) || IO.Directory.Exists(full);
         public virtual bool isDirectory() => IO.Directory.Exists(full);
         public virtual bool isFile() => IO.File.Exists(full);
-        public virtual bool isHidden() => getName().StartsWith(".");
         public virtual bool canRead() => exists();
         public virtual bool canWrite() => isDirectory() || (isFile() && (IO.File.GetAttributes(full) & IO.FileAttributes.ReadOnly) == 0);
         public virtual bool canExecute() => exists();
         public virtual long length() => isFile() ? new IO.FileInfo(full).Length : 0L;
         public virtual long lastModified() => exists() ? (long)(IO.File.GetLastWriteTimeUtc(full) - new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc)).TotalMilliseconds : 0L;
-        public virtual bool setLastModified(long time) { if (!exists()) return false; IO.File.SetLastWriteTimeUtc(full, new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddMilliseconds(time)); return true; }
         public virtual bool delete()
         {
             try
@@ -70,15 +63,6 @@ namespace java.io
             }
             catch (System.Exception) { }
             return false;
-        }
-        static readonly System.Collections.Generic.List<string> onExit = new System.Collections.Generic.List<string>();
-        public virtual void deleteOnExit()
-        {
-            lock (onExit)
-            {
-                if (onExit.Count == 0) System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { lock (onExit) for (int i = onExit.Count - 1; i >= 0; i--) new File(onExit[i]).delete(); };
-                onExit.Add(full);
-            }
         }
         public virtual bool mkdir()
         {
@@ -116,7 +100,6 @@ namespace java.io
         public virtual string[] list(FilenameFilter filter) { var n = list(); return n == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(n, x => filter == null || filter.accept(this, x))); }
         public virtual File[] listFiles() { var n = list(); return n == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(n, x => new File(this, x))); }
         public virtual File[] listFiles(FilenameFilter filter) { var n = list(filter); return n == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(n, x => new File(this, x))); }
-        public virtual File[] listFiles(FileFilter filter) { var f = listFiles(); return f == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(f, x => filter == null || filter.accept(x))); }
         public virtual java.net.URI toURI()
         {
             var p = getAbsolutePath().Replace(separatorChar, '/');
@@ -124,33 +107,11 @@ namespace java.io
             if (isDirectory() && !p.EndsWith("/")) p += "/";
             return new java.net.URI("file", null, p, null);
         }
-        public virtual java.net.URL toURL() => toURI().toURL();
-        public static File createTempFile(string prefix, string suffix) => createTempFile(prefix, suffix, null);
-        public static File createTempFile(string prefix, string suffix, File directory)
-        {
-            if (prefix.Length < 3) throw new java.lang.IllegalArgumentException("Prefix string too short");
-            var dir = directory?.full ?? IO.Path.GetTempPath();
-            var rnd = new System.Random();
-            while (true)
-            {
-                var f = new File(IO.Path.Combine(dir, prefix + ((long)(rnd.NextDouble() * long.MaxValue)).ToString() + (suffix ?? ".tmp")));
-                if (f.createNewFile()) return f;
-            }
-        }
         public virtual int compareTo(object o) => string.CompareOrdinal(path, ((File)o).path);
         int System.IComparable.CompareTo(object o) => compareTo(o);
         public override bool equals(object o) => o is File f && f.path == path;
-        public override int hashCode() => java.lang.String.instancehelper_hashCode(path) ^ 1234321;
+        public override int hashCode() => java.lang.String.instancehelper_hashCode(path);
         public override string toString() => path;
-    }
-
-    public sealed class FileDescriptor : java.lang.Object
-    {
-        public static readonly FileDescriptor @in = new FileDescriptor(0), @out = new FileDescriptor(1), err = new FileDescriptor(2);
-        internal readonly int fd;
-        FileDescriptor(int fd) { this.fd = fd; }
-        internal IO.Stream open() => fd == 0 ? System.Console.OpenStandardInput() : fd == 1 ? System.Console.OpenStandardOutput() : System.Console.OpenStandardError();
-        public bool valid() => true;
     }
 
     public class FileInputStream : InputStream
@@ -163,14 +124,12 @@ namespace java.io
             try { s = new IO.FileStream(file.getAbsolutePath(), IO.FileMode.Open, IO.FileAccess.Read, IO.FileShare.ReadWrite | IO.FileShare.Delete); }
             catch (System.Exception e) { throw new FileNotFoundException(file.getPath() + " (" + e.Message + ")"); }
         }
-        public FileInputStream(FileDescriptor fdObj) { s = fdObj.open(); }
         public override int read() { try { return s.ReadByte(); } catch (System.Exception e) { throw IOUtil.map(e); } }
         public override int read(byte[] b, int off, int len)
         {
             if (len == 0) return 0;
             try { int n = s.Read(b, off, len); return n == 0 ? -1 : n; } catch (System.Exception e) { throw IOUtil.map(e); }
         }
-        public override long skip(long n) { if (!s.CanSeek) return base.skip(n); long k = System.Math.Max(0, System.Math.Min(n, s.Length - s.Position)); s.Position += k; return k; }
         public override int available() { try { return s.CanSeek ? (int)System.Math.Max(0, s.Length - s.Position) : 0; } catch (System.Exception e) { throw IOUtil.map(e); } }
         public override void close() => s.Dispose();
     }
@@ -187,7 +146,6 @@ namespace java.io
             try { s = new IO.FileStream(file.getAbsolutePath(), append ? IO.FileMode.Append : IO.FileMode.Create, IO.FileAccess.Write, IO.FileShare.ReadWrite | IO.FileShare.Delete); }
             catch (System.Exception e) { throw new FileNotFoundException(file.getPath() + " (" + e.Message + ")"); }
         }
-        public FileOutputStream(FileDescriptor fdObj) { s = fdObj.open(); }
         public override void write(int b) { try { s.WriteByte((byte)b); } catch (System.Exception e) { throw IOUtil.map(e); } }
         public override void write(byte[] b, int off, int len) { try { s.Write(b, off, len); } catch (System.Exception e) { throw IOUtil.map(e); } }
         public override void flush() { try { s.Flush(); } catch (System.Exception e) { throw IOUtil.map(e); } }

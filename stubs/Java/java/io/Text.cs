@@ -5,18 +5,16 @@ namespace java.io
 {
     public class InputStreamReader : Reader
     {
-        readonly InputStream @in; readonly Enc enc; readonly System.Text.Decoder dec;
+        readonly InputStream @in; readonly System.Text.Decoder dec;
         readonly byte[] bb = new byte[8192]; readonly char[] cb; int cpos, clen; bool eof;
         public InputStreamReader(InputStream @in) : this(@in, IOUtil.DefaultEncoding) { }
         public InputStreamReader(InputStream @in, string charsetName) : this(@in, encodingFor(charsetName)) { }
-        public InputStreamReader(InputStream @in, java.nio.charset.Charset cs) : this(@in, cs.toEncoding()) { }
-        InputStreamReader(InputStream @in, Enc enc) : base(@in) { this.@in = @in ?? throw new java.lang.NullPointerException(); this.enc = enc; dec = enc.GetDecoder(); cb = new char[enc.GetMaxCharCount(bb.Length) + 4]; }
+        InputStreamReader(InputStream @in, Enc enc) : base(@in) { this.@in = @in ?? throw new java.lang.NullPointerException(); dec = enc.GetDecoder(); cb = new char[enc.GetMaxCharCount(bb.Length) + 4]; }
         internal static Enc encodingFor(string name)
         {
             try { return java.nio.charset.Charset.forName(name).toEncoding(); }
             catch (System.Exception) { throw new UnsupportedEncodingException(name); }
         }
-        public virtual string getEncoding() => enc.WebName;
         public override int read(char[] c, int off, int len)
         {
             lock (@lock)
@@ -40,13 +38,11 @@ namespace java.io
     {
         public FileReader(string fileName) : base(new FileInputStream(fileName)) { }
         public FileReader(File file) : base(new FileInputStream(file)) { }
-        public FileReader(string fileName, java.nio.charset.Charset cs) : base(new FileInputStream(fileName), cs) { }
-        public FileReader(File file, java.nio.charset.Charset cs) : base(new FileInputStream(file), cs) { }
     }
 
     public class StringReader : Reader
     {
-        string s; int pos, _mark;
+        string s; int pos;
         public StringReader(string s) { this.s = s; }
         void check() { if (s == null) throw new IOException("Stream closed"); }
         public override int read() { lock (@lock) { check(); return pos < s.Length ? s[pos++] : -1; } }
@@ -59,8 +55,6 @@ namespace java.io
             }
         }
         public override bool ready() { check(); return true; }
-        public virtual void mark(int readAheadLimit) { _mark = pos; }
-        public virtual void reset() { pos = _mark; }
         public override void close() { s = null; }
     }
 
@@ -116,12 +110,10 @@ namespace java.io
 
     public class OutputStreamWriter : Writer
     {
-        readonly OutputStream @out; readonly Enc enc; readonly System.Text.Encoder en;
+        readonly OutputStream @out; readonly System.Text.Encoder en;
         public OutputStreamWriter(OutputStream @out) : this(@out, IOUtil.DefaultEncoding) { }
         public OutputStreamWriter(OutputStream @out, string charsetName) : this(@out, InputStreamReader.encodingFor(charsetName)) { }
-        public OutputStreamWriter(OutputStream @out, java.nio.charset.Charset cs) : this(@out, cs.toEncoding()) { }
-        OutputStreamWriter(OutputStream @out, Enc enc) : base(@out) { this.@out = @out ?? throw new java.lang.NullPointerException(); this.enc = enc; en = enc.GetEncoder(); }
-        public virtual string getEncoding() => enc.WebName;
+        OutputStreamWriter(OutputStream @out, Enc enc) : base(@out) { this.@out = @out ?? throw new java.lang.NullPointerException(); en = enc.GetEncoder(); }
         public override void write(char[] c, int off, int len)
         {
             lock (@lock)
@@ -139,9 +131,6 @@ namespace java.io
         public FileWriter(string fileName) : base(new FileOutputStream(fileName)) { }
         public FileWriter(string fileName, bool append) : base(new FileOutputStream(fileName, append)) { }
         public FileWriter(File file) : base(new FileOutputStream(file)) { }
-        public FileWriter(File file, bool append) : base(new FileOutputStream(file, append)) { }
-        public FileWriter(string fileName, java.nio.charset.Charset cs) : base(new FileOutputStream(fileName), cs) { }
-        public FileWriter(File file, java.nio.charset.Charset cs) : base(new FileOutputStream(file), cs) { }
     }
 
     public class BufferedWriter : Writer
@@ -153,8 +142,6 @@ namespace java.io
         void drain() { if (sb.Length > 0) { @out.write(sb.ToString()); sb.Clear(); } }
         public override void write(char[] c, int off, int len) { lock (@lock) { check(); sb.Append(c, off, len); if (sb.Length >= size) drain(); } }
         public override void write(string s, int off, int len) { lock (@lock) { check(); sb.Append(s, off, len); if (sb.Length >= size) drain(); } }
-        public override void write(int c) { lock (@lock) { check(); sb.Append((char)c); if (sb.Length >= size) drain(); } }
-        public virtual void newLine() => write(System.Environment.NewLine);
         public override void flush() { lock (@lock) { check(); drain(); @out.flush(); } }
         public override void close() { lock (@lock) { if (@out == null) return; try { drain(); @out.close(); } finally { @out = null; } } }
     }
@@ -163,8 +150,6 @@ namespace java.io
     {
         readonly java.lang.StringBuffer buf;
         public StringWriter() { buf = new java.lang.StringBuffer(); @lock = buf; }
-        public StringWriter(int initialSize) { buf = new java.lang.StringBuffer(initialSize); @lock = buf; }
-        public override void write(int c) => buf.append((char)c);
         public override void write(char[] c, int off, int len) => buf.append(c, off, len);
         public override void write(string s) => buf.append(s);
         public override void write(string s, int off, int len) => buf.append(s.Substring(off, len));
@@ -183,91 +168,44 @@ namespace java.io
 
     public class PrintWriter : Writer
     {
-        protected Writer @out; readonly bool autoFlush; bool trouble;
+        protected Writer @out; readonly bool autoFlush;
         public PrintWriter(Writer @out) : this(@out, false) { }
         public PrintWriter(Writer @out, bool autoFlush) : base(@out) { this.@out = @out; this.autoFlush = autoFlush; }
         public PrintWriter(OutputStream @out) : this(@out, false) { }
         public PrintWriter(OutputStream @out, bool autoFlush) : this(new BufferedWriter(new OutputStreamWriter(@out)), autoFlush) { }
         public PrintWriter(string fileName) : this(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(fileName))), false) { }
-        public PrintWriter(string fileName, string csn) : this(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(fileName), csn)), false) { }
-        public PrintWriter(File file) : this(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(file))), false) { }
-        public PrintWriter(File file, string csn) : this(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(file), csn)), false) { }
-        public virtual bool checkError() { if (@out != null) flush(); return trouble; }
-        public override void write(char[] c, int off, int len) { try { lock (@lock) { if (@out == null) { trouble = true; return; } @out.write(c, off, len); } } catch (IOException) { trouble = true; } }
-        public override void write(string s, int off, int len) { try { lock (@lock) { if (@out == null) { trouble = true; return; } @out.write(s, off, len); } } catch (IOException) { trouble = true; } }
-        public override void write(int c) { try { lock (@lock) { if (@out == null) { trouble = true; return; } @out.write(c); } } catch (IOException) { trouble = true; } }
+        public override void write(char[] c, int off, int len) { try { lock (@lock) { if (@out == null) return; @out.write(c, off, len); } } catch (IOException) { } }
+        public override void write(string s, int off, int len) { try { lock (@lock) { if (@out == null) return; @out.write(s, off, len); } } catch (IOException) { } }
         public override void write(string s) => write(s, 0, s.Length);
-        public override void flush() { try { lock (@lock) @out?.flush(); } catch (IOException) { trouble = true; } }
-        public override void close() { try { lock (@lock) { @out?.close(); @out = null; } } catch (IOException) { trouble = true; } }
+        public override void flush() { try { lock (@lock) @out?.flush(); } catch (IOException) { } }
+        public override void close() { try { lock (@lock) { @out?.close(); @out = null; } } catch (IOException) { } }
         public virtual void print(string s) => write(s ?? "null");
         public virtual void print(object o) => write(PrintText.of(o));
-        public virtual void print(bool b) => write(b ? "true" : "false");
-        public virtual void print(char c) => write(c);
-        public virtual void print(int i) => write(java.lang.String.valueOf(i));
-        public virtual void print(long l) => write(java.lang.String.valueOf(l));
-        public virtual void print(float f) => write(java.lang.String.valueOf(f));
-        public virtual void print(double d) => write(java.lang.String.valueOf(d));
-        public virtual void print(char[] s) => write(s);
         public virtual void println() { lock (@lock) { write(PrintText.NL); if (autoFlush) flush(); } }
         public virtual void println(string x) { lock (@lock) { print(x); println(); } }
         public virtual void println(object x) { var s = PrintText.of(x); lock (@lock) { print(s); println(); } }
-        public virtual void println(bool x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(char x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(int x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(long x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(float x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(double x) { lock (@lock) { print(x); println(); } }
-        public virtual void println(char[] x) { lock (@lock) { print(x); println(); } }
-        public virtual PrintWriter printf(string format, params object[] args) => this.format(format, args);
-        public virtual PrintWriter printf(java.util.Locale l, string format, params object[] args) => this.format(l, format, args);
-        public virtual PrintWriter format(string format, params object[] args) { write(java.lang.JavaFormat.format(format, args)); if (autoFlush) flush(); return this; }
-        public virtual PrintWriter format(java.util.Locale l, string format, params object[] args) { write(java.lang.JavaFormat.format(format, args)); if (autoFlush) flush(); return this; }
     }
 
     public class PrintStream : FilterOutputStream
     {
-        readonly bool autoFlush; readonly Enc enc; bool trouble, closed;
+        readonly bool autoFlush; readonly Enc enc; bool closed;
         public PrintStream(OutputStream @out) : this(@out, false) { }
         public PrintStream(OutputStream @out, bool autoFlush) : this(@out, autoFlush, IOUtil.DefaultEncoding) { }
-        public PrintStream(OutputStream @out, bool autoFlush, string encoding) : this(@out, autoFlush, InputStreamReader.encodingFor(encoding)) { }
-        public PrintStream(string fileName) : this(new FileOutputStream(fileName), false) { }
-        public PrintStream(string fileName, string csn) : this(new FileOutputStream(fileName), false, csn) { }
-        public PrintStream(File file) : this(new FileOutputStream(file), false) { }
-        public PrintStream(File file, string csn) : this(new FileOutputStream(file), false, csn) { }
         PrintStream(OutputStream @out, bool autoFlush, Enc enc) : base(@out ?? throw new java.lang.NullPointerException("Null output stream")) { this.autoFlush = autoFlush; this.enc = enc; }
-        public virtual bool checkError() { if (!closed) flush(); return trouble; }
-        public override void write(int b) { try { lock (this) { @out.write(b); if (b == '\n' && autoFlush) @out.flush(); } } catch (IOException) { trouble = true; } }
-        public override void write(byte[] b, int off, int len) { try { lock (this) { @out.write(b, off, len); if (autoFlush) @out.flush(); } } catch (IOException) { trouble = true; } }
-        public override void flush() { try { lock (this) @out.flush(); } catch (IOException) { trouble = true; } }
-        public override void close() { try { lock (this) { if (closed) return; closed = true; @out.close(); } } catch (IOException) { trouble = true; } }
+        public override void write(int b) { try { lock (this) { @out.write(b); if (b == '\n' && autoFlush) @out.flush(); } } catch (IOException) { } }
+        public override void write(byte[] b, int off, int len) { try { lock (this) { @out.write(b, off, len); if (autoFlush) @out.flush(); } } catch (IOException) { } }
+        public override void flush() { try { lock (this) @out.flush(); } catch (IOException) { } }
+        public override void close() { try { lock (this) { if (closed) return; closed = true; @out.close(); } } catch (IOException) { } }
         void text(string s, bool nl)
         {
             if (nl) s += PrintText.NL;
             var b = enc.GetBytes(s);
-            try { lock (this) { @out.write(b, 0, b.Length); if (autoFlush && (nl || s.IndexOf('\n') >= 0)) @out.flush(); } } catch (IOException) { trouble = true; }
+            try { lock (this) { @out.write(b, 0, b.Length); if (autoFlush && (nl || s.IndexOf('\n') >= 0)) @out.flush(); } } catch (IOException) { }
         }
         public virtual void print(string s) => text(s ?? "null", false);
-        public virtual void print(object o) => text(PrintText.of(o), false);
-        public virtual void print(bool b) => text(b ? "true" : "false", false);
-        public virtual void print(char c) => text(c.ToString(), false);
-        public virtual void print(int i) => text(java.lang.String.valueOf(i), false);
-        public virtual void print(long l) => text(java.lang.String.valueOf(l), false);
-        public virtual void print(float f) => text(java.lang.String.valueOf(f), false);
-        public virtual void print(double d) => text(java.lang.String.valueOf(d), false);
-        public virtual void print(char[] s) => text(new string(s), false);
-        public virtual void println() => text("", true);
         public virtual void println(string x) => text(x ?? "null", true);
         public virtual void println(object x) => text(PrintText.of(x), true);
-        public virtual void println(bool x) => text(x ? "true" : "false", true);
-        public virtual void println(char x) => text(x.ToString(), true);
-        public virtual void println(int x) => text(java.lang.String.valueOf(x), true);
-        public virtual void println(long x) => text(java.lang.String.valueOf(x), true);
-        public virtual void println(float x) => text(java.lang.String.valueOf(x), true);
-        public virtual void println(double x) => text(java.lang.String.valueOf(x), true);
-        public virtual void println(char[] x) => text(new string(x), true);
         public virtual PrintStream printf(string format, params object[] args) => this.format(format, args);
-        public virtual PrintStream printf(java.util.Locale l, string format, params object[] args) => this.format(l, format, args);
         public virtual PrintStream format(string format, params object[] args) { text(java.lang.JavaFormat.format(format, args), false); return this; }
-        public virtual PrintStream format(java.util.Locale l, string format, params object[] args) { text(java.lang.JavaFormat.format(format, args), false); return this; }
     }
 }

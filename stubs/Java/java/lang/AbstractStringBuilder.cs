@@ -20,40 +20,11 @@ namespace java.lang
             if (start < 0 || start > end || end > len) throw new StringIndexOutOfBoundsException("start " + start + ", end " + end + ", length " + len);
         }
 
-        internal void appendRange(object s, int start, int end)
-        {
-            string t = s == null ? "null" : JavaText.str(s);
-            if (start < 0 || start > end || end > t.Length) throw new IndexOutOfBoundsException("start " + start + ", end " + end + ", length " + t.Length);
-            sb.Append(t, start, end - start);
-        }
-
-        internal void insertAt(int offset, string s)
-        {
-            if (offset < 0 || offset > sb.Length) throw new StringIndexOutOfBoundsException("offset " + offset + ", length " + sb.Length);
-            sb.Insert(offset, s);
-        }
-
         internal void deleteRange(int start, int end)
         {
             if (end > sb.Length) end = sb.Length;
             range(start, end, sb.Length);
             sb.Remove(start, end - start);
-        }
-
-        internal void replaceRange(int start, int end, string str)
-        {
-            if (start < 0 || start > sb.Length || start > end) throw new StringIndexOutOfBoundsException("start " + start + ", end " + end + ", length " + sb.Length);
-            if (end > sb.Length) end = sb.Length;
-            sb.Remove(start, end - start).Insert(start, str);
-        }
-
-        internal void reverseText()
-        {
-            var a = sb.ToString().ToCharArray();
-            global::System.Array.Reverse(a);
-            for (int i = 0; i + 1 < a.Length; i++)
-                if (char.IsLowSurrogate(a[i]) && char.IsHighSurrogate(a[i + 1])) { char t = a[i]; a[i] = a[i + 1]; a[i + 1] = t; i++; }
-            sb.Clear().Append(a);
         }
 
         public virtual int length() => sb.Length;
@@ -68,9 +39,6 @@ namespace java.lang
 
         public virtual int indexOf(string str) => String.instancehelper_indexOf(sb.ToString(), str);
         public virtual int indexOf(string str, int fromIndex) => String.instancehelper_indexOf(sb.ToString(), str, fromIndex);
-        public virtual int lastIndexOf(string str) => String.instancehelper_lastIndexOf(sb.ToString(), str);
-        public virtual int lastIndexOf(string str, int fromIndex) => String.instancehelper_lastIndexOf(sb.ToString(), str, fromIndex);
-        public virtual string substring(int start) => substring(start, sb.Length);
         public virtual string substring(int start, int end) { range(start, end, sb.Length); return sb.ToString(start, end - start); }
 
         public override string toString() => sb.ToString();

@@ -6,18 +6,14 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Byte : Number, Comparable
     {
-        public const byte MIN_VALUE = (byte)0x80;
-        public const byte MAX_VALUE = 127;
         static readonly Byte[] cache = new Byte[256];
 
         readonly byte value;
 
         public Byte(byte value) { this.value = value; }
-        public Byte(string s) { value = parseByte(s); }
 
         public static byte parseByte(string s) => parseByte(s, 10);
         public static byte parseByte(string s, int radix) => (byte)(sbyte)Number.parse(s, radix, sbyte.MinValue, sbyte.MaxValue);
-        public static Byte valueOf(string s) => valueOf(parseByte(s, 10));
         public static Byte valueOf(byte value)
         {
             long k = (sbyte)value;
@@ -25,7 +21,6 @@ namespace java.lang
             return cache[k + 128] ?? (cache[k + 128] = new Byte(value));
         }
         public static string toString(byte value) => ((sbyte)(sbyte)value).ToString(CultureInfo.InvariantCulture);
-        public static int hashCode(byte value) => new Byte(value).hashCode();
 
         public override byte byteValue() => (byte)value;
         public override short shortValue() => (short)(sbyte)value;

@@ -6,25 +6,16 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Character : Object, Comparable
     {
-        public const char MIN_VALUE = '\u0000';
-        public const char MAX_VALUE = '\uffff';
-
         readonly char value;
 
         public Character(char value) { this.value = value; }
 
         public static Character valueOf(char c) => new Character(c);
-        public static string toString(char c) => c.ToString();
 
         static UnicodeCategory cat(int cp) => cp < 0x10000 ? char.GetUnicodeCategory((char)cp) : CharUnicodeInfo.GetUnicodeCategory(char.ConvertFromUtf32(cp), 0);
 
         public static bool isDigit(char c) => char.IsDigit(c);
-        public static bool isDigit(int cp) => cat(cp) == UnicodeCategory.DecimalDigitNumber;
-        public static bool isLetter(char c) => char.IsLetter(c);
-        public static bool isLetterOrDigit(char c) => char.IsLetterOrDigit(c);
         public static bool isLowerCase(char c) => char.IsLower(c);
-        public static bool isLowerCase(int cp) => cat(cp) == UnicodeCategory.LowercaseLetter;
-        public static bool isUpperCase(char c) => char.IsUpper(c);
         public static bool isWhitespace(char c) => isWhitespace((int)c);
         public static bool isWhitespace(int cp)
         {
@@ -48,9 +39,7 @@ namespace java.lang
                 || (cp >= 0 && cp <= 8) || (cp >= 0xe && cp <= 0x1b) || (cp >= 0x7f && cp <= 0x9f) || c == UnicodeCategory.Format;
         }
         public static char toLowerCase(char c) => char.ToLowerInvariant(c);
-        public static int toLowerCase(int cp) => cp < 0x10000 ? char.ToLowerInvariant((char)cp) : cp;
         public static char toUpperCase(char c) => char.ToUpperInvariant(c);
-        public static int toUpperCase(int cp) => cp < 0x10000 ? char.ToUpperInvariant((char)cp) : cp;
 
         public static int digit(char c, int radix)
         {

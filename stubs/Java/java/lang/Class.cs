@@ -1,5 +1,5 @@
 // Stand-in for java.lang.Class (Java class library), written for 002's calls: Java names over .NET types, lookup of
-// classes by name in the loaded assemblies, instantiation and constructors by reflection, class-path resources.
+// classes by name in the loaded assemblies, instantiation by reflection.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -24,7 +24,6 @@ namespace java.lang
         public static implicit operator Class(Type t) => of(t);
 
         public static Class forName(string name) => forName(name, true, null);
-        public static Class forName(string name, ikvm.@internal.CallerID caller) => forName(name, true, null);
 
         public static Class forName(string name, bool initialize, ClassLoader loader)
         {
@@ -122,18 +121,6 @@ namespace java.lang
             return n.Substring(i + 1);
         }
 
-        public Class getSuperclass()
-        {
-            if (type.IsInterface || type.IsPrimitive || type == typeof(object) || type == typeof(Object)) return null;
-            var b = type.BaseType;
-            return b == typeof(object) ? of(typeof(Object)) : of(b);
-        }
-
-        public bool isInterface() => type.IsInterface;
-        public bool isArray() => type.IsArray;
-        public bool isPrimitive() => type.IsPrimitive;
-        public Class getComponentType() => type.IsArray ? of(type.GetElementType()) : null;
-
         static Type norm(Type t) => t == typeof(object) ? typeof(Object) : t;
 
         public bool isInstance(object o)
@@ -150,12 +137,6 @@ namespace java.lang
             return type.IsAssignableFrom(c.type) || norm(type) == norm(c.type);
         }
 
-        public object cast(object o)
-        {
-            if (o != null && !isInstance(o)) throw new ClassCastException("Cannot cast " + of(o.GetType()).getName() + " to " + getName());
-            return o;
-        }
-
         public object newInstance()
         {
             if (type.IsAbstract || type.IsInterface || type.IsArray || type.IsPrimitive) throw new InstantiationException(getName());
@@ -166,51 +147,14 @@ namespace java.lang
             catch (TargetInvocationException e) { throw unwrap(e); }
         }
 
-        public object newInstance(ikvm.@internal.CallerID caller) => newInstance();
-
         internal static global::System.Exception unwrap(TargetInvocationException e)
         {
             var inner = e.InnerException ?? e;
             return inner;
         }
 
-        static Type[] types(Class[] ps)
-        {
-            var t = new Type[ps == null ? 0 : ps.Length];
-            for (int i = 0; i < t.Length; i++) t[i] = ps[i].type == typeof(Object) ? typeof(object) : ps[i].type;
-            return t;
-        }
-
-        Constructor ctor(Class[] ps, BindingFlags flags)
-        {
-            var c = type.GetConstructor(BindingFlags.Instance | flags, null, types(ps), null);
-            if (c == null && Array.Exists(types(ps), t => t == typeof(object)))
-            {
-                var alt = types(ps);
-                for (int i = 0; i < alt.Length; i++) if (alt[i] == typeof(object)) alt[i] = typeof(Object);
-                c = type.GetConstructor(BindingFlags.Instance | flags, null, alt, null);
-            }
-            if (c == null) throw new NoSuchMethodException(getName() + ".<init>()");
-            return new Constructor(c);
-        }
-
-        public Constructor getConstructor(params Class[] parameterTypes) => ctor(parameterTypes, BindingFlags.Public);
-        public Constructor getConstructor(Class[] parameterTypes, ikvm.@internal.CallerID caller) => getConstructor(parameterTypes);
-        public Constructor getDeclaredConstructor(params Class[] parameterTypes) => ctor(parameterTypes, BindingFlags.Public | BindingFlags.NonPublic);
-        public Constructor getDeclaredConstructor(Class[] parameterTypes, ikvm.@internal.CallerID caller) => getDeclaredConstructor(parameterTypes);
-
         public ClassLoader getClassLoader() => ClassLoader.getSystemClassLoader();
         public ClassLoader getClassLoader(ikvm.@internal.CallerID caller) => ClassLoader.getSystemClassLoader();
-
-        string resolveName(string name)
-        {
-            if (name.StartsWith("/")) return name.Substring(1);
-            string n = getName();
-            int i = n.LastIndexOf('.');
-            return i < 0 ? name : n.Substring(0, i).Replace('.', '/') + "/" + name;
-        }
-
-        public java.net.URL getResource(string name) => ClassLoader.getSystemClassLoader().getResource(resolveName(name));
 
         public override string toString() => (type.IsInterface ? "interface " : type.IsPrimitive ? "" : "class ") + getName();
     }

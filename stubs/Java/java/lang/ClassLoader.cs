@@ -13,9 +13,7 @@ namespace java.lang
 
         public static ClassLoader getSystemClassLoader() => system;
         public static ClassLoader getSystemClassLoader(ikvm.@internal.CallerID caller) => system;
-        public static java.net.URL getSystemResource(string name) => system.getResource(name);
 
-        public virtual ClassLoader getParent() => null;
         public virtual Class loadClass(string name) => loadClass(name, false);
         protected virtual Class loadClass(string name, bool resolve) => Class.forName(name, false, this);
 

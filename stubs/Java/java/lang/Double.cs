@@ -6,12 +6,6 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Double : Number, Comparable
     {
-        public const double MIN_VALUE = 4.9E-324d;
-        public const double MAX_VALUE = 1.7976931348623157E308d;
-        public const double POSITIVE_INFINITY = double.PositiveInfinity;
-        public const double NEGATIVE_INFINITY = double.NegativeInfinity;
-        public const double NaN = double.NaN;
-
         readonly double value;
 
         public Double(double value) { this.value = value; }
@@ -38,17 +32,11 @@ namespace java.lang
 
         public static double parseDouble(string s) => parseText(s, false);
         public static Double valueOf(double d) => new Double(d);
-        public static Double valueOf(string s) => new Double(parseDouble(s));
         public static string toString(double d) => JavaText.dbl(d);
-        public static bool isNaN(double v) => double.IsNaN(v);
-        public static bool isInfinite(double v) => double.IsInfinity(v);
         public static int compare(double a, double b) => a < b ? -1 : a > b ? 1 : doubleToLongBits(a).CompareTo(doubleToLongBits(b));
         public static long doubleToLongBits(double d) => double.IsNaN(d) ? 0x7ff8000000000000L : global::System.BitConverter.DoubleToInt64Bits(d);
-        public static double longBitsToDouble(long bits) => global::System.BitConverter.Int64BitsToDouble(bits);
         public static int hashCode(double d) { long b = doubleToLongBits(d); return (int)(b ^ (long)((ulong)b >> 32)); }
 
-        public bool isNaN() => double.IsNaN(value);
-        public bool isInfinite() => double.IsInfinity(value);
         public override int intValue() => global::IKVM.Runtime.ByteCodeHelper.d2i(value);
         public override long longValue() => global::IKVM.Runtime.ByteCodeHelper.d2l(value);
         public override float floatValue() => (float)value;

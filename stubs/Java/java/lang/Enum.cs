@@ -23,10 +23,6 @@ namespace java.lang
             lock (list) list.Add(this);
         }
 
-        protected Enum(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
-
-        public string name() => _name;
-        public int ordinal() => _ordinal;
         public override string toString() => _name;
         public sealed override bool equals(object other) => ReferenceEquals(this, other);
         public sealed override int hashCode() => base.hashCode();

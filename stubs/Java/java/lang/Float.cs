@@ -4,25 +4,17 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Float : Number, Comparable
     {
-        public const float MIN_VALUE = 1.4E-45f;
-        public const float MAX_VALUE = 3.4028235E38f;
-
         readonly float value;
 
         public Float(float value) { this.value = value; }
-        public Float(double value) { this.value = (float)value; }
         public Float(string s) { value = parseFloat(s); }
 
         public static float parseFloat(string s) => (float)Double.parseText(s, true);
         public static Float valueOf(float f) => new Float(f);
-        public static Float valueOf(string s) => new Float(parseFloat(s));
         public static string toString(float f) => JavaText.flt(f);
-        public static bool isNaN(float v) => float.IsNaN(v);
         public static int compare(float a, float b) => a < b ? -1 : a > b ? 1 : floatToIntBits(a).CompareTo(floatToIntBits(b));
         public static int floatToIntBits(float f) => float.IsNaN(f) ? 0x7fc00000 : global::System.BitConverter.ToInt32(global::System.BitConverter.GetBytes(f), 0);
-        public static int hashCode(float f) => floatToIntBits(f);
 
-        public bool isNaN() => float.IsNaN(value);
         public override int intValue() => global::IKVM.Runtime.ByteCodeHelper.d2i(value);
         public override long longValue() => global::IKVM.Runtime.ByteCodeHelper.d2l(value);
         public override float floatValue() => value;

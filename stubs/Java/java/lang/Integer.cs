@@ -6,8 +6,6 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Integer : Number, Comparable
     {
-        public const int MIN_VALUE = -2147483648;
-        public const int MAX_VALUE = 2147483647;
         static readonly Integer[] cache = new Integer[256];
 
         readonly int value;
@@ -17,7 +15,6 @@ namespace java.lang
 
         public static int parseInt(string s) => parseInt(s, 10);
         public static int parseInt(string s, int radix) => (int)Number.parse(s, radix, int.MinValue, int.MaxValue);
-        public static Integer valueOf(string s) => valueOf(parseInt(s, 10));
         public static Integer valueOf(int value)
         {
             long k = value;
@@ -25,16 +22,8 @@ namespace java.lang
             return cache[k + 128] ?? (cache[k + 128] = new Integer(value));
         }
         public static string toString(int value) => ((long)value).ToString(CultureInfo.InvariantCulture);
-        public static int hashCode(int value) => new Integer(value).hashCode();
         public static string toHexString(int i) => i.ToString("x", CultureInfo.InvariantCulture);
-        public static string toOctalString(int i) => global::System.Convert.ToString(i, 8);
-        public static string toBinaryString(int i) => global::System.Convert.ToString(i, 2);
         public static string toString(int i, int radix) => Number.toString(i, radix);
-        public static int parseInt(object s, int beginIndex, int endIndex, int radix)
-            => (int)Number.parse(JavaText.str(s ?? throw new NullPointerException()).Substring(beginIndex, endIndex - beginIndex), radix, int.MinValue, int.MaxValue);
-        public static Integer valueOf(string s, int radix) => valueOf(parseInt(s, radix));
-        public static int compare(int x, int y) => x < y ? -1 : x == y ? 0 : 1;
-        public static int signum(int i) => (int)global::System.Math.Sign(i);
 
         public override byte byteValue() => (byte)value;
         public override short shortValue() => (short)value;

@@ -1,5 +1,5 @@
 // Stand-in for the java.lang interfaces, ghost interfaces and annotations (Java class library) 002 uses:
-// Comparable, Runnable, Iterable, AutoCloseable, Cloneable, CharSequence, Deprecated.
+// Comparable, Runnable, Iterable, AutoCloseable, Cloneable, Deprecated.
 namespace java.lang
 {
     public interface Comparable : global::System.IComparable
@@ -31,23 +31,15 @@ namespace java.lang
 
     public interface Iterable
     {
-        java.util.Iterator iterator();
     }
 
     public interface AutoCloseable
     {
-        void close();
     }
 
     public struct Cloneable
     {
         public object __n419d09ce27d40ccf8a2fb2a7;
-        public interface __Interface { }
-    }
-
-    public struct CharSequence
-    {
-        public object __ref;
         public interface __Interface { }
     }
 

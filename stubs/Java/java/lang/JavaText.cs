@@ -1,4 +1,4 @@
-// Stand-in helpers for the Java class library: Java's string conversion of values, Java number text and Java regular
+// Stand-in helpers for the Java class library: Java's string conversion of values, Java number text and regular
 // expressions over .NET (used by java.lang.String, the boxes and the builders).
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -100,73 +100,9 @@ namespace java.lang
             if (javaPattern == null) throw new NullPointerException();
             return cache.GetOrAdd(javaPattern, p =>
             {
-                try { return new Regex(translate(p), RegexOptions.CultureInvariant); }
+                try { return new Regex(p, RegexOptions.CultureInvariant); }
                 catch (global::System.ArgumentException e) { throw new IllegalArgumentException(e.Message + " near index 0\n" + p); }
             });
-        }
-
-        static readonly string[][] posix =
-        {
-            new[] { "Lower", "a-z" }, new[] { "Upper", "A-Z" }, new[] { "ASCII", "\\x00-\\x7F" }, new[] { "Alpha", "a-zA-Z" },
-            new[] { "Digit", "0-9" }, new[] { "Alnum", "a-zA-Z0-9" }, new[] { "Punct", "!-/:-@\\[-`{-~" },
-            new[] { "Graph", "!-~" }, new[] { "Print", " -~" }, new[] { "Blank", " \\t" }, new[] { "Cntrl", "\\x00-\\x1F\\x7F" },
-            new[] { "XDigit", "0-9a-fA-F" }, new[] { "Space", " \\t\\n\\x0B\\f\\r" },
-            new[] { "javaLowerCase", "\\p{Ll}" }, new[] { "javaUpperCase", "\\p{Lu}" }, new[] { "javaWhitespace", "\\s" },
-            new[] { "IsAlphabetic", "\\p{L}" }, new[] { "IsLetter", "\\p{L}" }, new[] { "IsDigit", "\\p{Nd}" },
-        };
-
-        static string translate(string p)
-        {
-            var sb = new global::System.Text.StringBuilder();
-            int depth = 0;
-            for (int i = 0; i < p.Length; i++)
-            {
-                char c = p[i];
-                if (c == '\\' && i + 1 < p.Length)
-                {
-                    char n = p[i + 1];
-                    if ((n == 'p' || n == 'P') && i + 2 < p.Length && p[i + 2] == '{')
-                    {
-                        int end = p.IndexOf('}', i + 3);
-                        if (end > 0)
-                        {
-                            string name = p.Substring(i + 3, end - i - 3);
-                            if (name.StartsWith("Is") && name.Length > 2 && name != "IsAlphabetic" && name != "IsLetter" && name != "IsDigit") name = name.Substring(2);
-                            string rep = null;
-                            foreach (var e in posix) if (e[0] == name) rep = e[1];
-                            if (rep != null)
-                            {
-                                bool inside = depth > 0;
-                                if (n == 'P') sb.Append(inside ? "" : "[^").Append(rep).Append(inside ? "" : "]");
-                                else sb.Append(inside ? rep : "[" + rep + "]");
-                                i = end;
-                                continue;
-                            }
-                        }
-                    }
-                    if (n == 'Q')
-                    {
-                        int end = p.IndexOf("\\E", i + 2, global::System.StringComparison.Ordinal);
-                        string lit = end < 0 ? p.Substring(i + 2) : p.Substring(i + 2, end - i - 2);
-                        sb.Append(Regex.Escape(lit));
-                        i = end < 0 ? p.Length : end + 1;
-                        continue;
-                    }
-                    if (n == 'z') { sb.Append("\\z"); i++; continue; }
-                    if (n == 'Z') { sb.Append("(?=\\r?\\n?\\z)"); i++; continue; }
-                    sb.Append(c).Append(n);
-                    i++;
-                    continue;
-                }
-                if (c == '[') depth++;
-                else if (c == ']' && depth > 0) depth--;
-                else if (depth == 0 && (c == '+') && sb.Length > 0 && i > 0 && "*+?}".IndexOf(p[i - 1]) >= 0 && !(i > 1 && p[i - 2] == '\\'))
-                {
-                    continue; // possessive quantifier: treated as greedy
-                }
-                sb.Append(c);
-            }
-            return sb.ToString();
         }
 
         public static string replacement(string javaRep, Regex re)

@@ -8,12 +8,8 @@ namespace java.lang
         static readonly global::System.Random rnd = new global::System.Random();
 
         public static int max(int a, int b) => a >= b ? a : b;
-        public static long max(long a, long b) => a >= b ? a : b;
-        public static float max(float a, float b) => float.IsNaN(a) ? a : global::System.Math.Max(a, b);
         public static double max(double a, double b) => double.IsNaN(a) ? a : global::System.Math.Max(a, b);
         public static int min(int a, int b) => a <= b ? a : b;
-        public static long min(long a, long b) => a <= b ? a : b;
-        public static float min(float a, float b) => float.IsNaN(a) ? a : global::System.Math.Min(a, b);
         public static double min(double a, double b) => double.IsNaN(a) ? a : global::System.Math.Min(a, b);
 
         public static double random() { lock (rnd) return rnd.NextDouble(); }

@@ -7,7 +7,6 @@ namespace java.lang
     public abstract class Number : Object
     {
         protected Number() { }
-        protected Number(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
 
         public abstract int intValue();
         public abstract long longValue();

@@ -22,17 +22,10 @@ namespace java.lang
         public virtual void finalize() { }
 
         public Class getClass() => Class.of(GetType());
-        public void notify() => instancehelper_notify(this);
-        public void notifyAll() => instancehelper_notifyAll(this);
-        public void wait() => instancehelper_wait(this, 0L);
-        public void wait(long timeout) => instancehelper_wait(this, timeout);
-        public void wait(long timeout, int nanos) => instancehelper_wait(this, timeout, nanos);
 
         public override bool Equals(object obj) => equals(obj);
         public override int GetHashCode() => hashCode();
         public override string ToString() => toString();
-
-        internal object shallowCopy() => MemberwiseClone();
 
         public static bool instancehelper_equals(object @this, object obj)
         {
@@ -63,16 +56,6 @@ namespace java.lang
             return Class.of(@this.GetType());
         }
 
-        public static object instancehelper_clone(object @this)
-        {
-            if (@this == null) throw new NullPointerException();
-            if (@this is Object o) return o.clone();
-            if (@this is global::System.Array a) return a.Clone();
-            throw new CloneNotSupportedException(@this.GetType().FullName);
-        }
-
-        public static void instancehelper_finalize(object @this) { if (@this is Object o) o.finalize(); }
-
         public static void instancehelper_notify(object @this)
         {
             try { Monitor.Pulse(@this); }
@@ -86,12 +69,6 @@ namespace java.lang
         }
 
         public static void instancehelper_wait(object @this) => instancehelper_wait(@this, 0L);
-
-        public static void instancehelper_wait(object @this, long timeout, int nanos)
-        {
-            if (nanos < 0 || nanos > 999999) throw new IllegalArgumentException("nanosecond timeout value out of range");
-            instancehelper_wait(@this, nanos > 0 ? timeout + 1 : timeout);
-        }
 
         public static void instancehelper_wait(object @this, long timeout)
         {

@@ -6,18 +6,14 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Short : Number, Comparable
     {
-        public const short MIN_VALUE = -32768;
-        public const short MAX_VALUE = 32767;
         static readonly Short[] cache = new Short[256];
 
         readonly short value;
 
         public Short(short value) { this.value = value; }
-        public Short(string s) { value = parseShort(s); }
 
         public static short parseShort(string s) => parseShort(s, 10);
         public static short parseShort(string s, int radix) => (short)Number.parse(s, radix, short.MinValue, short.MaxValue);
-        public static Short valueOf(string s) => valueOf(parseShort(s, 10));
         public static Short valueOf(short value)
         {
             long k = value;
@@ -25,7 +21,6 @@ namespace java.lang
             return cache[k + 128] ?? (cache[k + 128] = new Short(value));
         }
         public static string toString(short value) => ((long)value).ToString(CultureInfo.InvariantCulture);
-        public static int hashCode(short value) => new Short(value).hashCode();
 
         public override byte byteValue() => (byte)value;
         public override short shortValue() => (short)value;

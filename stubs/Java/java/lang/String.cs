@@ -9,63 +9,23 @@ namespace java.lang
     {
         static string nn(string s) => s ?? throw new NullPointerException();
 
-        static Encoding enc(string charsetName)
-        {
-            if (charsetName == null) throw new NullPointerException("charsetName");
-            try { return Encoding.GetEncoding(charsetName); }
-            catch (global::System.ArgumentException) { throw new java.io.UnsupportedEncodingException(charsetName); }
-        }
-
-        static Encoding enc(java.nio.charset.Charset cs) => Encoding.GetEncoding(cs.name());
-
         internal static readonly Encoding DefaultEncoding = new UTF8Encoding(false);
 
         public static string valueOf(object o) => JavaText.str(o);
         public static string valueOf(bool b) => b ? "true" : "false";
-        public static string valueOf(char c) => c.ToString();
         public static string valueOf(int i) => i.ToString(CultureInfo.InvariantCulture);
         public static string valueOf(long l) => l.ToString(CultureInfo.InvariantCulture);
         public static string valueOf(float f) => JavaText.flt(f);
         public static string valueOf(double d) => JavaText.dbl(d);
-        public static string valueOf(char[] data) => new string(data);
-        public static string valueOf(char[] data, int offset, int count) => newhelper(data, offset, count);
-        public static string copyValueOf(char[] data) => new string(data);
 
-        public static string format(string fmt, params object[] args) => JavaFormat.format(fmt, args);
-        public static string format(java.util.Locale l, string fmt, params object[] args) => JavaFormat.format(fmt, args);
-
-        public static string newhelper() => "";
         public static string newhelper(string s) => nn(s);
-        public static string newhelper(char[] value) => new string(value);
         public static string newhelper(char[] value, int offset, int count)
         {
             if (offset < 0 || count < 0 || offset > value.Length - count) throw new StringIndexOutOfBoundsException("offset " + offset + ", count " + count + ", length " + value.Length);
             return new string(value, offset, count);
         }
-        public static string newhelper(int[] codePoints, int offset, int count)
-        {
-            var sb = new global::System.Text.StringBuilder();
-            for (int i = offset; i < offset + count; i++) sb.Append(char.ConvertFromUtf32(codePoints[i]));
-            return sb.ToString();
-        }
-        public static string newhelper(byte[] bytes) => DefaultEncoding.GetString(bytes);
-        public static string newhelper(byte[] bytes, int offset, int length) => DefaultEncoding.GetString(bytes, offset, length);
-        public static string newhelper(byte[] bytes, string charsetName) => enc(charsetName).GetString(bytes);
-        public static string newhelper(byte[] bytes, int offset, int length, string charsetName) => enc(charsetName).GetString(bytes, offset, length);
-        public static string newhelper(byte[] bytes, java.nio.charset.Charset cs) => enc(cs).GetString(bytes);
-        public static string newhelper(byte[] bytes, int offset, int length, java.nio.charset.Charset cs) => enc(cs).GetString(bytes, offset, length);
-        public static string newhelper(byte[] ascii, int hibyte) => newhelper(ascii, hibyte, 0, ascii.Length);
-        public static string newhelper(byte[] ascii, int hibyte, int offset, int count)
-        {
-            var c = new char[count];
-            for (int i = 0; i < count; i++) c[i] = (char)(((hibyte & 0xff) << 8) | ascii[offset + i]);
-            return new string(c);
-        }
-        public static string newhelper(StringBuffer sb) => sb.toString();
-        public static string newhelper(StringBuilder sb) => sb.toString();
 
         public static int instancehelper_length(string @this) => nn(@this).Length;
-        public static bool instancehelper_isEmpty(string @this) => nn(@this).Length == 0;
 
         public static char instancehelper_charAt(string @this, int index)
         {
@@ -76,7 +36,6 @@ namespace java.lang
         public static bool instancehelper_equals(string @this, object obj) => nn(@this).Equals(obj as string, global::System.StringComparison.Ordinal);
         public static bool instancehelper_equalsIgnoreCase(string @this, string other)
             => other != null && nn(@this).Length == other.Length && instancehelper_compareToIgnoreCase(@this, other) == 0;
-        public static bool instancehelper_contentEquals(string @this, object cs) => cs != null && nn(@this) == JavaText.str(cs);
 
         public static int instancehelper_hashCode(string @this)
         {
@@ -92,8 +51,6 @@ namespace java.lang
             for (int i = 0; i < n; i++) if (@this[i] != other[i]) return @this[i] - other[i];
             return @this.Length - other.Length;
         }
-
-        public static int instancehelper_compareTo(string @this, object other) => instancehelper_compareTo(@this, (string)other);
 
         public static int instancehelper_compareToIgnoreCase(string @this, string other)
         {
@@ -112,8 +69,6 @@ namespace java.lang
         }
 
         public static bool instancehelper_startsWith(string @this, string prefix) => nn(@this).StartsWith(nn(prefix), global::System.StringComparison.Ordinal);
-        public static bool instancehelper_startsWith(string @this, string prefix, int offset)
-            => offset >= 0 && offset <= nn(@this).Length - nn(prefix).Length && string.CompareOrdinal(@this, offset, prefix, 0, prefix.Length) == 0;
         public static bool instancehelper_endsWith(string @this, string suffix) => nn(@this).EndsWith(nn(suffix), global::System.StringComparison.Ordinal);
 
         public static int instancehelper_indexOf(string @this, int ch) => instancehelper_indexOf(@this, ch, 0);
@@ -151,8 +106,6 @@ namespace java.lang
             return -1;
         }
 
-        public static bool instancehelper_contains(string @this, object s) => nn(@this).IndexOf(JavaText.str(s ?? throw new NullPointerException()), global::System.StringComparison.Ordinal) >= 0;
-
         public static string instancehelper_substring(string @this, int begin) => instancehelper_substring(@this, begin, nn(@this).Length);
         public static string instancehelper_substring(string @this, int begin, int end)
         {
@@ -160,7 +113,6 @@ namespace java.lang
             if (begin < 0 || end > @this.Length || begin > end) throw new StringIndexOutOfBoundsException("begin " + begin + ", end " + end + ", length " + @this.Length);
             return @this.Substring(begin, end - begin);
         }
-        public static object instancehelper_subSequence(string @this, int begin, int end) => instancehelper_substring(@this, begin, end);
 
         public static string instancehelper_trim(string @this)
         {
@@ -172,24 +124,11 @@ namespace java.lang
         }
 
         public static string instancehelper_toLowerCase(string @this) => nn(@this).ToLowerInvariant();
-        public static string instancehelper_toUpperCase(string @this) => nn(@this).ToUpperInvariant();
-        public static string instancehelper_toLowerCase(string @this, java.util.Locale l) => nn(@this).ToLowerInvariant();
-        public static string instancehelper_toUpperCase(string @this, java.util.Locale l) => nn(@this).ToUpperInvariant();
 
         public static char[] instancehelper_toCharArray(string @this) => nn(@this).ToCharArray();
-        public static string instancehelper_concat(string @this, string s) => nn(@this) + nn(s);
-        public static string instancehelper_intern(string @this) => string.Intern(nn(@this));
-        public static string instancehelper_toString(string @this) => nn(@this);
 
         public static byte[] instancehelper_getBytes(string @this) => DefaultEncoding.GetBytes(nn(@this));
-        public static byte[] instancehelper_getBytes(string @this, string charsetName) => enc(charsetName).GetBytes(nn(@this));
-        public static byte[] instancehelper_getBytes(string @this, java.nio.charset.Charset cs) => enc(cs).GetBytes(nn(@this));
-        public static void instancehelper_getBytes(string @this, int srcBegin, int srcEnd, byte[] dst, int dstBegin)
-        {
-            for (int i = srcBegin; i < srcEnd; i++) dst[dstBegin + i - srcBegin] = (byte)nn(@this)[i];
-        }
 
-        public static string instancehelper_replace(string @this, char oldChar, char newChar) => nn(@this).Replace(oldChar, newChar);
         public static string instancehelper_replace(string @this, object target, object replacement)
         {
             nn(@this);
@@ -208,21 +147,6 @@ namespace java.lang
             return re.Replace(nn(@this), JavaText.replacement(replacement, re));
         }
 
-        public static string instancehelper_replaceFirst(string @this, string regex, string replacement)
-        {
-            var re = JavaText.regex(regex);
-            return re.Replace(nn(@this), JavaText.replacement(replacement, re), 1);
-        }
-
         public static string[] instancehelper_split(string @this, string regex) => JavaText.split(nn(@this), regex, 0);
-        public static string[] instancehelper_split(string @this, string regex, int limit) => JavaText.split(nn(@this), regex, limit);
-
-        public static bool instancehelper_regionMatches(string @this, bool ignoreCase, int toffset, string other, int ooffset, int len)
-        {
-            nn(@this);
-            if (ooffset < 0 || toffset < 0 || toffset > (long)@this.Length - len || ooffset > (long)other.Length - len) return false;
-            if (len <= 0) return true;
-            return string.Compare(@this, toffset, other, ooffset, len, ignoreCase ? global::System.StringComparison.OrdinalIgnoreCase : global::System.StringComparison.Ordinal) == 0;
-        }
     }
 }

@@ -27,22 +27,15 @@ namespace java.lang
             var p = new ConcurrentDictionary<string, string>();
             p["user.dir"] = Environment.CurrentDirectory;
             p["user.home"] = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-            p["user.name"] = Environment.UserName;
             p["line.separator"] = Environment.NewLine;
             p["file.separator"] = Path.DirectorySeparatorChar.ToString();
             p["path.separator"] = Path.PathSeparator.ToString();
-            p["java.io.tmpdir"] = Path.GetTempPath();
             p["java.class.path"] = cp.ToString();
-            p["java.home"] = baseDir;
             p["java.specification.version"] = "1.8";
-            p["java.version"] = "1.8.0";
-            p["os.name"] = Environment.OSVersion.Platform == PlatformID.Unix ? "Linux" : Environment.OSVersion.Platform == PlatformID.MacOSX ? "Mac OS X" : "Windows";
-            p["file.encoding"] = "UTF-8";
             return p;
         }
 
         public static long currentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-        public static long nanoTime() => global::System.Diagnostics.Stopwatch.GetTimestamp() * (1000000000L / global::System.Diagnostics.Stopwatch.Frequency);
 
         public static void exit(int status) => Environment.Exit(status);
 
@@ -55,13 +48,6 @@ namespace java.lang
 
         public static string getProperty(string key, string def) => getProperty(key) ?? def;
 
-        public static string setProperty(string key, string value)
-        {
-            string old = getProperty(key);
-            props[key] = value ?? throw new NullPointerException();
-            return old;
-        }
-
         public static string getenv(string name) => Environment.GetEnvironmentVariable(name ?? throw new NullPointerException());
 
         public static void arraycopy(object src, int srcPos, object dest, int destPos, int length)
@@ -73,7 +59,5 @@ namespace java.lang
             try { Array.Copy(s, srcPos, d, destPos, length); }
             catch (global::System.Exception e) when (e is ArrayTypeMismatchException || e is InvalidCastException) { throw new ArrayStoreException(e.Message); }
         }
-
-        public static int identityHashCode(object o) => o == null ? 0 : global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o);
     }
 }

@@ -10,33 +10,27 @@ namespace java.lang
     public class ThreadGroup : Object
     {
         readonly string name;
-        readonly ThreadGroup parent;
 
         internal static readonly ThreadGroup main = new ThreadGroup(null, "main", true);
 
-        ThreadGroup(ThreadGroup parent, string name, bool root) { this.parent = parent; this.name = name; }
+        ThreadGroup(ThreadGroup parent, string name, bool root) { this.name = name; }
         public ThreadGroup(string name) : this(Thread.currentThread().getThreadGroup(), name) { }
-        public ThreadGroup(ThreadGroup parent, string name) { this.parent = parent ?? throw new NullPointerException(); this.name = name; }
+        public ThreadGroup(ThreadGroup parent, string name) { if (parent == null) throw new NullPointerException(); this.name = name; }
 
         public string getName() => name;
-        public ThreadGroup getParent() => parent;
         public override string toString() => getClass().getName() + "[name=" + name + "]";
     }
 
     public class Thread : Object, Runnable
     {
-        public const int MIN_PRIORITY = 1;
         public const int NORM_PRIORITY = 5;
-        public const int MAX_PRIORITY = 10;
 
         static int counter;
-        static long ids;
         [global::System.ThreadStatic] static Thread current;
         static readonly HashSet<Thread> live = new HashSet<Thread>();
 
         readonly Runnable target;
         readonly ThreadGroup group;
-        readonly long id = Interlocked.Increment(ref ids);
         readonly object state = new object();
         readonly object sleeper = new object();
         readonly object joinLock = new object();
@@ -51,10 +45,7 @@ namespace java.lang
         public Thread(Runnable target) : this(null, target, null) { }
         public Thread(string name) : this(null, null, name) { }
         public Thread(Runnable target, string name) : this(null, target, name) { }
-        public Thread(ThreadGroup group, Runnable target) : this(group, target, null) { }
         public Thread(ThreadGroup group, string name) : this(group, null, name) { }
-        public Thread(ThreadGroup group, Runnable target, string name, long stackSize) : this(group, target, name) { }
-        public Thread(ThreadGroup group, Runnable target, string name, long stackSize, bool inheritThreadLocals) : this(group, target, name) { }
 
         public Thread(ThreadGroup group, Runnable target, string name)
         {
@@ -145,7 +136,6 @@ namespace java.lang
                 if (t.interruptFlag) { t.interruptFlag = false; throw new InterruptedException(); }
         }
 
-        public static void sleep(long millis, int nanos) => sleep(nanos >= 500000 ? millis + 1 : millis);
         public static void yield() => NThread.Yield();
 
         public virtual void interrupt()
@@ -162,9 +152,6 @@ namespace java.lang
         }
 
         public virtual bool isInterrupted() { lock (state) return interruptFlag; }
-
-        public void join() => join(0);
-        public void join(long millis, int nanos) => join(nanos > 0 ? millis + 1 : millis);
 
         public void join(long millis)
         {
@@ -185,15 +172,6 @@ namespace java.lang
             }
         }
 
-        public void stop()
-        {
-            var n = native;
-            if (n == null || !n.IsAlive) return;
-            try { n.Abort(); } catch (global::System.Exception) { }
-        }
-
-        public bool isAlive() { lock (state) return started && !finished && native != null && native.IsAlive; }
-
         public void setDaemon(bool on)
         {
             lock (state)
@@ -205,31 +183,9 @@ namespace java.lang
 
         bool isAliveUnlocked() => !finished && native != null && native.IsAlive;
 
-        public bool isDaemon() => daemon;
         public string getName() => name;
         public void setName(string name) { this.name = name ?? throw new NullPointerException("name cannot be null"); }
-        public long getId() => id;
-        public int getPriority() => priority;
-        public void setPriority(int p)
-        {
-            if (p < MIN_PRIORITY || p > MAX_PRIORITY) throw new IllegalArgumentException();
-            priority = p;
-        }
         public ThreadGroup getThreadGroup() => finished ? null : group;
-
-        public static int activeCount() { lock (live) return live.Count; }
-
-        public static int enumerate(Thread[] tarray)
-        {
-            lock (live)
-            {
-                int n = 0;
-                foreach (var t in live) { if (n >= tarray.Length) break; if (t.isAlive()) tarray[n++] = t; }
-                return n;
-            }
-        }
-
-        public static bool holdsLock(object obj) => Monitor.IsEntered(obj ?? throw new NullPointerException());
 
         public override string toString() => "Thread[" + name + "," + priority + "," + (group?.getName() ?? "") + "]";
     }

@@ -19,7 +19,6 @@ namespace java.lang
         {
             detailMessage = cause == null ? null : instancehelper_toString(cause); this.cause = cause; causeSet = true;
         }
-        protected Throwable(string message, global::System.Exception cause, bool enableSuppression, bool writableStackTrace) : this(message, cause) { }
         protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { detailMessage = info.GetString("Message"); cause = InnerException; causeSet = true; }
 
         public virtual string getMessage() => detailMessage;
@@ -34,8 +33,6 @@ namespace java.lang
             return this;
         }
 
-        public virtual Throwable fillInStackTrace() => this;
-
         public virtual string toString()
         {
             string msg = getLocalizedMessage();
@@ -45,20 +42,12 @@ namespace java.lang
 
         public virtual void printStackTrace() => instancehelper_printStackTrace(this);
         public virtual void printStackTrace(java.io.PrintStream s) => s.println(stackText(this));
-        public virtual void printStackTrace(java.io.PrintWriter s) => s.println(stackText(this));
 
         public override string Message => getMessage() ?? "";
         public override string ToString() => toString();
 
-        public virtual bool equals(object obj) => ReferenceEquals(this, obj);
-        public virtual int hashCode() => global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-        public Class getClass() => Class.of(GetType());
-
         public static string instancehelper_getMessage(global::System.Exception e) => e is Throwable t ? t.getMessage() : e.Message;
-        public static string instancehelper_getLocalizedMessage(global::System.Exception e) => e is Throwable t ? t.getLocalizedMessage() : e.Message;
         public static global::System.Exception instancehelper_getCause(global::System.Exception e) => e is Throwable t ? t.getCause() : e.InnerException;
-        public static global::System.Exception instancehelper_initCause(global::System.Exception e, global::System.Exception cause)
-            => e is Throwable t ? t.initCause(cause) : e;
 
         public static string instancehelper_toString(global::System.Exception e)
         {
@@ -69,7 +58,6 @@ namespace java.lang
         }
 
         public static void instancehelper_printStackTrace(global::System.Exception e) => System.err.println(stackText(e));
-        public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintStream s) => s.println(stackText(e));
         public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintWriter s) => s.println(stackText(e));
 
         internal static string stackText(global::System.Exception e)

@@ -6,26 +6,16 @@ namespace java.net
 {
     public class Socket : java.lang.Object, java.io.Closeable
     {
-        internal NS.Socket s; bool closed, shutIn, shutOut; java.io.InputStream ins; java.io.OutputStream outs; int soTimeout;
+        internal NS.Socket s; bool closed; java.io.InputStream ins; java.io.OutputStream outs;
         public Socket() { }
-        public Socket(Proxy proxy) { }
-        protected Socket(SocketImpl impl) { }
         internal Socket(NS.Socket s) { this.s = s; }
         public Socket(string host, int port) : this(new InetSocketAddress(host, port)) { }
-        public Socket(InetAddress address, int port) : this(new InetSocketAddress(address, port)) { }
-        public Socket(string host, int port, InetAddress localAddr, int localPort) { bind(new InetSocketAddress(localAddr, localPort)); connect(new InetSocketAddress(host, port)); }
-        public Socket(InetAddress address, int port, InetAddress localAddr, int localPort) { bind(new InetSocketAddress(localAddr, localPort)); connect(new InetSocketAddress(address, port)); }
         Socket(InetSocketAddress remote) { connect(remote); }
 
         NS.Socket sock(N.Sockets.AddressFamily af = NS.AddressFamily.InterNetwork)
         {
             if (closed) throw new SocketException("Socket is closed");
             return s ?? (s = new NS.Socket(af, NS.SocketType.Stream, NS.ProtocolType.Tcp));
-        }
-        public virtual void bind(SocketAddress bindpoint)
-        {
-            var a = (InetSocketAddress)bindpoint ?? new InetSocketAddress(0);
-            try { sock(a.endPoint().AddressFamily).Bind(a.endPoint()); } catch (System.Exception e) { throw NetErr.map(e); }
         }
         public virtual void connect(SocketAddress endpoint) => connect(endpoint, 0);
         public virtual void connect(SocketAddress endpoint, int timeout)
@@ -57,26 +47,11 @@ namespace java.net
             return outs ?? (outs = new SockOut(this));
         }
         public virtual void close() { lock (this) { if (closed) return; closed = true; try { s?.Shutdown(NS.SocketShutdown.Both); } catch (System.Exception) { } s?.Close(); } }
-        public virtual bool isClosed() => closed;
-        public virtual bool isConnected() => s != null && (s.Connected || closed);
-        public virtual bool isBound() => s != null && s.LocalEndPoint != null;
-        public virtual void shutdownInput() { shutIn = true; try { s.Shutdown(NS.SocketShutdown.Receive); } catch (System.Exception e) { throw NetErr.map(e); } }
-        public virtual void shutdownOutput() { shutOut = true; try { s.Shutdown(NS.SocketShutdown.Send); } catch (System.Exception e) { throw NetErr.map(e); } }
-        public virtual bool isInputShutdown() => shutIn;
-        public virtual bool isOutputShutdown() => shutOut;
         public virtual InetAddress getInetAddress() => s?.RemoteEndPoint is N.IPEndPoint ep ? InetAddress.of(null, ep.Address) : null;
-        public virtual InetAddress getLocalAddress() => s?.LocalEndPoint is N.IPEndPoint ep ? InetAddress.of(null, ep.Address) : InetAddress.of("0.0.0.0", N.IPAddress.Any);
         public virtual int getPort() => s?.RemoteEndPoint is N.IPEndPoint ep ? ep.Port : 0;
         public virtual int getLocalPort() => s?.LocalEndPoint is N.IPEndPoint ep ? ep.Port : -1;
         public virtual SocketAddress getRemoteSocketAddress() => s?.RemoteEndPoint is N.IPEndPoint ep ? new InetSocketAddress(InetAddress.of(null, ep.Address), ep.Port) : null;
         public virtual SocketAddress getLocalSocketAddress() => s?.LocalEndPoint is N.IPEndPoint ep ? new InetSocketAddress(InetAddress.of(null, ep.Address), ep.Port) : null;
-        public virtual void setSoTimeout(int timeout) { soTimeout = timeout; sock().ReceiveTimeout = timeout; }
-        public virtual int getSoTimeout() => soTimeout;
-        public virtual void setTcpNoDelay(bool on) => sock().NoDelay = on;
-        public virtual bool getTcpNoDelay() => sock().NoDelay;
-        public virtual void setKeepAlive(bool on) => sock().SetSocketOption(NS.SocketOptionLevel.Socket, NS.SocketOptionName.KeepAlive, on);
-        public virtual void setReuseAddress(bool on) => sock().SetSocketOption(NS.SocketOptionLevel.Socket, NS.SocketOptionName.ReuseAddress, on);
-        public virtual void setSoLinger(bool on, int linger) => sock().LingerState = new NS.LingerOption(on, linger);
         public override string toString() => s != null && s.Connected ? "Socket[addr=" + getInetAddress() + ",port=" + getPort() + ",localport=" + getLocalPort() + "]" : "Socket[unconnected]";
 
         sealed class SockIn : java.io.InputStream
@@ -87,7 +62,6 @@ namespace java.net
             {
                 if (len == 0) return 0;
                 if (o.closed) throw new SocketException("Socket closed");
-                if (o.shutIn) return -1;
                 try { int n = o.s.Receive(b, off, len, NS.SocketFlags.None); return n == 0 ? -1 : n; }
                 catch (System.Exception e) { throw NetErr.map(e); }
             }
@@ -110,11 +84,9 @@ namespace java.net
 
     public class ServerSocket : java.lang.Object, java.io.Closeable
     {
-        internal NS.Socket s; bool closed; int soTimeout;
+        internal NS.Socket s; bool closed;
         public ServerSocket() { }
-        protected ServerSocket(SocketImpl impl) { }
         public ServerSocket(int port) : this(port, 50, null) { }
-        public ServerSocket(int port, int backlog) : this(port, backlog, null) { }
         public ServerSocket(int port, int backlog, InetAddress bindAddr)
         {
             if (port < 0 || port > 0xFFFF) throw new java.lang.IllegalArgumentException("Port value out of range: " + port);
@@ -139,20 +111,15 @@ namespace java.net
             try
             {
                 var so = sock();
-                if (soTimeout > 0 && !so.Poll(soTimeout * 1000, NS.SelectMode.SelectRead)) throw new SocketTimeoutException("Accept timed out");
                 return new Socket(so.Accept());
             }
             catch (System.Exception e) { throw NetErr.map(e); }
         }
         public virtual void close() { lock (this) { if (closed) return; closed = true; s?.Close(); } }
-        public virtual bool isClosed() => closed;
         public virtual bool isBound() => s != null && s.IsBound;
         public virtual int getLocalPort() => s?.LocalEndPoint is N.IPEndPoint ep ? ep.Port : -1;
         public virtual InetAddress getInetAddress() => s?.LocalEndPoint is N.IPEndPoint ep ? InetAddress.of(null, ep.Address) : null;
         public virtual SocketAddress getLocalSocketAddress() => s?.LocalEndPoint is N.IPEndPoint ep ? new InetSocketAddress(InetAddress.of(null, ep.Address), ep.Port) : null;
-        public virtual void setSoTimeout(int timeout) { soTimeout = timeout; }
-        public virtual int getSoTimeout() => soTimeout;
-        public virtual void setReuseAddress(bool on) => sock().SetSocketOption(NS.SocketOptionLevel.Socket, NS.SocketOptionName.ReuseAddress, on);
         public override string toString() => isBound() ? "ServerSocket[addr=" + getInetAddress() + ",localport=" + getLocalPort() + "]" : "ServerSocket[unbound]";
     }
 }

@@ -23,7 +23,6 @@ namespace java.net
         }
         internal URI(string scheme, string authority, string path, string query, string fragment, bool raw)
             : this(build(scheme, authority, path, query, fragment)) { }
-        public URI(string scheme, string ssp, string fragment) : this(scheme + ":" + quote(ssp, "/?:@&=+$,;[]") + (fragment == null ? "" : "#" + quote(fragment, "/?:@&=+$,;[]"))) { }
         public URI(string scheme, string host, string path, string fragment) : this(scheme, null, host, -1, path, null, fragment) { }
         public URI(string scheme, string authority, string path, string query, string fragment)
             : this(build(scheme, authority == null ? null : quote(authority, "@:[]"), quote(path, "/@:;=+$,&"), query == null ? null : quote(query, "/?:@&=+$,;[]"), fragment == null ? null : quote(fragment, "/?:@&=+$,;[]"))) { }
@@ -56,23 +55,9 @@ namespace java.net
             if (s == null || s.IndexOf('%') < 0) return s;
             try { return System.Uri.UnescapeDataString(s); } catch (System.Exception) { return s; }
         }
-        public static URI create(string str)
-        {
-            try { return new URI(str); } catch (URISyntaxException e) { throw new java.lang.IllegalArgumentException(e.getMessage(), e); }
-        }
         public string getScheme() => scheme;
-        public bool isAbsolute() => scheme != null;
         public bool isOpaque() => scheme != null && !path.StartsWith("/") && authority == null;
-        public string getRawPath() => path;
         public string getPath() => decode(path);
-        public string getRawQuery() => query;
-        public string getQuery() => decode(query);
-        public string getFragment() => decode(fragment);
-        public string getAuthority() => decode(authority);
-        public string getHost() { if (authority == null) return null; var h = authority.Substring(authority.IndexOf('@') + 1); int i = h.LastIndexOf(':'); return i >= 0 && !h.EndsWith("]") ? h.Substring(0, i) : h; }
-        public int getPort() { if (authority == null) return -1; var h = authority.Substring(authority.IndexOf('@') + 1); int i = h.LastIndexOf(':'); return i >= 0 && int.TryParse(h.Substring(i + 1), out var p) ? p : -1; }
-        public string getSchemeSpecificPart() { var i = str.IndexOf(':'); var ssp = scheme == null ? str : str.Substring(i + 1); var f = ssp.IndexOf('#'); return decode(f >= 0 ? ssp.Substring(0, f) : ssp); }
-        public URI resolve(string str) => resolve(new URI(str));
         public URI resolve(URI r)
         {
             if (r.scheme != null || isOpaque()) return r;
@@ -95,13 +80,11 @@ namespace java.net
             }
             return string.Join("/", outp);
         }
-        public URI normalize() => new URI(scheme, authority, removeDots(path), query, fragment, true);
         public URL toURL()
         {
             if (scheme == null) throw new java.lang.IllegalArgumentException("URI is not absolute");
             return new URL(str);
         }
-        public string toASCIIString() => quote(str, "/?:@&=+$,;[]#%");
         public int compareTo(object o) => string.CompareOrdinal(str, ((URI)o).str);
         int System.IComparable.CompareTo(object o) => compareTo(o);
         public override bool equals(object o) => o is URI u && u.str == str;
@@ -111,16 +94,13 @@ namespace java.net
 
     public abstract class URLStreamHandler : java.lang.Object
     {
-        protected URLStreamHandler() { }
         protected internal abstract URLConnection openConnection(URL u);
-        protected internal virtual URLConnection openConnection(URL u, Proxy p) => throw new java.lang.UnsupportedOperationException("Method not implemented.");
     }
 
     public sealed class URL : java.lang.Object, java.io.Serializable.__Interface
     {
-        readonly URI u; readonly string protocol, host, file, @ref; readonly int port; readonly URLStreamHandler handler;
+        readonly URI u; readonly string protocol; readonly URLStreamHandler handler;
         public URL(string spec) : this((URL)null, spec, null) { }
-        public URL(URL context, string spec) : this(context, spec, null) { }
         public URL(URL context, string spec, URLStreamHandler handler)
         {
             if (spec == null) throw new MalformedURLException("null");
@@ -132,24 +112,11 @@ namespace java.net
             protocol = u.scheme.ToLowerInvariant();
             this.handler = handler ?? (context != null && context.protocol == protocol ? context.handler : null);
             if (this.handler == null && protocol != "file" && protocol != "http" && protocol != "https" && protocol != "jar" && protocol != "ftp") throw new MalformedURLException("unknown protocol: " + protocol);
-            host = u.getHost() ?? ""; port = u.getPort(); file = u.path + (u.query != null ? "?" + u.query : ""); @ref = u.fragment;
         }
-        public URL(string protocol, string host, int port, string file) : this(protocol, host, port, file, null) { }
-        public URL(string protocol, string host, string file) : this(protocol, host, -1, file, null) { }
-        public URL(string protocol, string host, int port, string file, URLStreamHandler handler)
-            : this(null, protocol + ":" + (host != null && host.Length > 0 || protocol == "file" ? "//" + host + (port >= 0 ? ":" + port : "") : "") + file, handler) { }
 
         public string getProtocol() => protocol;
-        public string getHost() => host;
-        public int getPort() => port;
-        public int getDefaultPort() => protocol == "http" ? 80 : protocol == "https" ? 443 : protocol == "ftp" ? 21 : -1;
         public string getPath() => u.path;
-        public string getFile() => file;
-        public string getQuery() => u.query;
-        public string getRef() => @ref;
-        public string getAuthority() => u.authority;
         public string toExternalForm() => u.toString();
-        public URI toURI() => new URI(u.toString());
         public override string toString() => u.toString();
         public override bool equals(object o) => o is URL x && x.u.equals(u);
         public override int hashCode() => u.hashCode();
@@ -161,36 +128,23 @@ namespace java.net
 
     public abstract class URLConnection : java.lang.Object
     {
-        protected URL url; protected bool connected, doInput = true, doOutput, useCaches = true;
+        protected URL url; protected bool connected;
         protected URLConnection(URL url) { this.url = url; }
         public abstract void connect();
-        public virtual URL getURL() => url;
         public virtual java.io.InputStream getInputStream() => throw new java.net.UnknownServiceException("protocol doesn't support input");
-        public virtual java.io.OutputStream getOutputStream() => throw new java.net.UnknownServiceException("protocol doesn't support output");
-        public virtual string getContentType() => null;
-        public virtual int getContentLength() => -1;
-        public virtual long getLastModified() => 0;
-        public virtual void setDoInput(bool doinput) { doInput = doinput; }
-        public virtual void setDoOutput(bool dooutput) { doOutput = dooutput; }
-        public virtual void setUseCaches(bool usecaches) { useCaches = usecaches; }
-        public virtual void setRequestProperty(string key, string value) { }
-        public virtual void setConnectTimeout(int timeout) { }
-        public virtual void setReadTimeout(int timeout) { }
         public override string toString() => getClass().getName() + ":" + url;
     }
 
     [System.Serializable]
     public class UnknownServiceException : java.io.IOException
     {
-        public UnknownServiceException() { }
         public UnknownServiceException(string msg) : base(msg) { }
-        protected UnknownServiceException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 
     // file: through the file system, other protocols through System.Net.WebRequest.
     internal sealed class NetURLConnection : URLConnection
     {
-        System.Net.WebRequest req; System.Net.WebResponse resp; java.io.ByteArrayOutputStream body;
+        System.Net.WebRequest req; System.Net.WebResponse resp;
         internal NetURLConnection(URL url) : base(url) { }
         bool isFile => url.getProtocol() == "file";
         public override void connect()
@@ -206,22 +160,11 @@ namespace java.net
             if (isFile) { var f = new java.io.File(url.localPath()); if (f.isDirectory()) return new java.io.ByteArrayInputStream(java.io.IOUtil.DefaultEncoding.GetBytes(string.Join("\n", f.list()) + "\n")); return new java.io.FileInputStream(f); }
             try
             {
-                if (body != null) { req.Method = "POST"; var b = body.toByteArray(); using (var rs = req.GetRequestStream()) rs.Write(b, 0, b.Length); }
                 resp = resp ?? req.GetResponse();
                 return java.io.IOUtil.fromStream(resp.GetResponseStream());
             }
             catch (System.Net.WebException e) when (e.Response is System.Net.HttpWebResponse h && h.StatusCode == System.Net.HttpStatusCode.NotFound) { throw new java.io.FileNotFoundException(url.toExternalForm()); }
             catch (System.Exception e) { throw java.io.IOUtil.map(e); }
         }
-        public override java.io.OutputStream getOutputStream()
-        {
-            if (!doOutput) throw new java.net.UnknownServiceException("protocol doesn't support output");
-            if (isFile) return new java.io.FileOutputStream(url.localPath());
-            connect(); return body ?? (body = new java.io.ByteArrayOutputStream());
-        }
-        public override void setRequestProperty(string key, string value) { connect(); if (req != null) req.Headers[key] = value; }
-        public override string getContentType() { if (isFile) return null; getInputStream(); return resp.ContentType; }
-        public override int getContentLength() => isFile ? (int)new java.io.File(url.localPath()).length() : (int)(resp ?? (getInputStream() == null ? null : resp)).ContentLength;
-        public override long getLastModified() => isFile ? new java.io.File(url.localPath()).lastModified() : 0;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for java.text (Format, FieldPosition, ParsePosition, NumberFormat, DecimalFormat, DecimalFormatSymbols, DateFormat, SimpleDateFormat, DateFormatSymbols, MessageFormat, CharacterIterator) of the Java class library: Java patterns and HALF_EVEN rounding, written for 002's calls.
+// Stand-in for java.text (Format, FieldPosition, ParsePosition, NumberFormat, DecimalFormat, DecimalFormatSymbols, DateFormat, SimpleDateFormat, DateFormatSymbols, MessageFormat) of the Java class library: Java patterns and HALF_EVEN rounding, written for 002's calls.
 using System.Text;
 using G = System.Collections.Generic;
 using SRS = System.Runtime.Serialization;
@@ -6,18 +6,9 @@ using CI = System.Globalization.CultureInfo;
 
 namespace java.text
 {
-    public interface CharacterIterator { char first(); char last(); char current(); char next(); char previous(); int getBeginIndex(); int getEndIndex(); int getIndex(); }
-    public interface AttributedCharacterIterator : CharacterIterator { }
-
     public class FieldPosition : java.lang.Object
     {
-        int field, begin, end;
-        public FieldPosition(int field) { this.field = field; }
-        public virtual int getField() => field;
-        public virtual int getBeginIndex() => begin;
-        public virtual int getEndIndex() => end;
-        public virtual void setBeginIndex(int bi) { begin = bi; }
-        public virtual void setEndIndex(int ei) { end = ei; }
+        public FieldPosition(int field) { }
     }
     public class ParsePosition : java.lang.Object
     {
@@ -31,17 +22,13 @@ namespace java.text
     [System.Serializable]
     public class ParseException : java.lang.Exception
     {
-        readonly int errorOffset;
-        public ParseException(string s, int errorOffset) : base(s) { this.errorOffset = errorOffset; }
-        protected ParseException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
-        public virtual int getErrorOffset() => errorOffset;
+        public ParseException(string s, int errorOffset) : base(s) { }
     }
 
     [System.Serializable]
     public abstract class Format : java.lang.Object, java.io.Serializable.__Interface
     {
         protected Format() { }
-        protected Format(SRS.SerializationInfo info, SRS.StreamingContext context) { }
         public string format(object obj) => format(obj, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
         public abstract java.lang.StringBuffer format(object obj, java.lang.StringBuffer toAppendTo, FieldPosition pos);
         public virtual object parseObject(string source, ParsePosition pos) { pos.setErrorIndex(pos.getIndex()); return null; }
@@ -57,7 +44,7 @@ namespace java.text
     [System.Serializable]
     public sealed class DecimalFormatSymbols : java.lang.Object, java.io.Serializable.__Interface
     {
-        char decimalSeparator = '.', groupingSeparator = ',', minusSign = '-', percent = '%', zeroDigit = '0';
+        char decimalSeparator = '.', groupingSeparator = ',', minusSign = '-';
         public DecimalFormatSymbols() : this(java.util.Locale.getDefault()) { }
         public DecimalFormatSymbols(java.util.Locale locale)
         {
@@ -69,11 +56,7 @@ namespace java.text
         public char getDecimalSeparator() => decimalSeparator;
         public void setDecimalSeparator(char c) { decimalSeparator = c; }
         public char getGroupingSeparator() => groupingSeparator;
-        public void setGroupingSeparator(char c) { groupingSeparator = c; }
         public char getMinusSign() => minusSign;
-        public void setMinusSign(char c) { minusSign = c; }
-        public char getPercent() => percent;
-        public char getZeroDigit() => zeroDigit;
         public override object clone() => MemberwiseClone();
     }
 
@@ -81,15 +64,7 @@ namespace java.text
     public abstract class NumberFormat : Format
     {
         protected NumberFormat() { }
-        protected NumberFormat(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
-        public static NumberFormat getInstance() => getNumberInstance(java.util.Locale.getDefault());
-        public static NumberFormat getInstance(java.util.Locale l) => getNumberInstance(l);
-        public static NumberFormat getNumberInstance() => getNumberInstance(java.util.Locale.getDefault());
         public static NumberFormat getNumberInstance(java.util.Locale l) => new DecimalFormat("#,##0.###", new DecimalFormatSymbols(l));
-        public static NumberFormat getIntegerInstance() => new DecimalFormat("#,##0", new DecimalFormatSymbols());
-        public static NumberFormat getPercentInstance() => new DecimalFormat("#,##0%", new DecimalFormatSymbols());
-        public string format(double number) => format(number, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
-        public string format(long number) => format(number, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
         public abstract java.lang.StringBuffer format(double number, java.lang.StringBuffer toAppendTo, FieldPosition pos);
         public abstract java.lang.StringBuffer format(long number, java.lang.StringBuffer toAppendTo, FieldPosition pos);
         public override java.lang.StringBuffer format(object number, java.lang.StringBuffer toAppendTo, FieldPosition pos)
@@ -108,35 +83,21 @@ namespace java.text
                 default: throw new java.lang.IllegalArgumentException("Cannot format given Object as a Number");
             }
         }
-        public virtual java.lang.Number parse(string source)
-        {
-            var pos = new ParsePosition(0); var r = (java.lang.Number)parseObject(source, pos);
-            if (pos.getIndex() == 0) throw new ParseException("Unparseable number: \"" + source + "\"", pos.getErrorIndex());
-            return r;
-        }
     }
 
     [System.Serializable]
     public class DecimalFormat : NumberFormat
     {
         DecimalFormatSymbols symbols;
-        string posPrefix = "", posSuffix = "", negPrefix, negSuffix, pattern;
+        string posPrefix = "", posSuffix = "", negPrefix, negSuffix;
         int minInt = 1, minFrac, maxFrac = 3, groupSize = 3, multiplier = 1; bool grouping = true, showPoint;
-        public DecimalFormat() : this("#,##0.###") { }
         public DecimalFormat(string pattern) : this(pattern, new DecimalFormatSymbols()) { }
         public DecimalFormat(string pattern, DecimalFormatSymbols symbols) { this.symbols = (DecimalFormatSymbols)symbols.clone(); applyPattern(pattern); }
-        protected DecimalFormat(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
         public virtual DecimalFormatSymbols getDecimalFormatSymbols() => (DecimalFormatSymbols)symbols.clone();
         public virtual void setDecimalFormatSymbols(DecimalFormatSymbols s) { symbols = (DecimalFormatSymbols)s.clone(); }
-        public virtual void setMaximumFractionDigits(int n) { maxFrac = System.Math.Max(0, n); if (minFrac > maxFrac) minFrac = maxFrac; }
-        public virtual void setMinimumFractionDigits(int n) { minFrac = System.Math.Max(0, n); if (maxFrac < minFrac) maxFrac = minFrac; }
-        public virtual void setMinimumIntegerDigits(int n) { minInt = System.Math.Max(0, n); }
-        public virtual void setGroupingUsed(bool v) { grouping = v; }
-        public virtual string toPattern() => pattern;
 
         public virtual void applyPattern(string p)
         {
-            pattern = p;
             var parts = Fmt.splitUnquoted(p, ';');
             parse(parts[0], out posPrefix, out posSuffix, true);
             if (parts.Count > 1) parse(parts[1], out negPrefix, out negSuffix, false); else { negPrefix = null; negSuffix = null; }
@@ -282,18 +243,14 @@ namespace java.text
     public class DateFormatSymbols : java.lang.Object, java.io.Serializable.__Interface
     {
         internal readonly System.Globalization.DateTimeFormatInfo info;
-        public DateFormatSymbols() : this(java.util.Locale.getDefault()) { }
         public DateFormatSymbols(java.util.Locale locale) { var c = Fmt.culture(locale); info = (c == CI.InvariantCulture ? new CI("en-US") : c).DateTimeFormat; }
-        protected DateFormatSymbols(SRS.SerializationInfo i, SRS.StreamingContext c) { }
     }
 
     [System.Serializable]
     public abstract class DateFormat : Format
     {
-        public const int FULL = 0, LONG = 1, MEDIUM = 2, SHORT = 3, DEFAULT = 2;
-        protected java.util.Calendar calendar; protected NumberFormat numberFormat;
+        protected java.util.Calendar calendar;
         protected DateFormat() { }
-        protected DateFormat(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
         public string format(java.util.Date date) => format(date, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
         public abstract java.lang.StringBuffer format(java.util.Date date, java.lang.StringBuffer toAppendTo, FieldPosition fieldPosition);
         public override java.lang.StringBuffer format(object obj, java.lang.StringBuffer toAppendTo, FieldPosition fieldPosition)
@@ -302,37 +259,18 @@ namespace java.text
             if (obj is java.lang.Number n) return format(new java.util.Date(n.longValue()), toAppendTo, fieldPosition);
             throw new java.lang.IllegalArgumentException("Cannot format given Object as a Date");
         }
-        public virtual java.util.Date parse(string source)
+        // MessageFormat's dates: the short date and time ("M/d/yy, h:mm a" in English, else the culture's short date).
+        internal static DateFormat shortDateTime(java.util.Locale l)
         {
-            var pos = new ParsePosition(0); var r = (java.util.Date)parseObject(source, pos);
-            if (pos.getIndex() == 0) throw new ParseException("Unparseable date: \"" + source + "\"", pos.getErrorIndex());
-            return r;
+            string date = l.getLanguage().Length == 0 || l.getLanguage() == "en" ? "M/d/yy" : Fmt.culture(l).DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy").Replace("tt", "a");
+            return new SimpleDateFormat(date + ", h:mm a", l);
         }
-        static readonly string[] datePatterns = { "EEEE, MMMM d, yyyy", "MMMM d, yyyy", "MMM d, yyyy", "M/d/yy" };
-        static readonly string[] timePatterns = { "h:mm:ss a z", "h:mm:ss a z", "h:mm:ss a", "h:mm a" };
-        static string localDate(int style, java.util.Locale l)
-        {
-            if (l.getLanguage().Length == 0 || l.getLanguage() == "en") return datePatterns[style];
-            var f = Fmt.culture(l).DateTimeFormat;
-            return style == SHORT ? f.ShortDatePattern.Replace("yyyy", "yy").Replace("tt", "a") : style == FULL ? f.LongDatePattern.Replace("dddd", "EEEE") : f.LongDatePattern.Replace("dddd, ", "").Replace("dddd", "");
-        }
-        public static DateFormat getDateInstance() => getDateInstance(DEFAULT, java.util.Locale.getDefault());
-        public static DateFormat getDateInstance(int style) => getDateInstance(style, java.util.Locale.getDefault());
-        public static DateFormat getDateInstance(int style, java.util.Locale aLocale) => new SimpleDateFormat(localDate(style, aLocale), aLocale);
-        public static DateFormat getTimeInstance(int style) => new SimpleDateFormat(timePatterns[style], java.util.Locale.getDefault());
-        public static DateFormat getDateTimeInstance() => getDateTimeInstance(DEFAULT, DEFAULT, java.util.Locale.getDefault());
-        public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle) => getDateTimeInstance(dateStyle, timeStyle, java.util.Locale.getDefault());
-        public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle, java.util.Locale l) => new SimpleDateFormat(localDate(dateStyle, l) + (dateStyle == SHORT ? ", " : ", ") + timePatterns[timeStyle], l);
-        public static DateFormat getInstance() => getDateTimeInstance(SHORT, SHORT);
-        public virtual void setTimeZone(java.util.TimeZone zone) { calendar = java.util.Calendar.getInstance(zone); }
-        public virtual java.util.TimeZone getTimeZone() => calendar.getTimeZone();
     }
 
     [System.Serializable]
     public class SimpleDateFormat : DateFormat
     {
         string pattern; DateFormatSymbols syms;
-        public SimpleDateFormat() : this("M/d/yy, h:mm a") { }
         public SimpleDateFormat(string pattern) : this(pattern, java.util.Locale.getDefault()) { }
         public SimpleDateFormat(string pattern, java.util.Locale locale) : this(pattern, new DateFormatSymbols(locale)) { }
         public SimpleDateFormat(string pattern, DateFormatSymbols formatSymbols)
@@ -340,7 +278,6 @@ namespace java.text
             syms = formatSymbols; calendar = java.util.Calendar.getInstance();
             applyPattern(pattern);
         }
-        protected SimpleDateFormat(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
         public virtual void applyPattern(string p)
         {
             if (p == null) throw new java.lang.NullPointerException();
@@ -348,7 +285,6 @@ namespace java.text
             for (int i = 0; i < p.Length; i++) { char c = p[i]; if (c == '\'') q = !q; else if (!q && ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')) && "GyYMLwWDdFEuaHkKhmsSzZX".IndexOf(c) < 0) throw new java.lang.IllegalArgumentException("Illegal pattern character '" + c + "'"); }
             pattern = p;
         }
-        public virtual string toPattern() => pattern;
         System.TimeZoneInfo zone => calendar.getTimeZone().info;
         public override java.lang.StringBuffer format(java.util.Date date, java.lang.StringBuffer sb, FieldPosition pos)
         {
@@ -408,9 +344,7 @@ namespace java.text
         java.util.Locale locale; string pattern;
         public MessageFormat(string pattern) : this(pattern, java.util.Locale.getDefault()) { }
         public MessageFormat(string pattern, java.util.Locale locale) { this.locale = locale; applyPattern(pattern); }
-        protected MessageFormat(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
         public virtual void setLocale(java.util.Locale locale) { this.locale = locale; }
-        public virtual java.util.Locale getLocale() => locale;
         public virtual void applyPattern(string pattern)
         {
             // Checks the braces now, as Java does when the pattern is applied.
@@ -425,8 +359,6 @@ namespace java.text
             if (depth != 0) throw new java.lang.IllegalArgumentException("Unmatched braces in the pattern.");
             this.pattern = pattern;
         }
-        public virtual string toPattern() => pattern;
-        public static string format(string pattern, params object[] arguments) => new MessageFormat(pattern).format(arguments, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
         public override java.lang.StringBuffer format(object arguments, java.lang.StringBuffer result, FieldPosition pos) => format((object[])arguments, result, pos);
         public java.lang.StringBuffer format(object[] args, java.lang.StringBuffer result, FieldPosition pos)
         {
@@ -442,25 +374,16 @@ namespace java.text
                 var parts = spec.Split(new[] { ',' }, 3);
                 if (!int.TryParse(parts[0].Trim(), out int idx) || idx < 0) throw new java.lang.IllegalArgumentException("can't parse argument number: " + parts[0]);
                 if (args == null || idx >= args.Length) { o.Append('{').Append(parts[0].Trim()).Append('}'); continue; }
-                o.Append(arg(args[idx], parts.Length > 1 ? parts[1].Trim() : null, parts.Length > 2 ? parts[2].Trim() : null));
+                o.Append(arg(args[idx]));
             }
             return result.append(o.ToString());
         }
-        string arg(object a, string type, string style)
+        // The callers' patterns hold plain {n} elements: numbers and dates take the locale's default form.
+        string arg(object a)
         {
             if (a == null) return "null";
-            switch (type)
-            {
-                case "number":
-                    var nf = style == "integer" ? new DecimalFormat("#,##0", new DecimalFormatSymbols(locale)) : style == "percent" ? new DecimalFormat("#,##0%", new DecimalFormatSymbols(locale)) : style == null || style == "currency" ? NumberFormat.getNumberInstance(locale) : new DecimalFormat(style, new DecimalFormatSymbols(locale));
-                    return nf.format(a);
-                case "date": case "time":
-                    int st = style == "short" ? DateFormat.SHORT : style == "long" ? DateFormat.LONG : style == "full" ? DateFormat.FULL : DateFormat.MEDIUM;
-                    DateFormat df = style != null && st == DateFormat.MEDIUM && style != "medium" ? new SimpleDateFormat(style, locale) : type == "date" ? DateFormat.getDateInstance(st, locale) : DateFormat.getTimeInstance(st);
-                    return df.format(a);
-            }
             if (a is java.lang.Number || a is int || a is long || a is double || a is float || a is short) return NumberFormat.getNumberInstance(locale).format(a);
-            if (a is java.util.Date) return DateFormat.getDateTimeInstance(DateFormat.SHORT, DateFormat.SHORT, locale).format(a);
+            if (a is java.util.Date) return DateFormat.shortDateTime(locale).format(a);
             if (a is string s) return s;
             return java.lang.Object.instancehelper_toString(a);
         }

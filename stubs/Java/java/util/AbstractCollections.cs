@@ -29,7 +29,6 @@ namespace java.util
         public virtual bool containsAll(Collection c) { for (var it = c.iterator(); it.hasNext();) if (!contains(it.next())) return false; return true; }
         public virtual bool addAll(Collection c) { bool m = false; foreach (var o in c.toArray()) m |= add(o); return m; }
         public virtual bool removeAll(Collection c) { bool m = false; for (var it = iterator(); it.hasNext();) if (c.contains(it.next())) { it.remove(); m = true; } return m; }
-        public virtual bool retainAll(Collection c) { bool m = false; for (var it = iterator(); it.hasNext();) if (!c.contains(it.next())) { it.remove(); m = true; } return m; }
         public virtual void clear() { for (var it = iterator(); it.hasNext();) { it.next(); it.remove(); } }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => new IterEnumerator(this);
         public override string toString()
@@ -53,7 +52,6 @@ namespace java.util
         public virtual int lastIndexOf(object o) { for (int i = size() - 1; i >= 0; i--) if (Jh.eq(o, get(i))) return i; return -1; }
         public override bool contains(object o) => indexOf(o) >= 0;
         public override void clear() { for (int i = size() - 1; i >= 0; i--) remove(i); }
-        public virtual bool addAll(int index, Collection c) { var a = c.toArray(); foreach (var o in a) add(index++, o); return a.Length > 0; }
         public override Iterator iterator() => new ListItr(this, 0);
         public virtual ListIterator listIterator() => new ListItr(this, 0);
         public virtual ListIterator listIterator(int index) { if (index < 0 || index > size()) throw new java.lang.IndexOutOfBoundsException("Index: " + index); return new ListItr(this, index); }
@@ -92,7 +90,6 @@ namespace java.util
         public bool hasPrevious() => cursor > 0;
         public object previous() { if (cursor <= 0) throw new NoSuchElementException(); last = --cursor; return l.get(cursor); }
         public int nextIndex() => cursor;
-        public int previousIndex() => cursor - 1;
         public void remove() { if (last < 0) throw new java.lang.IllegalStateException(); l.remove(last); if (last < cursor) cursor--; last = -1; }
         public void set(object o) { if (last < 0) throw new java.lang.IllegalStateException(); l.set(last, o); }
         public void add(object o) { l.add(cursor++, o); last = -1; }
@@ -128,10 +125,7 @@ namespace java.util
         protected AbstractQueue() { }
         public abstract bool offer(object o);
         public abstract object poll();
-        public abstract object peek();
         public override bool add(object o) { if (offer(o)) return true; throw new java.lang.IllegalStateException("Queue full"); }
-        public virtual object remove() { var x = poll(); if (x == null) throw new NoSuchElementException(); return x; }
-        public virtual object element() { var x = peek(); if (x == null) throw new NoSuchElementException(); return x; }
         public override void clear() { while (poll() != null) { } }
         public override bool addAll(Collection c)
         {

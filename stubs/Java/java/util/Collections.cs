@@ -6,11 +6,8 @@ namespace java.util
     public class Collections : java.lang.Object
     {
         public static readonly List EMPTY_LIST = new ArrayAsList(new object[0]);
-        public static List emptyList() => EMPTY_LIST;
         public static Enumeration enumeration(Collection c) => new IterEnum(c.iterator());
         public static ArrayList list(Enumeration e) { var r = new ArrayList(); while (e.hasMoreElements()) r.add(e.nextElement()); return r; }
-        public static Comparator reverseOrder() => new Reverse(null);
-        public static Comparator reverseOrder(Comparator c) => new Reverse(c);
         public static void sort(List list) => sort(list, null);
         public static void sort(List list, Comparator c)
         {
@@ -28,13 +25,6 @@ namespace java.util
         public static Map synchronizedMap(Map m) => new SyncMap(m);
         public static Set synchronizedSet(Set s) => new SyncSet(s);
 
-        [System.Serializable]
-        sealed class Reverse : java.lang.Object, Comparator
-        {
-            readonly Comparator c; internal Reverse(Comparator c) { this.c = c; }
-            public int compare(object a, object b) => Jh.cmp(b, a, c);
-        }
-
         // Synchronized wrappers lock on the wrapper itself; iteration is the caller's to lock (as in Java).
         [System.Serializable]
         class SyncColl : java.lang.Object, Collection
@@ -49,10 +39,8 @@ namespace java.util
             public object[] toArray(object[] a) { lock (this) return c.toArray(a); }
             public bool add(object o) { lock (this) return c.add(o); }
             public bool remove(object o) { lock (this) return c.remove(o); }
-            public bool containsAll(Collection x) { lock (this) return c.containsAll(x); }
             public bool addAll(Collection x) { lock (this) return c.addAll(x); }
             public bool removeAll(Collection x) { lock (this) return c.removeAll(x); }
-            public bool retainAll(Collection x) { lock (this) return c.retainAll(x); }
             public void clear() { lock (this) c.clear(); }
             public override bool equals(object o) { lock (this) return ReferenceEquals(o, this) || c.equals(o); }
             public override int hashCode() { lock (this) return c.hashCode(); }
@@ -72,7 +60,6 @@ namespace java.util
             public object remove(int index) { lock (this) return l.remove(index); }
             public int indexOf(object o) { lock (this) return l.indexOf(o); }
             public int lastIndexOf(object o) { lock (this) return l.lastIndexOf(o); }
-            public bool addAll(int index, Collection c) { lock (this) return l.addAll(index, c); }
             public ListIterator listIterator() => l.listIterator();
             public ListIterator listIterator(int index) => l.listIterator(index);
             object System.Collections.IList.this[int index] { get => get(index); set => set(index, value); }
@@ -102,8 +89,6 @@ namespace java.util
             public object get(object key) { lock (this) return m.get(key); }
             public object put(object key, object value) { lock (this) return m.put(key, value); }
             public object remove(object key) { lock (this) return m.remove(key); }
-            public bool remove(object key, object value) { lock (this) return m.remove(key, value); }
-            public void putAll(Map x) { lock (this) m.putAll(x); }
             public void clear() { lock (this) m.clear(); }
             public Set keySet() { lock (this) return new SyncSet(m.keySet()); }
             public Collection values() { lock (this) return new SyncColl(m.values()); }
@@ -130,12 +115,8 @@ namespace java.util
     {
         public static List asList(params object[] a) => new ArrayAsList(a);
         public static void sort(object[] a) => Jh.sort(a, 0, a.Length, null);
-        public static void sort(object[] a, int fromIndex, int toIndex) => Jh.sort(a, fromIndex, toIndex, null);
         public static void sort(object[] a, Comparator c) => Jh.sort(a, 0, a.Length, c);
-        public static void sort(object[] a, int fromIndex, int toIndex, Comparator c) => Jh.sort(a, fromIndex, toIndex, c);
-        public static void sort(int[] a) => System.Array.Sort(a);
         public static void sort(long[] a) => System.Array.Sort(a);
-        public static void sort(double[] a) => System.Array.Sort(a);
         public static int binarySearch(object[] a, object key) => binarySearch(a, key, null);
         public static int binarySearch(object[] a, object key, Comparator c)
         {
@@ -154,15 +135,8 @@ namespace java.util
             for (int i = 0; i < a.Length; i++) if (!Jh.eq(a[i], b[i])) return false;
             return true;
         }
-        public static bool equals(int[] a, int[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
-        public static bool equals(byte[] a, byte[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
         public static bool equals(long[] a, long[] b) => ReferenceEquals(a, b) || (a != null && b != null && System.Linq.Enumerable.SequenceEqual(a, b));
-        public static int hashCode(object[] a) { if (a == null) return 0; int h = 1; foreach (var o in a) h = unchecked(31 * h + Jh.hash(o)); return h; }
         public static string toString(object[] a) => a == null ? "null" : "[" + string.Join(", ", System.Linq.Enumerable.Select(a, Jh.str)) + "]";
         public static int[] copyOf(int[] a, int newLength) { var r = new int[newLength]; System.Array.Copy(a, r, System.Math.Min(a.Length, newLength)); return r; }
-        public static object[] copyOf(object[] a, int newLength) { var r = (object[])System.Array.CreateInstance(a.GetType().GetElementType(), newLength); System.Array.Copy(a, r, System.Math.Min(a.Length, newLength)); return r; }
-        public static void fill(bool[] a, bool v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
-        public static void fill(int[] a, int v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
-        public static void fill(object[] a, object v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
     }
 }

@@ -4,7 +4,7 @@ using G = System.Collections.Generic;
 namespace java.util
 {
     public interface Iterator { bool hasNext(); object next(); void remove(); }
-    public interface ListIterator : Iterator { bool hasPrevious(); object previous(); int nextIndex(); int previousIndex(); void set(object o); void add(object o); }
+    public interface ListIterator : Iterator { bool hasPrevious(); object previous(); int nextIndex(); void set(object o); void add(object o); }
     public interface Enumeration { bool hasMoreElements(); object nextElement(); }
     public interface Comparator { int compare(object o1, object o2); }
     public interface EventListener { }
@@ -15,28 +15,28 @@ namespace java.util
     {
         int size(); bool isEmpty(); bool contains(object o); new Iterator iterator();
         object[] toArray(); object[] toArray(object[] a);
-        bool add(object o); bool remove(object o); bool containsAll(Collection c); bool addAll(Collection c);
-        bool removeAll(Collection c); bool retainAll(Collection c); void clear();
+        bool add(object o); bool remove(object o); bool addAll(Collection c);
+        bool removeAll(Collection c); void clear();
         bool equals(object o); int hashCode();
     }
     public interface List : Collection, System.Collections.IList
     {
         object get(int index); object set(int index, object element); void add(int index, object element); object remove(int index);
-        int indexOf(object o); int lastIndexOf(object o); bool addAll(int index, Collection c);
+        int indexOf(object o); int lastIndexOf(object o);
         ListIterator listIterator(); ListIterator listIterator(int index);
     }
     public interface Set : Collection { }
-    public interface SortedSet : Set { Comparator comparator(); object first(); object last(); }
-    public interface Queue : Collection { bool offer(object o); object poll(); object peek(); object remove(); object element(); }
+    public interface SortedSet : Set { }
+    public interface Queue : Collection { }
 
     public interface Map
     {
         int size(); bool isEmpty(); bool containsKey(object key); bool containsValue(object value); object get(object key);
-        object put(object key, object value); object remove(object key); bool remove(object key, object value); void putAll(Map m); void clear();
+        object put(object key, object value); object remove(object key); void clear();
         Set keySet(); Collection values(); Set entrySet(); bool equals(object o); int hashCode();
-        interface Entry { object getKey(); object getValue(); object setValue(object value); }
+        interface Entry { object getKey(); object getValue(); }
     }
-    public interface SortedMap : Map { Comparator comparator(); object firstKey(); object lastKey(); }
+    public interface SortedMap : Map { }
 
     // Shared helpers: Java equality, hashing, text and ordering for any receiver (rule A1.1).
     internal static class Jh
@@ -94,24 +94,13 @@ namespace java.util
     [System.Serializable] public class NoSuchElementException : java.lang.RuntimeException
     {
         public NoSuchElementException() { } public NoSuchElementException(string s) : base(s) { }
-        protected NoSuchElementException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
-    }
-    [System.Serializable] public class ConcurrentModificationException : java.lang.RuntimeException
-    {
-        public ConcurrentModificationException() { } public ConcurrentModificationException(string s) : base(s) { }
-        protected ConcurrentModificationException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
     [System.Serializable] public class EmptyStackException : java.lang.RuntimeException
     {
         public EmptyStackException() { }
-        protected EmptyStackException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
     [System.Serializable] public class MissingResourceException : java.lang.RuntimeException
     {
-        private readonly string className, key;
-        public MissingResourceException(string s, string className, string key) : base(s) { this.className = className; this.key = key; }
-        protected MissingResourceException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
-        public virtual string getClassName() => className;
-        public virtual string getKey() => key;
+        public MissingResourceException(string s, string className, string key) : base(s) { }
     }
 }

@@ -11,7 +11,6 @@ namespace java.util
         public ArrayList() { a = new G.List<object>(); }
         public ArrayList(int capacity) { if (capacity < 0) throw new java.lang.IllegalArgumentException("Illegal Capacity: " + capacity); a = new G.List<object>(capacity); }
         public ArrayList(Collection c) { a = new G.List<object>(c.toArray()); }
-        protected ArrayList(SRS.SerializationInfo info, SRS.StreamingContext context) { a = new G.List<object>(); }
         public override object get(int index) { Jh.checkIndex(index, a.Count); return a[index]; }
         public override object set(int index, object element) { Jh.checkIndex(index, a.Count); var o = a[index]; a[index] = element; return o; }
         public override void add(int index, object element) { if (index < 0 || index > a.Count) throw new java.lang.IndexOutOfBoundsException("Index: " + index + ", Size: " + a.Count); a.Insert(index, element); }
@@ -21,9 +20,7 @@ namespace java.util
         public override void clear() => a.Clear();
         public override object[] toArray() => a.ToArray();
         public override bool addAll(Collection c) { var x = c.toArray(); a.AddRange(x); return x.Length > 0; }
-        public override bool addAll(int index, Collection c) { if (index < 0 || index > a.Count) throw new java.lang.IndexOutOfBoundsException("Index: " + index); var x = c.toArray(); a.InsertRange(index, x); return x.Length > 0; }
         public virtual void ensureCapacity(int minCapacity) { if (a.Capacity < minCapacity) a.Capacity = minCapacity; }
-        public virtual void trimToSize() => a.TrimExcess();
     }
 
     [System.Serializable]
@@ -32,9 +29,6 @@ namespace java.util
         internal G.List<object> a;
         public Vector() { a = new G.List<object>(); }
         public Vector(int capacity) { a = new G.List<object>(capacity); }
-        public Vector(int capacity, int increment) { a = new G.List<object>(capacity); }
-        public Vector(Collection c) { a = new G.List<object>(c.toArray()); }
-        protected Vector(SRS.SerializationInfo info, SRS.StreamingContext context) { a = new G.List<object>(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public override object get(int index) { Jh.checkIndex(index, a.Count); return a[index]; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -51,30 +45,16 @@ namespace java.util
         public override void clear() => a.Clear();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public override object[] toArray() => a.ToArray();
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public virtual int indexOf(object o, int index) { for (int i = index; i < a.Count; i++) if (Jh.eq(o, a[i])) return i; return -1; }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public virtual int lastIndexOf(object o, int index) { for (int i = index; i >= 0; i--) if (Jh.eq(o, a[i])) return i; return -1; }
         public virtual object elementAt(int index) => get(index);
-        public virtual void addElement(object o) => add(o);
-        public virtual bool removeElement(object o) => remove(o);
-        public virtual void removeElementAt(int index) => remove(index);
-        public virtual void insertElementAt(object o, int index) => add(index, o);
-        public virtual void removeAllElements() => clear();
-        public virtual object firstElement() { lock (this) { if (a.Count == 0) throw new NoSuchElementException(); return a[0]; } }
-        public virtual object lastElement() { lock (this) { if (a.Count == 0) throw new NoSuchElementException(); return a[a.Count - 1]; } }
-        public virtual Enumeration elements() => new IterEnum(iterator());
     }
 
     [System.Serializable]
     public class Stack : Vector
     {
         public Stack() { }
-        protected Stack(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
         public virtual object push(object o) { add(o); return o; }
         public virtual object pop() { lock (this) { var o = peek(); remove(size() - 1); return o; } }
         public virtual object peek() { lock (this) { if (size() == 0) throw new EmptyStackException(); return get(size() - 1); } }
-        public virtual bool empty() => size() == 0;
     }
 
     [System.Serializable]
@@ -82,8 +62,6 @@ namespace java.util
     {
         internal G.List<object> a;
         public LinkedList() { a = new G.List<object>(); }
-        public LinkedList(Collection c) { a = new G.List<object>(c.toArray()); }
-        protected LinkedList(SRS.SerializationInfo info, SRS.StreamingContext context) { a = new G.List<object>(); }
         public override object get(int index) { Jh.checkIndex(index, a.Count); return a[index]; }
         public override object set(int index, object element) { Jh.checkIndex(index, a.Count); var o = a[index]; a[index] = element; return o; }
         public override void add(int index, object element) { if (index < 0 || index > a.Count) throw new java.lang.IndexOutOfBoundsException("Index: " + index); a.Insert(index, element); }
@@ -92,11 +70,7 @@ namespace java.util
         public override int size() => a.Count;
         public override void clear() => a.Clear();
         public override object[] toArray() => a.ToArray();
-        public virtual bool offer(object o) => add(o);
         public virtual object poll() { if (a.Count == 0) return null; var o = a[0]; a.RemoveAt(0); return o; }
-        public virtual object peek() => a.Count == 0 ? null : a[0];
-        public virtual object element() => getFirst();
-        public virtual object remove() => removeFirst();
         public virtual object getFirst() { if (a.Count == 0) throw new NoSuchElementException(); return a[0]; }
         public virtual object getLast() { if (a.Count == 0) throw new NoSuchElementException(); return a[a.Count - 1]; }
         public virtual object removeFirst() { var o = getFirst(); a.RemoveAt(0); return o; }
@@ -105,7 +79,7 @@ namespace java.util
         public virtual void addLast(object o) => a.Add(o);
     }
 
-    // Enumeration over an Iterator (Vector.elements, Collections.enumeration, Hashtable.keys/elements).
+    // Enumeration over an Iterator (Collections.enumeration, Hashtable.elements).
     internal sealed class IterEnum : java.lang.Object, Enumeration
     {
         readonly Iterator it; internal IterEnum(Iterator it) { this.it = it; }

@@ -18,17 +18,16 @@ namespace java.util
             internal Node(object k, object v) { this.k = k; this.v = v; }
             public object getKey() => k;
             public object getValue() => v;
-            public object setValue(object value) { var o = v; v = value; return o; }
             public override bool equals(object o) => o is Map.Entry e && Jh.eq(k, e.getKey()) && Jh.eq(v, e.getValue());
             public override int hashCode() => Jh.hash(k) ^ Jh.hash(v);
             public override string toString() => Jh.str(k) + "=" + Jh.str(v);
         }
         [System.Serializable] sealed class NullKeyT { }
         static readonly object NullKey = new NullKeyT();
-        readonly G.IEqualityComparer<object> cmp; readonly bool accessOrder;
+        readonly G.IEqualityComparer<object> cmp;
         internal readonly G.LinkedList<Node> order = new G.LinkedList<Node>();
         [System.NonSerialized] G.Dictionary<object, G.LinkedListNode<Node>> d;
-        internal HashStore(G.IEqualityComparer<object> cmp, bool accessOrder = false) { this.cmp = cmp; this.accessOrder = accessOrder; }
+        internal HashStore(G.IEqualityComparer<object> cmp) { this.cmp = cmp; }
         G.Dictionary<object, G.LinkedListNode<Node>> D
         {
             get
@@ -43,7 +42,6 @@ namespace java.util
             lock (this)
             {
                 if (!D.TryGetValue(k ?? NullKey, out var n)) return null;
-                if (accessOrder && n != order.Last) { order.Remove(n); order.AddLast(n); }
                 return n.Value;
             }
         }
@@ -52,7 +50,7 @@ namespace java.util
         {
             lock (this)
             {
-                if (D.TryGetValue(k ?? NullKey, out var n)) { old = n.Value.v; n.Value.v = v; if (accessOrder && n != order.Last) { order.Remove(n); order.AddLast(n); } return false; }
+                if (D.TryGetValue(k ?? NullKey, out var n)) { old = n.Value.v; n.Value.v = v; return false; }
                 D[k ?? NullKey] = order.AddLast(new Node(k, v)); old = null; return true;
             }
         }
@@ -158,11 +156,6 @@ namespace java.util
             for (var it = entrySet().iterator(); it.hasNext();) { var e = (Map.Entry)it.next(); if (Jh.eq(key, e.getKey())) { var v = e.getValue(); it.remove(); return v; } }
             return null;
         }
-        public virtual bool remove(object key, object value)
-        {
-            lock (this) { if (!containsKey(key) || !Jh.eq(get(key), value)) return false; remove(key); return true; }
-        }
-        public virtual void putAll(Map m) { for (var it = m.entrySet().iterator(); it.hasNext();) { var e = (Map.Entry)it.next(); put(e.getKey(), e.getValue()); } }
         public virtual void clear() { if (st != null) st.Clear(); else entrySet().clear(); }
         public virtual Set keySet() => new MapSetView(this, st != null ? (System.Func<int, Iterator>)st.Iter : k => new EntryIter(entrySet().iterator(), k), 0);
         public virtual Collection values() => new MapValuesView(this, st != null ? (System.Func<int, Iterator>)st.Iter : k => new EntryIter(entrySet().iterator(), k));
@@ -202,9 +195,6 @@ namespace java.util
     {
         public HashMap() { st = new HashStore(JEq.I); }
         public HashMap(int initialCapacity) : this() { if (initialCapacity < 0) throw new java.lang.IllegalArgumentException("Illegal initial capacity: " + initialCapacity); }
-        public HashMap(int initialCapacity, float loadFactor) : this(initialCapacity) { }
-        public HashMap(Map m) : this() { putAll(m); }
-        internal HashMap(bool accessOrder) { st = new HashStore(JEq.I, accessOrder); }
         protected HashMap(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
     }
 
@@ -212,27 +202,12 @@ namespace java.util
     public class LinkedHashMap : HashMap
     {
         public LinkedHashMap() { }
-        public LinkedHashMap(int initialCapacity) { }
-        public LinkedHashMap(int initialCapacity, float loadFactor) { }
-        public LinkedHashMap(int initialCapacity, float loadFactor, bool accessOrder) : base(accessOrder) { }
-        public LinkedHashMap(Map m) : base(m) { }
-        protected LinkedHashMap(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
-        public override object put(object key, object value)
-        {
-            var old = base.put(key, value);
-            if (st.order.First != null && removeEldestEntry(st.order.First.Value)) remove(st.order.First.Value.k);
-            return old;
-        }
-        protected virtual bool removeEldestEntry(Map.Entry eldest) => false;
     }
 
     [System.Serializable]
     public class IdentityHashMap : AbstractMap, java.io.Serializable.__Interface
     {
         public IdentityHashMap() { st = new HashStore(IdEq.I); }
-        public IdentityHashMap(int expectedMaxSize) : this() { }
-        public IdentityHashMap(Map m) : this() { putAll(m); }
-        protected IdentityHashMap(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
     }
 
     // Keys are held strongly here: entries stay until removed (the weak-reference clearing is not modelled).
@@ -240,29 +215,21 @@ namespace java.util
     {
         public WeakHashMap() { st = new HashStore(JEq.I); }
         public WeakHashMap(int initialCapacity) : this() { }
-        public WeakHashMap(int initialCapacity, float loadFactor) : this() { }
-        public WeakHashMap(Map m) : this() { putAll(m); }
     }
 
     [System.Serializable]
     public class TreeMap : AbstractMap, SortedMap, java.io.Serializable.__Interface
     {
-        readonly Comparator cmp;
         internal readonly G.List<object> ks = new G.List<object>(), vs = new G.List<object>();   // sorted keys, their values
         public TreeMap() { }
-        public TreeMap(Comparator comparator) { cmp = comparator; }
-        public TreeMap(Map m) : this() { putAll(m); }
-        public TreeMap(SortedMap m) : this(m.comparator()) { putAll(m); }
-        protected TreeMap(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
-        public virtual Comparator comparator() => cmp;
-        // Binary search by the comparator (or Comparable); ~insertion point when absent.
+        // Binary search by Comparable; ~insertion point when absent.
         int find(object key)
         {
-            if (key == null && cmp == null) throw new java.lang.NullPointerException();
+            if (key == null) throw new java.lang.NullPointerException();
             int lo = 0, hi = ks.Count - 1;
             while (lo <= hi)
             {
-                int mid = (lo + hi) >> 1, r = Jh.cmp(ks[mid], key, cmp);
+                int mid = (lo + hi) >> 1, r = Jh.cmp(ks[mid], key, null);
                 if (r < 0) lo = mid + 1; else if (r > 0) hi = mid - 1; else return mid;
             }
             return ~lo;
@@ -272,7 +239,7 @@ namespace java.util
         public override object get(object key) { int i = find(key); return i >= 0 ? vs[i] : null; }
         public override object put(object key, object value)
         {
-            if (ks.Count == 0) Jh.cmp(key, key, cmp);   // type check, as Java does for the first key
+            if (ks.Count == 0) Jh.cmp(key, key, null);   // type check, as Java does for the first key
             int i = find(key);
             if (i >= 0) { var old = vs[i]; vs[i] = value; return old; }
             ks.Insert(~i, key); vs.Insert(~i, value); return null;
@@ -283,8 +250,6 @@ namespace java.util
             var old = vs[i]; ks.RemoveAt(i); vs.RemoveAt(i); return old;
         }
         public override void clear() { ks.Clear(); vs.Clear(); }
-        public virtual object firstKey() { if (ks.Count == 0) throw new NoSuchElementException(); return ks[0]; }
-        public virtual object lastKey() { if (ks.Count == 0) throw new NoSuchElementException(); return ks[ks.Count - 1]; }
         public override Set entrySet() => new MapSetView(this, k => new TreeIter(this, k), 2);
         public override Set keySet() => new MapSetView(this, k => new TreeIter(this, k), 0);
         public override Collection values() => new MapValuesView(this, k => new TreeIter(this, k));
@@ -299,17 +264,16 @@ namespace java.util
                 if (i >= m.ks.Count) throw new NoSuchElementException();
                 last = i++;
                 var k = m.ks[last];
-                return kind == 0 ? k : kind == 1 ? m.vs[last] : new TreeEntry(m, k, m.vs[last]);
+                return kind == 0 ? k : kind == 1 ? m.vs[last] : new TreeEntry(k, m.vs[last]);
             }
             public void remove() { if (last < 0) throw new java.lang.IllegalStateException(); m.ks.RemoveAt(last); m.vs.RemoveAt(last); i = last; last = -1; }
         }
         sealed class TreeEntry : java.lang.Object, Map.Entry
         {
-            readonly TreeMap m; readonly object k; object v;
-            internal TreeEntry(TreeMap m, object k, object v) { this.m = m; this.k = k; this.v = v; }
+            readonly object k; object v;
+            internal TreeEntry(object k, object v) { this.k = k; this.v = v; }
             public object getKey() => k;
             public object getValue() => v;
-            public object setValue(object value) { var o = v; v = value; m.put(k, value); return o; }
             public override bool equals(object o) => o is Map.Entry e && Jh.eq(k, e.getKey()) && Jh.eq(v, e.getValue());
             public override int hashCode() => Jh.hash(k) ^ Jh.hash(v);
             public override string toString() => Jh.str(k) + "=" + Jh.str(v);
@@ -321,7 +285,6 @@ namespace java.util
         protected Dictionary() { }
         public abstract int size();
         public abstract bool isEmpty();
-        public abstract Enumeration keys();
         public abstract Enumeration elements();
         public abstract object get(object key);
         public abstract object put(object key, object value);
@@ -335,22 +298,15 @@ namespace java.util
         internal HashStore st;
         public Hashtable() { st = new HashStore(JEq.I); }
         public Hashtable(int initialCapacity) : this() { if (initialCapacity < 0) throw new java.lang.IllegalArgumentException("Illegal Capacity: " + initialCapacity); }
-        public Hashtable(int initialCapacity, float loadFactor) : this(initialCapacity) { }
-        public Hashtable(Map m) : this() { putAll(m); }
-        protected Hashtable(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
         static object nn(object o) => o ?? throw new java.lang.NullPointerException();
         [MI(MIO.Synchronized)] public override int size() => st.Count;
         [MI(MIO.Synchronized)] public override bool isEmpty() => st.Count == 0;
         [MI(MIO.Synchronized)] public virtual bool containsKey(object key) => st.Find(nn(key)) != null;
         [MI(MIO.Synchronized)] public virtual bool containsValue(object value) => st.ContainsValue(nn(value));
-        [MI(MIO.Synchronized)] public virtual bool contains(object value) => st.ContainsValue(nn(value));
         [MI(MIO.Synchronized)] public override object get(object key) => st.Get(nn(key));
         [MI(MIO.Synchronized)] public override object put(object key, object value) => st.Put(nn(key), nn(value));
         [MI(MIO.Synchronized)] public override object remove(object key) => st.Remove(nn(key))?.v;
-        [MI(MIO.Synchronized)] public virtual bool remove(object key, object value) { var n = st.Find(nn(key)); if (n == null || !Jh.eq(n.v, value)) return false; st.Remove(key); return true; }
-        [MI(MIO.Synchronized)] public virtual void putAll(Map m) { for (var it = m.entrySet().iterator(); it.hasNext();) { var e = (Map.Entry)it.next(); put(e.getKey(), e.getValue()); } }
         [MI(MIO.Synchronized)] public virtual void clear() => st.Clear();
-        public override Enumeration keys() => new IterEnum(st.Iter(0));
         public override Enumeration elements() => new IterEnum(st.Iter(1));
         public virtual Set keySet() => new MapSetView(this, st.Iter, 0);
         public virtual Collection values() => new MapValuesView(this, st.Iter);

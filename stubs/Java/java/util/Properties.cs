@@ -7,27 +7,11 @@ namespace java.util
     [System.Serializable]
     public class Properties : Hashtable
     {
-        protected Properties defaults;
         public Properties() { }
-        public Properties(int initialCapacity) : base(initialCapacity) { }
-        public Properties(Properties defaults) { this.defaults = defaults; }
-        protected Properties(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
 
-        public virtual string getProperty(string key)
-        {
-            var v = base.get(key) as string;
-            return v == null && defaults != null ? defaults.getProperty(key) : v;
-        }
+        public virtual string getProperty(string key) => base.get(key) as string;
         public virtual string getProperty(string key, string defaultValue) => getProperty(key) ?? defaultValue;
         public virtual object setProperty(string key, string value) => put(key, value);
-        public virtual Enumeration propertyNames() => Collections.enumeration(stringPropertyNames());
-        public virtual Set stringPropertyNames()
-        {
-            var s = new TreeSet();
-            for (var p = this; p != null; p = p.defaults)
-                for (var it = p.keySet().iterator(); it.hasNext();) { var k = it.next(); if (k is string && p.get(k) is string) s.add(k); }
-            return s;
-        }
 
         public virtual void load(java.io.InputStream inStream) => load0(Encoding.GetEncoding("ISO-8859-1").GetString(java.io.IOUtil.readAll(inStream)));
         public virtual void load(java.io.Reader reader) => load0(java.io.IOUtil.readAll(reader));
@@ -81,7 +65,6 @@ namespace java.util
             var b = Encoding.GetEncoding("ISO-8859-1").GetBytes(storeText(comments, true));
             @out.write(b, 0, b.Length); @out.flush();
         }
-        public virtual void store(java.io.Writer writer, string comments) { writer.write(storeText(comments, false)); writer.flush(); }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         string storeText(string comments, bool asciiOnly)

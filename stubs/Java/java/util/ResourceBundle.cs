@@ -8,7 +8,6 @@ namespace java.util
         protected ResourceBundle parent;
         internal Locale locale;
         static readonly G.Dictionary<string, ResourceBundle> cache = new G.Dictionary<string, ResourceBundle>();
-        static readonly object Missing = new object();
 
         protected ResourceBundle() { }
         public abstract Enumeration getKeys();
@@ -22,12 +21,6 @@ namespace java.util
             throw new MissingResourceException("Can't find resource for bundle " + GetType().FullName + ", key " + key, GetType().FullName, key);
         }
         public string getString(string key) => (string)getObject(key);
-        public string[] getStringArray(string key) => (string[])getObject(key);
-        public virtual bool containsKey(string key)
-        {
-            for (var rb = this; rb != null; rb = rb.parent) if (rb.handleKeySet().contains(key)) return true;
-            return false;
-        }
         protected virtual Set handleKeySet()
         {
             var s = new HashSet();
@@ -42,8 +35,6 @@ namespace java.util
         }
 
         public static void clearCache() { lock (cache) cache.Clear(); }
-        public static void clearCache(java.lang.ClassLoader loader) => clearCache();
-        public static ResourceBundle getBundle(string baseName) => getBundle(baseName, Locale.getDefault(), java.lang.ClassLoader.getSystemClassLoader());
         public static ResourceBundle getBundle(string baseName, Locale locale) => getBundle(baseName, locale, java.lang.ClassLoader.getSystemClassLoader());
         public static ResourceBundle getBundle(string baseName, Locale locale, java.lang.ClassLoader loader)
         {
@@ -114,7 +105,6 @@ namespace java.util
             catch (System.Text.DecoderFallbackException) { text = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(bytes); }
             init(new java.io.StringReader(text));
         }
-        public PropertyResourceBundle(java.io.Reader reader) { init(reader); }
         void init(java.io.Reader reader)
         {
             var p = new Properties(); p.load(reader);

@@ -9,9 +9,7 @@ namespace java.util
         internal HashStore st = new HashStore(JEq.I);
         public HashSet() { }
         public HashSet(int initialCapacity) { if (initialCapacity < 0) throw new java.lang.IllegalArgumentException("Illegal initial capacity: " + initialCapacity); }
-        public HashSet(int initialCapacity, float loadFactor) : this(initialCapacity) { }
         public HashSet(Collection c) { addAll(c); }
-        protected HashSet(SRS.SerializationInfo info, SRS.StreamingContext context) { }
         public override Iterator iterator() => st.Iter(0);
         public override int size() => st.Count;
         public override bool contains(object o) => st.Find(o) != null;
@@ -24,11 +22,7 @@ namespace java.util
     [System.Serializable]
     public class LinkedHashSet : HashSet
     {
-        public LinkedHashSet() { }
-        public LinkedHashSet(int initialCapacity) : base(initialCapacity) { }
-        public LinkedHashSet(int initialCapacity, float loadFactor) : base(initialCapacity) { }
         public LinkedHashSet(Collection c) : base(c) { }
-        protected LinkedHashSet(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
 
     [System.Serializable]
@@ -36,10 +30,7 @@ namespace java.util
     {
         internal TreeMap m;
         public TreeSet() { m = new TreeMap(); }
-        public TreeSet(Comparator comparator) { m = new TreeMap(comparator); }
         public TreeSet(Collection c) : this() { addAll(c); }
-        public TreeSet(SortedSet s) : this(s.comparator()) { addAll(s); }
-        protected TreeSet(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
         public override Iterator iterator() => m.keySet().iterator();
         public override int size() => m.size();
         public override bool contains(object o) => m.containsKey(o);
@@ -47,8 +38,5 @@ namespace java.util
         public override bool remove(object o) { if (!m.containsKey(o)) return false; m.remove(o); return true; }
         public override void clear() => m.clear();
         public override object[] toArray() => m.ks.ToArray();
-        public virtual Comparator comparator() => m.comparator();
-        public virtual object first() => m.firstKey();
-        public virtual object last() => m.lastKey();
     }
 }

@@ -8,11 +8,10 @@ namespace java.util
         internal const int VIRGIN = 0, SCHEDULED = 1, EXECUTED = 2, CANCELLED = 3;
         internal readonly object @lock = new object();
         internal int state = VIRGIN;
-        internal long nextExecutionTime, period;   // period: >0 fixed rate, <0 fixed delay, 0 one-shot
+        internal long nextExecutionTime, period;   // period: delay between runs, 0 one-shot
         protected TimerTask() { }
         public abstract void run();
         public virtual bool cancel() { lock (@lock) { bool r = state == SCHEDULED; state = CANCELLED; return r; } }
-        public virtual long scheduledExecutionTime() { lock (@lock) return period < 0 ? nextExecutionTime + period : nextExecutionTime - period; }
     }
 
     public class Timer : java.lang.Object
@@ -24,7 +23,6 @@ namespace java.util
 
         public Timer() : this("Timer-" + System.Threading.Interlocked.Increment(ref serial), false) { }
         public Timer(bool isDaemon) : this("Timer-" + System.Threading.Interlocked.Increment(ref serial), isDaemon) { }
-        public Timer(string name) : this(name, false) { }
         public Timer(string name, bool isDaemon)
         {
             thread = new System.Threading.Thread(mainLoop) { Name = name, IsBackground = isDaemon };
@@ -32,31 +30,13 @@ namespace java.util
         }
 
         public virtual void schedule(TimerTask task, long delay) { if (delay < 0) throw new java.lang.IllegalArgumentException("Negative delay."); sched(task, now() + delay, 0); }
-        public virtual void schedule(TimerTask task, Date time) => sched(task, time.getTime(), 0);
         public virtual void schedule(TimerTask task, long delay, long period)
-        {
-            if (delay < 0) throw new java.lang.IllegalArgumentException("Negative delay.");
-            if (period <= 0) throw new java.lang.IllegalArgumentException("Non-positive period.");
-            sched(task, now() + delay, -period);
-        }
-        public virtual void schedule(TimerTask task, Date firstTime, long period)
-        {
-            if (period <= 0) throw new java.lang.IllegalArgumentException("Non-positive period.");
-            sched(task, firstTime.getTime(), -period);
-        }
-        public virtual void scheduleAtFixedRate(TimerTask task, long delay, long period)
         {
             if (delay < 0) throw new java.lang.IllegalArgumentException("Negative delay.");
             if (period <= 0) throw new java.lang.IllegalArgumentException("Non-positive period.");
             sched(task, now() + delay, period);
         }
-        public virtual void scheduleAtFixedRate(TimerTask task, Date firstTime, long period)
-        {
-            if (period <= 0) throw new java.lang.IllegalArgumentException("Non-positive period.");
-            sched(task, firstTime.getTime(), period);
-        }
         public virtual void cancel() { lock (queue) { newTasksMayBeScheduled = false; queue.Clear(); System.Threading.Monitor.PulseAll(queue); } }
-        public virtual int purge() { lock (queue) return queue.RemoveAll(t => t.state == TimerTask.CANCELLED); }
 
         static long now() => java.lang.System.currentTimeMillis();
         void sched(TimerTask task, long time, long period)
@@ -96,7 +76,7 @@ namespace java.util
                             if (fire)
                             {
                                 if (task.period == 0) { queue.Remove(task); task.state = TimerTask.EXECUTED; }
-                                else task.nextExecutionTime = task.period < 0 ? current - task.period : exec + task.period;
+                                else task.nextExecutionTime = current + task.period;
                             }
                         }
                         if (!fire) System.Threading.Monitor.Wait(queue, System.TimeSpan.FromMilliseconds(System.Math.Min(exec - current, int.MaxValue)));

@@ -5,13 +5,6 @@ namespace javax.net
     {
         protected SocketFactory() { }
 
-        public static SocketFactory getDefault() => new PlainFactory();
-
         public abstract java.net.Socket createSocket(string host, int port);
-
-        sealed class PlainFactory : SocketFactory
-        {
-            public override java.net.Socket createSocket(string host, int port) => new java.net.Socket(host, port);
-        }
     }
 }

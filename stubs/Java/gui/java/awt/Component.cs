@@ -10,7 +10,7 @@ namespace java.awt
 	[Serializable]
 	public abstract class Component : java.lang.Object, java.awt.image.ImageObserver
 	{
-		public const float TOP_ALIGNMENT = 0f, CENTER_ALIGNMENT = 0.5f, BOTTOM_ALIGNMENT = 1f, LEFT_ALIGNMENT = 0f, RIGHT_ALIGNMENT = 1f;
+		public const float LEFT_ALIGNMENT = 0f;
 		internal Container parent;
 		internal string name;
 		internal bool enabled = true, visible = true, focusable = true, valid;
@@ -20,7 +20,6 @@ namespace java.awt
 		internal int x, y, width, height;
 		internal Dimension prefSize, minSize, maxSize;
 		internal ComponentOrientation orientation = ComponentOrientation.LEFT_TO_RIGHT;
-		internal Cursor cursor;
 		// listeners registered under their listener type, in order of registration
 		internal readonly List<KeyValuePair<Type, object>> listeners = new List<KeyValuePair<Type, object>>();
 
@@ -39,20 +38,9 @@ namespace java.awt
 		public virtual Container getParent() => parent;
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
 		public virtual bool isVisible() => visible;
-		public virtual void setVisible(bool b) { if (visible == b) return; visible = b; fireComponent(b ? ComponentEvent.COMPONENT_SHOWN : ComponentEvent.COMPONENT_HIDDEN); }
-		public virtual void show() => setVisible(true);
-		public virtual void hide() => setVisible(false);
+		public virtual void setVisible(bool b) { visible = b; }
 		public virtual bool isShowing() => visible && parent != null && parent.isShowing();
-		public virtual bool isDisplayable() => parent != null && parent.isDisplayable();
-		public virtual bool isValid() => valid;
-		public virtual bool isOpaque() => false;
-		public virtual bool isFocusable() => focusable;
-		public virtual void setFocusable(bool b) { focusable = b; }
-		public virtual bool hasFocus() => KeyboardFocus.owner == this;
-		public virtual bool isFocusOwner() => hasFocus();
 
 		// what a look and feel would install when nothing was set
 		internal static readonly Font defaultFont = new Font("Dialog", Font.PLAIN, 12);
@@ -63,92 +51,53 @@ namespace java.awt
 		public virtual void setForeground(Color c) { Color old = foreground; foreground = c; firePropertyChange("foreground", old, c); }
 		public virtual Font getFont() => font ?? parent?.getFont() ?? defaultFont;
 		public virtual void setFont(Font f) { Font old = font; font = f; firePropertyChange("font", old, f); }
-		public virtual Cursor getCursor() => cursor ?? parent?.getCursor() ?? Cursor.getDefaultCursor();
-		public virtual void setCursor(Cursor c) { cursor = c; }
 		public virtual java.util.Locale getLocale() => locale ?? (parent != null ? parent.getLocale() : java.util.Locale.getDefault());
 		public virtual void setLocale(java.util.Locale l) { java.util.Locale old = locale; locale = l; firePropertyChange("locale", old, l); }
 		public virtual ComponentOrientation getComponentOrientation() => orientation;
 		public virtual void setComponentOrientation(ComponentOrientation o) { orientation = o; }
 
-		public virtual int getX() => x;
-		public virtual int getY() => y;
 		public virtual int getWidth() => width;
 		public virtual int getHeight() => height;
-		public virtual Rectangle getBounds() => new Rectangle(x, y, width, height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
-			bool moved = this.x != x || this.y != y, resized = this.width != width || this.height != height;
+			bool resized = this.width != width || this.height != height;
 			this.x = x; this.y = y; this.width = width; this.height = height;
-			if (moved) fireComponent(ComponentEvent.COMPONENT_MOVED);
-			if (resized) { invalidate(); fireComponent(ComponentEvent.COMPONENT_RESIZED); }
+			if (resized) invalidate();
 		}
-		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
-		public virtual Point getLocation() => new Point(x, y);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
-		public virtual void setLocation(Point p) => setLocation(p.x, p.y);
 		public virtual Point getLocationOnScreen() { Point p = new Point(x, y); for (Container c = parent; c != null; c = c.parent) { p.x += c.x; p.y += c.y; } return p; }
-		public virtual Dimension getSize() => new Dimension(width, height);
 		public virtual void setSize(int width, int height) => setBounds(x, y, width, height);
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
-		public virtual bool contains(int x, int y) => x >= 0 && y >= 0 && x < width && y < height;
-		public virtual bool contains(Point p) => contains(p.x, p.y);
 		public virtual Dimension getPreferredSize() => prefSize != null ? new Dimension(prefSize) : computePreferredSize();
 		internal virtual Dimension computePreferredSize() => new Dimension(Math.Max(width, minSize?.width ?? 0), Math.Max(height, minSize?.height ?? 0));
 		public virtual void setPreferredSize(Dimension d) { Dimension old = prefSize; prefSize = d; firePropertyChange("preferredSize", old, d); }
-		public virtual bool isPreferredSizeSet() => prefSize != null;
-		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(0, 0);
 		public virtual void setMinimumSize(Dimension d) { minSize = d; }
-		public virtual Dimension getMaximumSize() => maxSize != null ? new Dimension(maxSize) : new Dimension(short.MaxValue, short.MaxValue);
 		public virtual void setMaximumSize(Dimension d) { maxSize = d; }
-		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
-		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
 
 		public virtual FontMetrics getFontMetrics(Font f) => new HeadlessFontMetrics(f);
 		public virtual Graphics getGraphics() => new HeadlessGraphics(getFont());
 		public virtual Toolkit getToolkit() => Toolkit.getDefaultToolkit();
-		public virtual void paint(Graphics g) { }
-		public virtual void update(Graphics g) => paint(g);
-		public virtual void paintAll(Graphics g) => paint(g);
-		public virtual void print(Graphics g) => paint(g);
 		public virtual void repaint() { }
-		public virtual void repaint(long tm) { }
-		public virtual void repaint(int x, int y, int width, int height) { }
 		public virtual void repaint(long tm, int x, int y, int width, int height) { }
 		public virtual void invalidate() { valid = false; parent?.invalidate(); }
 		public virtual void validate() { valid = true; }
 		public virtual void doLayout() { }
-		public virtual bool imageUpdate(Image img, int flags, int x, int y, int w, int h) => false;
 
 		// as in AWT, only a showing, focusable, enabled component can take the focus
 		public virtual void requestFocus() => requestFocusInWindow();
 		public virtual bool requestFocusInWindow() => focusable && enabled && isShowing() && KeyboardFocus.move(this);
 		protected virtual bool requestFocusInWindow(bool temporary) => requestFocusInWindow();
-		public virtual void transferFocus() { }
 
 		public virtual void addFocusListener(FocusListener l) => addL(typeof(FocusListener), l);
 		public virtual void removeFocusListener(FocusListener l) => removeL(typeof(FocusListener), l);
-		public virtual FocusListener[] getFocusListeners() => getL<FocusListener>();
 		public virtual void addKeyListener(KeyListener l) => addL(typeof(KeyListener), l);
 		public virtual void removeKeyListener(KeyListener l) => removeL(typeof(KeyListener), l);
-		public virtual KeyListener[] getKeyListeners() => getL<KeyListener>();
 		public virtual void addMouseListener(MouseListener l) => addL(typeof(MouseListener), l);
 		public virtual void removeMouseListener(MouseListener l) => removeL(typeof(MouseListener), l);
-		public virtual MouseListener[] getMouseListeners() => getL<MouseListener>();
 		public virtual void addMouseMotionListener(MouseMotionListener l) => addL(typeof(MouseMotionListener), l);
 		public virtual void removeMouseMotionListener(MouseMotionListener l) => removeL(typeof(MouseMotionListener), l);
-		public virtual MouseMotionListener[] getMouseMotionListeners() => getL<MouseMotionListener>();
-		public virtual void addMouseWheelListener(MouseWheelListener l) => addL(typeof(MouseWheelListener), l);
-		public virtual void removeMouseWheelListener(MouseWheelListener l) => removeL(typeof(MouseWheelListener), l);
-		public virtual void addComponentListener(ComponentListener l) => addL(typeof(ComponentListener), l);
-		public virtual void removeComponentListener(ComponentListener l) => removeL(typeof(ComponentListener), l);
 		public virtual void addPropertyChangeListener(PropertyChangeListener l) => addL(typeof(PropertyChangeListener), l);
-		public virtual void removePropertyChangeListener(PropertyChangeListener l) => removeL(typeof(PropertyChangeListener), l);
 		public virtual void addPropertyChangeListener(string property, PropertyChangeListener l) { if (l != null) lock (listeners) listeners.Add(new KeyValuePair<Type, object>(typeof(PropertyChangeListener), new NamedPropertyListener(property, l))); }
-		public virtual void removePropertyChangeListener(string property, PropertyChangeListener l)
-		{
-			lock (listeners) { int i = listeners.FindLastIndex(p => p.Value is NamedPropertyListener n && n.name == property && n.listener == l); if (i >= 0) listeners.RemoveAt(i); }
-		}
-		public virtual PropertyChangeListener[] getPropertyChangeListeners() => getL<PropertyChangeListener>();
 
 		protected virtual void firePropertyChange(string property, object oldValue, object newValue)
 		{
@@ -157,22 +106,6 @@ namespace java.awt
 			if (ls.Length == 0) return;
 			var e = new PropertyChangeEvent(this, property, oldValue, newValue);
 			foreach (var l in ls) if (!(l is NamedPropertyListener n) || n.name == property) (l is NamedPropertyListener m ? m.listener : l).propertyChange(e);
-		}
-		internal void firePropertyChangeInternal(string property, object oldValue, object newValue) => firePropertyChange(property, oldValue, newValue);
-
-		void fireComponent(int id)
-		{
-			var ls = getL<ComponentListener>();
-			if (ls.Length == 0) return;
-			var e = new ComponentEvent(this, id);
-			foreach (var l in ls)
-				switch (id)
-				{
-					case ComponentEvent.COMPONENT_MOVED: l.componentMoved(e); break;
-					case ComponentEvent.COMPONENT_RESIZED: l.componentResized(e); break;
-					case ComponentEvent.COMPONENT_SHOWN: l.componentShown(e); break;
-					default: l.componentHidden(e); break;
-				}
 		}
 
 		// Delivers an event to this component's listeners as if the user had caused it (headless input).

@@ -10,8 +10,6 @@ namespace java.awt
 		static readonly Queue<Action> queue = new Queue<Action>();
 		static Thread dispatcher;
 
-		public EventQueue() { }
-
 		static void post(Action a)
 		{
 			lock (queue)
@@ -41,20 +39,6 @@ namespace java.awt
 				catch (Exception e) { Console.Error.WriteLine("Exception in thread \"AWT-EventQueue-0\" " + e); }
 			}
 		}
-		public static bool isDispatchThread() => Thread.CurrentThread == dispatcher;
 		public static void invokeLater(java.lang.Runnable runnable) => post(runnable.run);
-		internal static void invokeLater(Action a) => post(a);
-		public static void invokeAndWait(java.lang.Runnable runnable)
-		{
-			if (isDispatchThread()) throw new java.lang.Error("Cannot call invokeAndWait from the event dispatcher thread");
-			Exception failure = null; bool done = false; object gate = new object();
-			post(() =>
-			{
-				try { runnable.run(); } catch (Exception e) { failure = e; }
-				finally { lock (gate) { done = true; Monitor.PulseAll(gate); } }
-			});
-			lock (gate) while (!done) Monitor.Wait(gate);
-			if (failure != null) throw new java.lang.reflect.InvocationTargetException(failure);
-		}
 	}
 }

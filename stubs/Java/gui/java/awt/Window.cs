@@ -1,4 +1,4 @@
-// Headless stand-ins for java.awt.Window, Frame, MenuBar and Dialog (AWT): a window records that it is shown and fires window events; nothing appears on a screen.
+// Headless stand-ins for java.awt.Window, Frame and Dialog (AWT): a window records that it is shown and fires window events; nothing appears on a screen.
 using System;
 using System.Runtime.Serialization;
 using java.awt.@event;
@@ -14,15 +14,9 @@ namespace java.awt
 
 		public Window(Window owner) { this.owner = owner; visible = false; layout = new BorderLayout(); }
 		public Window(Frame owner) : this((Window)owner) { }
-		public Window(Window owner, GraphicsConfiguration gc) : this(owner) { }
-		protected Window() : this((Window)null) { }
 		protected Window(SerializationInfo info, StreamingContext context) : base(info, context) { visible = false; }
 
-		public virtual Window getOwner() => owner;
 		public override bool isShowing() => visible;
-		public override bool isDisplayable() => !disposed && everShown;
-		public virtual bool isActive() => visible;
-		public virtual bool isFocused() => visible;
 		public override void setVisible(bool b)
 		{
 			if (b == visible) { if (b) toFront(); return; }
@@ -32,7 +26,6 @@ namespace java.awt
 			fireWindow(b ? WindowEvent.WINDOW_ACTIVATED : WindowEvent.WINDOW_DEACTIVATED);
 		}
 		public virtual void toFront() { }
-		public virtual void toBack() { }
 		public virtual void pack()
 		{
 			Dimension d = getPreferredSize();
@@ -53,13 +46,8 @@ namespace java.awt
 			else { Point p = c.getLocationOnScreen(); setLocation(p.x + (c.width - width) / 2, p.y + (c.height - height) / 2); }
 		}
 		public virtual void setIconImage(Image image) { }
-		public virtual void setAlwaysOnTop(bool b) { }
-		public virtual Component getFocusOwner() => KeyboardFocus.owner != null && (KeyboardFocus.owner == this || isAncestorOf(KeyboardFocus.owner)) ? KeyboardFocus.owner : null;
-		public virtual Component getMostRecentFocusOwner() => getFocusOwner();
 
 		public virtual void addWindowListener(WindowListener l) => addL(typeof(WindowListener), l);
-		public virtual void removeWindowListener(WindowListener l) => removeL(typeof(WindowListener), l);
-		public virtual WindowListener[] getWindowListeners() => getL<WindowListener>();
 
 		// e.g. dispatchEvent(new WindowEvent(w, WindowEvent.WINDOW_CLOSING)) plays the user closing the window
 		protected override void processEvent(AWTEvent e) { if (e is WindowEvent we) processWindowEvent(we); else base.processEvent(e); }
@@ -83,33 +71,17 @@ namespace java.awt
 	[Serializable]
 	public class Frame : Window
 	{
-		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
+		public const int MAXIMIZED_BOTH = 6;
 		internal int extendedState;
-		internal bool resizable = true;
 		internal Image iconImage;
-		internal MenuBar menuBar;
 
-		public Frame() : this("") { }
 		public Frame(string title) : base((Window)null) { this.title = title; }
-		public Frame(string title, GraphicsConfiguration gc) : this(title) { }
 		protected Frame(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { string old = this.title; this.title = title; firePropertyChange("title", old, title); }
-		public virtual int getExtendedState() => extendedState;
 		public virtual void setExtendedState(int state) { extendedState = state; }
-		public virtual int getState() => extendedState & ICONIFIED;
-		public virtual void setState(int state) { extendedState = state; }
-		public virtual bool isResizable() => resizable;
-		public virtual void setResizable(bool b) { resizable = b; }
 		public override void setIconImage(Image image) { iconImage = image; }
-		public virtual Image getIconImage() => iconImage;
-		public virtual MenuBar getMenuBar() => menuBar;
-		public virtual void setMenuBar(MenuBar mb) { menuBar = mb; }
 	}
-
-	// placeholder for the AWT menu bar (002 only uses Swing's JMenuBar)
-	public class MenuBar : java.lang.Object { }
 
 	[Serializable]
 	public class Dialog : Window
@@ -117,39 +89,23 @@ namespace java.awt
 		internal ModalityType modality = ModalityType.MODELESS;
 		internal bool resizable = true;
 
-		public Dialog(Frame owner) : this(owner, "", false) { }
-		public Dialog(Frame owner, bool modal) : this(owner, "", modal) { }
-		public Dialog(Frame owner, string title) : this(owner, title, false) { }
 		public Dialog(Frame owner, string title, bool modal) : base(owner) { this.title = title; setModal(modal); }
-		public Dialog(Dialog owner) : this(owner, "", false) { }
-		public Dialog(Dialog owner, string title) : this(owner, title, false) { }
 		public Dialog(Dialog owner, string title, bool modal) : base(owner) { this.title = title; setModal(modal); }
-		public Dialog(Window owner) : this(owner, "", ModalityType.MODELESS) { }
-		public Dialog(Window owner, string title) : this(owner, title, ModalityType.MODELESS) { }
-		public Dialog(Window owner, ModalityType type) : this(owner, "", type) { }
 		public Dialog(Window owner, string title, ModalityType type) : base(owner) { this.title = title; modality = type ?? ModalityType.MODELESS; }
-		protected Dialog() : this((Window)null) { }
-		protected Dialog(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { string old = this.title; this.title = title; firePropertyChange("title", old, title); }
 		public virtual bool isModal() => modality != ModalityType.MODELESS;
 		public virtual void setModal(bool modal) { modality = modal ? ModalityType.APPLICATION_MODAL : ModalityType.MODELESS; }
-		public virtual ModalityType getModalityType() => modality;
-		public virtual void setModalityType(ModalityType type) { modality = type ?? ModalityType.MODELESS; }
-		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
 
 		// Dialog.ModalityType: a modal dialog shown headless does not block (nobody could close it).
 		public sealed class ModalityType : java.lang.Object
 		{
-			public static readonly ModalityType MODELESS = new ModalityType("MODELESS", 0), DOCUMENT_MODAL = new ModalityType("DOCUMENT_MODAL", 1),
-				APPLICATION_MODAL = new ModalityType("APPLICATION_MODAL", 2), TOOLKIT_MODAL = new ModalityType("TOOLKIT_MODAL", 3);
+			public static readonly ModalityType MODELESS = new ModalityType("MODELESS", 0),
+				APPLICATION_MODAL = new ModalityType("APPLICATION_MODAL", 2);
 			readonly string n; readonly int o;
 			ModalityType(string n, int o) { this.n = n; this.o = o; }
-			public string name() => n;
-			public int ordinal() => o;
-			public static ModalityType[] values() => new[] { MODELESS, DOCUMENT_MODAL, APPLICATION_MODAL, TOOLKIT_MODAL };
 			public override string toString() => n;
 		}
 	}

@@ -1,13 +1,10 @@
-// Headless stand-in for javax.imageio.ImageIO and javax.imageio.stream.ImageOutputStream (Image I/O): writes a BufferedImage's pixels as a PNG or BMP file through System.Drawing; reports false for formats it has no writer for.
+// Headless stand-in for javax.imageio.ImageIO (Image I/O): writes a BufferedImage's pixels as a PNG or BMP file through System.Drawing; reports false for formats it has no writer for.
 using System;
-using System.Runtime.Serialization;
 
 namespace javax.imageio
 {
 	public sealed class ImageIO : java.lang.Object
 	{
-		ImageIO() { }
-		public static string[] getWriterFormatNames() => new[] { "png", "PNG", "bmp", "BMP", "jpg", "JPG", "jpeg", "JPEG", "gif", "GIF" };
 		static System.Drawing.Imaging.ImageFormat formatOf(string name)
 		{
 			switch ((name ?? "").ToLowerInvariant())
@@ -46,31 +43,5 @@ namespace javax.imageio
 			catch (Exception e) when (!(e is java.lang.Throwable)) { throw new java.io.IOException(e.Message); }
 			return true;
 		}
-		public static bool write(java.awt.image.RenderedImage im, string formatName, java.io.OutputStream output)
-		{
-			if (im == null || formatName == null || output == null) throw new java.lang.IllegalArgumentException("im, formatName or output == null!");
-			byte[] data = encode(im, formatName);
-			if (data == null) return false;
-			output.write(data, 0, data.Length);
-			return true;
-		}
-		public static bool write(java.awt.image.RenderedImage im, string formatName, javax.imageio.stream.ImageOutputStream output)
-		{
-			if (im == null || formatName == null || output == null) throw new java.lang.IllegalArgumentException("im, formatName or output == null!");
-			byte[] data = encode(im, formatName);
-			if (data == null) return false;
-			output.write(data, 0, data.Length);
-			return true;
-		}
-	}
-}
-
-namespace javax.imageio.stream
-{
-	public interface ImageOutputStream
-	{
-		void write(byte[] b, int off, int len);
-		void flush();
-		void close();
 	}
 }

@@ -10,17 +10,14 @@ namespace javax.swing
 	public interface Action : ActionListener
 	{
 		object getValue(string key);
-		void putValue(string key, object value);
-		void setEnabled(bool b);
 		bool isEnabled();
 		void addPropertyChangeListener(PropertyChangeListener listener);
 		void removePropertyChangeListener(PropertyChangeListener listener);
 
 		public static class __Fields
 		{
-			public const string DEFAULT = "Default", NAME = "Name", SHORT_DESCRIPTION = "ShortDescription", LONG_DESCRIPTION = "LongDescription", SMALL_ICON = "SmallIcon",
-				ACTION_COMMAND_KEY = "ActionCommandKey", ACCELERATOR_KEY = "AcceleratorKey", MNEMONIC_KEY = "MnemonicKey", SELECTED_KEY = "SwingSelectedKey",
-				DISPLAYED_MNEMONIC_INDEX_KEY = "SwingDisplayedMnemonicIndexKey", LARGE_ICON_KEY = "SwingLargeIconKey";
+			public const string NAME = "Name", SHORT_DESCRIPTION = "ShortDescription", SMALL_ICON = "SmallIcon",
+				ACTION_COMMAND_KEY = "ActionCommandKey", MNEMONIC_KEY = "MnemonicKey";
 		}
 	}
 
@@ -32,8 +29,6 @@ namespace javax.swing
 		List<PropertyChangeListener> listeners = new List<PropertyChangeListener>();
 
 		public AbstractAction() { }
-		public AbstractAction(string name) { putValue(Action.__Fields.NAME, name); }
-		public AbstractAction(string name, Icon icon) : this(name) { putValue(Action.__Fields.SMALL_ICON, icon); }
 		protected AbstractAction(SerializationInfo info, StreamingContext context) { }
 
 		public abstract void actionPerformed(ActionEvent e);
@@ -44,7 +39,6 @@ namespace javax.swing
 			lock (values) { values.TryGetValue(key, out old); if (newValue == null) values.Remove(key); else values[key] = newValue; }
 			firePropertyChange(key, old, newValue);
 		}
-		public virtual object[] getKeys() { lock (values) return values.Count == 0 ? null : new List<string>(values.Keys).ToArray(); }
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { bool old = enabled; if (old == b) return; enabled = b; firePropertyChange("enabled", old, b); }
 		public virtual void addPropertyChangeListener(PropertyChangeListener l) { if (l != null) lock (listeners) listeners.Add(l); }

@@ -43,7 +43,6 @@ namespace javax.swing
 	[Serializable]
 	public class DefaultCellEditor : AbstractCellEditor, TableCellEditor, TreeCellEditor
 	{
-		protected DefaultCellEditor() : base() { }
 		protected internal JComponent editorComponent;
 		protected internal EditorDelegate @delegate;
 		protected internal int clickCountToStart = 1;
@@ -53,13 +52,6 @@ namespace javax.swing
 			editorComponent = textField; clickCountToStart = 2;
 			@delegate = new EditorDelegate(this, v => textField.setText(v == null ? "" : java.lang.Object.instancehelper_toString(v)), () => textField.getText());
 			textField.addActionListener(@delegate);
-		}
-		public DefaultCellEditor(JCheckBox checkBox)
-		{
-			editorComponent = checkBox;
-			@delegate = new EditorDelegate(this, v => checkBox.setSelected(v is bool b ? b : v is java.lang.Boolean jb ? jb.booleanValue() : v is string s && java.lang.String.instancehelper_equalsIgnoreCase(s, "true")),
-				() => java.lang.Boolean.valueOf(checkBox.isSelected()));
-			checkBox.addActionListener(@delegate);
 		}
 		public DefaultCellEditor(JComboBox comboBox)
 		{
@@ -72,12 +64,9 @@ namespace javax.swing
 
 		public virtual Component getComponent() => editorComponent;
 		public virtual void setClickCountToStart(int count) { clickCountToStart = count; }
-		public virtual int getClickCountToStart() => clickCountToStart;
 		public override object getCellEditorValue() => @delegate.getCellEditorValue();
 		public override bool isCellEditable(EventObject e) => !(e is MouseEvent me) || me.getClickCount() >= clickCountToStart;
 		public override bool shouldSelectCell(EventObject e) => true;
-		public override bool stopCellEditing() => base.stopCellEditing();
-		public override void cancelCellEditing() => base.cancelCellEditing();
 		public virtual Component getTreeCellEditorComponent(JTree tree, object value, bool isSelected, bool expanded, bool leaf, int row)
 		{
 			@delegate.setValue(tree.convertValueToText(value, isSelected, expanded, leaf, row, false));

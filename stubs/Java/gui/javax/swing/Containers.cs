@@ -1,4 +1,4 @@
-// Headless stand-ins for javax.swing.Box, BoxLayout, JScrollPane, JViewport, JScrollBar, JSplitPane, JToolBar and JTabbedPane (Swing), and java.awt.AWTError: they keep their children, views, tabs and selection and fire change events.
+// Headless stand-ins for javax.swing.Box, BoxLayout, JScrollPane, JViewport, JSplitPane, JToolBar and JTabbedPane (Swing), and java.awt.AWTError: they keep their children, views, tabs and selection and fire change events.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -10,7 +10,6 @@ namespace javax.swing
 	[Serializable]
 	public class BoxLayout : HeadlessLayout
 	{
-		protected BoxLayout() { }
 		public const int X_AXIS = 0, Y_AXIS = 1, LINE_AXIS = 2, PAGE_AXIS = 3;
 		readonly Container target; readonly int axis;
 		public BoxLayout(Container target, int axis)
@@ -18,9 +17,6 @@ namespace javax.swing
 			if (axis < X_AXIS || axis > PAGE_AXIS) throw new java.awt.AWTError("Invalid axis");
 			this.target = target; this.axis = axis;
 		}
-		protected BoxLayout(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getAxis() => axis;
-		public virtual Container getTarget() => target;
 		public override Dimension preferredLayoutSize(Container parent)
 		{
 			if (axis == Y_AXIS || axis == PAGE_AXIS) return base.preferredLayoutSize(parent);
@@ -34,75 +30,33 @@ namespace javax.swing
 	[Serializable]
 	public class Box : JComponent
 	{
-		protected Box() { }
-		public Box(int axis) { setLayout(new BoxLayout(this, axis)); }
-		protected Box(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public static Box createHorizontalBox() => new Box(BoxLayout.X_AXIS);
-		public static Box createVerticalBox() => new Box(BoxLayout.Y_AXIS);
 		public static Component createRigidArea(Dimension d) => new Filler(d, d, d);
 		public static Component createHorizontalStrut(int width) => new Filler(new Dimension(width, 0), new Dimension(width, 0), new Dimension(width, short.MaxValue));
-		public static Component createVerticalStrut(int height) => new Filler(new Dimension(0, height), new Dimension(0, height), new Dimension(short.MaxValue, height));
-		public static Component createGlue() => new Filler(new Dimension(0, 0), new Dimension(0, 0), new Dimension(short.MaxValue, short.MaxValue));
 		public static Component createHorizontalGlue() => new Filler(new Dimension(0, 0), new Dimension(0, 0), new Dimension(short.MaxValue, 0));
 		public static Component createVerticalGlue() => new Filler(new Dimension(0, 0), new Dimension(0, 0), new Dimension(0, short.MaxValue));
 
 		[Serializable]
 		public class Filler : JComponent
 		{
-			protected Filler() { }
 			public Filler(Dimension min, Dimension pref, Dimension max) { minSize = min; prefSize = pref; maxSize = max; }
-			protected Filler(SerializationInfo info, StreamingContext context) : base(info, context) { }
-			public virtual void changeShape(Dimension min, Dimension pref, Dimension max) { minSize = min; prefSize = pref; maxSize = max; }
 		}
 	}
 
 	[Serializable]
 	public class JViewport : JComponent
 	{
-		internal Point viewPosition = new Point();
 		public JViewport() { setLayout(null); }
-		protected JViewport(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual Component getView() => children.Count > 0 ? children[0] : null;
-		public virtual void setView(Component view) { removeAll(); if (view != null) add(view); fireStateChanged(); }
-		public virtual Point getViewPosition() => new Point(viewPosition);
-		public virtual void setViewPosition(Point p) { viewPosition = new Point(p); fireStateChanged(); }
-		public virtual Dimension getViewSize() => getView()?.getPreferredSize() ?? new Dimension();
-		public virtual Dimension getExtentSize() => getSize();
-		public virtual Rectangle getViewRect() => new Rectangle(viewPosition, getExtentSize());
-		public override void scrollRectToVisible(Rectangle r) => setViewPosition(new Point(Math.Max(0, r.x), Math.Max(0, r.y)));
-		public virtual void addChangeListener(ChangeListener l) => addL(typeof(ChangeListener), l);
-		public virtual void removeChangeListener(ChangeListener l) => removeL(typeof(ChangeListener), l);
-		protected virtual void fireStateChanged() { var e = new ChangeEvent(this); foreach (var l in getL<ChangeListener>()) l.stateChanged(e); }
-	}
-
-	[Serializable]
-	public class JScrollBar : JComponent
-	{
-		internal int orientation, value, extent = 10, min, max = 100, unitIncrement = 1, blockIncrement = 10;
-		public JScrollBar() : this(1) { }
-		public JScrollBar(int orientation) { this.orientation = orientation; }
-		protected JScrollBar(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getOrientation() => orientation;
-		public virtual int getValue() => value;
-		public virtual void setValue(int v) { value = Math.Max(min, Math.Min(v, max - extent)); }
-		public virtual int getMinimum() => min;
-		public virtual int getMaximum() => max;
-		public virtual void setMaximum(int m) { max = m; }
-		public virtual int getVisibleAmount() => extent;
-		public virtual void setUnitIncrement(int i) { unitIncrement = i; }
-		public virtual int getUnitIncrement() => unitIncrement;
-		public virtual void setBlockIncrement(int i) { blockIncrement = i; }
+		public virtual void setView(Component view) { removeAll(); if (view != null) add(view); }
 	}
 
 	[Serializable]
 	public class JScrollPane : JComponent, ScrollPaneConstants
 	{
-		protected internal JViewport viewport, rowHeader, columnHeader;
+		protected internal JViewport viewport;
 		protected internal int verticalScrollBarPolicy, horizontalScrollBarPolicy;
-		protected internal JScrollBar verticalScrollBar = new JScrollBar(1), horizontalScrollBar = new JScrollBar(0);
 		public JScrollPane() : this(null, ScrollPaneConstants.__Fields.VERTICAL_SCROLLBAR_AS_NEEDED, ScrollPaneConstants.__Fields.HORIZONTAL_SCROLLBAR_AS_NEEDED) { }
 		public JScrollPane(Component view) : this(view, ScrollPaneConstants.__Fields.VERTICAL_SCROLLBAR_AS_NEEDED, ScrollPaneConstants.__Fields.HORIZONTAL_SCROLLBAR_AS_NEEDED) { }
-		public JScrollPane(int vsbPolicy, int hsbPolicy) : this(null, vsbPolicy, hsbPolicy) { }
 		public JScrollPane(Component view, int vsbPolicy, int hsbPolicy)
 		{
 			verticalScrollBarPolicy = vsbPolicy; horizontalScrollBarPolicy = hsbPolicy;
@@ -114,17 +68,6 @@ namespace javax.swing
 		public virtual JViewport getViewport() => viewport;
 		public virtual void setViewport(JViewport v) { if (viewport != null) remove(viewport); viewport = v; if (v != null) add(v); }
 		public virtual void setViewportView(Component view) { if (viewport == null) setViewport(new JViewport()); viewport.setView(view); }
-		public virtual JViewport getRowHeader() => rowHeader;
-		public virtual void setRowHeaderView(Component view) { rowHeader = rowHeader ?? new JViewport(); rowHeader.setView(view); }
-		public virtual JViewport getColumnHeader() => columnHeader;
-		public virtual void setColumnHeaderView(Component view) { columnHeader = columnHeader ?? new JViewport(); columnHeader.setView(view); }
-		public virtual int getVerticalScrollBarPolicy() => verticalScrollBarPolicy;
-		public virtual void setVerticalScrollBarPolicy(int p) { verticalScrollBarPolicy = p; }
-		public virtual int getHorizontalScrollBarPolicy() => horizontalScrollBarPolicy;
-		public virtual void setHorizontalScrollBarPolicy(int p) { horizontalScrollBarPolicy = p; }
-		public virtual JScrollBar getVerticalScrollBar() => verticalScrollBar;
-		public virtual JScrollBar getHorizontalScrollBar() => horizontalScrollBar;
-		public virtual void setWheelScrollingEnabled(bool b) { }
 		internal override Dimension computePreferredSize() => viewport?.getView()?.getPreferredSize() ?? base.computePreferredSize();
 	}
 
@@ -132,14 +75,11 @@ namespace javax.swing
 	public class JSplitPane : JComponent
 	{
 		public const int VERTICAL_SPLIT = 0, HORIZONTAL_SPLIT = 1;
-		public const string LEFT = "left", RIGHT = "right", TOP = "top", BOTTOM = "bottom", DIVIDER = "divider", DIVIDER_LOCATION_PROPERTY = "dividerLocation";
-		protected internal int orientation, dividerSize = 5;
-		protected internal bool continuousLayout, oneTouchExpandable;
+		public const string LEFT = "left", RIGHT = "right", DIVIDER_LOCATION_PROPERTY = "dividerLocation";
+		protected internal int orientation;
+		protected internal bool continuousLayout;
 		protected internal Component leftComponent, rightComponent;
-		int dividerLocation = -1; double resizeWeight;
-		public JSplitPane() : this(HORIZONTAL_SPLIT, false, new JButton("left button"), new JButton("right button")) { }
-		public JSplitPane(int orientation) : this(orientation, false, null, null) { }
-		public JSplitPane(int orientation, bool continuousLayout) : this(orientation, continuousLayout, null, null) { }
+		int dividerLocation = -1;
 		public JSplitPane(int orientation, Component left, Component right) : this(orientation, false, left, right) { }
 		public JSplitPane(int orientation, bool continuousLayout, Component left, Component right)
 		{
@@ -148,70 +88,28 @@ namespace javax.swing
 			if (left != null) setLeftComponent(left);
 			if (right != null) setRightComponent(right);
 		}
-		protected JSplitPane(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getOrientation() => orientation;
-		public virtual void setOrientation(int o) { orientation = o; }
-		public virtual Component getLeftComponent() => leftComponent;
-		public virtual Component getTopComponent() => leftComponent;
-		public virtual Component getRightComponent() => rightComponent;
-		public virtual Component getBottomComponent() => rightComponent;
 		public virtual void setLeftComponent(Component c) { if (leftComponent != null) base.remove(leftComponent); leftComponent = c; if (c != null) base.add(c, LEFT); }
-		public virtual void setTopComponent(Component c) => setLeftComponent(c);
 		public virtual void setRightComponent(Component c) { if (rightComponent != null) base.remove(rightComponent); rightComponent = c; if (c != null) base.add(c, RIGHT); }
-		public virtual void setBottomComponent(Component c) => setRightComponent(c);
 		public override void remove(Component c) { if (c == leftComponent) leftComponent = null; if (c == rightComponent) rightComponent = null; base.remove(c); }
-		public virtual int getDividerLocation() => dividerLocation;
 		public virtual void setDividerLocation(int location) { int old = dividerLocation; dividerLocation = location; firePropertyChange(DIVIDER_LOCATION_PROPERTY, old, location); }
-		public virtual void setDividerLocation(double proportion)
-		{
-			if (proportion < 0 || proportion > 1) throw new java.lang.IllegalArgumentException("proportional location must be between 0.0 and 1.0.");
-			int size = orientation == VERTICAL_SPLIT ? height : width;
-			setDividerLocation((int)((size - dividerSize) * proportion));
-		}
-		public virtual int getDividerSize() => dividerSize;
-		public virtual void setDividerSize(int s) { dividerSize = s; }
-		public virtual double getResizeWeight() => resizeWeight;
-		public virtual void setResizeWeight(double w) { resizeWeight = w; }
-		public virtual bool isOneTouchExpandable() => oneTouchExpandable;
-		public virtual void setOneTouchExpandable(bool b) { oneTouchExpandable = b; }
-		public virtual void setContinuousLayout(bool b) { continuousLayout = b; }
-		public virtual void resetToPreferredSizes() { }
 	}
 
 	[Serializable]
 	public class JToolBar : JComponent, SwingConstants
 	{
-		internal string name; internal int orientation; internal bool floatable = true, rollover;
+		internal string name; internal int orientation; internal bool floatable = true;
 		public JToolBar() : this(null, SwingConstants.__Fields.HORIZONTAL) { }
-		public JToolBar(int orientation) : this(null, orientation) { }
-		public JToolBar(string name) : this(name, SwingConstants.__Fields.HORIZONTAL) { }
 		public JToolBar(string name, int orientation) { this.name = name; this.orientation = orientation; setLayout(new BoxLayout(this, orientation == 0 ? BoxLayout.LINE_AXIS : BoxLayout.PAGE_AXIS)); }
 		protected JToolBar(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual JButton add(Action a) { JButton b = new JButton(a); b.setHideActionText(a.getValue(Action.__Fields.SMALL_ICON) != null); add(b); return b; }
-		public virtual void addSeparator() => add(new Separator(null));
-		public virtual void addSeparator(Dimension size) => add(new Separator(size));
-		public virtual Component getComponentAtIndex(int i) => i >= 0 && i < children.Count ? children[i] : null;
-		public virtual int getComponentIndex(Component c) => children.IndexOf(c);
-		public virtual bool isFloatable() => floatable;
 		public virtual void setFloatable(bool b) { floatable = b; }
-		public virtual void setRollover(bool b) { rollover = b; }
-		public virtual int getOrientation() => orientation;
-		public virtual void setOrientation(int o) { orientation = o; }
-
-		[Serializable]
-		public class Separator : JSeparator
-		{
-			public Separator() : this(null) { }
-			public Separator(Dimension size) : base(SwingConstants.__Fields.VERTICAL) { if (size != null) prefSize = size; }
-			protected Separator(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		}
 	}
 
 	[Serializable]
 	public class JTabbedPane : JComponent, SwingConstants
 	{
-		public const int WRAP_TAB_LAYOUT = 0, SCROLL_TAB_LAYOUT = 1;
-		sealed class Tab { internal string title, tip; internal Icon icon; internal Component component; internal bool enabled = true; }
+		public const int WRAP_TAB_LAYOUT = 0;
+		sealed class Tab { internal string title, tip; internal Icon icon; internal Component component; }
 		readonly List<Tab> tabs = new List<Tab>();
 		int selectedIndex = -1;
 		protected internal int tabPlacement;
@@ -219,7 +117,6 @@ namespace javax.swing
 		public JTabbedPane() : this(SwingConstants.__Fields.TOP, WRAP_TAB_LAYOUT) { }
 		public JTabbedPane(int tabPlacement) : this(tabPlacement, WRAP_TAB_LAYOUT) { }
 		public JTabbedPane(int tabPlacement, int tabLayoutPolicy) { this.tabPlacement = tabPlacement; }
-		protected JTabbedPane(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		public virtual void insertTab(string title, Icon icon, Component component, string tip, int index)
 		{
@@ -236,7 +133,6 @@ namespace javax.swing
 		public virtual void addTab(string title, Icon icon, Component component) => insertTab(title, icon, component, null, tabs.Count);
 		public virtual void addTab(string title, Component component) => insertTab(title, null, component, null, tabs.Count);
 		public override Component add(Component component) { addTab(component.getName(), component); return component; }
-		public override Component add(string title, Component component) { addTab(title, component); return component; }
 		public override Component add(Component component, int index) { insertTab(component.getName(), null, component, null, index < 0 ? tabs.Count : index); return component; }
 		public override void add(Component component, object constraints) { if (constraints is string s) addTab(s, component); else if (constraints is Icon i) addTab(null, i, component); else add(component); }
 		public override void add(Component component, object constraints, int index) { insertTab(constraints as string, constraints as Icon, component, null, index < 0 ? tabs.Count : index); }
@@ -272,23 +168,11 @@ namespace javax.swing
 			setSelectedIndex(i);
 		}
 		public virtual int indexOfComponent(Component c) => tabs.FindIndex(t => t.component == c);
-		public virtual int indexOfTab(string title) => tabs.FindIndex(t => t.title == title);
-		public virtual int indexOfTab(Icon icon) => tabs.FindIndex(t => t.icon == icon);
 		public virtual Component getComponentAt(int index) => tabs[index].component;
-		public virtual void setComponentAt(int index, Component c) { Tab t = tabs[index]; if (t.component != null) base.remove(t.component); t.component = c; if (c != null) { base.addImpl(c, null, -1); c.setVisible(index == selectedIndex); } }
-		public virtual string getTitleAt(int index) => tabs[index].title;
 		public virtual void setTitleAt(int index, string title) { tabs[index].title = title; }
-		public virtual Icon getIconAt(int index) => tabs[index].icon;
-		public virtual void setIconAt(int index, Icon icon) { tabs[index].icon = icon; }
-		public virtual string getToolTipTextAt(int index) => tabs[index].tip;
 		public virtual void setToolTipTextAt(int index, string tip) { tabs[index].tip = tip; }
-		public virtual bool isEnabledAt(int index) => tabs[index].enabled;
-		public virtual void setEnabledAt(int index, bool enabled) { tabs[index].enabled = enabled; }
-		public virtual int getTabPlacement() => tabPlacement;
-		public virtual void setTabPlacement(int p) { tabPlacement = p; }
 		public virtual void addChangeListener(ChangeListener l) => addL(typeof(ChangeListener), l);
 		public virtual void removeChangeListener(ChangeListener l) => removeL(typeof(ChangeListener), l);
-		public virtual ChangeListener[] getChangeListeners() => getL<ChangeListener>();
 		protected virtual void fireStateChanged() { changeEvent = changeEvent ?? new ChangeEvent(this); foreach (var l in getL<ChangeListener>()) l.stateChanged(changeEvent); }
 	}
 }
@@ -298,8 +182,6 @@ namespace java.awt
 	[Serializable]
 	public class AWTError : java.lang.Error
 	{
-		protected AWTError(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-		protected AWTError() : base() { }
 		public AWTError(string msg) : base(msg) { }
 	}
 }

@@ -1,6 +1,5 @@
 // Headless stand-ins for javax.swing.JComboBox and ComboBoxEditor (Swing): a combo over a real ComboBoxModel; selecting fires the item and action events Swing fires; the editor is a text field.
 using System;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 using java.awt;
 using java.awt.@event;
@@ -24,16 +23,13 @@ namespace javax.swing
 		protected internal ComboBoxModel dataModel;
 		protected internal ListCellRenderer renderer;
 		protected internal ComboBoxEditor editor;
-		protected internal int maximumRowCount = 8;
-		protected internal bool lightWeightPopupEnabled = true; internal bool editable_;
+		internal bool editable_;
 		protected internal object selectedItemReminder;
 		protected internal string actionCommand = "comboBoxChanged";
 		bool popupVisible, firingActionEvent, selectingItem;
-		Action action;
 
 		public JComboBox() : this(new DefaultComboBoxModel()) { }
 		public JComboBox(object[] items) : this(new DefaultComboBoxModel(items)) { }
-		public JComboBox(java.util.Vector items) : this(new DefaultComboBoxModel(items)) { }
 		public JComboBox(ComboBoxModel aModel)
 		{
 			setModel(aModel);
@@ -52,11 +48,7 @@ namespace javax.swing
 			firePropertyChange("model", old, dataModel);
 		}
 		public virtual ComboBoxModel getModel() => dataModel;
-		public virtual void setLightWeightPopupEnabled(bool b) { lightWeightPopupEnabled = b; }
 		public virtual void setEditable(bool flag) { bool old = editable_; editable_ = flag; firePropertyChange("editable", old, flag); }
-		public virtual bool isEditable() => editable_;
-		public virtual void setMaximumRowCount(int count) { int old = maximumRowCount; maximumRowCount = count; firePropertyChange("maximumRowCount", old, count); }
-		public virtual int getMaximumRowCount() => maximumRowCount;
 		public virtual void setRenderer(ListCellRenderer aRenderer) { ListCellRenderer old = renderer; renderer = aRenderer; firePropertyChange("renderer", old, aRenderer); }
 		public virtual ListCellRenderer getRenderer() => renderer;
 		public virtual void setEditor(ComboBoxEditor anEditor)
@@ -68,7 +60,6 @@ namespace javax.swing
 			firePropertyChange("editor", old, editor);
 		}
 		public virtual ComboBoxEditor getEditor() => editor;
-		public virtual void configureEditor(ComboBoxEditor anEditor, object anItem) => anEditor.setItem(anItem);
 
 		public virtual void setSelectedItem(object anObject)
 		{
@@ -106,12 +97,8 @@ namespace javax.swing
 			for (int i = 0; i < dataModel.getSize(); i++) if (sObject != null && java.lang.Object.instancehelper_equals(dataModel.getElementAt(i), sObject)) return i;
 			return -1;
 		}
-		public virtual object getPrototypeDisplayValue() => null;
-		public virtual void setPrototypeDisplayValue(object v) { }
 		MutableComboBoxModel mutable() { if (dataModel is MutableComboBoxModel m) return m; throw new java.lang.RuntimeException("Cannot use this method with a non-Mutable data model."); }
 		public virtual void addItem(object anObject) => mutable().addElement(anObject);
-		public virtual void insertItemAt(object anObject, int index) => mutable().insertElementAt(anObject, index);
-		public virtual void removeItem(object anObject) => mutable().removeElement(anObject);
 		public virtual void removeItemAt(int anIndex) => mutable().removeElementAt(anIndex);
 		public virtual void removeAllItems()
 		{
@@ -123,8 +110,6 @@ namespace javax.swing
 		}
 		public virtual int getItemCount() => dataModel.getSize();
 		public virtual object getItemAt(int index) => dataModel.getElementAt(index);
-		public virtual void showPopup() => setPopupVisible(true);
-		public virtual void hidePopup() => setPopupVisible(false);
 		public virtual void setPopupVisible(bool v)
 		{
 			if (v == popupVisible) return;
@@ -132,22 +117,15 @@ namespace javax.swing
 			foreach (var l in getL<PopupMenuListener>()) { if (v) l.popupMenuWillBecomeVisible(e); else l.popupMenuWillBecomeInvisible(e); }
 			popupVisible = v;
 		}
-		public virtual bool isPopupVisible() => popupVisible;
 		public virtual void setActionCommand(string aCommand) { actionCommand = aCommand; }
 		public virtual string getActionCommand() => actionCommand;
-		public virtual void setAction(Action a) { if (action != null) removeActionListener(action); action = a; if (a != null) { addActionListener(a); setEnabled(a.isEnabled()); } }
-		public virtual Action getAction() => action;
-		public virtual object[] getSelectedObjects() { object s = getSelectedItem(); return s == null ? new object[0] : new[] { s }; }
 
 		public virtual void addItemListener(ItemListener l) => addL(typeof(ItemListener), l);
 		public virtual void removeItemListener(ItemListener l) => removeL(typeof(ItemListener), l);
-		public virtual ItemListener[] getItemListeners() => getL<ItemListener>();
 		public virtual void addActionListener(ActionListener l) => addL(typeof(ActionListener), l);
 		public virtual void removeActionListener(ActionListener l) => removeL(typeof(ActionListener), l);
-		public virtual ActionListener[] getActionListeners() => getL<ActionListener>();
 		public virtual void addPopupMenuListener(PopupMenuListener l) => addL(typeof(PopupMenuListener), l);
 		public virtual void removePopupMenuListener(PopupMenuListener l) => removeL(typeof(PopupMenuListener), l);
-		public virtual PopupMenuListener[] getPopupMenuListeners() => getL<PopupMenuListener>();
 		protected virtual void fireItemStateChanged(ItemEvent e) { foreach (var l in getL<ItemListener>()) l.itemStateChanged(e); }
 		protected virtual void fireActionEvent()
 		{
@@ -190,7 +168,5 @@ namespace javax.swing
 		}
 		public virtual void intervalAdded(ListDataEvent e) { if (selectedItemReminder != dataModel.getSelectedItem()) selectedItemChanged(); }
 		public virtual void intervalRemoved(ListDataEvent e) => contentsChanged(e);
-		public override void setEnabled(bool b) { base.setEnabled(b); }
-		public override string getUIClassID() => "ComboBoxUI";
 	}
 }

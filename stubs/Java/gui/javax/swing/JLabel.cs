@@ -9,16 +9,12 @@ namespace javax.swing
 	public class JLabel : JComponent, SwingConstants
 	{
 		internal string text = "";
-		internal Icon icon, disabledIcon;
-		internal int horizontalAlignment = SwingConstants.__Fields.LEADING, verticalAlignment = SwingConstants.__Fields.CENTER,
-			horizontalTextPosition = SwingConstants.__Fields.TRAILING, verticalTextPosition = SwingConstants.__Fields.CENTER, iconTextGap = 4, displayedMnemonic;
+		internal Icon icon;
+		internal int horizontalAlignment = SwingConstants.__Fields.LEADING, verticalTextPosition = SwingConstants.__Fields.CENTER, iconTextGap = 4;
 		protected internal Component labelFor;
 
 		public JLabel() : this("", null, SwingConstants.__Fields.LEADING) { }
 		public JLabel(string text) : this(text, null, SwingConstants.__Fields.LEADING) { }
-		public JLabel(string text, int horizontalAlignment) : this(text, null, horizontalAlignment) { }
-		public JLabel(Icon image) : this(null, image, SwingConstants.__Fields.CENTER) { }
-		public JLabel(Icon image, int horizontalAlignment) : this(null, image, horizontalAlignment) { }
 		public JLabel(string text, Icon icon, int horizontalAlignment) { this.text = text; this.icon = icon; this.horizontalAlignment = horizontalAlignment; }
 		protected JLabel(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
@@ -26,21 +22,10 @@ namespace javax.swing
 		public virtual void setText(string text) { string old = this.text; this.text = text; firePropertyChange("text", old, text); }
 		public virtual Icon getIcon() => icon;
 		public virtual void setIcon(Icon icon) { Icon old = this.icon; this.icon = icon; firePropertyChange("icon", old, icon); }
-		public virtual Icon getDisabledIcon() => disabledIcon;
-		public virtual void setDisabledIcon(Icon icon) { disabledIcon = icon; }
 		public virtual int getHorizontalAlignment() => horizontalAlignment;
 		public virtual void setHorizontalAlignment(int a) { int old = horizontalAlignment; horizontalAlignment = a; firePropertyChange("horizontalAlignment", old, a); }
-		public virtual int getVerticalAlignment() => verticalAlignment;
-		public virtual void setVerticalAlignment(int a) { verticalAlignment = a; }
-		public virtual int getHorizontalTextPosition() => horizontalTextPosition;
-		public virtual void setHorizontalTextPosition(int p) { horizontalTextPosition = p; }
-		public virtual int getVerticalTextPosition() => verticalTextPosition;
 		public virtual void setVerticalTextPosition(int p) { verticalTextPosition = p; }
 		public virtual int getIconTextGap() => iconTextGap;
-		public virtual void setIconTextGap(int gap) { iconTextGap = gap; }
-		public virtual int getDisplayedMnemonic() => displayedMnemonic;
-		public virtual void setDisplayedMnemonic(int key) { displayedMnemonic = key; }
-		public virtual void setDisplayedMnemonic(char c) { displayedMnemonic = char.ToUpperInvariant(c); }
 		public virtual Component getLabelFor() => labelFor;
 		public virtual void setLabelFor(Component c) { Component old = labelFor; labelFor = c; firePropertyChange("labelFor", old, c); }
 		internal override Dimension computePreferredSize()
@@ -51,6 +36,5 @@ namespace javax.swing
 			Insets i = getInsets();
 			return new Dimension(w + i.left + i.right, h + i.top + i.bottom);
 		}
-		public override string getUIClassID() => "LabelUI";
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-ins for javax.swing.ListModel, AbstractListModel, DefaultListModel, ComboBoxModel, MutableComboBoxModel, DefaultComboBoxModel, ListSelectionModel and DefaultListSelectionModel (Swing): real list/selection models firing ListDataEvents and ListSelectionEvents.
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 using javax.swing.@event;
 
 namespace javax.swing
@@ -23,8 +22,6 @@ namespace javax.swing
 	public interface MutableComboBoxModel : ComboBoxModel
 	{
 		void addElement(object item);
-		void removeElement(object obj);
-		void insertElementAt(object item, int index);
 		void removeElementAt(int index);
 	}
 
@@ -33,7 +30,6 @@ namespace javax.swing
 	{
 		protected internal EventListenerList listenerList = new EventListenerList();
 		protected AbstractListModel() { }
-		protected AbstractListModel(SerializationInfo info, StreamingContext context) { }
 		public abstract int getSize();
 		public abstract object getElementAt(int index);
 		public virtual void addListDataListener(ListDataListener l) => listenerList.add(typeof(ListDataListener), l);
@@ -49,39 +45,17 @@ namespace javax.swing
 	{
 		readonly List<object> delegate_ = new List<object>();
 		public DefaultListModel() { }
-		protected DefaultListModel(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		void check(int index, int size) { if (index < 0 || index >= size) throw new java.lang.ArrayIndexOutOfBoundsException(index + " >= " + size); }
 		public override int getSize() => delegate_.Count;
 		public override object getElementAt(int index) { check(index, delegate_.Count); return delegate_[index]; }
 		public virtual int size() => delegate_.Count;
-		public virtual bool isEmpty() => delegate_.Count == 0;
-		public virtual bool contains(object elem) => indexOf(elem) >= 0;
-		public virtual int indexOf(object elem) => indexOf(elem, 0);
-		public virtual int indexOf(object elem, int index) { for (int i = index; i < delegate_.Count; i++) if (elem == null ? delegate_[i] == null : java.lang.Object.instancehelper_equals(elem, delegate_[i])) return i; return -1; }
-		public virtual int lastIndexOf(object elem) { for (int i = delegate_.Count - 1; i >= 0; i--) if (elem == null ? delegate_[i] == null : java.lang.Object.instancehelper_equals(elem, delegate_[i])) return i; return -1; }
-		public virtual object elementAt(int index) => getElementAt(index);
-		public virtual object firstElement() { if (delegate_.Count == 0) throw new java.util.NoSuchElementException(); return delegate_[0]; }
-		public virtual object lastElement() { if (delegate_.Count == 0) throw new java.util.NoSuchElementException(); return delegate_[delegate_.Count - 1]; }
 		public virtual object get(int index) => getElementAt(index);
-		public virtual object set(int index, object element) { check(index, delegate_.Count); object old = delegate_[index]; delegate_[index] = element; fireContentsChanged(this, index, index); return old; }
-		public virtual void setElementAt(object element, int index) => set(index, element);
 		public virtual void removeElementAt(int index) { check(index, delegate_.Count); delegate_.RemoveAt(index); fireIntervalRemoved(this, index, index); }
 		public virtual void insertElementAt(object element, int index) { if (index < 0 || index > delegate_.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " > " + delegate_.Count); delegate_.Insert(index, element); fireIntervalAdded(this, index, index); }
 		public virtual void addElement(object element) { int index = delegate_.Count; delegate_.Add(element); fireIntervalAdded(this, index, index); }
-		public virtual bool removeElement(object obj) { int index = indexOf(obj); if (index < 0) return false; removeElementAt(index); return true; }
 		public virtual void removeAllElements() { int index1 = delegate_.Count - 1; delegate_.Clear(); if (index1 >= 0) fireIntervalRemoved(this, 0, index1); }
 		public virtual void add(int index, object element) => insertElementAt(element, index);
-		public virtual object remove(int index) { check(index, delegate_.Count); object r = delegate_[index]; removeElementAt(index); return r; }
 		public virtual void clear() => removeAllElements();
-		public virtual void removeRange(int fromIndex, int toIndex)
-		{
-			if (fromIndex > toIndex) throw new java.lang.IllegalArgumentException("fromIndex must be <= toIndex");
-			delegate_.RemoveRange(fromIndex, toIndex - fromIndex + 1);
-			fireIntervalRemoved(this, fromIndex, toIndex);
-		}
-		public virtual object[] toArray() => delegate_.ToArray();
-		public virtual void copyInto(object[] anArray) => delegate_.CopyTo(anArray);
-		public virtual java.util.Enumeration elements() => new javax.swing.tree.ListEnumeration(delegate_.ToArray());
 		public override string toString() => "[" + string.Join(", ", delegate_.ConvertAll(o => o == null ? "null" : java.lang.Object.instancehelper_toString(o))) + "]";
 	}
 
@@ -92,8 +66,6 @@ namespace javax.swing
 		object selectedObject;
 		public DefaultComboBoxModel() { }
 		public DefaultComboBoxModel(object[] items) { objects.AddRange(items); if (objects.Count > 0) selectedObject = objects[0]; }
-		public DefaultComboBoxModel(java.util.Vector v) { for (int i = 0; i < v.size(); i++) objects.Add(v.get(i)); if (objects.Count > 0) selectedObject = objects[0]; }
-		protected DefaultComboBoxModel(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual void setSelectedItem(object anObject)
 		{
 			if ((selectedObject != null && !java.lang.Object.instancehelper_equals(selectedObject, anObject)) || (selectedObject == null && anObject != null))
@@ -123,7 +95,6 @@ namespace javax.swing
 			objects.RemoveAt(index);
 			fireIntervalRemoved(this, index, index);
 		}
-		public virtual void removeElement(object anObject) { int index = getIndexOf(anObject); if (index != -1) removeElementAt(index); }
 		public virtual void removeAllElements()
 		{
 			if (objects.Count > 0) { int lastIndex = objects.Count - 1; objects.Clear(); selectedObject = null; fireIntervalRemoved(this, 0, lastIndex); }
@@ -135,22 +106,14 @@ namespace javax.swing
 	{
 		void setSelectionInterval(int index0, int index1);
 		void addSelectionInterval(int index0, int index1);
-		void removeSelectionInterval(int index0, int index1);
 		int getMinSelectionIndex();
 		int getMaxSelectionIndex();
 		bool isSelectedIndex(int index);
-		int getAnchorSelectionIndex();
-		void setAnchorSelectionIndex(int index);
-		int getLeadSelectionIndex();
-		void setLeadSelectionIndex(int index);
 		void clearSelection();
 		bool isSelectionEmpty();
 		void insertIndexInterval(int index, int length, bool before);
 		void removeIndexInterval(int index0, int index1);
-		void setValueIsAdjusting(bool valueIsAdjusting);
-		bool getValueIsAdjusting();
 		void setSelectionMode(int selectionMode);
-		int getSelectionMode();
 		void addListSelectionListener(ListSelectionListener x);
 		void removeListSelectionListener(ListSelectionListener x);
 
@@ -170,12 +133,10 @@ namespace javax.swing
 		protected internal bool leadAnchorNotificationEnabled = true;
 
 		public DefaultListSelectionModel() { }
-		protected DefaultListSelectionModel(SerializationInfo info, StreamingContext context) { }
 
 		public virtual int getMinSelectionIndex() => selected.Count == 0 ? -1 : selected.Min;
 		public virtual int getMaxSelectionIndex() => selected.Count == 0 ? -1 : selected.Max;
 		public virtual bool getValueIsAdjusting() => isAdjusting;
-		public virtual int getSelectionMode() => selectionMode;
 		public virtual void setSelectionMode(int mode)
 		{
 			if (mode < 0 || mode > 2) throw new java.lang.IllegalArgumentException("invalid selectionMode");
@@ -186,8 +147,6 @@ namespace javax.swing
 		public virtual void addListSelectionListener(ListSelectionListener l) => listenerList.add(typeof(ListSelectionListener), l);
 		public virtual void removeListSelectionListener(ListSelectionListener l) => listenerList.remove(typeof(ListSelectionListener), l);
 		public virtual ListSelectionListener[] getListSelectionListeners() => Array.ConvertAll(listenerList.getListeners(typeof(ListSelectionListener)), l => (ListSelectionListener)l);
-		protected virtual void fireValueChanged(bool isAdjusting) => fire(isAdjusting);
-		protected virtual void fireValueChanged(int firstIndex, int lastIndex) => fireValueChanged(firstIndex, lastIndex, isAdjusting);
 		protected virtual void fireValueChanged(int firstIndex, int lastIndex, bool isAdjusting)
 		{
 			var e = new ListSelectionEvent(this, firstIndex, lastIndex, isAdjusting);
@@ -231,15 +190,6 @@ namespace javax.swing
 			var next = new SortedSet<int>(selected); next.UnionWith(range(index0, index1));
 			change(next, index0, index1);
 		}
-		public virtual void removeSelectionInterval(int index0, int index1)
-		{
-			if (index0 == -1 || index1 == -1) return;
-			var next = new SortedSet<int>(selected);
-			int lo = Math.Min(index0, index1), hi = Math.Max(index0, index1);
-			if (selectionMode == ListSelectionModel.__Fields.SINGLE_INTERVAL_SELECTION && selected.Count > 0 && lo > selected.Min && hi < selected.Max) hi = selected.Max;
-			next.RemoveWhere(i => i >= lo && i <= hi);
-			change(next, index0, index1);
-		}
 		public virtual void insertIndexInterval(int index, int length, bool before)
 		{
 			int insMinIndex = before ? index : index + 1;
@@ -266,14 +216,6 @@ namespace javax.swing
 			anchor = shift(anchor); lead = shift(lead);
 			fire(isAdjusting);
 		}
-		public virtual void setValueIsAdjusting(bool isAdjusting) { if (isAdjusting != this.isAdjusting) { this.isAdjusting = isAdjusting; fire(isAdjusting); } }
-		public virtual int getAnchorSelectionIndex() => anchor;
-		public virtual int getLeadSelectionIndex() => lead;
-		public virtual void setAnchorSelectionIndex(int i) { if (leadAnchorNotificationEnabled && anchor != i) { if (anchor >= 0) mark(anchor); if (i >= 0) mark(i); } anchor = i; fire(isAdjusting); }
-		public virtual void setLeadSelectionIndex(int i) { if (leadAnchorNotificationEnabled && lead != i) { if (lead >= 0) mark(lead); if (i >= 0) mark(i); } lead = i; fire(isAdjusting); }
-		public virtual void moveLeadSelectionIndex(int i) { lead = i; }
-		public virtual bool isLeadAnchorNotificationEnabled() => leadAnchorNotificationEnabled;
-		public virtual void setLeadAnchorNotificationEnabled(bool flag) { leadAnchorNotificationEnabled = flag; }
 		public override object clone() { var c = (DefaultListSelectionModel)MemberwiseClone(); c.selected = new SortedSet<int>(selected); c.listenerList = new EventListenerList(); return c; }
 		public override string toString() => base.toString() + " " + (getValueIsAdjusting() ? "~" : "=") + "{" + string.Join(", ", selected) + "}";
 	}

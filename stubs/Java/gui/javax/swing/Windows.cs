@@ -11,10 +11,7 @@ namespace javax.swing
 	{
 		protected internal Container contentPane;
 		protected internal JMenuBar menuBar;
-		protected internal JButton defaultButton;
-		protected internal Component glassPane;
 		public JRootPane() { setLayout(new BorderLayout()); contentPane = new JPanel(new BorderLayout()); contentPane.setName("null.contentPane"); add(contentPane); }
-		protected JRootPane(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual Container getContentPane() => contentPane;
 		public virtual void setContentPane(Container c)
 		{
@@ -22,12 +19,7 @@ namespace javax.swing
 			if (contentPane != null && contentPane.getParent() == this) remove(contentPane);
 			contentPane = c; add(c);
 		}
-		public virtual JMenuBar getJMenuBar() => menuBar;
 		public virtual void setJMenuBar(JMenuBar m) { if (menuBar != null && menuBar.getParent() == this) remove(menuBar); menuBar = m; if (m != null) add(m); }
-		public virtual JButton getDefaultButton() => defaultButton;
-		public virtual void setDefaultButton(JButton b) { JButton old = defaultButton; defaultButton = b; firePropertyChange("defaultButton", old, b); }
-		public virtual Component getGlassPane() => glassPane ?? (glassPane = new JPanel());
-		public virtual void setGlassPane(Component g) { glassPane = g; }
 	}
 
 	// what a Swing top-level window does with its root pane and close operation
@@ -47,25 +39,18 @@ namespace javax.swing
 	[Serializable]
 	public class JFrame : Frame, WindowConstants, RootPaneContainer
 	{
-		public const int EXIT_ON_CLOSE = 3;
 		protected internal JRootPane rootPane;
 		protected internal bool rootPaneCheckingEnabled;
 		int defaultCloseOperation = WindowConstants.__Fields.HIDE_ON_CLOSE;
 
 		public JFrame() : this("") { }
 		public JFrame(string title) : base(title) { rootPane = createRootPane(); base.addImpl(rootPane, BorderLayout.CENTER, -1); rootPaneCheckingEnabled = true; }
-		public JFrame(GraphicsConfiguration gc) : this("") { }
-		public JFrame(string title, GraphicsConfiguration gc) : this(title) { }
 		protected JFrame(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		protected virtual JRootPane createRootPane() => new JRootPane();
-		public virtual JRootPane getRootPane() => rootPane;
 		public virtual Container getContentPane() => rootPane.getContentPane();
 		public virtual void setContentPane(Container c) => rootPane.setContentPane(c);
-		public virtual JMenuBar getJMenuBar() => rootPane.getJMenuBar();
 		public virtual void setJMenuBar(JMenuBar m) => rootPane.setJMenuBar(m);
-		public virtual Component getGlassPane() => rootPane.getGlassPane();
-		public virtual int getDefaultCloseOperation() => defaultCloseOperation;
 		public virtual void setDefaultCloseOperation(int op) { int old = defaultCloseOperation; defaultCloseOperation = op; firePropertyChange("defaultCloseOperation", old, op); }
 		// as in Swing, children and the layout go to the content pane
 		protected override void addImpl(Component comp, object constraints, int index) { if (rootPaneCheckingEnabled) getContentPane().add(comp, constraints, index); else base.addImpl(comp, constraints, index); }
@@ -86,31 +71,15 @@ namespace javax.swing
 		int defaultCloseOperation = WindowConstants.__Fields.HIDE_ON_CLOSE;
 
 		public JDialog() : this((Frame)null, "", false) { }
-		public JDialog(Frame owner) : this(owner, "", false) { }
 		public JDialog(Frame owner, bool modal) : this(owner, "", modal) { }
-		public JDialog(Frame owner, string title) : this(owner, title, false) { }
 		public JDialog(Frame owner, string title, bool modal) : base(owner, title, modal) { init(); }
-		public JDialog(Frame owner, string title, bool modal, GraphicsConfiguration gc) : this(owner, title, modal) { }
-		public JDialog(Dialog owner) : this(owner, "", false) { }
 		public JDialog(Dialog owner, bool modal) : this(owner, "", modal) { }
-		public JDialog(Dialog owner, string title) : this(owner, title, false) { }
 		public JDialog(Dialog owner, string title, bool modal) : base(owner, title, modal) { init(); }
-		public JDialog(Dialog owner, string title, bool modal, GraphicsConfiguration gc) : this(owner, title, modal) { }
-		public JDialog(Window owner) : this(owner, "", ModalityType.MODELESS) { }
-		public JDialog(Window owner, ModalityType type) : this(owner, "", type) { }
-		public JDialog(Window owner, string title) : this(owner, title, ModalityType.MODELESS) { }
 		public JDialog(Window owner, string title, ModalityType type) : base(owner, title, type) { init(); }
-		public JDialog(Window owner, string title, ModalityType type, GraphicsConfiguration gc) : this(owner, title, type) { }
-		protected JDialog(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		void init() { rootPane = createRootPane(); base.addImpl(rootPane, BorderLayout.CENTER, -1); rootPaneCheckingEnabled = true; }
 
 		protected virtual JRootPane createRootPane() => new JRootPane();
-		public virtual JRootPane getRootPane() => rootPane;
 		public virtual Container getContentPane() => rootPane.getContentPane();
-		public virtual void setContentPane(Container c) => rootPane.setContentPane(c);
-		public virtual JMenuBar getJMenuBar() => rootPane.getJMenuBar();
-		public virtual void setJMenuBar(JMenuBar m) => rootPane.setJMenuBar(m);
-		public virtual int getDefaultCloseOperation() => defaultCloseOperation;
 		public virtual void setDefaultCloseOperation(int op) { int old = defaultCloseOperation; defaultCloseOperation = op; firePropertyChange("defaultCloseOperation", old, op); }
 		protected override void addImpl(Component comp, object constraints, int index) { if (rootPaneCheckingEnabled) getContentPane().add(comp, constraints, index); else base.addImpl(comp, constraints, index); }
 		public override void remove(Component comp) { if (comp == rootPane) base.remove(comp); else getContentPane().remove(comp); }
@@ -126,12 +95,9 @@ namespace javax.swing
 	public class JPanel : JComponent
 	{
 		public JPanel() : this(new FlowLayout(), true) { }
-		public JPanel(bool isDoubleBuffered) : this(new FlowLayout(), isDoubleBuffered) { }
 		public JPanel(LayoutManager layout) : this(layout, true) { }
 		public JPanel(LayoutManager layout, bool isDoubleBuffered) { setLayout(layout); doubleBuffered = isDoubleBuffered; opaque = true; }
 		protected JPanel(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public override void updateUI() { }
-		public override string getUIClassID() => "PanelUI";
 	}
 }
 
@@ -140,8 +106,6 @@ namespace java.awt
 	[Serializable]
 	public class IllegalComponentStateException : java.lang.IllegalStateException
 	{
-		protected IllegalComponentStateException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-		public IllegalComponentStateException() { }
 		public IllegalComponentStateException(string s) : base(s) { }
 	}
 }

@@ -4,25 +4,22 @@ using NS = System.Net.Sockets;
 
 namespace java.nio.channels
 {
-    public interface Channel : java.io.Closeable { bool isOpen(); }
+    public interface Channel : java.io.Closeable { }
 
     [System.Serializable]
     public class ClosedChannelException : java.io.IOException
     {
         public ClosedChannelException() { }
-        protected ClosedChannelException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
     [System.Serializable]
     public class IllegalBlockingModeException : java.lang.IllegalStateException
     {
         public IllegalBlockingModeException() { }
-        protected IllegalBlockingModeException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
     [System.Serializable]
     public class CancelledKeyException : java.lang.IllegalStateException
     {
         public CancelledKeyException() { }
-        protected CancelledKeyException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
 
     public abstract class SelectableChannel : spi.AbstractInterruptibleChannel
@@ -33,7 +30,6 @@ namespace java.nio.channels
         public abstract int validOps();
         public abstract SelectionKey register(Selector sel, int ops, object att);
         public SelectionKey register(Selector sel, int ops) => register(sel, ops, null);
-        public abstract SelectionKey keyFor(Selector sel);
         internal abstract NS.Socket netSocket { get; }
     }
 
@@ -43,18 +39,10 @@ namespace java.nio.channels
         object attachment_;
         protected SelectionKey() { }
         public abstract SelectableChannel channel();
-        public abstract Selector selector();
-        public abstract bool isValid();
         public abstract void cancel();
-        public abstract int interestOps();
         public abstract SelectionKey interestOps(int ops);
         public abstract int readyOps();
-        public bool isReadable() => (readyOps() & OP_READ) != 0;
-        public bool isWritable() => (readyOps() & OP_WRITE) != 0;
-        public bool isConnectable() => (readyOps() & OP_CONNECT) != 0;
-        public bool isAcceptable() => (readyOps() & OP_ACCEPT) != 0;
         public object attach(object ob) { var o = attachment_; attachment_ = ob; return o; }
-        public object attachment() => attachment_;
     }
 
     internal sealed class KeyImpl : SelectionKey
@@ -62,10 +50,7 @@ namespace java.nio.channels
         internal readonly SelectableChannel ch; internal readonly Selector sel; internal volatile int interest, ready; internal volatile bool valid = true;
         internal KeyImpl(SelectableChannel ch, Selector sel, int ops) { this.ch = ch; this.sel = sel; interest = ops; }
         public override SelectableChannel channel() => ch;
-        public override Selector selector() => sel;
-        public override bool isValid() => valid;
         public override void cancel() { if (!valid) return; valid = false; sel.deregister(this); }
-        public override int interestOps() { if (!valid) throw new CancelledKeyException(); return interest; }
         public override SelectionKey interestOps(int ops) { if (!valid) throw new CancelledKeyException(); interest = ops; return this; }
         public override int readyOps() { if (!valid) throw new CancelledKeyException(); return ready; }
     }
@@ -74,25 +59,17 @@ namespace java.nio.channels
     {
         internal readonly G.List<KeyImpl> keys_ = new G.List<KeyImpl>();
         readonly java.util.HashSet selected = new java.util.HashSet();
-        volatile bool woken, opened = true;
         protected Selector() { }
         public static Selector open() => new Impl();
         sealed class Impl : Selector { }
-        public virtual bool isOpen() => opened;
-        public virtual java.util.Set keys() { lock (keys_) return new java.util.HashSet(java.util.Arrays.asList(keys_.ToArray())); }
         public virtual java.util.Set selectedKeys() => selected;
-        public virtual int selectNow() => doSelect(0);
         public virtual int select() => doSelect(-1);
-        public virtual int select(long timeout) { if (timeout < 0) throw new java.lang.IllegalArgumentException("Negative timeout"); return doSelect(timeout == 0 ? -1 : timeout); }
-        public virtual Selector wakeup() { woken = true; return this; }
-        public virtual void close() { opened = false; lock (keys_) { foreach (var k in keys_) k.valid = false; keys_.Clear(); } selected.clear(); }
-        internal KeyImpl add(SelectableChannel ch, int ops) { if (!opened) throw new ClosedSelectorException(); var k = new KeyImpl(ch, this, ops); lock (keys_) keys_.Add(k); return k; }
+        internal KeyImpl add(SelectableChannel ch, int ops) { var k = new KeyImpl(ch, this, ops); lock (keys_) keys_.Add(k); return k; }
         internal void deregister(KeyImpl k) { lock (keys_) keys_.Remove(k); }
 
-        // Polls the registered sockets in short slices so that new registrations, wakeup() and interrupts are seen.
+        // Polls the registered sockets in short slices so that new registrations and interrupts are seen.
         int doSelect(long timeoutMs)
         {
-            if (!opened) throw new ClosedSelectorException();
             var deadline = timeoutMs < 0 ? long.MaxValue : java.lang.System.currentTimeMillis() + timeoutMs;
             while (true)
             {
@@ -128,18 +105,10 @@ namespace java.nio.channels
                     }
                 }
                 if (any) return n;
-                if (woken) { woken = false; return 0; }
                 if (java.lang.Thread.currentThread().isInterrupted()) return 0;
                 if (java.lang.System.currentTimeMillis() >= deadline) return 0;
             }
         }
-    }
-
-    [System.Serializable]
-    public class ClosedSelectorException : java.lang.IllegalStateException
-    {
-        public ClosedSelectorException() { }
-        protected ClosedSelectorException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
 
     public abstract class SocketChannel : spi.AbstractSelectableChannel
@@ -151,12 +120,9 @@ namespace java.nio.channels
         internal static SocketChannel wrap(NS.Socket s) => new Impl(s);
         internal override NS.Socket netSocket => sock.s;
         public static SocketChannel open() => new Impl();
-        public static SocketChannel open(java.net.SocketAddress remote) { var c = open(); c.connect(remote); return c; }
         public override int validOps() => SelectionKey.OP_READ | SelectionKey.OP_WRITE | SelectionKey.OP_CONNECT;
         public virtual java.net.Socket socket() => sock;
         public virtual bool isConnected() => sock.s.Connected;
-        public virtual bool isConnectionPending() => false;
-        public virtual java.net.SocketAddress getRemoteAddress() => sock.getRemoteSocketAddress();
         protected override void implConfigureBlocking(bool block) => sock.s.Blocking = block;
         // The connection is made at once (blocking briefly in non-blocking mode); finishConnect then reports it done.
         public virtual bool connect(java.net.SocketAddress remote)
@@ -178,13 +144,6 @@ namespace java.nio.channels
             if (n == 0) return -1;
             dst.pos += n; return n;
         }
-        public virtual long read(ByteBuffer[] dsts) => read(dsts, 0, dsts.Length);
-        public virtual long read(ByteBuffer[] dsts, int offset, int length)
-        {
-            long total = 0;
-            for (int i = offset; i < offset + length; i++) { if (!dsts[i].hasRemaining()) continue; int n = read(dsts[i]); if (n < 0) return total == 0 ? -1 : total; total += n; if (dsts[i].hasRemaining()) break; }
-            return total;
-        }
         public virtual int write(ByteBuffer src)
         {
             ensureOpen();
@@ -197,9 +156,6 @@ namespace java.nio.channels
             }
             return total;
         }
-        public virtual long write(ByteBuffer[] srcs) => write(srcs, 0, srcs.Length);
-        public virtual long write(ByteBuffer[] srcs, int offset, int length) { long t = 0; for (int i = offset; i < offset + length; i++) t += write(srcs[i]); return t; }
-        protected override void implCloseSelectableChannel() => sock.close();
         public override string toString() => getClass().getName() + "[" + (isOpen() ? (isConnected() ? "connected local=" + sock.getLocalSocketAddress() + " remote=" + sock.getRemoteSocketAddress() : "unconnected") : "closed") + "]";
     }
 
@@ -212,8 +168,6 @@ namespace java.nio.channels
         internal override NS.Socket netSocket => ss.s;
         public override int validOps() => SelectionKey.OP_ACCEPT;
         public virtual java.net.ServerSocket socket() => ss;
-        public virtual ServerSocketChannel bind(java.net.SocketAddress local) { ss.bind(local); return this; }
-        public virtual ServerSocketChannel bind(java.net.SocketAddress local, int backlog) { ss.bind(local, backlog); return this; }
         protected override void implConfigureBlocking(bool block) => ss.s.Blocking = block;
         public virtual SocketChannel accept()
         {
@@ -227,7 +181,6 @@ namespace java.nio.channels
             catch (NS.SocketException e) when (e.SocketErrorCode == NS.SocketError.WouldBlock) { return null; }
             catch (System.Exception e) { throw java.net.NetErr.map(e); }
         }
-        protected override void implCloseSelectableChannel() => ss.close();
         public override string toString() => getClass().getName() + "[" + (isOpen() ? Jtext(ss.getLocalSocketAddress()) : "closed") + "]";
         static string Jtext(object o) => o == null ? "unbound" : java.lang.Object.instancehelper_toString(o);
     }
@@ -236,7 +189,6 @@ namespace java.nio.channels
     public class NotYetConnectedException : java.lang.IllegalStateException
     {
         public NotYetConnectedException() { }
-        protected NotYetConnectedException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
     }
 }
 
@@ -247,8 +199,6 @@ namespace java.nio.channels.spi
         volatile bool open = true;
         protected AbstractInterruptibleChannel() { }
         public bool isOpen() => open;
-        public void close() { lock (this) { if (!open) return; open = false; implCloseChannel(); } }
-        protected abstract void implCloseChannel();
         internal void ensureOpen() { if (!open) throw new ClosedChannelException(); }
     }
 
@@ -279,8 +229,5 @@ namespace java.nio.channels.spi
                 k.attach(att); return k;
             }
         }
-        public override SelectionKey keyFor(Selector sel) { lock (keys) return keys.Find(x => x.sel == sel && x.valid); }
-        protected override void implCloseChannel() { implCloseSelectableChannel(); lock (keys) { foreach (var k in keys) k.cancel(); keys.Clear(); } }
-        protected abstract void implCloseSelectableChannel();
     }
 }

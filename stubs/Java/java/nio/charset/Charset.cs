@@ -4,7 +4,6 @@ namespace java.nio.charset
     public abstract class Charset : java.lang.Object, java.lang.Comparable
     {
         readonly string canonical; readonly System.Text.Encoding enc;
-        protected Charset(string canonicalName, string[] aliases) { canonical = canonicalName; enc = lookup(canonicalName); }
         Charset(string canonicalName, System.Text.Encoding enc) { canonical = canonicalName; this.enc = enc; }
         static System.Text.Encoding lookup(string name)
         {
@@ -29,10 +28,6 @@ namespace java.nio.charset
         {
             switch (e.CodePage) { case 65001: return "UTF-8"; case 28591: return "ISO-8859-1"; case 20127: return "US-ASCII"; case 1201: return name.ToUpperInvariant() == "UTF-16" ? "UTF-16" : "UTF-16BE"; case 1200: return "UTF-16LE"; default: return e.WebName; }
         }
-        public static bool isSupported(string charsetName) { try { forName(charsetName); return true; } catch (UnsupportedCharsetException) { return false; } }
-        public static Charset defaultCharset() => forName("UTF-8");
-        public string name() => canonical;
-        public virtual string displayName() => canonical;
         /// <summary>The .NET encoding doing this charset's work (used by the other stand-ins).</summary>
         public System.Text.Encoding toEncoding() => enc;
         public int compareTo(object o) => string.Compare(canonical, ((Charset)o).canonical, System.StringComparison.OrdinalIgnoreCase);
@@ -47,12 +42,5 @@ namespace java.nio.charset
     public class UnsupportedCharsetException : java.lang.IllegalArgumentException
     {
         public UnsupportedCharsetException(string charsetName) : base(charsetName) { }
-        protected UnsupportedCharsetException(System.Runtime.Serialization.SerializationInfo i, System.Runtime.Serialization.StreamingContext c) : base(i, c) { }
-    }
-    public static class StandardCharsets
-    {
-        public static readonly Charset UTF_8 = Charset.forName("UTF-8");
-        public static readonly Charset ISO_8859_1 = Charset.forName("ISO-8859-1");
-        public static readonly Charset US_ASCII = Charset.forName("US-ASCII");
     }
 }

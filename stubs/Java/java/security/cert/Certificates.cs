@@ -8,7 +8,6 @@ namespace java.security.cert
     public abstract class Certificate : java.lang.Object, java.io.Serializable.__Interface
     {
         protected Certificate() { }
-        protected Certificate(SerializationInfo info, StreamingContext context) { }
         public abstract byte[] getEncoded();
         public override bool equals(object o) => o is Certificate c && global::System.Linq.Enumerable.SequenceEqual(getEncoded(), c.getEncoded());
         public override int hashCode() { int h = 0; foreach (byte b in getEncoded()) h = unchecked(31 * h + (sbyte)b); return h; }
@@ -18,18 +17,14 @@ namespace java.security.cert
     public abstract class X509Certificate : Certificate
     {
         protected X509Certificate() { }
-        protected X509Certificate(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
         internal static X509Certificate of(global::System.Security.Cryptography.X509Certificates.X509Certificate2 c) => new NetX509(c);
-
-        internal abstract global::System.Security.Cryptography.X509Certificates.X509Certificate2 native();
 
         sealed class NetX509 : X509Certificate
         {
             readonly global::System.Security.Cryptography.X509Certificates.X509Certificate2 c;
             internal NetX509(global::System.Security.Cryptography.X509Certificates.X509Certificate2 c) { this.c = c; }
             public override byte[] getEncoded() => c.RawData;
-            internal override global::System.Security.Cryptography.X509Certificates.X509Certificate2 native() => c;
             public override string toString() => c.ToString();
         }
     }

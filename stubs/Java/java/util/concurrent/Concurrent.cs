@@ -1,34 +1,14 @@
-// Stand-in for java.util.concurrent (BlockingQueue, ArrayBlockingQueue, ConcurrentHashMap, ConcurrentMap, Executor, ExecutorService, Executors, ThreadFactory, TimeUnit) of the Java class library, written for 002's calls.
+// Stand-in for java.util.concurrent (BlockingQueue, ArrayBlockingQueue, ConcurrentHashMap, ConcurrentMap, Executor, ExecutorService, Executors, ThreadFactory) of the Java class library, written for 002's calls.
 using G = System.Collections.Generic;
 using SRS = System.Runtime.Serialization;
 
 namespace java.util.concurrent
 {
-    public interface BlockingQueue : Queue { void put(object o); object take(); int remainingCapacity(); }
+    public interface BlockingQueue : Queue { void put(object o); object take(); }
     public interface ConcurrentMap : Map { }
     public interface Executor { void execute(java.lang.Runnable command); }
-    public interface ExecutorService : Executor { void shutdown(); List shutdownNow(); bool isShutdown(); bool isTerminated(); bool awaitTermination(long timeout, TimeUnit unit); }
+    public interface ExecutorService : Executor { }
     public interface ThreadFactory { java.lang.Thread newThread(java.lang.Runnable r); }
-
-    public sealed class TimeUnit : java.lang.Object
-    {
-        readonly long nanos; readonly string name;
-        TimeUnit(long nanos, string name) { this.nanos = nanos; this.name = name; }
-        public static readonly TimeUnit NANOSECONDS = new TimeUnit(1, "NANOSECONDS"), MICROSECONDS = new TimeUnit(1000, "MICROSECONDS"),
-            MILLISECONDS = new TimeUnit(1000000, "MILLISECONDS"), SECONDS = new TimeUnit(1000000000, "SECONDS"),
-            MINUTES = new TimeUnit(60000000000, "MINUTES"), HOURS = new TimeUnit(3600000000000, "HOURS"), DAYS = new TimeUnit(86400000000000, "DAYS");
-        public long toMillis(long d) => nanos >= 1000000 ? d * (nanos / 1000000) : d / (1000000 / nanos);
-        public void sleep(long timeout) { if (timeout > 0) java.lang.Thread.sleep(toMillis(timeout)); }
-        public override string toString() => name;
-    }
-
-    [System.Serializable]
-    public class RejectedExecutionException : java.lang.RuntimeException
-    {
-        public RejectedExecutionException() { }
-        public RejectedExecutionException(string message) : base(message) { }
-        protected RejectedExecutionException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
-    }
 
     // Bounded FIFO queue; blocking operations wait on the queue's monitor (interruptible like Java's).
     [System.Serializable]
@@ -37,8 +17,6 @@ namespace java.util.concurrent
         readonly G.LinkedList<object> q = new G.LinkedList<object>(); readonly int capacity;
         public ArrayBlockingQueue(int capacity) : this(capacity, false) { }
         public ArrayBlockingQueue(int capacity, bool fair) { if (capacity <= 0) throw new java.lang.IllegalArgumentException(); this.capacity = capacity; }
-        public ArrayBlockingQueue(int capacity, bool fair, Collection c) : this(capacity, fair) { foreach (var o in c.toArray()) add(o); }
-        protected ArrayBlockingQueue(SRS.SerializationInfo info, SRS.StreamingContext context) { capacity = int.MaxValue; }
         static object nn(object o) => o ?? throw new java.lang.NullPointerException();
         public override bool offer(object o) { nn(o); lock (q) { if (q.Count >= capacity) return false; q.AddLast(o); java.lang.Object.instancehelper_notifyAll(q); return true; } }
         public virtual void put(object o)
@@ -51,9 +29,7 @@ namespace java.util.concurrent
             lock (q) { while (q.Count == 0) java.lang.Object.instancehelper_wait(q); var o = q.First.Value; q.RemoveFirst(); java.lang.Object.instancehelper_notifyAll(q); return o; }
         }
         public override object poll() { lock (q) { if (q.Count == 0) return null; var o = q.First.Value; q.RemoveFirst(); java.lang.Object.instancehelper_notifyAll(q); return o; } }
-        public override object peek() { lock (q) return q.Count == 0 ? null : q.First.Value; }
         public override int size() { lock (q) return q.Count; }
-        public virtual int remainingCapacity() { lock (q) return capacity - q.Count; }
         public override object[] toArray() { lock (q) { var a = new object[q.Count]; q.CopyTo(a, 0); return a; } }
         public override bool remove(object o)
         {
@@ -81,17 +57,11 @@ namespace java.util.concurrent
     public class ConcurrentHashMap : AbstractMap, ConcurrentMap, java.io.Serializable.__Interface
     {
         public ConcurrentHashMap() { st = new HashStore(JEq.I); }
-        public ConcurrentHashMap(int initialCapacity) : this() { if (initialCapacity < 0) throw new java.lang.IllegalArgumentException(); }
-        public ConcurrentHashMap(int initialCapacity, float loadFactor) : this(initialCapacity) { }
-        public ConcurrentHashMap(int initialCapacity, float loadFactor, int concurrencyLevel) : this(initialCapacity) { }
-        public ConcurrentHashMap(Map m) : this() { putAll(m); }
-        protected ConcurrentHashMap(SRS.SerializationInfo info, SRS.StreamingContext context) : this() { }
         static object nn(object o) => o ?? throw new java.lang.NullPointerException();
         public override object get(object key) => base.get(nn(key));
         public override bool containsKey(object key) => base.containsKey(nn(key));
         public override object put(object key, object value) => base.put(nn(key), nn(value));
         public override object remove(object key) => base.remove(nn(key));
-        public virtual object putIfAbsent(object key, object value) { lock (st) { var v = get(key); return v ?? put(key, value); } }
     }
 
     public class Executors : java.lang.Object
@@ -100,12 +70,8 @@ namespace java.util.concurrent
         public static ExecutorService newFixedThreadPool(int nThreads, ThreadFactory threadFactory)
         {
             if (nThreads <= 0) throw new java.lang.IllegalArgumentException();
-            return new ThreadPoolExecutor(nThreads, nThreads, 0, threadFactory);
+            return new ThreadPoolExecutor(nThreads, threadFactory);
         }
-        public static ExecutorService newCachedThreadPool() => newCachedThreadPool(null);
-        public static ExecutorService newCachedThreadPool(ThreadFactory threadFactory) => new ThreadPoolExecutor(0, int.MaxValue, 60000, threadFactory);
-        public static ExecutorService newSingleThreadExecutor() => new ThreadPoolExecutor(1, 1, 0, null);
-        public static ThreadFactory defaultThreadFactory() => new DefaultFactory();
         internal sealed class DefaultFactory : java.lang.Object, ThreadFactory
         {
             static int pools; readonly int pool = System.Threading.Interlocked.Increment(ref pools); int n;
@@ -115,20 +81,19 @@ namespace java.util.concurrent
 
     public class ThreadPoolExecutor : java.lang.Object, ExecutorService
     {
-        readonly int core, max; readonly long keepAliveMs; readonly ThreadFactory factory;
+        readonly int max; readonly ThreadFactory factory;
         readonly G.Queue<java.lang.Runnable> q = new G.Queue<java.lang.Runnable>();
         readonly G.List<java.lang.Thread> workers = new G.List<java.lang.Thread>();
-        int idle; bool shutdown_;
-        internal ThreadPoolExecutor(int core, int max, long keepAliveMs, ThreadFactory factory)
+        int idle;
+        internal ThreadPoolExecutor(int max, ThreadFactory factory)
         {
-            this.core = core; this.max = max; this.keepAliveMs = keepAliveMs; this.factory = factory ?? new Executors.DefaultFactory();
+            this.max = max; this.factory = factory ?? new Executors.DefaultFactory();
         }
         public virtual void execute(java.lang.Runnable command)
         {
             if (command == null) throw new java.lang.NullPointerException();
             lock (q)
             {
-                if (shutdown_) throw new RejectedExecutionException("Task " + Jh.str(command) + " rejected from " + toString());
                 q.Enqueue(command);
                 if (idle < q.Count && workers.Count < max)
                 {
@@ -156,18 +121,10 @@ namespace java.util.concurrent
                         idle++;
                         try
                         {
-                            long deadline = java.lang.System.currentTimeMillis() + keepAliveMs;
-                            while (q.Count == 0 && !shutdown_)
-                            {
-                                bool timed = workers.Count > core && keepAliveMs > 0;
-                                long left = deadline - java.lang.System.currentTimeMillis();
-                                if (timed && left <= 0) break;
-                                java.lang.Object.instancehelper_wait(q, timed ? left : 0);
-                            }
+                            while (q.Count == 0) java.lang.Object.instancehelper_wait(q, 0);
                         }
-                        catch (java.lang.InterruptedException) { if (!shutdown_) continue; }
+                        catch (java.lang.InterruptedException) { continue; }
                         finally { idle--; }
-                        if (q.Count == 0) return;
                         r = q.Dequeue();
                     }
                     java.lang.Thread.interrupted();
@@ -180,32 +137,9 @@ namespace java.util.concurrent
                 {
                     workers.Remove(self);
                     // A task that threw ends its worker (as in Java); a replacement takes the queued tasks.
-                    if (q.Count > idle && !shutdown_) { var t = factory.newThread(new Worker(this)); workers.Add(t); t.start(); }
+                    if (q.Count > idle) { var t = factory.newThread(new Worker(this)); workers.Add(t); t.start(); }
                     java.lang.Object.instancehelper_notifyAll(q);
                 }
-            }
-        }
-        public virtual void shutdown() { lock (q) { shutdown_ = true; java.lang.Object.instancehelper_notifyAll(q); } }
-        public virtual List shutdownNow()
-        {
-            var l = new ArrayList();
-            lock (q) { shutdown_ = true; while (q.Count > 0) l.add(q.Dequeue()); foreach (var t in workers) t.interrupt(); java.lang.Object.instancehelper_notifyAll(q); }
-            return l;
-        }
-        public virtual bool isShutdown() { lock (q) return shutdown_; }
-        public virtual bool isTerminated() { lock (q) return shutdown_ && workers.Count == 0; }
-        public virtual bool awaitTermination(long timeout, TimeUnit unit)
-        {
-            long deadline = java.lang.System.currentTimeMillis() + unit.toMillis(timeout);
-            lock (q)
-            {
-                while (!(shutdown_ && workers.Count == 0))
-                {
-                    long left = deadline - java.lang.System.currentTimeMillis();
-                    if (left <= 0) return false;
-                    java.lang.Object.instancehelper_wait(q, left);
-                }
-                return true;
             }
         }
     }

@@ -7,48 +7,37 @@ namespace java.util.zip
     [System.Serializable]
     public class ZipException : java.io.IOException
     {
-        public ZipException() { }
         public ZipException(string s) : base(s) { }
-        protected ZipException(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
     }
 
     public class ZipEntry : java.lang.Object
     {
-        internal string name; internal long time = -1, size = -1, csize = -1; internal string comment;
+        internal string name; internal long time = -1;
         public ZipEntry(string name)
         {
             if (name == null) throw new java.lang.NullPointerException("name");
             if (name.Length > 0xFFFF) throw new java.lang.IllegalArgumentException("entry name too long");
             this.name = name;
         }
-        public ZipEntry(ZipEntry e) { name = e.name; time = e.time; size = e.size; csize = e.csize; comment = e.comment; }
         public virtual string getName() => name;
-        public virtual bool isDirectory() => name.EndsWith("/");
-        public virtual long getSize() => size;
-        public virtual void setSize(long size) { if (size < 0) throw new java.lang.IllegalArgumentException("invalid entry size"); this.size = size; }
-        public virtual long getCompressedSize() => csize;
         public virtual long getTime() => time;
-        public virtual void setTime(long time) { this.time = time; }
-        public virtual string getComment() => comment;
-        public virtual void setComment(string comment) { this.comment = comment; }
         public override int hashCode() => java.lang.String.instancehelper_hashCode(name);
         public override string toString() => name;
     }
 
     public class ZipFile : java.lang.Object, java.io.Closeable
     {
-        readonly string path; C.ZipArchive zip;
+        C.ZipArchive zip;
         public ZipFile(string name) : this(new java.io.File(name)) { }
         public ZipFile(java.io.File file)
         {
-            path = file.getPath();
             try { zip = new C.ZipArchive(new System.IO.FileStream(file.getAbsolutePath(), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read), C.ZipArchiveMode.Read); }
             catch (System.IO.InvalidDataException e) { throw new ZipException(e.Message); }
             catch (System.Exception e) { throw java.io.IOUtil.map(e); }
         }
         C.ZipArchive open() => zip ?? throw new java.lang.IllegalStateException("zip file closed");
         internal virtual ZipEntry entryFor(C.ZipArchiveEntry e) => fill(new ZipEntry(e.FullName), e);
-        internal static ZipEntry fill(ZipEntry z, C.ZipArchiveEntry e) { z.size = e.Length; z.csize = e.CompressedLength; z.time = java.util.Date.fromDateTime(e.LastWriteTime.UtcDateTime); return z; }
+        internal static ZipEntry fill(ZipEntry z, C.ZipArchiveEntry e) { z.time = java.util.Date.fromDateTime(e.LastWriteTime.UtcDateTime); return z; }
         public virtual ZipEntry getEntry(string name) { lock (this) { var e = open().GetEntry(name); return e == null ? null : entryFor(e); } }
         public virtual java.io.InputStream getInputStream(ZipEntry entry)
         {
@@ -62,13 +51,6 @@ namespace java.util.zip
                 return new java.io.ByteArrayInputStream(m.ToArray());
             }
         }
-        public virtual Enumeration entries()
-        {
-            lock (this) { var l = new ArrayList(); foreach (var e in open().Entries) l.add(entryFor(e)); return Collections.enumeration(l); }
-        }
-        public virtual int size() { lock (this) return open().Entries.Count; }
-        public virtual string getName() => path;
-        public virtual void close() { lock (this) { zip?.Dispose(); zip = null; } }
     }
 
     public class DeflaterOutputStream : java.io.FilterOutputStream

@@ -11,13 +11,10 @@ namespace javax.net.ssl
 {
     public interface KeyManager { }
     public interface TrustManager { }
-    public interface ManagerFactoryParameters { }
 
     public interface X509TrustManager : TrustManager
     {
-        void checkClientTrusted(JX509[] chain, string authType);
         void checkServerTrusted(JX509[] chain, string authType);
-        JX509[] getAcceptedIssuers();
     }
 
     [global::System.Serializable]
@@ -25,22 +22,15 @@ namespace javax.net.ssl
     {
         public SSLException(string message) : base(message) { }
         public SSLException(string message, global::System.Exception cause) : base(message, cause) { }
-        protected SSLException(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 
     public class KeyManagerFactory : java.lang.Object
     {
-        readonly string algorithm;
         KeyManager[] managers;
 
-        protected KeyManagerFactory(string algorithm) { this.algorithm = algorithm; }
+        protected KeyManagerFactory() { }
 
-        public static KeyManagerFactory getInstance(string algorithm) => new KeyManagerFactory(algorithm ?? throw new java.lang.NullPointerException());
-        public static KeyManagerFactory getInstance(string algorithm, string provider) => getInstance(algorithm);
-        public static KeyManagerFactory getInstance(string algorithm, java.security.Provider provider) => getInstance(algorithm);
-        public static string getDefaultAlgorithm() => "SunX509";
-
-        public string getAlgorithm() => algorithm;
+        public static KeyManagerFactory getInstance(string algorithm) => algorithm == null ? throw new java.lang.NullPointerException() : new KeyManagerFactory();
 
         public void init(java.security.KeyStore ks, char[] password)
         {
@@ -49,9 +39,7 @@ namespace javax.net.ssl
             managers = new KeyManager[] { new StoreKeyManager(keys) };
         }
 
-        public void init(ManagerFactoryParameters spec) => throw new java.security.GeneralSecurityException("Unsupported ManagerFactoryParameters");
-
-        public KeyManager[] getKeyManagers() => managers ?? throw new java.lang.IllegalStateException("KeyManagerFactoryImpl is not initialized");
+        public KeyManager[] getKeyManagers() => managers ?? throw new java.lang.IllegalStateException("KeyManagerFactory is not initialized");
 
         internal sealed class StoreKeyManager : java.lang.Object, KeyManager
         {
@@ -62,22 +50,16 @@ namespace javax.net.ssl
 
     public class TrustManagerFactory : java.lang.Object
     {
-        readonly string algorithm;
         TrustManager[] managers;
 
-        protected TrustManagerFactory(string algorithm) { this.algorithm = algorithm; }
+        protected TrustManagerFactory() { }
 
         public static string getDefaultAlgorithm() => "PKIX";
-        public static TrustManagerFactory getInstance(string algorithm) => new TrustManagerFactory(algorithm ?? throw new java.lang.NullPointerException());
-        public static TrustManagerFactory getInstance(string algorithm, string provider) => getInstance(algorithm);
-        public static TrustManagerFactory getInstance(string algorithm, java.security.Provider provider) => getInstance(algorithm);
-
-        public string getAlgorithm() => algorithm;
+        public static TrustManagerFactory getInstance(string algorithm) => algorithm == null ? throw new java.lang.NullPointerException() : new TrustManagerFactory();
 
         public void init(java.security.KeyStore ks) => managers = new TrustManager[] { new StoreTrustManager(ks?.checkLoaded()) };
-        public void init(ManagerFactoryParameters spec) => throw new java.security.GeneralSecurityException("Unsupported ManagerFactoryParameters");
 
-        public TrustManager[] getTrustManagers() => managers ?? throw new java.lang.IllegalStateException("TrustManagerFactoryImpl is not initialized");
+        public TrustManager[] getTrustManagers() => managers ?? throw new java.lang.IllegalStateException("TrustManagerFactory is not initialized");
 
         // Trusts a chain holding one of the store's certificates; without a store, the system's verdict.
         internal sealed class StoreTrustManager : java.lang.Object, X509TrustManager
@@ -89,42 +71,29 @@ namespace javax.net.ssl
 
             void check(JX509[] chain)
             {
-                if (chain == null || chain.Length == 0) throw new java.lang.IllegalArgumentException("null or zero-length certificate chain");
+                if (chain == null || chain.Length == 0) throw new java.lang.IllegalArgumentException("empty certificate chain");
                 if (trusted == null)
                 {
-                    if (systemVerdict != SslPolicyErrors.None) throw new SSLException("PKIX path validation failed: " + systemVerdict);
+                    if (systemVerdict != SslPolicyErrors.None) throw new SSLException("server certificate rejected: " + systemVerdict);
                     return;
                 }
                 foreach (var c in chain) foreach (var t in trusted) if (c.equals(JX509.of(t))) return;
-                throw new SSLException("PKIX path building failed: unable to find valid certification path to requested target");
+                throw new SSLException("no certificate of the chain is in the trust store");
             }
 
-            public void checkClientTrusted(JX509[] chain, string authType) => check(chain);
             public void checkServerTrusted(JX509[] chain, string authType) => check(chain);
-            public JX509[] getAcceptedIssuers()
-            {
-                if (trusted == null) return new JX509[0];
-                var r = new JX509[trusted.Count];
-                for (int i = 0; i < r.Length; i++) r[i] = JX509.of(trusted[i]);
-                return r;
-            }
         }
     }
 
     public class SSLContext : java.lang.Object
     {
-        readonly string protocol;
         internal X509CertificateCollection clientKeys = new X509CertificateCollection();
         internal TrustManager[] trust;
         bool initialized;
 
-        protected SSLContext(string protocol) { this.protocol = protocol; }
+        protected SSLContext() { }
 
-        public static SSLContext getInstance(string protocol) => new SSLContext(protocol ?? throw new java.lang.NullPointerException("null protocol name"));
-        public static SSLContext getInstance(string protocol, string provider) => getInstance(protocol);
-        public static SSLContext getInstance(string protocol, java.security.Provider provider) => getInstance(protocol);
-
-        public string getProtocol() => protocol;
+        public static SSLContext getInstance(string protocol) => protocol == null ? throw new java.lang.NullPointerException() : new SSLContext();
 
         public void init(KeyManager[] km, TrustManager[] tm, java.security.SecureRandom random)
         {
@@ -160,17 +129,6 @@ namespace javax.net.ssl
     public abstract class SSLSocketFactory : SocketFactory
     {
         protected SSLSocketFactory() { }
-
-        public static new SocketFactory getDefault()
-        {
-            var ctx = SSLContext.getInstance("TLS");
-            ctx.init(null, null, null);
-            return ctx.getSocketFactory();
-        }
-
-        public abstract java.net.Socket createSocket(java.net.Socket s, string host, int port, bool autoClose);
-        public virtual java.net.Socket createSocket(java.net.Socket s, java.io.InputStream consumed, bool autoClose)
-            => throw new java.lang.UnsupportedOperationException();
     }
 
     public abstract class SSLSocket : java.net.Socket
@@ -185,7 +143,6 @@ namespace javax.net.ssl
         internal TlsSocketFactory(SSLContext ctx) { this.ctx = ctx; }
 
         public override java.net.Socket createSocket(string host, int port) => new TlsSocket(ctx, new java.net.Socket(host, port), host, true);
-        public override java.net.Socket createSocket(java.net.Socket s, string host, int port, bool autoClose) => new TlsSocket(ctx, s, host, autoClose);
     }
 
     internal sealed class TlsSocket : SSLSocket

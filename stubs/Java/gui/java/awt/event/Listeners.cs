@@ -1,17 +1,16 @@
-// Stand-ins for the java.awt.event listener interfaces and adapters (AWT): ActionListener, ComponentListener, ContainerListener, FocusListener, ItemListener, KeyListener, MouseListener, MouseMotionListener, MouseWheelListener, WindowListener and their adapters.
+// Stand-ins for the java.awt.event listener interfaces and adapters (AWT): ActionListener, ComponentListener, FocusListener, ItemListener, KeyListener, MouseListener, MouseMotionListener, MouseWheelListener, WindowListener and the mouse and window adapters.
 using java.util;
 
 namespace java.awt.@event
 {
 	public interface ActionListener : EventListener { void actionPerformed(ActionEvent e); }
-	public interface ComponentListener : EventListener { void componentResized(ComponentEvent e); void componentMoved(ComponentEvent e); void componentShown(ComponentEvent e); void componentHidden(ComponentEvent e); }
-	public interface ContainerListener : EventListener { void componentAdded(ContainerEvent e); void componentRemoved(ContainerEvent e); }
+	public interface ComponentListener : EventListener { }
 	public interface FocusListener : EventListener { void focusGained(FocusEvent e); void focusLost(FocusEvent e); }
 	public interface ItemListener : EventListener { void itemStateChanged(ItemEvent e); }
 	public interface KeyListener : EventListener { void keyTyped(KeyEvent e); void keyPressed(KeyEvent e); void keyReleased(KeyEvent e); }
 	public interface MouseListener : EventListener { void mouseClicked(MouseEvent e); void mousePressed(MouseEvent e); void mouseReleased(MouseEvent e); void mouseEntered(MouseEvent e); void mouseExited(MouseEvent e); }
 	public interface MouseMotionListener : EventListener { void mouseDragged(MouseEvent e); void mouseMoved(MouseEvent e); }
-	public interface MouseWheelListener : EventListener { void mouseWheelMoved(MouseWheelEvent e); }
+	public interface MouseWheelListener : EventListener { }
 	public interface WindowListener : EventListener
 	{
 		void windowOpened(WindowEvent e); void windowClosing(WindowEvent e); void windowClosed(WindowEvent e); void windowIconified(WindowEvent e);
@@ -28,34 +27,6 @@ namespace java.awt.@event
 		public virtual void mouseExited(MouseEvent e) { }
 		public virtual void mouseDragged(MouseEvent e) { }
 		public virtual void mouseMoved(MouseEvent e) { }
-		public virtual void mouseWheelMoved(MouseWheelEvent e) { }
-	}
-	public abstract class MouseMotionAdapter : java.lang.Object, MouseMotionListener
-	{
-		protected MouseMotionAdapter() { }
-		public virtual void mouseDragged(MouseEvent e) { }
-		public virtual void mouseMoved(MouseEvent e) { }
-	}
-	public abstract class KeyAdapter : java.lang.Object, KeyListener
-	{
-		protected KeyAdapter() { }
-		public virtual void keyTyped(KeyEvent e) { }
-		public virtual void keyPressed(KeyEvent e) { }
-		public virtual void keyReleased(KeyEvent e) { }
-	}
-	public abstract class FocusAdapter : java.lang.Object, FocusListener
-	{
-		protected FocusAdapter() { }
-		public virtual void focusGained(FocusEvent e) { }
-		public virtual void focusLost(FocusEvent e) { }
-	}
-	public abstract class ComponentAdapter : java.lang.Object, ComponentListener
-	{
-		protected ComponentAdapter() { }
-		public virtual void componentResized(ComponentEvent e) { }
-		public virtual void componentMoved(ComponentEvent e) { }
-		public virtual void componentShown(ComponentEvent e) { }
-		public virtual void componentHidden(ComponentEvent e) { }
 	}
 	public abstract class WindowAdapter : java.lang.Object, WindowListener
 	{

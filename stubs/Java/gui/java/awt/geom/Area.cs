@@ -133,15 +133,6 @@ namespace java.awt.geom
 			}
 			polys = cur;
 		}
-		public virtual void add(Area rhs) { foreach (var p in rhs.polys) polys.Add(new List<double>(p)); }
-		public virtual void reset() => polys.Clear();
-		public virtual bool isEmpty() => polys.Count == 0;
-		public virtual bool isPolygonal() => true;
-		public virtual void transform(AffineTransform at)
-		{
-			foreach (var p in polys) { var a = p.ToArray(); at.transform(a, 0, a, 0, a.Length / 2); for (int i = 0; i < a.Length; i++) p[i] = a[i]; }
-		}
-		public virtual Area createTransformedArea(AffineTransform at) { var r = (Area)clone(); r.transform(at); return r; }
 		public override object clone() { var r = new Area(); foreach (var p in polys) r.polys.Add(new List<double>(p)); return r; }
 
 		Path2D.Double path()

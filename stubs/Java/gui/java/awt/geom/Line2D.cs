@@ -1,6 +1,5 @@
 // Stand-in for java.awt.geom.Line2D and its Double/Float forms (AWT geometry): real segment tests and distances.
 using System;
-using System.Runtime.Serialization;
 
 namespace java.awt.geom
 {
@@ -11,12 +10,8 @@ namespace java.awt.geom
 		public abstract double getY1();
 		public abstract double getX2();
 		public abstract double getY2();
-		public abstract Point2D getP1();
-		public abstract Point2D getP2();
 		public abstract void setLine(double x1, double y1, double x2, double y2);
 		public abstract Rectangle2D getBounds2D();
-		public virtual void setLine(Point2D p1, Point2D p2) => setLine(p1.getX(), p1.getY(), p2.getX(), p2.getY());
-		public virtual void setLine(Line2D l) => setLine(l.getX1(), l.getY1(), l.getX2(), l.getY2());
 
 		// -1, 0 or 1: on which side of the directed segment the point lies (0: on the segment)
 		public static int relativeCCW(double x1, double y1, double x2, double y2, double px, double py)
@@ -30,13 +25,10 @@ namespace java.awt.geom
 			}
 			return ccw < 0.0 ? -1 : (ccw > 0.0 ? 1 : 0);
 		}
-		public virtual int relativeCCW(double px, double py) => relativeCCW(getX1(), getY1(), getX2(), getY2(), px, py);
-		public virtual int relativeCCW(Point2D p) => relativeCCW(p.getX(), p.getY());
 		public static bool linesIntersect(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4) =>
 			relativeCCW(x1, y1, x2, y2, x3, y3) * relativeCCW(x1, y1, x2, y2, x4, y4) <= 0 &&
 			relativeCCW(x3, y3, x4, y4, x1, y1) * relativeCCW(x3, y3, x4, y4, x2, y2) <= 0;
 		public virtual bool intersectsLine(double x1, double y1, double x2, double y2) => linesIntersect(x1, y1, x2, y2, getX1(), getY1(), getX2(), getY2());
-		public virtual bool intersectsLine(Line2D l) => linesIntersect(l.getX1(), l.getY1(), l.getX2(), l.getY2(), getX1(), getY1(), getX2(), getY2());
 
 		public static double ptSegDistSq(double x1, double y1, double x2, double y2, double px, double py)
 		{
@@ -47,19 +39,6 @@ namespace java.awt.geom
 			double len = px * px + py * py - proj;
 			return len < 0 ? 0 : len;
 		}
-		public static double ptSegDist(double x1, double y1, double x2, double y2, double px, double py) => Math.Sqrt(ptSegDistSq(x1, y1, x2, y2, px, py));
-		public virtual double ptSegDistSq(double px, double py) => ptSegDistSq(getX1(), getY1(), getX2(), getY2(), px, py);
-		public virtual double ptSegDist(double px, double py) => ptSegDist(getX1(), getY1(), getX2(), getY2(), px, py);
-		public virtual double ptSegDist(Point2D p) => ptSegDist(p.getX(), p.getY());
-		public static double ptLineDistSq(double x1, double y1, double x2, double y2, double px, double py)
-		{
-			x2 -= x1; y2 -= y1; px -= x1; py -= y1;
-			double dot = px * x2 + py * y2, proj = dot * dot / (x2 * x2 + y2 * y2), len = px * px + py * py - proj;
-			return len < 0 ? 0 : len;
-		}
-		public static double ptLineDist(double x1, double y1, double x2, double y2, double px, double py) => Math.Sqrt(ptLineDistSq(x1, y1, x2, y2, px, py));
-		public virtual double ptLineDist(double px, double py) => ptLineDist(getX1(), getY1(), getX2(), getY2(), px, py);
-		public virtual double ptLineDist(Point2D p) => ptLineDist(p.getX(), p.getY());
 
 		public virtual bool contains(double x, double y) => false;
 		public virtual bool contains(Point2D p) => false;
@@ -77,37 +56,14 @@ namespace java.awt.geom
 		public override object clone() => MemberwiseClone();
 
 		[Serializable]
-		public class Double : Line2D
-		{
-			public double x1, y1, x2, y2;
-			public Double() { }
-			public Double(double x1, double y1, double x2, double y2) { setLine(x1, y1, x2, y2); }
-			public Double(Point2D p1, Point2D p2) { setLine(p1, p2); }
-			protected Double(SerializationInfo info, StreamingContext context) { }
-			public override double getX1() => x1;
-			public override double getY1() => y1;
-			public override double getX2() => x2;
-			public override double getY2() => y2;
-			public override Point2D getP1() => new Point2D.Double(x1, y1);
-			public override Point2D getP2() => new Point2D.Double(x2, y2);
-			public override void setLine(double x1, double y1, double x2, double y2) { this.x1 = x1; this.y1 = y1; this.x2 = x2; this.y2 = y2; }
-			public override Rectangle2D getBounds2D() => new Rectangle2D.Double(Math.Min(x1, x2), Math.Min(y1, y2), Math.Abs(x2 - x1), Math.Abs(y2 - y1));
-		}
-
-		[Serializable]
 		public class Float : Line2D
 		{
 			public float x1, y1, x2, y2;
-			public Float() { }
 			public Float(float x1, float y1, float x2, float y2) { setLine(x1, y1, x2, y2); }
-			public Float(Point2D p1, Point2D p2) { setLine(p1, p2); }
-			protected Float(SerializationInfo info, StreamingContext context) { }
 			public override double getX1() => x1;
 			public override double getY1() => y1;
 			public override double getX2() => x2;
 			public override double getY2() => y2;
-			public override Point2D getP1() => new Point2D.Float(x1, y1);
-			public override Point2D getP2() => new Point2D.Float(x2, y2);
 			public virtual void setLine(float x1, float y1, float x2, float y2) { this.x1 = x1; this.y1 = y1; this.x2 = x2; this.y2 = y2; }
 			public override void setLine(double x1, double y1, double x2, double y2) => setLine((float)x1, (float)y1, (float)x2, (float)y2);
 			public override Rectangle2D getBounds2D() => new Rectangle2D.Float(Math.Min(x1, x2), Math.Min(y1, y2), Math.Abs(x2 - x1), Math.Abs(y2 - y1));

@@ -1,7 +1,6 @@
 // Stand-in for java.awt.geom.PathIterator, Path2D (Double/Float) and GeneralPath (AWT geometry): real paths, transforms, containment and hit tests.
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace java.awt.geom
 {
@@ -10,13 +9,7 @@ namespace java.awt.geom
 		int getWindingRule();
 		bool isDone();
 		void next();
-		int currentSegment(float[] coords);
 		int currentSegment(double[] coords);
-
-		public static class __Fields
-		{
-			public const int WIND_EVEN_ODD = 0, WIND_NON_ZERO = 1, SEG_MOVETO = 0, SEG_LINETO = 1, SEG_QUADTO = 2, SEG_CUBICTO = 3, SEG_CLOSE = 4;
-		}
 	}
 
 	public abstract class Path2D : java.lang.Object, java.awt.Shape
@@ -29,7 +22,6 @@ namespace java.awt.geom
 		internal int windingRule = WIND_NON_ZERO;
 
 		protected Path2D() { }
-		protected Path2D(SerializationInfo info, StreamingContext context) { }
 
 		// the stored form of a coordinate (Path2D.Float keeps floats)
 		internal virtual double store(double v) => v;
@@ -44,22 +36,10 @@ namespace java.awt.geom
 		public virtual void quadTo(double x1, double y1, double x2, double y2) { needMove(); add(SEG_QUADTO, x1, y1, x2, y2); }
 		public virtual void curveTo(double x1, double y1, double x2, double y2, double x3, double y3) { needMove(); add(SEG_CUBICTO, x1, y1, x2, y2, x3, y3); }
 		public virtual void closePath() { if (types.Count == 0 || types[types.Count - 1] != SEG_CLOSE) { needMove(); types.Add(SEG_CLOSE); } }
-		public virtual void reset() { types.Clear(); coords.Clear(); }
-		public virtual int getWindingRule() => windingRule;
 		public virtual void setWindingRule(int rule)
 		{
 			if (rule != WIND_EVEN_ODD && rule != WIND_NON_ZERO) throw new java.lang.IllegalArgumentException("winding rule must be WIND_EVEN_ODD or WIND_NON_ZERO");
 			windingRule = rule;
-		}
-		public virtual Point2D getCurrentPoint()
-		{
-			if (types.Count == 0) return null;
-			if (types[types.Count - 1] == SEG_CLOSE)
-			{
-				int ci = coords.Count;
-				for (int i = types.Count - 1; i >= 0; i--) { if (types[i] == SEG_MOVETO) return new Point2D.Double(coords[ci - 2], coords[ci - 1]); ci -= coordCount[types[i]]; }
-			}
-			return new Point2D.Double(coords[coords.Count - 2], coords[coords.Count - 1]);
 		}
 
 		public virtual void append(java.awt.Shape s, bool connect) => append(s.getPathIterator(null), connect);
@@ -94,7 +74,6 @@ namespace java.awt.geom
 				coords[i] = store(p[0]); coords[i + 1] = store(p[1]);
 			}
 		}
-		public virtual java.awt.Shape createTransformedShape(AffineTransform at) { var p = (Path2D)clone(); if (at != null) p.transform(at); return p; }
 		public override object clone() { var p = (Path2D)MemberwiseClone(); p.types = new List<int>(types); p.coords = new List<double>(coords); return p; }
 
 		public virtual Rectangle2D getBounds2D()
@@ -152,7 +131,6 @@ namespace java.awt.geom
 			return rule == WIND_EVEN_ODD ? (crossings & 1) != 0 : winding != 0;
 		}
 		public static bool contains(PathIterator pi, double x, double y) { int rule = pi.getWindingRule(); return inside(edges(pi), rule, x, y); }
-		public static bool contains(PathIterator pi, Point2D p) => contains(pi, p.getX(), p.getY());
 		public static bool contains(PathIterator pi, double x, double y, double w, double h)
 		{
 			if (w <= 0 || h <= 0) return false;
@@ -164,7 +142,6 @@ namespace java.awt.geom
 		}
 		static bool onBorder(Rectangle2D r, double[] e) =>
 			(e[0] == e[2] && (e[0] == r.getMinX() || e[0] == r.getMaxX())) || (e[1] == e[3] && (e[1] == r.getMinY() || e[1] == r.getMaxY()));
-		public static bool contains(PathIterator pi, Rectangle2D r) => contains(pi, r.getX(), r.getY(), r.getWidth(), r.getHeight());
 		public static bool intersects(PathIterator pi, double x, double y, double w, double h)
 		{
 			if (w <= 0 || h <= 0) return false;
@@ -174,7 +151,6 @@ namespace java.awt.geom
 			foreach (var e in es) if (r.intersectsLine(e[0], e[1], e[2], e[3])) return true;
 			return inside(es, rule, x + w / 2, y + h / 2);
 		}
-		public static bool intersects(PathIterator pi, Rectangle2D r) => intersects(pi, r.getX(), r.getY(), r.getWidth(), r.getHeight());
 
 		sealed class Iter : PathIterator
 		{
@@ -190,24 +166,14 @@ namespace java.awt.geom
 				if (at != null && n > 0) at.transform(coords, 0, coords, 0, n / 2);
 				return type;
 			}
-			public int currentSegment(float[] coords)
-			{
-				double[] d = new double[6];
-				int type = currentSegment(d);
-				for (int i = 0; i < coordCount[type]; i++) coords[i] = (float)d[i];
-				return type;
-			}
 		}
 
 		[Serializable]
 		public class Double : Path2D
 		{
 			public Double() { }
-			public Double(int rule) { setWindingRule(rule); }
-			public Double(int rule, int initialCapacity) { setWindingRule(rule); }
 			public Double(java.awt.Shape s) : this(s, null) { }
 			public Double(java.awt.Shape s, AffineTransform at) { PathIterator pi = s.getPathIterator(at); setWindingRule(pi.getWindingRule()); append(pi, false); }
-			protected Double(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		}
 
 		[Serializable]
@@ -218,11 +184,9 @@ namespace java.awt.geom
 			public Float(int rule, int initialCapacity) { setWindingRule(rule); }
 			public Float(java.awt.Shape s) : this(s, null) { }
 			public Float(java.awt.Shape s, AffineTransform at) { PathIterator pi = s.getPathIterator(at); setWindingRule(pi.getWindingRule()); append(pi, false); }
-			protected Float(SerializationInfo info, StreamingContext context) : base(info, context) { }
 			internal override double store(double v) => (float)v;
 			public virtual void moveTo(float x, float y) => moveTo((double)x, (double)y);
 			public virtual void lineTo(float x, float y) => lineTo((double)x, (double)y);
-			public virtual void quadTo(float x1, float y1, float x2, float y2) => quadTo((double)x1, (double)y1, (double)x2, (double)y2);
 			public virtual void curveTo(float x1, float y1, float x2, float y2, float x3, float y3) => curveTo((double)x1, (double)y1, (double)x2, (double)y2, (double)x3, (double)y3);
 		}
 	}
@@ -239,23 +203,12 @@ namespace java.awt.geom
 	[Serializable]
 	public class IllegalPathStateException : java.lang.RuntimeException
 	{
-		protected IllegalPathStateException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-		public IllegalPathStateException() { }
 		public IllegalPathStateException(string s) : base(s) { }
-	}
-
-	[Serializable]
-	public class NoninvertibleTransformException : java.lang.Exception
-	{
-		protected NoninvertibleTransformException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
-		protected NoninvertibleTransformException() { }
-		public NoninvertibleTransformException(string s) : base(s) { }
 	}
 
 	// Turns the curves of another iterator into straight segments no farther than the flatness from the curve.
 	public class FlatteningPathIterator : java.lang.Object, PathIterator
 	{
-		protected FlatteningPathIterator() { }
 		readonly int rule;
 		readonly List<int> types = new List<int>();
 		readonly List<double> pts = new List<double>();
@@ -301,8 +254,6 @@ namespace java.awt.geom
 			cubic(x0, y0, ax, ay, dx, dy, mx, my, level + 1);
 			cubic(mx, my, ex, ey, cx, cy, x3, y3, level + 1);
 		}
-		public virtual double getFlatness() => flatness;
-		public virtual int getRecursionLimit() => limit;
 		public virtual int getWindingRule() => rule;
 		public virtual bool isDone() => t >= types.Count;
 		public virtual void next() { if (types[t] != 4) c += 2; t++; }
@@ -311,13 +262,6 @@ namespace java.awt.geom
 			if (isDone()) throw new java.util.NoSuchElementException("flattening iterator out of bounds");
 			if (types[t] != 4) { coords[0] = pts[c]; coords[1] = pts[c + 1]; }
 			return types[t];
-		}
-		public virtual int currentSegment(float[] coords)
-		{
-			double[] d = new double[2];
-			int type = currentSegment(d);
-			if (type != 4) { coords[0] = (float)d[0]; coords[1] = (float)d[1]; }
-			return type;
 		}
 	}
 }

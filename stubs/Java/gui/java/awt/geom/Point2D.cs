@@ -1,6 +1,5 @@
 // Stand-in for java.awt.geom.Point2D and its Double/Float forms (AWT geometry): real point arithmetic.
 using System;
-using System.Runtime.Serialization;
 
 namespace java.awt.geom
 {
@@ -10,11 +9,8 @@ namespace java.awt.geom
 		public abstract double getX();
 		public abstract double getY();
 		public abstract void setLocation(double x, double y);
-		public virtual void setLocation(Point2D p) => setLocation(p.getX(), p.getY());
 		public static double distanceSq(double x1, double y1, double x2, double y2) { x1 -= x2; y1 -= y2; return x1 * x1 + y1 * y1; }
 		public static double distance(double x1, double y1, double x2, double y2) => Math.Sqrt(distanceSq(x1, y1, x2, y2));
-		public virtual double distanceSq(double px, double py) => distanceSq(getX(), getY(), px, py);
-		public virtual double distanceSq(Point2D p) => distanceSq(getX(), getY(), p.getX(), p.getY());
 		public virtual double distance(double px, double py) => distance(getX(), getY(), px, py);
 		public virtual double distance(Point2D p) => distance(getX(), getY(), p.getX(), p.getY());
 		public override object clone() => MemberwiseClone();
@@ -27,7 +23,6 @@ namespace java.awt.geom
 			public double x, y;
 			public Double() { }
 			public Double(double x, double y) { this.x = x; this.y = y; }
-			protected Double(SerializationInfo info, StreamingContext context) { }
 			public override double getX() => x;
 			public override double getY() => y;
 			public override void setLocation(double x, double y) { this.x = x; this.y = y; }
@@ -40,11 +35,9 @@ namespace java.awt.geom
 			public float x, y;
 			public Float() { }
 			public Float(float x, float y) { this.x = x; this.y = y; }
-			protected Float(SerializationInfo info, StreamingContext context) { }
 			public override double getX() => x;
 			public override double getY() => y;
 			public override void setLocation(double x, double y) { this.x = (float)x; this.y = (float)y; }
-			public virtual void setLocation(float x, float y) { this.x = x; this.y = y; }
 			public override string toString() => "Point2D.Float[" + java.lang.String.valueOf(x) + ", " + java.lang.String.valueOf(y) + "]";
 		}
 	}
@@ -54,8 +47,6 @@ namespace java.awt.geom
 		protected Dimension2D() { }
 		public abstract double getWidth();
 		public abstract double getHeight();
-		public abstract void setSize(double width, double height);
-		public virtual void setSize(Dimension2D d) => setSize(d.getWidth(), d.getHeight());
 		public override object clone() => MemberwiseClone();
 	}
 }

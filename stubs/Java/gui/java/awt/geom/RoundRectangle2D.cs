@@ -1,6 +1,5 @@
 // Stand-in for java.awt.geom.RoundRectangle2D and its Double/Float forms (AWT geometry): real outline (cubic corners) and containment.
 using System;
-using System.Runtime.Serialization;
 
 namespace java.awt.geom
 {
@@ -11,8 +10,6 @@ namespace java.awt.geom
 		public abstract double getArcWidth();
 		public abstract double getArcHeight();
 		public abstract void setRoundRect(double x, double y, double w, double h, double arcWidth, double arcHeight);
-		public virtual void setRoundRect(RoundRectangle2D r) => setRoundRect(r.getX(), r.getY(), r.getWidth(), r.getHeight(), r.getArcWidth(), r.getArcHeight());
-		public override void setFrame(double x, double y, double w, double h) => setRoundRect(x, y, w, h, getArcWidth(), getArcHeight());
 		public override Rectangle2D getBounds2D() => new Rectangle2D.Double(getX(), getY(), getWidth(), getHeight());
 		public override bool isEmpty() => getWidth() <= 0 || getHeight() <= 0;
 		public override bool contains(double px, double py)
@@ -59,9 +56,7 @@ namespace java.awt.geom
 		public class Double : RoundRectangle2D
 		{
 			public double x, y, width, height, arcwidth, archeight;
-			public Double() { }
 			public Double(double x, double y, double w, double h, double arcw, double arch) { setRoundRect(x, y, w, h, arcw, arch); }
-			protected Double(SerializationInfo info, StreamingContext context) { }
 			public override double getX() => x;
 			public override double getY() => y;
 			public override double getWidth() => width;
@@ -75,9 +70,7 @@ namespace java.awt.geom
 		public class Float : RoundRectangle2D
 		{
 			public float x, y, width, height, arcwidth, archeight;
-			public Float() { }
 			public Float(float x, float y, float w, float h, float arcw, float arch) { setRoundRect(x, y, w, h, arcw, arch); }
-			protected Float(SerializationInfo info, StreamingContext context) { }
 			public override double getX() => x;
 			public override double getY() => y;
 			public override double getWidth() => width;

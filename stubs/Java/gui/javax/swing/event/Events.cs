@@ -1,7 +1,6 @@
-// Stand-ins for the javax.swing.event events and listeners (Swing): change, list data/selection, tree model/selection/expansion, table model, document, popup menu, hyperlink, cell editor, undoable edit and menu events, and EventListenerList.
+// Stand-ins for the javax.swing.event events and listeners (Swing): change, list data/selection, tree model/selection, table model/column model, document, popup menu, hyperlink, cell editor and mouse input, and EventListenerList.
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 using java.util;
 using javax.swing.tree;
 
@@ -10,33 +9,24 @@ namespace javax.swing.@event
 	[Serializable]
 	public class ChangeEvent : EventObject
 	{
-		protected ChangeEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		public ChangeEvent(object source) : base(source) { }
-		protected ChangeEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 	public interface ChangeListener : EventListener { void stateChanged(ChangeEvent e); }
 
 	[Serializable]
 	public class ListDataEvent : EventObject
 	{
-		protected ListDataEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		public const int CONTENTS_CHANGED = 0, INTERVAL_ADDED = 1, INTERVAL_REMOVED = 2;
 		readonly int type, index0, index1;
 		public ListDataEvent(object source, int type, int index0, int index1) : base(source) { this.type = type; this.index0 = Math.Min(index0, index1); this.index1 = Math.Max(index0, index1); }
-		protected ListDataEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getType() => type;
-		public virtual int getIndex0() => index0;
-		public virtual int getIndex1() => index1;
 	}
 	public interface ListDataListener : EventListener { void intervalAdded(ListDataEvent e); void intervalRemoved(ListDataEvent e); void contentsChanged(ListDataEvent e); }
 
 	[Serializable]
 	public class ListSelectionEvent : EventObject
 	{
-		protected ListSelectionEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		readonly int firstIndex, lastIndex; readonly bool isAdjusting;
 		public ListSelectionEvent(object source, int firstIndex, int lastIndex, bool isAdjusting) : base(source) { this.firstIndex = firstIndex; this.lastIndex = lastIndex; this.isAdjusting = isAdjusting; }
-		protected ListSelectionEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual int getFirstIndex() => firstIndex;
 		public virtual int getLastIndex() => lastIndex;
 		public virtual bool getValueIsAdjusting() => isAdjusting;
@@ -46,18 +36,14 @@ namespace javax.swing.@event
 	[Serializable]
 	public class TableModelEvent : EventObject
 	{
-		protected TableModelEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		public const int INSERT = 1, UPDATE = 0, DELETE = -1, HEADER_ROW = -1, ALL_COLUMNS = -1;
 		protected internal int type, firstRow, lastRow, column;
 		public TableModelEvent(javax.swing.table.TableModel source) : this(source, 0, int.MaxValue, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int row) : this(source, row, row, ALL_COLUMNS, UPDATE) { }
-		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow) : this(source, firstRow, lastRow, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column) : this(source, firstRow, lastRow, column, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column, int type) : base(source) { this.firstRow = firstRow; this.lastRow = lastRow; this.column = column; this.type = type; }
-		protected TableModelEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual int getFirstRow() => firstRow;
 		public virtual int getLastRow() => lastRow;
-		public virtual int getColumn() => column;
 		public virtual int getType() => type;
 	}
 	public interface TableModelListener : EventListener { void tableChanged(TableModelEvent e); }
@@ -65,34 +51,25 @@ namespace javax.swing.@event
 	[Serializable]
 	public class TableColumnModelEvent : EventObject
 	{
-		protected TableColumnModelEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		protected internal int fromIndex, toIndex;
 		public TableColumnModelEvent(javax.swing.table.TableColumnModel source, int from, int to) : base(source) { fromIndex = from; toIndex = to; }
-		protected TableColumnModelEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getFromIndex() => fromIndex;
-		public virtual int getToIndex() => toIndex;
 	}
 	public interface TableColumnModelListener : EventListener
 	{
-		void columnAdded(TableColumnModelEvent e); void columnRemoved(TableColumnModelEvent e); void columnMoved(TableColumnModelEvent e);
-		void columnMarginChanged(ChangeEvent e); void columnSelectionChanged(ListSelectionEvent e);
+		void columnAdded(TableColumnModelEvent e); void columnRemoved(TableColumnModelEvent e);
+		void columnSelectionChanged(ListSelectionEvent e);
 	}
 
 	[Serializable]
 	public class TreeModelEvent : EventObject
 	{
-		protected TreeModelEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		protected internal TreePath path;
 		protected internal int[] childIndices;
 		protected internal object[] children;
-		public TreeModelEvent(object source, object[] path) : this(source, path == null ? null : new TreePath(path), null, null) { }
 		public TreeModelEvent(object source, TreePath path) : this(source, path, null, null) { }
 		public TreeModelEvent(object source, object[] path, int[] childIndices, object[] children) : this(source, path == null ? null : new TreePath(path), childIndices, children) { }
 		public TreeModelEvent(object source, TreePath path, int[] childIndices, object[] children) : base(source) { this.path = path; this.childIndices = childIndices; this.children = children; }
-		protected TreeModelEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual TreePath getTreePath() => path;
-		public virtual object[] getPath() => path?.getPath();
-		public virtual int[] getChildIndices() => childIndices == null ? null : (int[])childIndices.Clone();
 		public virtual object[] getChildren() => children == null ? null : (object[])children.Clone();
 		public override string toString() => getClass().getName() + " " + path + " " + (childIndices == null ? "" : string.Join(",", childIndices));
 	}
@@ -104,91 +81,41 @@ namespace javax.swing.@event
 	[Serializable]
 	public class TreeSelectionEvent : EventObject
 	{
-		protected TreeSelectionEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		protected internal TreePath[] paths;
 		protected internal bool[] areNew;
 		protected internal TreePath oldLeadSelectionPath, newLeadSelectionPath;
 		public TreeSelectionEvent(object source, TreePath[] paths, bool[] areNew, TreePath oldLeadSelectionPath, TreePath newLeadSelectionPath) : base(source)
 		{ this.paths = paths; this.areNew = areNew; this.oldLeadSelectionPath = oldLeadSelectionPath; this.newLeadSelectionPath = newLeadSelectionPath; }
-		public TreeSelectionEvent(object source, TreePath path, bool isNew, TreePath oldLeadSelectionPath, TreePath newLeadSelectionPath)
-			: this(source, new[] { path }, new[] { isNew }, oldLeadSelectionPath, newLeadSelectionPath) { }
-		protected TreeSelectionEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual TreePath[] getPaths() => (TreePath[])paths.Clone();
-		public virtual TreePath getPath() => paths[0];
-		public virtual bool isAddedPath() => areNew[0];
-		public virtual bool isAddedPath(TreePath path) { for (int i = 0; i < paths.Length; i++) if (paths[i].equals(path)) return areNew[i]; throw new java.lang.IllegalArgumentException("path is not a path identified by the TreeSelectionEvent"); }
-		public virtual bool isAddedPath(int index) => areNew[index];
-		public virtual TreePath getOldLeadSelectionPath() => oldLeadSelectionPath;
 		public virtual TreePath getNewLeadSelectionPath() => newLeadSelectionPath;
 		public virtual object cloneWithSource(object newSource) => new TreeSelectionEvent(newSource, paths, areNew, oldLeadSelectionPath, newLeadSelectionPath);
 	}
 	public interface TreeSelectionListener : EventListener { void valueChanged(TreeSelectionEvent e); }
 
-	[Serializable]
-	public class TreeExpansionEvent : EventObject
-	{
-		protected TreeExpansionEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
-		protected internal TreePath path;
-		public TreeExpansionEvent(object source, TreePath path) : base(source) { this.path = path; }
-		protected TreeExpansionEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual TreePath getPath() => path;
-	}
-	public interface TreeExpansionListener : EventListener { void treeExpanded(TreeExpansionEvent e); void treeCollapsed(TreeExpansionEvent e); }
-	public interface TreeWillExpandListener : EventListener { void treeWillExpand(TreeExpansionEvent e); void treeWillCollapse(TreeExpansionEvent e); }
-
 	public interface DocumentEvent
 	{
 		int getOffset();
 		int getLength();
-		javax.swing.text.Document getDocument();
-		EventType getType();
-
-		// DocumentEvent.EventType
-		public sealed class EventType : java.lang.Object
-		{
-			public static readonly EventType INSERT = new EventType("INSERT"), REMOVE = new EventType("REMOVE"), CHANGE = new EventType("CHANGE");
-			readonly string n;
-			EventType(string n) { this.n = n; }
-			public override string toString() => n;
-		}
 	}
 	public interface DocumentListener : EventListener { void insertUpdate(DocumentEvent e); void removeUpdate(DocumentEvent e); void changedUpdate(DocumentEvent e); }
 
 	[Serializable]
-	public class UndoableEditEvent : EventObject
-	{
-		protected UndoableEditEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
-		readonly javax.swing.undo.UndoableEdit edit;
-		public UndoableEditEvent(object source, javax.swing.undo.UndoableEdit edit) : base(source) { this.edit = edit; }
-		protected UndoableEditEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual javax.swing.undo.UndoableEdit getEdit() => edit;
-	}
-	public interface UndoableEditListener : EventListener { void undoableEditHappened(UndoableEditEvent e); }
-
-	[Serializable]
 	public class PopupMenuEvent : EventObject
 	{
-		protected PopupMenuEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
 		public PopupMenuEvent(object source) : base(source) { }
-		protected PopupMenuEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 	public interface PopupMenuListener : EventListener { void popupMenuWillBecomeVisible(PopupMenuEvent e); void popupMenuWillBecomeInvisible(PopupMenuEvent e); void popupMenuCanceled(PopupMenuEvent e); }
 
 	[Serializable]
 	public class HyperlinkEvent : EventObject
 	{
-		protected HyperlinkEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
-		readonly EventType type; readonly java.net.URL url; readonly string desc;
-		public HyperlinkEvent(object source, EventType type, java.net.URL u) : this(source, type, u, null) { }
-		public HyperlinkEvent(object source, EventType type, java.net.URL u, string desc) : base(source) { this.type = type; url = u; this.desc = desc; }
-		protected HyperlinkEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
+		readonly EventType type; readonly java.net.URL url;
+		public HyperlinkEvent(object source, EventType type, java.net.URL u) : base(source) { this.type = type; url = u; }
 		public virtual EventType getEventType() => type;
 		public virtual java.net.URL getURL() => url;
-		public virtual string getDescription() => desc;
 
 		public sealed class EventType : java.lang.Object
 		{
-			public static readonly EventType ENTERED = new EventType("ENTERED"), EXITED = new EventType("EXITED"), ACTIVATED = new EventType("ACTIVATED");
+			public static readonly EventType ACTIVATED = new EventType("ACTIVATED");
 			readonly string n;
 			EventType(string n) { this.n = n; }
 			public override string toString() => n;
@@ -197,27 +124,6 @@ namespace javax.swing.@event
 	public interface HyperlinkListener : EventListener { void hyperlinkUpdate(HyperlinkEvent e); }
 
 	public interface CellEditorListener : EventListener { void editingStopped(ChangeEvent e); void editingCanceled(ChangeEvent e); }
-
-	[Serializable]
-	public class MenuEvent : EventObject
-	{
-		protected MenuEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
-		public MenuEvent(object source) : base(source) { }
-		protected MenuEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-	}
-	public interface MenuListener : EventListener { void menuSelected(MenuEvent e); void menuDeselected(MenuEvent e); void menuCanceled(MenuEvent e); }
-
-	[Serializable]
-	public class CaretEvent : EventObject
-	{
-		protected CaretEvent() : base((System.Runtime.Serialization.SerializationInfo)null, default(System.Runtime.Serialization.StreamingContext)) { }
-		readonly int dot, mark;
-		public CaretEvent(object source, int dot, int mark) : base(source) { this.dot = dot; this.mark = mark; }
-		protected CaretEvent(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public virtual int getDot() => dot;
-		public virtual int getMark() => mark;
-	}
-	public interface CaretListener : EventListener { void caretUpdate(CaretEvent e); }
 
 	public abstract class MouseInputAdapter : java.awt.@event.MouseAdapter, MouseInputListener
 	{
@@ -231,7 +137,6 @@ namespace javax.swing.@event
 	{
 		protected internal object[] listenerList = new object[0];
 		public EventListenerList() { }
-		protected EventListenerList(SerializationInfo info, StreamingContext context) { }
 		public virtual object[] getListenerList() => listenerList;
 		static bool same(java.lang.Class a, object b) => b is java.lang.Class c && (ReferenceEquals(a, c) || a.Equals(c) || a.getName() == c.getName());
 		public virtual EventListener[] getListeners(java.lang.Class t)

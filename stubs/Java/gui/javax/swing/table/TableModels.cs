@@ -11,8 +11,6 @@ namespace javax.swing.table
 		int getRowCount();
 		int getColumnCount();
 		string getColumnName(int columnIndex);
-		java.lang.Class getColumnClass(int columnIndex);
-		bool isCellEditable(int rowIndex, int columnIndex);
 		object getValueAt(int rowIndex, int columnIndex);
 		void setValueAt(object aValue, int rowIndex, int columnIndex);
 		void addTableModelListener(TableModelListener l);
@@ -35,13 +33,11 @@ namespace javax.swing.table
 			for (; column >= 0; column = column / 26 - 1) result = (char)('A' + column % 26) + result;
 			return result;
 		}
-		public virtual int findColumn(string columnName) { for (int i = 0; i < getColumnCount(); i++) if (columnName == getColumnName(i)) return i; return -1; }
 		public virtual java.lang.Class getColumnClass(int columnIndex) => typeof(object);
 		public virtual bool isCellEditable(int rowIndex, int columnIndex) => false;
 		public virtual void setValueAt(object aValue, int rowIndex, int columnIndex) { }
 		public virtual void addTableModelListener(TableModelListener l) => listenerList.add(typeof(TableModelListener), l);
 		public virtual void removeTableModelListener(TableModelListener l) => listenerList.remove(typeof(TableModelListener), l);
-		public virtual TableModelListener[] getTableModelListeners() => Array.ConvertAll(listenerList.getListeners(typeof(TableModelListener)), l => (TableModelListener)l);
 		public virtual void fireTableDataChanged() => fireTableChanged(new TableModelEvent(this));
 		public virtual void fireTableStructureChanged() => fireTableChanged(new TableModelEvent(this, TableModelEvent.HEADER_ROW));
 		public virtual void fireTableRowsInserted(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.INSERT));
@@ -65,14 +61,11 @@ namespace javax.swing.table
 		public DefaultTableModel(int rowCount, int columnCount) : this(newVector(columnCount), rowCount) { }
 		public DefaultTableModel(Vector columnNames, int rowCount) { setDataVector(newVector(rowCount), columnNames); }
 		public DefaultTableModel(object[] columnNames, int rowCount) : this(convertToVector(columnNames), rowCount) { }
-		public DefaultTableModel(Vector data, Vector columnNames) { setDataVector(data, columnNames); }
-		public DefaultTableModel(object[][] data, object[] columnNames) { setDataVector(data, columnNames); }
 		protected DefaultTableModel(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		static Vector newVector(int size) { var v = new Vector(); for (int i = 0; i < size; i++) v.add(null); return v; }
 		static void setSize(Vector v, int size) { while (v.size() > size) v.remove(v.size() - 1); while (v.size() < size) v.add(null); }
 		Vector row(int i) => (Vector)dataVector.get(i);
-		public virtual Vector getDataVector() => dataVector;
 		public virtual void setDataVector(Vector dataVector, Vector columnIdentifiers)
 		{
 			this.dataVector = dataVector ?? new Vector();
@@ -80,8 +73,6 @@ namespace javax.swing.table
 			justifyRows(0, getRowCount());
 			fireTableStructureChanged();
 		}
-		public virtual void setDataVector(object[][] dataVector, object[] columnIdentifiers) => setDataVector(convertToVector(dataVector), convertToVector(columnIdentifiers));
-		public virtual void newDataAvailable(TableModelEvent e) => fireTableChanged(e);
 		void justifyRows(int from, int to)
 		{
 			for (int i = from; i < to; i++)
@@ -90,8 +81,6 @@ namespace javax.swing.table
 				setSize(row(i), getColumnCount());
 			}
 		}
-		public virtual void newRowsAdded(TableModelEvent e) { justifyRows(e.getFirstRow(), e.getLastRow() + 1); fireTableChanged(e); }
-		public virtual void rowsRemoved(TableModelEvent e) => fireTableChanged(e);
 		public virtual void setNumRows(int rowCount)
 		{
 			int old = getRowCount();
@@ -109,45 +98,9 @@ namespace javax.swing.table
 			justifyRows(row, row + 1);
 			fireTableRowsInserted(row, row);
 		}
-		public virtual void insertRow(int row, object[] rowData) => insertRow(row, convertToVector(rowData));
-		public virtual void moveRow(int start, int end, int to)
-		{
-			int shift = to - start, first, last;
-			if (shift < 0) { first = to; last = end; } else { first = start; last = to + end - start; }
-			rotate(first, last + 1, shift);
-			fireTableRowsUpdated(first, last);
-		}
-		void rotate(int a, int b, int shift)
-		{
-			int size = b - a, r = size - shift, g = gcd(size, r);
-			for (int i = 0; i < g; i++)
-			{
-				int to = i; object tmp = dataVector.get(a + to);
-				for (int from = (to + r) % size; from != i; from = (to + r) % size) { dataVector.set(a + to, dataVector.get(a + from)); to = from; }
-				dataVector.set(a + to, tmp);
-			}
-		}
-		static int gcd(int i, int j) => j == 0 ? i : gcd(j, i % j);
 		public virtual void removeRow(int row) { dataVector.remove(row); fireTableRowsDeleted(row, row); }
 		public virtual void setColumnIdentifiers(Vector columnIdentifiers) => setDataVector(dataVector, columnIdentifiers);
 		public virtual void setColumnIdentifiers(object[] newIdentifiers) => setColumnIdentifiers(convertToVector(newIdentifiers));
-		public virtual void setColumnCount(int columnCount) { setSize(columnIdentifiers, columnCount); justifyRows(0, getRowCount()); fireTableStructureChanged(); }
-		public virtual void addColumn(object columnName) => addColumn(columnName, (Vector)null);
-		public virtual void addColumn(object columnName, Vector columnData)
-		{
-			columnIdentifiers.add(columnName);
-			if (columnData != null)
-			{
-				int columnSize = columnData.size();
-				if (columnSize > getRowCount()) setSize(dataVector, columnSize);
-				justifyRows(0, getRowCount());
-				int newColumn = getColumnCount() - 1;
-				for (int i = 0; i < columnSize; i++) row(i).set(newColumn, columnData.get(i));
-			}
-			else justifyRows(0, getRowCount());
-			fireTableStructureChanged();
-		}
-		public virtual void addColumn(object columnName, object[] columnData) => addColumn(columnName, convertToVector(columnData));
 		public override int getRowCount() => dataVector.size();
 		public override int getColumnCount() => columnIdentifiers.size();
 		public override string getColumnName(int column)
@@ -159,6 +112,5 @@ namespace javax.swing.table
 		public override object getValueAt(int r, int column) => row(r).get(column);
 		public override void setValueAt(object aValue, int r, int column) { row(r).set(column, aValue); fireTableCellUpdated(r, column); }
 		protected static Vector convertToVector(object[] anArray) { if (anArray == null) return null; var v = new Vector(); foreach (var o in anArray) v.add(o); return v; }
-		protected static Vector convertToVector(object[][] anArray) { if (anArray == null) return null; var v = new Vector(); foreach (var o in anArray) v.add(convertToVector(o)); return v; }
 	}
 }

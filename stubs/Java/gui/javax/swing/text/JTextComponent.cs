@@ -1,6 +1,5 @@
 // Headless stand-in for javax.swing.text.JTextComponent (Swing): text lives in a real Document; caret, selection and editability are kept; listeners get document and caret events.
 using System;
-using System.Runtime.Serialization;
 using java.awt;
 using javax.swing.@event;
 
@@ -10,15 +9,11 @@ namespace javax.swing.text
 	public abstract class JTextComponent : JComponent
 	{
 		internal Document document;
-		internal bool editable = true, dragEnabled;
+		internal bool editable = true;
 		internal int dot, mark;
-		internal Insets margin;
-		internal Color caretColor, selectionColor, selectedTextColor, disabledTextColor;
-		static string clipboard;
 		readonly CaretKeeper keeper;
 
 		public JTextComponent() { keeper = new CaretKeeper(this); focusable = true; background = Color.white; }
-		protected JTextComponent(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		public virtual Document getDocument() => document;
 		public virtual void setDocument(Document doc)
@@ -38,38 +33,18 @@ namespace javax.swing.text
 			else { doc.remove(0, doc.getLength()); doc.insertString(0, t, null); }
 		}
 		public virtual string getText() { Document doc = getDocument(); return doc.getText(0, doc.getLength()); }
-		public virtual string getText(int offs, int len) => getDocument().getText(offs, len);
-		public virtual bool isEditable() => editable;
 		public virtual void setEditable(bool b) { bool old = editable; editable = b; firePropertyChange("editable", old, b); }
-		public virtual void setDragEnabled(bool b) { dragEnabled = b; }
-		public virtual Insets getMargin() => margin;
-		public virtual void setMargin(Insets m) { margin = m; }
-		public virtual void setCaretColor(Color c) { caretColor = c; }
-		public virtual void setSelectionColor(Color c) { selectionColor = c; }
-		public virtual void setSelectedTextColor(Color c) { selectedTextColor = c; }
-		public virtual void setDisabledTextColor(Color c) { disabledTextColor = c; }
-		public virtual Color getDisabledTextColor() => disabledTextColor;
 
-		public virtual int getCaretPosition() => dot;
 		public virtual void setCaretPosition(int position)
 		{
 			if (position < 0 || position > getDocument().getLength()) throw new java.lang.IllegalArgumentException("bad position: " + position);
 			setDot(position, position);
 		}
-		public virtual void moveCaretPosition(int pos) => setDot(pos, mark);
 		void setDot(int d, int m)
 		{
 			if (d == dot && m == mark) return;
 			dot = d; mark = m;
-			var e = new CaretEvent(this, dot, mark);
-			foreach (var l in getL<CaretListener>()) l.caretUpdate(e);
 		}
-		public virtual void addCaretListener(CaretListener l) => addL(typeof(CaretListener), l);
-		public virtual void removeCaretListener(CaretListener l) => removeL(typeof(CaretListener), l);
-		public virtual int getSelectionStart() => Math.Min(dot, mark);
-		public virtual int getSelectionEnd() => Math.Max(dot, mark);
-		public virtual void setSelectionStart(int s) => select(s, getSelectionEnd());
-		public virtual void setSelectionEnd(int e) => select(getSelectionStart(), e);
 		public virtual void select(int start, int end)
 		{
 			int len = getDocument().getLength();
@@ -77,17 +52,6 @@ namespace javax.swing.text
 			setDot(end, start);
 		}
 		public virtual void selectAll() => setDot(getDocument().getLength(), 0);
-		public virtual string getSelectedText() { int s = getSelectionStart(), e = getSelectionEnd(); return s == e ? null : getText(s, e - s); }
-		public virtual void replaceSelection(string content)
-		{
-			Document doc = getDocument();
-			int s = getSelectionStart(), e = getSelectionEnd();
-			if (doc is AbstractDocument ad) ad.replace(s, e - s, content, null);
-			else { doc.remove(s, e - s); if (!string.IsNullOrEmpty(content)) doc.insertString(s, content, null); }
-		}
-		public virtual void copy() { string s = getSelectedText(); if (s != null) clipboard = s; }
-		public virtual void cut() { if (!editable) return; copy(); replaceSelection(""); }
-		public virtual void paste() { if (editable && clipboard != null) replaceSelection(clipboard); }
 		internal override Dimension computePreferredSize()
 		{
 			FontMetrics fm = getFontMetrics(getFont());

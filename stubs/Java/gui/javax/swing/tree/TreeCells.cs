@@ -10,7 +10,6 @@ namespace javax.swing.tree
 {
 	public interface TreeCellRenderer
 	{
-		Component getTreeCellRendererComponent(JTree tree, object value, bool selected, bool expanded, bool leaf, int row, bool hasFocus);
 	}
 
 	public interface TreeCellEditor : CellEditor
@@ -23,31 +22,13 @@ namespace javax.swing.tree
 	{
 		protected internal bool selected, hasFocus;
 		protected internal Icon closedIcon, leafIcon, openIcon;
-		protected internal Color textSelectionColor = Color.white, textNonSelectionColor = Color.black, backgroundSelectionColor = new Color(0xb8cfe5), backgroundNonSelectionColor = Color.white, borderSelectionColor = Color.gray;
+		protected internal Color textSelectionColor = Color.white, textNonSelectionColor = Color.black;
 		public DefaultTreeCellRenderer() { }
 		protected DefaultTreeCellRenderer(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual Icon getDefaultOpenIcon() => UIManager.getIcon("Tree.openIcon");
-		public virtual Icon getDefaultClosedIcon() => UIManager.getIcon("Tree.closedIcon");
-		public virtual Icon getDefaultLeafIcon() => UIManager.getIcon("Tree.leafIcon");
-		public virtual void setOpenIcon(Icon i) { openIcon = i; }
 		public virtual Icon getOpenIcon() => openIcon;
-		public virtual void setClosedIcon(Icon i) { closedIcon = i; }
 		public virtual Icon getClosedIcon() => closedIcon;
-		public virtual void setLeafIcon(Icon i) { leafIcon = i; }
 		public virtual Icon getLeafIcon() => leafIcon;
-		public virtual void setTextSelectionColor(Color c) { textSelectionColor = c; }
-		public virtual Color getTextSelectionColor() => textSelectionColor;
-		public virtual void setTextNonSelectionColor(Color c) { textNonSelectionColor = c; }
-		public virtual Color getTextNonSelectionColor() => textNonSelectionColor;
-		public virtual void setBackgroundSelectionColor(Color c) { backgroundSelectionColor = c; }
-		public virtual Color getBackgroundSelectionColor() => backgroundSelectionColor;
-		public virtual void setBackgroundNonSelectionColor(Color c) { backgroundNonSelectionColor = c; }
-		public virtual Color getBackgroundNonSelectionColor() => backgroundNonSelectionColor;
-		public virtual void setBorderSelectionColor(Color c) { borderSelectionColor = c; }
-		public virtual Color getBorderSelectionColor() => borderSelectionColor;
-		public override Font getFont() => base.getFont();
-		public override void setFont(Font f) => base.setFont(f);
 		public virtual Component getTreeCellRendererComponent(JTree tree, object value, bool sel, bool expanded, bool leaf, int row, bool hasFocus)
 		{
 			setText(tree.convertValueToText(value, sel, expanded, leaf, row, hasFocus));
@@ -70,9 +51,7 @@ namespace javax.swing.tree
 		protected internal int offset;
 		protected internal JTree tree;
 		protected internal TreePath lastPath;
-		protected internal Color borderSelectionColor;
 		protected internal Icon editingIcon;
-		protected internal Font font;
 
 		public DefaultTreeCellEditor(JTree tree, DefaultTreeCellRenderer renderer) : this(tree, renderer, null) { }
 		public DefaultTreeCellEditor(JTree tree, DefaultTreeCellRenderer renderer, TreeCellEditor editor)
@@ -81,7 +60,6 @@ namespace javax.swing.tree
 			editingContainer = createContainer();
 			setTree(tree);
 		}
-		protected DefaultTreeCellEditor() { }
 
 		protected virtual void setTree(JTree newTree)
 		{
@@ -91,10 +69,6 @@ namespace javax.swing.tree
 		}
 		protected virtual Container createContainer() => new JPanel(new BorderLayout());
 		protected virtual TreeCellEditor createTreeCellEditor() { var e = new DefaultCellEditor(new JTextField()); e.setClickCountToStart(1); return e; }
-		public virtual void setBorderSelectionColor(Color c) { borderSelectionColor = c; }
-		public virtual Color getBorderSelectionColor() => borderSelectionColor;
-		public virtual void setFont(Font f) { font = f; }
-		public virtual Font getFont() => font;
 		public virtual Component getTreeCellEditorComponent(JTree tree, object value, bool isSelected, bool expanded, bool leaf, int row)
 		{
 			setTree(tree);

@@ -27,11 +27,8 @@ namespace javax.swing.tree
 
 		public DefaultTreeModel(TreeNode root) : this(root, false) { }
 		public DefaultTreeModel(TreeNode root, bool asksAllowsChildren) { this.root = root; this.asksAllowsChildren = asksAllowsChildren; }
-		protected DefaultTreeModel() { }
 		protected DefaultTreeModel(SerializationInfo info, StreamingContext context) { }
 
-		public virtual void setAsksAllowsChildren(bool b) { asksAllowsChildren = b; }
-		public virtual bool asksAllowsChildrenMode() => asksAllowsChildren;
 		public virtual void setRoot(TreeNode root) { object old = this.root; this.root = root; if (root == null && old == null) return; if (root != null) nodeStructureChanged(root); else fireTreeStructureChanged(this, null, null, null); }
 		public virtual object getRoot() => root;
 		public virtual int getIndexOfChild(object parent, object child) => parent == null || child == null ? -1 : ((TreeNode)parent).getIndex((TreeNode)child);
@@ -112,20 +109,13 @@ namespace javax.swing.tree
 	public interface TreeSelectionModel
 	{
 		void setSelectionMode(int mode);
-		int getSelectionMode();
 		void setSelectionPath(TreePath path);
-		void setSelectionPaths(TreePath[] paths);
-		void addSelectionPath(TreePath path);
-		void addSelectionPaths(TreePath[] paths);
-		void removeSelectionPath(TreePath path);
 		void removeSelectionPaths(TreePath[] paths);
 		TreePath getSelectionPath();
 		TreePath[] getSelectionPaths();
 		int getSelectionCount();
 		bool isPathSelected(TreePath path);
-		bool isSelectionEmpty();
 		void clearSelection();
-		TreePath getLeadSelectionPath();
 		void addTreeSelectionListener(TreeSelectionListener x);
 		void removeTreeSelectionListener(TreeSelectionListener x);
 
@@ -138,21 +128,18 @@ namespace javax.swing.tree
 	[Serializable]
 	public class DefaultTreeSelectionModel : java.lang.Object, TreeSelectionModel, java.lang.Cloneable.__Interface
 	{
-		public const string SELECTION_MODE_PROPERTY = "selectionMode";
 		protected internal int selectionMode = TreeSelectionModel.__Fields.DISCONTIGUOUS_TREE_SELECTION;
 		protected internal TreePath leadPath;
 		List<TreePath> selection = new List<TreePath>();
 		List<TreeSelectionListener> listeners = new List<TreeSelectionListener>();
 
 		public DefaultTreeSelectionModel() { }
-		protected DefaultTreeSelectionModel(SerializationInfo info, StreamingContext context) { }
 
 		public virtual void setSelectionMode(int mode)
 		{
 			selectionMode = mode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION || mode == TreeSelectionModel.__Fields.CONTIGUOUS_TREE_SELECTION ? mode : TreeSelectionModel.__Fields.DISCONTIGUOUS_TREE_SELECTION;
 			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION && selection.Count > 1) setSelectionPath(leadPath);
 		}
-		public virtual int getSelectionMode() => selectionMode;
 		public virtual void setSelectionPath(TreePath path) => setSelectionPaths(path == null ? null : new[] { path });
 		public virtual void setSelectionPaths(TreePath[] paths)
 		{
@@ -161,17 +148,6 @@ namespace javax.swing.tree
 			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION && next.Count > 1) next = new List<TreePath> { next[0] };
 			change(next, next.Count > 0 ? next[next.Count - 1] : null);
 		}
-		public virtual void addSelectionPath(TreePath path) { if (path != null) addSelectionPaths(new[] { path }); }
-		public virtual void addSelectionPaths(TreePath[] paths)
-		{
-			if (paths == null || paths.Length == 0) return;
-			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION) { setSelectionPaths(paths); return; }
-			var next = new List<TreePath>(selection);
-			TreePath lead = leadPath;
-			foreach (var p in paths) if (p != null) { if (!next.Exists(q => q.equals(p))) next.Add(p); lead = p; }
-			change(next, lead);
-		}
-		public virtual void removeSelectionPath(TreePath path) { if (path != null) removeSelectionPaths(new[] { path }); }
 		public virtual void removeSelectionPaths(TreePath[] paths)
 		{
 			if (paths == null) return;
@@ -192,9 +168,7 @@ namespace javax.swing.tree
 		public virtual TreePath[] getSelectionPaths() => selection.Count > 0 ? selection.ToArray() : null;
 		public virtual int getSelectionCount() => selection.Count;
 		public virtual bool isPathSelected(TreePath path) => path != null && selection.Exists(q => q.equals(path));
-		public virtual bool isSelectionEmpty() => selection.Count == 0;
 		public virtual void clearSelection() => change(new List<TreePath>(), null);
-		public virtual TreePath getLeadSelectionPath() => leadPath;
 		public virtual void addTreeSelectionListener(TreeSelectionListener x) { if (x != null) lock (listeners) listeners.Add(x); }
 		public virtual void removeTreeSelectionListener(TreeSelectionListener x) { lock (listeners) listeners.Remove(x); }
 		public virtual TreeSelectionListener[] getTreeSelectionListeners() { lock (listeners) return listeners.ToArray(); }

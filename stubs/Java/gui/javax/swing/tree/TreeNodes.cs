@@ -23,7 +23,6 @@ namespace javax.swing.tree
 		void remove(int index);
 		void remove(MutableTreeNode node);
 		void setUserObject(object @object);
-		void removeFromParent();
 		void setParent(MutableTreeNode newParent);
 	}
 
@@ -80,7 +79,6 @@ namespace javax.swing.tree
 			else insert(newChild, getChildCount());
 		}
 		public virtual void removeAllChildren() { for (int i = getChildCount() - 1; i >= 0; i--) remove(i); }
-		public virtual void removeFromParent() { ((MutableTreeNode)getParent())?.remove(this); }
 		public virtual void setParent(MutableTreeNode newParent) { parent = newParent; }
 		public virtual TreeNode getParent() => parent;
 		public virtual TreeNode getChildAt(int index)
@@ -95,16 +93,9 @@ namespace javax.swing.tree
 			return isNodeChild(aChild) ? kids.IndexOf(aChild) : -1;
 		}
 		public virtual Enumeration children() => kids == null || kids.Count == 0 ? EMPTY_ENUMERATION : new ListEnumeration(kids.ConvertAll(k => (object)k));
-		public virtual void setAllowsChildren(bool allows) { if (allows != allowsChildren) { allowsChildren = allows; if (!allows) removeAllChildren(); } }
 		public virtual bool getAllowsChildren() => allowsChildren;
 		public virtual void setUserObject(object userObject) { this.userObject = userObject; }
 		public virtual object getUserObject() => userObject;
-		public virtual object[] getUserObjectPath()
-		{
-			TreeNode[] p = getPath(); object[] r = new object[p.Length];
-			for (int i = 0; i < p.Length; i++) r[i] = ((DefaultMutableTreeNode)p[i]).getUserObject();
-			return r;
-		}
 
 		public virtual bool isNodeAncestor(TreeNode anotherNode)
 		{
@@ -113,15 +104,7 @@ namespace javax.swing.tree
 			return false;
 		}
 		public virtual bool isNodeDescendant(DefaultMutableTreeNode anotherNode) => anotherNode != null && anotherNode.isNodeAncestor(this);
-		public virtual bool isNodeRelated(DefaultMutableTreeNode aNode) => aNode != null && getRoot() == aNode.getRoot();
 		public virtual bool isNodeChild(TreeNode aNode) => aNode != null && getChildCount() != 0 && aNode.getParent() == this;
-		public virtual int getDepth()
-		{
-			int depth = 0;
-			foreach (var c in kids ?? new List<TreeNode>()) depth = Math.Max(depth, 1 + (c is DefaultMutableTreeNode d ? d.getDepth() : 0));
-			return depth;
-		}
-		public virtual int getLevel() { int levels = 0; for (TreeNode a = getParent(); a != null; a = a.getParent()) levels++; return levels; }
 		public virtual TreeNode[] getPath() => getPathToRoot(this, 0);
 		protected virtual TreeNode[] getPathToRoot(TreeNode aNode, int depth)
 		{
@@ -130,36 +113,8 @@ namespace javax.swing.tree
 			r[r.Length - depth - 1] = aNode;
 			return r;
 		}
-		public virtual TreeNode getRoot() { TreeNode a = this, p; while ((p = a.getParent()) != null) a = p; return a; }
 		public virtual bool isRoot() => getParent() == null;
 		public virtual bool isLeaf() => getChildCount() == 0;
-		public virtual TreeNode getFirstChild() { if (getChildCount() == 0) throw new NoSuchElementException("node has no children"); return getChildAt(0); }
-		public virtual TreeNode getLastChild() { if (getChildCount() == 0) throw new NoSuchElementException("node has no children"); return getChildAt(getChildCount() - 1); }
-		public virtual TreeNode getChildAfter(TreeNode aChild)
-		{
-			int index = getIndex(aChild);
-			if (index == -1) throw new java.lang.IllegalArgumentException("node is not a child");
-			return index < getChildCount() - 1 ? getChildAt(index + 1) : null;
-		}
-		public virtual TreeNode getChildBefore(TreeNode aChild)
-		{
-			int index = getIndex(aChild);
-			if (index == -1) throw new java.lang.IllegalArgumentException("argument is not a child");
-			return index > 0 ? getChildAt(index - 1) : null;
-		}
-		public virtual int getSiblingCount() => parent == null ? 1 : parent.getChildCount();
-		public virtual DefaultMutableTreeNode getNextSibling() => parent is DefaultMutableTreeNode p ? p.getChildAfter(this) as DefaultMutableTreeNode : null;
-		public virtual DefaultMutableTreeNode getPreviousSibling() => parent is DefaultMutableTreeNode p ? p.getChildBefore(this) as DefaultMutableTreeNode : null;
-		public virtual int getLeafCount() { int n = 0; foreach (var o in preorder()) if (((TreeNode)o).isLeaf()) n++; return n; }
-		List<object> preorder() { var r = new List<object>(); void walk(TreeNode n) { r.Add(n); for (int i = 0; i < n.getChildCount(); i++) walk(n.getChildAt(i)); } walk(this); return r; }
-		List<object> postorder() { var r = new List<object>(); void walk(TreeNode n) { for (int i = 0; i < n.getChildCount(); i++) walk(n.getChildAt(i)); r.Add(n); } walk(this); return r; }
-		List<object> breadth() { var r = new List<object>(); var q = new Queue<TreeNode>(); q.Enqueue(this); while (q.Count > 0) { var n = q.Dequeue(); r.Add(n); for (int i = 0; i < n.getChildCount(); i++) q.Enqueue(n.getChildAt(i)); } return r; }
-		public virtual Enumeration preorderEnumeration() => new ListEnumeration(preorder());
-		public virtual Enumeration postorderEnumeration() => new ListEnumeration(postorder());
-		public virtual Enumeration depthFirstEnumeration() => postorderEnumeration();
-		public virtual Enumeration breadthFirstEnumeration() => new ListEnumeration(breadth());
-		public virtual DefaultMutableTreeNode getFirstLeaf() { DefaultMutableTreeNode n = this; while (!n.isLeaf()) n = (DefaultMutableTreeNode)n.getFirstChild(); return n; }
-		public virtual DefaultMutableTreeNode getLastLeaf() { DefaultMutableTreeNode n = this; while (!n.isLeaf()) n = (DefaultMutableTreeNode)n.getLastChild(); return n; }
 		public override object clone() { var n = (DefaultMutableTreeNode)MemberwiseClone(); n.kids = null; n.parent = null; return n; }
 		public override string toString() => userObject == null ? null : java.lang.Object.instancehelper_toString(userObject);
 	}
@@ -192,8 +147,6 @@ namespace javax.swing.tree
 			if (lastPathComponent == null) throw new java.lang.IllegalArgumentException("Path elements must be non-null");
 			if (length > 1) parentPath = new TreePath(path, length - 1);
 		}
-		protected TreePath() { }
-		protected TreePath(SerializationInfo info, StreamingContext context) { }
 
 		public virtual object[] getPath()
 		{

@@ -1,7 +1,6 @@
-// Stand-ins for javax.swing.undo (UndoableEdit, AbstractUndoableEdit, CompoundEdit, UndoManager, CannotUndoException, CannotRedoException, UndoableEditSupport): the real undo/redo bookkeeping.
+// Stand-ins for javax.swing.undo (UndoableEdit, AbstractUndoableEdit, CompoundEdit, UndoManager, CannotUndoException, CannotRedoException): the real undo/redo bookkeeping.
 using System;
 using System.Runtime.Serialization;
-using javax.swing.@event;
 
 namespace javax.swing.undo
 {
@@ -15,29 +14,23 @@ namespace javax.swing.undo
 		bool addEdit(UndoableEdit anEdit);
 		bool replaceEdit(UndoableEdit anEdit);
 		bool isSignificant();
-		string getPresentationName();
-		string getUndoPresentationName();
-		string getRedoPresentationName();
 	}
 
 	[Serializable]
 	public class CannotUndoException : java.lang.RuntimeException
 	{
-		protected CannotUndoException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
 		public CannotUndoException() { }
 	}
 
 	[Serializable]
 	public class CannotRedoException : java.lang.RuntimeException
 	{
-		protected CannotRedoException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
 		public CannotRedoException() { }
 	}
 
 	[Serializable]
 	public class AbstractUndoableEdit : java.lang.Object, UndoableEdit
 	{
-		protected internal const string UndoName = "Undo", RedoName = "Redo";
 		bool hasBeenDone = true, alive = true;
 		public AbstractUndoableEdit() { }
 		protected AbstractUndoableEdit(SerializationInfo info, StreamingContext context) { }
@@ -49,9 +42,6 @@ namespace javax.swing.undo
 		public virtual bool addEdit(UndoableEdit anEdit) => false;
 		public virtual bool replaceEdit(UndoableEdit anEdit) => false;
 		public virtual bool isSignificant() => true;
-		public virtual string getPresentationName() => "";
-		public virtual string getUndoPresentationName() { string n = getPresentationName(); return n == "" ? UndoName : UndoName + " " + n; }
-		public virtual string getRedoPresentationName() { string n = getPresentationName(); return n == "" ? RedoName : RedoName + " " + n; }
 		public override string toString() => base.toString() + " hasBeenDone: " + hasBeenDone + " alive: " + alive;
 	}
 
@@ -75,26 +65,19 @@ namespace javax.swing.undo
 			else if (!last.addEdit(anEdit)) { if (anEdit.replaceEdit(last)) edits.remove(edits.size() - 1); edits.add(anEdit); }
 			return true;
 		}
-		public virtual void end() { inProgress = false; }
 		public override bool canUndo() => !isInProgress() && base.canUndo();
 		public override bool canRedo() => !isInProgress() && base.canRedo();
 		public virtual bool isInProgress() => inProgress;
 		public override bool isSignificant() { for (int i = 0; i < edits.size(); i++) if (at(i).isSignificant()) return true; return false; }
-		public override string getPresentationName() { UndoableEdit last = lastEdit(); return last != null ? last.getPresentationName() : base.getPresentationName(); }
-		public override string getUndoPresentationName() { UndoableEdit last = lastEdit(); return last != null ? last.getUndoPresentationName() : base.getUndoPresentationName(); }
-		public override string getRedoPresentationName() { UndoableEdit last = lastEdit(); return last != null ? last.getRedoPresentationName() : base.getRedoPresentationName(); }
 	}
 
 	[Serializable]
-	public class UndoManager : CompoundEdit, UndoableEditListener
+	public class UndoManager : CompoundEdit
 	{
 		int indexOfNextAdd, limit = 100;
 		public UndoManager() { }
 		protected UndoManager(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual int getLimit() { lock (this) return limit; }
-		public virtual void setLimit(int l) { lock (this) { if (!isInProgress()) throw new java.lang.RuntimeException("Attempt to call UndoManager.setLimit() after UndoManager.end() has been called"); limit = l; trimForLimit(); } }
-		public virtual void discardAllEdits() { lock (this) { for (int i = 0; i < edits.size(); i++) at(i).die(); edits = new java.util.Vector(); indexOfNextAdd = 0; } }
 		protected virtual void trimForLimit()
 		{
 			if (limit < 0) return;
@@ -135,8 +118,6 @@ namespace javax.swing.undo
 			bool done = false;
 			while (!done) { UndoableEdit next = at(indexOfNextAdd++); next.redo(); done = next == edit; }
 		}
-		public virtual void undoOrRedo() { lock (this) { if (indexOfNextAdd == edits.size()) undo(); else redo(); } }
-		public virtual bool canUndoOrRedo() { lock (this) return indexOfNextAdd == edits.size() ? canUndo() : canRedo(); }
 		public override void undo()
 		{
 			lock (this)
@@ -173,45 +154,6 @@ namespace javax.swing.undo
 				return retVal;
 			}
 		}
-		public override void end() { lock (this) { base.end(); trimEdits(indexOfNextAdd, edits.size() - 1); } }
-		public virtual string getUndoOrRedoPresentationName() { lock (this) return indexOfNextAdd == edits.size() ? getUndoPresentationName() : getRedoPresentationName(); }
-		public override string getUndoPresentationName()
-		{
-			lock (this) { if (isInProgress()) return canUndo() ? editToBeUndone().getUndoPresentationName() : UndoName; return base.getUndoPresentationName(); }
-		}
-		public override string getRedoPresentationName()
-		{
-			lock (this) { if (isInProgress()) return canRedo() ? editToBeRedone().getRedoPresentationName() : RedoName; return base.getRedoPresentationName(); }
-		}
-		public virtual void undoableEditHappened(UndoableEditEvent e) => addEdit(e.getEdit());
 		public override string toString() => base.toString() + " limit: " + limit + " indexOfNextAdd: " + indexOfNextAdd;
-	}
-
-	// Helps a class send its undoable edits to listeners, optionally grouped.
-	public class UndoableEditSupport : java.lang.Object
-	{
-		protected internal int updateLevel;
-		protected internal CompoundEdit compoundEdit;
-		protected internal java.util.Vector listeners = new java.util.Vector();
-		protected internal object realSource;
-		public UndoableEditSupport() : this(null) { }
-		public UndoableEditSupport(object r) { realSource = r ?? this; }
-		public virtual void addUndoableEditListener(UndoableEditListener l) { lock (this) listeners.add(l); }
-		public virtual void removeUndoableEditListener(UndoableEditListener l) { lock (this) listeners.remove(l); }
-		protected virtual void _postEdit(UndoableEdit e)
-		{
-			var ev = new UndoableEditEvent(realSource, e);
-			object[] ls; lock (this) ls = listeners.toArray();
-			foreach (UndoableEditListener l in ls) l.undoableEditHappened(ev);
-		}
-		public virtual void postEdit(UndoableEdit e) { lock (this) { if (updateLevel > 0) { compoundEdit.addEdit(e); return; } } _postEdit(e); }
-		public virtual void beginUpdate() { lock (this) { if (updateLevel == 0) compoundEdit = new CompoundEdit(); updateLevel++; } }
-		public virtual void endUpdate()
-		{
-			CompoundEdit done = null;
-			lock (this) { updateLevel--; if (updateLevel == 0) { compoundEdit.end(); done = compoundEdit; compoundEdit = null; } }
-			if (done != null) _postEdit(done);
-		}
-		public virtual int getUpdateLevel() => updateLevel;
 	}
 }

@@ -1,6 +1,5 @@
 // Headless stand-ins for javax.swing.plaf.basic.BasicComboBoxEditor and BasicComboBoxRenderer (Swing): the combo's text-field editor and label renderer.
 using System;
-using System.Runtime.Serialization;
 using java.awt;
 using java.awt.@event;
 
@@ -41,7 +40,6 @@ namespace javax.swing.plaf.basic
 	public class BasicComboBoxRenderer : JLabel, ListCellRenderer
 	{
 		public BasicComboBoxRenderer() { opaque = true; }
-		protected BasicComboBoxRenderer(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual Component getListCellRendererComponent(JList list, object value, int index, bool isSelected, bool cellHasFocus)
 		{
 			setBackground(isSelected ? list.getSelectionBackground() : list.getBackground());

@@ -1,2 +1,0 @@
-// Stand-in for the IKVM.Internal namespace (IKVM runtime): 002 imports it but uses none of its members.
-namespace IKVM.Internal { internal static class NamespacePlaceholder { } }
