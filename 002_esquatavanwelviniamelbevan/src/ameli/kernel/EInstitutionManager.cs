@@ -307,8 +307,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		}
 
 		/// <summary>
-		/// The environments of the execution engine (EInstitutionManager.2.cs); left null, and the
-		/// node not created, while the engine is not built.
+		/// The environments of the execution engine, built in EInstitutionManager.2.cs.
 		/// </summary>
 		partial void buildTransitionManager(ConversationAttribute transition, PerformativeStructure ps, ref TransitionManager manager);
 

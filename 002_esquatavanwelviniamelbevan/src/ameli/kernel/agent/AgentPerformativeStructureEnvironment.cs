@@ -45,11 +45,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			return performativeStructure;
 		}
 
-		public virtual AgentEInstitutionEnvironment getEInstitutionEnvironment()
-		{
-			return eInstitutionEnvironment;
-		}
-
 		public virtual List getProtocolEnvironments()
 		{
 			return protocolEnvironments;
@@ -128,11 +123,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		public virtual bool removeTransitionEnvironment(AgentTransitionEnvironment environment)
 		{
 			return transitionEnvironments.remove(environment);
-		}
-
-		public virtual bool isInitialNode(ConversationAttribute conversation)
-		{
-			return conversation != null && performativeStructure.getNode(conversation.getName()) is InitialNode;
 		}
 
 		public virtual bool isFinalNode(ConversationAttribute conversation)

@@ -31,11 +31,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			return roleEnvironment;
 		}
 
-		public virtual void setRoleEnvironment(AgentRoleEnvironment roleEnvironment)
-		{
-			this.roleEnvironment = roleEnvironment;
-		}
-
 		public virtual AgentPerformativeStructureEnvironment getPSEnvironment()
 		{
 			return psEnvironment;

@@ -37,11 +37,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			return role;
 		}
 
-		public virtual AgentEInstitutionEnvironment getEInstitutionEnvironment()
-		{
-			return eInstitutionEnvironment;
-		}
-
 		public override void clear()
 		{
 			base.clear();

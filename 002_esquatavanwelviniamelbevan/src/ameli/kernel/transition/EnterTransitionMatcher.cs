@@ -236,8 +236,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 
 		protected internal virtual bool matchAgent(AgentVariable variable, AgentAttribute agent)
 		{
-			// A missing agent or role matches any variable; a stated role matches its own variables and those of its parent roles.
-			return agent == null || agent.getRole() == null || String.instancehelper_equals(variable.getRole().getName(), agent.getRole()) || environment.isRole(agent.getRole(), variable.getRole().getName());
+			// A missing agent or role matches any variable, so only a stated role is checked.
+			return agent == null || agent.getRole() == null || String.instancehelper_equals(variable.getRole().getName(), agent.getRole());
 		}
 
 		protected internal virtual bool matchAgentVariables(List agentVariables, List agents)
