@@ -77,6 +77,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			return null;
 		}
 
+		public virtual EInstitutionProperties getEInstitution(int index)
+		{
+			return (EInstitutionProperties)eInstitutions.get(index);
+		}
+
 		public virtual EInstitutionProperties[] getEInstitutions()
 		{
 			lock (eInstitutions)

@@ -76,6 +76,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			return null;
 		}
 
+		public virtual FederationProperties getFederation(int index)
+		{
+			return (FederationProperties)federations.get(index);
+		}
+
 		public virtual FederationProperties[] getFederations()
 		{
 			lock (federations)

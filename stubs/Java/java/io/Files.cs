@@ -64,6 +64,15 @@ namespace java.io
             catch (System.Exception) { }
             return false;
         }
+        static readonly System.Collections.Generic.List<string> onExit = new System.Collections.Generic.List<string>();
+        public virtual void deleteOnExit()
+        {
+            lock (onExit)
+            {
+                if (onExit.Count == 0) System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { lock (onExit) for (int i = onExit.Count - 1; i >= 0; i--) new File(onExit[i]).delete(); };
+                onExit.Add(full);
+            }
+        }
         public virtual bool mkdir()
         {
             if (exists()) return false;
@@ -106,6 +115,17 @@ namespace java.io
             if (!p.StartsWith("/")) p = "/" + p;
             if (isDirectory() && !p.EndsWith("/")) p += "/";
             return new java.net.URI("file", null, p, null);
+        }
+        public static File createTempFile(string prefix, string suffix, File directory)
+        {
+            if (prefix.Length < 3) throw new java.lang.IllegalArgumentException("Prefix string too short");
+            var dir = directory?.full ?? IO.Path.GetTempPath();
+            var rnd = new System.Random();
+            while (true)
+            {
+                var f = new File(IO.Path.Combine(dir, prefix + ((long)(rnd.NextDouble() * long.MaxValue)).ToString() + (suffix ?? ".tmp")));
+                if (f.createNewFile()) return f;
+            }
         }
         public virtual int compareTo(object o) => string.CompareOrdinal(path, ((File)o).path);
         int System.IComparable.CompareTo(object o) => compareTo(o);

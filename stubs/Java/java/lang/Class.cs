@@ -1,5 +1,5 @@
 // Stand-in for java.lang.Class (Java class library), written for 002's calls: Java names over .NET types, lookup of
-// classes by name in the loaded assemblies, instantiation by reflection.
+// classes by name in the loaded assemblies, instantiation and constructors by reflection.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -24,6 +24,7 @@ namespace java.lang
         public static implicit operator Class(Type t) => of(t);
 
         public static Class forName(string name) => forName(name, true, null);
+        public static Class forName(string name, ikvm.@internal.CallerID caller) => forName(name, true, null);
 
         public static Class forName(string name, bool initialize, ClassLoader loader)
         {
@@ -147,11 +148,30 @@ namespace java.lang
             catch (TargetInvocationException e) { throw unwrap(e); }
         }
 
+        public object newInstance(ikvm.@internal.CallerID caller) => newInstance();
+
         internal static global::System.Exception unwrap(TargetInvocationException e)
         {
             var inner = e.InnerException ?? e;
             return inner;
         }
+
+        static Type[] types(Class[] ps)
+        {
+            var t = new Type[ps == null ? 0 : ps.Length];
+            for (int i = 0; i < t.Length; i++) t[i] = ps[i].type == typeof(Object) ? typeof(object) : ps[i].type;
+            return t;
+        }
+
+        Constructor ctor(Class[] ps, BindingFlags flags)
+        {
+            var c = type.GetConstructor(BindingFlags.Instance | flags, null, types(ps), null);
+            if (c == null) throw new NoSuchMethodException(getName() + ".<init>()");
+            return new Constructor(c);
+        }
+
+        public Constructor getConstructor(params Class[] parameterTypes) => ctor(parameterTypes, BindingFlags.Public);
+        public Constructor getDeclaredConstructor(Class[] parameterTypes, ikvm.@internal.CallerID caller) => ctor(parameterTypes, BindingFlags.Public | BindingFlags.NonPublic);
 
         public ClassLoader getClassLoader() => ClassLoader.getSystemClassLoader();
         public ClassLoader getClassLoader(ikvm.@internal.CallerID caller) => ClassLoader.getSystemClassLoader();

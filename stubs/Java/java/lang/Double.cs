@@ -32,6 +32,7 @@ namespace java.lang
 
         public static double parseDouble(string s) => parseText(s, false);
         public static Double valueOf(double d) => new Double(d);
+        public static Double valueOf(string s) => new Double(parseDouble(s));
         public static string toString(double d) => JavaText.dbl(d);
         public static int compare(double a, double b) => a < b ? -1 : a > b ? 1 : doubleToLongBits(a).CompareTo(doubleToLongBits(b));
         public static long doubleToLongBits(double d) => double.IsNaN(d) ? 0x7ff8000000000000L : global::System.BitConverter.DoubleToInt64Bits(d);

@@ -164,6 +164,12 @@ namespace java.lang
     }
 
     [global::System.Serializable]
+    public class NoSuchMethodException : ReflectiveOperationException
+    {
+        public NoSuchMethodException(string message) : base(message) { }
+    }
+
+    [global::System.Serializable]
     public class LinkageError : Error
     {
         public LinkageError() { }

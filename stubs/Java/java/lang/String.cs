@@ -124,6 +124,7 @@ namespace java.lang
         }
 
         public static string instancehelper_toLowerCase(string @this) => nn(@this).ToLowerInvariant();
+        public static string instancehelper_toUpperCase(string @this) => nn(@this).ToUpperInvariant();
 
         public static char[] instancehelper_toCharArray(string @this) => nn(@this).ToCharArray();
 

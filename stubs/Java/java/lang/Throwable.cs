@@ -58,6 +58,7 @@ namespace java.lang
         }
 
         public static void instancehelper_printStackTrace(global::System.Exception e) => System.err.println(stackText(e));
+        public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintStream s) => s.println(stackText(e));
         public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintWriter s) => s.println(stackText(e));
 
         internal static string stackText(global::System.Exception e)

@@ -249,6 +249,7 @@ namespace java.text
     [System.Serializable]
     public abstract class DateFormat : Format
     {
+        public const int SHORT = 3;
         protected java.util.Calendar calendar;
         protected DateFormat() { }
         public string format(java.util.Date date) => format(date, new java.lang.StringBuffer(), new FieldPosition(0)).toString();
@@ -258,6 +259,12 @@ namespace java.text
             if (obj is java.util.Date d) return format(d, toAppendTo, fieldPosition);
             if (obj is java.lang.Number n) return format(new java.util.Date(n.longValue()), toAppendTo, fieldPosition);
             throw new java.lang.IllegalArgumentException("Cannot format given Object as a Date");
+        }
+        // The short date ("M/d/yy" in English, else the culture's short date).
+        public static DateFormat getDateInstance(int style, java.util.Locale aLocale)
+        {
+            if (style != SHORT) throw new java.lang.IllegalArgumentException("Illegal date style " + style);
+            return new SimpleDateFormat(aLocale.getLanguage().Length == 0 || aLocale.getLanguage() == "en" ? "M/d/yy" : Fmt.culture(aLocale).DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy"), aLocale);
         }
         // MessageFormat's dates: the short date and time ("M/d/yy, h:mm a" in English, else the culture's short date).
         internal static DateFormat shortDateTime(java.util.Locale l)

@@ -85,5 +85,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.formatters
 			}
 			return properties.getValue(name, values.toArray());
 		}
+
+		/// <summary>
+		/// The text with every occurrence of the tag replaced by the value's text ("null" for null).
+		/// </summary>
+		protected internal virtual string replace(string text, string tag, object value)
+		{
+			return text == null ? null : text.Replace(tag, java.lang.String.valueOf(value));
+		}
 	}
 }

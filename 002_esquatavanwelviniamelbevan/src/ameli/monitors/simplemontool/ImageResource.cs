@@ -25,6 +25,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public const string MEDIA_NEXT = "MEDIA_NEXT";
 		public const string MEDIA_PAUSE = "MEDIA_PAUSE";
 		public const string MEDIA_PLAY = "MEDIA_PLAY";
+		public const string MEDIA_REC = "MEDIA_REC";
 		public const string MEDIA_REW = "MEDIA_REW";
 		public const string MEDIA_TIME_STAMP = "MEDIA_TIME_STAMP";
 		public const string MESSAGE_SAID = "MESSAGE_SAID";
@@ -33,6 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public const string MOVE_TO_SCENES = "MOVE_TO_SCENES";
 		public const string MOVE_TO_SCENES_FAILED = "MOVE_TO_SCENES_FAILED";
 		public const string MOVE_TO_TRANSITION_FAILED = "MOVE_TO_TRANSITION_FAILED";
+		public const string NEW_TASK = "NEW_TASK";
 		public const string OR = "OR";
 		public const string OR_DISABLED = "OR_DISABLED";
 		public const string ORX = "ORX";
@@ -49,7 +51,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public const string STATE = "STATE";
 		public const string STAY_AND_GO = "STAY_AND_GO";
 		public const string SYNCHRONIZED = "SYNCHRONIZED";
+		public const string TASK_DISABLED = "TASK_DISABLED";
 		public const string TIMEOUT = "TIMEOUT";
+		public const string UDTLOGO = "UDTLOGO";
 		public const string WELVINIA_LOGO = "WELVINIA_LOGO";
 		public const string WORLD_PROPERTY_GROUP = "WORLD_PROPERTY_GROUP";
 

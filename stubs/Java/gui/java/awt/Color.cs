@@ -9,6 +9,7 @@ namespace java.awt
 		public static readonly Color white = new Color(255, 255, 255),
 			gray = new Color(128, 128, 128), black = new Color(0, 0, 0), BLACK = black,
 			red = new Color(255, 0, 0), orange = new Color(255, 200, 0), green = new Color(0, 255, 0), blue = new Color(0, 0, 255);
+		public static readonly Color WHITE = white, GRAY = gray, RED = red, ORANGE = orange, BLUE = blue, cyan = new Color(0, 255, 255), CYAN = cyan;
 		internal int value;
 
 		public Color(int r, int g, int b) : this(r, g, b, 255) { }

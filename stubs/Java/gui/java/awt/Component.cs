@@ -72,6 +72,7 @@ namespace java.awt
 		internal virtual Dimension computePreferredSize() => new Dimension(Math.Max(width, minSize?.width ?? 0), Math.Max(height, minSize?.height ?? 0));
 		public virtual void setPreferredSize(Dimension d) { Dimension old = prefSize; prefSize = d; firePropertyChange("preferredSize", old, d); }
 		public virtual void setMinimumSize(Dimension d) { minSize = d; }
+		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : getPreferredSize();
 		public virtual void setMaximumSize(Dimension d) { maxSize = d; }
 
 		public virtual FontMetrics getFontMetrics(Font f) => new HeadlessFontMetrics(f);

@@ -70,6 +70,32 @@ namespace java.awt
 		}
 	}
 
+	// Shows one of its components at a time, each added under a name; the first added is shown first.
+	[Serializable]
+	public class CardLayout : HeadlessLayout
+	{
+		readonly List<KeyValuePair<string, Component>> cards = new List<KeyValuePair<string, Component>>();
+		public CardLayout() { }
+		public override void addLayoutComponent(string name, Component comp)
+		{
+			lock (cards)
+			{
+				cards.RemoveAll(c => c.Key == name);
+				if (cards.Count > 0) comp.setVisible(false);
+				cards.Add(new KeyValuePair<string, Component>(name, comp));
+			}
+		}
+		public override void removeLayoutComponent(Component comp) { lock (cards) cards.RemoveAll(c => c.Value == comp); }
+		public virtual void show(Container parent, string name)
+		{
+			Component card = null;
+			lock (cards) foreach (var c in cards) if (c.Key == name && c.Value.parent == parent) card = c.Value;
+			if (card == null) return;
+			foreach (var c in parent.getComponents()) c.setVisible(c == card);
+			parent.validate();
+		}
+	}
+
 	[Serializable]
 	public class GridBagLayout : HeadlessLayout
 	{
@@ -87,8 +113,8 @@ namespace java.awt
 	[Serializable]
 	public class GridBagConstraints : java.lang.Object
 	{
-		public const int RELATIVE = -1, REMAINDER = 0, NONE = 0, BOTH = 1, HORIZONTAL = 2, CENTER = 10, EAST = 13, WEST = 17;
-		public int gridx = RELATIVE, gridy = RELATIVE, gridwidth = 1, gridheight = 1, anchor = CENTER, fill = NONE;
+		public const int RELATIVE = -1, REMAINDER = 0, NONE = 0, BOTH = 1, HORIZONTAL = 2, VERTICAL = 3, CENTER = 10, EAST = 13, WEST = 17, NORTHWEST = 18;
+		public int gridx = RELATIVE, gridy = RELATIVE, gridwidth = 1, gridheight = 1, anchor = CENTER, fill = NONE, ipadx, ipady;
 		public double weightx, weighty;
 		public Insets insets = new Insets(0, 0, 0, 0);
 		public GridBagConstraints() { }

@@ -11,6 +11,7 @@ namespace javax.swing
 	{
 		object getValue(string key);
 		bool isEnabled();
+		void setEnabled(bool b);
 		void addPropertyChangeListener(PropertyChangeListener listener);
 		void removePropertyChangeListener(PropertyChangeListener listener);
 

@@ -14,7 +14,7 @@ namespace javax.swing
 		public const string TEXT_CHANGED_PROPERTY = "text", ICON_CHANGED_PROPERTY = "icon", MNEMONIC_CHANGED_PROPERTY = "mnemonic";
 		internal string text = "", actionCommand;
 		internal Icon icon;
-		internal bool selected, hideActionText;
+		internal bool selected, hideActionText, focusPainted = true;
 		internal int mnemonic, horizontalAlignment = SwingConstants.__Fields.CENTER, iconTextGap = 4;
 		internal Insets margin;
 		internal ButtonGroup group;
@@ -27,6 +27,7 @@ namespace javax.swing
 
 		public virtual string getText() => text;
 		public virtual void setText(string text) { string old = this.text; this.text = text; firePropertyChange(TEXT_CHANGED_PROPERTY, old, text); revalidate(); }
+		public virtual Icon getIcon() => icon;
 		public virtual void setIcon(Icon i) { Icon old = icon; icon = i; firePropertyChange(ICON_CHANGED_PROPERTY, old, i); }
 		public virtual string getActionCommand() => actionCommand ?? getText();
 		public virtual void setActionCommand(string command) { actionCommand = command; }
@@ -34,6 +35,7 @@ namespace javax.swing
 		public virtual void setMargin(Insets m) { margin = m; }
 		public virtual void setHorizontalAlignment(int a) { horizontalAlignment = a; }
 		public virtual void setHideActionText(bool b) { hideActionText = b; }
+		public virtual void setFocusPainted(bool b) { focusPainted = b; }
 
 		public virtual bool isSelected() => selected;
 		public virtual void setSelected(bool b)
@@ -127,12 +129,14 @@ namespace javax.swing
 	{
 		public JCheckBox() : this(null, null, false) { }
 		public JCheckBox(string text) : this(text, null, false) { }
+		public JCheckBox(string text, bool selected) : this(text, null, selected) { }
 		public JCheckBox(string text, Icon icon, bool selected) : base(text, icon, selected) { horizontalAlignment = SwingConstants.__Fields.LEADING; }
 	}
 
 	[Serializable]
 	public class JRadioButton : JToggleButton
 	{
+		public JRadioButton() : this(null, null, false) { }
 		public JRadioButton(string text, bool selected) : this(text, null, selected) { }
 		public JRadioButton(string text, Icon icon, bool selected) : base(text, icon, selected) { horizontalAlignment = SwingConstants.__Fields.LEADING; }
 	}

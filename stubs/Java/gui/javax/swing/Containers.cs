@@ -77,7 +77,7 @@ namespace javax.swing
 		public const int VERTICAL_SPLIT = 0, HORIZONTAL_SPLIT = 1;
 		public const string LEFT = "left", RIGHT = "right", DIVIDER_LOCATION_PROPERTY = "dividerLocation";
 		protected internal int orientation;
-		protected internal bool continuousLayout;
+		protected internal bool continuousLayout, oneTouchExpandable;
 		protected internal Component leftComponent, rightComponent;
 		int dividerLocation = -1;
 		public JSplitPane(int orientation, Component left, Component right) : this(orientation, false, left, right) { }
@@ -92,6 +92,10 @@ namespace javax.swing
 		public virtual void setRightComponent(Component c) { if (rightComponent != null) base.remove(rightComponent); rightComponent = c; if (c != null) base.add(c, RIGHT); }
 		public override void remove(Component c) { if (c == leftComponent) leftComponent = null; if (c == rightComponent) rightComponent = null; base.remove(c); }
 		public virtual void setDividerLocation(int location) { int old = dividerLocation; dividerLocation = location; firePropertyChange(DIVIDER_LOCATION_PROPERTY, old, location); }
+		public virtual int getDividerLocation() => dividerLocation;
+		public virtual Component getLeftComponent() => leftComponent;
+		public virtual Component getRightComponent() => rightComponent;
+		public virtual void setOneTouchExpandable(bool newValue) { bool old = oneTouchExpandable; oneTouchExpandable = newValue; firePropertyChange("oneTouchExpandable", old, newValue); }
 	}
 
 	[Serializable]
@@ -103,6 +107,14 @@ namespace javax.swing
 		protected JToolBar(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual JButton add(Action a) { JButton b = new JButton(a); b.setHideActionText(a.getValue(Action.__Fields.SMALL_ICON) != null); add(b); return b; }
 		public virtual void setFloatable(bool b) { floatable = b; }
+		public virtual Component getComponentAtIndex(int i) => i >= 0 && i < getComponentCount() ? getComponent(i) : null;
+		public virtual void addSeparator() => add(new Separator());
+
+		[Serializable]
+		public class Separator : JSeparator
+		{
+			public Separator() { focusable = false; }
+		}
 	}
 
 	[Serializable]

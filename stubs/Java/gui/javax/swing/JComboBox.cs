@@ -100,6 +100,11 @@ namespace javax.swing
 		MutableComboBoxModel mutable() { if (dataModel is MutableComboBoxModel m) return m; throw new java.lang.RuntimeException("Cannot use this method with a non-Mutable data model."); }
 		public virtual void addItem(object anObject) => mutable().addElement(anObject);
 		public virtual void removeItemAt(int anIndex) => mutable().removeElementAt(anIndex);
+		public virtual void removeItem(object anObject)
+		{
+			MutableComboBoxModel model = mutable();
+			for (int i = 0; i < model.getSize(); i++) if (java.lang.Object.instancehelper_equals(model.getElementAt(i), anObject)) { model.removeElementAt(i); return; }
+		}
 		public virtual void removeAllItems()
 		{
 			MutableComboBoxModel model = mutable();

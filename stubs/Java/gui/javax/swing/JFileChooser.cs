@@ -11,7 +11,7 @@ namespace javax.swing
 	[Serializable]
 	public class JFileChooser : JComponent
 	{
-		public const int OPEN_DIALOG = 0, SAVE_DIALOG = 1, CANCEL_OPTION = 1, APPROVE_OPTION = 0, ERROR_OPTION = -1, FILES_ONLY = 0, DIRECTORIES_ONLY = 1, FILES_AND_DIRECTORIES = 2;
+		public const int OPEN_DIALOG = 0, SAVE_DIALOG = 1, CUSTOM_DIALOG = 2, CANCEL_OPTION = 1, APPROVE_OPTION = 0, ERROR_OPTION = -1, FILES_ONLY = 0, DIRECTORIES_ONLY = 1, FILES_AND_DIRECTORIES = 2;
 		public const string DIRECTORY_CHANGED_PROPERTY = "directoryChanged",
 			SELECTED_FILE_CHANGED_PROPERTY = "SelectedFileChangedProperty", SELECTED_FILES_CHANGED_PROPERTY = "SelectedFilesChangedProperty", FILE_FILTER_CHANGED_PROPERTY = "fileFilterChanged",
 			FILE_SELECTION_MODE_CHANGED_PROPERTY = "fileSelectionChanged", DIALOG_TITLE_CHANGED_PROPERTY = "DialogTitleChangedProperty", CHOOSABLE_FILE_FILTER_CHANGED_PROPERTY = "ChoosableFileFilterChangedProperty";
@@ -62,15 +62,17 @@ namespace javax.swing
 			firePropertyChange(DIRECTORY_CHANGED_PROPERTY, old, dir);
 		}
 
+		string approveButtonText;
 		int show(Component parent, int type)
 		{
 			dialogType = type;
-			Console.Error.WriteLine("[file dialog] " + (getDialogTitle() ?? (type == SAVE_DIALOG ? "Save" : "Open")) + (selectedFile != null ? " -> " + selectedFile.getPath() : " -> cancelled"));
+			Console.Error.WriteLine("[file dialog] " + (getDialogTitle() ?? (type == SAVE_DIALOG ? "Save" : type == CUSTOM_DIALOG ? approveButtonText : "Open")) + (selectedFile != null ? " -> " + selectedFile.getPath() : " -> cancelled"));
 			if (selectedFile != null) approveSelection(); else cancelSelection();
 			return returnValue;
 		}
 		public virtual int showOpenDialog(Component parent) => show(parent, OPEN_DIALOG);
 		public virtual int showSaveDialog(Component parent) => show(parent, SAVE_DIALOG);
+		public virtual int showDialog(Component parent, string approveButtonText) { this.approveButtonText = approveButtonText; return show(parent, CUSTOM_DIALOG); }
 		public virtual void approveSelection() { returnValue = APPROVE_OPTION; }
 		public virtual void cancelSelection() { returnValue = CANCEL_OPTION; }
 

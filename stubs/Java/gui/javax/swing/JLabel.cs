@@ -9,7 +9,7 @@ namespace javax.swing
 	public class JLabel : JComponent, SwingConstants
 	{
 		internal string text = "";
-		internal Icon icon;
+		internal Icon icon, disabledIcon;
 		internal int horizontalAlignment = SwingConstants.__Fields.LEADING, verticalTextPosition = SwingConstants.__Fields.CENTER, iconTextGap = 4;
 		protected internal Component labelFor;
 
@@ -22,6 +22,7 @@ namespace javax.swing
 		public virtual void setText(string text) { string old = this.text; this.text = text; firePropertyChange("text", old, text); }
 		public virtual Icon getIcon() => icon;
 		public virtual void setIcon(Icon icon) { Icon old = this.icon; this.icon = icon; firePropertyChange("icon", old, icon); }
+		public virtual void setDisabledIcon(Icon icon) { Icon old = disabledIcon; disabledIcon = icon; firePropertyChange("disabledIcon", old, icon); }
 		public virtual int getHorizontalAlignment() => horizontalAlignment;
 		public virtual void setHorizontalAlignment(int a) { int old = horizontalAlignment; horizontalAlignment = a; firePropertyChange("horizontalAlignment", old, a); }
 		public virtual void setVerticalTextPosition(int p) { verticalTextPosition = p; }

@@ -16,7 +16,7 @@ namespace javax.swing
 	public class JList : JComponent, Scrollable
 	{
 		ListModel dataModel; ListSelectionModel selectionModel; ListCellRenderer cellRenderer = new DefaultListCellRenderer();
-		int fixedCellHeight = -1;
+		int fixedCellHeight = -1, visibleRowCount = 8;
 		Color selectionForeground = Color.black, selectionBackground = new Color(0xb8cfe5);
 		readonly SelectionForwarder forwarder;
 
@@ -62,6 +62,13 @@ namespace javax.swing
 			foreach (int i in getSelectedIndices()) if (i < size) r.Add(dataModel.getElementAt(i));
 			return r.ToArray();
 		}
+		public virtual bool isSelectionEmpty() => selectionModel.isSelectionEmpty();
+		public virtual object getSelectedValue() { int i = selectionModel.getMinSelectionIndex(); return i < 0 || i >= dataModel.getSize() ? null : dataModel.getElementAt(i); }
+		public virtual void setSelectedIndex(int index) { if (index < dataModel.getSize()) selectionModel.setSelectionInterval(index, index); }
+		public virtual void setSelectionMode(int selectionMode) => selectionModel.setSelectionMode(selectionMode);
+		public virtual void setVisibleRowCount(int visibleRowCount) { int old = this.visibleRowCount; this.visibleRowCount = Math.Max(0, visibleRowCount); firePropertyChange("visibleRowCount", old, this.visibleRowCount); }
+		// headless: there is no viewport to scroll
+		public virtual void ensureIndexIsVisible(int index) { }
 		public virtual void addListSelectionListener(ListSelectionListener l) => addL(typeof(ListSelectionListener), l);
 		public virtual void removeListSelectionListener(ListSelectionListener l) => removeL(typeof(ListSelectionListener), l);
 		protected virtual void fireSelectionValueChanged(int firstIndex, int lastIndex, bool isAdjusting)

@@ -8,8 +8,8 @@ namespace javax.swing
 	public class JOptionPane : JComponent
 	{
 		public static readonly object UNINITIALIZED_VALUE = "uninitializedValue";
-		public const int DEFAULT_OPTION = -1, YES_NO_OPTION = 0, OK_CANCEL_OPTION = 2, YES_OPTION = 0, OK_OPTION = 0, CLOSED_OPTION = -1,
-			ERROR_MESSAGE = 0, QUESTION_MESSAGE = 3, PLAIN_MESSAGE = -1;
+		public const int DEFAULT_OPTION = -1, YES_NO_OPTION = 0, YES_NO_CANCEL_OPTION = 1, OK_CANCEL_OPTION = 2, YES_OPTION = 0, NO_OPTION = 1, CANCEL_OPTION = 2, OK_OPTION = 0, CLOSED_OPTION = -1,
+			ERROR_MESSAGE = 0, WARNING_MESSAGE = 2, QUESTION_MESSAGE = 3, PLAIN_MESSAGE = -1;
 		public const string VALUE_PROPERTY = "value", INPUT_VALUE_PROPERTY = "inputValue";
 
 		protected internal object message, value = UNINITIALIZED_VALUE, initialValue, inputValue = UNINITIALIZED_VALUE, initialSelectionValue;
@@ -87,6 +87,8 @@ namespace javax.swing
 			pane.show(parentComponent, title);
 			return pane.selectedIndex();
 		}
+		public static string showInputDialog(Component parentComponent, object message, object initialSelectionValue) => (string)showInputDialog(parentComponent, message, "Input", QUESTION_MESSAGE, null, null, initialSelectionValue);
+		public static string showInputDialog(Component parentComponent, object message, string title, int messageType) => (string)showInputDialog(parentComponent, message, title, messageType, null, null, null);
 		public static object showInputDialog(Component parentComponent, object message, string title, int messageType, Icon icon, object[] selectionValues, object initialSelectionValue)
 		{
 			var pane = new JOptionPane(message, messageType, OK_CANCEL_OPTION, icon, null, null);

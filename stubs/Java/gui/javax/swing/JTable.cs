@@ -22,7 +22,9 @@ namespace javax.swing
 		protected internal Dimension preferredViewportSize = new Dimension(450, 400);
 		bool autoCreateRowSorter;
 
+		public JTable() : this(null, null, null) { }
 		public JTable(TableModel dm) : this(dm, null, null) { }
+		protected JTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
 		public JTable(TableModel dm, TableColumnModel cm, ListSelectionModel sm)
 		{
 			setLayout(null); background = Color.white;

@@ -15,11 +15,12 @@ namespace javax.swing
 		protected internal TreeSelectionModel selectionModel;
 		protected internal TreeCellRenderer cellRenderer;
 		protected internal TreeCellEditor cellEditor;
-		protected internal bool rootVisible = true, editable;
+		protected internal bool rootVisible = true, editable, showsRootHandles;
 		protected internal int rowHeight = 16;
 		protected internal TreeModelListener treeModelListener;
 		bool expandsSelectedPaths = true;
-		readonly HashSet<TreePath> expanded = new HashSet<TreePath>();
+		readonly HashSet<TreePath> expanded = new HashSet<TreePath>(), everExpanded = new HashSet<TreePath>();
+		bool dragEnabled;
 		TreePath editingPath; Component editingComponent;
 		readonly SelectionRedirector redirector;
 		readonly EditorStopper stopper;
@@ -41,11 +42,11 @@ namespace javax.swing
 			TreeModel old = treeModel;
 			if (old != null && treeModelListener != null) old.removeTreeModelListener(treeModelListener);
 			treeModel = newModel;
-			expanded.Clear();
+			expanded.Clear(); everExpanded.Clear();
 			if (newModel != null)
 			{
 				if (treeModelListener != null) newModel.addTreeModelListener(treeModelListener);
-				if (newModel.getRoot() != null && !newModel.isLeaf(newModel.getRoot())) expanded.Add(new TreePath(newModel.getRoot()));
+				if (newModel.getRoot() != null && !newModel.isLeaf(newModel.getRoot())) { expanded.Add(new TreePath(newModel.getRoot())); everExpanded.Add(new TreePath(newModel.getRoot())); }
 			}
 			firePropertyChange(TREE_MODEL_PROPERTY, old, newModel);
 			invalidate();
@@ -56,6 +57,7 @@ namespace javax.swing
 		public virtual bool isEditable() => editable;
 		public virtual void setEditable(bool b) { bool old = editable; editable = b; firePropertyChange(EDITABLE_PROPERTY, old, b); }
 		public virtual void setRootVisible(bool b) { bool old = rootVisible; rootVisible = b; firePropertyChange(ROOT_VISIBLE_PROPERTY, old, b); }
+		public virtual void setShowsRootHandles(bool newValue) { bool old = showsRootHandles; showsRootHandles = newValue; firePropertyChange("showsRootHandles", old, newValue); }
 		public virtual string convertValueToText(object value, bool selected, bool expanded, bool leaf, int row, bool hasFocus)
 		{
 			if (value == null) return "";
@@ -99,9 +101,12 @@ namespace javax.swing
 			if (path == null || treeModel == null || treeModel.isLeaf(path.getLastPathComponent())) return;
 			var toExpand = new List<TreePath>();
 			for (TreePath p = path; p != null; p = p.getParentPath()) if (!expanded.Contains(p)) toExpand.Insert(0, p);
-			foreach (var p in toExpand) expanded.Add(p);
+			foreach (var p in toExpand) { expanded.Add(p); everExpanded.Add(p); }
 		}
 		public virtual void expandRow(int row) => expandPath(getPathForRow(row));
+		public virtual bool hasBeenExpanded(TreePath path) => path != null && everExpanded.Contains(path);
+		public virtual void setExpandsSelectedPaths(bool b) { bool old = expandsSelectedPaths; expandsSelectedPaths = b; firePropertyChange("expandsSelectedPaths", old, b); }
+		public virtual void setDragEnabled(bool b) { dragEnabled = b; }
 		public virtual void collapsePath(TreePath path)
 		{
 			if (path == null || !expanded.Contains(path)) return;

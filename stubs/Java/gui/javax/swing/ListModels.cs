@@ -51,6 +51,8 @@ namespace javax.swing
 		public virtual int size() => delegate_.Count;
 		public virtual object get(int index) => getElementAt(index);
 		public virtual void removeElementAt(int index) { check(index, delegate_.Count); delegate_.RemoveAt(index); fireIntervalRemoved(this, index, index); }
+		public virtual bool removeElement(object obj) { int index = delegate_.FindIndex(o => o == obj || (o != null && java.lang.Object.instancehelper_equals(o, obj))); if (index >= 0) removeElementAt(index); return index >= 0; }
+		public virtual object remove(int index) { object o = getElementAt(index); removeElementAt(index); return o; }
 		public virtual void insertElementAt(object element, int index) { if (index < 0 || index > delegate_.Count) throw new java.lang.ArrayIndexOutOfBoundsException(index + " > " + delegate_.Count); delegate_.Insert(index, element); fireIntervalAdded(this, index, index); }
 		public virtual void addElement(object element) { int index = delegate_.Count; delegate_.Add(element); fireIntervalAdded(this, index, index); }
 		public virtual void removeAllElements() { int index1 = delegate_.Count - 1; delegate_.Clear(); if (index1 >= 0) fireIntervalRemoved(this, 0, index1); }

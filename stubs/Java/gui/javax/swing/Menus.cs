@@ -2,6 +2,7 @@
 using System;
 using System.Runtime.Serialization;
 using java.awt;
+using javax.swing.@event;
 
 namespace javax.swing
 {
@@ -18,6 +19,7 @@ namespace javax.swing
 	[Serializable]
 	public class JCheckBoxMenuItem : JMenuItem
 	{
+		public JCheckBoxMenuItem() : this(null, null, false) { }
 		public JCheckBoxMenuItem(string text) : this(text, null, false) { }
 		public JCheckBoxMenuItem(string text, Icon icon, bool b) : base(text, icon) { selected = b; }
 		public virtual bool getState() => isSelected();
@@ -32,6 +34,7 @@ namespace javax.swing
 		internal bool popupVisible;
 		public JMenu() : this("") { }
 		public JMenu(string s) : base(s) { }
+		public JMenu(Action a) : this("") { setAction(a); }
 		protected JMenu(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual JPopupMenu getPopupMenu() { if (popupMenu == null) { popupMenu = new JPopupMenu(); popupMenu.invoker = this; } return popupMenu; }
 		public virtual JMenuItem add(JMenuItem menuItem) { getPopupMenu().add(menuItem); return menuItem; }
@@ -41,6 +44,8 @@ namespace javax.swing
 		public virtual void addSeparator() => getPopupMenu().addSeparator();
 		public virtual Component getMenuComponent(int n) => popupMenu == null ? null : popupMenu.getComponent(n);
 		public virtual int getMenuComponentCount() => popupMenu == null ? 0 : popupMenu.getComponentCount();
+		// a separator's position gives null, as in Swing
+		public virtual JMenuItem getItem(int pos) => getMenuComponent(pos) as JMenuItem;
 		public override void remove(Component c) { popupMenu?.remove(c); }
 		public override void remove(int pos) { popupMenu?.remove(pos); }
 		public override void removeAll() { popupMenu?.removeAll(); }
@@ -68,6 +73,8 @@ namespace javax.swing
 		public virtual JMenuItem add(Action a) { JMenuItem mi = new JMenuItem(a); add(mi); return mi; }
 		public virtual void addSeparator() => base.add(new Separator());
 		public virtual void setInvoker(Component invoker) { this.invoker = invoker; }
+		public virtual Component getInvoker() => invoker;
+		public virtual void addPopupMenuListener(PopupMenuListener l) => addL(typeof(PopupMenuListener), l);
 		// shown headless: records invoker and place
 		public virtual void show(Component invoker, int x, int y)
 		{
@@ -79,6 +86,8 @@ namespace javax.swing
 		public override void setVisible(bool b)
 		{
 			if (b == popupVisible) return;
+			var e = new PopupMenuEvent(this);
+			foreach (var l in getL<PopupMenuListener>()) { if (b) l.popupMenuWillBecomeVisible(e); else l.popupMenuWillBecomeInvisible(e); }
 			popupVisible = b;
 			base.setVisible(b);
 		}

@@ -133,6 +133,7 @@ namespace javax.swing
 		internal bool lineWrap;
 		public JTextArea() : this(null, null, 0, 0) { }
 		public JTextArea(string text) : this(null, text, 0, 0) { }
+		public JTextArea(int rows, int columns) : this(null, null, rows, columns) { }
 		public JTextArea(string text, int rows, int columns) : this(null, text, rows, columns) { }
 		public JTextArea(Document doc, string text, int rows, int columns)
 		{
@@ -143,6 +144,7 @@ namespace javax.swing
 			if (text != null) setText(text);
 		}
 		public virtual void setLineWrap(bool wrap) { bool old = lineWrap; lineWrap = wrap; firePropertyChange("lineWrap", old, wrap); }
+		public virtual void append(string str) { Document doc = getDocument(); if (doc != null && !string.IsNullOrEmpty(str)) doc.insertString(doc.getLength(), str, null); }
 		public virtual void setTabSize(int size) { int old = tabSize; tabSize = size; (getDocument() as AbstractDocument)?.putProperty(PlainDocument.tabSizeAttribute, size); firePropertyChange("tabSize", old, size); }
 	}
 

@@ -459,7 +459,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             java.awt.Toolkit toolkit = getToolkit();
             java.awt.Dimension screenSize = toolkit.getScreenSize();
             verticalSplitPane.setDividerLocation((int) (screenSize.getHeight() * 0.65));
-            horizontalSplitPane.setDividerLocation((int) (screenSize.getHeight() * 0.35));
+            horizontalSplitPane.setDividerLocation((int) (screenSize.getWidth() * 0.35));
             horizontalSplitPane.setOneTouchExpandable(true);
             verticalSplitPane.setOneTouchExpandable(true);
             getContentPane().add(verticalSplitPane);
@@ -651,8 +651,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             string recentLabel = properties.getValue("FILE_MENU.OPEN_RECENT.LABEL");
             RecentFilesMenu recentFilesMenu = new RecentFilesMenu(recentLabel, fileList.getList(), recentFilesMenuListener);
             fileList.addListener(recentFilesMenu);
-            jButton = new javax.swing.JButton(new javax.swing.ImageIcon(properties.getResource("OPEN.ICON")));
-            jToolBar.add(jButton);
+            recentFilesMenu.setIcon(new javax.swing.ImageIcon(properties.getResource("OPEN.ICON")));
+            jToolBar.add(recentFilesMenu);
             jButton = new javax.swing.JButton(new javax.swing.ImageIcon(properties.getResource("SAVE.ICON")));
             jButton.setActionCommand(properties.getValue("FILE_MENU.SAVE.COMMAND"));
             jButton.setToolTipText(properties.getValue("FILE_MENU.SAVE.TIP"));

@@ -98,11 +98,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 				string nmsgSender = nmsg.getMessage().getSender().getName();
 				if (agentName.Equals(nmsgSender))
 				{
-					setBackground(UII_COLOR);
+					setBackground(SENT_COLOR);
 				}
 				else
 				{
-					setBackground(CNP_COLOR);
+					setBackground(RECEIVED_COLOR);
 				}
 			}
 			else if (value is es.quatavan.welvinia.melbevan.ameli.monitors.events.SayMessageFailedEvent)

@@ -66,11 +66,15 @@ namespace java.awt.@event
 	public class MouseEvent : InputEvent
 	{
 		public const int MOUSE_CLICKED = 500, MOUSE_PRESSED = 501, MOUSE_RELEASED = 502, MOUSE_MOVED = 503, MOUSE_ENTERED = 504, MOUSE_EXITED = 505, MOUSE_DRAGGED = 506;
-		internal int x, y, clickCount; internal bool popupTrigger;
-		public MouseEvent(Component source, int id, long when, int modifiers, int x, int y, int clickCount, bool popupTrigger) : base(source, id, when, modifiers)
+		public const int NOBUTTON = 0, BUTTON1 = 1, BUTTON2 = 2, BUTTON3 = 3;
+		internal int x, y, clickCount, button; internal bool popupTrigger;
+		public MouseEvent(Component source, int id, long when, int modifiers, int x, int y, int clickCount, bool popupTrigger) : this(source, id, when, modifiers, x, y, clickCount, popupTrigger, NOBUTTON) { }
+		public MouseEvent(Component source, int id, long when, int modifiers, int x, int y, int clickCount, bool popupTrigger, int button) : base(source, id, when, modifiers)
 		{
-			this.x = x; this.y = y; this.clickCount = clickCount; this.popupTrigger = popupTrigger;
+			if (button < NOBUTTON || button > BUTTON3) throw new java.lang.IllegalArgumentException("Invalid button value");
+			this.x = x; this.y = y; this.clickCount = clickCount; this.popupTrigger = popupTrigger; this.button = button;
 		}
+		public virtual int getButton() => button;
 		public virtual int getX() => x;
 		public virtual int getY() => y;
 		public virtual Point getPoint() => new Point(x, y);

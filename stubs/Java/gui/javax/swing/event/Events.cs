@@ -86,6 +86,7 @@ namespace javax.swing.@event
 		protected internal TreePath oldLeadSelectionPath, newLeadSelectionPath;
 		public TreeSelectionEvent(object source, TreePath[] paths, bool[] areNew, TreePath oldLeadSelectionPath, TreePath newLeadSelectionPath) : base(source)
 		{ this.paths = paths; this.areNew = areNew; this.oldLeadSelectionPath = oldLeadSelectionPath; this.newLeadSelectionPath = newLeadSelectionPath; }
+		public virtual TreePath getPath() => paths[0];
 		public virtual TreePath getNewLeadSelectionPath() => newLeadSelectionPath;
 		public virtual object cloneWithSource(object newSource) => new TreeSelectionEvent(newSource, paths, areNew, oldLeadSelectionPath, newLeadSelectionPath);
 	}

@@ -24,6 +24,7 @@ namespace javax.swing.tree
 		void remove(MutableTreeNode node);
 		void setUserObject(object @object);
 		void setParent(MutableTreeNode newParent);
+		void removeFromParent();
 	}
 
 	// an Enumeration over a snapshot of objects
@@ -80,6 +81,7 @@ namespace javax.swing.tree
 		}
 		public virtual void removeAllChildren() { for (int i = getChildCount() - 1; i >= 0; i--) remove(i); }
 		public virtual void setParent(MutableTreeNode newParent) { parent = newParent; }
+		public virtual void removeFromParent() { MutableTreeNode p = (MutableTreeNode)getParent(); if (p != null) p.remove(this); }
 		public virtual TreeNode getParent() => parent;
 		public virtual TreeNode getChildAt(int index)
 		{

@@ -154,6 +154,15 @@ namespace javax.swing.undo
 				return retVal;
 			}
 		}
+		public virtual void discardAllEdits()
+		{
+			lock (this)
+			{
+				for (int i = 0; i < edits.size(); i++) at(i).die();
+				edits = new java.util.Vector();
+				indexOfNextAdd = 0;
+			}
+		}
 		public override string toString() => base.toString() + " limit: " + limit + " indexOfNextAdd: " + indexOfNextAdd;
 	}
 }
