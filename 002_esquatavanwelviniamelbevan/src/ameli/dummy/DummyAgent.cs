@@ -378,6 +378,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
             {
                 eventController = new DefaultEventController(this);
             }
+            else
+            {
+                eventController = new DummyAgentController(this);
+            }
 
             // The connection is tried only when an address is set, and openConnection is skipped
             // when it is not. The local scheduler replaces a failed connection only if a profile

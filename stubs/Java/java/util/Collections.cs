@@ -117,6 +117,7 @@ namespace java.util
         public static void sort(object[] a) => Jh.sort(a, 0, a.Length, null);
         public static void sort(object[] a, Comparator c) => Jh.sort(a, 0, a.Length, c);
         public static void sort(long[] a) => System.Array.Sort(a);
+        public static void fill(bool[] a, bool v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
         public static int binarySearch(object[] a, object key) => binarySearch(a, key, null);
         public static int binarySearch(object[] a, object key, Comparator c)
         {
