@@ -6,6 +6,7 @@ namespace java.lang
     [global::System.Serializable]
     public sealed class Double : Number, Comparable
     {
+        public const double MIN_VALUE = double.Epsilon;
         readonly double value;
 
         public Double(double value) { this.value = value; }

@@ -15,6 +15,7 @@ namespace java.lang
 
         public static int parseInt(string s) => parseInt(s, 10);
         public static int parseInt(string s, int radix) => (int)Number.parse(s, radix, int.MinValue, int.MaxValue);
+        public static Integer valueOf(string s) => valueOf(parseInt(s));
         public static Integer valueOf(int value)
         {
             long k = value;

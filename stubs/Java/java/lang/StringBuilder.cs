@@ -5,6 +5,7 @@ namespace java.lang
     public sealed class StringBuilder : AbstractStringBuilder
     {
         public StringBuilder() : base(16) { }
+        public StringBuilder(string s) : base(s) { }
 
         public StringBuilder append(object o) { sb.Append(JavaText.str(o)); return this; }
         public StringBuilder append(string s) { sb.Append(s ?? "null"); return this; }

@@ -75,6 +75,18 @@ namespace java.lang
 
         public virtual void run() => target?.run();
 
+        /// <summary>Copies the started threads that have not ended into the array; returns how many.</summary>
+        public static int enumerate(Thread[] array)
+        {
+            Thread[] all;
+            lock (live) { all = new Thread[live.Count]; live.CopyTo(all); }
+            int n = global::System.Math.Min(all.Length, array.Length);
+            global::System.Array.Copy(all, array, n);
+            return n;
+        }
+
+        public void stop() { if (native != null && native != NThread.CurrentThread) native.Abort(); }
+
         public virtual void start()
         {
             lock (state)

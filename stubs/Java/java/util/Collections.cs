@@ -9,6 +9,11 @@ namespace java.util
         public static Enumeration enumeration(Collection c) => new IterEnum(c.iterator());
         public static ArrayList list(Enumeration e) { var r = new ArrayList(); while (e.hasMoreElements()) r.add(e.nextElement()); return r; }
         public static void sort(List list) => sort(list, null);
+        public static Comparator reverseOrder() => new ReverseOrder();
+        sealed class ReverseOrder : java.lang.Object, Comparator
+        {
+            public int compare(object a, object b) => java.lang.Comparable.__Helper.compareTo(b, a);
+        }
         public static void sort(List list, Comparator c)
         {
             var a = list.toArray(); Jh.sort(a, 0, a.Length, c);

@@ -142,8 +142,24 @@ namespace java.util
     [System.Serializable]
     public abstract class Calendar : java.lang.Object, java.io.Serializable.__Interface
     {
+        public const int YEAR = 1, MONTH = 2, DAY_OF_MONTH = 5, HOUR_OF_DAY = 11, MINUTE = 12, SECOND = 13;
         protected TimeZone zone;
+        protected readonly global::System.DateTime time = global::System.DateTime.Now;
         protected Calendar() { }
+        /// <summary>A field of the moment the calendar was made (months count from 0, as in Java).</summary>
+        public virtual int get(int field)
+        {
+            switch (field)
+            {
+                case YEAR: return time.Year;
+                case MONTH: return time.Month - 1;
+                case DAY_OF_MONTH: return time.Day;
+                case HOUR_OF_DAY: return time.Hour;
+                case MINUTE: return time.Minute;
+                case SECOND: return time.Second;
+                default: throw new java.lang.IllegalArgumentException();
+            }
+        }
         public static Calendar getInstance() => new GregorianCalendar(TimeZone.getDefault());
         public virtual TimeZone getTimeZone() => zone;
     }
