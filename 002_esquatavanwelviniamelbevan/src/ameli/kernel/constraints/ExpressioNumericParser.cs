@@ -101,12 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			tokens.previousToken();
-			List list = parser.Variable(TIPUS);
-			if (list == null) list = parser.Bound(TIPUS);
-			if (list == null) list = parser.Property(TIPUS);
-			if (list == null) list = parser.Funcio(TIPUS);
-			if (list == null) list = parser.constructorParser.CONSTRUCTOR(TIPUS);
-			return list;
+			return parser.Operand(TIPUS);
 		}
 	}
 }

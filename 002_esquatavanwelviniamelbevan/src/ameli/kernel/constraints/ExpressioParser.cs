@@ -314,6 +314,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			return null;
 		}
 		
+		/// <summary>
+		/// An operand of the type: a variable (?x), bound (!x), property, function or constructor,
+		/// tried in that order; null when none matches.
+		/// </summary>
+		public virtual global::java.util.List Operand(byte tipus)
+		{
+			global::java.util.List list = Variable(tipus);
+			if (list == null) list = Bound(tipus);
+			if (list == null) list = Property(tipus);
+			if (list == null) list = Funcio(tipus);
+			if (list == null) list = constructorParser.CONSTRUCTOR(tipus);
+			return list;
+		}
+
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.ThrowsAttribute(typeof(ExceptionParser))]
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{159, 60, 132, 141, 130, 108, 108, 138, 108, 162, 109, 255, 26, 70, 103, 163, 223, 26, 223, 1, 108, 109, 109, 108, 172, 105, 132, 254, 71, 226, 60, 129, 205, 98, 204, 201, 108, 162, 103, 175})]
