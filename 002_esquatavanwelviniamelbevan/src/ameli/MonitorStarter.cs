@@ -3,20 +3,10 @@ namespace es.quatavan.welvinia.melbevan.ameli
     /// <summary>
     /// Starts, on its own thread, a monitor that its element keeps as a service.
     /// </summary>
-    public class MonitorStarter : java.lang.Thread
+    public class MonitorStarter : ServiceStarter
     {
-        protected internal DefaultElement element;
-        protected internal DefaultElement.ServicePair sp;
-
-        public MonitorStarter(DefaultElement element, DefaultElement.ServicePair sp)
+        public MonitorStarter(DefaultElement element, DefaultElement.ServicePair sp) : base(element, sp)
         {
-            this.element = element;
-            this.sp = sp;
-        }
-
-        public override void run()
-        {
-            sp.start();
         }
     }
 }
