@@ -41,11 +41,9 @@ namespace es.quatavan.welvinia.melbevan
             {
                 configurator = new EventConfigurator();
             }
-            else if (JADE.Equals(layer) || PASTRY.Equals(layer))
+            else if (JADE.Equals(layer))
             {
-                java.lang.System.err.println("The communication layer '" + layer + "' isn't built in this program; use -event.");
-                status = 1;
-                return;
+                configurator = new es.quatavan.welvinia.melbevan.ameli.onjade.JADEConfigurator();
             }
             else
             {

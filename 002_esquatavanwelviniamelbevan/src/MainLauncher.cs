@@ -5,7 +5,7 @@ namespace es.quatavan.welvinia.melbevan
 {
     /// <summary>
     /// The start of the MELBEVAN tools: the first argument names the tool and the rest go to it.
-    /// <code>ameli [-log4j file] platform.xml [-event]</code> runs an AMELI platform until the
+    /// <code>ameli [-log4j file] platform.xml [-event|-jade]</code> runs an AMELI platform until the
     /// process is stopped; <code>islander file</code> and <code>abuilder file</code> open those
     /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
     /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions).
@@ -19,11 +19,10 @@ namespace es.quatavan.welvinia.melbevan
         public const string LOG4J = "-log4j";
         public const string EVENT = "-event";
         public const string JADE = "-jade";
-        public const string PASTRY = "-pastry";
 
         protected internal static void usage()
         {
-            java.lang.System.err.println("usage: MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event]");
+            java.lang.System.err.println("usage: MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event|-jade]");
             java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
             java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
             java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host=h] [-port=p] [-name=n] [-actions=file] [-autoActions] [-gui]");

@@ -1,10 +1,22 @@
-// Stand-in for the JADE agent platform names 002 calls (jade.core.Agent/Profile/ProfileImpl/Runtime, jade.wrapper.AgentContainer/AgentController): a plain in-process shell, no platform.
+// Stand-in for the JADE agent platform names 002 calls (jade.core.Agent/AID/Profile/ProfileImpl/Runtime, jade.wrapper.AgentContainer/AgentController): a plain in-process one, containers and their agents live in this process, no network platform.
 using G = System.Collections.Generic;
 
 namespace jade.core
 {
     public class Agent : java.lang.Object
     {
+    }
+
+    // An agent identifier: a local name (ISLOCALNAME) or a globally unique one (ISGUID, "local@platform").
+    public class AID : java.lang.Object
+    {
+        public const bool ISGUID = true;
+        public const bool ISLOCALNAME = false;
+        private readonly string name;
+        public AID(string name, bool isGUID) { this.name = name; }
+        public virtual string getName() => name;
+        public virtual string getLocalName() { int at = name.IndexOf('@'); return at < 0 ? name : name.Substring(0, at); }
+        public override string toString() => "( agent-identifier :name " + name + " )";
     }
 
     public abstract class Profile : java.lang.Object

@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 47, 136 })]
-		public EInstitutionManager(es.quatavan.welvinia.melbevan.ameli.onevents.EventEInstitution eventEInstitution, es.quatavan.welvinia.melbevan.ameli.onevents.EInstitutionEventService service):base(eventEInstitution, service)
+		public EInstitutionManager(es.quatavan.welvinia.melbevan.ameli.EInstitution eventEInstitution, es.quatavan.welvinia.melbevan.ameli.onevents.EInstitutionEventService service):base(eventEInstitution, service)
 		{
 		}
 		

@@ -25,8 +25,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 	public class JADEEInstitution : DefaultJADEEInstitution
 	{
 		/// <summary>
-		/// Null until set up elsewhere; every reader of this field treats null as "no players, no
-		/// nodes, no entry".
+		/// Built by startManagers and cleared by stopManagers; every reader of this field treats
+		/// null as "no players, no nodes, no entry".
 		/// </summary>
 		protected internal EInstitutionManager manager;
 		/// <summary>
@@ -90,7 +90,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 			// update the base list.
 			if (!monitors.isEmpty())
 			{
-				monitorManager = new MonitorManager();
+				monitorManager = new es.quatavan.welvinia.melbevan.ameli.onevents.MonitorManager(events);
+				monitorManager.startInformer();
+			}
+			manager = new es.quatavan.welvinia.melbevan.ameli.onevents.EInstitutionManager(this, events);
+			buildAndSetNormEngine(manager);
+			if (!manager.start())
+			{
+				if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
+				{
+					logger.warn("Can't start the eInstitution manager.");
+				}
+				return false;
+			}
+			// The monitors are told of the start once the manager knows the initial and final
+			// scenes.
+			if (monitorManager != null)
+			{
 				startMonitors();
 			}
 			return true;
@@ -113,6 +129,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 				if (synchronizer1.synchronize(service.getAID(), service.getURI()) == false)
 				{
 					running = true;
+					if (monitorManager != null)
+					{
+						monitorManager.activeMonitorManager();
+					}
 					return true;
 				}
 				// Synchronisation failed, so the managers just started are torn down and the

@@ -151,5 +151,28 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 		{
 			return this.container;
 		}
+
+		/// <summary>
+		/// The identifier the service goes by on the platform, named after its container; null
+		/// while no container runs.
+		/// </summary>
+		public virtual object getAID()
+		{
+			return container == null ? null : new jade.core.AID(getContainerName(), jade.core.AID.ISLOCALNAME);
+		}
+
+		/// <summary>
+		/// Where the service's container is reached ("jade://host:port/container", host and port
+		/// from the profile, localhost:1099 by default); null while no container runs.
+		/// </summary>
+		public virtual string getURI()
+		{
+			if (container == null)
+			{
+				return null;
+			}
+			jade.core.Profile profile = (jade.core.Profile)this.configuration;
+			return "jade://" + profile.getParameter("host", "localhost") + ":" + profile.getParameter("port", "1099") + "/" + getContainerName();
+		}
 	}
 }
