@@ -7,15 +7,12 @@ namespace jade.core
     {
     }
 
-    // An agent identifier: a local name (ISLOCALNAME) or a globally unique one (ISGUID, "local@platform").
+    // An agent identifier, here by the name it is given (a local name: ISLOCALNAME).
     public class AID : java.lang.Object
     {
-        public const bool ISGUID = true;
         public const bool ISLOCALNAME = false;
         private readonly string name;
         public AID(string name, bool isGUID) { this.name = name; }
-        public virtual string getName() => name;
-        public virtual string getLocalName() { int at = name.IndexOf('@'); return at < 0 ? name : name.Substring(0, at); }
         public override string toString() => "( agent-identifier :name " + name + " )";
     }
 
