@@ -27,6 +27,7 @@ namespace es.quatavan.welvinia.melbevan
             java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
             java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
             java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host=h] [-port=p] [-name=n] [-actions=file] [-autoActions] [-gui]");
+            java.lang.System.err.println("       MainLauncher <class of this program> [<its arguments>]");
         }
 
         /// <summary>
@@ -129,6 +130,11 @@ namespace es.quatavan.welvinia.melbevan
             else if (DUMMY.Equals(args[0]))
             {
                 status = launchDummy(args);
+            }
+            else if (typeof(MainLauncher).Assembly.GetType(args[0]) != null)
+            {
+                // As "java <class> args" does: the static main(string[]) of a class of this program.
+                status = launchTool(args[0], args[0], args);
             }
             else
             {

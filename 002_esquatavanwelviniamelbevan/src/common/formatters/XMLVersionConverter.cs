@@ -28,8 +28,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters {
                 if ((((object)arguments) != null)) {
                     localList = java.util.Arrays.asList(((object[])arguments));
                 }
-                string msg = this.properties.getValue("BAD_NUMBER_OF_ARGUMENTS", ((object)(new object[] {
-                            localList})));
+                string msg = this.properties.getValue("BAD_NUMBER_OF_ARGUMENTS", new object[] {
+                            localList});
                 throw new java.lang.IllegalArgumentException(msg);
             }
             org.jdom.Element root = this.loadDocument(((string)(arguments[0])));

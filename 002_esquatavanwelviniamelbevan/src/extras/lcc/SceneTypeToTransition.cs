@@ -80,8 +80,12 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 									{
 										transition.constraint = "getValues(" + transition.senderVar.ToUpper() + transition.senderRole + ")";
 									}
-									// Throws if the sender pattern yielded neither a variable nor
-									// a bound, because senderVar is still null here.
+									// A sender named by a constant (neither a variable nor a bound)
+									// is written by its value.
+									if (transition.senderVar == null)
+									{
+										transition.senderVar = formatter.toString(pattern.getSender().getAgentName());
+									}
 									transition.senderVar = transition.senderVar.ToUpper() + transition.senderRole;
 
 									transition.recRole = formatter.toString(pattern.getReceiver().getAgentRole());
@@ -113,8 +117,12 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 										}
 									}
 
-									// Same precondition as for the sender: recVar must have been
-									// set by a variable or bound, or this throws.
+									// As for the sender: a constant receiver (e.g. "all") is written
+									// by its value.
+									if (transition.recVar == null)
+									{
+										transition.recVar = formatter.toString(pattern.getReceiver().getAgentName());
+									}
 									transition.recVar = transition.recVar.ToUpper();
 
 									// A receiver named ALL is not suffixed with its role and is
