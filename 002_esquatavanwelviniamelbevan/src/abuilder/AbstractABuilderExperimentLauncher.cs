@@ -74,13 +74,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
         protected internal virtual string buildDefaultJavaCommand()
         {
-            var b = new StringBuffer();
-            b.append(java.lang.System.getProperty("java.home"));
-            b.append(java.lang.System.getProperty("file.separator"));
-            b.append("bin");
-            b.append(java.lang.System.getProperty("file.separator"));
-            b.append("java");
-            return b.toString();
+            // The runtime that runs this program (mono).
+            return System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
         }
 
         public virtual void setEnvironmentProperties(Map environmentProperties)
@@ -500,10 +495,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         }
 
         /// <summary>
-        /// The command is built in a fixed order: java executable, then -D properties, then -cp,
-        /// then main class and arguments. The JVM takes options only before the main class, so the
-        /// main class must come last or the properties and class path would be passed to the
-        /// program as arguments.
+        /// The command is this program under its runtime: the runtime (mono), this program's
+        /// file, then the main class and its arguments, which MainLauncher hands to that class's main.
         /// </summary>
         protected internal virtual List buildLaunchCommand()
         {
@@ -525,8 +518,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 
             command.add(javaCommand);
-            appendEnvironmentProperties(command);
-            appendClassPath(command);
+            command.add(typeof(MainLauncher).Assembly.Location);
             appendMainClassNameAndArguments(command);
 
             return command;

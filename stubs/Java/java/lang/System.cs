@@ -31,6 +31,7 @@ namespace java.lang
             p["file.separator"] = Path.DirectorySeparatorChar.ToString();
             p["path.separator"] = Path.PathSeparator.ToString();
             p["java.class.path"] = cp.ToString();
+            p["java.io.tmpdir"] = Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar);
             p["java.specification.version"] = "1.8";
             return p;
         }
