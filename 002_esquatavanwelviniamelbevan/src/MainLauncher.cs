@@ -8,7 +8,8 @@ namespace es.quatavan.welvinia.melbevan
     /// <code>ameli [-log4j file] platform.xml [-event]</code> runs an AMELI platform until the
     /// process is stopped; <code>islander file</code> and <code>abuilder file</code> open those
     /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
-    /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions).
+    /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions). Any other first argument
+    /// that names a class of this program runs that class's main with the rest.
     /// </summary>
     public partial class MainLauncher : java.lang.Object
     {

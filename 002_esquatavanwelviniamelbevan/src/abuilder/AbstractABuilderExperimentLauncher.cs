@@ -518,7 +518,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 
             command.add(javaCommand);
-            command.add(typeof(MainLauncher).Assembly.Location);
+            command.add(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory,
+                System.IO.Path.GetFileName(typeof(MainLauncher).Assembly.Location)));
             appendMainClassNameAndArguments(command);
 
             return command;
