@@ -8,7 +8,8 @@ namespace es.quatavan.welvinia.melbevan
     /// <code>ameli [-log4j file] platform.xml [-event|-jade]</code> runs an AMELI platform until the
     /// process is stopped; <code>islander file</code> and <code>abuilder file</code> open those
     /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
-    /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions).
+    /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions). Any other first argument
+    /// that names a class of this program runs that class's main with the rest.
     /// </summary>
     public partial class MainLauncher : java.lang.Object
     {
@@ -26,6 +27,7 @@ namespace es.quatavan.welvinia.melbevan
             java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
             java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
             java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host=h] [-port=p] [-name=n] [-actions=file] [-autoActions] [-gui]");
+            java.lang.System.err.println("       MainLauncher <class of this program> [<its arguments>]");
         }
 
         /// <summary>
@@ -128,6 +130,11 @@ namespace es.quatavan.welvinia.melbevan
             else if (DUMMY.Equals(args[0]))
             {
                 status = launchDummy(args);
+            }
+            else if (typeof(MainLauncher).Assembly.GetType(args[0]) != null)
+            {
+                // As "java <class> args" does: the static main(string[]) of a class of this program.
+                status = launchTool(args[0], args[0], args);
             }
             else
             {
