@@ -27,7 +27,6 @@ namespace java.lang
             var p = new ConcurrentDictionary<string, string>();
             p["user.dir"] = Environment.CurrentDirectory;
             p["user.home"] = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-            p["java.io.tmpdir"] = Path.GetTempPath();
             p["line.separator"] = Environment.NewLine;
             p["file.separator"] = Path.DirectorySeparatorChar.ToString();
             p["path.separator"] = Path.PathSeparator.ToString();
