@@ -3,6 +3,8 @@ using IKVM.Attributes;
 using java.lang;
 using java.util;
 using org.jdom;
+using BaseList = aos.apib.BaseList;
+using Entity = au.edu.rmit.cs.prometheus.datamodel.jacob.Entity;
 
 namespace es.quatavan.welvinia.melbevan.extras.pdt
 {
@@ -45,7 +47,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			try
 			{
 				entity = entityType.newInstance();
-				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+				((Entity)entity).setUniqueId(num);
+				if (entities != null)
+				{
+					entities.put(integer, entity);
+				}
+				return entity;
 			}
 			catch (System.Exception)
 			{
@@ -84,13 +91,13 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// through it.
 			if (SCENARIO_TYPE.Equals(attributeValue))
 			{
-				throw new NoClassDefFoundError("es.quatavan.welvinia.melbevan.extras.pdt.Scenario");
+				entity = new au.edu.rmit.cs.prometheus.datamodel.jacob.Scenario();
 			}
-			if (STAKEHOLDER_TYPE.Equals(attributeValue))
+			else if (STAKEHOLDER_TYPE.Equals(attributeValue))
 			{
-				throw new NoClassDefFoundError("es.quatavan.welvinia.melbevan.extras.pdt.Stakeholder");
+				entity = new Stakeholder();
 			}
-			try
+			else try
 			{
 				ClassLoader classLoader = java.lang.Object.instancehelper_getClass(this).getClassLoader();
 				Class @class = classLoader.loadClass(new StringBuilder().append(DATA_PACKAGE).append(attributeValue).toString());
@@ -100,7 +107,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+			((Entity)entity).setUniqueId(num);
+			if (entities != null)
+			{
+				entities.put(integer, entity);
+			}
+			return entity;
 		}
 
 		/// <summary>
@@ -114,8 +126,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			object orBuildEntity = getOrBuildEntity(entityType, element, entities);
 			if (orBuildEntity != null)
 			{
-				getStringAttribute(element, NAME);
-				throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+				((Entity)orBuildEntity).setName(getStringAttribute(element, NAME));
 			}
 			return orBuildEntity;
 		}
@@ -123,7 +134,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		[LineNumberTable(494)]
 		protected internal virtual void setEntityReferenceAttributes(Element element, object entity)
 		{
-			throw new NoClassDefFoundError("java.lang.Object");
+			setAttributeValue(element, UNIQUE_ID, Integer.toString(((Entity)entity).getUniqueId()));
+			setAttributeValue(element, ENTITY_TYPE, java.lang.Object.instancehelper_getClass(entity).getSimpleName());
 		}
 
 		/// <summary>
@@ -163,8 +175,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		{
 			List children = parent.getChildren(childName);
 			int num = children.size();
-			int i = 0;
-			if (i < num)
+			for (int i = 0; i < num; i++)
 			{
 				Element element = (Element)children.get(i);
 				object orBuildEntity = getOrBuildEntity(entityType, element, entities);
@@ -172,7 +183,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				{
 					return false;
 				}
-				throw new NoClassDefFoundError("aos.apib.BaseList");
+				((BaseList)list).add(orBuildEntity);
 			}
 			return true;
 		}
@@ -190,8 +201,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		{
 			List children = parent.getChildren(childName);
 			int num = children.size();
-			int i = 0;
-			if (i < num)
+			for (int i = 0; i < num; i++)
 			{
 				Element element = (Element)children.get(i);
 				object orBuildEntity = getOrBuildEntity(element, entities);
@@ -199,7 +209,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				{
 					return false;
 				}
-				throw new NoClassDefFoundError("aos.apib.BaseList");
+				((BaseList)list).add(orBuildEntity);
 			}
 			return true;
 		}
@@ -217,16 +227,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		{
 			List children = parent.getChildren(childName);
 			int num = children.size();
-			int i = 0;
-			if (i < num)
+			for (int i = 0; i < num; i++)
 			{
 				Element element = (Element)children.get(i);
 				object obj = buildEntityFrom(element, entityType, entities);
-				if (obj != null)
+				if (obj == null)
 				{
-					throw new NoClassDefFoundError("aos.apib.BaseList");
+					return false;
 				}
-				return false;
+				((BaseList)list).add(obj);
 			}
 			return true;
 		}
@@ -234,7 +243,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		[LineNumberTable(475)]
 		protected internal virtual void setEntityAttributes(Element element, object entity)
 		{
-			throw new NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.Entity");
+			// The description is kept as written; the other values are trimmed.
+			Entity theEntity = (Entity)entity;
+			setAttributeValue(element, NAME, theEntity.getName());
+			setAttributeField(element, DESCRIPTION, theEntity.getDescription());
+			setAttributeValue(element, ENTITY_GLOBAL_IDENTIFIER, theEntity.getGlobalIdentifier());
+			setEntityReferenceAttributes(element, entity);
 		}
 
 		/// <summary>
@@ -245,7 +259,11 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		{
 			if (list != null)
 			{
-				throw new NoClassDefFoundError("aos.apib.BaseList");
+				BaseList entities = (BaseList)list;
+				for (int i = 0; i < entities.size(); i++)
+				{
+					addEntityReference(element, elementReferenceName, name, entities.get(i));
+				}
 			}
 		}
 

@@ -1,5 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.extras.pdt
 {
+    using ikvm.@internal;
+    using jacob = au.edu.rmit.cs.prometheus.datamodel.jacob;
     /// <summary>
     /// Converts between plan entities and "Plan" elements; the constants below are the element and
     /// attribute names written and read for a plan.
@@ -59,9 +61,47 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             {
                 return null;
             }
-			// Past the name check, conversion always stops with NoClassDefFoundError because the
-			// plan type cannot be loaded.
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Plan");
+			jacob.Plan plan = (jacob.Plan)buildEntityFrom(element, ClassLiteral<jacob.Plan>.Value, entities);
+			if (plan == null)
+			{
+				return null;
+			}
+			plan.setDescription(element.getAttributeValue(DESCRIPTION));
+			plan.setGlobalIdentifier(getStringAttribute(element, ENTITY_GLOBAL_IDENTIFIER));
+			plan.setContext(getStringAttribute(element, CONTEXT));
+			plan.setFailure(getStringAttribute(element, FAILURE));
+			plan.setFailureRecovery(getStringAttribute(element, FAILURE_RECOVERY));
+			plan.setProcedure(getStringAttribute(element, PROCEDURE));
+			// Triggers are of several kinds, each reference naming its own.
+			if (!getOrBuildEntitiesAndAdd(element, TRIGGER_ENTITY_REFERENCE, entities, plan.getTriggers()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Goal>.Value, element, GOAL_ENTITY_REFERENCE, entities, plan.getGoals()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Action>.Value, element, ACTION_ENTITY_REFERENCE, entities, plan.getActions()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Percept>.Value, element, PERCEPT_ENTITY_REFERENCE, entities, plan.getPercepts()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Message>.Value, element, INCOMING_MESSAGE_ENTITY_REFERENCE, entities, plan.getIncomingMessages()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Message>.Value, element, OUTGOING_MESSAGE_ENTITY_REFERENCE, entities, plan.getOutgoingMessages()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Data>.Value, element, DATA_ENTITY_REFERENCE, entities, plan.getData()))
+			{
+				return null;
+			}
+			return plan;
 		}
 
 		/// <summary>
@@ -88,7 +128,19 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// Common entity attributes are set before the plan-specific content would be added.
 			setEntityAttributes(element, jEntity);
 
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Plan");
+			jacob.Plan plan = (jacob.Plan)jPlan;
+			setAttributeValue(element, CONTEXT, plan.getContext());
+			setAttributeValue(element, FAILURE, plan.getFailure());
+			setAttributeValue(element, FAILURE_RECOVERY, plan.getFailureRecovery());
+			setAttributeValue(element, PROCEDURE, plan.getProcedure());
+			addEntityReferences(element, TRIGGER_ENTITY_REFERENCE, TRIGGER, plan.getTriggers());
+			addEntityReferences(element, GOAL_ENTITY_REFERENCE, GOAL, plan.getGoals());
+			addEntityReferences(element, ACTION_ENTITY_REFERENCE, ACTION, plan.getActions());
+			addEntityReferences(element, PERCEPT_ENTITY_REFERENCE, PERCEPT, plan.getPercepts());
+			addEntityReferences(element, INCOMING_MESSAGE_ENTITY_REFERENCE, INCOMING_MESSAGE, plan.getIncomingMessages());
+			addEntityReferences(element, OUTGOING_MESSAGE_ENTITY_REFERENCE, OUTGOING_MESSAGE, plan.getOutgoingMessages());
+			addEntityReferences(element, DATA_ENTITY_REFERENCE, DATA, plan.getData());
+			return element;
 		}
     }
 }

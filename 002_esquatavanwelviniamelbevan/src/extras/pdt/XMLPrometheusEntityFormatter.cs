@@ -113,7 +113,28 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
                 {
                     return false;
                 }
-				throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+				// Every entity gets its number before any is written, so references can name it.
+				global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData model = ((global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject)prometheusProject).getModelData();
+				int lastId = 0;
+				foreach (string entityList in ENTITY_LISTS)
+				{
+					lastId = setUniqueIds(getEntityList(model, entityList), lastId);
+				}
+				global::org.jdom.Element root = toElement((global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject)prometheusProject);
+				if (root == null)
+				{
+					return false;
+				}
+				global::java.io.FileOutputStream stream = new global::java.io.FileOutputStream(projectFile);
+				try
+				{
+					new global::org.jdom.output.XMLOutputter(global::org.jdom.output.Format.getPrettyFormat()).output(new global::org.jdom.Document(root), stream);
+				}
+				finally
+				{
+					stream.close();
+				}
+				return true;
             }
             catch (global::System.Exception e)
             {
@@ -137,7 +158,10 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			object llist = (entities is global::aos.apib.BaseList) ? (global::aos.apib.BaseList)entities : null;
 			if (entities != null)
 			{
-				throw new java.lang.NoClassDefFoundError("aos.apib.BaseList");
+				for (int i = 0; i < ((global::aos.apib.BaseList)llist).size(); i++)
+				{
+					((global::au.edu.rmit.cs.prometheus.datamodel.jacob.Entity)((global::aos.apib.BaseList)llist).get(i)).setUniqueId(++lastId);
+				}
 			}
 	
 			return lastId;
@@ -157,7 +181,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				return null;
 			}
 
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+			global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData model = project.getModelData();
+			if (model is global::es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData)
+			{
+				return toElement((global::es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData)model);
+			}
+			return toElement(model);
 		}
 
 
@@ -202,7 +231,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             {
                 return null;
             }
-            throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
+            return new global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject((global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData)modelData);
         }
 
         /// <summary>
@@ -225,7 +254,17 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 
 			//Stakeholders
 			global::org.jdom.Element stakeholders = new global::org.jdom.Element(STAKEHOLDERS);
-			throw new java.lang.NoClassDefFoundError ("es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData");
+			global::aos.apib.BaseList list = model.getStakeholders();
+			for (int i = 0; i < list.size(); i++)
+			{
+				Stakeholder stakeholder = (Stakeholder)list.get(i);
+				global::org.jdom.Element stakeholderElement = new global::org.jdom.Element(AbstractXMLEntityFormatter.STAKEHOLDER_TYPE);
+				setAttributeValue(stakeholderElement, NAME, stakeholder.getName());
+				setAttributeValue(stakeholderElement, DESCRIPTION, stakeholder.getDescription());
+				stakeholders.addContent(stakeholderElement);
+			}
+			element.addContent(stakeholders);
+			return element;
 		}
 
         /// <summary>
@@ -243,7 +282,22 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			}
 
 			global::org.jdom.Element root = new global::org.jdom.Element(PROMETHEUS_ENTITIES);	
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData");
+			global::org.jdom.Element projectData = toElement(model.getProjectData());
+			if (projectData != null)
+			{
+				root.addContent(projectData);
+			}
+			// One child per entity list, in the order they are read back.
+			foreach (string entityList in ENTITY_LISTS)
+			{
+				global::org.jdom.Element listElement = new global::org.jdom.Element(entityList);
+				if (!addToElement(listElement, getEntityList(model, entityList), getEntityFormatter(entityList)))
+				{
+					return null;
+				}
+				root.addContent(listElement);
+			}
+			return root;
 		}
 		
         /// <summary>
@@ -263,7 +317,24 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             // them.
             global::java.util.Map entities = new global::java.util.HashMap();
 
-			throw new java.lang.NoClassDefFoundError ("es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData");
+			global::es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData model = new global::es.quatavan.welvinia.melbevan.extras.pdt.PrometheusModelData();
+			if (!buildProjectModelDataContent(element, model, entities))
+			{
+				return null;
+			}
+			global::org.jdom.Element stakeholders = element.getChild(STAKEHOLDERS);
+			if (stakeholders != null)
+			{
+				global::java.util.List children = stakeholders.getChildren(AbstractXMLEntityFormatter.STAKEHOLDER_TYPE);
+				for (int i = 0; i < children.size(); i++)
+				{
+					Stakeholder stakeholder = new Stakeholder();
+					stakeholder.setName(getStringAttribute((global::org.jdom.Element)children.get(i), NAME));
+					stakeholder.setDescription(getStringAttribute((global::org.jdom.Element)children.get(i), DESCRIPTION));
+					model.getStakeholders().add(stakeholder);
+				}
+			}
+			return model;
 		}
 		
 
@@ -281,7 +352,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// A null list adds nothing and still counts as success.
 			if (list != null)
 			{
-				throw new java.lang.NoClassDefFoundError("aos.apib.BaseList");
+				for (int i = 0; i < ((global::aos.apib.BaseList)llist).size(); i++)
+				{
+					global::org.jdom.Element entityElement = formatter.toElement(((global::aos.apib.BaseList)llist).get(i));
+					if (entityElement == null)
+					{
+						return false;
+					}
+					element.addContent(entityElement);
+				}
 			}
 			return true;
 		}
@@ -308,28 +387,79 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// skipped.
 			if (temp != null) 
 			{
-				toProjectData (temp);
-				throw new java.lang.NoClassDefFoundError("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData");
+				((global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData)prometheusModelData).setProjectData((global::au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData)toProjectData (temp));
 			}
 
-			//Entity lists
-			string[] entityLists = new string[] {
-				GOALS, ACTIONS, PERCEPTS, ROLES, DATA, DATA_CONNECTIONS, SCENARIOS, STEPS,
-				MESSAGES, MESSAGE_DISTRIBUTION_PAIRS, PLANS, CAPABILITIES, AGENTS, PROTOCOLS,
-				PROTOCOL_DISTRIBUTION_PAIRS };
 			// Lists are visited in this fixed order, so entities that later lists refer to are
 			// already in the map; absent lists are skipped and an all-absent model still returns
-			// true.
-			foreach (string entityList in entityLists)
+			// true. A list holding an element its formatter rejects stops the reading with false.
+			foreach (string entityList in ENTITY_LISTS)
 			{
 				temp = element.getChild(entityList);
-				if (temp != null)
+				if (temp != null && !buildEntitiesFromAndAdd(temp, entities, getEntityList(prometheusModelData, entityList), getEntityFormatter(entityList)))
 				{
-					throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData");
+					return false;
 				}
 			}
 
 			return true;
+		}
+
+		//Entity lists, in the order they are written and read
+		private static readonly string[] ENTITY_LISTS = new string[] {
+			GOALS, ACTIONS, PERCEPTS, ROLES, DATA, DATA_CONNECTIONS, SCENARIOS, STEPS,
+			MESSAGES, MESSAGE_DISTRIBUTION_PAIRS, PLANS, CAPABILITIES, AGENTS, PROTOCOLS,
+			PROTOCOL_DISTRIBUTION_PAIRS };
+
+		/// <summary>
+		/// The list of the model named by one of the list constants.
+		/// </summary>
+		protected internal virtual object getEntityList(object model, string entityList)
+		{
+			global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData m = (global::au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusModelData)model;
+			switch (entityList)
+			{
+				case GOALS: return m.getGoals();
+				case ACTIONS: return m.getActions();
+				case PERCEPTS: return m.getPercepts();
+				case ROLES: return m.getRoles();
+				case DATA: return m.getData();
+				case DATA_CONNECTIONS: return m.getDataConnections();
+				case SCENARIOS: return m.getScenarios();
+				case STEPS: return m.getSteps();
+				case MESSAGES: return m.getMessages();
+				case MESSAGE_DISTRIBUTION_PAIRS: return m.getMessageDistributionPairs();
+				case PLANS: return m.getPlans();
+				case CAPABILITIES: return m.getCapabilities();
+				case AGENTS: return m.getAgents();
+				case PROTOCOLS: return m.getProtocols();
+				default: return m.getProtocolDistributionPairs();
+			}
+		}
+
+		/// <summary>
+		/// The formatter of the entities of the list named by one of the list constants.
+		/// </summary>
+		protected internal virtual AbstractXMLEntityFormatter getEntityFormatter(string entityList)
+		{
+			switch (entityList)
+			{
+				case GOALS: return new XMLGoalEntityFormatter();
+				case ACTIONS: return new XMLActionEntityFormatter();
+				case PERCEPTS: return new XMLPerceptEntityFormatter();
+				case ROLES: return new XMLRoleEntityFormatter();
+				case DATA: return new XMLDataEntityFormatter();
+				case DATA_CONNECTIONS: return new XMLDataConnectionEntityFormatter();
+				case SCENARIOS: return new XMLScenarioEntityFormatter();
+				case STEPS: return new XMLStepEntityFormatter();
+				case MESSAGES: return new XMLMessageEntityFormatter();
+				case MESSAGE_DISTRIBUTION_PAIRS: return new XMLMessageDistributionPairEntityFormatter();
+				case PLANS: return new XMLPlanEntityFormatter();
+				case CAPABILITIES: return new XMLCapabilityEntityFormatter();
+				case AGENTS: return new XMLAgentEntityFormatter();
+				case PROTOCOLS: return new XMLProtocolEntityFormatter();
+				default: return new XMLProtocolDistributionPairEntityFormatter();
+			}
 		}
 		
         /// <summary>
@@ -358,7 +488,10 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				{
 					return false;
 				}
-				throw new java.lang.NoClassDefFoundError("aos.apib.BaseList");
+				((global::aos.apib.BaseList)llist).add(aEntity);
+				// Formatters that build their entity anew leave it out of the map: it is put there
+				// under its number, so later references resolve to it.
+				entities.put(new global::java.lang.Integer(getIntAttribute(aElement, AbstractXMLEntityFormatter.UNIQUE_ID)), aEntity);
 			}
 			return true;
 		}
@@ -379,7 +512,19 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			
 			global::org.jdom.Element element = new global::org.jdom.Element(PROJECT_DATA);
 
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData");
+			// The description is kept as written; the other values are trimmed.
+			setAttributeValue(element, APPLICATION_VERSION, projectData.getApplicationVersion());
+			setAttributeValue(element, AUTHOR, projectData.getAuthor());
+			if (projectData.getDescription() != null)
+			{
+				element.setAttribute(DESCRIPTION, projectData.getDescription());
+			}
+			setAttributeValue(element, FILE_NAME_LAST_SAVED_AS, projectData.getFileNameLastSavedAs());
+			setAttributeValue(element, FILE_PATH_LAST_SAVED_IN, projectData.getFilePathLastSavedIn());
+			setAttributeValue(element, NAME, projectData.getName());
+			setAttributeValue(element, OPENED_AS, projectData.getOpenedAs());
+			setAttributeValue(element, VERSION, projectData.getVersion());
+			return element;
 		}
 		
         /// <summary>
@@ -396,7 +541,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData");
+			global::au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData projectData = new global::au.edu.rmit.cs.prometheus.datamodel.jacob.ProjectData();
+			projectData.setApplicationVersion(getStringAttribute(element, APPLICATION_VERSION));
+			projectData.setAuthor(getStringAttribute(element, AUTHOR));
+			projectData.setDescription(element.getAttributeValue(DESCRIPTION));
+			projectData.setFileNameLastSavedAs(getStringAttribute(element, FILE_NAME_LAST_SAVED_AS));
+			projectData.setFilePathLastSavedIn(getStringAttribute(element, FILE_PATH_LAST_SAVED_IN));
+			projectData.setName(getStringAttribute(element, NAME));
+			projectData.setOpenedAs(getStringAttribute(element, OPENED_AS));
+			projectData.setVersion(getStringAttribute(element, VERSION));
+			return projectData;
 		}		
     }
 }

@@ -1,5 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.extras.pdt
 {
+    using ikvm.@internal;
+    using jacob = au.edu.rmit.cs.prometheus.datamodel.jacob;
 
     /// <summary>
     /// Converts between protocol distribution pairs and "ProtocolDistributionPair" elements, each
@@ -42,7 +44,29 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             {
                 return null;
             }
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.ProtocolDistributionPair");
+			jacob.ProtocolDistributionPair pair = (jacob.ProtocolDistributionPair)buildEntityFrom(element, ClassLiteral<jacob.ProtocolDistributionPair>.Value, entities);
+			if (pair == null)
+			{
+				return null;
+			}
+			pair.setDescription(element.getAttributeValue(DESCRIPTION));
+			pair.setGlobalIdentifier(getStringAttribute(element, ENTITY_GLOBAL_IDENTIFIER));
+			global::org.jdom.Element typeElement = element.getChild(PROTOCOL_TYPE_ENTITY_REFERENCE);
+			if (typeElement != null)
+			{
+				pair.setProtocolType((jacob.Protocol)getOrBuildEntity(ClassLiteral<jacob.Protocol>.Value, typeElement, entities));
+			}
+			global::org.jdom.Element agent1Element = element.getChild(AGENT1_ENTITY_REFERENCE);
+			if (agent1Element != null)
+			{
+				pair.setAgent1((jacob.Agent)getOrBuildEntity(ClassLiteral<jacob.Agent>.Value, agent1Element, entities));
+			}
+			global::org.jdom.Element agent2Element = element.getChild(AGENT2_ENTITY_REFERENCE);
+			if (agent2Element != null)
+			{
+				pair.setAgent2((jacob.Agent)getOrBuildEntity(ClassLiteral<jacob.Agent>.Value, agent2Element, entities));
+			}
+			return pair;
 		}
 
 		/// <summary>
@@ -68,7 +92,11 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// Shared entity attributes go on the element before the pair-specific links.
 			setEntityAttributes(element, jEntity);
 
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.ProtocolDistributionPair");
+			jacob.ProtocolDistributionPair pair = (jacob.ProtocolDistributionPair)jProtocolDistributionPair;
+			addEntityReference(element, PROTOCOL_TYPE_ENTITY_REFERENCE, TYPE, pair.getProtocolType());
+			addEntityReference(element, AGENT1_ENTITY_REFERENCE, AGENT1, pair.getAgent1());
+			addEntityReference(element, AGENT2_ENTITY_REFERENCE, AGENT2, pair.getAgent2());
+			return element;
 		}
 
     }

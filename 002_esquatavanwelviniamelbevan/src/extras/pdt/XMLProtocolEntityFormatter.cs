@@ -1,5 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.extras.pdt
 {
+    using ikvm.@internal;
+    using jacob = au.edu.rmit.cs.prometheus.datamodel.jacob;
     /// <summary>
     /// Converts between protocols and "Protocol" elements holding notes, AUML text and references
     /// to messages, distribution pairs, agents and scenarios.
@@ -45,7 +47,32 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             {
                 return null;
             }
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Protocol");
+			jacob.Protocol protocol = (jacob.Protocol)buildEntityFrom(element, ClassLiteral<jacob.Protocol>.Value, entities);
+			if (protocol == null)
+			{
+				return null;
+			}
+			protocol.setDescription(element.getAttributeValue(DESCRIPTION));
+			protocol.setGlobalIdentifier(getStringAttribute(element, ENTITY_GLOBAL_IDENTIFIER));
+			protocol.setNotes(getStringAttribute(element, NOTES));
+			protocol.setAumlText(getStringAttribute(element, AUML_TEXT));
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Message>.Value, element, INCLUDED_MESSAGE_ENTITY_REFERENCE, entities, protocol.getIncludedMessages()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.ProtocolDistributionPair>.Value, element, PROTOCOL_DISTRIBUTION_PAIR_ENTITY_REFERENCE, entities, protocol.getProtocolDistributionPairs()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Agent>.Value, element, AGENT_ENTITY_REFERENCE, entities, protocol.getAgents()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(element, SCENARIO_ENTITY_REFERENCE, entities, protocol.getScenarios()))
+			{
+				return null;
+			}
+			return protocol;
 		}
 
 		/// <summary>
@@ -70,7 +97,14 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// Common attributes are written before protocol-specific content.
 			setEntityAttributes(element, jEntity);
 			
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Protocol");
+			jacob.Protocol protocol = (jacob.Protocol)jProtocol;
+			setAttributeValue(element, NOTES, protocol.getNotes());
+			setAttributeValue(element, AUML_TEXT, protocol.getAumlText());
+			addEntityReferences(element, INCLUDED_MESSAGE_ENTITY_REFERENCE, INCLUDED_MESSAGES, protocol.getIncludedMessages());
+			addEntityReferences(element, PROTOCOL_DISTRIBUTION_PAIR_ENTITY_REFERENCE, PROTOCOL_DISTRIBUTION_PAIRS, protocol.getProtocolDistributionPairs());
+			addEntityReferences(element, AGENT_ENTITY_REFERENCE, AGENTS, protocol.getAgents());
+			addEntityReferences(element, SCENARIO_ENTITY_REFERENCE, SCENARIOS, protocol.getScenarios());
+			return element;
 		}		
     }
 }

@@ -1,5 +1,7 @@
 namespace es.quatavan.welvinia.melbevan.extras.pdt
 {
+    using ikvm.@internal;
+    using jacob = au.edu.rmit.cs.prometheus.datamodel.jacob;
 
     /// <summary>
     /// Converts between roles and "Role" elements holding the scope and references to goals,
@@ -54,7 +56,43 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
             {
                 return null;
             }
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Role");
+			jacob.Role role = (jacob.Role)buildEntityFrom(element, ClassLiteral<jacob.Role>.Value, entities);
+			if (role == null)
+			{
+				return null;
+			}
+			role.setDescription(element.getAttributeValue(DESCRIPTION));
+			role.setGlobalIdentifier(getStringAttribute(element, ENTITY_GLOBAL_IDENTIFIER));
+			role.setScope(getStringAttribute(element, SCOPE));
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Goal>.Value, element, GOAL_ENTITY_REFERENCE, entities, role.getGoals()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Action>.Value, element, ACTION_ENTITY_REFERENCE, entities, role.getActions()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Percept>.Value, element, PERCEPT_ENTITY_REFERENCE, entities, role.getPercepts()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Message>.Value, element, INCOMING_MESSAGE_ENTITY_REFERENCE, entities, role.getIncomingMessages()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Message>.Value, element, OUTGOING_MESSAGE_ENTITY_REFERENCE, entities, role.getOutgoingMessages()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Data>.Value, element, DATA_READ_ENTITY_REFERENCE, entities, role.getDataRead()))
+			{
+				return null;
+			}
+			if (!getOrBuildEntitiesAndAdd(ClassLiteral<jacob.Data>.Value, element, DATA_WRITTEN_ENTITY_REFERENCE, entities, role.getDataWritten()))
+			{
+				return null;
+			}
+			return role;
 		}
 
 		/// <summary>
@@ -80,7 +118,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// Common entity attributes are set before role-specific content would be added.
 			setEntityAttributes(element, jEntity);
 
-			throw new java.lang.NoClassDefFoundError ("au.edu.rmit.cs.prometheus.datamodel.jacob.Role");
+			jacob.Role role = (jacob.Role)jRole;
+			setAttributeValue(element, SCOPE, role.getScope());
+			addEntityReferences(element, GOAL_ENTITY_REFERENCE, GOALS, role.getGoals());
+			addEntityReferences(element, ACTION_ENTITY_REFERENCE, ACTIONS, role.getActions());
+			addEntityReferences(element, PERCEPT_ENTITY_REFERENCE, PERCEPTS, role.getPercepts());
+			addEntityReferences(element, INCOMING_MESSAGE_ENTITY_REFERENCE, INCOMING_MESSAGES, role.getIncomingMessages());
+			addEntityReferences(element, OUTGOING_MESSAGE_ENTITY_REFERENCE, OUTGOING_MESSAGES, role.getOutgoingMessages());
+			addEntityReferences(element, DATA_READ_ENTITY_REFERENCE, DATA_READ, role.getDataRead());
+			addEntityReferences(element, DATA_WRITTEN_ENTITY_REFERENCE, DATA_WRITTEN, role.getDataWritten());
+			return element;
 		}		
     }
 }

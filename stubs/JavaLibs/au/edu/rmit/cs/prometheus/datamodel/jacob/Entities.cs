@@ -7,7 +7,11 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     public abstract class Entity : java.lang.Object
     {
         protected string name, description, globalIdentifier;
+        protected int uniqueId;
         protected Entity() { }
+        // The number an entities file keys the entity by (references name it).
+        public virtual int getUniqueId() => uniqueId;
+        public virtual void setUniqueId(int id) { uniqueId = id; }
         public virtual string getName() => name;
         public virtual void setName(string name) { this.name = name; }
         public virtual string getDescription() => description;
@@ -222,22 +226,72 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
     [System.Serializable]
     public class Plan : Entity
     {
+        protected string context, failure, failureRecovery, procedure;
+        protected readonly BaseList triggers = new BaseList(), goals = new BaseList(), actions = new BaseList(), percepts = new BaseList(), incomingMessages = new BaseList(), outgoingMessages = new BaseList(), data = new BaseList();
+        public Plan() { }
+        public virtual string getContext() => context;
+        public virtual void setContext(string v) { context = v; }
+        public virtual string getFailure() => failure;
+        public virtual void setFailure(string v) { failure = v; }
+        public virtual string getFailureRecovery() => failureRecovery;
+        public virtual void setFailureRecovery(string v) { failureRecovery = v; }
+        public virtual string getProcedure() => procedure;
+        public virtual void setProcedure(string v) { procedure = v; }
+        // Triggers of any kind (goal, percept, message).
+        public virtual BaseList getTriggers() => triggers;
+        public virtual BaseList getGoals() => goals;
+        public virtual BaseList getActions() => actions;
+        public virtual BaseList getPercepts() => percepts;
+        public virtual BaseList getIncomingMessages() => incomingMessages;
+        public virtual BaseList getOutgoingMessages() => outgoingMessages;
+        public virtual BaseList getData() => data;
     }
 
     [System.Serializable]
     public class Role : Entity
     {
+        protected string scope;
+        protected readonly BaseList goals = new BaseList(), actions = new BaseList(), percepts = new BaseList(), incomingMessages = new BaseList(), outgoingMessages = new BaseList(), dataRead = new BaseList(), dataWritten = new BaseList();
         public Role() { }
+        public virtual string getScope() => scope;
+        public virtual void setScope(string v) { scope = v; }
+        public virtual BaseList getGoals() => goals;
+        public virtual BaseList getActions() => actions;
+        public virtual BaseList getPercepts() => percepts;
+        public virtual BaseList getIncomingMessages() => incomingMessages;
+        public virtual BaseList getOutgoingMessages() => outgoingMessages;
+        public virtual BaseList getDataRead() => dataRead;
+        public virtual BaseList getDataWritten() => dataWritten;
     }
 
     [System.Serializable]
     public class Protocol : Entity
     {
+        protected string notes, aumlText;
+        protected readonly BaseList includedMessages = new BaseList(), protocolDistributionPairs = new BaseList(), agents = new BaseList(), scenarios = new BaseList();
+        public Protocol() { }
+        public virtual string getNotes() => notes;
+        public virtual void setNotes(string v) { notes = v; }
+        public virtual string getAumlText() => aumlText;
+        public virtual void setAumlText(string v) { aumlText = v; }
+        public virtual BaseList getIncludedMessages() => includedMessages;
+        public virtual BaseList getProtocolDistributionPairs() => protocolDistributionPairs;
+        public virtual BaseList getAgents() => agents;
+        public virtual BaseList getScenarios() => scenarios;
     }
 
     [System.Serializable]
     public class ProtocolDistributionPair : Entity
     {
+        protected Protocol protocolType;
+        protected Agent agent1, agent2;
+        public ProtocolDistributionPair() { }
+        public virtual Protocol getProtocolType() => protocolType;
+        public virtual void setProtocolType(Protocol v) { protocolType = v; }
+        public virtual Agent getAgent1() => agent1;
+        public virtual void setAgent1(Agent v) { agent1 = v; }
+        public virtual Agent getAgent2() => agent2;
+        public virtual void setAgent2(Agent v) { agent2 = v; }
     }
 
     [System.Serializable]
@@ -256,6 +310,7 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         protected string type;
         protected readonly BaseList roles = new BaseList();
         public Step() { }
+        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
         public virtual BaseList getRoles() => roles;
         public virtual void addRole(Role e) => roles.add(e);

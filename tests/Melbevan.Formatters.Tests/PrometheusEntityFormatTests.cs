@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+using es.quatavan.welvinia.melbevan.common.formatters;
+using es.quatavan.welvinia.melbevan.common.model;
+using es.quatavan.welvinia.melbevan.extras.pdt;
+using jacob = au.edu.rmit.cs.prometheus.datamodel.jacob;
+
+namespace Melbevan.Formatters.Tests
+{
+    public class PrometheusEntityFormatTests
+    {
+        private static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Uruk.xml");
+
+        private static string Names(aos.apib.BaseList list) =>
+            string.Join(";", Enumerable.Range(0, list.size()).Select(i => (jacob.Entity)list.get(i)).Select(e => e.getName() + "|" + e.getDescription()));
+
+        // Everything of a project the import reads: header, roles, messages, goals, data, and scenarios with their steps and roles.
+        private static string Describe(object project)
+        {
+            var model = ((jacob.PrometheusProject)project).getModelData();
+            var data = model.getProjectData();
+            var scenarios = Enumerable.Range(0, model.getScenarios().size()).Select(i => (jacob.Scenario)model.getScenarios().get(i))
+                .Select(s => s.getName() + "|" + s.getDescription() + "[" + string.Join(",", Enumerable.Range(0, s.getSteps().size())
+                    .Select(j => (jacob.Step)s.getSteps().get(j)).Select(st => st.getName() + "|" + st.getType() + "(" + Names(st.getRoles()) + ")")) + "]");
+            return string.Join("\n", data.getName(), data.getDescription(), data.getApplicationVersion(), Names(model.getRoles()), Names(model.getMessages()),
+                Names(model.getGoals()), Names(model.getData()), Names(model.getDataConnections()), Names(model.getSteps()), string.Join(";", scenarios));
+        }
+
+        [Fact]
+        public void ProjectExportedToAnEntityFileImportsBackEqual()
+        {
+            ElectronicInstitution ei = new XMLEInstitutionFormatter().load(Sample);
+            // A norm becomes a goal whose description holds line breaks (language and code).
+            Norm norm = es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories().getEIComponentFactory().buildNorm("payTax");
+            norm.setLanguage("PROLOG");
+            norm.setCode("pay(X) :-\n  citizen(X).");
+            ei.getNorms().add(norm);
+            object project = new ElectronicInstitutionToPrometheusProject().toProject(ei);
+            string file = Path.Combine(Path.GetTempPath(), "melbevan-pdt-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var chooser = new PrometheusFileChooser(java.util.Locale.getDefault());
+                chooser.setSelectedFile(new java.io.File(file));
+                Assert.True(chooser.saveToSelected(project));
+                object again = chooser.getSelectedPrometheusProject();
+
+                Assert.NotNull(again);
+                Assert.Contains("FisherMan", Describe(again));
+                Assert.Contains("payTax|\n\nLanguage:PROLOG\n\nCode:pay(X) :-\n  citizen(X).", Describe(again));
+                Assert.NotEmpty(Enumerable.Range(0, ((jacob.PrometheusProject)again).getModelData().getScenarios().size()));
+                Assert.Equal(Describe(project), Describe(again));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
