@@ -125,7 +125,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			object jPlan = (entity is global::au.edu.rmit.cs.prometheus.datamodel.jacob.Plan) ? (global::au.edu.rmit.cs.prometheus.datamodel.jacob.Plan)entity : null;
 			org.jdom.Element element = new org.jdom.Element(PLAN_ENTITY);
 
-			// Common entity attributes are set before the plan-specific content would be added.
+			// Common entity attributes are set before the plan-specific content is added.
 			setEntityAttributes(element, jEntity);
 
 			jacob.Plan plan = (jacob.Plan)jPlan;

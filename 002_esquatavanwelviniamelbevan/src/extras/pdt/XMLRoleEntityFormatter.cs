@@ -115,7 +115,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			object jRole = (entity is global::au.edu.rmit.cs.prometheus.datamodel.jacob.Role) ? (global::au.edu.rmit.cs.prometheus.datamodel.jacob.Role)entity : null;
 			global::org.jdom.Element element = new global::org.jdom.Element(ROLE_ENTITY);
 
-			// Common entity attributes are set before role-specific content would be added.
+			// Common entity attributes are set before role-specific content is added.
 			setEntityAttributes(element, jEntity);
 
 			jacob.Role role = (jacob.Role)jRole;
