@@ -221,7 +221,7 @@ namespace es.quatavan.welvinia.melbevan.islander {
             JComboBox combo = (JComboBox) getComponent(LANGUAGE_COMBO_BOX);
             combo.removeAllItems();
 
-            // The empty first item stands for "no language", matching code -1 from
+            // The empty first item stands for "no language", matching NONE from
             // getSelectedLanguage.
             combo.addItem("");
             combo.addItem(localization.getValue("LANGUAGE_LISP"));
@@ -364,9 +364,8 @@ namespace es.quatavan.welvinia.melbevan.islander {
             }
             else
             {
-                // Empty or unrecognised selections yield -1, which setSelectedLanguage and
-                // upDateLanguageExample treat as no language.
-                return -1;
+                // Empty or unrecognised selections yield NONE, the model's "no language".
+                return DialogicalFramework.__Fields.NONE;
             }
         }
 

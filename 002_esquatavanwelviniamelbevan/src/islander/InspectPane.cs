@@ -27,6 +27,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 		internal InspectGraphEdgePane graphEdgePane;
 		internal InspectNamedPanel namedPanel;
 		internal InspectDescriptionPane descriptionPane;
+		protected internal javax.swing.JComponent currentEditor;
+		internal es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel sceneArcEditor, sceneStateEditor, psArcEditor, tpArcEditor, propertiesEditor;
 
 		public InspectPane(Islander islander) : base(new java.awt.BorderLayout())
 		{
@@ -55,6 +57,43 @@ namespace es.quatavan.welvinia.melbevan.islander
 			this.parentElement = parentElement;
 			this.element = element;
 			show(selectPane(parentElement, element));
+		}
+
+		/// <summary>The editor of the element's actions, arcs or properties, its model set (null: none).</summary>
+		protected internal virtual javax.swing.JComponent selectEditor(object parent, object element)
+		{
+			views.EditorsFactory factory = islander.getEditorsFactory();
+			if (element is SceneArc && parent is SceneTypeGraph)
+			{
+				sceneArcEditor = sceneArcEditor ?? factory.buildSceneArcEditorPanel();
+				sceneArcEditor.setModel(new views.SceneArcEditorPanelModel(islander.getIslanderProject().getControllerOf((SceneTypeGraph)parent).getControllerOf((SceneArc)element)));
+				return sceneArcEditor;
+			}
+			if (element is SceneState && parent is SceneTypeGraph)
+			{
+				sceneStateEditor = sceneStateEditor ?? factory.buildSceneStateEditorPanel();
+				sceneStateEditor.setModel(new views.SceneStateEditorPanelModel(islander.getIslanderProject().getControllerOf((SceneTypeGraph)parent).getControllerOf((SceneState)element)));
+				return sceneStateEditor;
+			}
+			if (element is TransitionToProtocolArc && parent is PerformativeStructureGraph)
+			{
+				tpArcEditor = tpArcEditor ?? factory.buildTransitionToProtocolArcEditorPanel();
+				tpArcEditor.setModel(new views.TransitionToProtocolArcEditorPanelModel(factory, (TransitionToProtocolArc)element, (PerformativeStructureGraph)parent, islander.getIslanderProject()));
+				return tpArcEditor;
+			}
+			if (element is PerformativeStructureArc && parent is PerformativeStructureGraph)
+			{
+				psArcEditor = psArcEditor ?? factory.buildPerformativeStructureArcEditorPanel();
+				psArcEditor.setModel(new views.PerformativeStructureArcEditorPanelModel(factory, (PerformativeStructureArc)element, (PerformativeStructureGraph)parent, islander.getIslanderProject()));
+				return psArcEditor;
+			}
+			if (element is World)
+			{
+				propertiesEditor = propertiesEditor ?? factory.buildPropertyableEditorPanel();
+				propertiesEditor.setModel(new views.PropertyableEditorPanelModel(factory, (Propertyable)element));
+				return propertiesEditor;
+			}
+			return null;
 		}
 
 		/// <summary>Fills the pane that inspects the element and returns it (null: none).</summary>
@@ -123,19 +162,27 @@ namespace es.quatavan.welvinia.melbevan.islander
 			return null;
 		}
 
+		/// <summary>Shows the pane, under it the element's editor and its description.</summary>
 		protected internal virtual void show(AbstractInspectPane pane)
 		{
-			if (currentPane != pane)
+			removeAll();
+			if (pane != null)
 			{
-				removeAll();
-				if (pane != null)
-				{
-					add(pane, java.awt.BorderLayout.CENTER);
-				}
-				currentPane = pane;
-				revalidate();
-				repaint();
+				add(pane, java.awt.BorderLayout.NORTH);
 			}
+			currentEditor = selectEditor(parentElement, element);
+			if (currentEditor != null)
+			{
+				add(currentEditor, java.awt.BorderLayout.CENTER);
+			}
+			if (pane != descriptionPane && element is Describable)
+			{
+				descriptionPane.updatePane((Describable)element);
+				add(descriptionPane, java.awt.BorderLayout.SOUTH);
+			}
+			currentPane = pane;
+			revalidate();
+			repaint();
 		}
 
 		/// <summary>Refills the shown pane from the selected element (the models changed).</summary>

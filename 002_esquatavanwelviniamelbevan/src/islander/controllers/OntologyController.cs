@@ -64,6 +64,20 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers {
             }
         }
     
+        /// <summary>Adds a type built in its editor dialog (null: the dialog was cancelled).</summary>
+        public virtual NamedType addType(NamedType type) {
+            if (type == null || !ontology.addType(type)) {
+                return null;
+            }
+            elementAddedTo(ontology, type);
+            return type;
+        }
+
+        /// <summary>The first free type name of the prefix the key names.</summary>
+        public virtual string buildTypeName(string prefixKey) {
+            return buildName(ontology.getTypes(), getLocaleResources().getValue(prefixKey));
+        }
+
         public virtual TypeFactory getTypeFactory() {
             return islander.getMELBEVANModelFactories().getTypeFactory();
         }

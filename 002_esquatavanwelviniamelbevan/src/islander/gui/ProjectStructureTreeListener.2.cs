@@ -563,9 +563,9 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				// The Type argument picks which kind of data type the controller creates; the
-				// following helpers differ only in that argument.
-				controller.addNewDataType();
+				// The new type is edited in its dialog and joins the ontology when accepted; the
+				// following helpers differ only in the kind of type.
+				controller.addType(outerInstance.islander.getEditorsFactory().showDataTypeEditorDialog(controller.buildTypeName("DATA_TYPE_PREFIX"), controller.getOntology()));
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.addNewFunctionType();
+				controller.addType(outerInstance.islander.getEditorsFactory().showFunctionTypeEditorDialog(controller.buildTypeName("FUNCTION_TYPE_PREFIX"), controller.getOntology()));
 			}
 		}
 
@@ -626,7 +626,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.addNewEnumerationType();
+				controller.addType(outerInstance.islander.getEditorsFactory().showEnumerationTypeEditorDialog(controller.buildTypeName("ENUMERATION_TYPE_PREFIX"), controller.getOntology()));
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			public virtual void actionPerformed(ActionEvent e)
 			{
-				controller.addNewExtendedType();
+				controller.addType(outerInstance.islander.getEditorsFactory().showExtendedTypeEditorDialog(controller.buildTypeName("EXTENDED_TYPE_PREFIX"), controller.getOntology()));
 			}
 		}
 

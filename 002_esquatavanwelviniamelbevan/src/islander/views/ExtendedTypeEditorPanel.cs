@@ -101,6 +101,10 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			buildConstructorComponents(constraints);
 			constraints.gridx = 0;
 			buildTableComponents(constraints);
+			constraints.gridy = 1;
+			buildEditableComponents(constraints);
+			buildMovibleComponents(constraints);
+			buildSortableComponents(constraints);
 			upDateProperties();
 		}
 		

@@ -11,13 +11,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 	{
 		protected internal int transitionType;
 
-		/// <summary> constructs a transition with no name; its type stays 0 (none of OR, AND,
-		/// ORX) until it is set.</summary>
+		/// <summary> constructs an OR transition with no name.</summary>
 		public TransitionNodeImpl():this(null)
 		{
 		}
 
-		public TransitionNodeImpl(System.String name):this(name, null, 0)
+		public TransitionNodeImpl(System.String name):this(name, null, TransitionNode.__Fields.OR)
 		{
 		}
 

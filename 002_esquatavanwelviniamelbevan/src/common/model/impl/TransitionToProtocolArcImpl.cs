@@ -17,14 +17,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		protected internal ProtocolNode targetProtocol;
 		protected internal int destinationMode;
 
-		/// <summary> constructs an empty transition to protocol arc; its destination mode stays 0
-		/// (none of NEW, ONE, SOME, ALL) until it is set.</summary>
-		public TransitionToProtocolArcImpl():this(null, null, null, null, 0)
+		/// <summary> constructs an empty transition to protocol arc into a NEW scene.</summary>
+		public TransitionToProtocolArcImpl():this(null, null, null, null, TransitionToProtocolArc.__Fields.NEW)
 		{
 		}
 
 		/// <summary> constructs a transition to protocol arc given only its name.</summary>
-		public TransitionToProtocolArcImpl(System.String name):this(name, null, null, null, 0)
+		public TransitionToProtocolArcImpl(System.String name):this(name, null, null, null, TransitionToProtocolArc.__Fields.NEW)
 		{
 		}
 

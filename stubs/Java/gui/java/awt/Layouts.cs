@@ -42,7 +42,7 @@ namespace java.awt
 	[Serializable]
 	public class BorderLayout : HeadlessLayout
 	{
-		public const string NORTH = "North", CENTER = "Center";
+		public const string NORTH = "North", CENTER = "Center", SOUTH = "South";
 		readonly Dictionary<string, Component> regions = new Dictionary<string, Component>();
 		public BorderLayout() { }
 		public override void addLayoutComponent(string name, Component comp) { lock (regions) regions[name ?? CENTER] = comp; }
