@@ -141,13 +141,35 @@ namespace Melbevan.Formatters.Tests
             Assert.IsAssignableFrom<TransitionToProtocolArc>(toScene.getUserObject());
             Assert.NotNull(toScene.getTargetText());
 
-            // PDT import adds the factory's transitions and arcs to the graph as they come.
-            TransitionNode built = PSComponentFactoryImpl.getPSComponentFactory().buildTransitionNode("imported");
-            Assert.True(ps.addPerformativeStructureNodeAndNodeOnTop(built));
+            // PDT import adds the factory's transitions and arcs to the shown graph as they come;
+            // the new arc can then be selected in it.
             TransitionToProtocolArc arc = PSComponentFactoryImpl.getPSComponentFactory().buildTransitionToProtocolArc("importedArc");
-            arc.setSourceTransition(built);
-            arc.setTargetProtocol((ProtocolNode)ps.getNode("exit"));
-            Assert.True(ps.addTransitionToProtocolArcAndGraphEdge(arc));
+            Click(() =>
+            {
+                islander.getGraphPane().showGraph(ps);
+                TransitionNode built = PSComponentFactoryImpl.getPSComponentFactory().buildTransitionNode("imported");
+                Assert.True(ps.addPerformativeStructureNodeAndNodeOnTop(built));
+                arc.setSourceTransition(built);
+                arc.setTargetProtocol((ProtocolNode)ps.getNode("exit"));
+                Assert.True(ps.addTransitionToProtocolArcAndGraphEdge(arc));
+            });
+            Click(() => islander.setSelectedElement(ps, arc));
+            Assert.Single(Shown(islander).OfType<TransitionToProtocolArcEditorPanel>());
+        }
+
+        [Fact]
+        public void ANewParentTypeIsAddedAndRemovedAgainThroughTheOntologyController()
+        {
+            var islander = Open(Shipped);
+            var ontology = islander.getCurrentEInstitution().getOntology("UrukOntology");
+            var controller = islander.getIslanderProject().getControllerOf(ontology);
+            DataType child = null, parent = null, removed = null;
+            Click(() => child = controller.addNewDataType());
+            Click(() => parent = controller.addNewParentTo(child));
+            Assert.Contains(parent, child.getParents().toArray());
+            Click(() => removed = controller.showRemoveParentDataTypeFrom(null, child));
+            Assert.Same(parent, removed);
+            Assert.Empty(child.getParents().toArray());
         }
 
         [Fact]

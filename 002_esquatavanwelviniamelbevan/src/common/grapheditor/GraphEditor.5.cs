@@ -710,6 +710,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
 		public virtual void graphEdgeInserted(GraphData gData, GraphEdge gEdge)
 		{
+			// As for nodes, an edge added to the data gets its bounding box, so it can be selected.
+			this.repaint(addEdgeToBoundingBoxEdgeTable(gEdge));
 		}
 
 	////////////////////////////////////////////////////////////////

@@ -36,6 +36,8 @@ namespace javax.swing
 			Console.Error.WriteLine("[dialog] " + (title ?? "") + ": " + describe(message));
 			if (wantsInput)
 			{
+				// the combo of the selection values rejects an initial value it does not list and keeps its first item
+				if (initialSelectionValue != null && selectionValues != null && selectionValues.Length > 0 && Array.FindIndex(selectionValues, v => java.lang.Object.instancehelper_equals(initialSelectionValue, v)) < 0) initialSelectionValue = selectionValues[0];
 				if (initialSelectionValue != null) { setInputValue(initialSelectionValue); setValue(OK_OPTION); }
 				else { setInputValue(UNINITIALIZED_VALUE); setValue(null); }
 				return;
