@@ -199,6 +199,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 						return null;
 					}
 					actions.put(clazz, action);
+					if (action is java.beans.PropertyChangeListener && agentBuilder.getCurrentProject() != null)
+					{
+						((java.beans.PropertyChangeListener)action).propertyChange(new java.beans.PropertyChangeEvent(agentBuilder.getProperties(), ABuilderProperties.PROJECT, null, agentBuilder.getCurrentProject()));
+					}
 				}
 				return action;
 			}

@@ -32,10 +32,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 
 		protected internal AgentBuilder agentBuilder;
 
-		/// <summary>
-		/// The base constructor calls setUserObject before this constructor body runs, so the first
-		/// child build happens while the agentBuilder field is still unassigned.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{
@@ -43,9 +39,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 			110,
 			135
 		})]
-		public ABuilderProjectTreeNode(AgentBuilder agentBuilder) : base(agentBuilder.getCurrentProject())
+		public ABuilderProjectTreeNode(AgentBuilder agentBuilder) : base(null)
 		{
             this.agentBuilder = agentBuilder;
+			setUserObject(agentBuilder.getCurrentProject());
 		}
 
 		/// <summary>

@@ -104,7 +104,19 @@ namespace java.io
                 }
             }
         }
-        public override bool ready() { lock (@lock) return pos < lim || @in.ready(); }
+        public override bool ready()
+        {
+            lock (@lock)
+            {
+                // as Java's: a '\n' left after a '\r' belongs to the line already read
+                if (skipLF)
+                {
+                    if (pos >= lim && @in.ready()) fill();
+                    if (pos < lim) { if (buf[pos] == '\n') pos++; skipLF = false; }
+                }
+                return pos < lim || @in.ready();
+            }
+        }
         public override void close() { lock (@lock) { if (@in == null) return; @in.close(); @in = null; } }
     }
 

@@ -1,0 +1,79 @@
+using es.quatavan.welvinia.melbevan.abuilder;
+using es.quatavan.welvinia.melbevan.abuilder.action;
+using es.quatavan.welvinia.melbevan.abuilder.architecture.automate;
+using es.quatavan.welvinia.melbevan.abuilder.generators.performance;
+using es.quatavan.welvinia.melbevan.abuilder.node;
+using es.quatavan.welvinia.melbevan.ameli.configuration;
+using es.quatavan.welvinia.melbevan.islander.views;
+using es.quatavan.welvinia.renvilor.properties;
+using ikvm.@internal;
+using Xunit;
+
+namespace Melbevan.ABuilder.Tests
+{
+    // The builder's window with a project that holds agent types: its tree, the tree's popup
+    // actions, the agent-type wizard's EI-agent table, and the bundles its screens and the
+    // generator read.
+    public class BuilderTreeAndBundleTests
+    {
+        static AgentBuilder OpenedBuilder()
+        {
+            var builder = new AgentBuilder(false, false);
+            var project = new ABuilderProject("traders", "");
+            var platform = new PlatformProperties();
+            platform.setName("local");
+            project.addPlatform(platform);
+            project.addAgentType(new AutomateAgentType("fisher", ""));
+            builder.getProperties().setProject(project, null);
+            return builder;
+        }
+
+        [Fact]
+        public void ProjectWithAgentTypesShowsItsTreeWithEnabledPopupActions()
+        {
+            var builder = OpenedBuilder();
+            var root = (ABuilderProjectTreeNode)builder.getProperties().getTreeModel().getRoot();
+            Assert.Equal(2, root.getChildCount());
+            Assert.True(builder.getABuilderAction(ClassLiteral<AddFederationAction>.Value).isEnabled());
+            Assert.True(builder.getABuilderAction(ClassLiteral<RemoveAgentTypeAction>.Value).isEnabled());
+            Assert.True(builder.getABuilderAction(ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action.AddEIAgentAction>.Value).isEnabled());
+        }
+
+        [Fact]
+        public void EIAgentPropertyTableHasAnEditorForEveryEditableColumn()
+        {
+            var model = new PropertyableEditorPanelModel(new EditorsFactory(es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), new EIAgentGenerator(), null);
+            for (int column = 0; column < model.getColumnCount(); column++)
+            {
+                if (model.isColumnEditable(column))
+                {
+                    Assert.NotNull(model.getColumnEditor(column));
+                }
+            }
+        }
+
+        [Fact]
+        public void ScreensAndWritersFindTheirBundles()
+        {
+            foreach (var type in new System.Type[] {
+                typeof(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateTaskEditor),
+                typeof(es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor.AutomateSceneEditor),
+                typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleMonToolGUI),
+                typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters.MonitorEventTableFormatter) })
+            {
+                new DoubleResourceBundle(type);
+            }
+            Assert.NotNull(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.getInstance().getImageIcon(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.AGENT));
+            var line = new es.quatavan.welvinia.melbevan.ameli.monitors.formatters.TextFormatter().format(new es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPlatformEvent(1L, "local"));
+            Assert.Contains("local", line);
+        }
+
+        [Fact]
+        public void GeneratorTemplateWithWindowsLineEndsReadsToItsEnd()
+        {
+            var bundle = new DoubleResourceBundle(ClassLiteral<ProjectGenerator>.Value);
+            var text = bundle.getResourceValue("BUILD_BAT");
+            Assert.False(string.IsNullOrEmpty(text));
+        }
+    }
+}
