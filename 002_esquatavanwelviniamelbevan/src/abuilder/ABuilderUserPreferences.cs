@@ -43,6 +43,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 			actions = new HashMap();
 			ArrayList extensions = new ArrayList();
 			extensions.add("es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateExtension");
+			extensions.add("es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceExtension");
 			put(EXTENSION_CLASSES, (List)extensions);
 			put(CONFIRM_EXIT, true);
 			put(USER_LANGUAGE, DEFAULT_LANGUAGE);
