@@ -366,7 +366,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
             SAXBuilder saxBuilder = new SAXBuilder();
             org.jdom.Document document = saxBuilder.build(new java.io.File(_project));
             org.jdom.Element rootElement = document.getRootElement();
-            this.abuilderProject = ProjectGeneratorXML.toProjectGenerator(rootElement);
+            this.abuilderProject = ProjectGeneratorXML.toProjectGenerator(rootElement.getName().Equals(ProjectGeneratorXML.PROJECT_TAG) ? rootElement : null);
+            // A project the agent builder saved holds the generator project of each agent type.
+            java.util.Iterator agentTypes = rootElement.getChildren().iterator();
+            while (agentTypes.hasNext())
+            {
+              ProjectGenerator typeProject = ProjectGeneratorXML.toProjectGenerator(((org.jdom.Element) agentTypes.next()).getChild(ProjectGeneratorXML.PROJECT_TAG));
+              if (this.abuilderProject == null)
+                this.abuilderProject = typeProject;
+              else if (typeProject != null)
+                this.abuilderProject.getAgents().addAll(typeProject.getAgents());
+            }
           }
           catch (Exception ex)
           {
