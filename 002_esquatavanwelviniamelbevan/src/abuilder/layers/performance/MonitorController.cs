@@ -25,6 +25,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		/// </summary>
 		protected internal bool isMonitoring = false;
 		protected internal AgentModel model = null;
+		/// <summary>
+		/// The window showing the model, made when monitoring is first turned on.
+		/// </summary>
+		protected internal PerformanceMonitor monitor = null;
 		[LineNumberTable(new byte[]
 		{
 			77, 168, 113, 103, 103
@@ -40,6 +44,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		}
 		public virtual void active(EIAgent agent)
 		{
+			this.model = new AgentModel(agent.getName());
+			this.monitor = new PerformanceMonitor(this.model);
+			this.setVisible(true);
 		}
 		[LineNumberTable(new byte[]
 		{
@@ -49,6 +56,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		public virtual void setVisible(bool visible)
 		{
 			this.isMonitoring = visible;
+			if (this.monitor != null)
+			{
+				this.monitor.setVisible(visible);
+			}
 			// Becoming visible without a model is allowed but only logged, so later events go to a
 			// null model and are refused by addEvent.
 			if (this.isMonitoring && !this.isActive() && logger.isEnabledFor(Level.bnt))
@@ -102,8 +113,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					int count = children.size();
 					for (int i = 0; i < count; i++)
 					{
-						MainTaskModel mainTaskModel;
-						if (task != (mainTaskModel = (MainTaskModel)children.get(i)).getPerformance())
+						// The agent's user properties share the list with the main task models.
+						MainTaskModel mainTaskModel = children.get(i) as MainTaskModel;
+						if (mainTaskModel == null || task != mainTaskModel.getPerformance())
 						{
 							continue;
 						}
@@ -122,6 +134,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		}
 		protected internal virtual void addModel(Model model)
 		{
+			if (this.monitor == null)
+				return;
+			if (model is MainTaskModel)
+				this.monitor.add((MainTaskModel)model);
+			else if (model is TaskModel)
+				this.monitor.add((TaskModel)model);
+			else if (model is ScenePerfModel)
+				this.monitor.add((ScenePerfModel)model);
+			else if (model is TransitionPerfModel)
+				this.monitor.add((TransitionPerfModel)model);
 		}
 		[LineNumberTable(new byte[]
 		{
@@ -181,6 +203,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		}
 		protected internal virtual void informChanged(Model model)
 		{
+			if (this.monitor == null)
+				return;
+			if (model is AgentModel)
+				this.monitor.updated((AgentModel)model);
+			else if (model is MainTaskModel)
+				this.monitor.updated((MainTaskModel)model);
+			else if (model is TaskModel)
+				this.monitor.updated((TaskModel)model);
+			else if (model is ScenePerfModel)
+				this.monitor.updated((ScenePerfModel)model);
+			else if (model is TransitionPerfModel)
+				this.monitor.updated((TransitionPerfModel)model);
 		}
 		[LineNumberTable(new byte[]
 		{
@@ -406,6 +440,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		}
 		public virtual void inactive()
 		{
+			this.setVisible(false);
+			this.monitor = null;
+			this.model = null;
 		}
 	}
 }
