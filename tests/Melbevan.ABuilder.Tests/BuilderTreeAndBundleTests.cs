@@ -75,6 +75,11 @@ namespace Melbevan.ABuilder.Tests
                 new DoubleResourceBundle(type);
             }
             Assert.NotNull(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.getInstance().getImageIcon(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.ImageResource.AGENT));
+            var generatorMessages = new DoubleResourceBundle(ClassLiteral<SimpleAgentBuilder>.Value);
+            foreach (var key in new[] { "NOT_READ_PROJECT", "NOT_GENERATED", "TOO_MUCH_PARAMETERS_MSG" })
+            {
+                Assert.NotEqual("", generatorMessages.getValue(key));
+            }
             var line = new es.quatavan.welvinia.melbevan.ameli.monitors.formatters.TextFormatter().format(new es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPlatformEvent(1L, "local"));
             Assert.Contains("local", line);
         }
