@@ -390,7 +390,8 @@ namespace Zalmetro.ConnectionServer
         /// <param name="agent">EiAgent to add.</param>
         public static void AddAgent(EiAgent agent)
         {
-            Agents[agent.Name] = agent;
+            // the launch manager joins each agent on a thread of its own
+            lock (_locker) Agents[agent.Name] = agent;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Zalmetro.Common;
 using Zalmetro.Genetics;
@@ -57,10 +58,25 @@ namespace Zalmetro.Controllers.SecondLife
             ActivityFinder = controller.ActivityFinder;
         }
 
+        /// <summary>
+        /// The agent joins once the bot server has told that its avatar logged in; a failed login
+        /// starts nothing.
+        /// </summary>
         public override bool Start(Environment environment, List<ViAgentRole> roles, TimeKeeper timer)
         {
-            Controller.Connect();
-            return base.Start(environment, roles, timer);
+            var status = new BlockingCollection<string>();
+            Action<EiAgentController, string> heard = (c, s) => status.Add(s);
+            Controller.StatusChanged += heard;
+            var loggedIn = Controller.IsConnected;
+            if (!loggedIn)
+            {
+                Controller.Connect();
+                string s;
+                while ((s = status.Take()) != "LoginFinished" && s != "LoginFailed") { }
+                loggedIn = s == "LoginFinished";
+            }
+            Controller.StatusChanged -= heard;
+            return loggedIn && base.Start(environment, roles, timer);
         }
 
         public override bool Connect(Point3d location = null, string simName = null, bool teleportHome = false)

@@ -216,14 +216,15 @@ namespace Zalmetro.ConnectionServer.AmeliEvents
             EiAgentState state = null;
 
             // Without a source conversation the agent's state is found by institution instead of
-            // by conversation.
+            // by conversation; so is a player already in the scene, whom the runtime reports again
+            // when another agent enters.
             if (SourceConvId == null)
             {
                 state = agent.GetStateByInstitution(Institution);
             }
             else
             {
-                state = agent.GetState(SourceConvId);
+                state = agent.GetState(SourceConvId) ?? agent.GetStateByInstitution(Institution);
             }
 
             // Role names are looked up in the institution definition; an unknown name leaves

@@ -59,6 +59,7 @@ namespace Zalmetro.ConnectionServer.AmeliEvents
         public override bool Play()
         {
             var xIns = CausalConnectionServer.Eis.First(w => w.Name == Institution);
+            xIns.Active = true;
 
             var eiState = new ElectronicInstitutionState(xIns);
             // The indexer replaces any earlier state for the same institution instead of failing

@@ -119,6 +119,8 @@ namespace Zalmetro.Execution
             // AmeliRunFile is the runtime's launcher exe (es.quatavan.welvinia.melbevan.exe), run under Mono.
             var amProcessInfo = new ProcessStartInfo("mono");
             amProcessInfo.Arguments = string.Format("{0} ameli -log4j log4j.properties {1} -event", Quote(ZalmetroProject.ActiveProject.AmeliRunFile), Quote(ZalmetroProject.ActiveProject.AmeliPlatformFile));
+            // log4j.properties ships beside the runtime's sample platform, under its launcher's folder.
+            amProcessInfo.WorkingDirectory = Path.Combine(Path.GetDirectoryName(ZalmetroProject.ActiveProject.AmeliRunFile), "resources", "samples");
             try
             {
                 _ameliProcess = Process.Start(amProcessInfo);

@@ -110,14 +110,14 @@ namespace Zalmetro.ViAgents.Goals {
         /// </summary>
         public void ExecuteGoals(List<Goal> goals) {
 
-            // The preferred goal is already current and ready, so it is left as is.
-            if ( CurrentGoal != null && CurrentGoal.Goal == goals[0] && CurrentGoal.State == GoalState.Ready ) {
+            // The preferred goal is already current and running, so it is left as is.
+            if ( CurrentGoal != null && CurrentGoal.Goal == goals[0] && CurrentGoal.State == GoalState.Executing ) {
                 return;
             }
 
-            // A different goal is ready but not preferred: it is aborted and this call returns;
+            // A different goal is running but not preferred: it is aborted and this call returns;
             // the next check picks anew.
-            if ( CurrentGoal != null && CurrentGoal.State == GoalState.Ready ) {
+            if ( CurrentGoal != null && CurrentGoal.State == GoalState.Executing ) {
                 CurrentGoal.Abort();
 
                 _processingGoal = false;
@@ -136,6 +136,11 @@ namespace Zalmetro.ViAgents.Goals {
                     // run, a fresh item replaces it.
                     if ( CurrentGoal.Execute() ) {
 
+                        _processingGoal = false;
+                        return;
+                    }
+                    // A one-time goal that finished is done: it gets no fresh item.
+                    if ( CurrentGoal.State == GoalState.Finished ) {
                         _processingGoal = false;
                         return;
                     }
