@@ -67,16 +67,14 @@ namespace Zalmetro.Controllers.SecondLife
             var status = new BlockingCollection<string>();
             Action<EiAgentController, string> heard = (c, s) => status.Add(s);
             Controller.StatusChanged += heard;
-            var loggedIn = Controller.IsConnected;
-            if (!loggedIn)
+            if (!Controller.IsConnected)
             {
                 Controller.Connect();
                 string s;
                 while ((s = status.Take()) != "LoginFinished" && s != "LoginFailed") { }
-                loggedIn = s == "LoginFinished";
             }
             Controller.StatusChanged -= heard;
-            return loggedIn && base.Start(environment, roles, timer);
+            return Controller.IsConnected && base.Start(environment, roles, timer);
         }
 
         public override bool Connect(Point3d location = null, string simName = null, bool teleportHome = false)
