@@ -22,6 +22,7 @@ namespace BotServer
 
         public static int Main(string[] args)
         {
+            LogManager.Targets.Add(new ConsoleTarget());
             int port = args.Length > 0 ? int.Parse(args[0]) : 9010;
             string accounts = args.Length > 1 ? args[1] : "accounts.txt";
             if (File.Exists(accounts))

@@ -9,11 +9,10 @@ namespace Conversational
     public class Conversation
     {
         /// <summary>
-        /// Static, so every Conversation shares one bot and one user, and each new Conversation
-        /// reloads and replaces them for all senders.
+        /// Each Conversation keeps its own bot and user, so interleaved senders never share state.
         /// </summary>
-        static Bot myPetBot;
-        static User myUser;
+        Bot myPetBot;
+        User myUser;
 
         private Dictionary<string, string> _formatNames;
 

@@ -312,6 +312,11 @@ namespace Zalmetro.ConnectionServer
 
         public static void AnounceEvent(AmeliEvent evt)
         {
+            // What an agent said goes to the remote clients subscribed to the agent service.
+            if (evt is SaidMessageEvent)
+            {
+                new AgentServer.AgentServer().SayMessage(evt.DisplayDetail);
+            }
             if (AmeliEventReceived != null)
             {
                 AmeliEventReceived(evt);

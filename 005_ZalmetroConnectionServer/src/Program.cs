@@ -18,19 +18,22 @@ namespace Zalmetro.ConnectionServer
         private static EiAgent _currentAgent;
 
         /// <summary>
-        /// Arguments: [institution file (default Ei/UrukEi.xml beside the exe)] [agent host] [agent port]
-        /// [platform] [federation]; the runtime's events arrive on the monitor port 2435. The loop
-        /// ends on "quit" or at the end of the input.
+        /// Arguments: [institution files, comma-separated (default Ei/UrukEi.xml beside the exe)] [agent host]
+        /// [agent port] [platform] [federation] [AMELI movie script (default Scripts/Ameli.xml beside the exe)]
+        /// [VW movie script (default Scripts/Vw.xml)]; the runtime's events arrive on the monitor port 2435.
+        /// The loop ends on "quit" or at the end of the input.
         /// </summary>
         public static void Main(string[] args)
         {
             LogManager.Colors.Add(typeof(AmeliMonitorInternal).FullName, ConsoleColor.DarkYellow);
             LogManager.Targets.Add(new ConsoleTarget());
             ElectronicInstitution.ActiveDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            CausalConnectionServer.Init(args.Length > 1 ? args[1] : "localhost", args.Length > 2 ? int.Parse(args[2]) : 4343, new ElectronicInstitution[]
-                                                                {
-                                                                    new ElectronicInstitution(args.Length > 0 ? System.IO.Path.GetFullPath(args[0]) : "UrukEi.xml")
-                                                                }, args.Length > 3 ? args[3] : "UrukPlatform", args.Length > 4 ? args[4] : "UrukFederation", null, null);
+            string scripts = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts");
+            CausalConnectionServer.Init(args.Length > 1 ? args[1] : "localhost", args.Length > 2 ? int.Parse(args[2]) : 4343,
+                                        (args.Length > 0 ? args[0] : "UrukEi.xml").Split(',').Select(w => new ElectronicInstitution(args.Length > 0 ? System.IO.Path.GetFullPath(w) : w)).ToArray(),
+                                        args.Length > 3 ? args[3] : "UrukPlatform", args.Length > 4 ? args[4] : "UrukFederation",
+                                        args.Length > 5 ? System.IO.Path.GetFullPath(args[5]) : System.IO.Path.Combine(scripts, "Ameli.xml"),
+                                        args.Length > 6 ? System.IO.Path.GetFullPath(args[6]) : System.IO.Path.Combine(scripts, "Vw.xml"));
             CausalConnectionServer.StartExternalAmeliMonitor();
             Console.WriteLine("Initalized! Type command or type 'help'");
             while (true)

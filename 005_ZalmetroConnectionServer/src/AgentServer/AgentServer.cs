@@ -97,8 +97,9 @@ namespace Zalmetro.ConnectionServer.AgentServer
 
         public void Subscribe(IAgentCallback guest)
         {
-            // Subscribing twice keeps one entry, so a client is called once per message.
-            if (!CallbackList.Contains(guest))
+            // Subscribing twice keeps one entry, so a client is called once per message. Compared
+            // by reference: Equals on a remote callback calls its client, which may be gone.
+            if (!CallbackList.Any(w => ReferenceEquals(w, guest)))
                 CallbackList.Add(guest);
         }
 

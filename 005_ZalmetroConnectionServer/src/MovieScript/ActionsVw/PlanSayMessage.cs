@@ -99,6 +99,13 @@ namespace Zalmetro.ConnectionServer.MovieScript.ActionsVw
                 }
             }
 
+            // The message's parameters ("<message>.<argument>" → value) are the arguments said.
+            if (message != null && message.Content != null)
+            {
+                foreach (var parameter in message.Content)
+                    state.SetProperty(parameter.Key, parameter.Value);
+            }
+
             // Plan can be already created, set message to null
             message = null;
             return plan.Execute(new CancellationToken());
