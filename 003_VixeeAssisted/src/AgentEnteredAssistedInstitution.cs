@@ -79,6 +79,14 @@ namespace VixeeAssisted
             if (actionResult.IsOk)
                 pA.StartAssistance();
 
+            // A host without a project (the console) takes the manager's avatar from the assistant's
+            // project file; reading it makes it the active project.
+            if (!Zalmetro.ZalmetroProject.IsLoaded)
+            {
+                using (var file = System.IO.File.OpenRead(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, Settings.Default.ProjectFile)))
+                    new System.Xml.Serialization.XmlSerializer(typeof(Zalmetro.ZalmetroProject)).Deserialize(file);
+            }
+
             SlController sc = Zalmetro.ServerManager.DefaultServer.GetAvatarControllerByAvatarName("Assistant Manager") as SlController;
             // The first connect passes false and the second passes true with "v-mWater"; the
             // second is tried only if the first could not be queued (the login itself runs later).

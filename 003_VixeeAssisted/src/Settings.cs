@@ -44,5 +44,21 @@ namespace VixeeAssisted {
                 this["TracPastFolder"] = value;
             }
         }
+
+        /// <summary>
+        /// Project holding the "Assistant Manager" avatar and its server, read when the host has
+        /// loaded no project (the console); relative to the program's folder unless rooted.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Assistant.exo")]
+        public string ProjectFile {
+            get {
+                return ((string)(this["ProjectFile"]));
+            }
+            set {
+                this["ProjectFile"] = value;
+            }
+        }
     }
 }

@@ -75,10 +75,10 @@ namespace Zalmetro.ConnectionServer
                 if (!CausalConnectionServer.Agents.ContainsKey(command[1]))
                 {
                     _currentAgent = new EiAgent { Name = command[1] };
-                    foreach(ElectronicInstitutionState eiState in CausalConnectionServer.EiStates.Values)
+                    foreach(ElectronicInstitutionState eiState in CausalConnectionServer.EiStates.Values.Where(w => w.Ei.Roles.Any(r => r.Name == command[2])))
                     {
-                        // One agent state is made per institution state; if no role has the given
-                        // name, Find leaves Role null.
+                        // One agent state is made per institution that has the role, so an agent of
+                        // one institution holds no state in the others (where an action may add one).
                         EiAgentState state = new EiAgentState(eiState) { Agent = _currentAgent, Role = eiState.Ei.Roles.Find(w => w.Name == command[2]) };
                         _currentAgent.States.Add(state);
                     }

@@ -213,7 +213,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             {
                 EnteredAgentsEvent entered = (EnteredAgentsEvent)@event;
                 EnterAgentsEvent action = (EnterAgentsEvent)entered.getAction();
-                AgentAttribute[] players = entered.getPlayers();
+                // The agents that entered now, not every player already in the scene.
+                AgentAttribute[] players = action.getAgents();
                 for (int i = 0; players != null && i < players.Length; i++)
                 {
                     if (@event is ExitedSubPerformativeStructureEvent)
