@@ -34,6 +34,26 @@ namespace Zalmetro.ConnectionServer.Tests
         }
 
         [Fact]
+        public void AClientWhoseSubscriberIsGoneBlocksNoNewSubscriber()
+        {
+            // the callback of a client that has ended: any call on it fails
+            var gone = (IAgentCallback)Activator.GetObject(typeof(IAgentCallback), "tcp://localhost:" + FreePort() + "/Callback");
+            var service = new AgentServer.AgentServer();
+            var callback = new MonitorAndServerTests.Callback();
+            service.Subscribe(gone);
+            try
+            {
+                service.Subscribe(callback);
+                service.SayMessage("hello");
+                Assert.Equal(new[] { "hello" }, callback.Messages);
+            }
+            finally
+            {
+                service.UnSubscribe(callback);
+            }
+        }
+
+        [Fact]
         public void VwScriptLineMovesAndSaysTheClientsArgumentAndSubscribersHearIt()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
