@@ -39,13 +39,15 @@ namespace Melbevan.ABuilder.Tests
             Assert.True(builder.getABuilderAction(ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action.AddEIAgentAction>.Value).isEnabled());
         }
 
-        // The EI-agent step's property table, the reactive launcher window's agent and property
-        // tables and the message pattern table.
+        // The EI-agent step's property table, the launcher's class path and environment tables,
+        // the reactive launcher window's agent and property tables and the message pattern table.
         [Fact]
         public void TablesHaveAnEditorForEveryEditableColumn()
         {
             var models = new es.quatavan.welvinia.renvilor.gui.PropertiedButtonedTablePanelModel[] {
                 new PropertyableEditorPanelModel(new EditorsFactory(es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), new EIAgentGenerator(), null),
+                new es.quatavan.welvinia.melbevan.abuilder.editor.ClassPathTableModel(),
+                new es.quatavan.welvinia.melbevan.abuilder.editor.EnvironmentPropertiesTableModel(),
                 new es.quatavan.welvinia.melbevan.abuilder.layers.reactive.ReactiveAgentsEditorPanelModel(),
                 new es.quatavan.welvinia.melbevan.abuilder.layers.reactive.ReactiveAgentPropertiesEditorPanelModel(new java.util.ArrayList()),
                 new es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ReactiveMessagePatternEditorPanelModel(null) };

@@ -121,15 +121,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			classPath.add(targetRow, path);
 		}
 
-		/// <summary>
-		/// Every column is edited as text.
-		/// </summary>
-		public override javax.swing.table.TableCellEditor getColumnEditor(int column)
-		{
-			checkColumn(column);
-			return new javax.swing.DefaultCellEditor(new javax.swing.JTextField());
-		}
-
 		public override void sortRows()
 		{
 			if (launcher == null)

@@ -106,15 +106,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		/// <summary>
 		/// The rows are always sorted by name.
 		/// </summary>
-		/// <summary>
-		/// Every column is edited as text.
-		/// </summary>
-		public override javax.swing.table.TableCellEditor getColumnEditor(int column)
-		{
-			checkColumn(column);
-			return new javax.swing.DefaultCellEditor(new javax.swing.JTextField());
-		}
-
 		public override void sortRows()
 		{
 		}
