@@ -14,7 +14,6 @@ namespace es.quatavan.welvinia.melbevan.islander
 		protected internal Islander islander;
 		protected internal object parentElement;
 		protected internal object element;
-		protected internal AbstractInspectPane currentPane;
 		internal InspectElectronicInstitutionPane eInstitutionPane;
 		internal InspectDialogicalFrameworkPane dialogicalFrameworkPane;
 		internal InspectRolePane rolePane;
@@ -27,7 +26,6 @@ namespace es.quatavan.welvinia.melbevan.islander
 		internal InspectGraphEdgePane graphEdgePane;
 		internal InspectNamedPanel namedPanel;
 		internal InspectDescriptionPane descriptionPane;
-		protected internal javax.swing.JComponent currentEditor;
 		internal es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel sceneArcEditor, sceneStateEditor, psArcEditor, tpArcEditor, propertiesEditor;
 
 		public InspectPane(Islander islander) : base(new java.awt.BorderLayout())
@@ -170,7 +168,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				add(pane, java.awt.BorderLayout.NORTH);
 			}
-			currentEditor = selectEditor(parentElement, element);
+			javax.swing.JComponent currentEditor = selectEditor(parentElement, element);
 			if (currentEditor != null)
 			{
 				add(currentEditor, java.awt.BorderLayout.CENTER);
@@ -180,7 +178,6 @@ namespace es.quatavan.welvinia.melbevan.islander
 				descriptionPane.updatePane((Describable)element);
 				add(descriptionPane, java.awt.BorderLayout.SOUTH);
 			}
-			currentPane = pane;
 			revalidate();
 			repaint();
 		}
