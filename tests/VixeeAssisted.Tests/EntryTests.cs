@@ -62,6 +62,9 @@ namespace VixeeAssisted.Tests
 
                 new Zalmetro.ConnectionServer.MovieScript.ScriptDirector(script).Dispatch(AmeliEventFactory.Create(entered));
 
+                // the trader's registration is the action's last request before the manager's login (an
+                // earlier test's assistant may log its own login meanwhile)
+                Assert.True(FakeRuntime.WaitFor(() => { lock (runtime.Requests) return runtime.Requests.Any(w => w.Contains("<role>RtAg</role><agent>ann</agent>")); }));
                 Assert.True(FakeRuntime.WaitFor(() => { lock (Logged) return Logged.Contains("Connecting as 'Assistant Manager'"); }));
                 Assert.StartsWith("<EnterAgentPlatformEvent><agent>pA_ann</agent>", runtime.Requests[0]);
                 Assert.Contains(runtime.Requests, w => w.Contains("<role>RtAg</role><agent>ann</agent><eInstitution>Assistance</eInstitution>"));
