@@ -609,12 +609,14 @@ namespace Zalmetro.ConnectionServer
             // ignored until the newer one is popped.
             Tuple<AutoResetEvent, MessageBase, ActionResult> tuple = _messageStack.Peek();
 
-            // Both the positive and the negative response release the waiter. The script result
-            // is added into the shared ActionResult, which the caller gets.
+            // Both the positive and the negative response release the waiter. The script result,
+            // and for the negative response the refusal, is added into the shared ActionResult,
+            // which the caller gets.
             if (tuple.Item2.AmeliPositiveResponse.Equals(message.Name) || tuple.Item2.AmeliNegativeResponse.Equals(message.Name))
             {
                 _messageStack.Pop();
-                tuple.Item3.Message = tuple.Item3.Add(movieScriptResult).Message;
+                var refusal = tuple.Item2.AmeliNegativeResponse.Equals(message.Name) ? new ActionResult(message.DisplayMessage) : ActionResult.OK;
+                tuple.Item3.Message = tuple.Item3.Add(movieScriptResult).Add(refusal).Message;
                 tuple.Item1.Set();
             }
         }

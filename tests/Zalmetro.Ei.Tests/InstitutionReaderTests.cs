@@ -28,7 +28,7 @@ namespace Zalmetro.Ei.Tests
             Assert.Equal(new[] { "goInitCitizen", "leave" }, ei.MainPs.Transitions.Select(w => w.Name));
             var protocol = ei.MainPs.GetScene("InitRoles").SceneProtocol;
             Assert.Equal(fisherMan, protocol.GetState("START").EnterRoles.Single());
-            Assert.Equal("hello", protocol.Arcs.Single().Messages[0].FunctionName);
+            Assert.Equal(new[] { "hello", "hello" }, protocol.Arcs.Select(w => w.Messages[0].FunctionName));
             Assert.Equal("FisherMan", fisherMan.EntryRole.Name);
         }
 
