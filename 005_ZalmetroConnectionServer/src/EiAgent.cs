@@ -615,7 +615,7 @@ namespace Zalmetro.ConnectionServer
             if (tuple.Item2.AmeliPositiveResponse.Equals(message.Name) || tuple.Item2.AmeliNegativeResponse.Equals(message.Name))
             {
                 _messageStack.Pop();
-                var refusal = tuple.Item2.AmeliNegativeResponse.Equals(message.Name) ? new ActionResult(message.DisplayMessage) : ActionResult.OK;
+                var refusal = message.Name == tuple.Item2.AmeliNegativeResponse ? new ActionResult(message.DisplayMessage) : ActionResult.OK;
                 tuple.Item3.Message = tuple.Item3.Add(movieScriptResult).Add(refusal).Message;
                 tuple.Item1.Set();
             }
