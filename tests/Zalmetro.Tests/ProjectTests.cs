@@ -91,6 +91,8 @@ namespace Zalmetro.Tests
             var process = (Process)typeof(Execution.LaunchManager).GetField("_ameliProcess", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(project.LaunchManager);
             Assert.Equal("mono", process.StartInfo.FileName);
             Assert.Equal("\"" + project.AmeliRunFile + "\" ameli -log4j log4j.properties \"" + project.AmeliPlatformFile + "\" -event", process.StartInfo.Arguments);
+            // no launcher exe stands in the project folder: mono ends at once; Stop is for a running one
+            process.WaitForExit(10000);
             project.LaunchManager.Stop();
         }
     }
