@@ -291,8 +291,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
         protected internal virtual void askInstances(string[] scenes, ConversationAttribute psInstance)
         {
-            askedInstances.add(psInstance);
-            publisher.publish(new DefaultSceneInstancesEvent(scenes, psInstance));
+            SceneInstancesEvent query = new DefaultSceneInstancesEvent(scenes, psInstance);
+            askedInstances.add(query);
+            publisher.publish(query);
         }
 
         /// <summary>
@@ -465,6 +466,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                 psEnvironment.removeTransitionEnvironment(transitionEnvironment);
             }
             layer.informExitTransition(transition);
+            ExitedSceneEvent exit = finalExit;
+            finalExit = null;
+            if (exit != null)
+                informAgent(exit);
         }
 
         /// <summary>
@@ -508,7 +513,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             if (psEnvironment != null && psEnvironment.getProtocolEnvironment(scene) == null)
                 psEnvironment.addProtocolEnvironment(new AgentSceneEnvironment(role, scene, psEnvironment));
             layer.informMovedToScene(from, scene, me.getRole(), @event.getState(), @event.getPlayers());
+            // The final node is no scene (nothing is subscribed for it): reaching it is leaving it,
+            // once the agent is out of the transition it came by.
+            if (psEnvironment != null && psEnvironment.isFinalNode(scene))
+                finalExit = new DefaultExitedSceneEvent(java.lang.System.currentTimeMillis(), new DefaultExitSceneEvent(scene, me), null);
         }
+
+        protected internal ExitedSceneEvent finalExit;
 
         protected internal virtual PerformativeStructure findPerformativeStructure(ConversationAttribute instance)
         {
@@ -599,7 +610,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             ConversationAttribute scene = action.getConversation();
             if (message != null && message.getSender() != null && agentAttribute.getName().Equals(message.getSender().getName()))
                 layer.informSaidSceneMessage(scene, message, @event.getSource(), @event.getTarget());
-            else
+            else if (message == null || message.getReceiver() == null || message.getReceiver().getName() == null || "all".Equals(message.getReceiver().getName()) || agentAttribute.getName().Equals(message.getReceiver().getName()))
+                // a message naming its receiver goes to that agent only; one to all (or to a role) to every player
                 layer.informReceivedSceneMessage(scene, message, @event.getSource(), @event.getTarget());
         }
 
@@ -642,7 +654,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         protected internal virtual bool informed(CurrentSceneInstancesEvent @event)
         {
             SceneInstancesEvent query = (SceneInstancesEvent) @event.getQuery();
-            if (!(query != null && askedInstances.remove(query.getPerformativeStructureInstance())))
+            // the answer to this agent's own query (other agents ask about the same structure)
+            if (!(query != null && askedInstances.remove(query)))
                 return (false);
             object[] pending = (object[]) pendingAccessScenes.remove(query.getPerformativeStructureInstance());
             if (pending != null)

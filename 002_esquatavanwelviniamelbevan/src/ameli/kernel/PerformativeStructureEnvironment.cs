@@ -139,9 +139,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			Map lists = new HashMap();
 			lock (activeInstances)
 			{
-				for (int i = 0; i < activeInstances.size(); i++)
+				for (int i = -1; i < activeInstances.size(); i++)
 				{
-					ConversationAttribute conversation = (ConversationAttribute)activeInstances.get(i);
+					// -1 is the final node, where agents leave the structure.
+					ConversationAttribute conversation = i < 0 ? finalNodeInstance : (ConversationAttribute)activeInstances.get(i);
+					if (conversation == null)
+					{
+						continue;
+					}
 					string name = conversation.getName();
 					if (names != null && !Arrays.asList(names).contains(name))
 					{

@@ -593,17 +593,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			// askInstances creating a filter for the same structure.
 			lock (sceneInstancesFilters)
 			{
-				if (base.informed(@event))
-				{
-					SceneInstancesEvent sceneInstances = (SceneInstancesEvent)@event.getQuery();
-					// One answered query removes the shared filter. Later answers for the same
-					// structure need a new askInstances call to subscribe again.
-					CurrentSceneInstancesEventFilter filter = (CurrentSceneInstancesEventFilter)this.sceneInstancesFilters.remove(sceneInstances.getPerformativeStructureInstance());
-					if (!ReferenceEquals(filter, null))
-						unsubscribeOf(ClassLiteral<CurrentSceneInstancesEvent>.Value, filter);
-					return true;
-				}
-				return false;
+				SceneInstancesEvent sceneInstances = (SceneInstancesEvent)@event.getQuery();
+				if (sceneInstances == null || !askedInstances.contains(sceneInstances))
+					return false;
+				// One answered query removes the shared filter, before the answer goes to the agent,
+				// which may ask again (askInstances then subscribes again).
+				CurrentSceneInstancesEventFilter filter = (CurrentSceneInstancesEventFilter)this.sceneInstancesFilters.remove(sceneInstances.getPerformativeStructureInstance());
+				if (!ReferenceEquals(filter, null))
+					unsubscribeOf(ClassLiteral<CurrentSceneInstancesEvent>.Value, filter);
+				return base.informed(@event);
 			}
 		}
 

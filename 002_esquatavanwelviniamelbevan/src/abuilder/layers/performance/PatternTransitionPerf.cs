@@ -60,7 +60,28 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				selected[i] = (WayAttribute)chosen.get(i);
 			}
+			for (int i = 0; i < selected.Length; i++)
+			{
+				if (hasNoInstance(selected[i]))
+				{
+					// The agent that creates the scene hasn't come yet: stay in the transition and
+					// ask again for the scenes the agent may go to.
+					java.lang.Thread.sleep(RETRY_DELAY);
+					accessScenes();
+					return;
+				}
+			}
 			goScenes(selected);
+		}
+
+		protected internal const long RETRY_DELAY = 200L;
+
+		/// <summary>
+		/// A way to one (or some) running scene that has none yet.
+		/// </summary>
+		protected internal virtual bool hasNoInstance(WayAttribute way)
+		{
+			return ("ONE".Equals(way.getDestination()) || "SOME".Equals(way.getDestination())) && !way.hasConversationIds() && !way.hasAgents();
 		}
 
 		protected internal virtual bool matches(WayAttribute way)

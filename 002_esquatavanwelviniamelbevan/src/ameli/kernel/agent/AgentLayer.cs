@@ -423,6 +423,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						.toString());
 				}
 			}
+			// Refused as already in that transition (it came there from another scene it left): the
+			// scene it leaves now is no longer pending either.
+			if (reason.getCode() == es.quatavan.welvinia.melbevan.ameli.content.Reason.PLAY_AGENT)
+			{
+				this.exited.remove(from);
+			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;

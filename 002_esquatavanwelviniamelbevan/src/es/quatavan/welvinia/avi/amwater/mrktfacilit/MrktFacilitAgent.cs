@@ -135,7 +135,8 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				tracFolder = ".//";
 			}
 			// With timevw set, bot counts default to 2 buyers and 1 seller and the configured time
-			// is used. Without it, the same counts are used with 2000 ms.
+			// is used. Without it, timings set before (the experiment batch's) are kept, and when
+			// none were set the same counts are used with 2000 ms.
 			if (this._parameters.containsKey("timevw"))
 			{
 				int timeVW = Integer.valueOf((string)this._parameters.get("timevw")).intValue();
@@ -161,7 +162,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				Logger logger = Logger.getLogger(GetType());
 				logger.info("Virtual world wait times read from config file: " + numBuyerBots + " buyers, " + numSellerBots + " sellers and " + timeVW + " ms.");
 			}
-			else
+			else if (WaitVW.WAIT_TIME_MULTIPLICATOR_FOR_VW == 0)
 			{
 				WaitVW.initTimesVirtualWorld(Integer.valueOf(2), Integer.valueOf(1), (long)2000);
 			}
