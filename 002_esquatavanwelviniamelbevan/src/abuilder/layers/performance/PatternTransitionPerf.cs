@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				{
 					if (ways[i] != null && matches(ways[i]))
 					{
-						chosen.add(ways[i]);
+						chosen.add(toChosenConversations(ways[i]));
 					}
 				}
 			}
@@ -82,6 +82,31 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		protected internal virtual bool hasNoInstance(WayAttribute way)
 		{
 			return ("ONE".Equals(way.getDestination()) || "SOME".Equals(way.getDestination())) && !way.hasConversationIds() && !way.hasAgents();
+		}
+
+		/// <summary>
+		/// A pattern naming conversations (the scene instance to join) keeps only those of the way.
+		/// </summary>
+		protected internal virtual WayAttribute toChosenConversations(WayAttribute way)
+		{
+			for (int i = 0; patterns != null && i < patterns.Length; i++)
+			{
+				WayAttribute pattern = patterns[i];
+				if (pattern != null && pattern.hasConversationIds() && (pattern.getSceneName() == null || pattern.getSceneName().Equals(way.getSceneName())))
+				{
+					WayAttribute chosen = new WayAttribute(way);
+					long[] ids = way.getConversationIds();
+					for (int j = 0; j < ids.Length; j++)
+					{
+						if (!pattern.isConversationId(ids[j]))
+						{
+							chosen.removeConversationId(ids[j]);
+						}
+					}
+					return chosen;
+				}
+			}
+			return way;
 		}
 
 		protected internal virtual bool matches(WayAttribute way)

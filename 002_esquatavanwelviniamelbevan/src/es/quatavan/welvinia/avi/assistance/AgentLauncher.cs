@@ -102,6 +102,8 @@ namespace es.quatavan.welvinia.avi.assistance
 				// either mode.
 				if(withAssistance && PAAgent.getTraceFolder() == "" && agentLoader.get_previousTracPath() != null) {
 					PAAgent.setTraceFolder(agentLoader.get_previousTracPath());
+					// the assistants predict prices from the previous traces
+					PAAgent.createPredictorPrice();
 				}
 				if(PAAgent.getCurrentTraceFolder() == "" && agentLoader.get_currentTracPath() != null) {
 					PAAgent.setCurrentTraceFolder(agentLoader.get_currentTracPath());
@@ -144,6 +146,9 @@ namespace es.quatavan.welvinia.avi.assistance
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void run() {
 				try {
+					// The federation starts its services (this launcher) before its institutions:
+					// the assistant waits for them, and still comes before its runtime agent (500 ms).
+					Thread.sleep(200L);
 					paAgent.init();
 				}
 				catch(System.Exception ex) {
