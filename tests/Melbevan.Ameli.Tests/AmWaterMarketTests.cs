@@ -1,0 +1,62 @@
+using System.IO;
+using System.Threading;
+using es.quatavan.welvinia.avi.amwater.datalayer;
+using es.quatavan.welvinia.avi.amwater.util;
+using es.quatavan.welvinia.melbevan.ameli;
+using es.quatavan.welvinia.melbevan.ameli.configuration;
+using es.quatavan.welvinia.melbevan.ameli.onevents;
+using Xunit;
+
+namespace Melbevan.Ameli.Tests
+{
+    // The amWater market of the shipped etc/ (institution, launcher file) run by the event runtime as the
+    // experiment batch runs it: the agent launcher service starts the agents, the sellers register, the
+    // auction sells both rights, and every agent leaves.
+    public class AmWaterMarketTests
+    {
+        static string Shipped(string path) => Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, path);
+
+        static Platform Run(string launcherName, string launcher, out string dir)
+        {
+            dir = Path.Combine(Path.GetTempPath(), "amwater-" + System.Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + launcherName, launcher.Replace("<value>./</value>", "<value>" + dir + "</value>")
+                .Replace("<value>summary.csv</value>", "<value>" + dir + "summary.csv</value>"));
+            File.WriteAllText(dir + "platform.xml",
+                "<platform name=\"amWaterPlatform\"><federation name=\"amWaterFederation\">" +
+                "<service class=\"es.quatavan.welvinia.avi.assistance.AgentLauncher\"><arg>" + dir + launcherName + "</arg></service>" +
+                "<eInstitution name=\"amWater\"><specification>" + Shipped("amWater/etc/EInstitution.xml") + "</specification></eInstitution>" +
+                "<eInstitution name=\"Assistance\"><specification>" + Shipped("Assistance/etc/EInstitution.xml") + "</specification></eInstitution>" +
+                "</federation></platform>");
+            WaitVW.initTimesExperiments(20);
+            Summary.resetSummaries(80, 100);
+            var props = new PlatformProperties();
+            Assert.True(props.load(dir + "platform.xml"));
+            Platform platform = new EventConfigurator().build(props);
+            Assert.True(platform.start());
+            Thread.Sleep(2000);
+            for (int i = 0; i < 120 && platform.getAgents().Length != 0; i++) Thread.Sleep(500);
+            return platform;
+        }
+
+        [Fact]
+        public void MarketSellsBothRightsAndEveryAgentLeaves()
+        {
+            string dir;
+            Platform platform = Run("aLauncherConfig.xml", File.ReadAllText(Shipped("amWater/etc/aLauncherConfig.xml")), out dir);
+            try
+            {
+                Assert.Empty(platform.getAgents());
+                string[] agreements = File.ReadAllLines(dir + "agreements.csv");
+                Assert.Equal(3, agreements.Length);
+                Assert.Contains(agreements, l => l.StartsWith("1;1;1;") && l.Contains(";100;Buyer_Bot_"));
+                Assert.Contains(agreements, l => l.StartsWith("2;2;1;") && l.Contains(";100;Buyer_Bot_"));
+                Assert.Contains("AGREEMENTS", File.ReadAllText(dir + "summary.csv"));
+            }
+            finally
+            {
+                platform.stop();
+            }
+        }
+    }
+}
