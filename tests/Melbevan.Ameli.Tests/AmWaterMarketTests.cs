@@ -2,6 +2,7 @@ using System.IO;
 using System.Threading;
 using es.quatavan.welvinia.avi.amwater.datalayer;
 using es.quatavan.welvinia.avi.amwater.util;
+using es.quatavan.welvinia.avi.assistance.pa;
 using es.quatavan.welvinia.melbevan.ameli;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
 using es.quatavan.welvinia.melbevan.ameli.onevents;
@@ -21,13 +22,17 @@ namespace Melbevan.Ameli.Tests
             dir = Path.Combine(Path.GetTempPath(), "amwater-" + System.Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             File.WriteAllText(dir + launcherName, launcher.Replace("<value>./</value>", "<value>" + dir + "</value>")
-                .Replace("<value>summary.csv</value>", "<value>" + dir + "summary.csv</value>"));
+                .Replace("<value>summary.csv</value>", "<value>" + dir + "summary.csv</value>")
+                .Replace("<previous-trac-path>previous/", "<previous-trac-path>" + Shipped("Assistance/etc/previous/"))
+                .Replace("<current-trac-path>./", "<current-trac-path>" + dir));
             File.WriteAllText(dir + "platform.xml",
                 "<platform name=\"amWaterPlatform\"><federation name=\"amWaterFederation\">" +
                 "<service class=\"es.quatavan.welvinia.avi.assistance.AgentLauncher\"><arg>" + dir + launcherName + "</arg></service>" +
                 "<eInstitution name=\"amWater\"><specification>" + Shipped("amWater/etc/EInstitution.xml") + "</specification></eInstitution>" +
                 "<eInstitution name=\"Assistance\"><specification>" + Shipped("Assistance/etc/EInstitution.xml") + "</specification></eInstitution>" +
                 "</federation></platform>");
+            PAAgent.setTraceFolder("");
+            PAAgent.setCurrentTraceFolder("");
             WaitVW.initTimesExperiments(20);
             Summary.resetSummaries(80, 100);
             var props = new PlatformProperties();
@@ -56,6 +61,29 @@ namespace Melbevan.Ameli.Tests
             finally
             {
                 platform.stop();
+            }
+        }
+
+        // With assistance (the launcher file's name says so) every agent has a personal assistant; the
+        // buyers ask theirs before bidding, which predicts the price from the previous market's
+        // agreements, and the market still ends with every agent gone.
+        [Fact]
+        public void AssistedMarketPredictsFromThePreviousTracesAndEnds()
+        {
+            string dir;
+            Platform platform = Run("aLauncherAVIConfig.xml", File.ReadAllText(Shipped("Assistance/etc/aLauncherAVIConfig.xml")), out dir);
+            try
+            {
+                Assert.Empty(platform.getAgents());
+                Assert.NotNull(PAAgent.pricePredictor);
+                Assert.True(PAAgent.pricePredictor.beta(2) != 0.0);
+                Assert.Equal(3, File.ReadAllLines(dir + "agreements.csv").Length);
+            }
+            finally
+            {
+                platform.stop();
+                PAAgent.setTraceFolder("");
+                PAAgent.setCurrentTraceFolder("");
             }
         }
     }
