@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				{
 					if (ways[i] != null && matches(ways[i]))
 					{
-						chosen.add(ways[i]);
+						chosen.add(toChosenConversations(ways[i]));
 					}
 				}
 			}
@@ -60,7 +60,53 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				selected[i] = (WayAttribute)chosen.get(i);
 			}
+			for (int i = 0; i < selected.Length; i++)
+			{
+				if (hasNoInstance(selected[i]))
+				{
+					// The agent that creates the scene hasn't come yet: stay in the transition and
+					// ask again for the scenes the agent may go to.
+					java.lang.Thread.sleep(RETRY_DELAY);
+					accessScenes();
+					return;
+				}
+			}
 			goScenes(selected);
+		}
+
+		protected internal const long RETRY_DELAY = 200L;
+
+		/// <summary>
+		/// A way to one (or some) running scene that has none yet.
+		/// </summary>
+		protected internal virtual bool hasNoInstance(WayAttribute way)
+		{
+			return ("ONE".Equals(way.getDestination()) || "SOME".Equals(way.getDestination())) && !way.hasConversationIds() && !way.hasAgents();
+		}
+
+		/// <summary>
+		/// A pattern naming conversations (the scene instance to join) keeps only those of the way.
+		/// </summary>
+		protected internal virtual WayAttribute toChosenConversations(WayAttribute way)
+		{
+			for (int i = 0; patterns != null && i < patterns.Length; i++)
+			{
+				WayAttribute pattern = patterns[i];
+				if (pattern != null && pattern.hasConversationIds() && (pattern.getSceneName() == null || pattern.getSceneName().Equals(way.getSceneName())))
+				{
+					WayAttribute chosen = new WayAttribute(way);
+					long[] ids = way.getConversationIds();
+					for (int j = 0; j < ids.Length; j++)
+					{
+						if (!pattern.isConversationId(ids[j]))
+						{
+							chosen.removeConversationId(ids[j]);
+						}
+					}
+					return chosen;
+				}
+			}
+			return way;
 		}
 
 		protected internal virtual bool matches(WayAttribute way)
