@@ -59,7 +59,8 @@ namespace Zalmetro.Controllers.SecondLife
         }
 
         /// <summary>
-        /// The agent joins once the bot server has told that its avatar logged in; a failed login
+        /// The agent joins once the bot server has told that its avatar logged in (an avatar still
+        /// logged in is kept, its status and movement now come to this controller); a failed login
         /// starts nothing.
         /// </summary>
         public override bool Start(Environment environment, List<ViAgentRole> roles, TimeKeeper timer)
@@ -67,6 +68,7 @@ namespace Zalmetro.Controllers.SecondLife
             var status = new BlockingCollection<string>();
             Action<EiAgentController, string> heard = (c, s) => status.Add(s);
             Controller.StatusChanged += heard;
+            Controller.SubscribeToServer();
             if (!Controller.IsConnected)
             {
                 Controller.Connect();

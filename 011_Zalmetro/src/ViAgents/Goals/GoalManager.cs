@@ -132,15 +132,15 @@ namespace Zalmetro.ViAgents.Goals {
             foreach ( var goal in goals ) {
 
                 if ( CurrentGoal != null && CurrentGoal.Goal == goal ) {
-                    // The current item is reused so its retry count carries over; if it refuses to
-                    // run, a fresh item replaces it.
+                    // The current item is reused so its retry count carries over.
                     if ( CurrentGoal.Execute() ) {
 
                         _processingGoal = false;
                         return;
                     }
-                    // A one-time goal that finished is done: it gets no fresh item.
-                    if ( CurrentGoal.State == GoalState.Finished ) {
+                    // A one-time goal that finished, or a goal failed after its retries, is done:
+                    // it gets no fresh item.
+                    if ( CurrentGoal.State == GoalState.Finished || CurrentGoal.State == GoalState.Failed ) {
                         _processingGoal = false;
                         return;
                     }
