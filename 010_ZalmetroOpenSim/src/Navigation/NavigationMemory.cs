@@ -246,21 +246,23 @@ namespace Zalmetro.OpenSim.Navigation
         {
             if (mObstacles == null)
             {
-                mObstacles = new Byte[m_obstaclesMap.Width, m_obstaclesMap.Height];
+                // Built aside and published whole: another bot's walk reads it at the same time.
+                var obstacles = new Byte[m_obstaclesMap.Width, m_obstaclesMap.Height];
                 for (int i = 0; i < max.X; i++)
                 {
                     for (int j = 0; j < max.Y; j++)
                     {
                         if (m_obstaclesMap.GetPixel(i, j).A != 255)
                         {
-                            mObstacles[i, j] = 1;
+                            obstacles[i, j] = 1;
                         }
                         else
                         {
-                            mObstacles[i, j] = 0;
+                            obstacles[i, j] = 0;
                         }
                     }
                 }
+                mObstacles = obstacles;
             }
             return mObstacles;
         }
