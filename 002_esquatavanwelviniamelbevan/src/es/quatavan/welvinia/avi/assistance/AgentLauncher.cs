@@ -177,9 +177,12 @@ namespace es.quatavan.welvinia.avi.assistance
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void run() {
 				try {
-					// Waits 500 ms so the assistant started in launch has time to initialise
-					// before its id is read.
+					// Waits 500 ms, and with assistance until the assistant started in launch has
+					// created its Assistance scene (many agents at once take longer), before its id is read.
 					Thread.sleep(500L);
+					while (launcher.withAssistance && launcherAgent is RtAgAgent && paAgent.getIdAssistance() == 0L) {
+						Thread.sleep(100L);
+					}
 					if (launcherAgent is RtAgAgent) {
 						((RtAgAgent)launcherAgent).setIdAssistance(paAgent.getIdAssistance());
 						((RtAgAgent)launcherAgent).launchAgent = launcher.withAssistance;
