@@ -298,17 +298,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
         /// <summary>
         /// The agent has left a performative structure: its environment goes and the exit is
-        /// published; leaving the main structure is leaving the institution.
+        /// published; leaving the main structure is leaving the institution, which tells the
+        /// agent once it no longer counts it as a player.
         /// </summary>
         protected internal virtual void sendConfirmExitPerformativeStructure(AgentPerformativeStructureEnvironment psEnvironment)
         {
             ConversationAttribute instance = psEnvironment.getInstance();
             publisher.publish(new DefaultExitedPerformativeStructureEvent(instance, agentAttribute.getName()));
             if (psEnvironment == environment.getMainPSEnvironment())
-            {
                 publisher.publish(new DefaultExitedEInstitutionEvent(agentAttribute.getName()));
-                layer.informExitedEInstitution();
-            }
             else
             {
                 AgentPerformativeStructureEnvironment parent = psEnvironment.getPSEnvironment();
@@ -373,6 +371,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                 informAgent((NormativePositionAddedEvent) @event);
             else if (@event is NormativePositionRemovedEvent)
                 informAgent((NormativePositionRemovedEvent) @event);
+            else if (@event is ExitedEInstitutionEvent)
+                layer.informExitedEInstitution();
             else if (logger.isEnabledFor(Level.WARN))
                 logger.warn((properties == null ? "Unexpected event " : properties.getValue("UNEXPECTED_EVENT")) + "'" + @event + "'");
         }

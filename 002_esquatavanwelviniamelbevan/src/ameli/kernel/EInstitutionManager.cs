@@ -524,8 +524,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			{
 				return;
 			}
-			agentManagers.remove(name);
+			AgentManager manager = (AgentManager)agentManagers.remove(name);
 			eInstitution.informExited(name);
+			// The agent hears of its exit on its own informer, after the institution let it go.
+			if (manager != null)
+			{
+				manager.inform(new DefaultExitedEInstitutionEvent(name));
+			}
 		}
 
 		protected internal virtual void manageInformed(BlockPropertiesEvent @event)
