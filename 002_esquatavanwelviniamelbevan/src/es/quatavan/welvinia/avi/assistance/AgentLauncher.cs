@@ -180,10 +180,10 @@ namespace es.quatavan.welvinia.avi.assistance
 					// Waits 500 ms, and with assistance until the assistant started in launch has
 					// created its Assistance scene (many agents at once take longer), before its id is read.
 					Thread.sleep(500L);
-					while (launcher.withAssistance && launcherAgent is RtAgAgent && paAgent.getIdAssistance() == 0L) {
-						Thread.sleep(100L);
-					}
 					if (launcherAgent is RtAgAgent) {
+						while (launcher.withAssistance && paAgent.getIdAssistance() == 0L) {
+							Thread.sleep(100L);
+						}
 						((RtAgAgent)launcherAgent).setIdAssistance(paAgent.getIdAssistance());
 						((RtAgAgent)launcherAgent).launchAgent = launcher.withAssistance;
 						global::java.lang.System.@out.println("Launched " + launcherAgent.getName() + " in Assistance scene " + paAgent.getIdAssistance());
