@@ -9,7 +9,9 @@ namespace es.quatavan.welvinia.melbevan
     /// process is stopped; <code>islander file</code> and <code>abuilder file</code> open those
     /// tools; <code>dummy [-log4j file] args...</code> runs a dummy agent from the console
     /// (DummyAgent.main: -host, -port, -name, -actions, -autoActions). Any other first argument
-    /// that names a class of this program runs that class's main with the rest.
+    /// that names a class of this program runs that class's main with the rest. Before the tool or
+    /// class, as java takes them: <code>-Dkey=value</code> sets a system property and
+    /// <code>-cp</code> or <code>-classpath path</code> the class path (java.class.path).
     /// </summary>
     public partial class MainLauncher : java.lang.Object
     {
@@ -20,10 +22,13 @@ namespace es.quatavan.welvinia.melbevan
         public const string LOG4J = "-log4j";
         public const string EVENT = "-event";
         public const string JADE = "-jade";
+        public const string CP = "-cp";
+        public const string CLASSPATH = "-classpath";
 
         protected internal static void usage()
         {
-            java.lang.System.err.println("usage: MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event|-jade]");
+            java.lang.System.err.println("usage: MainLauncher [-Dkey=value]... [-cp <path>] <tool or class> ...");
+            java.lang.System.err.println("       MainLauncher ameli [-log4j <log4j file>] <platform.xml> [-event|-jade]");
             java.lang.System.err.println("       MainLauncher islander [<institution.xml>]");
             java.lang.System.err.println("       MainLauncher abuilder [<project.xml>]");
             java.lang.System.err.println("       MainLauncher dummy [-log4j <log4j file>] [-host=h] [-port=p] [-name=n] [-actions=file] [-autoActions] [-gui]");
@@ -106,9 +111,47 @@ namespace es.quatavan.welvinia.melbevan
             return 0;
         }
 
+        /// <summary>
+        /// Sets the system properties and class path of the options before the tool or class
+        /// (<code>-Dkey</code> sets key to ""), and returns the arguments after them; null when
+        /// -cp lacks its path.
+        /// </summary>
+        protected internal static string[] takeJavaOptions(string[] args)
+        {
+            int i = 0;
+            for (; i < args.Length; i++)
+            {
+                if (java.lang.String.instancehelper_startsWith(args[i], "-D"))
+                {
+                    int eq = args[i].IndexOf('=');
+                    java.lang.System.setProperty(eq < 0 ? args[i].Substring(2) : args[i].Substring(2, eq - 2), eq < 0 ? "" : args[i].Substring(eq + 1));
+                }
+                else if (CP.Equals(args[i]) || CLASSPATH.Equals(args[i]))
+                {
+                    if (i + 1 == args.Length)
+                    {
+                        java.lang.System.err.println("Error: " + args[i] + " requires class path specification");
+                        return null;
+                    }
+                    java.lang.System.setProperty("java.class.path", args[++i]);
+                }
+                else
+                {
+                    break;
+                }
+            }
+            string[] rest = new string[args.Length - i];
+            global::System.Array.Copy(args, i, rest, 0, rest.Length);
+            return rest;
+        }
+
         public static void main(string[] args)
         {
             int status;
+            if (args != null)
+            {
+                args = takeJavaOptions(args);
+            }
             if (args == null || args.Length == 0)
             {
                 usage();

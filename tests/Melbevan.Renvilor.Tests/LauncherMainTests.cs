@@ -52,6 +52,19 @@ namespace Melbevan.Renvilor.Tests
             Assert.Contains(printed, output);
         }
 
+        // As java takes them before the class (an experiment's child gets the launcher editor's
+        // properties and class path so): -Dkey=value, -Dkey (empty value) and -cp.
+        [Fact]
+        public void OptionsBeforeTheClassSetItsSystemProperties()
+        {
+            var classPath = java.lang.System.getProperty("java.class.path") + Path.PathSeparator + Path.Combine(Dir, "extra.jar");
+            es.quatavan.welvinia.melbevan.MainLauncher.main(new[] { "-Di31.greeting=from the editor", "-Di31.flag", "-cp", classPath,
+                "es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder" });
+            Assert.Equal("from the editor", java.lang.System.getProperty("i31.greeting"));
+            Assert.Equal("", java.lang.System.getProperty("i31.flag"));
+            Assert.Equal(classPath, java.lang.System.getProperty("java.class.path"));
+        }
+
         [Fact]
         public void AnUnknownClassIsRefused()
         {

@@ -496,7 +496,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
         /// <summary>
         /// The command is this program under its runtime: the runtime (mono), this program's
-        /// file, then the main class and its arguments, which MainLauncher hands to that class's main.
+        /// file, then -D properties, then -cp, then the main class and its arguments, which
+        /// MainLauncher hands to that class's main. MainLauncher takes options only before the main
+        /// class, so the main class must come last or the properties and class path would be
+        /// passed to the program as arguments.
         /// </summary>
         protected internal virtual List buildLaunchCommand()
         {
@@ -520,6 +523,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             command.add(javaCommand);
             command.add(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory,
                 System.IO.Path.GetFileName(typeof(MainLauncher).Assembly.Location)));
+            appendEnvironmentProperties(command);
+            appendClassPath(command);
             appendMainClassNameAndArguments(command);
 
             return command;

@@ -1,5 +1,5 @@
 // Stand-in for java.lang.System (Java class library), written for 002's calls: console streams, clock, exit,
-// array copies, environment and the system properties 002 reads.
+// array copies, environment and the system properties 002 reads (and MainLauncher's -D and -cp set).
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -48,6 +48,16 @@ namespace java.lang
         }
 
         public static string getProperty(string key, string def) => getProperty(key) ?? def;
+
+        public static string setProperty(string key, string value)
+        {
+            if (key == null) throw new NullPointerException("key can't be null");
+            if (key.Length == 0) throw new IllegalArgumentException("key can't be empty");
+            if (value == null) throw new NullPointerException();
+            props.TryGetValue(key, out var old);
+            props[key] = value;
+            return old;
+        }
 
         public static string getenv(string name) => Environment.GetEnvironmentVariable(name ?? throw new NullPointerException());
 
