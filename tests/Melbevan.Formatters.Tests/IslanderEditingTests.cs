@@ -158,6 +158,15 @@ namespace Melbevan.Formatters.Tests
         }
 
         [Fact]
+        public void TheGraphPaletteOffersNoDeleteModeThatWouldKeepTheEdgeClicks()
+        {
+            var islander = Open(Shipped);
+            Click(() => islander.getGraphPane().showGraph((SceneTypeGraph)islander.getCurrentEInstitution().getSceneType("InitRolesProtocol")));
+            var palette = islander.getGraphPane().getComponents().OfType<PaletteToolBar>().Single();
+            Assert.Equal(new[] { "Select", "stateShape", "Edge" }, palette.getComponents().OfType<javax.swing.JButton>().Select(b => b.getText()));
+        }
+
+        [Fact]
         public void ANewParentTypeIsAddedAndRemovedAgainThroughTheOntologyController()
         {
             var islander = Open(Shipped);

@@ -6,7 +6,7 @@ using javax.swing;
 namespace es.quatavan.welvinia.melbevan.islander
 {
 	/// <summary>
-	/// Mode buttons of the graph tabs: select, delete, add an edge, and add a node of each shape
+	/// Mode buttons of the graph tabs: select, add an edge, and add a node of each shape
 	/// the shown graph kind uses.
 	/// </summary>
 	[Serializable]
@@ -54,7 +54,6 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 			removeAll();
 			addButton("Select", GraphEditor.SELECT_MODE, null);
-			addButton("Delete", GraphEditor.DELETE_MODE, null);
 			for (int i = 0; i < shapes.Length; i++)
 			{
 				addButton(shapes[i].getNodeShapeId(), GraphEditor.ADDNODE_MODE, shapes[i].getNodeShapeId());
