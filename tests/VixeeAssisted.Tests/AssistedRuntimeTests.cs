@@ -32,7 +32,7 @@ namespace VixeeAssisted.Tests
         }
 
         [Fact]
-        public void TraderEnteringUrukGetsAnAssistantInAssistanceWhichAnswersAnInfoRtRequest()
+        public void TradersEnteringUrukGetEachTheirOwnAssistantInTheirOwnAssistanceWhichAnswersTheirInfoRtRequests()
         {
             int agentPort = FreePort();
             // beside the shipped one, so its relative specification paths still hold
@@ -59,36 +59,10 @@ namespace VixeeAssisted.Tests
                 runtime.BeginErrorReadLine();
                 Assert.True(FakeRuntime.WaitFor(() => CausalConnectionServer.EiStates.ContainsKey("Uruk") && CausalConnectionServer.EiStates.ContainsKey("Assistance")));
 
-                // as the console's "agent tom FisherMan", "joinF", "joinEi"
-                var trader = new EiAgent { Name = "tom" };
-                var fisherMan = uruk.Roles.Single(w => w.Name == "FisherMan");
-                trader.States.Add(new EiAgentState(CausalConnectionServer.EiStates["Uruk"]) { Agent = trader, Role = fisherMan });
-                CausalConnectionServer.AddAgent(trader);
-                Assert.True(trader.JoinFederation(null).IsOk);
-                Assert.True(trader.JoinInstitution(null).IsOk);
-
-                // the entry action: the assistant enters Assistance and Comm as PA, the trader Assistance as RtAg, "start" is said
-                Assert.True(FakeRuntime.WaitFor(() => { lock (said) return said.Any(w => w.Contains("<FunctionInstance name=\"start\"")); }));
-                var pA = CausalConnectionServer.Agents["pA_tom"];
-                Assert.Equal("PA", pA.GetStateByScene("Assistance").CurrentRole.Name);
-                Assert.NotNull(pA.GetStateByScene("Comm"));
-                var state = trader.GetStateByScene("Assistance");
-                Assert.Equal("RtAg", state.CurrentRole.Name);
-                Assert.True(FakeRuntime.WaitFor(() => state.SceneState.CurrentState.Name == "W1"));
-
-                // the trader asks for the quantity-weighted price of times 1..3
-                state.SetProperty("request.type", new Instance("InfoRt"));
-                var parameters = new ListInstance();
-                parameters.List.AddRange(new IEiType[] { new Instance("trans.med"), new Instance("t1"), new Instance("t3") });
-                state.SetProperty("request.params", parameters);
-                Assert.True(trader.SayMessage("request", state).IsOk);
-
-                Assert.True(FakeRuntime.WaitFor(() => { lock (said) return said.Any(w => w.Contains("<FunctionInstance name=\"val\"")); }));
-                string answer;
-                lock (said) answer = said.Single(w => w.Contains("<FunctionInstance name=\"val\""));
-                Assert.Contains("<Instance class=\"string\">\"Value 1: " + 15.3 + "\"</Instance>", answer);
-                Assert.Contains("<receiver><AgentAttribute><Name>tom</Name><Role>RtAg</Role>", answer);
-                Assert.True(FakeRuntime.WaitFor(() => state.SceneState.CurrentState.Name == "W1"));
+                // as the console's "agent tom FisherMan", "joinF", "joinEi", then the same for sue
+                var tom = Assist(uruk, said, "tom", "trans.med", "t3", "\"Value 1: " + 15.3 + "\"");
+                var sue = Assist(uruk, said, "sue", "offers.price", "t4", "\"Value 1: 12\"</Instance><Instance class=\"string\">\"Value 2: 14\"</Instance><Instance class=\"string\">\"Value 3: 11\"");
+                Assert.NotEqual(tom, sue);
             }
             finally
             {
@@ -100,6 +74,45 @@ namespace VixeeAssisted.Tests
                 }
                 CausalConnectionServer.StopExternalAmeliMonitor();
             }
+        }
+
+        /// <summary>
+        /// A trader joins Uruk; its own assistant answers its request for times 1 to the given
+        /// one in their own Assistance scene, whose id is returned.
+        /// </summary>
+        private static int Assist(ElectronicInstitution uruk, List<string> said, string name, string table, string to, string values)
+        {
+            var trader = new EiAgent { Name = name };
+            var fisherMan = uruk.Roles.Single(w => w.Name == "FisherMan");
+            trader.States.Add(new EiAgentState(CausalConnectionServer.EiStates["Uruk"]) { Agent = trader, Role = fisherMan });
+            CausalConnectionServer.AddAgent(trader);
+            Assert.True(trader.JoinFederation(null).IsOk);
+            Assert.True(trader.JoinInstitution(null).IsOk);
+
+            // the entry action: the assistant enters Assistance and Comm as PA, the trader Assistance as RtAg, "start" is said
+            Assert.True(FakeRuntime.WaitFor(() => { lock (said) return said.Any(w => w.Contains("<Name>pA_" + name + "</Name>") && w.Contains("<FunctionInstance name=\"start\"")); }));
+            var pA = CausalConnectionServer.Agents["pA_" + name];
+            Assert.Equal("PA", pA.GetStateByScene("Assistance").CurrentRole.Name);
+            Assert.NotNull(pA.GetStateByScene("Comm"));
+            var state = trader.GetStateByScene("Assistance");
+            Assert.Equal("RtAg", state.CurrentRole.Name);
+            Assert.Equal(pA.GetStateByScene("Assistance").SceneState.Id.Id, state.SceneState.Id.Id);
+            Assert.True(FakeRuntime.WaitFor(() => state.SceneState.CurrentState.Name == "W1"));
+
+            state.SetProperty("request.type", new Instance("InfoRt"));
+            var parameters = new ListInstance();
+            parameters.List.AddRange(new IEiType[] { new Instance(table), new Instance("t1"), new Instance(to) });
+            state.SetProperty("request.params", parameters);
+            Assert.True(trader.SayMessage("request", state).IsOk);
+
+            Func<string, bool> answer = w => w.Contains("<FunctionInstance name=\"val\"") && w.Contains("<receiver><AgentAttribute><Name>" + name + "</Name><Role>RtAg</Role>");
+            Assert.True(FakeRuntime.WaitFor(() => { lock (said) return said.Any(answer); }));
+            string reply;
+            lock (said) reply = said.Single(answer);
+            Assert.Contains("<Instance class=\"string\">" + values + "</Instance></ListInstance>", reply);
+            Assert.Contains("<sender><AgentAttribute><Name>pA_" + name + "</Name><Role>PA</Role>", reply);
+            Assert.True(FakeRuntime.WaitFor(() => state.SceneState.CurrentState.Name == "W1"));
+            return state.SceneState.Id.Id;
         }
     }
 }

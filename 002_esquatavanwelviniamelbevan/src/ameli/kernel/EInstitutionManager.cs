@@ -263,9 +263,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		{
 			lock (psEnvironments)
 			{
-				long now = eInstitution.getTimeStamp();
-				lastInstance = now > lastInstance ? now : lastInstance + 1;
-				return lastInstance;
+				return ++lastInstance;
 			}
 		}
 

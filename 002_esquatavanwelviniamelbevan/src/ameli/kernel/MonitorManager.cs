@@ -202,6 +202,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                     layer.createdTransition(created.getScene(), time);
                 else
                     layer.createdScene(created.getScene(), created.getState(), time);
+                // The agents that asked for a new scene are its first players.
+                CreateNodeEvent create = created.getAction() as CreateNodeEvent;
+                AgentAttribute[] players = create == null ? null : create.getAgents();
+                for (int i = 0; players != null && i < players.Length; i++)
+                    layer.enteredScene(create.getConversation(), created.getScene(), players[i], time);
             }
             else if (@event is EnterTransitionFailedEvent)
             {
