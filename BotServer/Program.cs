@@ -35,7 +35,13 @@ namespace BotServer
             string line;
             while ((line = Console.ReadLine()) != null)
             {
-                if (line.Trim() == "quit") return 0;
+                if (line.Trim() == "quit")
+                {
+                    // Walking bots run on foreground threads and the bots are finalized at exit, after
+                    // the console's stream: the process ends here, its log silent from now on.
+                    LogManager.Targets.Clear();
+                    Environment.Exit(0);
+                }
             }
             Thread.Sleep(Timeout.Infinite);
             return 0;
