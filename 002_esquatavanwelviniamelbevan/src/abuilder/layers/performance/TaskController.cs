@@ -71,7 +71,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 
 		/// <summary>
 		/// Ends a task: the monitor shows it finished, and its conversations go back to its
-		/// parent task.
+		/// parent task. A task without a parent keeps them, so a move it asked for before (its
+		/// way from a second scene to the final node) still reaches it.
 		/// </summary>
 		public virtual void shutdown(Task task)
 		{
@@ -98,10 +99,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					{
 						controller.performances.put(conversation, parent);
 						parent.playingNodes.add(conversation);
-					}
-					else
-					{
-						controller.performances.remove(conversation);
 					}
 				}
 				task.playingNodes.clear();
