@@ -201,12 +201,12 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 		/// </summary>
 		public virtual void sayRequest(string typeToSay, List parToSay)
 		{
-			this.assPerform.sayRequest(typeToSay, parToSay);
-			// The response fields are reset after the request is sent, so a reply handled before
-			// the reset would be lost.
+			// The response fields are reset before the request is sent, so a reply that comes at
+			// once is kept.
 			this.typeResp = "";
 			this.valuesResp = null;
 			this.receivedResponse = false;
+			this.assPerform.sayRequest(typeToSay, parToSay);
 			while (!this.receivedResponse)
 			{
 				try
