@@ -289,20 +289,18 @@ namespace es.quatavan.welvinia.melbevan.ameli
         }
 
         /// <summary>
-        /// Starts the federation (its monitors and services), then its institutions.
+        /// Starting the federation (start) starts its monitors, then its institutions, then its
+        /// services: a service (the agent launcher) at once lets agents enter the institutions.
         /// </summary>
-        public override bool start()
+        protected internal override void startServices()
         {
-            if (!base.start())
-                return (false);
-
             EInstitution[] _eInstitutions = getEInstitutions();
             for (int i = 0; i < _eInstitutions.Length; i++)
             {
                 if (!_eInstitutions[i].start() && logger.isEnabledFor(Level.WARN))
                     logger.warn("Can't start the eInstitution '" + _eInstitutions[i] + "'.");
             }
-            return (true);
+            base.startServices();
         }
 
         /// <summary>

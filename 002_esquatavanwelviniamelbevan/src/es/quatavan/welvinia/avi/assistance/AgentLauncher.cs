@@ -146,9 +146,6 @@ namespace es.quatavan.welvinia.avi.assistance
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void run() {
 				try {
-					// The federation starts its services (this launcher) before its institutions:
-					// the assistant waits for them, and still comes before its runtime agent (500 ms).
-					Thread.sleep(200L);
 					paAgent.init();
 				}
 				catch(System.Exception ex) {
