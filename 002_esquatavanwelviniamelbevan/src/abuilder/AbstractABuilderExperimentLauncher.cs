@@ -498,8 +498,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         /// The command is this program under its runtime: the runtime (mono), this program's
         /// file, then -D properties, then -cp, then the main class and its arguments, which
         /// MainLauncher hands to that class's main. MainLauncher takes options only before the main
-        /// class, so the main class must come last or the properties and class path would be
-        /// passed to the program as arguments.
+        /// class, so the properties and class path come before it, or they would be passed to the
+        /// program as arguments.
         /// </summary>
         protected internal virtual List buildLaunchCommand()
         {
