@@ -37,10 +37,11 @@ namespace BotServer
             {
                 if (line.Trim() == "quit")
                 {
-                    // Walking bots run on foreground threads and the bots are finalized at exit, after
-                    // the console's stream: the process ends here, its log silent from now on.
+                    // The bots are finalized at exit, after the console's stream: the log is silent
+                    // from now on. The process ends when walking bots' foreground threads are done;
+                    // Mono's Environment.Exit could hang on an idle remoting thread.
                     LogManager.Targets.Clear();
-                    Environment.Exit(0);
+                    return 0;
                 }
             }
             Thread.Sleep(Timeout.Infinite);

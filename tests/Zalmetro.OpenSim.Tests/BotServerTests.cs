@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using BotServer;
 using OpenMetaverse;
@@ -25,8 +29,46 @@ namespace Zalmetro.OpenSim.Tests
         public override object InitializeLifetimeService() { return null; }
     }
 
+    /// <summary>A controller in an app domain of its own, whose connections close when the domain is unloaded.</summary>
+    public class PassingClient : MarshalByRefObject
+    {
+        public void LogInAndOut(string url)
+        {
+            ChannelServices.RegisterChannel(new TcpClientChannel("passing", null), false);
+            var server = (Server)Activator.GetObject(typeof(Server), url);
+            // a controller asks from its own worker while another thread polls, as 006's does
+            new Thread(() => { try { for (; ; Thread.Sleep(50)) server.IsConnected(1); } catch (Exception) { } }) { IsBackground = true }.Start();
+            server.Connect(1, "http://127.0.0.1:9000/", "Alice Smith", "pw1", null, new Point3d(12, 8, 0), false);
+            Assert.True(server.IsConnected(1));
+            server.Disconnect(1);
+        }
+    }
+
     public class BotServerTests
     {
+        [Fact]
+        public void QuitAfterAControllerHasComeAndGoneEndsTheProcessSilently()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "zalmetro-botserver-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "accounts.txt"), "Alice Smith pw1\n");
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BotServer.exe");
+            var process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 0") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
+            string line, url = null;
+            while (url == null && (line = process.StandardOutput.ReadLine()) != null)
+                if (line.StartsWith("Bot server listening at ")) url = line.Split(' ')[4];
+            var client = AppDomain.CreateDomain("controller", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            ((PassingClient)client.CreateInstanceAndUnwrap(typeof(PassingClient).Assembly.FullName, typeof(PassingClient).FullName)).LogInAndOut(url);
+            AppDomain.Unload(client);
+
+            process.StandardInput.WriteLine("quit");
+            var ended = process.WaitForExit(15000);
+            if (!ended) process.Kill();
+            Assert.True(ended);
+            Assert.Equal(0, process.ExitCode);
+            Assert.Equal("", process.StandardError.ReadToEnd());
+        }
+
         [Fact]
         public void AgentLogsInThroughTheBotServerOverRemotingAndHearsItsStatus()
         {
