@@ -91,5 +91,25 @@ namespace Melbevan.ABuilder.Tests
             var text = bundle.getResourceValue("BUILD_BAT");
             Assert.False(string.IsNullOrEmpty(text));
         }
+
+        class Lines : java.lang.Object, ABuilderExperimentLauncherLogger
+        {
+            public readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
+            public void info(string message) { text.AppendLine(message); }
+            public void error(string message) { text.AppendLine(message); }
+        }
+
+        // The launcher editor's environment table without its "user.language" row: the launcher
+        // still finds its bundle and reports that no experiment is set.
+        [Fact]
+        public void LauncherWithoutALanguageEntryReportsItsMessages()
+        {
+            var launcher = new AMELIABuilderExperimentLauncher(null, java.util.Locale.getDefault());
+            launcher.setEnvironmentProperties(new java.util.TreeMap());
+            var lines = new Lines();
+            Assert.False(launcher.launchExperiment(lines));
+            Assert.NotEqual("", lines.text.ToString().Trim());
+        }
+
     }
 }

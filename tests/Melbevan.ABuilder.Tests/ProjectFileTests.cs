@@ -49,5 +49,35 @@ namespace Melbevan.ABuilder.Tests
                 file.delete();
             }
         }
+
+        class SpecificationCopier : AMELIABuilderExperimentLauncher
+        {
+            public SpecificationCopier() : base(null, java.util.Locale.getDefault()) { }
+            public java.io.File copy(EInstitutionProperties eInstitution) => storeSpecificationInFile(eInstitution);
+        }
+
+        // The copy of an institution's specification that an experiment's child reads keeps its
+        // text.
+        [Fact]
+        public void ExperimentCopyOfASpecificationKeepsItsAccents()
+        {
+            var source = java.io.File.createTempFile("EInstitution", ".xml", null);
+            java.io.File copy = null;
+            try
+            {
+                System.IO.File.WriteAllText(source.getPath(), "<?xml version=\"1.0\" encoding=\"UTF-8\"?><ElectronicInstitution name=\"Pesca\"><Description>a\u00f1o</Description></ElectronicInstitution>", new System.Text.UTF8Encoding(false));
+                var eInstitution = new EInstitutionProperties("Pesca");
+                eInstitution.setSpecification(source.getPath());
+                copy = new SpecificationCopier().copy(eInstitution);
+                var document = new org.jdom.input.SAXBuilder().build(copy);
+                Assert.Equal("a\u00f1o", document.getRootElement().getChildText("Description"));
+            }
+            finally
+            {
+                source.delete();
+                if (copy != null)
+                    copy.delete();
+            }
+        }
     }
 }

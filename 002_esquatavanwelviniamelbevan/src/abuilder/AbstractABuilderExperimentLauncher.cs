@@ -164,10 +164,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                 if (environmentProperties != null)
                     languageCode =
                         (string) environmentProperties.get(USER_LANGUAGE);
-                // A null language code reaches the Locale constructor when the map or its
-                // "user.language" entry is missing. Any MissingResourceException from that
-                // constructor or from loading the bundle falls back to the bundle for the default
-                // locale.
+                // A missing map or "user.language" entry, or any MissingResourceException from
+                // loading the bundle, falls back to the bundle for the default locale.
+                if (languageCode == null)
+                    return new DoubleResourceBundle(ikvm.runtime.Util.getClassFromObject(this));
                 var userLanguage = new java.util.Locale(languageCode);
 
                 return new
@@ -232,16 +232,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             // parsed without resolving outside entity references.
             builder.setFeature("http://xml.org/sax/features/external-general-entities", false);
             builder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-            // The reader uses the platform default charset, while the copy is written declaring
-            // ISO-8859-1, so the written declaration can differ from the source encoding.
-            var reader = new BufferedReader(new InputStreamReader(specificationURL.openStream()));
+            // The source is read as bytes so its own encoding declaration applies, while the copy
+            // is written as ISO-8859-1.
+            var reader = new BufferedInputStream(specificationURL.openStream());
             var document = builder.build(reader);
             reader.close();
             var fos = File.createTempFile("EInstitution", ".xml", workDir);
             // The copy is deleted only when the JVM exits, so it outlives the launch and stays
             // readable by the child process.
             fos.deleteOnExit();
-            var writer = new PrintWriter(new BufferedWriter(new FileWriter(fos)));
+            var writer = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(fos), "ISO-8859-1")));
             var xmlOutputter = new XMLOutputter();
             var curFormat = Format.getPrettyFormat();
             curFormat.setEncoding("ISO-8859-1");
@@ -455,7 +455,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             // The experiment file lives in workDir and is removed when the JVM exits.
             var experimentFile = File.createTempFile("Experiment", ".xml", workDir);
             experimentFile.deleteOnExit();
-            var writer = new PrintWriter(new BufferedWriter(new FileWriter(experimentFile)));
+            var writer = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(experimentFile), "ISO-8859-1")));
             var document = new Document(root);
             var xmlOutputter = new XMLOutputter();
             var curFormat = Format.getPrettyFormat();
@@ -471,7 +471,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             var builder = new SAXBuilder();
             builder.setFeature("http://xml.org/sax/features/external-general-entities", false);
             builder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-            var reader = new BufferedReader(new FileReader(file));
+            var reader = new BufferedInputStream(new FileInputStream(file));
             var document = builder.build(reader);
             reader.close();
 
