@@ -50,6 +50,27 @@ namespace Melbevan.ABuilder.Tests
             }
         }
 
+        // A project whose text is not ASCII, saved by the Save action, opens with the same text.
+        [Fact]
+        public void ProjectSavedByTheSaveActionOpensWithItsAccents()
+        {
+            var file = java.io.File.createTempFile("project", ".xml", null);
+            try
+            {
+                var builder = new AgentBuilder(false, false);
+                builder.getProperties().setProject(new ABuilderProject("pesca", "a\u00f1o de captura"), file);
+                new es.quatavan.welvinia.melbevan.abuilder.action.SaveABuilderProjectAction(builder).actionPerformed(null);
+
+                var opened = new AgentBuilder(false, false);
+                Assert.True(new es.quatavan.welvinia.melbevan.abuilder.action.OpenABuilderProjectAction(opened).openProject(file));
+                Assert.Equal("a\u00f1o de captura", opened.getProperties().getProject().getTextDescription());
+            }
+            finally
+            {
+                file.delete();
+            }
+        }
+
         class SpecificationCopier : AMELIABuilderExperimentLauncher
         {
             public SpecificationCopier() : base(null, java.util.Locale.getDefault()) { }

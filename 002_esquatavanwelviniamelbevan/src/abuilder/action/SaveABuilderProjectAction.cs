@@ -64,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 						es.quatavan.welvinia.melbevan.abuilder.formatter.XMLABuilderProjectFormatter xMLABuilderProjectFormatter = new es.quatavan.welvinia.melbevan.abuilder.formatter.XMLABuilderProjectFormatter();
 						xMLABuilderProjectFormatter.setAgentBuilder(this.agentBuilder);
 						org.jdom.Element element = xMLABuilderProjectFormatter.toElement(project);
-						java.io.FileWriter fileWriter = new java.io.FileWriter(projectFile);
+						java.io.Writer fileWriter = new java.io.OutputStreamWriter(new java.io.FileOutputStream(projectFile), "ISO-8859-1");
 						java.io.BufferedWriter bufferedWriter = new java.io.BufferedWriter((java.io.Writer)fileWriter);
 						java.io.PrintWriter printWriter = new java.io.PrintWriter((java.io.Writer)bufferedWriter);
 						org.jdom.Document doc = new org.jdom.Document(element);
