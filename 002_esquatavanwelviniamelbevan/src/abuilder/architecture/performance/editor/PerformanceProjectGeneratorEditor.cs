@@ -133,10 +133,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 						// package.
 						fireModelChanged("constantClass", (object)constantClassGenerator, (object)newConstantClassGenerator);
 						// The ontology objects package always follows the constant package with
-						// ".onto" appended, so "org.example" gives "org.example.onto"; the event
-						// carries the old and new derived names built the same way.
-						projectGenerator.setOntologyObjects(new global::java.lang.StringBuilder().append(pakage).append(".onto").toString());
-						fireModelChanged("ontologyObjects", (object)new global::java.lang.StringBuilder().append(constantPackage).append(".onto").toString(), (object)new global::java.lang.StringBuilder().append(pakage).append(".onto").toString());
+						// ".onto" appended, so "org.example" gives "org.example.onto", and is null
+						// when the constant package is null; the event carries the old and new
+						// derived names built the same way.
+						string oldOntologyObjects = constantPackage == null ? null : new global::java.lang.StringBuilder().append(constantPackage).append(".onto").toString();
+						string ontologyObjects = pakage == null ? null : new global::java.lang.StringBuilder().append(pakage).append(".onto").toString();
+						projectGenerator.setOntologyObjects(ontologyObjects);
+						fireModelChanged("ontologyObjects", (object)oldOntologyObjects, (object)ontologyObjects);
 						return true;
 					}
 				}
