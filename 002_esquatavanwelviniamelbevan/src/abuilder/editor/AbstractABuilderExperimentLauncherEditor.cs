@@ -135,9 +135,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		protected internal virtual void  showWorkDirectoryFileChooser()
 		{
 			es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n = getLocalization();
-			// Assumes a model is set. The browse button is only reached through actionPerformed,
-			// and setModel disables just the text field, not this button. A null working directory
-			// opens the chooser at its default location.
+			// Does nothing when no model is set. The browse button is only reached through
+			// actionPerformed, and setModel disables just the text field, not this button. A null
+			// working directory opens the chooser at its default location.
+			if (((object) this.model) == null)
+				return;
 			javax.swing.JFileChooser fileChooser = new javax.swing.JFileChooser(this.model.getWorkDir());
 			fileChooser.setFileSelectionMode(javax.swing.JFileChooser.DIRECTORIES_ONLY);
 			fileChooser.setDialogTitle(l10n.getValue("WORK_DIR_SELECTION_TITLE"));
