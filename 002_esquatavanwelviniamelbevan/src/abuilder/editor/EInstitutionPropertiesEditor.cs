@@ -86,13 +86,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		}
 		
 		// Commits the specification field. Unlike the name, a blank field is stored as an empty
-		// string, not null, and there is no null check on the model. Callers other than
-		// stopEditing must make sure a model is set.
+		// string, not null. With no model there is nothing to change, so it reports no change.
 		[LineNumberTable(new byte[] {
 			161, 82, 140, 205, 108, 240, 69, 237, 69, 102, 
 			104, 249, 70, 194})]
 		public virtual bool stopEditingEInstitutionSpecification()
 		{
+			if (this.model == null)
+			{
+				return false;
+			}
 			string specification = this.model.getSpecification();
 			javax.swing.JTextField textField = (javax.swing.JTextField) (global::System.Object) this.getComponent(3);
 			string newSpecification = java.lang.String.instancehelper_trim(textField.getText());
