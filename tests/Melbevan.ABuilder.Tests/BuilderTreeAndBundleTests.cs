@@ -111,5 +111,18 @@ namespace Melbevan.ABuilder.Tests
             Assert.NotEqual("", lines.text.ToString().Trim());
         }
 
+        // A mean that is not a number leaves the mean as it was and still commits the deviation.
+        [Fact]
+        public void NormalGeneratorEditorCommitsTheDeviationPastAWrongMean()
+        {
+            var generator = new NormalNumericValueGenerator(1.0, 5.0);
+            var editor = new es.quatavan.welvinia.melbevan.abuilder.editor.NormalValueGeneratorEditor(new AgentBuilder(false, false), generator);
+            ((javax.swing.JTextField)editor.getComponent(1)).setText("five");
+            ((javax.swing.JTextField)editor.getComponent(3)).setText("2.5");
+            Assert.True(editor.stopEditing());
+            Assert.Equal(5.0, generator.getMeanValue());
+            Assert.Equal(2.5, generator.getDeviationValue());
+        }
+
     }
 }

@@ -28,15 +28,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
         }
 
-        // Parses the mean field and records an edit only if the value differs from the model. The
-        // parse can throw on text that is not a number, and nothing here catches it.
+        // Parses the mean field and records an edit only if the value differs from the model. Text
+        // that is not a number records no edit.
         [LineNumberTable(new byte[] { 160, 0xb6, 0xab, 0x6d, 0x92, 0x8d, 0x84, 0x6d, 0x66, 0x68, 120, 0xc2, 0xe2, 0x45 })]
         public virtual bool stopEditingMeanValue()
         {
             if ((this.model != null))
             {
                 JTextField field = (JTextField) this.getComponent(1);
-                double num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                double num;
+                try
+                {
+                    num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                }
+                catch (java.lang.NumberFormatException)
+                {
+                    return false;
+                }
                 double meanValue = this.model.getMeanValue();
                 // Exact double comparison. Retyping "1" over 1.0 parses to an equal value, so no
                 // edit is recorded.
@@ -61,7 +69,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             if ((this.model != null))
             {
                 JTextField field = (JTextField) this.getComponent(3);
-                double num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                double num;
+                try
+                {
+                    num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                }
+                catch (java.lang.NumberFormatException)
+                {
+                    return false;
+                }
                 double deviationValue = this.model.getDeviationValue();
                 if ((deviationValue != num))
                 {
