@@ -124,5 +124,28 @@ namespace Melbevan.ABuilder.Tests
             Assert.Equal(2.5, generator.getDeviationValue());
         }
 
+        // A licence header with '$' goes into the generated class as it stands.
+        [Fact]
+        public void GeneratedClassKeepsALicenceHeaderWithDollars()
+        {
+            var header = java.io.File.createTempFile("header", ".txt", null);
+            try
+            {
+                System.IO.File.WriteAllText(header.getPath(), "// $Id: Constants.java $");
+                var project = new ProjectGenerator();
+                project.setLicenseHeaderPath(header.getPath());
+                var generator = new ConstantClassGenerator();
+                generator.setProject(project);
+                generator.setClassName("Constants");
+                var buffer = new java.lang.StringBuffer();
+                var generateClassHeader = typeof(ClassGenerator).GetMethod("generateClassHeader", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Assert.True((bool)generateClassHeader.Invoke(generator, new object[] { buffer }));
+                Assert.Contains("// $Id: Constants.java $", buffer.toString());
+            }
+            finally
+            {
+                header.delete();
+            }
+        }
     }
 }

@@ -500,7 +500,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				if (value != null)
 				{
-					return String.instancehelper_replaceAll(pattern, key, value);
+					return String.instancehelper_replaceAll(pattern, key, java.util.regex.Matcher.quoteReplacement(value));
 				}
 				else
 				{
@@ -511,9 +511,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			catch (Exception)
 			{
-				// Any failure, such as a '$' in the value read as a missing group, gives null
-				// rather than throwing; that null flows on into the next replacement or into the
-				// buffer.
+				// Any failure gives null rather than throwing; that null flows on into the next
+				// replacement or into the buffer.
 				return null;
 			}
 		}
