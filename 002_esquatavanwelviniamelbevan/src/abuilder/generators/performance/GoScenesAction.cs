@@ -87,12 +87,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				return false;
 			}
-			// Arrays are compared ignoring order by sorting both in place, which reorders the
-			// caller's arrays, including this object's own wayPatterns; elements must be mutually
-			// Comparable or sort throws.
-			Arrays.sort(object1);
-			Arrays.sort(object2);
-			return Arrays.equals(object1, object2);
+			// Arrays are compared ignoring order by matching each element with an unused equal
+			// element of the other array; neither array is modified.
+			bool[] used = new bool[object2.Length];
+			for (int i = 0; i < object1.Length; i++)
+			{
+				int j = 0;
+				while (j < object2.Length && (used[j] || !this.equals((object)object1[i], (object)object2[j])))
+				{
+					j++;
+				}
+				if (j == object2.Length)
+				{
+					return false;
+				}
+				used[j] = true;
+			}
+			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,9 +207,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			num *= 31;
 			if (this.wayPatterns != null)
 			{
-				// The list hash depends on element order while equals ignores order, so equal
-				// objects with patterns in different orders can hash differently.
-				num += java.lang.Object.instancehelper_hashCode(Arrays.asList((object[])this.wayPatterns));
+				// Element hashes are summed so the result does not depend on order, matching equals.
+				for (int i = 0; i < this.wayPatterns.Length; i++)
+				{
+					if (this.wayPatterns[i] != null)
+					{
+						num += java.lang.Object.instancehelper_hashCode((object)this.wayPatterns[i]);
+					}
+				}
 			}
 			return num * 31;
 		}
