@@ -384,6 +384,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			
 			object source = focus.getSource();
+			global::javax.swing.JScrollPane textAreaScroll = (global::javax.swing.JScrollPane)getComponent(FILE_HEADER_SCROLL);
+			if (source == textAreaScroll.getViewport().getView())
+			{
+				properties.put("FileHeader", ((global::javax.swing.JTextArea)textAreaScroll.getViewport().getView()).getText());
+				firePropertiesChange();
+				return;
+			}
 			global::javax.swing.JComponent basePackageField = (global::javax.swing.JComponent)getComponent(BASE_PACKAGE_TEXT_FIELD);
 			if (source == basePackageField)
 			{
