@@ -351,7 +351,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 		{
 			global::System.String pattern = this.properties.getResourceValue("SCENE_PATTERN");
-			pattern = replace(pattern, IMPORTS, this.generateImports());
+			global::System.String importsCode = this.generateImports();
+			if (importsCode == default(global::System.Object))
+			{
+				return false;
+			}
+			pattern = replace(pattern, IMPORTS, importsCode);
 			pattern = replace(pattern, CLASS_NAME, this.className);
 			pattern = replace(pattern, SCENE_NAME, this.name);
 			pattern = replace(pattern, AGENT_ROLE, this.role);
