@@ -25,10 +25,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             int num = isSelected ? 1 : 0;
             int num2 = hasFocus ? 1 : 0;
             // The value passed in is used only for base styling; the text and icon come from the
-            // table model at this row and column. These are view indices, so they match the model
-            // only when the table is not sorted and columns are not reordered.
+            // table model at this row and column. The view indices are converted to model indices
+            // so that sorting and column reordering are honoured.
             base.getTableCellRendererComponent(table, color, num != 0, num2 != 0, row, column);
-            object valueAt = table.getModel().getValueAt(row, column);
+            object valueAt = table.getModel().getValueAt(table.convertRowIndexToModel(row), table.convertColumnIndexToModel(column));
             if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)
             {
                 setIcon(sceneIcon);
