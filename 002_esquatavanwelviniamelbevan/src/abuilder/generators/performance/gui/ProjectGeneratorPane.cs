@@ -53,7 +53,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				}
 				else if (command.Equals(outer.paneProperties.getValue("ROOT_DIRECTORY_BROWSE.COMMAND")))
 				{
-					chosenFile = outer.chooseFile(null, null);
+					JFileChooser directoryChooser = new JFileChooser();
+					directoryChooser.setFileSelectionMode(JFileChooser.DIRECTORIES_ONLY);
+					chosenFile = directoryChooser.showDialog(outer, "Select a directory") == JFileChooser.APPROVE_OPTION ? directoryChooser.getSelectedFile() : null;
 					if (chosenFile != null)
 					{
 						outer.rootDirectoryField.setText(chosenFile.toString());
