@@ -329,7 +329,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui {
                 node = getClassGeneratorTreeNode((ClassGenerator)element);
             } else if (element is ProjectGenerator) {
                 // The root has no parent, so removeNodeFromParent would fail for it.
-                node = (DefaultMutableTreeNode)getRoot();
+                clear();
             }
 
             if (node != null) {
