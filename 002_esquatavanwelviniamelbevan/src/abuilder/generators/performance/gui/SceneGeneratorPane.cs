@@ -389,17 +389,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		}
 		
 		/// <summary>
-		/// Fills both lists first, then selects the generator's stored name and role. Listeners are
-		/// detached meanwhile, so loading the data creates no undo edits.
+		/// Fills the scene list and selects the stored name, then fills that scene's roles and selects
+		/// the stored role. Listeners are detached meanwhile, so loading the data creates no undo edits.
 		/// </summary>
 		protected internal override void  updateData()
 		{
 			base.updateData();
 			updateSceneNames();
-			updateAgentRoles();
 			removeChangeListeners();
             // If the stored name is not in the list, the combo box keeps its current selection.
             sceneNames.setSelectedItem(generator.getName());
+			addChangeListeners();
+			updateAgentRoles();
+			removeChangeListeners();
             agentRoles.setSelectedItem(generator.getRole());
 			addChangeListeners();
 			updatePropertiesTable(generator);
