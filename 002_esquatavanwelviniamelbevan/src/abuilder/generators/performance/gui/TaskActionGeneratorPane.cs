@@ -101,6 +101,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// item when the stored value is not in the list.
 				this.removeComponentListeners();
 				this.sceneNames.setSelectedItem(this.generator.getScene());
+				// Locations depend on the scene just selected, so they are rebuilt for it.
+				this.updateLocations();
+				this.removeComponentListeners();
 				this.locations.setSelectedItem(this.generator.getLocation());
 				this.addComponentListeners();
 			}
