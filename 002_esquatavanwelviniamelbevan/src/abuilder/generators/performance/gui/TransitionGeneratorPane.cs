@@ -91,9 +91,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						}
 					}
 					
-					// The count covers every node, not just transitions, so a structure with only
-					// non-transition nodes still reaches setSelectedIndex(0) on an empty combo.
-					if (nodeCount != 0)
+					// Only the transition entries added to the combo are counted, so an empty combo
+					// has nothing selected.
+					if (transitionNames.getItemCount() != 0)
 					{
 						transitionNames.setSelectedIndex(0);
 					}
