@@ -106,7 +106,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 				if (currentConstraints != null)
 				{
 					currentConstraints.clear();
-					currentConstraints.addAll(oldConstraints);
+					if (oldConstraints != null)
+					{
+						currentConstraints.addAll(oldConstraints);
+					}
 				}
 			}
 		}
