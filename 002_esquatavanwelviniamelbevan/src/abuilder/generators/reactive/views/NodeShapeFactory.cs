@@ -171,8 +171,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			// Corner arcs of 40 make the ends fully rounded, semicircles of radius 20 centred at x
 			// = 15 and x = -15.
 			global::java.awt.geom.GeneralPath path = new global::java.awt.geom.GeneralPath(new global::java.awt.geom.RoundRectangle2D.Double(-35.0, -20.0, 70.0, 40.0, 40.0, 40.0));
-			// This shape carries the "ActionSequenceNode" id, not EXCEPTION_NODE_SHAPE_ID.
-			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("ActionSequenceNode", path, 0f, 0f, 0f, 0f);
+			// This shape carries the EXCEPTION_NODE_SHAPE_ID id.
+			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("ExceptionNode", path, 0f, 0f, 0f, 0f);
 			// 20 divided by the square root of 2 is about 14.14, which places the diagonal ports
 			// at 45 degrees on the rounded ends, for example (29.14, -14.14).
 			float num = 20f / (float)global::java.lang.Math.sqrt(2.0);
