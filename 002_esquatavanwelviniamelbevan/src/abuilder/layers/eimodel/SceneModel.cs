@@ -332,10 +332,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 		{
 		    lock(sceneListeners)
 		    {
-		        int size = sceneListeners.size();
+		        java.util.List listeners = new java.util.ArrayList(sceneListeners);
+		        int size = listeners.size();
 		        for (int i = 0; i < size; i++)
 		        {
-		            ((SceneListener) sceneListeners.get(i)).exited(this);
+		            ((SceneListener) listeners.get(i)).exited(this);
 		        }
 		    }
 		}
