@@ -113,7 +113,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void eventInformed(MELBEVANEvent @event) {
             // Entry requests are tested first, then queries. Everything else that is an
-            // institution action goes to the wrapper, and any remaining event is only logged.
+            // institution action goes to the wrapper once an entry has made it, and any remaining
+            // event is only logged.
             if (@event is EnterEInstitutionEvent) {
                 this.eventInformed((EnterEInstitutionEvent)@event);
             }
@@ -125,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event {
                     currentEvent.setElectronicInstitution(this.helper.getElectronicInstitution());
                     this.fireMELBEVANEvent(currentEvent);
                 }
-                else if (@event is EInstitutionInterfaceEvent) {
+                else if (@event is EInstitutionInterfaceEvent && this.eInstitutionWrapper != null) {
                     this.eInstitutionWrapper.eventInformed((EInstitutionInterfaceEvent)@event);
                 }
                 else {
