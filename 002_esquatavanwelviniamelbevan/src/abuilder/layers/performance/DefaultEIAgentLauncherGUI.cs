@@ -53,8 +53,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 
 		public virtual void start()
 		{
-			// Rows are added on every start, so starting twice without clearing lists each agent
-			// twice.
+			// Rows from an earlier start are cleared before the agents are added again.
+			this.agentData.setRowCount(0);
 			this.loadAgents();
 			// Packing after the rows are loaded sizes the frame to the filled table.
 			this.myFrame.pack();
