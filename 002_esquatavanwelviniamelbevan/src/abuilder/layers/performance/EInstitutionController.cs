@@ -1467,16 +1467,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				if (exited != null) {
 					PerformanceModel m = getMonitor().informNewEvent(exited, perf, this);
                                 
-					// With monitoring on, the scene is closed through exitedByTimeout. Without
-					// monitoring it goes through plain exited, so the two paths call different
-					// methods on the scene.
+					// The scene is closed through exitedByTimeout whether or not monitoring
+					// is on.
 					perf.exitedByTimeout();
 					
 					getMonitor().informConsumed(m);
 					
 					getMonitor().informFinished(perf, this);			
 				} else {				
-					perf.exited();
+					perf.exitedByTimeout();
 				}
 
 				// Task performance.

@@ -266,6 +266,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			this.fcController.exited();
 		}
 
+		// The flowchart has no timeout exit of its own, so a scene left by timeout is an exit.
+		public override void exitedByTimeout()
+		{
+			this.fcController.exited();
+		}
+
 		public override void exitFailed(Reason reason)
 		{
 			this.fcController.exitFailed(reason);
