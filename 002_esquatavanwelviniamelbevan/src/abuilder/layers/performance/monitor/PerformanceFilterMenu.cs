@@ -67,12 +67,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		}
 
 		/// <summary>
-		/// The labels and check boxes are static, so every instance shares them and each new menu
-		/// replaces the check boxes of the one before.
+		/// The labels are static, so every instance shares them; each menu keeps its own check
+		/// boxes.
 		/// </summary>
 		private static string[] checkBoxLabel;
 
-		private static JCheckBoxMenuItem[] checkBoxMenuItem;
+		private JCheckBoxMenuItem[] checkBoxMenuItem;
 
 		private ActionItemListener actionItemListener;
 
