@@ -65,9 +65,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 
 			// Tree setup
 			DefaultAgentMonitorTreeNode treeRootNode = new AgentTreeNode(monitor.getModel());
-			nodes.put(monitor.getModel(), treeRootNode);
 			if (monitor.getModel() != null)
 			{
+				nodes.put(monitor.getModel(), treeRootNode);
 				this.setTitle(monitor.getModel().getName());
 			}
 			treeModel = new DefaultTreeModel(treeRootNode);
@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 
 			// Set the cell renderer
 			TableColumn tableColumn = jtable.getColumnModel().getColumn(0);
-			tableColumn.setCellRenderer(new PerformanceTableCellRenderer(monitor.getModel().getName()));
+			tableColumn.setCellRenderer(new PerformanceTableCellRenderer(monitor.getModel() != null ? monitor.getModel().getName() : ""));
 
 			jtable.setRowHeight(20);
 			JScrollPane scrollTable = new JScrollPane(jtable);
@@ -157,7 +157,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		public override void setVisible(bool visible)
 		{
 			pack();
-			base.setVisible(true);
+			base.setVisible(visible);
 		}
 
 		/// <summary>
