@@ -129,13 +129,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 				Iterator iterator = reactiveRoles.iterator();
 				for (int i = 0; i < count; i++)
 				{
-					// Rows are appended but filled at index i, so this assumes the table starts
-					// empty; with existing rows, the first rows would be overwritten and the new
-					// ones left blank.
+					// Each role is appended as a new row and filled at the last index, so any
+					// existing rows are kept as they are.
 					addRow();
+					int row = getRowCount() - 1;
 					string value = (string)iterator.next();
-					setCellValue(value, i, 0);
-					setCellValue(value, i, 1);
+					setCellValue(value, row, 0);
+					setCellValue(value, row, 1);
 				}
 			}
 		}
