@@ -395,9 +395,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		///  </returns>
 		public virtual SceneType getSceneType(ConversationAttribute scene)
 		{
-			// Unlike getPerformativeStructure, a null scene throws here because it is dereferenced
-			// first.
-			PerformativeStructure performativeStructure = getPerformativeStructure(scene.getPerformativeStructure());
+			// As in getPerformativeStructure, a null scene gives null.
+			PerformativeStructure performativeStructure = getPerformativeStructure(scene);
 
 			if (performativeStructure != null)
 			{
