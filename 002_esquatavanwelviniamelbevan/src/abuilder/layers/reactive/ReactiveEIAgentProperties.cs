@@ -263,9 +263,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 
 			if (this.properties != null)
 			{
-				// Uses the list's order-dependent hash while equals ignores order, so two equal
-				// objects with differently ordered properties can give different hashes.
-				hash += this.properties.hashCode();
+				// Uses an order-independent hash, since equals ignores the order of the properties.
+				hash += new java.util.HashSet(new java.util.ArrayList(this.properties)).hashCode();
 			}
 
 			return hash;
