@@ -47,5 +47,31 @@ namespace Melbevan.ABuilder.Tests
                 file.delete();
             }
         }
+
+        // A message that none of the scene's message patterns binds still reaches the scene's
+        // flowchart.
+        [Fact]
+        public void SceneHandsAMessageNoPatternBindsToItsFlowchart()
+        {
+            var scene = new LaunchedScene();
+            scene.received(new es.quatavan.welvinia.melbevan.ameli.content.SceneMessage("inform", null, null, null));
+            Assert.True(scene.Flowchart.Received);
+        }
+
+        class RecordingFlowchart : es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller.SceneActionsFCController
+        {
+            public bool Received;
+            public override void received(es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message) { Received = true; }
+        }
+
+        class LaunchedScene : ReactiveScenePerf
+        {
+            public readonly RecordingFlowchart Flowchart = new RecordingFlowchart();
+            public LaunchedScene() : base("auction")
+            {
+                messagePatterns = new java.util.ArrayList();
+                fcController = Flowchart;
+            }
+        }
     }
 }

@@ -301,6 +301,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		protected internal virtual void updateSceneVariables(SceneMessage message)
 		{
 			var messageVariables = getMessageVariables(message);
+			if (messageVariables == null) 
+			{
+				return;
+			}
 			var enumerator = messageVariables.iterator();
 			while (enumerator.hasNext()) 
 			{
