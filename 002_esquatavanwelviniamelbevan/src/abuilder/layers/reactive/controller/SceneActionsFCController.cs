@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
           161, 49, 108, 145, 136, 103, 134, 110, 223, 11,
           119, 226, 56, 233, 77, 175
         })]
-        [MethodImpl(MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public virtual void launched()
         {
             java.util.List nodes = this.flowchart.getNodes();
@@ -668,10 +668,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                 return false;
             string currentState = ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StateConstraint)constraint).getCurrentState();
             string previousState = ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StateConstraint)constraint).getPreviousState();
-            // A null status is checked before the cast, so a scene with no status data passes all
-            // state checks.
+            // A null status is checked before the cast, so a scene with no status data passes only
+            // state checks that require no state.
             if (this.scenePerf.getStatus() == null)
-                return true;
+                return currentState == null && previousState == null;
             ReactiveSceneData status = (ReactiveSceneData)this.scenePerf.getStatus();
             int num1 = currentState == null || (java.lang.String.instancehelper_equals(currentState, (object)status.getState())) ? 1 : 0;
             int num2 = previousState == null || (java.lang.String.instancehelper_equals(previousState, (object)status.getPreviousState())) ? 1 : 0;
