@@ -46,8 +46,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model
             {
                 IllocutionPattern other = (IllocutionPattern) otherPattern;
                 string illocutionParticle = other.getIllocutionParticle();
-                // Assumes the stored particle is non-null whenever the argument gives one.
-                if (illocutionParticle != null && !this.pattern.getIllocutionParticle().Equals(illocutionParticle))
+                // A particle given in the argument must equal the stored one, which may be unset.
+                if (illocutionParticle != null && !illocutionParticle.Equals(this.pattern.getIllocutionParticle()))
                 {
                     return false;
                 }
