@@ -158,8 +158,10 @@ namespace es.quatavan.welvinia.melbevan.ameli
 						{
 							logger.error(new java.lang.StringBuilder().append("The agent '").append(name).append("' can't exit of the platform.").ToString());
 						}
+						name = null;
 						return false;
 					}
+					name = null;
 					return true;
 				}
 				else
