@@ -55,5 +55,16 @@ namespace Melbevan.Ameli.Tests
             Assert.True(moved.equals(formatter.toMonitorEvent(line)));
             Assert.True(entered.equals(formatter.toMonitorEvent(formatter.toString(entered))));
         }
+
+        [Fact]
+        public void RenamingAnElementToAKeyWithASpaceKeepsTheElement()
+        {
+            var data = new ContentDataType();
+            Assert.True(data.addElement("price", new java.lang.Integer(5)));
+
+            Assert.False(data.changeElementKey("price", "unit price"));
+            Assert.True(data.isKey("price"));
+            Assert.Equal(5, ((java.lang.Integer) data.getElementValue("price")).intValue());
+        }
     }
 }

@@ -213,7 +213,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content {
 		public virtual bool changeElementKey(string key, string newKey) {
 			// This fails if the old key is missing or the new key is already taken, so two
 			// elements never end up with the same name.
-			if(isKey(newKey) || !isKey(key)) {
+			if(!isValidKey(newKey) || isKey(newKey) || !isKey(key)) {
 				return false;
 			}
 			// The element is removed first and its value is then stored under the new key, which
