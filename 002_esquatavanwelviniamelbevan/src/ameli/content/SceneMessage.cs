@@ -135,7 +135,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		}
 		/// <summary>
 		/// Nulls sort first through the extreme values; for other values, unequal ones are ordered
-		/// by the difference of their hash codes.
+		/// by their hash codes, then by their own ordering or their string form.
 		/// </summary>
 		private int compare(object a, object b)
 		{
@@ -149,9 +149,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 				return int.MaxValue;
 			if (java.lang.Object.instancehelper_equals(a, b))
 				return 0;
-			// The hash difference can overflow and flip sign, and unequal objects with the same
-			// hash give 0, so this order is not a consistent total order.
-			return java.lang.Object.instancehelper_hashCode(a) - java.lang.Object.instancehelper_hashCode(b);
+			// Hash codes are compared without subtraction; equal hashes fall back to the objects'
+			// own ordering when they share a comparable type, else to their string forms.
+			int ha = java.lang.Object.instancehelper_hashCode(a);
+			int hb = java.lang.Object.instancehelper_hashCode(b);
+			if (ha != hb)
+				return ha < hb ? -1 : 1;
+			if (a is java.lang.Comparable && a.GetType() == b.GetType())
+				return ((java.lang.Comparable)a).compareTo(b);
+			return string.CompareOrdinal(java.lang.Object.instancehelper_toString(a), java.lang.Object.instancehelper_toString(b));
 		}
 		public override string toString()
 		{
