@@ -82,5 +82,26 @@ namespace Melbevan.Ameli.Tests
                 platform.stop();
             }
         }
+
+        sealed class Events : EventController
+        {
+            public readonly System.Collections.Generic.List<es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent> Received = new System.Collections.Generic.List<es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent>();
+            public void informAdjusted(es.quatavan.welvinia.melbevan.common.events.MELBEVANActionEvent e) { }
+            public void inform(es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent e) { Received.Add(e); }
+        }
+
+        [Fact]
+        public void SceneNotificationArrivingAfterTheAgentLeftTheInstitutionIsIgnored()
+        {
+            var events = new Events();
+            var dummy = new DummyAgent();
+            dummy.setEventController(events);
+            var listener = new AgentListener(new ActionScheduler(dummy), new EInstitutionStatus("Uruk", null));
+
+            listener.exitedEInstitution();
+            listener.exitedScene(new es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute(3L, "auction", "Auction", null));
+
+            Assert.IsType<es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentEInstitutionEvent>(Assert.Single(events.Received));
+        }
     }
 }

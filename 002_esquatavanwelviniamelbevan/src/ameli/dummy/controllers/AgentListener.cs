@@ -65,6 +65,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 107, 141, 99, 199, 223, 1, 150, 191, 17, 109, 140, 98, 136, 137, 108, 164, 98, 226, 57, 234, 76, 144, 194, 99, 114, 231, 69 })]
 		public virtual void  currentAccessScenes(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] ways)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Events are labelled with the performative structure that owns the conversation. When
@@ -129,6 +133,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 143, 141, 99, 199, 223, 1, 150, 191, 8, 109, 176, 250, 69 })]
 		public virtual void  currentAccessTransitions(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute[] transitions)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -161,6 +169,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 185, 141, 99, 167, 223, 1, 150, 191, 8, 177 })]
 		public virtual void  currentSceneState(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, System.String state)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -186,6 +198,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 218, 141, 99, 167, 223, 12, 150 })]
 		public virtual void  enteredAgent(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -204,6 +220,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 245, 141, 99, 167, 223, 6, 150 })]
 		public virtual void  exitedAgent(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -220,6 +240,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 13, 223, 19, 182, 134 })]
 		public virtual void  exitedEInstitution()
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Inform event controllers
@@ -235,6 +259,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 35, 141, 99, 167, 223, 6, 150, 191, 8, 177 })]
 		public virtual void  exitedScene(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -260,6 +288,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 65, 141, 99, 167, 223, 6, 150 })]
 		public virtual void  exitedTransition(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Leaving a transition triggers no automatic action. The next step comes from the move
@@ -279,6 +311,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 91, 141, 99, 167, 223, 7, 150 })]
 		public virtual void  exitSceneFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Failures are only reported. No automatic retry follows, so the agent waits for the
@@ -298,6 +334,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 126, 141, 99, 167, 255, 12, 69, 150, 191, 8, 177 })]
 		public virtual void  movedToScene(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, System.String role, System.String state, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] players)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -322,6 +362,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 165, 141, 99, 167, 223, 8, 150 })]
 		public virtual void  moveToScenesFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] to, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// A failed scene move is only reported. The transition status is left as it was.
@@ -340,6 +384,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 197, 141, 99, 199, 223, 8, 150, 191, 8, 177 })]
 		public virtual void  movedToTransition(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -366,6 +414,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 237, 141, 99, 167, 255, 18, 69, 150 })]
 		public virtual void  moveToTransitionFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, System.String to, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -383,6 +435,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 14, 141, 99, 199, 223, 8, 150, 191, 8, 177 })]
 		public virtual void  joinedToTransition(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -408,6 +464,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 55, 141, 99, 167, 255, 10, 69, 150 })]
 		public virtual void  joinToTransitionFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// A failed join is only reported, and no other scenes are requested.
@@ -426,6 +486,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 90, 141, 99, 167, 223, 3, 150, 191, 8, 177 })]
 		public virtual void  receivedSceneMessage(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage msg, System.String source, System.String target)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -451,6 +515,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 129, 141, 99, 167, 223, 3, 150, 191, 8, 177 })]
 		public virtual void  saidSceneMessage(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage msg, System.String source, System.String target)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -476,6 +544,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 167, 141, 99, 167, 98, 104, 109, 99, 231, 69, 223, 3, 150 })]
 		public virtual void  saySceneMessageFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage msg, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -506,6 +578,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 207, 141, 99, 167, 223, 1, 150, 191, 8, 177 })]
 		public virtual void  sceneTimeout(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, System.String source, System.String target)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -531,6 +607,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 240, 141, 99, 167, 223, 7, 150 })]
 		public virtual void  stayAndGoSceneFailed(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.Reason reason)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// A failed stay-and-go is only reported.
@@ -549,6 +629,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 12, 141, 99, 199, 223, 7, 150, 191, 8, 177 })]
 		public virtual void  stayedAndGoneScene(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute goneScene)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -574,6 +658,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 48, 141, 99, 167, 98, 104, 109, 99, 231, 69, 223, 2, 150 })]
 		public virtual void  currentPossibleMessages(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage[] messages)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -604,6 +692,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 93, 141, 99, 167, 255, 12, 69, 150, 191, 8, 177 })]
 		public virtual void  movedToSubPerformativeStructure(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute initialNodeInstance, System.String role, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] players)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -629,6 +721,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 135, 141, 99, 167, 255, 10, 69, 150, 191, 8, 182 })]
 		public virtual void  exitedSubPerformativeStructure(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute to, System.String role, global::es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] players)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -654,6 +750,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 169, 141, 99, 167, 223, 6, 150, 191, 8, 177 })]
 		public virtual void  sceneNodeTimeout(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -679,6 +779,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 207, 141, 99, 167, 255, 7, 69, 150, 191, 8, 177 })]
 		public virtual void  subPerformativeStructureNodeTimeout(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from, System.String role)
 		{
+			if (this.status == null || this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			global::es.quatavan.welvinia.melbevan.ameli.dummy.PerformativeStructureStatus status = this.status.getPerformativeStructureStatusFor(from);
@@ -704,6 +808,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 238, 135, 150 })]
 		public virtual void  normativePositionAdded(global::es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position)
 		{
+			if (this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Inform event controllers
@@ -715,6 +823,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 163, 253, 135, 150 })]
 		public virtual void  normativePositionRemoved(global::es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position)
 		{
+			if (this.scheduler == null)
+			{
+				return;
+			}
 			
 			
 			// Inform event controllers
