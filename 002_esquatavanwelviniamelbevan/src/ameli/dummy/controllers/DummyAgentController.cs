@@ -303,8 +303,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		/// </summary>
 		public virtual void  newDummy()
 		{
+			string name = dialogs.showAskDummyName();
+			if (name == null)
+			{
+				return;
+			}
 			DummyAgent dummyClon = new DummyAgent(this.dummy);
-			dummyClon.setName(dialogs.showAskDummyName());
+			dummyClon.setName(name);
 			// Clearing the initial actions makes the new agent start empty instead of replaying
 			// what it inherited from this agent.
 			dummyClon.setInitialActions(null);
@@ -318,8 +323,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		{
 			// Unlike newDummy, the clone keeps whatever initial actions the copy constructor
 			// carries over from this agent.
-			DummyAgent dummyClon = new DummyAgent(this.dummy);
 			string name = dialogs.showAskDummyName();
+			if (name == null)
+			{
+				return;
+			}
+			DummyAgent dummyClon = new DummyAgent(this.dummy);
 			dummyClon.setName(name);
 			// The clone is started before its actions are collected and replayed, so it is already
 			// running when the replay thread hands it the recorded list.
