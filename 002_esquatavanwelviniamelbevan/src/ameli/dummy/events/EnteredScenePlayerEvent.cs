@@ -47,6 +47,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		[LineNumberTable(new byte[]{121, 135})]
 		public EnteredScenePlayerEvent(EnteredScenePlayerEvent event_Renamed):base((MovementEvent) event_Renamed)
 		{
+			setRole(event_Renamed.getRole());
 		}
 		
 		/// <summary>
