@@ -619,6 +619,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			{
 				selectedNode = selectedNode.getParentPath();
 				selectedNodeObject = selectedNode.getLastPathComponent();
+				root = selectedNode.getPathCount() <= 1;
+				popUpMenu.getComponent(EXPAND_PARENT_INDEX).setEnabled(!root);
+				popUpMenu.getComponent(COLLAPSE_PARENT_INDEX).setEnabled(!root);
 				actionsView = controller.getView().getActionsView(selectedNodeObject);
 			}
 
