@@ -92,8 +92,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			}
 			
 			/// <summary>
-			/// Renaming keeps the value and the row number; an existing key with the new name is
-			/// overwritten.
+			/// Renaming keeps the value and, unless another key is replaced, the row number; an
+			/// existing key with the new name is overwritten.
 			/// </summary>
 			protected internal override void  setIdentifier(object identifier, int row)
 			{
@@ -114,6 +114,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					// text2 must not be null here; equality is called on it.
 					object obj = dialog.nodeProperties.remove(text2);
 					dialog.nodeProperties.put(text, obj);
+					if (rowPropertyRelations.size() != dialog.nodeProperties.size())
+					{
+						upDateIndexes();
+						fireTableDataChanged();
+						return;
+					}
 					rowPropertyRelations.put(new java.lang.Integer(row), text);
 					fireTableCellUpdated(row, 0);
 				}
