@@ -562,10 +562,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 
 				logger.debug(properties.getValue("RECEIVED_EVENT") + "'" + @event + "'");
 			}
-			// CloseConversationEvent shuts the manager down. Later events reach a manager whose
-			// fields have been nulled.
+			// CloseConversationEvent shuts the manager down once its last player has left.
 			if(@event is CloseConversationEvent) {
-				shutDown();
+				enableStopWhenCan();
 			} else if(@event is JoinTransitionEvent) {
 				informed((JoinTransitionEvent) @event);
 			} else if(@event is EnterTransitionEvent) {
