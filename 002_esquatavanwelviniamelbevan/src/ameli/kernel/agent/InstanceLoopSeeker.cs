@@ -55,12 +55,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			else if (instance is es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)
 			{
 				instances.add(instance);
-				return seekForALoopIn((System.Object) ((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute) instance).getPerformativeStructure());
+				System.Object structure = (System.Object) ((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute) instance).getPerformativeStructure();
+				if (seekForALoopIn(structure))
+				{
+					return true;
+				}
+				if (isContentInstance(structure))
+				{
+					instances.remove(structure);
+				}
+				return false;
 			}
 			else if (instance is es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)
 			{
 				instances.add(instance);
-				return seekForALoopIn(((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage) instance).getContent());
+				System.Object content = ((es.quatavan.welvinia.melbevan.ameli.content.SceneMessage) instance).getContent();
+				if (seekForALoopIn(content))
+				{
+					return true;
+				}
+				if (isContentInstance(content))
+				{
+					instances.remove(content);
+				}
+				return false;
 			}
 			else if (instance is java.util.Collection)
 			{
