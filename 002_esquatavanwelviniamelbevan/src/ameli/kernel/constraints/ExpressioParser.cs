@@ -363,13 +363,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				expressioToken = tokens.nextToken();
 				if (expressioToken.getTipus() == 46)
 				{
-					// A failed property parse is caught and the stream is reset to just after the
+					// A failed property parse is caught and the stream is reset to just before the
 					// type-46 token. The parse then carries on with the plain variable, leaving
 					// that token for whoever comes next.
-					int num2 = tokens.mark();
 					// Stepping back over the type-46 token and the variable name lets Property
 					// re-read the name as an agent property chain from its start.
 					tokens.previousToken();
+					int num2 = tokens.mark();
 					tokens.previousToken();
 					try
 					{
@@ -378,6 +378,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 						{
 							return list;
 						}
+						tokens.reset(num2);
 					}
 					catch (global::System.Exception)
 					{
