@@ -123,17 +123,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			{
 				return false;
 			}
-			// When the lengths differ the method returns before sorting, so neither array is
-			// reordered.
+			// When the lengths differ the method returns before copying and sorting.
 			if (agents.Length != b.Length)
 			{
 				return false;
 			}
-			// Sorting is in place, so both this event's array and the other's stay reordered after
+			// Copies are sorted, so both this event's array and the other's keep their order after
 			// the call. Elements must be mutually comparable and non-null, or the sort throws.
-			Arrays.sort((object[]) agents);
-			Arrays.sort((object[]) b);
-			return Arrays.equals((object[]) agents, (object[]) b);
+			object[] x = (object[]) agents.Clone();
+			object[] y = (object[]) b.Clone();
+			Arrays.sort(x);
+			Arrays.sort(y);
+			return Arrays.equals(x, y);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -152,7 +153,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			
 			a *= 31;
 			if (agents != null)
-				a += Arrays.asList((object[])agents).GetHashCode();
+				foreach (string s in agents)
+					if (s != null)
+						a += java.lang.String.instancehelper_hashCode(s);
 			
 			return a;
 		}
