@@ -82,7 +82,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			// transitions the result is just base * 31.
 			int a = base.hashCode();
 			if (transitions != null)
-				a += Arrays.asList((object[])transitions).GetHashCode();
+				foreach (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute t in transitions)
+					a += t == null ? 0 : t.GetHashCode();
 			
 			a *= 31;
 			return a;
