@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			int a = base.hashCode();
 			// With null messages and base hash 3 the result is 3 * 31 = 93.
 			if (messages != null)
-				a += Arrays.asList((object[])messages).GetHashCode();
+				a += new HashSet(Arrays.asList((object[])messages)).GetHashCode();
 			
 			a *= 31;
 			return a;
