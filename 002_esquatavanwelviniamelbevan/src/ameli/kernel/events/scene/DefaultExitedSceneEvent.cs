@@ -5,6 +5,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 	using IKVM.Attributes;
 
 	using ArrayList = java.util.ArrayList;
+	using HashSet = java.util.HashSet;
 	using Collections = java.util.Collections;
 	using Property = es.quatavan.welvinia.melbevan.common.model.Property;
 	using StringBuilder = java.lang.StringBuilder;
@@ -119,8 +120,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 			// Multiplies before adding the list hash, so a null list leaves the base hash times
 			// 31.
 			result *= 31;
+			// The list hash is taken over a set of the elements, so element order does not change it;
+			// the added 1 keeps an empty list apart from a null one.
 			if(sceneProperties != null)
-				result += sceneProperties.hashCode();
+				result += 1 + new HashSet(sceneProperties).hashCode();
 			return result;
 		}
 
