@@ -7,6 +7,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 	using List = java.util.List;
 	using ArrayList = java.util.ArrayList;
 	using Collections = java.util.Collections;
+	using HashSet = java.util.HashSet;
 	using StringBuilder = java.lang.StringBuilder;
 
 	/// <summary>
@@ -144,7 +145,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 				result += agent.hashCode();
 			result *= 31;
 			if(sceneProperties != null)
-				result += sceneProperties.hashCode();
+				result += new HashSet(sceneProperties).hashCode();
 			return result;
 		}
 
