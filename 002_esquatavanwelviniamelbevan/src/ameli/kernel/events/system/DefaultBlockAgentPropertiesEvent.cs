@@ -19,8 +19,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		}
 
 		/// <summary>
-		/// Order-insensitive comparison: {"a","b"} equals {"b","a"}. Both arrays are sorted in
-		/// place, so calling this reorders the stored names of this event and of the other one.
+		/// Order-insensitive comparison: {"a","b"} equals {"b","a"}. Sorted copies are compared,
+		/// so the stored names of this event and of the other one keep their order.
 		/// </summary>
 		protected internal virtual bool equalsPropertyNames(BlockAgentPropertiesEvent @event)
 		{
@@ -45,11 +45,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			// Arrays of different length are never equal, so the sort is skipped for them.
 			if (array != null && this.propertyNames.Length == array.Length)
 			{
-				java.util.Arrays.sort(this.propertyNames);
-				java.util.Arrays.sort(array);
+				string[] mine = (string[])this.propertyNames.Clone();
+				string[] other = (string[])array.Clone();
+				java.util.Arrays.sort(mine);
+				java.util.Arrays.sort(other);
 				// Element-wise after sorting; duplicate names count, so {"a","a"} does not match
 				// {"a","b"}.
-				return java.util.Arrays.equals(this.propertyNames, array);
+				return java.util.Arrays.equals(mine, other);
 			}
 			return false;
 		}
@@ -77,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
 		public override bool equals(object @object)
 		{
-			// The base check runs before the name check, so the sorting side effect happens only
+			// The base check runs before the name check, so the names are copied and sorted only
 			// for events that already match on the base fields.
 			return @object is BlockAgentPropertiesEvent && base.equals(@object) && this.equalsPropertyNames((BlockAgentPropertiesEvent)@object);
 		}
@@ -88,9 +90,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			num *= 31;
 			if (this.propertyNames != null)
 			{
-				// The list hash depends on element order, so two events that equal each other hash
-				// alike only once both arrays are sorted.
-				return (num + java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(this.propertyNames)));
+				// The sum of element hashes ignores order, so two events that equal each other hash
+				// alike.
+				int num2 = 0;
+				foreach (string name in this.propertyNames)
+				{
+					if (name != null)
+					{
+						num2 += java.lang.Object.instancehelper_hashCode(name);
+					}
+				}
+				return (num + num2);
 			}
 			return num;
 		}
