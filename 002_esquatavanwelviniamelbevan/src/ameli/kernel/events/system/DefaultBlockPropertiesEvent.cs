@@ -86,9 +86,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			num *= 31;
 			if (this.propertyNames != null)
 			{
-				// Arrays.asList hashes in element order; equal events give equal hashes only after
-				// equalsPropertyNames has sorted both.
-				return (num + java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(this.propertyNames)));
+				// Element hashes are summed, so the name order does not affect the result.
+				foreach (string name in this.propertyNames)
+				{
+					num += (name == null) ? 0 : java.lang.Object.instancehelper_hashCode(name);
+				}
+				return num;
 			}
 			return num;
 		}
