@@ -71,7 +71,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
             number *= 31;
             // Null properties add nothing, leaving the base hash times 31.
             if (properties != null)
-                number += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(properties));
+                foreach (Property property in properties)
+                    if (property != null)
+                        number += java.lang.Object.instancehelper_hashCode(property);
             return number;
         }
 
