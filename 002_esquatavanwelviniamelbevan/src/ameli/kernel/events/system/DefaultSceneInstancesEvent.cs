@@ -44,7 +44,7 @@ public class DefaultSceneInstancesEvent : DefaultEInstitutionEvent, SceneInstanc
 		}
 
 		/// <summary>
-		/// True when every scene of this event also occurs in the other. Order and duplicates are
+		/// True when every scene of each event also occurs in the other. Order and duplicates are
 		/// ignored, and a null array matches a null or empty one. Example: {a, a} against {a} gives
 		/// true.
 		/// </summary>
@@ -63,7 +63,7 @@ public class DefaultSceneInstancesEvent : DefaultEInstitutionEvent, SceneInstanc
 			// support removal.
 			java.util.List scenesList = new java.util.ArrayList(java.util.Arrays.asList(scenes));
 			scenesList.removeAll(java.util.Arrays.asList(eventScenes));
-			return scenesList.isEmpty();
+			return scenesList.isEmpty() && new java.util.HashSet(java.util.Arrays.asList(scenes)).containsAll(java.util.Arrays.asList(eventScenes));
 		}
 
 		private bool equalsPSInstance(SceneInstancesEvent @event)
@@ -114,7 +114,7 @@ public class DefaultSceneInstancesEvent : DefaultEInstitutionEvent, SceneInstanc
 			result *= 31;
 			if (scenes != null)
 			{
-				result += java.util.Arrays.asList(scenes).GetHashCode();
+				result += new java.util.HashSet(java.util.Arrays.asList(scenes)).GetHashCode();
 			}
 			result *= 31;
 			if (psInstance != null)
