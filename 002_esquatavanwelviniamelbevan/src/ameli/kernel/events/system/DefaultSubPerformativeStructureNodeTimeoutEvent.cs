@@ -133,12 +133,12 @@ public class DefaultSubPerformativeStructureNodeTimeoutEvent : DefaultConversati
 			result *= 31;
 			if (this.agents != null)
 			{
-				result += java.util.Arrays.asList(this.agents).GetHashCode();
+				result += new java.util.HashSet(java.util.Arrays.asList(this.agents)).GetHashCode();
 			}
 			result *= 31;
 			if (this.protocolProperties != null)
 			{
-				result += this.protocolProperties.GetHashCode();
+				result += new java.util.HashSet(this.protocolProperties).GetHashCode();
 			}
 			return result;
 		}
