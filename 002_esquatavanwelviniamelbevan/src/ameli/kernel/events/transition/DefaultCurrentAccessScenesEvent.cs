@@ -74,11 +74,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			}
 			if (this.scenes != null && this.scenes.Length == scenes.Length)
 			{
-				// Both arrays are sorted in place, so a call to equals reorders the stored scenes
-				// of both events as a side effect.
-				java.util.Arrays.sort(scenes);
-				java.util.Arrays.sort(this.scenes);
-				return java.util.Arrays.equals(this.scenes, scenes);
+				// Sorted copies of both arrays are compared, so the stored scenes keep their order.
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] sortedOther = (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[])scenes.Clone();
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] sortedThis = (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[])this.scenes.Clone();
+				java.util.Arrays.sort(sortedOther);
+				java.util.Arrays.sort(sortedThis);
+				return java.util.Arrays.equals(sortedThis, sortedOther);
 			}
 			return false;
 		}
@@ -93,9 +94,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			int num = base.hashCode();
 			if (this.scenes != null)
 			{
-				// Arrays.asList hashes the elements in their current order; since equals sorts in
-				// place, the hash can change after a comparison.
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(this.scenes));
+				// Element hashes are summed, so the result does not depend on the order of the scenes.
+				foreach (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute scene in this.scenes)
+				{
+					if (scene != null)
+					{
+						num += java.lang.Object.instancehelper_hashCode(scene);
+					}
+				}
 			}
 			// The result is multiplied by 31 even when scenes is null, so a null array and an
 			// empty one hash alike.
