@@ -106,11 +106,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			{
 				return false;
 			}
-			// Both arrays are sorted in place, so comparing reorders the agents held by both
-			// events. The element type must be comparable, or the sort throws.
-			java.util.Arrays.sort(this.agents);
-			java.util.Arrays.sort(agents);
-			return java.util.Arrays.equals(this.agents, agents);
+			// Copies of both arrays are sorted, so the agents held by both events keep their
+			// order. The element type must be comparable, or the sort throws.
+			AgentAttribute[] mine = (AgentAttribute[])this.agents.Clone();
+			AgentAttribute[] theirs = (AgentAttribute[])agents.Clone();
+			java.util.Arrays.sort(mine);
+			java.util.Arrays.sort(theirs);
+			return java.util.Arrays.equals(mine, theirs);
 		}
 
 		[LineNumberTable(new byte[]
@@ -135,11 +137,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			{
 				return false;
 			}
-			// This also sorts both arrays in place, so the Property elements must be mutually
+			// This also sorts copies of both arrays, so the Property elements must be mutually
 			// comparable.
-			java.util.Arrays.sort(this.protocolProperties);
-			java.util.Arrays.sort(protocolProperties);
-			return java.util.Arrays.equals(this.protocolProperties, protocolProperties);
+			Property[] mine = (Property[])this.protocolProperties.Clone();
+			Property[] theirs = (Property[])protocolProperties.Clone();
+			java.util.Arrays.sort(mine);
+			java.util.Arrays.sort(theirs);
+			return java.util.Arrays.equals(mine, theirs);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -220,8 +224,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 				return false;
 			}
 			EnterTransitionEvent @event = (EnterTransitionEvent)@object;
-			// The checks stop at the first mismatch, so the agents and properties arrays are
-			// sorted only when agent and from already match.
+			// The checks stop at the first mismatch, so copies of the agents and properties
+			// arrays are sorted only when agent and from already match.
 			return equalsAgent(@event) && equalsFrom(@event) && equalsAgents(@event) && equalsProtocolProperties(@event);
 		}
 
@@ -249,14 +253,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			num *= 31;
 			if (agents != null)
 			{
-				// The list hash depends on the current element order, which the equality checks
-				// can change by sorting.
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(agents));
+				// The agents hash is the sum of the element hashes, so it does not depend on
+				// element order, matching the equality checks.
+				int agentsHash = 0;
+				foreach (AgentAttribute a in agents)
+				{
+					if (a != null)
+					{
+						agentsHash += a.hashCode();
+					}
+				}
+				num += agentsHash;
 			}
 			num *= 31;
 			if (protocolProperties != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(protocolProperties));
+				// Summed the same way, as the equality checks ignore the order of the properties.
+				foreach (Property p in protocolProperties)
+				{
+					if (p != null)
+					{
+						num += java.lang.Object.instancehelper_hashCode(p);
+					}
+				}
 			}
 			num *= 31;
 			return num;
