@@ -140,9 +140,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			num *= 31;
 			if (players != null)
 			{
-				// The list hash is order-sensitive while equals is not, so two equal events whose
-				// players are in different orders can hash differently.
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(players));
+				// The set hash ignores order, matching equals, so two equal events whose players
+				// are in different orders hash the same.
+				num += java.lang.Object.instancehelper_hashCode(new java.util.HashSet(java.util.Arrays.asList(players)));
 			}
 			return num;
 		}
