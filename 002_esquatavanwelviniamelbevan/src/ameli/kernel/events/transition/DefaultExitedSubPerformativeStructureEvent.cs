@@ -82,8 +82,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		}
 
 		/// <summary>
-		/// Hashes the list in its stored order, so two events that equals treats as the same but
-		/// hold properties in a different order can hash differently.
+		/// Hashes the properties by summing their element hashes, so the result does not depend on
+		/// the order in which they are stored.
 		/// </summary>
 		public override int hashCode()
 		{
@@ -91,7 +91,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			result *= 31;
 			if (protocolProperties != null)
 			{
-				result += java.lang.Object.instancehelper_hashCode(protocolProperties);
+				java.util.Iterator it = protocolProperties.iterator();
+				while (it.hasNext())
+				{
+					object property = it.next();
+					if (property != null)
+					{
+						result += java.lang.Object.instancehelper_hashCode(property);
+					}
+				}
 			}
 			return result;
 		}
