@@ -87,18 +87,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 					return false;
 				}
 				HashCodeComparator comparator = new HashCodeComparator();
-				// These sorts reorder the arrays in place, on this event and on the other one, so
-				// calling equals changes what getSynchronizedWays returns afterwards.
-				Arrays.sort(ways, comparator);
-				Arrays.sort(otherWays, comparator);
-				return Arrays.equals(ways, otherWays);
+				// These sorts work on copies, so neither event's arrays are reordered.
+				WayAttribute[] sortedWays = (WayAttribute[]) ways.Clone();
+				WayAttribute[] sortedOtherWays = (WayAttribute[]) otherWays.Clone();
+				Arrays.sort(sortedWays, comparator);
+				Arrays.sort(sortedOtherWays, comparator);
+				return Arrays.equals(sortedWays, sortedOtherWays);
 			}
 			return true;
 		}
 
 		/// <summary>
-		/// The name is added before the first multiply, and the ways list is hashed in its current
-		/// order, which equals may have changed by sorting.
+		/// The name is added before the first multiply, and the ways list is hashed after sorting
+		/// a copy by hash code, so the order of the ways does not matter.
 		/// </summary>
 		public override int hashCode()
 		{
@@ -110,7 +111,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			result *= 31;
 			if (ways != null)
 			{
-				result += java.lang.Object.instancehelper_hashCode(Arrays.asList(ways));
+				WayAttribute[] sortedWays = (WayAttribute[]) ways.Clone();
+				Arrays.sort(sortedWays, new HashCodeComparator());
+				result += java.lang.Object.instancehelper_hashCode(Arrays.asList(sortedWays));
 			}
 			result *= 31;
 			return result;
