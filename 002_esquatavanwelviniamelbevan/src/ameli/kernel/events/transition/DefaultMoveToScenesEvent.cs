@@ -205,9 +205,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			int hash = base.hashCode();
 			hash += agentName != null?java.lang.String.instancehelper_hashCode(agentName):0;
 			hash *= 31;
-			// This hash depends on the order of the ways, while equals ignores order, so two equal
-			// events listing the same ways in a different order can hash differently.
-			hash += this.ways != null?java.util.Arrays.asList(this.ways).GetHashCode():0;
+			// The hashes of the ways are summed, so their order does not change the hash, just as
+			// equals ignores it.
+			if (this.ways != null)
+				for (int i = 0; i < this.ways.Length; i++)
+					hash += this.ways[i] != null?this.ways[i].GetHashCode():0;
 			hash *= 31;
 			return hash;
 		}
