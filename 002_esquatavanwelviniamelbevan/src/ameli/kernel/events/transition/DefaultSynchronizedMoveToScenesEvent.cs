@@ -219,14 +219,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			}
 			else
 			{
-				// Both arrays are sorted in place by hash code so order stops mattering; this
-				// reorders the stored ways of both events as a side effect of equals.
+				// Copies of both arrays are sorted by hash code so order stops mattering; the
+				// stored ways of both events are left as they are.
 				HashCodeComparator comparator = new HashCodeComparator();
-				java.util.Arrays.sort(this.ways, comparator);
-				java.util.Arrays.sort(eventWays, comparator);
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] thisWays = (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[]) this.ways.Clone();
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] otherWays = (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[]) eventWays.Clone();
+				java.util.Arrays.sort(thisWays, comparator);
+				java.util.Arrays.sort(otherWays, comparator);
 				// After sorting, ways with equal hash codes keep their earlier relative order, so
 				// equal ways listed in different orders can still compare unequal.
-				if (!java.util.Arrays.equals(this.ways, eventWays))
+				if (!java.util.Arrays.equals(thisWays, otherWays))
 					return false;
 			}
 			
@@ -250,7 +252,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			int hash = base.hashCode();
 			// The map's hash depends only on its entries, while the ways part depends on array
-			// order, which equals may itself have changed by sorting.
+			// order.
 			hash += agents != null?agents.GetHashCode():0;
 			hash *= 31;
 			hash += this.ways != null?java.util.Arrays.asList(this.ways).GetHashCode():0;
