@@ -683,6 +683,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				}
 				result.setScene(scene);
 			}
+			result.setState(root.getChildTextTrim("TargetState"));
 			Element initialNodeElement = root.getChild("initialPSNode");
 			if (initialNodeElement != null)
 			{
