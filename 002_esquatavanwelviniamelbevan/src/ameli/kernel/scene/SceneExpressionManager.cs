@@ -133,13 +133,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 					result = true;
 				}
 			}
-			// Assumes the new entries sit at the tail of each list. After a failed rollback this
-			// range covers older entries.
+			// Assumes the new entries sit at the tail of each list. Rewriting is skipped when
+			// adding failed, as the tail then holds older entries.
 			if (text != null)
 			{
 				num = this.constraints.size();
 				size = num - constraints.size();
-				num2 = size;
+				num2 = result ? size : num;
 				while (num2 < num)
 				{
 					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.constraints.get(num2);
@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 				}
 				num = this.actions.size();
 				size = num - actions.size();
-				num2 = size;
+				num2 = result ? size : num;
 				while (num2 < num)
 				{
 					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.actions.get(num2);
