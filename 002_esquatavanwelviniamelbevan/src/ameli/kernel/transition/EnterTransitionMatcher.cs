@@ -334,7 +334,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 					}
 					EnteredTransitionResult enteredTransitionResult = null;
 					// For a join event, the players it already entered with must be compatible
-					// with every result gathered so far, or the whole search fails at once.
+					// with every result gathered so far, or the next waiting event is tried.
 					if (specialEvent is JoinTransitionEvent)
 					{
 						enteredTransitionResult = environment.getEnteredResultOf(specialEvent.getAgent().getName(), specialEvent.getConversation().getIdentifier());
@@ -342,7 +342,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 						{
 							if (!this.verifyResults(enteredTransitionResult, enteredResults))
 							{
-								return false;
+								continue;
 							}
 							enteredResults.add(enteredTransitionResult);
 						}
