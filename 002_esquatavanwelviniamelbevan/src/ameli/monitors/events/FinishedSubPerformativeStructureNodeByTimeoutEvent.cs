@@ -98,13 +98,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 137, 135, 101, 104, 179 })]
 		public override int hashCode()
 		{
-			// Hashes the list in its current order. Equal events whose names differ in order can
-			// hash differently until equals has sorted both arrays.
+			// Combines the names without regard to their order, so events that equals treats as
+			// equal hash alike.
 			int hashCode = base.hashCode();
 			hashCode = hashCode * 31;
 			if (agentNames != null)
 			{
-				hashCode += java.lang.Object.instancehelper_hashCode((object) java.util.Arrays.asList(agentNames));
+				foreach (Jstring name in agentNames)
+				{
+					if (name != null)
+					{
+						hashCode += java.lang.Object.instancehelper_hashCode((object) name);
+					}
+				}
 			}
 			return hashCode;
 		}
