@@ -67,11 +67,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		}
 		
 		/// <summary>
-		/// The cast assumes the base check already rejects objects of other types; no type test is
-		/// made here before casting.
+		/// The object is type-tested before the cast, so a base-equal object of another type is
+		/// not equal.
 		/// </summary>
 		public  override bool equals(System.Object object_Renamed) {
-			if (base.equals(object_Renamed)) {
+			if (base.equals(object_Renamed) && object_Renamed is MoveToTransitionFailedEvent) {
 				MoveToTransitionFailedEvent castedObject = (MoveToTransitionFailedEvent) object_Renamed;
 				
 				// Two null reasons count as equal; a null reason never equals a non-null one.
