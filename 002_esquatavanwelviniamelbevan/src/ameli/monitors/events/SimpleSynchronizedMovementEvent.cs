@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 					}
 					else
 					{
-						// Arrays of different length cannot match, so the sort below is skipped.
+						// Arrays of different length cannot match, so the count below is skipped.
 						bool differentLength = this.agents.Length != otherAgents.Length;
 						if (differentLength)
 						{
@@ -85,17 +85,32 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 						}
 						else
 						{
-							// Both arrays are sorted in place so order does not matter. This
-							// reorders the stored arrays of both events as a side effect of
-							// comparing, and needs AgentAttribute elements that can be compared.
-							Arrays.sort(this.agents);
-							Arrays.sort(otherAgents);
-							result = Arrays.equals(this.agents, otherAgents);
+							// Each agent must occur equally often in both arrays, so order does
+							// not matter. Neither array is changed and null entries are allowed.
+							result = true;
+							for (int i = 0; i < this.agents.Length && result; i++)
+							{
+								result = countOf(this.agents, this.agents[i]) == countOf(otherAgents, this.agents[i]);
+							}
 						}
 					}
 				}
 			}
 			return result;
+		}
+
+		private static int countOf(AgentAttribute[] array, AgentAttribute agent)
+		{
+			int count = 0;
+			for (int i = 0; i < array.Length; i++)
+			{
+				AgentAttribute item = array[i];
+				if (item == null ? agent == null : (agent != null && java.lang.Object.instancehelper_equals(item, agent)))
+				{
+					count++;
+				}
+			}
+			return count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,14 +227,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		public override int hashCode()
 		{
 			int num = base.hashCode();
-			// The list hash depends on element order, but equals ignores order. Equal events can
-			// still hash differently unless their arrays were already sorted, for example by an
-			// earlier equals call.
+			// The agent hashes are summed, so the result does not depend on element order, as
+			// equals ignores order too.
 			num *= 31;
 			bool hasAgents = this.agents != null;
 			if (hasAgents)
 			{
-				num += java.lang.Object.instancehelper_hashCode(Arrays.asList(this.agents));
+				for (int i = 0; i < this.agents.Length; i++)
+				{
+					num += (this.agents[i] == null) ? 0 : java.lang.Object.instancehelper_hashCode(this.agents[i]);
+				}
 			}
 			return num;
 		}
