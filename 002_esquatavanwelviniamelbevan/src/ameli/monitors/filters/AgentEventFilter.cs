@@ -523,9 +523,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 			else if (event_Renamed is MovementEvent)
 			{
 				bool result = applyAgent(((MovementEvent) event_Renamed).getAgent());
-				// In auto mode, every entry, exit or timeout event seen is recorded, whichever
-				// agent it belongs to, unlike moved, which records only matching agents.
-				if (autoMoved)
+				// In auto mode, entry, exit or timeout events of this filter's agent are
+				// recorded, as moved does.
+				if (autoMoved && result)
 				{
 					if ((event_Renamed is EnteredSceneEvent) || (event_Renamed is ExitedSceneEvent) || (event_Renamed is SceneNodeTimeoutEvent))
 					{
