@@ -58,5 +58,37 @@ namespace Melbevan.Ameli.Tests
                 manager.shutDown();
             }
         }
+
+        static MonitorEvent Entered(string agent) =>
+            new EnteredSceneEvent(12L, "platform", "federation", "fishing", null, agent, null, null, "Buyer");
+
+        [Fact]
+        public void ReplaySpeedChangedWhileAnEventWaitsDeliversEachEventOnceInOrder()
+        {
+            var listener = new Listener();
+            var queue = new es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventQueue();
+            var events = new[] { Entered("a0"), Entered("a1"), Entered("a2") };
+            foreach (var e in events) queue.put(e);
+            var player = new es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventPlayer(listener, queue);
+            player.setOperationMode(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventPlayer.PLAY_EVENTS_TIMER);
+            player.setPlayerDelay(500L);
+            player.play();
+            try
+            {
+                // The player now holds the first event for 500 ms; the user speeds the replay up.
+                Thread.Sleep(100);
+                player.setTimeMultiplier(0.1f);
+                lock (listener.Received)
+                {
+                    while (listener.Received.Count < events.Length && Monitor.Wait(listener.Received, 5000)) { }
+                }
+                Thread.Sleep(600);
+            }
+            finally
+            {
+                player.pause();
+            }
+            Assert.Equal(events, listener.Received);
+        }
     }
 }

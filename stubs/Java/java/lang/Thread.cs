@@ -165,6 +165,8 @@ namespace java.lang
 
         public virtual bool isInterrupted() { lock (state) return interruptFlag; }
 
+        public void join() => join(0);
+
         public void join(long millis)
         {
             if (millis < 0) throw new IllegalArgumentException("timeout value is negative");

@@ -81,9 +81,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			{
 				playerStatus = +PAUSED;
 				// Changing the status and dropping the reference both fail the replay loop's
-				// condition, so the thread ends after the event it is handling instead of being
-				// interrupted.
+				// condition, so the thread ends after the event it is handling; its wait is cut
+				// short and it is awaited, so the held event goes out before pause() returns.
+				MonitorEventPlayer.PlayerThread thread = playerThread;
 				playerThread = null;
+				finishThread(thread);
+			}
+		}
+
+		private static void finishThread(MonitorEventPlayer.PlayerThread thread)
+		{
+			if(thread != null && thread != java.lang.Thread.currentThread())
+			{
+				thread.interrupt();
+				try
+				{
+					thread.join();
+				}
+				catch(java.lang.InterruptedException)
+				{
+					java.lang.Thread.currentThread().interrupt();
+				}
 			}
 		}
 
@@ -154,12 +172,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			timeMultiplier = multiplier;
 			if(playerThread != null)
 			{
-				// The event the running thread holds is queued again so the new thread, which
-				// reads the new multiplier, replays it; put ignores null, so nothing is queued
-				// when the thread holds no event.
-				monitorEventQueue.put(MonitorEventPlayer.PlayerThread.nextEventOf(playerThread));
+				// The running thread delivers the event it holds and ends before the new thread,
+				// which reads the new multiplier, starts.
+				MonitorEventPlayer.PlayerThread thread = playerThread;
 				playerThread = null;
-				// Replacing the reference makes the old thread leave its loop at its next check.
+				finishThread(thread);
 				playerThread = new MonitorEventPlayer.PlayerThread(this);
 				playerThread.start();
 			}
