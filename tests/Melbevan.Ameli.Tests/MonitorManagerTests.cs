@@ -90,5 +90,25 @@ namespace Melbevan.Ameli.Tests
             }
             Assert.Equal(events, listener.Received);
         }
+
+        sealed class Receive : java.lang.Runnable
+        {
+            readonly MonitorEventListener listener; public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+            public Receive(MonitorEventListener listener) { this.listener = listener; }
+            public void run() { try { listener.received(Entered("bob")); } finally { Done.Set(); } }
+        }
+
+        [Fact]
+        public void FileWriterWaitingForAFolderThatIsMissingStopsWhenInterrupted()
+        {
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "missing-" + System.Guid.NewGuid().ToString("N"), "events.log");
+            var receive = new Receive(new es.quatavan.welvinia.melbevan.ameli.monitors.writers.FileWriterListener(null, file));
+            var thread = new java.lang.Thread(receive);
+            thread.setDaemon(true);
+            thread.start();
+            Thread.Sleep(300);
+            thread.interrupt();
+            Assert.True(receive.Done.Wait(5000));
+        }
     }
 }

@@ -110,8 +110,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.writers
 			///
 			if (writer == null)
 			{
-				// Until open() succeeds this loop never ends, so a missing output blocks the
-				// caller here, retrying once per second.
+				// Until open() succeeds or the thread is interrupted this loop never ends, so a
+				// missing output blocks the caller here, retrying once per second.
 				while (true)
 				{
 					if (open())
@@ -125,13 +125,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.writers
 						
 						try
 						{
-							// An interrupt only cuts this one-second sleep short; the loop keeps
-							// trying to open.
+							// An interrupt ends the wait; the interrupt status is kept and the
+							// event is not written.
 							Thread.sleep(1000);
 						}
 						catch (InterruptedException e)
 						{
 							e.printStackTrace();
+							Thread.currentThread().interrupt();
+							return;
 						}
 					}
 				}
