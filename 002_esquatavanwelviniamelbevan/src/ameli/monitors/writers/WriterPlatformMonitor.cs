@@ -21,10 +21,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.writers
 		{
 			// The current output is closed before any new listener takes its place.
 			stop();
-			// A listener that is not a WriterListener reaches the base class, but the old listener
-			// field here is kept.
-			if (listener is WriterListener)
-				this.listener = (WriterListener) listener;
+			// A listener that is not a WriterListener reaches the base class, and the listener
+			// field here is cleared.
+			this.listener = listener as WriterListener;
 			base.setListener(listener);
 		}
 		
