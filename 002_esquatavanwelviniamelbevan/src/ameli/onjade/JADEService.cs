@@ -18,10 +18,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.onjade
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool stopContainer()
 		{
-			// Failures are logged, not thrown, and the container reference is kept even after a
+			// Failures are logged, not thrown, and the container reference is cleared after a
 			// successful kill.
 			try {
 				((jade.wrapper.AgentContainer)container).kill();
+				container = null;
 				return true;
 			}
 			catch (Exception ex) {
