@@ -114,7 +114,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 				System.String filePath = (System.String) it.next();
 				// Only the first literal occurrence of the source root is swapped, so a repeated
 				// root name deeper in the path is kept as is.
-				System.String targetFilePath = replaceFirstOccurrence(filePath, sourceDirectoryPath, targetDirectoryPath);
+				System.String targetFilePath = replaceFirstOccurrence(filePath, new File(sourceDirectoryPath).isAbsolute() ? sourceDirectoryPath : new File(sourceDirectoryPath).getAbsolutePath(), targetDirectoryPath);
 				// With an empty target root the mapped path still starts with the separator;
 				// stripping it gives a relative entry such as "a/b.txt" rather than "/a/b.txt".
 				if ("".Equals(targetDirectoryPath))
@@ -191,6 +191,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 			try
 			{
 				JarFile jarFile = new JarFile(packagePath);
+				try
+				{
 				// The description must sit at the jar root under exactly this name.
 				JarEntry jarEntry = jarFile.getJarEntry(RESOURCE_INFO_FILE_NAME);
 				if (jarEntry == null)
@@ -220,6 +222,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 						logger.error("There was an error while parsing the XML document.");
 					}
 					return null;
+				}
+				}
+				finally
+				{
+					try
+					{
+						jarFile.close();
+					}
+					catch (IOException)
+					{
+					}
 				}
 			}
 			catch (IOException)

@@ -36,6 +36,7 @@ namespace java.util.zip
             catch (System.Exception e) { throw java.io.IOUtil.map(e); }
         }
         C.ZipArchive open() => zip ?? throw new java.lang.IllegalStateException("zip file closed");
+        public virtual void close() { lock (this) { zip?.Dispose(); zip = null; } }
         internal virtual ZipEntry entryFor(C.ZipArchiveEntry e) => fill(new ZipEntry(e.FullName), e);
         internal static ZipEntry fill(ZipEntry z, C.ZipArchiveEntry e) { z.time = java.util.Date.fromDateTime(e.LastWriteTime.UtcDateTime); return z; }
         public virtual ZipEntry getEntry(string name) { lock (this) { var e = open().GetEntry(name); return e == null ? null : entryFor(e); } }
