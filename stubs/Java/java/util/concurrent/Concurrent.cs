@@ -7,7 +7,8 @@ namespace java.util.concurrent
     public interface BlockingQueue : Queue { void put(object o); object take(); }
     public interface ConcurrentMap : Map { }
     public interface Executor { void execute(java.lang.Runnable command); }
-    public interface ExecutorService : Executor { }
+    public interface ExecutorService : Executor { java.util.List shutdownNow(); }
+    public class RejectedExecutionException : java.lang.RuntimeException { public RejectedExecutionException() { } }
     public interface ThreadFactory { java.lang.Thread newThread(java.lang.Runnable r); }
 
     // Bounded FIFO queue; blocking operations wait on the queue's monitor (interruptible like Java's).
@@ -84,7 +85,7 @@ namespace java.util.concurrent
         readonly int max; readonly ThreadFactory factory;
         readonly G.Queue<java.lang.Runnable> q = new G.Queue<java.lang.Runnable>();
         readonly G.List<java.lang.Thread> workers = new G.List<java.lang.Thread>();
-        int idle;
+        int idle; bool shut;
         internal ThreadPoolExecutor(int max, ThreadFactory factory)
         {
             this.max = max; this.factory = factory ?? new Executors.DefaultFactory();
@@ -94,6 +95,7 @@ namespace java.util.concurrent
             if (command == null) throw new java.lang.NullPointerException();
             lock (q)
             {
+                if (shut) throw new RejectedExecutionException();
                 q.Enqueue(command);
                 if (idle < q.Count && workers.Count < max)
                 {
@@ -101,6 +103,19 @@ namespace java.util.concurrent
                     workers.Add(t); t.start();
                 }
                 else java.lang.Object.instancehelper_notifyAll(q);
+            }
+        }
+        // Queued tasks are handed back unrun, the workers are interrupted and end, and later tasks are refused.
+        public virtual java.util.List shutdownNow()
+        {
+            lock (q)
+            {
+                shut = true;
+                var pending = new java.util.ArrayList();
+                while (q.Count > 0) pending.add(q.Dequeue());
+                foreach (var w in workers) w.interrupt();
+                java.lang.Object.instancehelper_notifyAll(q);
+                return pending;
             }
         }
         sealed class Worker : java.lang.Object, java.lang.Runnable
@@ -121,10 +136,11 @@ namespace java.util.concurrent
                         idle++;
                         try
                         {
-                            while (q.Count == 0) java.lang.Object.instancehelper_wait(q, 0);
+                            while (q.Count == 0 && !shut) java.lang.Object.instancehelper_wait(q, 0);
                         }
                         catch (java.lang.InterruptedException) { continue; }
                         finally { idle--; }
+                        if (shut) return;
                         r = q.Dequeue();
                     }
                     java.lang.Thread.interrupted();
@@ -137,7 +153,7 @@ namespace java.util.concurrent
                 {
                     workers.Remove(self);
                     // A task that threw ends its worker (as in Java); a replacement takes the queued tasks.
-                    if (q.Count > idle) { var t = factory.newThread(new Worker(this)); workers.Add(t); t.start(); }
+                    if (!shut && q.Count > idle) { var t = factory.newThread(new Worker(this)); workers.Add(t); t.start(); }
                     java.lang.Object.instancehelper_notifyAll(q);
                 }
             }

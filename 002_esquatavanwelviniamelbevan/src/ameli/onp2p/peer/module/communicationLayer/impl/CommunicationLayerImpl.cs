@@ -161,9 +161,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
 		
 		public virtual void  shutdown()
 		{
-			// Only the server thread is stopped; the reception and transmission threads keep
-			// running, and calling this before init throws.
+			// Stops the server, reception and transmission threads; calling this before init throws.
 			communicationLayerServer.stopThread();
+			receptionHandlerThread.interrupt();
+			transmissionThreadPool.shutdownNow();
 		}
 		
 		public virtual java.net.InetSocketAddress getListenAddress()

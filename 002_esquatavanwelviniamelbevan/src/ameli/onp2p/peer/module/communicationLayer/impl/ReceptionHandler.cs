@@ -54,8 +54,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                     if (!dataChunkJoiner.waitingForMoreData()) {
                         removeDataChunkJoiner(dataChunk.getSocketChannel());
                     }
-                } catch (global::java.lang.InterruptedException interruptedException) {
-                    global::java.lang.Throwable.instancehelper_printStackTrace(interruptedException);
+                } catch (global::java.lang.InterruptedException) {
+                    // An interrupt (the communication layer shutting down) ends the thread.
+                    return;
                 }
             }
         }

@@ -100,9 +100,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
 
 					sendMessage(message);
 				}
-				catch (java.lang.InterruptedException e)
+				catch (java.lang.InterruptedException)
 				{
-					e.printStackTrace();
+					// An interrupt (the pool shutting down) ends the thread.
+					return;
 				}
 			}
 		}
