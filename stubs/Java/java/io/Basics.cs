@@ -106,6 +106,7 @@ namespace java.io
         public override void write(int b) { lock (this) m.WriteByte((byte)b); }
         public override void write(byte[] b, int off, int len) { lock (this) m.Write(b, off, len); }
         public virtual byte[] toByteArray() { lock (this) return m.ToArray(); }
+        public virtual int size() { lock (this) return (int)m.Length; }
         public virtual void reset() { lock (this) m.SetLength(0); }
         public override string toString() => IOUtil.DefaultEncoding.GetString(toByteArray());
     }

@@ -200,6 +200,13 @@ namespace java.nio.channels.spi
         protected AbstractInterruptibleChannel() { }
         public bool isOpen() => open;
         internal void ensureOpen() { if (!open) throw new ClosedChannelException(); }
+        // Closing twice does nothing.
+        public void close()
+        {
+            lock (this) { if (!open) return; open = false; }
+            implCloseChannel();
+        }
+        protected abstract void implCloseChannel();
     }
 
     public abstract class AbstractSelectableChannel : SelectableChannel
@@ -217,6 +224,12 @@ namespace java.nio.channels.spi
             }
         }
         protected abstract void implConfigureBlocking(bool block);
+        // The channel's keys are cancelled and its socket closed.
+        protected override void implCloseChannel()
+        {
+            lock (keys) foreach (var k in keys.ToArray()) k.cancel();
+            netSocket.Close();
+        }
         public override SelectionKey register(Selector sel, int ops, object att)
         {
             lock (keys)

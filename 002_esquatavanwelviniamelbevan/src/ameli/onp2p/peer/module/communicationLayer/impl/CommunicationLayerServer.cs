@@ -61,13 +61,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                 readBuffer.clear();
                 len = socketChannel.read(readBuffer);
                 global::java.lang.System.err.println(new global::java.lang.StringBuilder().append("num bytes: ").append(len).toString());
+                if (len < 0) {
+                    socketChannel.close();
+                    if (chunksOutputStream.size() == 0) {
+                        return;
+                    }
+                }
                 if (len <= 0) {
                     break;
                 }
                 chunksOutputStream.write(readBuffer.array(), 0, len);
             }
             DataChunk dataChunk = new DataChunk(socketChannel, chunksOutputStream.toByteArray());
-            inQueue.add((object)dataChunk);
+            try {
+                inQueue.put((object)dataChunk);
+            } catch (global::java.lang.InterruptedException) {
+                global::java.lang.Thread.currentThread().interrupt();
+            }
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -97,7 +107,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                         } else if ((selectionKey.readyOps() & 1) == 1) {
                             logger.debug((object)"Message received");
                             global::java.nio.channels.SocketChannel socketChannel=(global::java.nio.channels.SocketChannel)selectionKey.channel();
-                            processData(socketChannel);
+                            try {
+                                processData(socketChannel);
+                            } catch (global::java.io.IOException iOException) {
+                                global::java.lang.Throwable.instancehelper_printStackTrace(iOException);
+                                socketChannel.close();
+                            }
                         }
                         iterator.remove();
                     }
