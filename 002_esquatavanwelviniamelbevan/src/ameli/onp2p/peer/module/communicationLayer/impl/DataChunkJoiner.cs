@@ -81,7 +81,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                     offset += count;
                     if (this.readMessageBytes == this.messageLength) {
                         Message message = unserializeMessage(this.messageData);
-                        this.messageQueue.add((object)message);
+                        if (message != null) {
+                            this.messageQueue.add((object)message);
+                        }
                         this.readHeaderBytes=0;
                     }
                 }
