@@ -72,6 +72,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
 
 					buf = java.nio.ByteBuffer.wrap(data);
 					channel.write(buf);
+
+					socketChannelPool.storeSocketChannel(channel);
 				}
 				catch (java.io.IOException e)
 				{
