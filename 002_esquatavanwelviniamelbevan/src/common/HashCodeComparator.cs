@@ -19,14 +19,11 @@ namespace es.quatavan.welvinia.melbevan.common {
             }
             var hashCode1 = java.lang.Object.instancehelper_hashCode(object1);
             var hashCode2 = java.lang.Object.instancehelper_hashCode(object2);
-            // Subtraction can overflow, e.g. Integer.MAX_VALUE minus -1 wraps to a negative, so
-            // the order may not be consistent.
-            var flag = hashCode1 - hashCode2;
-            // Unequal objects with the same hash return that hash, so with a zero hash they
-            // compare as equal and with others the result depends on argument order.
-            if (flag == 0) {
-                return hashCode1;
-            }
+            // The hash codes are compared directly, so the result cannot overflow and the
+            // order stays consistent.
+            var flag = hashCode1.CompareTo(hashCode2);
+            // Unequal objects with the same hash compare as equal, so a stable sort keeps their
+            // order and equal arrays sort alike.
             return flag;
         }
     }
