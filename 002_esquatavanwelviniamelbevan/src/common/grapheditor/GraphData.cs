@@ -410,13 +410,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			java.util.Hashtable newEdgeTable = newData.getEdgeTable();
 			
 			// Nodes and edges are put straight into the new tables, so the copy fires no insert
-			// events. Their ids are covered by the shared idManager set below.
+			// events. Their ids are registered in the copy's own idManager.
 			java.util.Iterator ie = nodeTable.values().iterator();
 			while (ie.hasNext())
 			{
 				GraphNode node = (GraphNode) ie.next();
 				GraphNode newNode = (GraphNode) node.clone();
 				newNodeTable.put(newNode.getId(), newNode);
+				newData.idManager.addId(java.lang.Integer.parseInt(newNode.getId()));
 			}
 			
 			ie = edgeTable.values().iterator();
@@ -425,11 +426,11 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				GraphEdge edge = (GraphEdge) ie.next();
 				GraphEdge newEdge = (GraphEdge) edge.clone();
 				newEdgeTable.put(newEdge.getId(), newEdge);
+				newData.idManager.addId(java.lang.Integer.parseInt(newEdge.getId()));
 			}
 			
-			// The copy shares this graph's IdController instance rather than a copy of it, so new
-			// ids handed out by either graph come from one pool.
-			newData.idManager = idManager;
+			// The copy keeps its own IdController, so freeing an id in one graph does not affect
+			// the ids handed out by the other.
 			copy(newData);
 			return newData;
 		}
