@@ -437,9 +437,10 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override System.Object clone()
 		{
-			// The copy gets a fresh edge whose fields are copied one by one. bezierCurve is not
-			// among them, so a clone always starts straight; its control values are still copied.
+			// The copy gets a fresh edge whose fields are copied one by one, including the curve
+			// flag and the control values.
 			GraphEdge geoEdge = new GraphEdge();
+			geoEdge.bezierCurve = this.bezierCurve;
 			geoEdge.edgeType = this.edgeType;
 			if (this.edgeTypeId != null)
 			{
