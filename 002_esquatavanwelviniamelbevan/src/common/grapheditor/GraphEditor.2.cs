@@ -26,6 +26,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			GraphNode selectedNode = this.selectedNode;
 			GraphEdge selectedEdge = this.selectedEdge;
 			GraphEdge graphEdge = this.graphData.addEdge(this.selectedNode.getId(), this.secondNode.getId());
+			if (graphEdge == null)
+			{
+				return null;
+			}
 			graphEdge.setEdgeType(this.edgeType);
 			graphEdge.setEdgeTypeId(this.edgeTypeId);
 			graphEdge.setStrokeId(this.strokeId);
@@ -641,28 +645,28 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					int textWidth = fontMetrics.stringWidth(sourceText);
 					int textX;
-					// Source and target texts are both placed near the target end, 5 pixels off
+					// Source and target texts are each placed near their own end, 5 pixels off
 					// horizontally and 8 pixels off vertically. They go on opposite horizontal
 					// sides depending on the direction the edge runs. The font height plus one is
 					// used as the line height for vertical centring.
 					bool leftToRight = sourceX < targetX;
 					if (leftToRight)
 					{
-						textX = targetX + 5;
+						textX = sourceX + 5;
 					}
 					else
 					{
-						textX = targetX - 5 - textWidth;
+						textX = sourceX - 5 - textWidth;
 					}
 					int textY;
 					bool downward = sourceY < targetY;
 					if (downward)
 					{
-						textY = targetY - 8;
+						textY = sourceY - 8;
 					}
 					else
 					{
-						textY = targetY + 8;
+						textY = sourceY + 8;
 					}
 					bool selected = this.selectedEdge == graphEdge;
 					Color color;
