@@ -531,7 +531,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		public virtual void startRelaxGraphData() 
 		{
 			this.axz = new RelaxThread(this);
-			this.axz.run();
+			this.axz.start();
 		}
 
 	////////////////////////////////////////////////////////////////
@@ -683,7 +683,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			GraphNode graphNode = this.selectedNode;
 			GraphEdge graphEdge = this.selectedEdge;
 			this.selectedEdge = edge;
-			this.selectedEdge = null;
+			this.selectedNode = null;
 			this.repaint(addEdgeToBoundingBoxEdgeTable(edge));
 			if (graphNode != null) 
 			{
