@@ -84,10 +84,11 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             }
             catch (java.io.IOException exc)
             {
-                // Write errors are printed and swallowed, so the caller cannot tell that the
-                // stream may hold only part of the node.
+                // Write errors are printed and passed on to the caller, since the stream may hold
+                // only part of the node.
                 java.io.IOException ioe = (java.io.IOException)exc;
                 java.lang.System.err.println(ioe);
+                throw;
             }
         }
         #endregion Properties
