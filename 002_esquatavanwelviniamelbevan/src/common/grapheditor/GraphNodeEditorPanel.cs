@@ -82,10 +82,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
         drb = new DoubleResourceBundle(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GraphNodeEditorPanel).TypeHandle),
                                        new java.util.Locale(locale.getLanguage()));
       } catch (java.util.MissingResourceException) {
-        // Clearing the locale first means the fallback lookup and any later getProperties call
-        // take the English branch instead of retrying the missing bundle; getLocale on a component
-        // with no locale of its own may then return the parent's locale.
-        base.setLocale(null);//for not entering in this method again in the next line
+        // Setting the English locale first means the fallback lookup and any later getProperties
+        // call take the English branch instead of retrying the missing bundle.
+        base.setLocale(java.util.Locale.ENGLISH);//for not entering in this method again in the next line
         DoubleResourceBundle properties =
             new DoubleResourceBundle(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GraphNodeEditorPanel).TypeHandle));
         java.lang.System.err.println(properties.getValue("UNDEFINED_LOCALE",

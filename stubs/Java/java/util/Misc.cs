@@ -72,6 +72,7 @@ namespace java.util
     {
         readonly string language, country, variant;
         static Locale deflt;
+        public static readonly Locale ENGLISH = new Locale("en", "");
         public Locale(string language) : this(language, "", "") { }
         public Locale(string language, string country) : this(language, country, "") { }
         public Locale(string language, string country, string variant)
