@@ -187,12 +187,15 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		}
 
 
-		// The result is looked up by index, so an index of -1 (nothing selected) makes the list
-		// lookup throw.
+		// The result is looked up by index; an index of -1 (nothing selected) gives null.
 		[LineNumberTable(new byte[] { 160, 207, 108 })]
 		public override object getCellEditorValue()
 		{
 			int selectedIndex = typeEditor.getSelectedIndex();
+			if (selectedIndex < 0)
+			{
+				return null;
+			}
 			return this.types.get(selectedIndex);
 		}
 
