@@ -107,6 +107,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 				if (renderer.getLocale() == null || !renderer.getLocale().equals((object) locale))
 				{
 					renderer.setLocale(locale);
+					base.setLocale(locale);
 					formatter.setLocale(locale);
 					// The factory is told about the new locale only if it is localizable, so later
 					// built-in types use the new locale.
