@@ -156,9 +156,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			java.util.List typeParents = dataType.getParents();
-			// Both lists are locked, the other type's first, so the pairwise walk sees neither
-			// list change part way through.
+			java.util.List typeParents = new java.util.ArrayList(dataType.getParents());
+			// The other type's list is copied and this list is locked, so the pairwise walk sees
+			// neither list change part way through.
 			lock (typeParents)
 			{
 				lock (this.parents)
@@ -555,10 +555,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					hashCode += java.lang.String.instancehelper_hashCode(child.getName());
 				}
 			}
+			// Elements and operations add only their counts, since equality ignores their order
+			// and does not count duplicates.
 			hashCode *= 31;
-			hashCode += java.lang.Object.instancehelper_hashCode(this.elements);
+			hashCode += this.elements.size();
 			hashCode *= 31;
-			hashCode += java.lang.Object.instancehelper_hashCode(this.operations);
+			hashCode += this.operations.size();
 			return hashCode;
 		}
 
