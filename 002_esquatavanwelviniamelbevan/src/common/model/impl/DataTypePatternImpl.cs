@@ -109,8 +109,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 						return ;
 					}
 				}
+				elements.add(new ElementPattern(this, key, pattern));
 			}
-			elements.add(new ElementPattern(this, key, pattern));
 		}
 
 		[LineNumberTable(new byte[] {160, 157, 139, 103, 255, 12, 71, 130, 103, 103, 102, 102, 137, 194, 135, 107, 107, 213, 226, 56, 230, 77, 194})]
@@ -152,7 +152,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 			}
 			result *= 31;
 			if (elements != null) {
-				result += Object.instancehelper_hashCode(elements);
+				lock(elements) {
+					int num = elements.size();
+					for (int i = 0; i < num; i++) {
+						result += Object.instancehelper_hashCode(elements.get(i));
+					}
+				}
 			}
 			
 			return result;
