@@ -57,17 +57,16 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Throws a cast exception when the argument is not a Named.
             global::es.quatavan.welvinia.melbevan.common.model.Named named = (global::es.quatavan.welvinia.melbevan.common.model.Named)@object;
-            // Both names set gives the usual string order; the other branches fall back to hash
-            // codes, so the sign there follows the hash and not the text.
+            // Both names set gives the usual string order; otherwise named elements sort after
+            // nameless ones.
             if (this.name != null)
             {
                 if (named != null && named.getName() != null)
                 {
                     return global::java.lang.String.instancehelper_compareTo((string)(object)this.name, named.getName());
                 }
-                // The other side has no name, so this one's hash code is returned; its sign
-                // decides the order.
-                return global::java.lang.String.instancehelper_hashCode((string)(object)this.name);
+                // The other side has no name, so this one sorts after it.
+                return 1;
             }
             else
             {
@@ -78,9 +77,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         // Two null names compare as equal, matching equalsName.
                         return 0;
                     }
-                    // The sign is flipped so that comparing a null name with a named element
-                    // roughly mirrors the case in the other direction.
-                    return -1 * global::java.lang.String.instancehelper_hashCode((string)(object)named.getName());
+                    // A null name sorts before a named element, mirroring the case in the other
+                    // direction.
+                    return -1;
                 }
                 // Null name compared with a null argument always sorts this element first.
                 return int.MinValue;
