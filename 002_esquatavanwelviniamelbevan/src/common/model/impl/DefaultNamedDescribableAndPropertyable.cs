@@ -101,8 +101,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal virtual bool equalsProperties(global::es.quatavan.welvinia.melbevan.common.model.Propertyable propertyable)
         {
-            // Equal sizes plus an empty remainder after removeAll means every element here has an
-            // equal element there. Duplicates are not counted, so [a, a, b] equals [a, b, b].
+            // Equal sizes plus an empty remainder after removing each element there once means
+            // both lists hold the same elements with the same counts, so [a, a, b] differs from [a, b, b].
             if (this.properties.size() != propertyable.getProperties().size())
             {
                 return false;
@@ -110,7 +110,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             else
             {
                 global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.properties);
-                ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)propertyable.getProperties());
+                global::java.util.Iterator iterator = propertyable.getProperties().iterator();
+                while (iterator.hasNext())
+                {
+                    if (!((global::java.util.Collection)arrayList).remove(iterator.next()))
+                    {
+                        return false;
+                    }
+                }
                 return ((global::java.util.List)arrayList).isEmpty();
             }
         }
