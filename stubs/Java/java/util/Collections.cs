@@ -45,6 +45,7 @@ namespace java.util
             public bool add(object o) { lock (this) return c.add(o); }
             public bool remove(object o) { lock (this) return c.remove(o); }
             public bool addAll(Collection x) { lock (this) return c.addAll(x); }
+            public bool containsAll(Collection x) { lock (this) return c.containsAll(x); }
             public bool removeAll(Collection x) { lock (this) return c.removeAll(x); }
             public void clear() { lock (this) c.clear(); }
             public override bool equals(object o) { lock (this) return ReferenceEquals(o, this) || c.equals(o); }

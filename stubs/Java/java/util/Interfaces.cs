@@ -16,7 +16,7 @@ namespace java.util
         int size(); bool isEmpty(); bool contains(object o); new Iterator iterator();
         object[] toArray(); object[] toArray(object[] a);
         bool add(object o); bool remove(object o); bool addAll(Collection c);
-        bool removeAll(Collection c); void clear();
+        bool removeAll(Collection c); bool containsAll(Collection c); void clear();
         bool equals(object o); int hashCode();
     }
     public interface List : Collection, System.Collections.IList

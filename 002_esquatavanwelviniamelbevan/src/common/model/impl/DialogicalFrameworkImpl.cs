@@ -202,8 +202,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal virtual bool equalsParticles(global::es.quatavan.welvinia.melbevan.common.model.DialogicalFramework df)
         {
-            // Compared as unordered collections, ignoring duplicate counts, like equalsProperties:
-            // equal sizes and an empty remainder after removeAll.
+            // Compared as unordered collections, ignoring duplicate counts: equal sizes, an empty
+            // remainder after removeAll, and every particle of the other list found here.
             if (this.particles.size() != df.getParticles().size())
             {
                 return false;
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.particles);
                 ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getParticles());
-                return ((global::java.util.List)arrayList).isEmpty();
+                return ((global::java.util.List)arrayList).isEmpty() && this.particles.containsAll((global::java.util.Collection)df.getParticles());
             }
         }
         
@@ -266,7 +266,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 // Sorted copies keep the hash independent of order, matching the unordered
                 // equality. Particles, roles and relations must be Comparable, or sort throws.
                 global::java.util.Collections.sort((global::java.util.List)arrayList);
-                num += global::java.lang.Object.instancehelper_hashCode((object)arrayList);
+                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList));
             }
             num *= 31;
             if (this.roles != null)
