@@ -259,19 +259,20 @@ using java.util;
           }
         }
         value *= 31;
-        // Each element multiplies by 31 again, which makes this hash order-dependent while
-        // equalsNodeTypes ignores order. Equal nodes listing their types in different orders can
-        // therefore hash differently.
+        // Each element multiplies by 31 again, and the type name hashes are summed separately so
+        // that this hash ignores order, as equalsNodeTypes does.
         if (nodeTypes != null) {
           int c = nodeTypes.size();
+          int types_hash = 0;
           for (int i = 0; i < c; i++) {
             ProtocolNodeType node_type = (ProtocolNodeType) nodeTypes.get(i);
             value *= 31;
             string type_name = ((Named) node_type).getName();
             if (type_name != null) {
-              value += String.instancehelper_hashCode(type_name);
+              types_hash += String.instancehelper_hashCode(type_name);
             }
           }
+          value += types_hash;
         }
         return value;
       }
