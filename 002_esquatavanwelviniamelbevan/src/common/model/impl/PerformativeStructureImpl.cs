@@ -106,18 +106,25 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// </returns>
 		protected internal virtual bool equalsNodes(PerformativeStructure performativeStructure)
 		{
-			// Equal sizes are checked first because removeAll alone cannot notice extra elements
-			// in the other list.
+			// Equal sizes are checked first, so lists of different lengths are rejected before
+			// any copying.
 			if (nodes.size() != performativeStructure.getNodes().size())
 			{
 				return false;
 			}
 			else
 			{
-                // This is a multiset check only in one direction: [a, a] against [a, b] has equal
-                // sizes and leaves nothing after removeAll, so it counts as equal.
+                // This is a multiset check: each node of the other list removes one matching
+                // occurrence, so [a, a] against [a, b] counts as different.
                 java.util.ArrayList copy1 = new java.util.ArrayList(nodes);
-                copy1.removeAll(performativeStructure.getNodes());
+                java.util.ArrayList copy2 = new java.util.ArrayList(performativeStructure.getNodes());
+                for (int i = 0; i < copy2.size(); i++)
+                {
+                    if (!copy1.remove(copy2.get(i)))
+                    {
+                        return false;
+                    }
+                }
                 return copy1.isEmpty();
 			}
 		}
@@ -132,8 +139,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// </returns>
 		protected internal virtual bool equalsArcs(PerformativeStructure performativeStructure)
 		{
-			// Same size-then-removeAll comparison as equalsNodes, with the same leniency for
-			// duplicates.
+			// Same multiset check as equalsNodes.
 			if (arcs.size() != performativeStructure.getArcs().size())
 			{
 				return false;
@@ -141,7 +147,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			else
 			{
                 java.util.ArrayList copy1 = new java.util.ArrayList(arcs);
-                copy1.removeAll(performativeStructure.getArcs());
+                java.util.ArrayList copy2 = new java.util.ArrayList(performativeStructure.getArcs());
+                for (int i = 0; i < copy2.size(); i++)
+                {
+                    if (!copy1.remove(copy2.get(i)))
+                    {
+                        return false;
+                    }
+                }
                 return copy1.isEmpty();
 			}
 		}
