@@ -105,9 +105,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			global::java.util.List parents = role.getParents();
-			// Locks the other role's list first, then this role's, so the pair can be walked by
-			// index without the lists changing underneath.
+			global::java.util.List parents = new global::java.util.ArrayList((global::java.util.Collection)role.getParents());
+			// Takes a copy of the other role's list, then locks this role's, so the pair can be
+			// walked by index without the lists changing underneath.
 			global::System.Threading.Monitor.Enter(parents);
 			try
 			{
