@@ -76,14 +76,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			hash *= 31;
 			if (constraints != null)
 			{
-				// The list hash depends on element order, while equality ignores order, so two
-				// equal actions with reordered lists can hash differently.
-				hash += Object.instancehelper_hashCode(constraints);
+				// Only the list sizes are hashed, since equality ignores order and does not count
+				// duplicates.
+				hash += constraints.size();
 			}
 			hash *= 31;
 			if (actions != null)
 			{
-				hash += Object.instancehelper_hashCode(actions);
+				hash += actions.size();
 			}
 			return hash;
 		}
