@@ -91,9 +91,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			hash *= 31;
 			if (inOutActions != null)
 			{
-				// The list hash depends on order while equality does not, so equal states with
-				// reordered IO actions can hash differently.
-				hash += Object.instancehelper_hashCode(inOutActions);
+				// Only the number of IO actions is hashed, since equality ignores their order
+				// and does not count duplicates.
+				hash += inOutActions.size();
 			}
 			hash *= 31;
 			hash += new Boolean(initialState).hashCode();
