@@ -137,6 +137,7 @@ namespace es {
                     public static Status getGLPKStatusAt(File file) {
                         try {
                             BufferedReader reader = new BufferedReader((Reader) new FileReader(file));
+                            try {
                             string line = (string) reader.readLine();
                             while (line != null) {
                                 // Matching is case-sensitive and only at the start of the line, so
@@ -149,8 +150,8 @@ namespace es {
                                     // and any unknown value fall through, and scanning continues
                                     // to later status lines.
                                     if (INTEGER_OPTIMAL.Equals(line) || OPTIMAL.Equals(line) || INTERIOR_OPTIMAL.Equals(line)) {
-                                        // Returning here leaves the reader unclosed; only a full
-                                        // scan reaches close().
+                                        // Returning here still closes the reader in the finally
+                                        // block below.
                                         return Status.OPTIMAL;
                                     }
                                     if (INTEGER_NON_OPTIMAL.Equals(line) || FEASIBLE.Equals(line)) {
@@ -162,7 +163,9 @@ namespace es {
                                 }
                                 line = (string) reader.readLine();
                             }
-                            reader.close();
+                            } finally {
+                                reader.close();
+                            }
                         } catch (System.Exception) {
                         }
                         return Status.UNDEFINED;
