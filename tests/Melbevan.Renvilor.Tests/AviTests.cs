@@ -1,3 +1,5 @@
+using System.IO;
+using es.quatavan.welvinia.avi.amwater.experiments;
 using es.quatavan.welvinia.avi.assistance.tools;
 using Xunit;
 
@@ -17,6 +19,26 @@ namespace Melbevan.Renvilor.Tests
             Assert.Equal(2, regression.beta(1), 6);
             Assert.Equal(1, regression.beta(2), 6);
             Assert.Equal(1, regression.R2(), 6);
+        }
+
+        // An experiment generated outside the folder that holds templates/ is refused, not a crash.
+        [Fact]
+        public void ExperimentWithoutItsTemplatesIsNotGenerated()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "amwater-exp-" + System.Guid.NewGuid()));
+            var cwd = System.Environment.CurrentDirectory;
+            try
+            {
+                System.Environment.CurrentDirectory = dir.FullName;
+                var experiment = new Experiment(java.lang.Integer.valueOf(2), java.lang.Double.valueOf(7.0), java.lang.Double.valueOf(1.0), java.lang.Integer.valueOf(100),
+                    java.lang.Integer.valueOf(2), java.lang.Double.valueOf(12.0), java.lang.Double.valueOf(2.0), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(0.2), "02/", false);
+                Assert.False(experiment.generate());
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = cwd;
+                dir.Delete(true);
+            }
         }
     }
 }

@@ -377,9 +377,13 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 				append(this.summaryFile).
 				append("\t").
 				append(this.configurationFile).toString());
-			// The template path is relative to the working directory. Because loadTemplate yields
-			// null on failure, the next line requires the template to exist and parse.
+			// The template path is relative to the working directory. loadTemplate yields null on
+			// failure, and then no experiment is generated.
 			org.jdom.Document launcherConfiguration = this.loadTemplate("templates//basicConfig.xml");
+			if (launcherConfiguration == null)
+			{
+				return false;
+			}
 			org.jdom.Element root = launcherConfiguration.getRootElement();
 			// The template must contain federation/amwater-ei/agents under its root. All generated
 			// agents are appended there in the order facilitator, basin authority, sellers,
@@ -491,6 +495,7 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 			catch (System.Exception exc)
 			{
 				java.lang.Throwable.instancehelper_printStackTrace(exc);
+				return false;
 			}
 			finally
 			{
