@@ -258,6 +258,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 			if (this.tracFolder == ".//" && PAAgent.getCurrentTraceFolder() != null && PAAgent.getCurrentTraceFolder() != "")
 			{
 				this.tracFolder = PAAgent.getCurrentTraceFolder();
+				Summary.tracFolder = this.tracFolder;
 			}
 			System.Console.Out.WriteLine("Current Trace path: " + this.tracFolder);
 			WaitVW.waitInterval(WaitVW.WAIT_TIME_BEFORE_ENTER_INSTITUTION_MF, WaitVW.WAIT_TIME_INTERVAL);
