@@ -13,6 +13,8 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
     /// </summary>
     public class MrktFacilitRegistrationProtocolScenePerf : AbstractMrktFacilitRegistrationProtocolScenePerf
     {
+        private static int registrationCounter = 0;
+
         public MrktFacilitRegistrationProtocolScenePerf()
             : base()
         {
@@ -88,11 +90,12 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
                     int minute = c.get(Calendar.MINUTE);
                     int second = c.get(Calendar.SECOND);
 
-                    // The id is built from the current time to the second with no padding, for
-                    // example "#2024/0/5/9/3/7/". Two registrations within the same second get the
-                    // same id.
+                    // The id is built from the current time to the second with no padding, followed
+                    // by a running counter, for example "#2024/0/5/9/3/7/1". The counter keeps
+                    // registrations within the same second apart.
                     string id = "#" + (year).ToString() + "/" + (month).ToString() + "/" + (day).ToString()
-                            + "/" + (hour).ToString() + "/" + (minute).ToString() + "/" + (second).ToString() + "/";
+                            + "/" + (hour).ToString() + "/" + (minute).ToString() + "/" + (second).ToString() + "/"
+                            + System.Threading.Interlocked.Increment(ref registrationCounter).ToString();
                     TWRights twr = new TWRights(id, quantity, wr);
 
                     TWRRegister twrrreg = new TWRRegister(id, price, twr);
