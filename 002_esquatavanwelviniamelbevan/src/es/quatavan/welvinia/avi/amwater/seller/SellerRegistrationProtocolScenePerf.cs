@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			// Element 0 is read without removing it, so under WaitVW.isWaitVW the same right is
 			// registered again on each return to this scene; otherwise nextTwrr takes and removes
 			// it, and a second visit gets null.
-			es.quatavan.welvinia.avi.amwater.performance.TWRRegister tWRRegister = (es.quatavan.welvinia.avi.amwater.performance.TWRRegister)((SellerAgent)myAgent).getTwrrList().@get(0);
+			es.quatavan.welvinia.avi.amwater.performance.TWRRegister tWRRegister = es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW ? (es.quatavan.welvinia.avi.amwater.performance.TWRRegister)((SellerAgent)myAgent).getTwrrList().@get(0) : null;
 			if (!es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW)
 			{
 				tWRRegister = ((SellerAgent)myAgent).nextTwrr();
