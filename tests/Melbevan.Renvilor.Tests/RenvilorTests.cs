@@ -116,6 +116,26 @@ namespace Melbevan.Renvilor.Tests
             finally { file.delete(); }
         }
 
+        // A stored folder path keeps its backslashes and a name its accented letters.
+        [Fact]
+        public void StringMapStoresBackslashesAndWideCharacters()
+        {
+            var file = new java.io.File(Path.Combine(Path.GetTempPath(), "renv-map-" + System.Guid.NewGuid() + ".properties"));
+            try
+            {
+                var map = new StringMapWrapper();
+                map.put("folder", "C:\\new\\tasks");
+                map.put("owner", "Łukasz Ñandú");
+                map.store(file);
+
+                var loaded = new StringMapWrapper();
+                loaded.load(file);
+                Assert.Equal("C:\\new\\tasks", loaded.getString("folder"));
+                Assert.Equal("Łukasz Ñandú", loaded.getString("owner"));
+            }
+            finally { file.delete(); }
+        }
+
         // EO-J17: the backup task prunes the oldest backups of a file before naming the next one.
         [Fact]
         public void BackupTaskKeepsTheNewestBackups()

@@ -567,9 +567,25 @@ namespace es.quatavan.welvinia.renvilor
 				stream.close();
 			}
 
+			private static System.String escapeForProperties(System.String text)
+			{
+				var buffer = new java.lang.StringBuffer();
+				for (int i = 0; i < text.Length; i++)
+				{
+					char c = text[i];
+					if (c > 0xFF) {
+						buffer.append("\\u").append(System.String.Format("{0:X4}", (int) c));
+					}
+					else {
+						buffer.append(c);
+					}
+				}
+				return buffer.toString();
+			}
+
 			virtual public void  store(java.io.File file)
 			{
-				var writer = new java.io.PrintWriter(new java.io.FileOutputStream(file));
+				var writer = new java.io.PrintWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(file), "ISO-8859-1"));
 				printHeader(writer);
 				// Keys are sorted so the output order is stable between runs. This requires all
 				// keys to be mutually comparable, which String keys are.
@@ -582,7 +598,11 @@ namespace es.quatavan.welvinia.renvilor
 					// the spaces trimmed.
 					writer.print(key);
 					writer.print(" = ");
-					printValue(writer, value);
+					var sw = new java.io.StringWriter();
+					// Backslashes are doubled before printValue writes each newline as \n, so the
+					// loader reads both back unchanged.
+					printValue(new java.io.PrintWriter(sw), (System.Object) value is System.String ? ((System.String) value).Replace("\\", "\\\\") : value);
+					writer.print(escapeForProperties(sw.toString()));
 					writer.println();
 				}
 				writer.close();
