@@ -67,6 +67,24 @@ namespace Melbevan.Renvilor.Tests
             Assert.False(manager.canRedo());
         }
 
+        // Two removals undone as one edit put the list back in its former order.
+        [Fact]
+        public void MultipleEditUndoesItsEditsLastFirst()
+        {
+            var list = new java.util.ArrayList();
+            list.add("a"); list.add("b"); list.add("c");
+            var edit = new MultipleUndoableEdit();
+            var first = new RemoveListElementUndoableEdit(list, "a");
+            first.doEdit();
+            edit.appendEdit(first);
+            var second = new RemoveListElementUndoableEdit(list, "c");
+            second.doEdit();
+            edit.appendEdit(second);
+
+            edit.undo();
+            Assert.Equal("[a, b, c]", list.toString());
+        }
+
         [Fact]
         public void FilteredListenerHearsOnlyEditsOnItsModel()
         {

@@ -99,13 +99,13 @@ namespace es.quatavan.welvinia.renvilor.app
 		
 		
 		/// <summary>
-		/// Child edits are undone in the order they were appended, not reversed. Base undo runs
+		/// Child edits are undone in reverse of the order they were appended. Base undo runs
 		/// last, so if a child throws, this edit's state is left unchanged.
 		/// </summary>
 		public override void  undo()
 		{
 			int editCount = this.edits.size();
-			for (int i = 0; i < editCount; i++)
+			for (int i = editCount - 1; i >= 0; i--)
 			{
 				global::javax.swing.undo.UndoableEdit edit = (javax.swing.undo.UndoableEdit) this.edits.get(i);
 				edit.undo();
