@@ -239,6 +239,10 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public virtual void focusLost(FocusEvent @event)
 		{
+			if (model == null)
+			{
+				return;
+			}
 			object source = ((java.util.EventObject)@event).getSource();
 			JScrollPane jScrollPane = (JScrollPane)(object)getComponent((int)0);
 			javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
