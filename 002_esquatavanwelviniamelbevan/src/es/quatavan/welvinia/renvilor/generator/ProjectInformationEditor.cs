@@ -386,6 +386,10 @@ namespace es.quatavan.welvinia.renvilor.generator
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal virtual void  stopEditingProperty(System.String property, int componentIndex)
 		{
+			if (model == null)
+			{
+				return;
+			}
 			// The listener for this one property is detached while writing, so the model's change
 			// event does not call propertyChange and reset the text being committed. It is
 			// attached again afterwards.
