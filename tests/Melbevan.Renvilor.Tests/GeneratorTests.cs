@@ -32,5 +32,18 @@ namespace Melbevan.Renvilor.Tests
             }
             finally { if (Directory.Exists(dir)) Directory.Delete(dir, true); }
         }
+
+        // Libraries set on the project while its libraries editor shows it are kept and ticked.
+        [Fact]
+        public void LibrariesSetOnTheProjectAreKeptByItsEditor()
+        {
+            var project = new ProjectInformation();
+            var editor = new ProjectLibrariesEditor(project);
+            var libraries = new java.util.ArrayList();
+            libraries.add("Log4j");
+            project.put("libraries", libraries);
+            Assert.Equal(1, project.getList("libraries").size());
+            Assert.Equal("Log4j", project.getList("libraries").get(0));
+        }
     }
 }

@@ -206,10 +206,12 @@ namespace es.quatavan.welvinia.renvilor.generator
 				ProjectLibrariesTableModel optionsTableModel = (ProjectLibrariesTableModel) table.getModel();
 				// Clearing first makes the ticks match the stored list exactly instead of adding
 				// to the earlier selection.
+				optionsTableModel.removeTableModelListener(this);
 				optionsTableModel.unselectLibraries();
 				if (model != null)
 				{
 					optionsTableModel.setSelectedLibraries(model.getList("libraries"));
+					optionsTableModel.addTableModelListener(this);
 				}
 			}
 			else
