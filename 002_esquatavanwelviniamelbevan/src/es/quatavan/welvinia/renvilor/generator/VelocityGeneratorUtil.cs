@@ -40,9 +40,12 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			else if (@object.GetType().IsArray)
 			{
-				// This cast succeeds only for arrays of reference types; an array of a value type
-				// such as int[] cannot be cast to object[].
-				return java.util.Arrays.toString((object[]) (object[]) @object);
+				// The elements are copied into an object[] so that arrays of value types such as
+				// int[] are boxed and printed as well.
+				System.Array array = (System.Array) @object;
+				object[] elements = new object[array.Length];
+				array.CopyTo(elements, 0);
+				return java.util.Arrays.toString(elements);
 			}
 				return @object.ToString();
 		}
