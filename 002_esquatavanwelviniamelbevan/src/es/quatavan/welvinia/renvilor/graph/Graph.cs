@@ -365,7 +365,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 								// context are not changed by this branch.
 								global::java.util.ArrayList newContext = new global::java.util.ArrayList(context);
 								newContext.add(label);
-								recGraph = expandVertex(currEdge.getTarget(), newContext, path, pathContext);
+								recGraph.addAll(expandVertex(currEdge.getTarget(), newContext, path, pathContext));
 								if (solutionEdges.contains(currEdge))
 								{
 									// The copy only holds the same Edge references, so addLabel
@@ -382,9 +382,8 @@ namespace es.quatavan.welvinia.renvilor.graph
 						}
 					}
 
-					// recGraph holds only the result of the last recursion made in this iteration.
-					// Earlier label branches of the same edge have already been merged through
-					// their own calls' results being overwritten, not here.
+					// recGraph holds the results of every recursion made in this iteration,
+					// including each label branch of the same edge.
 					for (global::java.util.Iterator rgIter = recGraph.iterator(); rgIter.hasNext();)
 					{
 						Edge recEdge = (Edge) rgIter.next();
