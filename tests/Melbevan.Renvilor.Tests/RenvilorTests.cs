@@ -154,6 +154,13 @@ namespace Melbevan.Renvilor.Tests
             finally { file.delete(); }
         }
 
+        // A help page found nowhere gives no URL (the browser then shows its error) instead of an exception.
+        [Fact]
+        public void BrowserGivesNoUrlForAMissingPage()
+        {
+            Assert.Null(new BrowserFrame().toURL("no-such-help/page.html"));
+        }
+
         // EO-J17: the backup task prunes the oldest backups of a file before naming the next one.
         [Fact]
         public void BackupTaskKeepsTheNewestBackups()

@@ -179,19 +179,22 @@ namespace es.quatavan.welvinia.renvilor.gui
                 {
                     // The install folder is taken from the path of the frame icon resource, cut
                     // just before "renvilor.jar". If "renvilor.jar" is absent, indexOf gives -1 and
-                    // substring throws, which nothing here catches.
+                    // no URL is built here, so the result stays null.
                     string text = this.properties.getResource("BROWSER_FRAME_ICON").getPath();
                     int num = java.lang.String.instancehelper_indexOf(text, "renvilor.jar");
-                    text = java.lang.String.instancehelper_substring(text, 0, num);
-                    try
+                    if (num != -1)
                     {
-                        // The prefix keeps any trailing separator before "renvilor.jar", so the path is
-                        // appended without adding one. A result that cannot form a URL leaves
-                        // null.
-                        url2 = new java.net.URL(new java.lang.StringBuilder().append(text).append(path).toString());
-                    }
-                    catch (java.net.MalformedURLException)
-                    {
+                        text = java.lang.String.instancehelper_substring(text, 0, num);
+                        try
+                        {
+                            // The prefix keeps any trailing separator before "renvilor.jar", so the path is
+                            // appended without adding one. A result that cannot form a URL leaves
+                            // null.
+                            url2 = new java.net.URL(new java.lang.StringBuilder().append(text).append(path).toString());
+                        }
+                        catch (java.net.MalformedURLException)
+                        {
+                        }
                     }
                 }
             }
