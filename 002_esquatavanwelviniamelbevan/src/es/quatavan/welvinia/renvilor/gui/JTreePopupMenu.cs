@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 				TreeNode parent = node.getParent();
 				// With siblings present the parent and sibling actions are offered; with a single
 				// child only the parent actions apply.
-				if (parent is TreeNode)
+				if (parent is TreeNode && ((TreeNode)parent).getChildCount() > 1)
 				{
 					TreeNode myNode = (TreeNode)parent;
 					// A count above one means the node has at least one sibling.
