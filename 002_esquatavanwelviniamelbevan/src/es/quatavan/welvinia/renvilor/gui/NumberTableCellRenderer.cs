@@ -37,12 +37,14 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 			double sum_col = 0.0;
 			int rows = table.getRowCount();
-			// Every value in the column is cast to Number, so a null or non-numeric cell throws
-			// while painting.
+			// Null or non-numeric cells in the column are skipped when summing.
 			for (int i = 0; i < rows; i++)
 			{
-				java.lang.Number num = (java.lang.Number) table.getValueAt(i, column);
-				sum_col += num.doubleValue();
+				java.lang.Number num = table.getValueAt(i, column) as java.lang.Number;
+				if (num != null)
+				{
+					sum_col += num.doubleValue();
+				}
 			}
 
 			// A zero column total gives Infinity or NaN in the tooltip.
