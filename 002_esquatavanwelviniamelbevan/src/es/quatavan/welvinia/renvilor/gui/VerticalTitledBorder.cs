@@ -306,10 +306,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 						insets.left += fontAscent + EDGE_SPACING;
 						break;
 					case BELOW_LEFT:
-						insets.left += EDGE_SPACING;
+						insets.left += fontAscent + fontDescent + EDGE_SPACING;
 						break;
 					case ABOVE_RIGHT:
-						insets.right += EDGE_SPACING;
+						insets.right += fontAscent + fontDescent + EDGE_SPACING;
 						break;
 					case RIGHT:
 						insets.right += fontDescent + EDGE_SPACING;
