@@ -95,11 +95,11 @@ namespace es.quatavan.welvinia.renvilor.properties
                 global::java.io.BufferedReader reader = new global::java.io.BufferedReader(new global::java.io.InputStreamReader(resource.openStream()));
                 string property = global::java.lang.System.getProperty("line.separator");
                 string text = "";
-                // ready() can report false before the end of a stream that is slow or not
-                // buffered, so text may be cut short. The reader is never closed here.
-                while (reader.ready())
+                // Lines are read until readLine reports the end of the stream. The reader is
+                // never closed here.
+                string line;
+                while ((line = reader.readLine()) != null)
                 {
-                    string line = reader.readLine();
                     // Lines starting with # or ! are dropped as comments, the same markers the
                     // properties format uses. Every kept line ends with the platform line
                     // separator.
