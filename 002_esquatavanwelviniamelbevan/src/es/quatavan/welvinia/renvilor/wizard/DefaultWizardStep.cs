@@ -266,7 +266,8 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		}
 
 		/// <summary>
-		/// Hashes the same three values that Equals compares, with a null counting as 0. With
+		/// Hashes the title that Equals compares and, for each neighbouring step, only whether it is
+		/// present (counting as 1), with a null counting as 0. With
 		/// everything null the result is 1·31·31·31 = 29791. Arithmetic is unchecked, so large sums
 		/// wrap rather than throw.
 		/// </summary>
@@ -278,7 +279,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 			bool flag = this.previousStep != null;
 			if (flag)
 			{
-				result += java.lang.Object.instancehelper_hashCode(this.previousStep);
+				result += 1;
 			}
 			result *= 31;
 			bool flag2 = this.stepTitle != null;
@@ -290,7 +291,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 			bool flag3 = this.nextStep != null;
 			if (flag3)
 			{
-				result += java.lang.Object.instancehelper_hashCode(this.nextStep);
+				result += 1;
 			}
 			return result;
 		}
