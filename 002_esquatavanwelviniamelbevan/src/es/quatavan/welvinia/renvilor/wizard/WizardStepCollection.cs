@@ -58,9 +58,10 @@ namespace es.quatavan.welvinia.renvilor.wizard {
             }
 
             int size = steps.size();
-            int index = currentStepIndex + 1;
-            if (index < size) {
+            int index = currentStepIndex;
+            if (index >= 0 && index < size) {
                 steps.add(index, step);
+                currentStepIndex++;
                 return true;
             } else {
                 return steps.add(step);
@@ -181,9 +182,12 @@ namespace es.quatavan.welvinia.renvilor.wizard {
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         [LineNumberTable(new byte[]{68, 139})]
         public virtual void clear() {
             steps.clear();
+            currentStepIndex = -1;
+            branchStep = null;
         }
 
         [LineNumberTable(515)]
