@@ -301,7 +301,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		}
 
 		/// <summary>
-		/// The entity already built under this key, or null when there is none.
+		/// The entity already built whose global identifier is this key, or null when there is
+		/// none; the entities are kept under their unique ids.
 		/// </summary>
 		protected internal virtual object resolveReference(string key, Map entities)
 		{
@@ -309,7 +310,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			return entities.get(key);
+			for (java.util.Iterator it = entities.values().iterator(); it.hasNext(); )
+			{
+				object entity = it.next();
+				if (entity is au.edu.rmit.cs.prometheus.datamodel.jacob.Entity && key.Equals(((au.edu.rmit.cs.prometheus.datamodel.jacob.Entity) entity).getGlobalIdentifier()))
+				{
+					return entity;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>
