@@ -57,5 +57,30 @@ namespace Melbevan.Formatters.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void MessageDistributionPairKeepsItsTypeThroughAnEntityFile()
+        {
+            object project = new ElectronicInstitutionToPrometheusProject().toProject(new XMLEInstitutionFormatter().load(Sample));
+            var pair = new jacob.MessageDistributionPair();
+            pair.setName("askTax");
+            pair.setType("send");
+            ((jacob.PrometheusProject)project).getModelData().getMessageDistributionPairs().add(pair);
+            string file = Path.Combine(Path.GetTempPath(), "melbevan-pdt-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var chooser = new PrometheusFileChooser(java.util.Locale.getDefault());
+                chooser.setSelectedFile(new java.io.File(file));
+                Assert.True(chooser.saveToSelected(project));
+                var pairs = ((jacob.PrometheusProject)chooser.getSelectedPrometheusProject()).getModelData().getMessageDistributionPairs();
+
+                Assert.Equal(1, pairs.size());
+                Assert.Equal("send", ((jacob.MessageDistributionPair)pairs.get(0)).getType());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -167,8 +167,10 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			MessageDistributionPair theMessageDistributionPair = (MessageDistributionPair) entity;
 			Element messageDistributionPairElement = new Element(MESSAGE_DISTRIBUTION_PAIR_ENTITY);
 			setEntityAttributes(messageDistributionPairElement, theMessageDistributionPair);
-			// Only the message type is written as a reference, with the name flag true; the type
-			// attribute and to, from, parent and child links are not written.
+			if (theMessageDistributionPair.getType() != null)
+				messageDistributionPairElement.setAttribute(TYPE, theMessageDistributionPair.getType().ToString());
+			// Only the message type is written as a reference, with the name flag true; the to,
+			// from, parent and child links are not written.
 			au.edu.rmit.cs.prometheus.datamodel.jacob.Message messageType = (au.edu.rmit.cs.prometheus.datamodel.jacob.Message) theMessageDistributionPair.getMessageType();
 			setEntityReference(messageDistributionPairElement, messageType, XMLMessageEntityFormatter.MESSAGE_ENTITY, MESSAGE_TYPE_ENTITY_REFERENCE, true);
 			

@@ -188,6 +188,7 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public MessageDistributionPair() { }
         public virtual Message getMessageType() => messageType;
         public virtual void setMessageType(Message v) { messageType = v; }
+        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
         public virtual void setParentDistributionPair(MessageDistributionPair v) { parentDistributionPair = v; }
         public virtual void addChildDistributionPair(MessageDistributionPair e) => childDistributionPairs.add(e);
