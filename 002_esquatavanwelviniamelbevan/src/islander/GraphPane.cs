@@ -588,8 +588,17 @@ namespace es.quatavan.welvinia.melbevan.islander
             /// <param name="e"></param>
             public override void mousePressed(java.awt.@event.MouseEvent e)
             {
-                // Only the press event is checked for the popup trigger. On platforms that fire
-                // the trigger on release, the menu does not open.
+                // The press event is checked for the popup trigger here. Platforms that fire
+                // the trigger on release are handled in mouseReleased.
+                if (e.isPopupTrigger())
+                {
+                    popupMenu.show(e.getComponent(), e.getX(), e.getY());
+                }
+            }
+
+            /// <param name="e"></param>
+            public override void mouseReleased(java.awt.@event.MouseEvent e)
+            {
                 if (e.isPopupTrigger())
                 {
                     popupMenu.show(e.getComponent(), e.getX(), e.getY());
