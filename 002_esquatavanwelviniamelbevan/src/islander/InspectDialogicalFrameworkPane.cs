@@ -153,7 +153,8 @@ namespace es.quatavan.welvinia.melbevan.islander {
             // The selection is read as a code before repopulating, because the combo items are
             // localized strings and would no longer match after the text changes; the code is then
             // reapplied to the new items.
-            int lang = getSelectedLanguage(localization);
+            int index = ((JComboBox) getComponent(LANGUAGE_COMBO_BOX)).getSelectedIndex();
+            int lang = index == 1 ? 2 : (index == 2 ? 1 : -1);
             populateLanguageComboBox(localization);
             setSelectedLanguage(localization, lang);
             upDateLanguageExample(localization);
