@@ -216,7 +216,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.GraphNode targetNode = d.getNodeById(e.getTargetNodeId());
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape nodeShape = global::es.quatavan.welvinia.melbevan.islander.IslanderGraphConstants.getNodeShape(sourceNode.getShapeId());
 			sourcePortCombo.removeAllItems();
-			for (int i = 0; i < nodeShape.numInputPorts; i++)
+			for (int i = 0; i < nodeShape.numOutputPorts; i++)
 			{
 				sourcePortCombo.addItem(global::java.lang.Integer.toString(i));
 			}
