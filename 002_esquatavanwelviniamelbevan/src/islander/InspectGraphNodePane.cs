@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			((global::javax.swing.text.JTextComponent)yField).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(i.getY())));
 			// Radians back to degrees: 1.5708 × 180 / π ≈ 90.
 			float degrees = (float)((float)(i.getRotation() * 180f) / 3.1415926535897931);
-			rotationSpinner.setValue(new global::java.lang.Float(degrees));
+			rotationSpinner.setValue(global::java.lang.Integer.valueOf(global::java.lang.Math.round(degrees)));
 			addListenersToComponents();
 		}
 		
