@@ -120,7 +120,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					else {
 						// Types outside 1..3 show an empty selection, which matches no entry in
 						// NAMES when written back.
-						this.transitionCombo.setSelectedItem("");
+						this.transitionCombo.setSelectedIndex(-1);
 					}
 					this.addListenersToComponents();
 				}
