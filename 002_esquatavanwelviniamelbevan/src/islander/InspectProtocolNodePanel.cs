@@ -152,10 +152,15 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// selection events, and itemStateChanged calls toClassEditorItem, which throws when
 			// protocolNode is still null, as it is during construction.
 			classEditor.removeItemListener(this);
+			int selectedClassIndex = classEditor.getSelectedIndex();
 			classEditor.removeAllItems();
 			classEditor.addItem(properties.getValue("INITIAL_NODE_NAME"));
 			classEditor.addItem(properties.getValue("FINAL_NODE_NAME"));
 			classEditor.addItem(properties.getValue("MULTIPLE_PROTOCOL_NODE_NAME"));
+			if (selectedClassIndex >= 0)
+			{
+				classEditor.setSelectedIndex(selectedClassIndex);
+			}
 			classEditor.addItemListener(this);
 			javax.swing.JTabbedPane tabs = (javax.swing.JTabbedPane) this.getComponent(MULTIPLE_PROTOCOL_NODE_TABS);
 			javax.swing.JPanel multipleNodeTypesTab = (javax.swing.JPanel) tabs.getComponentAt(MULTIPLE_NODE_TYPES_TAB);
@@ -411,9 +416,10 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JCheckBox isMultipleInditor = (javax.swing.JCheckBox) multipleNodeTypesTab.getComponent(NODE_IS_LIST_EDITOR);
 			isMultipleInditor.setSelected(false);
 			javax.swing.JComboBox staticTypeEditor = (javax.swing.JComboBox) multipleNodeTypesTab.getComponent(STATIC_TYPE_EDITOR);
-			// No null entry is added back here; updatePane refills the combo through
-			// upDateTypesTab whenever a multiple node is shown again.
+			// The null entry is added back so the combo keeps its offset of one from the list
+			// if the user switches the kind to multiple before the node is shown again.
 			staticTypeEditor.removeAllItems();
+			staticTypeEditor.addItem(null);
 			javax.swing.JScrollPane typesScroll = (javax.swing.JScrollPane) multipleNodeTypesTab.getComponent(NODE_TYPES_VIEW);
 			javax.swing.JList staticNodeTypesEditor = (javax.swing.JList) typesScroll.getViewport().getView();
 			javax.swing.DefaultListModel typeListModel = (javax.swing.DefaultListModel) staticNodeTypesEditor.getModel();
@@ -493,6 +499,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				es.quatavan.welvinia.melbevan.common.model.ProtocolNode oldNode = protocolNode;
 				protocolNode = buildProtocolNode(classEditorItem);
 				psk.changeNode(oldNode, protocolNode);
+				modified = true;
 			}
 			javax.swing.JTextField nameEditor = (javax.swing.JTextField) this.getComponent(NODE_NAME_EDITOR);
 			// A blank or whitespace-only name is stored as null rather than as an empty string.
@@ -861,7 +868,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		public override void  setLocale(java.util.Locale locale)
 		{
 			// The labels are rebuilt only when the locale really changes. updateProperties also
-			// rebuilds the class combo, which clears its selection.
+			// rebuilds the class combo, which keeps its selection.
 			if (!equalsLocale(locale))
 			{
 				properties.setLocale(locale);
