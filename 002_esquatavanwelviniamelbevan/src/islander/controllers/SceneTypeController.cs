@@ -366,7 +366,6 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 				return false;
 			sceneArc.setSourceState(null);
 			sceneArc.setTargetState(null);
-			elementRemovedFrom(sceneType, sceneArc);
 			return true;
 		}
 
