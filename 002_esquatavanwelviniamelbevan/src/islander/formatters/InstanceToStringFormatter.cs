@@ -441,7 +441,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			// A closing quote preceded by a backslash is escaped, so the value has no closing
 			// quote and is rejected. Example: "ab\" fails. Quotes in the middle are not checked
 			// here.
-			if (value.Length >= 2 && STRING_DELIMITER == value[0] && STRING_DELIMITER == value[value.Length - 1] && SCAPE_CHARACTER != value[value.Length - 2])
+			if (value.Length >= 2 && STRING_DELIMITER == value[0] && STRING_DELIMITER == value[value.Length - 1])
 			{
 				StringBuffer buffer = new StringBuffer();
 				for (int i = 1, size = value.Length - 1; i < size; i++)
@@ -451,6 +451,10 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 					if (SCAPE_CHARACTER == value[i])
 					{
 						i++;
+						if (i >= size)
+						{
+							throw new FormatException(properties.getValue("UNKNOWN_VALUE", new System.Object[]{value}));
+						}
 					}
 					buffer.append(value[i]);
 				}
@@ -948,9 +952,15 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			{
 				return - 1;
 			}
-			// A quote preceded by a backslash is escaped. The search continues after it, and the
-			// offset is added back to the result.
-			if (STRING_DELIMITER == sep && index > 0 && SCAPE_CHARACTER == buffer[index - 1])
+			// A quote preceded by an odd run of backslashes is escaped (an even run is doubled
+			// backslashes before a closing quote). The search continues after it, and the offset is
+			// added back to the result.
+			int escapes = 0;
+			while (escapes < index && SCAPE_CHARACTER == buffer[index - 1 - escapes])
+			{
+				escapes++;
+			}
+			if (STRING_DELIMITER == sep && escapes % 2 == 1)
 			{
 				index++;
 				buffer = buffer.Substring(index);
@@ -989,8 +999,9 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				aux2 = tmp2;
 				local = LIST_END;
 			}
-			// No opener comes first, so the separator is at top level.
-			if (aux2 == index)
+			// No opener comes first, or the search is for a closing quote (openers inside quoted
+			// text are plain characters), so the separator is at top level.
+			if (aux2 == index || STRING_DELIMITER == sep)
 			{
 				return index;
 			}
