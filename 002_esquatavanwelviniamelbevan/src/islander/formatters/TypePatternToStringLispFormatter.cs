@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters {
 			if (pattern == null) {
 				return getNullRepresentation();
 			}
-			if (pattern.getConstructor() == null || isNullPattern(pattern.getConstructor()) || !instanceFormatter.isIdentifier(pattern.getConstructor())) {
+			if (pattern.getConstructor() != null && (isNullPattern(pattern.getConstructor()) || !instanceFormatter.isIdentifier(pattern.getConstructor()))) {
 				string message = properties.getValue("BAD_DATA_TYPE_CONSTRUCTOR",new object[]{pattern.getConstructor()});
 				throw new FormatException(message);
 			}
@@ -70,7 +70,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters {
 			}
 			StringBuffer buffer = new StringBuffer();
 			buffer.append(LIST_START);
-			buffer.append(pattern.getConstructor());
+			buffer.append(pattern.getConstructor() == null ? getNullRepresentation() : pattern.getConstructor());
 			// The output is written as "(c :k1 p1 :k2 p2)". Every key must be a non-"nil"
 			// identifier, and each element pattern is written recursively, so a null element
 			// becomes "nil".
