@@ -95,9 +95,9 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                 // Assumes the project always holds an institution; a null one would fail on
                 // getName.
                 ElectronicInstitution eInstitution = islanderProject.getEInstitution();
-                // Each row holds two cells, type and name, for three columns, so the Import cell
-                // starts empty.
+                // Each row holds three cells, an unticked Import cell followed by type and name.
                 Vector eInstitutionVector = new Vector(2);
+                eInstitutionVector.add(java.lang.Boolean.FALSE);
                 // The institution itself is always the first row, ahead of its elements.
                 eInstitutionVector.add("Electronic Institution");
                 eInstitutionVector.add(eInstitution.getName());
@@ -114,6 +114,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < pSSize; i++) {
                             PerformativeStructure perfStruct = (PerformativeStructure)performativeStructures.get(i);
                             Vector perfStructVector = new Vector(2);
+                            perfStructVector.add(java.lang.Boolean.FALSE);
                             perfStructVector.add("Performative structure");
                             perfStructVector.add(perfStruct.getName());
                             dataVector.add(perfStructVector);
@@ -128,6 +129,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < iDFrameworks; i++) {
                             DialogicalFramework dFramework = (DialogicalFramework)dialogicalFrameworks.get(i);
                             Vector dFrameworkVector = new Vector(2);
+                            dFrameworkVector.add(java.lang.Boolean.FALSE);
                             dFrameworkVector.add("Dialogical framework");
                             dFrameworkVector.add(dFramework.getName());
                             dataVector.add(dFrameworkVector);
@@ -142,6 +144,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < iOntologies; i++) {
                             Ontology ontology = (Ontology)ontologies.get(i);
                             Vector ontologyVector = new Vector(2);
+                            ontologyVector.add(java.lang.Boolean.FALSE);
                             ontologyVector.add("Ontology");
                             ontologyVector.add(ontology.getName());
                             dataVector.add(ontologyVector);
@@ -156,6 +159,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < iSceneTypes; i++) {
                             SceneType sceneType = (SceneType)sceneTypes.get(i);
                             Vector sceneTypeVector = new Vector(2);
+                            sceneTypeVector.add(java.lang.Boolean.FALSE);
                             sceneTypeVector.add("Scene type");
                             sceneTypeVector.add(sceneType.getName());
                             dataVector.add(sceneTypeVector);
@@ -170,6 +174,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < iNorms; i++) {
                             Norm norm = (Norm)norms.get(i);
                             Vector normVector = new Vector(2);
+                            normVector.add(java.lang.Boolean.FALSE);
                             normVector.add("Norm");
                             normVector.add(norm.getName());
                             dataVector.add(normVector);
@@ -184,6 +189,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui {
                         for (int i = 0; i < iISSize; i++) {
                             IllocutionScheme illSch = (IllocutionScheme)iLSchemes.get(i);
                             Vector illSchVector = new Vector(2);
+                            illSchVector.add(java.lang.Boolean.FALSE);
                             illSchVector.add("Illocution scheme");
                             illSchVector.add(illSch.getName());
                             dataVector.add(illSchVector);
