@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 using es.quatavan.welvinia.melbevan.islander;
 using es.quatavan.welvinia.melbevan.islander.action;
@@ -39,6 +40,17 @@ namespace Melbevan.Formatters.Tests
             {
                 File.Delete(saved);
             }
+        }
+
+        [Fact]
+        public void AFinalStateWhoseNameWasClearedIsReportedByTheVerification()
+        {
+            var islander = new Islander(false);
+            Assert.True(islander.openIslanderProject(Sample));
+            islander.getCurrentEInstitution().getSceneType("InitRolesProtocol").getState("W1").setName(null);
+
+            var codes = islander.verify().toArray().Cast<es.quatavan.welvinia.melbevan.islander.verification.VerificationMessage>().Select(m => m.getCode());
+            Assert.Contains(410, codes);
         }
     }
 }

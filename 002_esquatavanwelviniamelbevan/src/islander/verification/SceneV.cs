@@ -1013,8 +1013,8 @@ namespace es.quatavan.welvinia.melbevan.islander.verification {
 				int nstates = states.size();
 				for (int i=0; i < nstates; i++) {
 					SceneState state = (SceneState) states.get(i);
-					if (state.isFinalState()) {
-						// A null final state name can be added here.
+					if (state.isFinalState() && state.getName() != null) {
+						// Unnamed final states are left out; checkStates reports them.
 						finalStates.add(state.getName());
 					}
 				}
