@@ -209,6 +209,28 @@ namespace Melbevan.Formatters.Tests
         }
 
         [Fact]
+        public void TheDefaultOfAListElementIsEditedAsAListOfItsType()
+        {
+            var islander = Open(Shipped);
+            var factory = islander.getEditorsFactory();
+            var types = factory.getFactories().getTypeFactory();
+            DataType dataType = types.buildDataType("Catch");
+            var list = new java.util.ArrayList();
+            list.add(java.lang.Long.valueOf(1));
+            dataType.getElements().add(types.buildDataTypeElement("weights", false, true, types.buildIntegerType(), list));
+            var model = new DataTypeEditorPanelModel(factory, dataType);
+            var editor = (ValueCellEditor)model.getColumnEditor(DataTypeEditorPanelModel.DEFAULT_VALUE_COLUMN);
+            object edited = null;
+            Click(() =>
+            {
+                var field = (javax.swing.JTextField)editor.getTableCellEditorComponent(null, model.getCellValue(0, DataTypeEditorPanelModel.DEFAULT_VALUE_COLUMN), true, 0, DataTypeEditorPanelModel.DEFAULT_VALUE_COLUMN);
+                field.setText("1, 2");
+                edited = editor.getCellEditorValue();
+            });
+            Assert.Equal(new object[] { java.lang.Long.valueOf(1), java.lang.Long.valueOf(2) }, ((java.util.List)edited).toArray());
+        }
+
+        [Fact]
         public void EveryColumnTheEditorsMarkEditableHasAnEditor()
         {
             var islander = Open(Shipped);

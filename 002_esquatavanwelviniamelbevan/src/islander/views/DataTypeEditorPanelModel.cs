@@ -208,7 +208,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				row -= parentElements.size();
 				element = (DataTypeElement) dataType.getElements().get(row);
 			}
-			return element;
+			return element.getType();
 		}
 
 		public override bool isCellEditable(int row, int column)
