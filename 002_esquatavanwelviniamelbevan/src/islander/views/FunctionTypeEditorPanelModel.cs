@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 					// IdentifierType is tested apart from StringType.
 					if ((argument.getType() is es.quatavan.welvinia.melbevan.common.model.StringType) &&
 						(!(argument.getType() is es.quatavan.welvinia.melbevan.common.model.IdentifierType)) && 
-						(argument.getDefaultValue() != null))
+						(argument.getDefaultValue() is string))
 					{
 						return ("\"" + (string)argument.getDefaultValue() + "\"");
 					}
