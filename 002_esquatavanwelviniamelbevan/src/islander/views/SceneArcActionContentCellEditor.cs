@@ -216,7 +216,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				JOptionPane.showMessageDialog(this.button, l10nResources.getValue("MESSAGE_PATTERN_FORMAT_ERROR", new System.Object[]{formatException.getMessage()}), l10nResources.getValue("MESSAGE_PATTERN_FORMAT_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 				// When the panel cannot load the given pattern, the user sees the format error and
 				// the editor reopens on an empty pattern instead of the stored one.
-				return showMessagePatternEditor(null);
+				panel = new IllocutionPatternEditorPanel(null, controller.getSceneTypeController());
 			}
 			// The dialog is shown again after every format error, so OK returns only a pattern
 			// that builds. Cancel or close returns the original pattern unchanged.
