@@ -198,7 +198,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 							// The element's own list is refilled in place rather than replaced, so
 							// anything holding that list sees the new contents.
 							elementConstraints.clear();
-							elementConstraints.addAll(newConstraints);
+							if(newConstraints != null)
+								elementConstraints.addAll(newConstraints);
 							controller.fireArcModified();
 						}
 					}
@@ -216,7 +217,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 						if(elementActions == null || !elementActions.Equals(actions))
 						{
 							actions.clear();
-							actions.addAll(elementActions);
+							if(elementActions != null)
+								actions.addAll(elementActions);
 							controller.fireArcModified();
 						}
 					}
