@@ -88,8 +88,8 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             object result = service;
             // A TimerService handed in by the caller is swapped for the one built by the Ameli MAS
             // interface, so timers count simulation steps instead of wall-clock time. If the
-            // interface is null this call throws.
-            if (result is TimerService)
+            // interface is null the given TimerService is kept.
+            if (result is TimerService && this.ameliMASInterface != null)
             {
                 result = ameliMASInterface.buildTimerService();
             }
