@@ -155,12 +155,16 @@ namespace Zalmetro.ConnectionServer
         public static bool operator ==(ActionResult a, ActionResult b)
         {
             // Compares messages only; the exception is ignored.
+            if (ReferenceEquals(a, b))
+                return true;
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return false;
             return a.Message == b.Message;
         }
 
         public static bool operator !=(ActionResult a, ActionResult b)
         {
-            return a.Message != b.Message;
+            return !(a == b);
         }
 
         public override bool Equals(object obj)
