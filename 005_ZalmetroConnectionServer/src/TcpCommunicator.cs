@@ -66,7 +66,7 @@ namespace Zalmetro.ConnectionServer {
             response = response.TrimStart(TrimChars);
             // Concatenate previous lines
             restLine = restLine.Trim(endOfBlock);
-            response = restLine + response;
+            response = (restLine + response).TrimStart(TrimChars);
             int pos = response.IndexOf(endOfBlock);
             if (pos == -1)
                 restLine = response;
