@@ -37,7 +37,7 @@ namespace Zalmetro.VirtualWorldObjects
 		
 		/// <summary>
 		/// Serializes using the runtime type so subclasses keep their own root and fields; any
-		/// failure is silently ignored.
+		/// failure propagates to the caller.
 		/// </summary>
 		public virtual void Save()
 		{
@@ -50,6 +50,7 @@ namespace Zalmetro.VirtualWorldObjects
 				}
 			}
 			catch (Exception){
+				throw;
 			}
 			
 		}
