@@ -164,8 +164,8 @@ namespace Zalmetro.Ei
 			if (scenes == null || scenes.Count == 0)
 			{
 				Log.Warn("No activities defined!");
-				return;
 			}
+			else
 			foreach (XmlNode sceneNode in scenes)
 			{
 				var act = new Scene(sceneNode, Institution);
