@@ -402,7 +402,8 @@ namespace Zalmetro.Ei
                             Name = node.Attributes["id"].Value, 
                             Expression = node.FirstChild.InnerText, 
                             From = From, 
-                            To = To
+                            To = To,
+                            Parent = this
                         };
 
                         XmlNodeList actions = node.SelectNodes("Action");
