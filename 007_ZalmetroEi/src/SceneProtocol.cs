@@ -162,14 +162,14 @@ namespace Zalmetro.Ei
 
         public List<IInstitutionElement> NavigateFromStart(Role role, IEdge to)
         {
-            // This starts from MinValue and keeps larger values, so it picks the entry state with
-            // the greatest distance, not the smallest.
-            int minLength = Int32.MinValue;
+            // Picks the entry state with the smallest distance to the arc's source (0 when it is
+            // the source itself).
+            int minLength = Int32.MaxValue;
             SceneNode nodeWithMinLength = null;
             foreach (var node in States.Where(w => w.EnterRoles.Any(role.Is)))
             {
-                int length = GlobalNavigation.GetDistance(node, to.From);
-                if (minLength < length)
+                int length = node == to.From ? 0 : GlobalNavigation.GetDistance(node, to.From);
+                if (minLength > length)
                 {
                     minLength = length;
                     nodeWithMinLength = node as SceneNode;
