@@ -14,8 +14,8 @@ namespace Zalmetro.Ei.Types
         public List<DataTypeElementInstance> Parameters { get; protected set; }
 
         /// <summary>
-        /// Parameters stays null here; only SetElementValue creates it on demand, so the other
-        /// members throw until Parse or SetElementValue has run.
+        /// Parameters stays null here; only SetElementValue and the Add methods create it on demand,
+        /// so the other members throw until Parse, SetElementValue or an Add method has run.
         /// </summary>
         public DataTypeInstance()
         {
@@ -83,11 +83,13 @@ namespace Zalmetro.Ei.Types
             instance.Type = type;
             instance.Value = value;
             elemInstance.Value = instance;
+            if (Parameters == null) Parameters = new List<DataTypeElementInstance>();
             Parameters.Add(elemInstance);
         }
 
         public void AddDataTypeElementInstance(DataTypeElementInstance elem)
         {
+            if (Parameters == null) Parameters = new List<DataTypeElementInstance>();
             Parameters.Add(elem);
         }
 
