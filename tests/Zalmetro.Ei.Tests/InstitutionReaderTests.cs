@@ -22,7 +22,7 @@ namespace Zalmetro.Ei.Tests
             Assert.Equal("UrukPS", ei.MainPs.Name);
             var fisherMan = ei.Roles.Single(w => w.Name == "FisherMan");
             Assert.Equal("Citizen", fisherMan.Parent.Name);
-            Assert.Equal(10, fisherMan.AllProperties.Single(w => w.Name == "money").InstanceValue);
+            Assert.Equal(10L, fisherMan.AllProperties.Single(w => w.Name == "money").InstanceValue);
             Assert.Equal("hi", ei.OntologyFunctions.Single(w => w.Name == "hello").Arguments[0].InstanceValue);
             Assert.Equal(new[] { "InitRoles", "root", "exit" }, ei.MainPs.Scenes.Select(w => w.Name));
             Assert.Equal(new[] { "goInitCitizen", "leave" }, ei.MainPs.Transitions.Select(w => w.Name));
@@ -85,6 +85,18 @@ namespace Zalmetro.Ei.Tests
             Assert.Equal("5", ((DataTypeInstance)((ListInstance)clone.Value).List[1]).GetInstanceValue("x"));
 
             Assert.Null(new PropertyInstance("noDefault", (IEiType)null).Clone().Value);
+        }
+
+        [Fact]
+        public void StringThatLooksLikeANumberStaysAStringThroughCloneAndXml()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Instance class=\"string\">\"007\"</Instance>");
+            var instance = (Instance)EiTypeFactory.CreateType(doc.DocumentElement);
+
+            var xml = new XmlDocument();
+            instance.Clone().GetXml(xml.AppendChild(xml.CreateElement("a")));
+            Assert.Equal(doc.OuterXml, xml.DocumentElement.InnerXml);
         }
     }
 }

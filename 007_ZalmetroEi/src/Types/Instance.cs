@@ -56,7 +56,7 @@ namespace Zalmetro.Ei.Types
             {
                 // Strings are stored quoted in XML; the quotes are stripped here and put back by
                 // GetXml.
-                Value = nod.InnerText.Trim('"');
+                _value = nod.InnerText.Trim('"');
             }
             else if (Type == "double")
             {
@@ -69,9 +69,9 @@ namespace Zalmetro.Ei.Types
             }
             else if (Type == "long")
             {
-                int temp;
-                // A "long" is read into an int, so larger values fail and become 0.
-                int.TryParse(nod.InnerText, out temp);
+                long temp;
+                // A parse failure is ignored and yields 0.
+                long.TryParse(nod.InnerText, out temp);
                 Value = temp;
             }
             else if (Type == "boolean")
@@ -88,7 +88,7 @@ namespace Zalmetro.Ei.Types
 
         public IEiType Clone()
         {
-            return new Instance(Value);
+            return new Instance { Type = Type, _value = _value };
         }
 
         public override string ToString()
@@ -128,7 +128,7 @@ namespace Zalmetro.Ei.Types
             }
             else
             {
-                node.InnerText = Value.ToString();
+                node.InnerText = Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
             }
             node.Attributes.Append(root.OwnerDocument.CreateAttribute("class")).Value = Type;
         }
