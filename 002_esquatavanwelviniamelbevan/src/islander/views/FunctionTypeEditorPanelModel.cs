@@ -158,11 +158,11 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 
 		public virtual Type getTableCellType(int row, int column)
 		{
-			// The argument itself is returned as the cell type, so the value editor sees the
-			// argument's type and list flag.
+			// The argument's declared type is returned as the cell type, so the value editor
+			// converts each value with it.
 			this.checkCell(row, column);
 			FunctionTypeArgument argument = (FunctionTypeArgument)this.functionType.getArguments().get(row);
-			return argument;
+			return argument.getType();
 		}
 
 		public override bool isCellEditable(int row, int column)
