@@ -19,6 +19,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 		public AgentResourcePackager()
 		{
 			this.logger = global::org.apache.log4j.Logger.getLogger(typeof(AgentResourcePackager).FullName);
+			base.logger = this.logger;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
