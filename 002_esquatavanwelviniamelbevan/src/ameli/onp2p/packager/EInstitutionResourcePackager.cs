@@ -86,16 +86,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 			try
 			{
 				global::java.io.FileOutputStream fileOutputStream = new global::java.io.FileOutputStream(packagePath);
+				global::java.util.jar.JarOutputStream jarOutputStream = null;
 				try
 				{
 					global::org.jdom.output.XMLOutputter xMLOutputter = new global::org.jdom.output.XMLOutputter(global::org.jdom.output.Format.getPrettyFormat());
-					global::java.util.jar.JarOutputStream jarOutputStream = new global::java.util.jar.JarOutputStream(fileOutputStream);
+					jarOutputStream = new global::java.util.jar.JarOutputStream(fileOutputStream);
 					// The descriptor goes first, ahead of the specification file.
 					global::java.util.jar.JarEntry entry = new global::java.util.jar.JarEntry(RESOURCE_INFO_FILE_NAME);
 					jarOutputStream.putNextEntry(entry);
 					global::org.jdom.Element element = global::es.quatavan.welvinia.melbevan.ameli.onp2p.xml.EInstitutionResourceInfoXML.toElement(eiResourceInfo);
-					// With a null descriptor element the jar is left unclosed and holds only an
-					// empty first entry.
+					// With a null descriptor element the jar holds only an empty first entry.
 					if (element != null)
 					{
 						xMLOutputter.output(element, jarOutputStream);
@@ -111,6 +111,26 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 					if (this.logger.isEnabledFor(global::org.apache.log4j.Level.ERROR))
 					{
 						this.logger.error(new global::java.lang.StringBuilder().append("The jar output stream for file file: ").append(packagePath).append(" can't be created.").toString());
+					}
+				}
+				finally
+				{
+					try
+					{
+						if (jarOutputStream != null)
+						{
+							jarOutputStream.close();
+						}
+					}
+					catch (global::java.io.IOException)
+					{
+					}
+					try
+					{
+						fileOutputStream.close();
+					}
+					catch (global::java.io.IOException)
+					{
 					}
 				}
 			}
