@@ -22,8 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 70, 241, 73, 136 })]
 		public FinishedSubPerformativeStructureNodeByTimeoutEvent(long timeStamp, string platform, string federation, string eInstitution, es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute subPerformativeStructureNodeByTimeoutRef, es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute myConversationAttribute, string[] agentNames):base(timeStamp, platform, federation, eInstitution, subPerformativeStructureNodeByTimeoutRef, myConversationAttribute)
 		{
-			// Keeps the caller's array, not a copy. Later changes to it, including the sorting
-			// done by equals, affect this event.
+			// Keeps the caller's array, not a copy. Later changes to it affect this event.
 			this.agentNames = agentNames;
 		}
 
@@ -63,8 +62,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 95, 132, 130, 244, 69, 135, 103, 136, 136, 206, 162, 107, 102, 239, 69 })]
 		public override bool equals(object object_)
 		{
-			// Returns early on the same reference, which also avoids sorting an array against
-			// itself.
+			// Returns early on the same reference.
 			if (this == object_)
 			{
 				return true;
@@ -78,20 +76,37 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 				{
 					return (agentNames!= null?0:1) != 0;
 				}
-				// Arrays of different length cannot be equal once sorted, so this check comes
-				// before sorting.
+				// Arrays of different length cannot be equal.
 				if (agentNames == null || this.agentNames.Length != agentNames.Length)
 				{
 					return false;
 				}
-				// Sorting makes the comparison ignore order. For example, {"b","a"} equals
-				// {"a","b"}. It sorts both stored arrays in place, so getAgentNames changes order
-				// afterwards.
-				java.util.Arrays.sort(this.agentNames);
-				java.util.Arrays.sort(agentNames);
-				return java.util.Arrays.equals(this.agentNames, agentNames);
+				// Each name must occur equally often in both arrays, so order does not matter. For
+				// example, {"b","a"} equals {"a","b"}. Neither array is changed and null names are
+				// allowed.
+				foreach (Jstring name in this.agentNames)
+				{
+					if (countOf(this.agentNames, name) != countOf(agentNames, name))
+					{
+						return false;
+					}
+				}
+				return true;
 			}
 			return false;
+		}
+
+		private static int countOf(Jstring[] names, Jstring name)
+		{
+			int count = 0;
+			foreach (Jstring item in names)
+			{
+				if (item == null ? name == null : item.Equals(name))
+				{
+					count++;
+				}
+			}
+			return count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
