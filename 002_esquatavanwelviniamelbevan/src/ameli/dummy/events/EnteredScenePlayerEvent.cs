@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		[LineNumberTable(new byte[]{160, 97, 137, 103, 104, 173, 244, 69})]
 		public override bool equals(System.Object object_Renamed)
 		{
-			if (base.equals(object_Renamed))
+			if (base.equals(object_Renamed) && object_Renamed is EnteredScenePlayerEvent)
 			{
 				EnteredScenePlayerEvent otherEvent = (EnteredScenePlayerEvent) object_Renamed;
 				if (this.role == null)
