@@ -44,9 +44,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool equals(object @object)
         {
-            // The cast right after this relies on the base equality having already rejected
-            // objects of other types.
-            if (base.equals(@object))
+            // The type test keeps a base-equal object of another type from failing the cast.
+            if (base.equals(@object) && @object is EnteredSceneEvent)
             {
                 EnteredSceneEvent enteredSceneEvent = (EnteredSceneEvent) @object;
                 // Two null roles count as equal; a null and a non-null one do not.
