@@ -112,9 +112,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         })]
         public override bool equals(object object_)
         {
-            // Casts without a type check, so it relies on base.equals rejecting objects of other
-            // classes. Otherwise the cast throws InvalidCastException.
-            if (base.equals(object_))
+            // The type test keeps a base-equal object of another class from failing the cast.
+            if (base.equals(object_) && object_ is MoveToScenesFailedEvent)
             {
                 MoveToScenesFailedEvent event_ = (MoveToScenesFailedEvent)object_;
                 if (this.reason == null)
