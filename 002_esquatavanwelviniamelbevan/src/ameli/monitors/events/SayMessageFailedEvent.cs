@@ -50,9 +50,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		}
 		
 		public  override bool equals(System.Object object_Renamed) {
-			// The cast relies on the base equality having already checked the type of the other
-			// object.
-			if (base.equals(object_Renamed)) {
+			// The type test keeps a base-equal object of another type from failing the cast.
+			if (base.equals(object_Renamed) && object_Renamed is SayMessageFailedEvent) {
 				SayMessageFailedEvent castedObject = (SayMessageFailedEvent) object_Renamed;
 				
 				// A null reason matches only a null reason.
