@@ -91,9 +91,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		public override bool equals(object @object)
 		{
 			bool result;
-			// The base check runs first, so the cast below only happens once the base has accepted
-			// the object.
-			if (base.equals(@object))
+			// The base check runs first, and the type test keeps a base-equal object of another
+			// type from failing the cast below.
+			if (base.equals(@object) && @object is SceneStateEvent)
 			{
 				SceneStateEvent sceneStateEvent = (SceneStateEvent)@object;
 				// Two null states count as equal; a null and a non-null state never do.
