@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				// make the parser read other files or network resources while it is loaded.
 				builder.setFeature("http://xml.org/sax/features/external-general-entities", false);
 				builder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-				BufferedReader reader = new BufferedReader(new FileReader(file));
+				BufferedInputStream reader = new BufferedInputStream(new FileInputStream(file));
 				Document document = builder.build(reader);
 				reader.close();
 				XMLABuilderProjectFormatter formatter = new XMLABuilderProjectFormatter();
@@ -494,7 +494,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 						SAXBuilder builder = new SAXBuilder();
 						builder.setFeature("http://xml.org/sax/features/external-general-entities", false);
 						builder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-						BufferedReader reader = new BufferedReader(new FileReader(file));
+						BufferedInputStream reader = new BufferedInputStream(new FileInputStream(file));
 						Document document = builder.build(reader);
 						reader.close();
 						PlatformProperties platformProperties = new PlatformProperties();
