@@ -376,12 +376,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				try
 				{
 					Element propsElement = this.platform.toElement();
-					PrintWriter output = new PrintWriter(new BufferedWriter(new FileWriter(file)));
+					PrintWriter output = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(file), "ISO-8859-1")));
 					Document document = new Document(propsElement);
 					XMLOutputter xmlOutputter = new XMLOutputter();
 					Format prettyFormat = Format.getPrettyFormat();
-					// The declared encoding is only written into the XML header; FileWriter writes
-					// with the platform default charset, so the two can differ for non-ASCII text.
+					// The declared encoding is the one the writer above writes in.
 					prettyFormat.setEncoding("ISO-8859-1");
 					xmlOutputter.setFormat(prettyFormat);
 					xmlOutputter.output(document, output);
