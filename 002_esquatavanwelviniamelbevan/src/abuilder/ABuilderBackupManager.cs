@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 			org.jdom.output.Format format = org.jdom.output.Format.getPrettyFormat();
 			format.setEncoding("ISO-8859-1");
 			outputter.setFormat(format);
-			PrintWriter writer = new PrintWriter(new BufferedWriter(new FileWriter(backupFile)));
+			PrintWriter writer = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(backupFile), "ISO-8859-1")));
 			try
 			{
 				outputter.output(document, writer);
