@@ -154,10 +154,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				XMLOutputter xMLOutputter = new XMLOutputter(Format.getPrettyFormat());
 				xMLOutputter.getFormat().setIndent("  ");
-				// The declared XML encoding says ISO-8859-1, but the FileWriter below writes in
-				// the platform default encoding.
+				// The declared XML encoding is the one the writer below writes in.
 				xMLOutputter.getFormat().setEncoding("ISO-8859-1");
-				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new FileWriter(file)), true);
+				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(file), "ISO-8859-1")), true);
 				xMLOutputter.output(document, (Writer)printWriter);
 				printWriter.close();
 			}
