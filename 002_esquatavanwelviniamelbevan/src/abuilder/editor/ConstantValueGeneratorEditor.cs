@@ -47,9 +47,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			{
 				JTextField comp = (JTextField) this.getComponent(1);
 
-				// Text that is not a number makes Double.valueOf throw NumberFormatException, and
-				// nothing here catches it, so the edit is not applied.
-				double newValue = java.lang.Double.valueOf(comp.getText()).doubleValue();
+				// Text that is not a number records no edit.
+				double newValue;
+				try
+				{
+					newValue = java.lang.Double.valueOf(comp.getText()).doubleValue();
+				}
+				catch (java.lang.NumberFormatException)
+				{
+					return false;
+				}
 				double oldValue = (double) model.getConstantValue();
 				// Equal values produce no undo edit and no event, so pressing Enter or leaving
 				// focus without a change does not clutter the undo history.
