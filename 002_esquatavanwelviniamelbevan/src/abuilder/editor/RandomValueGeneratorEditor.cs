@@ -45,9 +45,13 @@ Stop editing the lower value.<p>
 public virtual bool stopEditingLowerValue(){
     if(this.model != null){
         javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)1);
-        // Double.valueOf throws NumberFormatException when the text is not a number, and that
-        // exception is not caught here. Text such as "1e3" parses to 1000.0.
-        double value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        // Text that is not a number records no edit. Text such as "1e3" parses to 1000.0.
+        double value;
+        try{
+            value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        }catch(java.lang.NumberFormatException){
+            return false;
+        }
         double oldValue = (double)this.model.getLowerValue();
         // Leaving the field with the value unchanged records no edit and fires no event.
         if(oldValue != value){
@@ -71,7 +75,12 @@ public virtual bool stopEditingUpperValue(){
         javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)3);
         // Same parsing rules as the lower bound; nothing here checks that the upper bound is at
         // least the lower bound.
-        double value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        double value;
+        try{
+            value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+        }catch(java.lang.NumberFormatException){
+            return false;
+        }
         double oldValue = (double)this.model.getUpperValue();
         if(oldValue != value){
             es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit(this.model,value);
