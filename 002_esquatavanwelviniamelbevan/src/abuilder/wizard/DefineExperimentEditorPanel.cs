@@ -18,6 +18,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 
 		public override void setLocale(java.util.Locale locale)
 		{
+			base.setLocale(locale);
 			step.localize();
 		}
 	}
