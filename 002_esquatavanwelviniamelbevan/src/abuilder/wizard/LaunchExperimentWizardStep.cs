@@ -36,6 +36,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 	    /// </summary>
 	    public override void setLocale(java.util.Locale locale)
 	    {
+		base.setLocale(locale);
 		step.localize();
 	    }
 	}
