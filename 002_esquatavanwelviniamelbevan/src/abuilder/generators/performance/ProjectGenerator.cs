@@ -379,7 +379,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			if (file != null)
 			{
 				var text = properties.getResourceValue("PACKAGE_PATTERN");
-				text = java.lang.String.instancehelper_replaceAll(text, "@License@", getLicenseHeader());
+				text = java.lang.String.instancehelper_replaceAll(text, "@License@", java.util.regex.Matcher.quoteReplacement(getLicenseHeader()));
 				var file2 = new File(file, properties.getValue("PACKAGE_FILE"));
 				// A non-null result from Files.write is an error message. On failure, null is
 				// returned even though the directory itself was created.
@@ -724,7 +724,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			var resourceValue = properties.getResourceValue(keyContent);
 			// Hyphens in the licence header become underscores before the header is inserted into
 			// these templates, unlike createPackage, which inserts the header unchanged.
-			var newValue = java.lang.String.instancehelper_replace(getLicenseHeader(), '-', '_');
+			var newValue = java.util.regex.Matcher.quoteReplacement(java.lang.String.instancehelper_replace(getLicenseHeader(), '-', '_'));
 			resourceValue = java.lang.String.instancehelper_replaceAll(resourceValue, "@License@", newValue);
 			// replaceAll treats both the pattern and the replacement as regular-expression syntax,
 			// so a name containing '$' or '\' changes the substitution or throws.
@@ -778,7 +778,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal virtual bool generateConfiguration()
 		{
 			var resourceValue = properties.getResourceValue("CONFIGURATION");
-			var newValue = java.lang.String.instancehelper_replace(getLicenseHeader(), '-', '_');
+			var newValue = java.util.regex.Matcher.quoteReplacement(java.lang.String.instancehelper_replace(getLicenseHeader(), '-', '_'));
 			resourceValue = java.lang.String.instancehelper_replaceAll(resourceValue, "@License@", newValue);
 			resourceValue = java.lang.String.instancehelper_replaceAll(resourceValue, PROJECT_NAME, name);
 			var resourceValue2 = properties.getResourceValue("REACTIVE_CONFIGURATION");
