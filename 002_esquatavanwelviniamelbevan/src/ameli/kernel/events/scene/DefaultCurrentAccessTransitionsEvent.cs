@@ -68,11 +68,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 				return false;
 			}
 			
-			// Both arrays are sorted in place before comparison to make order irrelevant, and they
-			// remain reordered afterwards. Elements must be comparable and non-null.
-			Arrays.sort((object[]) b);
-			Arrays.sort((object[]) transitions);
-			return Arrays.equals((object[]) transitions, (object[]) b);
+			// Copies of both arrays are sorted before comparison to make order irrelevant, so the
+			// stored arrays keep their order. Elements must be comparable and non-null.
+			object[] x = (object[]) transitions.Clone();
+			object[] y = (object[]) b.Clone();
+			Arrays.sort(x);
+			Arrays.sort(y);
+			return Arrays.equals(x, y);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
