@@ -65,11 +65,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 				return false;
 			}
 			
-			// The in-place sort reorders both messages arrays. SceneMessage elements must be
-			// comparable and non-null, or the sort throws.
-			Arrays.sort((object[]) b);
-			Arrays.sort((object[]) messages);
-			return Arrays.equals((object[]) messages, (object[]) b);
+			// Copies are sorted, so both messages arrays keep their order. SceneMessage elements
+			// must be comparable and non-null, or the sort throws.
+			object[] x = (object[]) messages.Clone();
+			object[] y = (object[]) b.Clone();
+			Arrays.sort(x);
+			Arrays.sort(y);
+			return Arrays.equals(x, y);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
