@@ -19,8 +19,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		}
 
 		/// <summary>
-		/// Order-insensitive: {"x","y"} matches {"y","x"}. The sort below reorders the stored
-		/// arrays of both events in place.
+		/// Order-insensitive: {"x","y"} matches {"y","x"}. The sort below works on copies, so the
+		/// stored arrays of both events keep their order.
 		/// </summary>
 		protected internal virtual bool equalsPropertyNames(BlockPropertiesEvent @event)
 		{
@@ -45,10 +45,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			// A length mismatch returns false without sorting either array.
 			if (array != null && this.propertyNames.Length == array.Length)
 			{
-				java.util.Arrays.sort(this.propertyNames);
-				java.util.Arrays.sort(array);
+				string[] mine = (string[])this.propertyNames.Clone();
+				string[] other = (string[])array.Clone();
+				java.util.Arrays.sort(mine);
+				java.util.Arrays.sort(other);
 				// Duplicates are kept, so {"x","x"} and {"x","y"} differ.
-				return java.util.Arrays.equals(this.propertyNames, array);
+				return java.util.Arrays.equals(mine, other);
 			}
 			return false;
 		}
