@@ -31,12 +31,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
             {
                 return false;
             }
-            // Both this event's array and the other event's array are sorted in place, so a
-            // comparison reorders them. Property must be comparable.
-            java.util.Arrays.sort(properties);
-            Property[] other = @event.getProperties();
+            // Copies of this event's array and the other event's array are sorted, so a
+            // comparison leaves them in their order. Property must be comparable.
+            Property[] mine = (Property[])properties.Clone();
+            java.util.Arrays.sort(mine);
+            Property[] other = (Property[])@event.getProperties().Clone();
             java.util.Arrays.sort(other);
-            return java.util.Arrays.equals(properties, other);
+            return java.util.Arrays.equals(mine, other);
         }
 
         public DefaultBlockedPropertiesEvent()
