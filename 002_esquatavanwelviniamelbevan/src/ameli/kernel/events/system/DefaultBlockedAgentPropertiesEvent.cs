@@ -29,10 +29,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
             {
                 return false;
             }
-            java.util.Arrays.sort(properties);
-            Property[] other = @event.getProperties();
+            Property[] mine = (Property[])properties.Clone();
+            java.util.Arrays.sort(mine);
+            Property[] other = (Property[])@event.getProperties().Clone();
             java.util.Arrays.sort(other);
-            return java.util.Arrays.equals(properties, other);
+            return java.util.Arrays.equals(mine, other);
         }
         public virtual Property[] getProperties()
         {
@@ -51,7 +52,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
             int number = base.hashCode();
             number *= 31;
             if (properties != null)
-                number += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(properties));
+                foreach (Property property in properties)
+                    if (property != null)
+                        number += java.lang.Object.instancehelper_hashCode(property);
             return number;
         }
         public override string toString()
