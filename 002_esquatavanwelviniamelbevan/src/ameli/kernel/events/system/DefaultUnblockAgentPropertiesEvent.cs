@@ -25,9 +25,9 @@ public class DefaultUnblockAgentPropertiesEvent : DefaultAgentEvent, UnblockAgen
 
 
 		/// <summary>
-		/// Sorts this event's array and the other event's array in place, so a comparison reorders
-		/// the stored properties of both. Property elements must be comparable. Null properties
-		/// match only null, and a null event never matches.
+		/// Sorts copies of this event's array and the other event's array, so a comparison leaves
+		/// the stored properties of both in their order. Property elements must be comparable. Null
+		/// properties match only null, and a null event never matches.
 		/// </summary>
 		protected internal virtual bool equalsProperties(UnblockAgentPropertiesEvent @event)
 		{
@@ -39,10 +39,11 @@ public class DefaultUnblockAgentPropertiesEvent : DefaultAgentEvent, UnblockAgen
 			{
 					return false;
 			}
-			java.util.Arrays.sort(this.properties);
-			Property[] eProperties = @event.getProperties();
+			Property[] mine = (Property[])this.properties.Clone();
+			java.util.Arrays.sort(mine);
+			Property[] eProperties = (Property[])@event.getProperties().Clone();
 			java.util.Arrays.sort(eProperties);
-			return java.util.Arrays.equals(this.properties, eProperties);
+			return java.util.Arrays.equals(mine, eProperties);
 		}
 
 		public DefaultUnblockAgentPropertiesEvent()
@@ -77,9 +78,16 @@ public class DefaultUnblockAgentPropertiesEvent : DefaultAgentEvent, UnblockAgen
 			// A null properties array adds nothing but still multiplies the base hash by 31.
 			int result = base.hashCode();
 			result = result * 31;
+			// The element hashes are summed, so the order of the properties does not matter.
 			if (this.properties != null)
 			{
-				result = result + java.util.Arrays.asList(this.properties).GetHashCode();
+				foreach (Property property in this.properties)
+				{
+					if (property != null)
+					{
+						result = result + java.lang.Object.instancehelper_hashCode(property);
+					}
+				}
 			}
 			return result;
 		}
