@@ -21,10 +21,10 @@ public class DefaultUnblockPropertiesEvent : DefaultConversationEvent, UnblockPr
 		}
 
 		/// <summary>
-		/// Sorts this event's array and the other event's array in place, so comparing reorders the
-		/// stored properties of both. Elements must be comparable. Null properties match only null,
-		/// and a null event never matches. Example: {b, a} against {a, b} is equal, and both arrays
-		/// end as {a, b}.
+		/// Sorts copies of this event's array and the other event's array, so comparing leaves the
+		/// stored properties of both in their order. Elements must be comparable. Null properties
+		/// match only null, and a null event never matches. Example: {b, a} against {a, b} is
+		/// equal, and both arrays stay as they were.
 		/// </summary>
 		protected internal virtual bool equalsProperties(UnblockPropertiesEvent @event)
 		{
@@ -36,10 +36,11 @@ public class DefaultUnblockPropertiesEvent : DefaultConversationEvent, UnblockPr
 			{
 					return false;
 			}
-			java.util.Arrays.sort(this.properties);
-			Property[] eProperties = @event.getProperties();
+			Property[] mine = (Property[])this.properties.Clone();
+			java.util.Arrays.sort(mine);
+			Property[] eProperties = (Property[])@event.getProperties().Clone();
 			java.util.Arrays.sort(eProperties);
-			return java.util.Arrays.equals(this.properties, eProperties);
+			return java.util.Arrays.equals(mine, eProperties);
 		}
 
 
@@ -73,9 +74,16 @@ public class DefaultUnblockPropertiesEvent : DefaultConversationEvent, UnblockPr
 			// A null properties array adds nothing but still multiplies the base hash by 31.
 			int result = base.hashCode();
 			result = result * 31;
+			// The element hashes are summed, so the order of the properties does not matter.
 			if (this.properties != null)
 			{
-				result = result + java.util.Arrays.asList(this.properties).GetHashCode();
+				foreach (Property property in this.properties)
+				{
+					if (property != null)
+					{
+						result = result + java.lang.Object.instancehelper_hashCode(property);
+					}
+				}
 			}
 			return result;
 		}
