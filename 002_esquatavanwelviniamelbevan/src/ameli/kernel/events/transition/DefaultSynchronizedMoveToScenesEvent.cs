@@ -251,11 +251,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		public  override int hashCode()
 		{
 			int hash = base.hashCode();
-			// The map's hash depends only on its entries, while the ways part depends on array
-			// order.
+			// The map's hash depends only on its entries, and the hashes of the ways are summed,
+			// so neither depends on order, just as equals ignores it.
 			hash += agents != null?agents.GetHashCode():0;
 			hash *= 31;
-			hash += this.ways != null?java.util.Arrays.asList(this.ways).GetHashCode():0;
+			if (this.ways != null)
+				for (int i = 0; i < this.ways.Length; i++)
+					hash += this.ways[i] != null?this.ways[i].GetHashCode():0;
 			hash *= 31;
 			return hash;
 		}
