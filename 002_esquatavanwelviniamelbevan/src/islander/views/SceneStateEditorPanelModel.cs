@@ -252,7 +252,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 					if (lsvalue != lsaux && (lsvalue == null || !lsvalue.Equals(lsaux)))
 					{
 						lsaux.clear();
-						lsaux.addAll(lsvalue);
+						if (lsvalue != null)
+							lsaux.addAll(lsvalue);
 						controller.fireStateModified();
 					}
 					break;
@@ -277,7 +278,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 					if (lsvalue != lsaux && (lsvalue == null || !lsvalue.Equals(lsaux)))
 					{
 						lsaux.clear();
-						lsaux.addAll(lsvalue);
+						if (lsvalue != null)
+							lsaux.addAll(lsvalue);
 						controller.fireStateModified();
 					}
 					break;
