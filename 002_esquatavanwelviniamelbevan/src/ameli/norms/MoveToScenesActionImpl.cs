@@ -52,14 +52,28 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			{
 				return false;
 			}
-			// Both arrays are sorted in place, so calling equals changes the order of this
-			// action's array and of the other action's array too. The elements must be mutually
-			// comparable, or the sort throws.
-			Arrays.sort(targetWays);
-			Arrays.sort(otherTargetWays);
-			// Once sorted, the arrays match element by element, so the same ways in a different
-			// order compare equal. For example, [b, a] and [a, b] both become [a, b].
-			return Arrays.equals(targetWays, otherTargetWays);
+			if (targetWays.Length != otherTargetWays.Length)
+			{
+				return false;
+			}
+			// Each way is matched with an unused equal way of the other array, so the same ways
+			// in a different order compare equal, for example [b, a] and [a, b], and neither
+			// array is modified.
+			bool[] used = new bool[otherTargetWays.Length];
+			for (int i = 0; i < targetWays.Length; i++)
+			{
+				int j = 0;
+				while (j < otherTargetWays.Length && (used[j] || !(targetWays[i] == null ? otherTargetWays[j] == null : targetWays[i].equals(otherTargetWays[j]))))
+				{
+					j++;
+				}
+				if (j == otherTargetWays.Length)
+				{
+					return false;
+				}
+				used[j] = true;
+			}
+			return true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -104,16 +118,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 		public override int hashCode()
 		{
 			int hashCode = base.hashCode();
-			// The base hash is multiplied by 31 even when targetWays is null, so a null array and
-			// an empty array can hash differently. For example, base 5 gives 155 when null, and
-			// 155 plus the empty list's hash otherwise.
+			// The base hash is multiplied by 31 even when targetWays is null.
 			hashCode *= 31;
 			if (targetWays != null)
 			{
-				// Sorting before hashing keeps the hash the same for any order of the same ways,
-				// matching equals; it also reorders the stored array in place.
-				Arrays.sort(targetWays);
-				hashCode += java.util.Arrays.asList(targetWays).GetHashCode();
+				// The ways' hashes are summed, so the hash is the same for any order of the same
+				// ways, matching equals, and the stored array keeps its order.
+				foreach (WayAttribute way in targetWays)
+				{
+					if (way != null)
+					{
+						hashCode += way.hashCode();
+					}
+				}
 			}
 			return hashCode;
 		}
