@@ -81,9 +81,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 		/// true if equals; false otherwise
 		///  </returns>
 		public override bool equals(object @object){
-			// The type check is left to the base comparison; the cast below relies on it having
-			// accepted only a SayMessageFailedEvent.
-			if(base.equals(@object)){
+			// The object is type-tested before the cast, so a base-equal fail event of another
+			// type is not equal.
+			if(base.equals(@object) && @object is SayMessageFailedEvent){
 				SayMessageFailedEvent event_Renamed = (SayMessageFailedEvent) @object;
 				// A null state matches only a null state.
 				if(state == null)
