@@ -64,12 +64,12 @@ namespace es.quatavan.welvinia.renvilor.gui
 			}
 			int rowCount = table.getRowCount();
 			// Values already in the same column are offered only when the table has more than one
-			// row; each cell there must hold a Number or null, or the cast throws.
+			// row; null or non-numeric cells there are skipped.
 			if (rowCount > 1)
 			{
 				for (int j = 0; j < rowCount; j++)
 				{
-					java.lang.Number number = (java.lang.Number) table.getValueAt(j, column);
+					java.lang.Number number = table.getValueAt(j, column) as java.lang.Number;
 					if (number != null)
 					{
 						treeSet.add(java.lang.Double.valueOf(number.doubleValue()));
