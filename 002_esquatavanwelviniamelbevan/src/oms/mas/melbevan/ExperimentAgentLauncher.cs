@@ -621,7 +621,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 					// args[0] is the project file. Its parent directory is handed to the formatter
 					// along with the root element.
 					global::java.io.File file = new global::java.io.File(args[0]);
-					global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(file));
+					global::java.io.BufferedInputStream bufferedReader = new global::java.io.BufferedInputStream(new global::java.io.FileInputStream(file));
 					Document document = sAXBuilder.build(bufferedReader);
 					bufferedReader.close();
 					XMLABuilderProjectFormatter xMLABuilderProjectFormatter = new XMLABuilderProjectFormatter();
