@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
             java.util.List aux = getProperties();
             // Assumes the agent is a ReactiveEIAgent; any other agent type makes this cast throw
             // before any constraint is read.
-            Ontology psOntology = ((ReactiveEIAgent) myAgent).getPerformativeStructureOntology(scene.getPerformativeStructure());
+            Ontology psOntology = ((ReactiveEIAgent) myAgent).getPerformativeStructureOntology(scene);
             // Holding the list's lock keeps the size taken at loop start valid while the
             // constraints are read.
             lock (constraints)
@@ -325,7 +325,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
                 return new WayAttribute[]{};
             
             java.util.List aux = getProperties();
-            Ontology psOntology = ((ReactiveEIAgent) myAgent).getPerformativeStructureOntology(scene.getPerformativeStructure());
+            Ontology psOntology = ((ReactiveEIAgent) myAgent).getPerformativeStructureOntology(scene);
             
             int n = patterns.Length;
             WayAttribute[] n_way = new WayAttribute[n];
