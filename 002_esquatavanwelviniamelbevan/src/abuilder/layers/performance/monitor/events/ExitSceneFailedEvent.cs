@@ -65,10 +65,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 
 		public override bool equals(object @object)
 		{
-			if (base.equals(@object))
+			if (base.equals(@object) && @object is ExitSceneFailedEvent)
 			{
-				// The cast relies on base.equals rejecting objects of other types; if the base
-				// accepts a plain MovementEvent, this cast throws.
+				// The object is type-tested before the cast, so a base-equal movement event of
+				// another type is not equal.
 				ExitSceneFailedEvent stayAndGoFailedEvent = (ExitSceneFailedEvent)@object;
 				if (this.reason == null)
 				{

@@ -73,11 +73,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 
 		public override bool equals(object @object)
 		{
-			if (base.equals(@object))
+			if (base.equals(@object) && @object is UserPropertyEvent)
 			{
 				UserPropertyEvent userPropertyEvent = (UserPropertyEvent)@object;
-				// Each string counts as equal when both are null or both are equal; the cast
-				// relies on base.equals rejecting other types.
+				// Each string counts as equal when both are null or both are equal; the object is
+				// type-tested before the cast.
 				return (this.description != null || userPropertyEvent.getDescription() == null) && (this.description == null || java.lang.String.instancehelper_equals(this.description, userPropertyEvent.getDescription())) && (this.value != null || userPropertyEvent.getValue() == null) && (this.value == null || java.lang.String.instancehelper_equals(this.value, userPropertyEvent.getValue()));
 			}
 			return false;
