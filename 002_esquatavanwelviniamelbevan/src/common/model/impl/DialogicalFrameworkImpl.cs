@@ -227,7 +227,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.roles);
                 ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getRoles());
-                return ((global::java.util.List)arrayList).isEmpty();
+                return ((global::java.util.List)arrayList).isEmpty() && this.roles.containsAll((global::java.util.Collection)df.getRoles());
             }
         }
         
@@ -242,7 +242,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.roleRelations);
                 ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getRoleRelations());
-                return ((global::java.util.List)arrayList).isEmpty();
+                return ((global::java.util.List)arrayList).isEmpty() && this.roleRelations.containsAll((global::java.util.Collection)df.getRoleRelations());
             }
         }
         
@@ -273,14 +273,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList((global::java.util.Collection)this.roles);
                 global::java.util.Collections.sort((global::java.util.List)arrayList2);
-                num += global::java.lang.Object.instancehelper_hashCode((object)arrayList2);
+                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList2));
             }
             num *= 31;
             if (this.roleRelations != null)
             {
                 global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList((global::java.util.Collection)this.roleRelations);
                 global::java.util.Collections.sort((global::java.util.List)arrayList3);
-                num += global::java.lang.Object.instancehelper_hashCode((object)arrayList3);
+                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList3));
             }
             return num;
         }
