@@ -48,15 +48,22 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return (otherProperties == null);
 			}
-			// Sizes are compared first because removeAll alone cannot detect extra properties on
-			// the other side.
+			// Sizes are compared first, so lists of different lengths are rejected before any
+			// copying.
 			if (otherProperties == null || properties.size() != otherProperties.size())
 			{
 				return false;
 			}
-            // Duplicates are not counted: [p, p] and [p, q] pass when removeAll empties the copy.
+            // Each property there removes one equal property here, so [p, p] and [p, q] differ.
             java.util.ArrayList copy = new java.util.ArrayList(properties);
-            copy.removeAll(otherProperties);
+            java.util.Iterator iterator = otherProperties.iterator();
+            while (iterator.hasNext())
+            {
+                if (!copy.remove(iterator.next()))
+                {
+                    return false;
+                }
+            }
             return copy.isEmpty();
 		}
 
