@@ -65,6 +65,11 @@ namespace Melbevan.Formatters.Tests
             var pair = new jacob.MessageDistributionPair();
             pair.setName("askTax");
             pair.setType("send");
+            var message = new jacob.Message();
+            message.setName("tax");
+            message.setGlobalIdentifier("m1");
+            ((jacob.PrometheusProject)project).getModelData().getMessages().add(message);
+            pair.setMessageType(message);
             ((jacob.PrometheusProject)project).getModelData().getMessageDistributionPairs().add(pair);
             string file = Path.Combine(Path.GetTempPath(), "melbevan-pdt-" + Guid.NewGuid().ToString("N") + ".xml");
             try
@@ -76,6 +81,7 @@ namespace Melbevan.Formatters.Tests
 
                 Assert.Equal(1, pairs.size());
                 Assert.Equal("send", ((jacob.MessageDistributionPair)pairs.get(0)).getType());
+                Assert.Equal("tax", ((jacob.MessageDistributionPair)pairs.get(0)).getMessageType().getName());
             }
             finally
             {
