@@ -104,9 +104,9 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			for (java.util.Iterator it = childrenParts.iterator(); it.hasNext(); )
 			{
 				Element childElement = (Element) it.next();
-				// A child whose name resolves to nothing in the entity map is skipped, so dangling
+				// A child whose reference resolves to nothing in the entity map is skipped, so dangling
 				// references are dropped quietly.
-				referenceObject = resolveReference(childElement.getName(), entities);
+				referenceObject = resolveReference(childElement.getAttributeValue(ENTITY_GLOBAL_IDENTIFIER), entities);
 				if (referenceObject == null)
 					continue;
 				
