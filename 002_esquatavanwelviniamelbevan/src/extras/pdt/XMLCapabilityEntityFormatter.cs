@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				Element childElement = (Element) it.next();
 				// References that resolve to nothing in the map are skipped.
-				referenceObject = resolveReference(childElement.getName(), entities);
+				referenceObject = resolveReference(childElement.getAttributeValue(ENTITY_GLOBAL_IDENTIFIER), entities);
 				if (referenceObject == null)
 					continue;
 				
