@@ -92,7 +92,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				Element childElement = (Element) it.next();
 				// References that resolve to nothing are skipped.
-				referenceObject = resolveReference(childElement.getName(), entities);
+				referenceObject = resolveReference(childElement.getAttributeValue(ENTITY_GLOBAL_IDENTIFIER), entities);
 				if (referenceObject == null)
 					continue;
 				
