@@ -115,23 +115,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 				}
 				finally
 				{
-					try
-					{
-						if (jarOutputStream != null)
-						{
-							jarOutputStream.close();
-						}
-					}
-					catch (global::java.io.IOException)
-					{
-					}
-					try
-					{
-						fileOutputStream.close();
-					}
-					catch (global::java.io.IOException)
-					{
-					}
+					closePackageStreams(jarOutputStream, fileOutputStream);
 				}
 			}
 			catch (global::java.io.FileNotFoundException)

@@ -126,6 +126,31 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 		}
 		
 		/*
+		* Closes a package's jar stream, when it was opened, and its file stream; failures
+		* to close are ignored.
+		*/
+		protected internal static void closePackageStreams(JarOutputStream jarOutStream, OutputStream fileOutStream)
+		{
+			try
+			{
+				if (jarOutStream != null)
+				{
+					jarOutStream.close();
+				}
+			}
+			catch (IOException)
+			{
+			}
+			try
+			{
+				fileOutStream.close();
+			}
+			catch (IOException)
+			{
+			}
+		}
+		
+		/*
 		* Replaces the first occurrence of the search text, taken literally.
 		*/
 		private static System.String replaceFirstOccurrence(System.String text, System.String search, System.String replacement)
