@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 				// allowed.
 				foreach (Jstring name in this.agentNames)
 				{
-					if (countOf(this.agentNames, name) != countOf(agentNames, name))
+					if (SimpleSynchronizedMovementEvent.countOf(this.agentNames, name) != SimpleSynchronizedMovementEvent.countOf(agentNames, name))
 					{
 						return false;
 					}
@@ -94,19 +94,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 				return true;
 			}
 			return false;
-		}
-
-		private static int countOf(Jstring[] names, Jstring name)
-		{
-			int count = 0;
-			foreach (Jstring item in names)
-			{
-				if (item == null ? name == null : item.Equals(name))
-				{
-					count++;
-				}
-			}
-			return count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

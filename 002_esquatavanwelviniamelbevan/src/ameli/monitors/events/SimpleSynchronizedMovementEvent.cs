@@ -99,13 +99,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 			return result;
 		}
 
-		private static int countOf(AgentAttribute[] array, AgentAttribute agent)
+		// How often the element occurs in the array, nulls included; monitor events compare
+		// arrays in any order by these counts.
+		internal static int countOf(object[] array, object element)
 		{
 			int count = 0;
 			for (int i = 0; i < array.Length; i++)
 			{
-				AgentAttribute item = array[i];
-				if (item == null ? agent == null : (agent != null && java.lang.Object.instancehelper_equals(item, agent)))
+				object item = array[i];
+				if (item == null ? element == null : (element != null && java.lang.Object.instancehelper_equals(item, element)))
 				{
 					count++;
 				}
