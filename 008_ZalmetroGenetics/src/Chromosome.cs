@@ -246,7 +246,7 @@ namespace Zalmetro.Genetics
         if ((fatherGene == null) || (motherGene == null) || (childGene == null))
           continue;
 
-        var deepAncestor = DeepInheritance();
+        var deepAncestor = allowDeepInheritance ? DeepInheritance() : null;
         if (deepAncestor != null)
         {
           var parentChromosome = CreateChromosome(deepAncestor, this);

@@ -49,6 +49,23 @@ namespace Zalmetro.Genetics.Tests
         }
 
         [Fact]
+        public void GameteSimulationWithoutDeepInheritanceTakesNothingFromGrandparents()
+        {
+            var grandparent = Parent(0.8f);
+            for (int i = 0; i < 10; i++)
+            {
+                var father = Parent(0f);
+                var mother = Parent(0f);
+                father.Father = father.Mother = mother.Father = mother.Mother = grandparent;
+                var child = new Chromosome { Father = father, Mother = mother };
+
+                Assert.True(child.Generate(Chromosome.CrossoverType.GameteSimulation, Sex.Male, 0.5f, new List<string>(), 0, false));
+
+                Assert.All(child.Genes.Where(g => g.Id != 80), g => Assert.Equal(0f, g.Value));
+            }
+        }
+
+        [Fact]
         public void GenerateNeedsBothParents()
         {
             var child = new Chromosome { Father = Parent(0.8f) };
