@@ -147,7 +147,7 @@ namespace Zalmetro.Genetics
       set
       {
         if (IntegerValue != value)
-          Value = IntToFloat(value);
+          Value = Type == Zalmetro.Genetics.GeneType.Reference ? value : IntToFloat(value);
       }
     }
 
