@@ -4,6 +4,9 @@ namespace Zalmetro.Genetics
 {
   public class Probability
   {
+    private static readonly Random random = new Random();
+    private static readonly object randomLock = new object();
+
     public Probability()
     {
     }
@@ -16,9 +19,11 @@ namespace Zalmetro.Genetics
     {
       if (((probability != 0.0f) && (probability < 0.000001f)) || (probability > 1.0f))
         throw new ArgumentOutOfRangeException("probability", probability, "Probability has to be value between <0.000001, 1>!");
-      var random = new Random();
-      // A new clock-seeded Random per call, so calls close in time may give equal results.
-      return (random.Next(1000000) < probability * 1000000.0f);
+      // One shared Random for all calls, so calls close in time give independent results.
+      lock (randomLock)
+      {
+        return (random.Next(1000000) < probability * 1000000.0f);
+      }
     }
   }
 }
