@@ -73,10 +73,11 @@ namespace Zalmetro.Execution
 
         public void LaunchInstitution()
         {
-            // Only warns and carries on; with no active project the next lines throw.
+            // Warns and returns when there is no active project.
             if (!ZalmetroProject.IsLoaded || ZalmetroProject.ActiveProject.FileName == null)
             {
                 Log.Warn("Please load some project!");
+                return;
             }
             if (_configuration == null)
             {
@@ -137,6 +138,7 @@ namespace Zalmetro.Execution
             if (!ZalmetroProject.IsLoaded || ZalmetroProject.ActiveProject.FileName == null)
             {
                 Log.Error("Please load some project!");
+                return;
             }
             var project = ZalmetroProject.ActiveProject;
             if (string.IsNullOrEmpty(project.ViewerPath))
