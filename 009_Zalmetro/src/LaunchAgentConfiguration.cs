@@ -93,7 +93,7 @@ namespace Zalmetro
                 // Same lazy lookup as Agent, keyed on AvatarId; -1 means no avatar.
                 if (_avatar == null && _avatarId > -1)
                 {
-                    _avatar = ZalmetroProject.ActiveProject.Avatars.Where(w => w.Id == AvatarId).First();
+                    _avatar = ZalmetroProject.ActiveProject.Avatars.FirstOrDefault(w => w.Id == AvatarId);
                 }
 
                 return _avatar;

@@ -81,6 +81,17 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void LaunchConfigurationWhoseAvatarWasRemovedIsReportedInvalid()
+        {
+            var project = CreateSampleProject();
+            project.Servers[0].Type = ServerType.Viewer;
+            project.ActiveLaunchConfiguration.Agents[0].AvatarId = project.Avatars[0].Id;
+            project.RemoveAvatar(project.Avatars[0]);
+
+            Assert.False(project.ActiveLaunchConfiguration.Validate());
+        }
+
+        [Fact]
         public void LaunchManagerStartsTheRuntimeUnderMonoWithThePlatformFile()
         {
             var project = CreateSampleProject();
