@@ -310,7 +310,7 @@ namespace Zalmetro
         /// ameli.xml.
         /// </summary>
         [XmlIgnore]
-        public string AmeliPlatformFile { get { return Path.GetDirectoryName(FileName) + "/ameli.xml"; } }
+        public string AmeliPlatformFile { get { return Path.GetDirectoryName(Path.GetFullPath(FileName)) + "/ameli.xml"; } }
 
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace Zalmetro
                     node = institution.AppendChild(doc.CreateElement("path"));
                     node.InnerText = ei.FullPath;
                 }
-                FileInfo file = new FileInfo(this.AmeliPlatformFile);
+                FileInfo file = new FileInfo(Path.GetDirectoryName(Path.GetFullPath(fileName)) + "/ameli.xml");
                 using (var writer = file.CreateText())
                 {
                     XslCompiledTransform transform = new XslCompiledTransform();
@@ -703,9 +703,10 @@ namespace Zalmetro
 
         public void DeleteLaunchConfiguration(LaunchConfiguration config)
         {
-            // GetProjectItem returns null when the configuration was never saved, so .FullName
-            // throws for a configuration still held only in memory.
-            if (config.Delete(this.GetProjectItem(ProjectDirectory.Config, config.Name + ".xml").FullName))
+            // GetProjectItem returns null when the configuration was never saved, so a
+            // configuration still held only in memory is just removed from the list.
+            var item = this.GetProjectItem(ProjectDirectory.Config, config.Name + ".xml");
+            if (item == null || config.Delete(item.FullName))
                 this.LaunchConfigurations.Remove(config);
         }
         

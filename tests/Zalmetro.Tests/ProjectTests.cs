@@ -81,6 +81,18 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void ProjectSavedInAnotherFolderHasItsPlatformFileThere()
+        {
+            var project = CreateSampleProject();
+            var dir = Path.Combine(Path.GetTempPath(), "zproject-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+
+            Assert.True(project.Save(Path.Combine(dir, "Uruk.exo")));
+
+            Assert.Contains("UrukFederation", File.ReadAllText(Path.Combine(dir, "ameli.xml")));
+        }
+
+        [Fact]
         public void LaunchConfigurationWhoseAvatarWasRemovedIsReportedInvalid()
         {
             var project = CreateSampleProject();
