@@ -102,6 +102,18 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void BotInAParcelTooSmallToFleeInGivesUpFleeing()
+        {
+            SimulatedGrid.AddRegion("Box", 20, 15, new Parcel(0) { AABBMin = new Vector3(100, 100, 0), AABBMax = new Vector3(104, 104, 0), Area = 16 });
+            var bot = NewBot("Boxed", "In", "Box", new Vector3(102, 102, 0));
+            bot.Navigation = new NavigationPotentialFields(bot);
+            bot.Login();
+            bot.PerformCommand("Flee");
+            Assert.True(bot.IsConnected);
+            bot.Logout();
+        }
+
+        [Fact]
         public void OutfitAndAppearanceFromGenesAreReadBackAtTheNextLogin()
         {
             OsBotAppearanceManager.InitOsGenotype();

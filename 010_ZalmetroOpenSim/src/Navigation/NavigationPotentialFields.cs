@@ -25,6 +25,7 @@ namespace Zalmetro.OpenSim.Navigation
         private int _obstacleCharge = 255;
         private Stack<Vector3> _positionsToApproach = new Stack<Vector3>();
         private OsBot _bot;
+        private int _fleeRetries;
 
         static NavigationPotentialFields()
         {
@@ -346,8 +347,23 @@ namespace Zalmetro.OpenSim.Navigation
 
                 if (!base.SmartApproach(fleePosition, 2f))
                 {
-                    Log.Info("Could not flee, retrying");
-                    Flee(inFromPos, inParcelSize, isRunning);
+                    if (_fleeRetries < 5)
+                    {
+                        Log.Info("Could not flee, retrying");
+                        _fleeRetries++;
+                        try
+                        {
+                            Flee(inFromPos, inParcelSize, isRunning);
+                        }
+                        finally
+                        {
+                            _fleeRetries--;
+                        }
+                    }
+                    else
+                    {
+                        Log.Info("Could not flee");
+                    }
                 }
             }
             catch (Exception ex)
