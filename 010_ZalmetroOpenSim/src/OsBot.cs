@@ -209,7 +209,11 @@ namespace Zalmetro.OpenSim
                 }
                 var loginParams = Client.Network.DefaultLoginParams(FirstName, LastName, Password, "OsBot", "1.0.0");
                 Log.Debug(FirstName + " " + LastName + " is connecting to the grid...");
-                Client.Network.Login(loginParams);
+                if (!Client.Network.Login(loginParams))
+                {
+                    Log.Warn("Avatar '{0}' login failed: {1}", FullName, Client.Network.LoginMessage);
+                    return;
+                }
                 LoadCache();
                 try {
                     if (wearables != null && wearables.Count > 0)
@@ -575,8 +579,8 @@ namespace Zalmetro.OpenSim
                 Avatar aggressor;
                 Avatar victim;
 
-                if (Client.Network.CurrentSim.ObjectsAvatars.TryGetValue((uint)ev.Aggressor.GetULong(), out aggressor)
-                    && Client.Network.CurrentSim.ObjectsAvatars.TryGetValue((uint)ev.Victim.GetULong(), out victim))
+                if ((aggressor = Client.Network.CurrentSim.ObjectsAvatars.Find(a => a.ID == ev.Aggressor)) != null
+                    && (victim = Client.Network.CurrentSim.ObjectsAvatars.Find(a => a.ID == ev.Victim)) != null)
                 {
                     if (victim.Name == Client.Self.Name)
                     {

@@ -82,6 +82,18 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void LoginWithAWrongPasswordIsNotReportedAsFinished()
+        {
+            NewBot("Wrong", "Password");
+            var bot = new OsBot("Wrong", "Password", "not-the-password", "http://127.0.0.1:9000/");
+            var statuses = new List<string>();
+            bot.StatusChanged += (b, s) => statuses.Add(s);
+            bot.Login();
+            Assert.False(bot.IsConnected);
+            Assert.DoesNotContain("LoginFinished", statuses);
+        }
+
+        [Fact]
         public void BotWalksAroundAnObstaclePrimAlongAPlannedPath()
         {
             var bot = NewBot("Nav", "Walker", "Maze", new Vector3(10, 32, 0));
