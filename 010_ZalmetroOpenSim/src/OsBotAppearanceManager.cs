@@ -397,8 +397,8 @@ namespace Zalmetro.OpenSim
                 // AttachmentPoint.
                 var point = (AttachmentPoint)Enum.Parse(typeof(AttachmentPoint), outfitItem.AttachmentPoints[0]);
                 Client.Appearance.Attach(item, point);
-                // Dictionary.Add throws if this item UUID is already tracked.
-                Attachments.Add(item.UUID, new AttachmentInfo(){InventoryID = item.UUID, MarkedAttached = true});
+                // An entry already tracked under this item UUID is replaced.
+                Attachments[item.UUID] = new AttachmentInfo(){InventoryID = item.UUID, MarkedAttached = true};
                 Log.Info("'{0} {1}' attaching '{2}' to '{3}'", _bot.FirstName, _bot.LastName, item.Name, point);                
             }            
             // Both paths count as one handled piece toward the outfit wait.
@@ -414,7 +414,6 @@ namespace Zalmetro.OpenSim
             LoadWearables();
             GenotypeDescription genotype = GenotypeManager.GetGenotypeById(GenotypeId);
             List<Gene> list = new List<Gene>();
-            int key = 100000;
             if (Client == null && !Client.Network.Connected)
             {
                 Log.Warn("Unable to load appearance from server, client '{0} {1}' not connected", _bot.FirstName, _bot.LastName);
@@ -433,14 +432,14 @@ namespace Zalmetro.OpenSim
                 if(!IsWearing(_type.Value))
                     continue;
                 string stype = _type.ToString().ToLower();
-                // One reference gene per worn category. Their IDs count up from 100000 in the
-                // order categories are first met.
+                // One reference gene per worn category. Its ID is the one the genotype gave that
+                // category.
                 if (!list.Any(w => w.Descriptor.Category == stype))
                 {
                     // Add the wearable gene as reference
                     Gene refGene = new Gene()
                                        {
-                                           Id = key++
+                                           Id = genotype.GeneticParameters.Values.First(g => g.Id >= 100000 && g.Category == p.Wearable && g.Name == p.Wearable).Id
                                        };
                     list.Add(refGene);
                 }
@@ -652,7 +651,7 @@ namespace Zalmetro.OpenSim
         {
             
             LoadAttachments();                     
-            
+            bool detachedAny = false;
             foreach (var pair in Attachments)
             {
                 InventoryItem item;
@@ -660,6 +659,7 @@ namespace Zalmetro.OpenSim
                 {
 
                     Client.Appearance.Detach(item);
+                    detachedAny = true;
                     Log.Debug("Detaching '{0}'", item.Name);
                        
                 }
@@ -672,8 +672,8 @@ namespace Zalmetro.OpenSim
             Attachments.Clear();
             WaitSetAppearance();
             LoadAttachments();
-            // Repeats until a reload finds no attachments left.
-            if (Attachments.Count > 0)
+            // Repeats while a pass detached something and a reload still finds attachments.
+            if (detachedAny && Attachments.Count > 0)
             {
                 RemoveOldAttachments();
             }
@@ -693,7 +693,7 @@ namespace Zalmetro.OpenSim
                 InventoryItem invItem = _bot.Inventory.GetItem(item.Value.ItemID);
                 // Each worn wearable is copied as a new body part from its current asset into the
                 // new folder.
-                CreateBodyPart(invItem.Name.Split('-')[0] + suffix, item.Key.ToString(), folderId, item.Value.Asset);
+                CreateBodyPart((invItem != null ? invItem.Name.Split('-')[0] : item.Key.ToString()) + suffix, item.Key.ToString(), folderId, item.Value.Asset);
             }
         }
 

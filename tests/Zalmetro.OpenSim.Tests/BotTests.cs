@@ -156,6 +156,19 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void OutfitWithAnAttachmentAlreadyWornPutsOnTheRest()
+        {
+            var bot = NewBot("Hat", "Again");
+            SimulatedGrid.AddObjectItem("Hat", "Again", "Hat");
+            SimulatedGrid.AddObjectItem("Hat", "Again", "Cane");
+            var hat = new AppearanceItem { Name = "Hat", Type = "Object", AssetType = "Object", AttachmentPoints = new[] { "Skull" } };
+            bot.Login(null, new List<AppearanceItem> { hat });
+            bot.Appearance.Wear(new List<AppearanceItem> { hat, new AppearanceItem { Name = "Cane", Type = "Object", AssetType = "Object", AttachmentPoints = new[] { "RightHand" } } });
+            Assert.True(WaitFor(() => bot.Client.Network.CurrentSim.ObjectsPrimitives.FindAll(p => p.ParentID == bot.Client.Self.LocalID).Any(p => p.Properties.Name == "Cane")));
+            bot.Logout();
+        }
+
+        [Fact]
         public void InventoryCacheIsWrittenAndReadBack()
         {
             var bot = NewBot("Cache", "Keeper");
