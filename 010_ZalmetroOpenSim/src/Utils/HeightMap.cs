@@ -69,7 +69,7 @@ namespace Zalmetro.OpenSim.Utils
                     {
                         // Source rows are read in reverse order: i = 0 takes row 15 of the patch.
                         float height = (float)e.HeightMap[((15 - i) * 16) + j];
-                        mapValues[ (j * 16) + e.X , ((i*16) + e.Y) ] = height;
+                        mapValues[ (e.X * 16) + j , ((e.Y*16) + i) ] = height;
                     }
                 }
             }
