@@ -52,6 +52,8 @@ namespace OpenMetaverse
         public float Length() { return (float)Math.Sqrt(X * X + Y * Y + Z * Z); }
         public bool ApproxEquals(Vector3 v, float tolerance) { return (this - v).Length() <= tolerance; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).Length(); }
+        public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z)); }
+        public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z)); }
         public static Vector3 Normalize(Vector3 v)
         {
             float l = v.Length();

@@ -235,6 +235,14 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void CubeTurnedAboutXReachesAsHighAndLowAsItsCorners()
+        {
+            var prim = new Primitive { Position = new Vector3(10, 10, 20.4f), Scale = new Vector3(1, 1, 1), Rotation = Quaternion.CreateFromEulers(new Vector3((float)(-Math.PI / 4), 0, 0)) };
+            Assert.Equal(20.4 + Math.Sqrt(0.5), PrimBounds.GetPrimTopPos(prim, null), 3);
+            Assert.Equal(20.4 - Math.Sqrt(0.5), PrimBounds.GetPrimLowest(prim, null), 3);
+        }
+
+        [Fact]
         public void RotatedPrimHasTheFootprintOfItsTurnedBox()
         {
             var prim = new Primitive { Position = new Vector3(10, 10, 20), Scale = new Vector3(2, 4, 1), Rotation = Quaternion.CreateFromEulers(new Vector3(0, 0, (float)(Math.PI / 2))) };

@@ -204,8 +204,8 @@ namespace Zalmetro.OpenSim.Utils
         }
 
         /// <summary>
-        /// The bounds min and max are the transformed opposite corners of the unit cube, so under
-        /// rotation either can have the higher Z. Taking the max covers both cases.
+        /// The bounds min and max are taken over all eight transformed corners of the unit cube,
+        /// so max already holds the higher Z.
         /// </summary>
         public static float GetPrimTopPos(Primitive prim, Primitive parent)
         {
@@ -291,6 +291,8 @@ namespace Zalmetro.OpenSim.Utils
                 for (int i = 0; i < 8; i++)
                 {
                     pts[i] = new Point(v3Bounds[i].X, v3Bounds[i].Y);
+                    min = Vector3.Min(min, v3Bounds[i]);
+                    max = Vector3.Max(max, v3Bounds[i]);
                 }
                 m_bounds2D = ConvexHull.CreateConvexHull(pts);
                 
