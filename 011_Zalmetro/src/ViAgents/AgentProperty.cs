@@ -3,6 +3,7 @@ namespace Zalmetro.ViAgents {
 
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Xml.Serialization;
 
     #endregion
@@ -103,6 +104,7 @@ namespace Zalmetro.ViAgents {
                 }
                 else {
                     _value = value;
+                    StringValue = value == null ? null : Convert.ToString( value, CultureInfo.InvariantCulture );
                 }
 
                 OnPropertyChanged( "Value" );
@@ -125,7 +127,7 @@ namespace Zalmetro.ViAgents {
             bool   bln;
 
             // double?
-            if ( double.TryParse( StringValue, out dbl ) ) {
+            if ( double.TryParse( StringValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dbl ) ) {
                 _value = dbl;
             }
             else {
