@@ -67,8 +67,8 @@ namespace Zalmetro.ViAgents {
         #region Public Methods and Operators
 
         /// <summary>
-        /// Returns false when this world object is already stored under the id; only a
-        /// single-segment id creates its top-level parent node.
+        /// Returns false when this world object is already stored under the id; a node is
+        /// created for each missing segment of the id.
         /// </summary>
         public bool AddLocation(string id, WorldObject worldObject) {
 
@@ -76,12 +76,19 @@ namespace Zalmetro.ViAgents {
             ObservableCollection<CultureNode> collection = GetNodes( Locations, id );
 
             if ( collection == null ) {
-                // Only the first segment gets a node here; with "a_b" and no "a", the node is
-                // named "a_b" and later lookups split it into "a" and "b" and miss it.
-                var parent = new CultureNode() { Name = id };
-                collection = new ObservableCollection<CultureNode>() ;
-                parent.Children = collection;
-                Locations.Add(parent);
+                // Each segment gets its own node, so "a_b" is found again as "a", then "b".
+                collection = Locations;
+                foreach ( string segment in id.Split('_') ) {
+                    CultureNode parent = collection.FirstOrDefault( w => w.Name == segment );
+                    if ( parent == null ) {
+                        parent = new CultureNode() { Name = segment };
+                        collection.Add(parent);
+                    }
+                    if ( parent.Children == null ) {
+                        parent.Children = new ObservableCollection<CultureNode>();
+                    }
+                    collection = parent.Children;
+                }
             }
 
             // Compares world objects by reference through ==, so the same object is never added
