@@ -76,6 +76,21 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void GoalWhoseMessageTheSceneLacksIsSuspended()
+        {
+            using (var runtime = new FakeRuntime(new Dictionary<string, string>()))
+            {
+                AgentController controller;
+                var state = StartAgent(runtime, new ConversationAttribute(1, "root", "scene", 1, "UrukPS"), new Zalmetro.Environment(), out controller);
+                state.Goals[0].Action = "InitRolesProtocol.bye";
+
+                state.GoalManager.CheckGoals(new DateTime(1900, 1, 1, 10, 0, 0));
+
+                Assert.True(FakeRuntime.WaitFor(() => state.GoalManager.CurrentGoal.State == GoalState.Suspended));
+            }
+        }
+
+        [Fact]
         public void PropertyChangesOfAnAgentStateReachItsListeners()
         {
             var state = new ViAgentState(new ElectronicInstitutionState(new ElectronicInstitution(SamplePath)));

@@ -164,7 +164,14 @@ namespace Zalmetro.ViAgents.Goals {
             // Uses the shared simulated clock, not wall-clock time.
             StartTime = ViAgentState.Time;
 
-            ViAgentPlan plan = CreatePlan(); // create action plan
+            ViAgentPlan plan = null;
+            try {
+                plan = CreatePlan(); // create action plan
+            }
+            catch ( InvalidOperationException ) {
+            }
+            catch ( IndexOutOfRangeException ) {
+            }
 
             if ( plan == null ) {
                 Error( "Plan does not exist!" );
@@ -265,16 +272,16 @@ namespace Zalmetro.ViAgents.Goals {
 
         public void Stop() {
 
-            // Uses the wall clock, unlike the simulated time used elsewhere.
-            if ( Goal.CheckTime( DateTime.Now ) ) {
+            // Uses the shared simulated clock, like the rest of the goal.
+            if ( Goal.CheckTime( ViAgentState.Time ) ) {
                 Log.Info( "'Goal '{0}' stopped ", this );
                 State        = GoalState.Finished;
                 FinishTime = ViAgentState.Time;
             }
-
-            // Runs after the branch above too, so State always ends up Suspended; only FinishTime
-            // stays from it.
-            State         = GoalState.Suspended;
+            else {
+                // Only reached when the time window is not active.
+                State         = GoalState.Suspended;
+            }
         }
 
         public override string ToString() {
