@@ -32,8 +32,8 @@ namespace Zalmetro.VirtualWorldObjects
         }
 
         /// <summary>
-        /// Serialises the runtime type so that subclasses keep their own root. All exceptions are
-        /// swallowed, so a failed save goes unreported.
+        /// Serialises the runtime type so that subclasses keep their own root. Exceptions are
+        /// passed on to the caller, so a failed save is reported.
         /// </summary>
         public virtual void Save()
         {
@@ -48,7 +48,8 @@ namespace Zalmetro.VirtualWorldObjects
             }
             catch (Exception)
             {
-                // proste ignoruj tohle
+                // predej vyjimku volajicimu
+                throw;
             }
         }
 
