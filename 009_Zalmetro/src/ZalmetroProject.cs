@@ -310,7 +310,12 @@ namespace Zalmetro
         /// ameli.xml.
         /// </summary>
         [XmlIgnore]
-        public string AmeliPlatformFile { get { return Path.GetDirectoryName(Path.GetFullPath(FileName)) + "/ameli.xml"; } }
+        public string AmeliPlatformFile { get { return PlatformFileBeside(FileName); } }
+
+        private static string PlatformFileBeside(string projectFile)
+        {
+            return Path.GetDirectoryName(Path.GetFullPath(projectFile)) + "/ameli.xml";
+        }
 
 
         /// <summary>
@@ -545,7 +550,7 @@ namespace Zalmetro
                     node = institution.AppendChild(doc.CreateElement("path"));
                     node.InnerText = ei.FullPath;
                 }
-                FileInfo file = new FileInfo(Path.GetDirectoryName(Path.GetFullPath(fileName)) + "/ameli.xml");
+                FileInfo file = new FileInfo(PlatformFileBeside(fileName));
                 using (var writer = file.CreateText())
                 {
                     XslCompiledTransform transform = new XslCompiledTransform();
