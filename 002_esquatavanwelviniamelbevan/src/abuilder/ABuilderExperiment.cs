@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 		public override bool equals(object @object)
 		{
-			if ((object)this == @object)
+			if (this == @object)
 			{
 				return true;
 			}

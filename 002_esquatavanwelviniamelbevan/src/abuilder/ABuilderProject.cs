@@ -213,7 +213,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                 for (int i = 0; i < size; i++)
                 {
                     ABuilderAgentType aBuilderAgentType = (ABuilderAgentType)agentTypes.get(i);
-                    string agentTypeName = ((Named)aBuilderAgentType).getName();
+                    string agentTypeName = aBuilderAgentType.getName();
                     // Same null-tolerant, first-match-wins rule as getPlatform.
                     if (name == agentTypeName || (name != null && name.Equals(agentTypeName)))
                     {

@@ -44,7 +44,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 			ArrayList extensions = new ArrayList();
 			extensions.add("es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateExtension");
 			extensions.add("es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceExtension");
-			put(EXTENSION_CLASSES, (List)extensions);
+			put(EXTENSION_CLASSES, extensions);
 			put(CONFIRM_EXIT, true);
 			put(USER_LANGUAGE, DEFAULT_LANGUAGE);
 			put(WORKING_DIRECTORY, new File(java.lang.System.getProperty("user.dir")).getAbsolutePath());
@@ -157,7 +157,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 					paths.add(other);
 				}
 			}
-			put(OPENED_PROJECT_FILES, (List)paths);
+			put(OPENED_PROJECT_FILES, paths);
 		}
 
 		/// <summary>

@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         /// Starts with no experiment. In the separate process, upDateArguments loads it from the
         /// file given on the command line.
         /// </summary>
-        public AMELIABuilderExperimentLauncher() : this((ABuilderExperiment)null, Locale.getDefault())
+        public AMELIABuilderExperimentLauncher() : this(null, Locale.getDefault())
         {
         }
 
@@ -159,7 +159,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                 int numOfGenerators = agentPopulationGenerators.size();
                 for (int g = 0; g < numOfGenerators; g++)
                 {
-                    AgentPopulationGenerator generator = (AgentPopulationGenerator)(object)agentPopulationGenerators.get(g);
+                    AgentPopulationGenerator generator = (AgentPopulationGenerator)agentPopulationGenerators.get(g);
                     ABuilderAgentType agentType = generator.getAgentType();
                     if (agentType == null)
                     {
@@ -182,7 +182,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
                             logger.info(l10n.getValue("NUMBER_OF_AGENTS_TO_LAUNCH", agentTypeName, java.lang.String.valueOf(numOfAgents)));
                             for (int a = 0; a < numOfAgents; a++)
                             {
-                                AgentInstanceConfiguration agentInstanceConf = (AgentInstanceConfiguration)(object)agentPopulation.get(a);
+                                AgentInstanceConfiguration agentInstanceConf = (AgentInstanceConfiguration)agentPopulation.get(a);
                                 try
                                 {
                                     // A new helper is built for each agent, so agents do not share

@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         /// experiment must be set before launching, or buildExperimentProcess logs an error and
         /// returns null.
         /// </summary>
-        public AbstractABuilderExperimentLauncher() : this((ABuilderExperiment) null, java.util.Locale.getDefault())
+        public AbstractABuilderExperimentLauncher() : this(null, java.util.Locale.getDefault())
         {
         }
 

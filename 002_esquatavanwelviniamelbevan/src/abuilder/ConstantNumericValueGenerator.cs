@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 		[LineNumberTable(new byte[]{28, 136, 137}), MethodImpl(MethodImplOptions.NoInlining)]
 		public ConstantNumericValueGenerator(double value)
 		{
-			constant = (double)value;
+			constant = value;
 		}
 
 		[LineNumberTable(105), MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,13 +60,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 		public virtual void setConstantValue(double constant)
 		{
-			this.constant = (double)constant;
+			this.constant = constant;
 		}
 
 		[LineNumberTable(new byte[]{109, 132, 130, 136, 135, 207}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == (object)@object)
+			if (this == @object)
 			{
 				return true;
 			}

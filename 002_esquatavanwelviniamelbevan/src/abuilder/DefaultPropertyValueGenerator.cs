@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 		public virtual bool equalsProperties(es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator generator)
 		{
 			// A null argument is never equal, while two null wrapped generators count as equal.
-			if ((object)generator == null)
+			if (generator == null)
 			{
 				return false;
 			}
@@ -48,13 +48,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 		[LineNumberTable(new byte[]{19, 136}), MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultPropertyValueGenerator()
-			: this((string)null, (es.quatavan.welvinia.melbevan.abuilder.ValueGenerator)null)
+			: this(null, null)
 		{
 		}
 
 		[LineNumberTable(new byte[]{30, 136}), MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultPropertyValueGenerator(string name)
-			: this(name, (es.quatavan.welvinia.melbevan.abuilder.ValueGenerator)null)
+			: this(name, null)
 		{
 		}
 
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 		[LineNumberTable(new byte[]{112, 132, 130, 209, 135, 202}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == (object)@object)
+			if (this == @object)
 			{
 				return true;
 			}

@@ -27,12 +27,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 		public virtual void setDeviationValue(double deviation)
 		{
-			this.deviation = (double)deviation;
+			this.deviation = deviation;
 		}
 
 		public virtual void setMeanValue(double mean)
 		{
-			this.mean = (double)mean;
+			this.mean = mean;
 		}
 
 		[LineNumberTable(new byte[]{63, 102, 104, 106, 170}), MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 		[LineNumberTable(new byte[]{160, 96, 132, 130, 136, 135, 255, 2, 69}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == (object)@object)
+			if (this == @object)
 			{
 				return true;
 			}

@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 
 		[LineNumberTable(new byte[]{52, 140}), MethodImpl(MethodImplOptions.NoInlining)]
 		public OMSABuilderExperimentLauncher()
-			: this((es.quatavan.welvinia.melbevan.abuilder.ABuilderExperiment)null, global::java.util.Locale.getDefault())
+			: this(null, global::java.util.Locale.getDefault())
 		{
 			GC.KeepAlive(this);
 		}
@@ -184,7 +184,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 					try
 					{
 						global::es.quatavan.welvinia.melbevan.oms.mas.melbevan.ExperimentAgentLauncher launcher = new global::es.quatavan.welvinia.melbevan.oms.mas.melbevan.ExperimentAgentLauncher(experiment, logger, l10n.getLocale());
-						if (eInstitution.add((global::es.quatavan.welvinia.melbevan.ameli.EInstitutionService)launcher))
+						if (eInstitution.add(launcher))
 						{
 							logger.info(l10n.getValue("ADDED_EXPERIMENT_LAUNCHER", new object[3] { platformName, federationName, eInstitution.getName() }));
 						}
@@ -290,7 +290,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 				global::es.quatavan.welvinia.melbevan.oms.OMSInterface masInterface = masController.getMASInterface();
 				if (!(masInterface is global::es.quatavan.welvinia.melbevan.oms.mas.melbevan.AmeliMASInterface))
 				{
-					logger.error(localization.getValue("UNEXPECTED_MAS_ERROR", (object)masInterface));
+					logger.error(localization.getValue("UNEXPECTED_MAS_ERROR", masInterface));
 					return false;
 				}
 				global::es.quatavan.welvinia.melbevan.oms.mas.melbevan.AmeliMASInterface ameliMASInterface = (global::es.quatavan.welvinia.melbevan.oms.mas.melbevan.AmeliMASInterface)masInterface;
@@ -304,12 +304,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder
 				// the simulation runs.
 				addExperimentLauncher(platform, logger, localization);
 				global::es.quatavan.welvinia.melbevan.oms.OMSPlayer player = new global::es.quatavan.welvinia.melbevan.oms.OMSPlayer(omsSystem, OMSConfiguration);
-				logger.info(localization.getValue("STARTED_OMS", (object)player));
+				logger.info(localization.getValue("STARTED_OMS", player));
 				return true;
 			}
 			catch (global::System.Exception exception)
 			{
-				logger.error(localization.getValue("OMS_CREATION_ERROR", (object)exception));
+				logger.error(localization.getValue("OMS_CREATION_ERROR", exception));
 				return false;
 			}
 		}

@@ -40,25 +40,25 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 		}
 		
 		public virtual string getAgentTypeArchitectureName() {
-			if (((object) agentBuilder) == null) {
+			if (agentBuilder== null) {
 				string fullyQualifiedClassName = this.getClass().getName();
 				// Without an agent builder there is no localization bundle, so the simple class
 				// name serves as the label. For a.b.FooExtension it returns FooExtension.
 				return java.lang.String.instancehelper_substring(fullyQualifiedClassName, java.lang.String.instancehelper_lastIndexOf(fullyQualifiedClassName, '.') + 1);
 			}
-			return ((AgentBuilder) agentBuilder).getLocalizationFor(this.getClass()).getValue("AGENT_TYPE_ARCHITECTURE_NAME");
+			return agentBuilder.getLocalizationFor(this.getClass()).getValue("AGENT_TYPE_ARCHITECTURE_NAME");
 		}
 		
 		public virtual string getAgentTypeArchitectureDescription() {
-			if (((object) agentBuilder) == null) {
+			if (agentBuilder== null) {
 				string fullyQualifiedClassName = this.getClass().getName();
 				return java.lang.String.instancehelper_substring(fullyQualifiedClassName, java.lang.String.instancehelper_lastIndexOf(fullyQualifiedClassName, '.') + 1);
 			}
-			return ((AgentBuilder) agentBuilder).getLocalizationFor(this.getClass()).getValue("AGENT_TYPE_ARCHITECTURE_DESCRIPTION");
+			return agentBuilder.getLocalizationFor(this.getClass()).getValue("AGENT_TYPE_ARCHITECTURE_DESCRIPTION");
 		}
 		
 		public override bool equals(object @object) {
-			if ((object) this == @object) {
+			if (this == @object) {
 				return true;
 			}
 			// Any instance of this extension's runtime class or a subclass of it compares equal,
@@ -113,7 +113,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 		public abstract object next();
 		
 		public override bool equals(object @object) {
-			if ((object) this == @object) {
+			if (this == @object) {
 				return true;
 			}
 			// Equal only to other property value generators, compared by the DefaultNamed equality
@@ -170,9 +170,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 			// view, so the view must already exist at this point.
 			this.extensions = Collections.synchronizedList(new ArrayList());
 			this.loadExtensionsFromPreferences();
-			((ABuilderFrame) view).pack();
+			view.pack();
 			view.updateWithUserPreferences();
-			((ABuilderFrame) view).setVisible(isVisible);
+			view.setVisible(isVisible);
 		}
 		
 		protected internal virtual void loadExtensionsFromPreferences() {
@@ -229,7 +229,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 			// lets listeners read the localized architecture name straight away.
 			extension.setAgentBuilder(this);
 			extensions.add(extension);
-			if (((object) view) != null) {
+			if (view!= null) {
 				view.extensionAdded(extension);
 			}
 			return true;
@@ -332,7 +332,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 		private static ikvm.@internal.CallerID getCallerID() {
 			// The caller ID is created lazily without locking. A race could create two instances,
 			// which are interchangeable here.
-			if ((object) callerId == null) {
+			if (callerId == null) {
 				callerId = new AgentBuilderCallerID();
 			}
 			return callerId;
@@ -523,7 +523,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder {
 		}
 		
 		public override bool equals(object @object) {
-			if ((object) this == @object) {
+			if (this == @object) {
 				return true;
 			}
 			if (@object is AgentPopulationGenerator) {

@@ -41,8 +41,8 @@ public class EditRedoAction: AbstractABuilderAction, PropertyChangeListener, Und
         // This action is an UndoActionListener and an
         // EditAddedListener of the ABuilderUndoManager
         ABuilderUndoManager undoManager = this.agentBuilder.getUndoManager();
-        undoManager.addUndoActionListener((UndoActionListener) this);
-        undoManager.addEditAddedListener((EditAddedListener) this);
+        undoManager.addUndoActionListener(this);
+        undoManager.addEditAddedListener(this);
     }
 
     // ----------------------------------------------------------------------

@@ -43,8 +43,8 @@ public class EditUndoAction: AbstractABuilderAction, PropertyChangeListener, Red
         ABuilderUndoManager undoManager = this.agentBuilder.getUndoManager();
         // Undo listens for redos, while redo listens for undos: each operation can re-enable the
         // opposite action.
-        undoManager.addRedoActionListener((RedoActionListener) this);
-        undoManager.addEditAddedListener((EditAddedListener) this);
+        undoManager.addRedoActionListener(this);
+        undoManager.addEditAddedListener(this);
     }
 
     // ----------------------------------------------------------------------

@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 		{
 			// Starts with no generator, so doExperimentAction does nothing until the dialog sets
 			// one.
-			setAgentPopulationGenerator((AgentPopulationGenerator)null);
+			setAgentPopulationGenerator(null);
 		}
 
 		public virtual void setAgentPopulationGenerator(AgentPopulationGenerator generator)
@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				// The edit is applied first and only then added to the undo history, so undo
 				// always finds a change that already took effect.
 				removeAgentPopulationGeneratorUndoableEdit.doEdit();
-				this.addEdit((javax.swing.undo.AbstractUndoableEdit)removeAgentPopulationGeneratorUndoableEdit);
+				this.addEdit(removeAgentPopulationGeneratorUndoableEdit);
 			}
 		}
 
@@ -66,16 +66,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				// doExperimentAction has nothing to remove.
 				if (generators == null || generators.isEmpty())
 				{
-					javax.swing.JOptionPane.showMessageDialog((java.awt.Component)parent,
-						(object)localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_MESSAGE"),
+					javax.swing.JOptionPane.showMessageDialog(parent,
+						localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_MESSAGE"),
 						localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_TITLE"), -1);
 					setABuilderExperiment(null);
-					setAgentPopulationGenerator((AgentPopulationGenerator)null);
+					setAgentPopulationGenerator(null);
 					return false;
 				}
 				else
 				{
-					javax.swing.JPanel jPanel = new javax.swing.JPanel((java.awt.LayoutManager)new java.awt.GridBagLayout());
+					javax.swing.JPanel jPanel = new javax.swing.JPanel(new java.awt.GridBagLayout());
 					java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 					gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 					// Swing constant values: fill 2 is HORIZONTAL and anchor 17 is WEST.
@@ -87,9 +87,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					gridBagConstraints.weighty = 1.0f;
 					javax.swing.JLabel jLabel = new javax.swing.JLabel();
 					jLabel.setText(localizedResources.getValue("SELECT_GENERATOR_DIALOG_MESSAGE"));
-					jPanel.add((java.awt.Component)jLabel, (object)gridBagConstraints);
+					jPanel.add(jLabel, gridBagConstraints);
 					javax.swing.JComboBox jComboBox = new javax.swing.JComboBox();
-					jComboBox.setRenderer((javax.swing.ListCellRenderer)new es.quatavan.welvinia.melbevan.abuilder.formatter.AgentPopulationGeneratorListCellRenderer());
+					jComboBox.setRenderer(new es.quatavan.welvinia.melbevan.abuilder.formatter.AgentPopulationGeneratorListCellRenderer());
 					int i = 0;
 					int size = generators.size();
 					while (i < size)
@@ -99,12 +99,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					}
 					// Puts the combo box on the row under the label, reusing the same constraints.
 					gridBagConstraints.gridy++;
-					jPanel.add((java.awt.Component)jComboBox, (object)gridBagConstraints);
+					jPanel.add(jComboBox, gridBagConstraints);
 					// Option type 2 is OK_CANCEL and message type -1 is PLAIN. The dialog returns
 					// 0 only for OK.
-					int num = javax.swing.JOptionPane.showConfirmDialog((java.awt.Component)parent,
-						(object)jPanel, localizedResources.getValue("SELECT_GENERATOR_DIALOG_TITLE"),
-						2, -1, (javax.swing.Icon)null);
+					int num = javax.swing.JOptionPane.showConfirmDialog(parent,
+						jPanel, localizedResources.getValue("SELECT_GENERATOR_DIALOG_TITLE"),
+						2, -1, null);
 					switch (num)
 					{
 					case 0:
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					// so no stale choice is left behind.
 					default:
 						setABuilderExperiment(null);
-						setAgentPopulationGenerator((AgentPopulationGenerator)null);
+						setAgentPopulationGenerator(null);
 						break;
 					}
 				}

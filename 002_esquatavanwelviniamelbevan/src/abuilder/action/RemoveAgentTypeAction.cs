@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			// The edit is applied before it is added, so the undo history only ever holds edits
 			// that took effect.
 			removeABuilderAgentTypeUndoableEdit.doEdit();
-			this.addEdit((javax.swing.undo.AbstractUndoableEdit)removeABuilderAgentTypeUndoableEdit);
+			this.addEdit(removeABuilderAgentTypeUndoableEdit);
 		}
 
 		[HideFromJava]

@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			// The edit is applied and then recorded, so undo reverses a removal that really
 			// happened.
 			removeEInstitutionUndoableEdit.doEdit();
-			this.addEdit((javax.swing.undo.AbstractUndoableEdit)removeEInstitutionUndoableEdit);
+			this.addEdit(removeEInstitutionUndoableEdit);
 		}
 
 		[HideFromJava]

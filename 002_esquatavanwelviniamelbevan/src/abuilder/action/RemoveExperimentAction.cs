@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			// The edit is applied before it is recorded, keeping the undo history in step with the
 			// project.
 			removeABuilderExperimentUndoableEdit.doEdit();
-			this.addEdit((javax.swing.undo.AbstractUndoableEdit)removeABuilderExperimentUndoableEdit);
+			this.addEdit(removeABuilderExperimentUndoableEdit);
 		}
 
 		[HideFromJava]

@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			// The edit is applied and then recorded, so undo puts back a federation that really
 			// was removed.
 			removeFederationUndoableEdit.doEdit();
-			this.addEdit((javax.swing.undo.AbstractUndoableEdit)removeFederationUndoableEdit);
+			this.addEdit(removeFederationUndoableEdit);
 		}
 
 		[HideFromJava]

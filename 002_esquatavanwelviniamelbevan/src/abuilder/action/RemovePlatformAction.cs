@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			// The edit is applied before it is recorded, so undo always matches a removal that
 			// took effect.
 			removePlatformUndoableEdit.doEdit();
-			this.addEdit((javax.swing.undo.AbstractUndoableEdit)removePlatformUndoableEdit);
+			this.addEdit(removePlatformUndoableEdit);
 		}
 
 		[HideFromJava]

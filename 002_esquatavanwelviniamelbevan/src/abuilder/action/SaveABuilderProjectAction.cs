@@ -65,19 +65,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 						xMLABuilderProjectFormatter.setAgentBuilder(this.agentBuilder);
 						org.jdom.Element element = xMLABuilderProjectFormatter.toElement(project);
 						java.io.Writer fileWriter = new java.io.OutputStreamWriter(new java.io.FileOutputStream(projectFile), "ISO-8859-1");
-						java.io.BufferedWriter bufferedWriter = new java.io.BufferedWriter((java.io.Writer)fileWriter);
-						java.io.PrintWriter printWriter = new java.io.PrintWriter((java.io.Writer)bufferedWriter);
+						java.io.BufferedWriter bufferedWriter = new java.io.BufferedWriter(fileWriter);
+						java.io.PrintWriter printWriter = new java.io.PrintWriter(bufferedWriter);
 						org.jdom.Document doc = new org.jdom.Document(element);
 						org.jdom.output.XMLOutputter xMLOutputter = new org.jdom.output.XMLOutputter();
 						org.jdom.output.Format prettyFormat = org.jdom.output.Format.getPrettyFormat();
 						// The encoding written into the XML declaration is set to ISO-8859-1.
 						prettyFormat.setEncoding("ISO-8859-1");
 						xMLOutputter.setFormat(prettyFormat);
-						xMLOutputter.output(doc, (java.io.Writer)printWriter);
+						xMLOutputter.output(doc, printWriter);
 						// Close flushes the buffered writer. If something throws before this line,
 						// the writer is never closed.
 						printWriter.close();
-						((es.quatavan.welvinia.renvilor.StringMapWrapper)aBuilderProperties).put("aBuilder.project.modified", false);
+						aBuilderProperties.put("aBuilder.project.modified", false);
 					}
 					catch (Exception exception)
 					{

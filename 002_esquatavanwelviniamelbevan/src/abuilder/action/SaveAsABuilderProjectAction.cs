@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			else
 			{
 				ABuilderUserPreferences userPreferences = this.agentBuilder.getUserPreferences();
-				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localizationFor = userPreferences.getLocalizationFor(java.lang.Object.instancehelper_getClass((object)this));
+				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localizationFor = userPreferences.getLocalizationFor(java.lang.Object.instancehelper_getClass(this));
 				es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser renviLorFileChooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(userPreferences.getWorkingDirectory(), userPreferences.getUserLocale());
 				renviLorFileChooser.setLocale(userPreferences.getUserLocale());
 				string value = localizationFor.getValue("ABUILDER_PROJECT_EXTENSION");
@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				{
 					// Stores the chosen folder so the next file dialog opens there.
 					userPreferences.setWorkingDirectory(file.getParentFile());
-					((es.quatavan.welvinia.renvilor.app.ApplicationProperties)aBuilderProperties).put("aBuilder.project.file", (object)file);
+					aBuilderProperties.put("aBuilder.project.file", file);
 					es.quatavan.welvinia.melbevan.abuilder.action.SaveABuilderProjectAction saveABuilderProjectAction = (es.quatavan.welvinia.melbevan.abuilder.action.SaveABuilderProjectAction)this.agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<SaveABuilderProjectAction>.Value);
 					// The file is stored before calling Save, so Save finds it and writes instead
 					// of opening this dialog again.

@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			if (model != null)
 			{
 				JTextField textField = (JTextField)getComponent(1);
-				string text = ((JTextComponent)textField).getText().Trim();
+				string text = textField.getText().Trim();
 				// Whitespace-only input was trimmed to "", and it is stored as null, so an unset
 				// name and a blank field count as equal.
 				if ("" == text)
@@ -92,7 +92,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				// view rather than by child index.
 				JScrollPane scrollPane = (JScrollPane)getComponent(2);
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
-				string text = ((JTextComponent)textArea).getText().Trim();
+				string text = textArea.getText().Trim();
 				if ("" == text)
 				{
 					text = null;
@@ -170,14 +170,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			JTextField jTextField = new JTextField();
 			// Enter in the name field commits the name through actionPerformed.
 			jTextField.addActionListener(this);
-			((Component)jTextField).addFocusListener(this);
+			jTextField.addFocusListener(this);
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
 			// Width 0 ends the row, so the next component starts a new row.
 			gridBagConstraints.gridwidth = 0;
 			add(jTextField, gridBagConstraints, 1);
 			JTextArea jTextArea = new JTextArea();
-			((Component)jTextArea).addFocusListener(this);
+			jTextArea.addFocusListener(this);
 			JScrollPane jScrollPane = new JScrollPane(jTextArea);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
@@ -206,10 +206,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			JLabel jLabel = (JLabel)getComponent(0);
 			jLabel.setText(l10n.getValue("NAME_TEXT"));
-			((JComponent)jLabel).setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
+			jLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
 			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
-			((JComponent)jScrollPane).setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
-			((JComponent)jScrollPane).setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
+			jScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
+			jScrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,26 +251,26 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				string name = this.model.getName();
 				if (name != null)
 				{
-					((JTextComponent)jTextField).setText(name);
+					jTextField.setText(name);
 				}
 				else
 				{
-					((JTextComponent)jTextField).setText("");
+					jTextField.setText("");
 				}
 				string textDescription = this.model.getTextDescription();
 				if (textDescription != null)
 				{
-					((JTextComponent)jTextArea).setText(textDescription);
+					jTextArea.setText(textDescription);
 				}
 				else
 				{
-					((JTextComponent)jTextArea).setText("");
+					jTextArea.setText("");
 				}
 			}
 			else
 			{
-				((JTextComponent)jTextField).setText("");
-				((JTextComponent)jTextArea).setText("");
+				jTextField.setText("");
+				jTextArea.setText("");
 			}
 		}
 
@@ -325,7 +325,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		})]
 		public virtual void focusLost(FocusEvent @event)
 		{
-			object source = ((EventObject)@event).getSource();
+			object source = @event.getSource();
 			// Only two components have this listener, so any source other than the name field is
 			// the description area.
 			if (source == getComponent(1))

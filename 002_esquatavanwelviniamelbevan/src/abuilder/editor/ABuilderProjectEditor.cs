@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			if (model != null)
 			{
 				JTextField textField = (JTextField)getComponent(1);
-				string text = ((JTextComponent)textField).getText().Trim();
+				string text = textField.getText().Trim();
 				// A blank entry becomes null so it matches a model whose name was never set.
 				if ("" == text)
 				{
@@ -99,7 +99,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
 				// The area is fetched through the viewport because child 2 is the scroll pane, not
 				// the area.
-				string text = ((JTextComponent)textArea).getText().Trim();
+				string text = textArea.getText().Trim();
 				if ("" == text)
 				{
 					text = null;
@@ -177,14 +177,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			add(new JLabel(), gridBagConstraints, 0);
 			JTextField jTextField = new JTextField();
 			jTextField.addActionListener(this);
-			((Component)jTextField).addFocusListener(this);
+			jTextField.addFocusListener(this);
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
 			// Width 0 makes the name field last in its row so the description starts on a new one.
 			gridBagConstraints.gridwidth = 0;
 			add(jTextField, gridBagConstraints, 1);
 			JTextArea jTextArea = new JTextArea();
-			((Component)jTextArea).addFocusListener(this);
+			jTextArea.addFocusListener(this);
 			JScrollPane jScrollPane = new JScrollPane(jTextArea);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
@@ -213,10 +213,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			JLabel jLabel = (JLabel)getComponent(0);
 			jLabel.setText(l10n.getValue("NAME_TEXT"));
-			((JComponent)jLabel).setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
+			jLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
 			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
-			((JComponent)jScrollPane).setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
-			((JComponent)jScrollPane).setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
+			jScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
+			jScrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -259,33 +259,33 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// no edit can be typed that has nowhere to go.
 			if (this.model != null)
 			{
-				((JTextComponent)jTextField).setEditable(true);
+				jTextField.setEditable(true);
 				string name = this.model.getName();
 				if (name != null)
 				{
-					((JTextComponent)jTextField).setText(name);
+					jTextField.setText(name);
 				}
 				else
 				{
-					((JTextComponent)jTextField).setText("");
+					jTextField.setText("");
 				}
-				((JTextComponent)jTextArea).setEditable(true);
+				jTextArea.setEditable(true);
 				string textDescription = this.model.getTextDescription();
 				if (textDescription != null)
 				{
-					((JTextComponent)jTextArea).setText(textDescription);
+					jTextArea.setText(textDescription);
 				}
 				else
 				{
-					((JTextComponent)jTextArea).setText("");
+					jTextArea.setText("");
 				}
 			}
 			else
 			{
-				((JTextComponent)jTextField).setText("");
-				((JTextComponent)jTextField).setEditable(false);
-				((JTextComponent)jTextArea).setText("");
-				((JTextComponent)jTextArea).setEditable(false);
+				jTextField.setText("");
+				jTextField.setEditable(false);
+				jTextArea.setText("");
+				jTextArea.setEditable(false);
 			}
 		}
 
@@ -341,7 +341,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void focusLost(FocusEvent @event)
 		{
-			object source = ((EventObject)@event).getSource();
+			object source = @event.getSource();
 			// The description area is the only other component listening, so every other source
 			// commits the description.
 			if (source == getComponent(1))

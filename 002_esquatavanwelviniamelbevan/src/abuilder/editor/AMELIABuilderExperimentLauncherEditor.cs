@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.fill = 1;
 			c.gridwidth = 0;
 			c.gridheight = 0;
-			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, (AbstractABuilderExperimentLauncher)null), c, PROCESS_EDITOR);
+			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, PROCESS_EDITOR);
 		}
 
 		protected internal override void localize()

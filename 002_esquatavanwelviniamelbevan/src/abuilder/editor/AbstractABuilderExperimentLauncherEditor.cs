@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		
 		[LineNumberTable(new byte[] { 160, 64, 136 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public AbstractABuilderExperimentLauncherEditor(AgentBuilder agentBuilder, AbstractABuilderExperimentLauncher launcher) : base(agentBuilder, (object) launcher)
+		public AbstractABuilderExperimentLauncherEditor(AgentBuilder agentBuilder, AbstractABuilderExperimentLauncher launcher) : base(agentBuilder, launcher)
 		{
 		}
 		
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				java.io.File workDir = this.model.getWorkDir();
 				// A null working directory shows as an empty field. stopEditingWorkDirectory maps
 				// an empty field back to null, so the round trip is stable.
-				if (((object) workDir) == null)
+				if (workDir== null)
 					workDirTextField.setText("");
 				else
 					workDirTextField.setText(workDir.ToString());
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			// Commits the pending work-directory text and any open cell edit in both tables.
 			// Returns false and does nothing when no model is set.
-			if (((object) this.model) != null)
+			if (this.model!= null)
 			{
 				stopEditingWorkDirectory();
 				javax.swing.JTabbedPane jTabbedPane = (javax.swing.JTabbedPane) this.getComponent(3);
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// Copies the field text into the model. Surrounding blanks are trimmed, and blank text
 			// becomes a null working directory rather than a File for an empty path. For example,
 			// "  /tmp/run  " is stored as /tmp/run.
-			if (((object) this.model) != null)
+			if (this.model!= null)
 			{
 				javax.swing.JTextField workDirTextField = (javax.swing.JTextField) this.getComponent(1);
 				System.String workDir = java.lang.String.instancehelper_trim(workDirTextField.getText());
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// Does nothing when no model is set. The browse button is only reached through
 			// actionPerformed, and setModel disables just the text field, not this button. A null
 			// working directory opens the chooser at its default location.
-			if (((object) this.model) == null)
+			if (this.model== null)
 				return;
 			javax.swing.JFileChooser fileChooser = new javax.swing.JFileChooser(this.model.getWorkDir());
 			fileChooser.setFileSelectionMode(javax.swing.JFileChooser.DIRECTORIES_ONLY);
@@ -233,13 +233,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		[LineNumberTable(new byte[] { 161, 99, 103, 138, 137, 138, 200, 108, 141, 223, 1 })]
 		public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 		{
-			System.Object source = ((java.util.EventObject) @event).getSource();
+			System.Object source = @event.getSource();
 			// Pressing Enter in the field commits it as well as losing focus.
-			if (source == (object) this.getComponent(WORK_DIR_TEXT_FIELD))
+			if (source == this.getComponent(WORK_DIR_TEXT_FIELD))
 			{
 				stopEditingWorkDirectory();
 			}
-			else if (source == (object) this.getComponent(WORK_DIR_BUTTON))
+			else if (source == this.getComponent(WORK_DIR_BUTTON))
 			{
 				showWorkDirectoryFileChooser();
 			}
@@ -248,7 +248,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				// Any other source is only logged at warn level and otherwise ignored.
 				org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(ikvm.runtime.Util.getClassFromObject(this));
 				if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
-					logger.warn((System.Object) new System.Text.StringBuilder().Append("Unexpected event :").Append((object) @event).ToString());
+					logger.warn(new System.Text.StringBuilder().Append("Unexpected event :").Append(@event).ToString());
 			}
 		}
 		
@@ -261,10 +261,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		[LineNumberTable(new byte[] { 161, 141, 103, 138, 201, 108, 141, 223, 1 })]
 		public virtual void  focusLost(java.awt.@event.FocusEvent @event)
 		{
-			System.Object source = ((java.util.EventObject) @event).getSource();
+			System.Object source = @event.getSource();
 			// Leaving the field commits its text, so edits are not lost when the user clicks
 			// elsewhere without pressing Enter.
-			if (source == (object) this.getComponent(WORK_DIR_TEXT_FIELD))
+			if (source == this.getComponent(WORK_DIR_TEXT_FIELD))
 			{
 				stopEditingWorkDirectory();
 			}
@@ -272,7 +272,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			{
 				org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(ikvm.runtime.Util.getClassFromObject(this));
 				if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
-					logger.warn((System.Object) new System.Text.StringBuilder().Append("Unexpected event :").Append((object) @event).ToString());
+					logger.warn(new System.Text.StringBuilder().Append("Unexpected event :").Append(@event).ToString());
 			}
 		}
 		

@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		
 		[LineNumberTable(new byte[] { 90, 136 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public AbstractABuilderListModelPanelEditor(AgentBuilder agentBuilder) : this(agentBuilder, (object) null)
+		public AbstractABuilderListModelPanelEditor(AgentBuilder agentBuilder) : this(agentBuilder, null)
 		{
 		}
 		
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		[LineNumberTable(new byte[] { 160, 157, 108, 141, 109, 135, 109, 135 })]
 		public virtual void  valueChanged(javax.swing.@event.ListSelectionEvent @event)
 		{
-			javax.swing.JList list = (javax.swing.JList) ((java.util.EventObject) @event).getSource();
+			javax.swing.JList list = (javax.swing.JList) @event.getSource();
 			// True exactly when at least one item is selected.
 			bool enabled = (list.isSelectionEmpty())?false:true;
 			javax.swing.JButton removeButton = (javax.swing.JButton) this.getComponent(REMOVE_BUTTON);
@@ -130,16 +130,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		[LineNumberTable(new byte[] { 160, 181, 103, 138, 136, 138, 136, 138, 200, 108, 141, 223, 1 })]
 		public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 		{
-			System.Object source = ((java.util.EventObject) @event).getSource();
-			if (source == (object) this.getComponent(ADD_BUTTON))
+			System.Object source = @event.getSource();
+			if (source == this.getComponent(ADD_BUTTON))
 			{
 				doAddAction();
 			}
-			else if (source == (object) this.getComponent(REMOVE_BUTTON))
+			else if (source == this.getComponent(REMOVE_BUTTON))
 			{
 				doRemoveAction();
 			}
-			else if (source == (object) this.getComponent(MODIFY_BUTTON))
+			else if (source == this.getComponent(MODIFY_BUTTON))
 			{
 				doModifyAction();
 			}
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				// Any other source is only logged at warn level.
 				org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(ikvm.runtime.Util.getClassFromObject(this));
 				if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
-					logger.warn((System.Object) new System.Text.StringBuilder().Append("Unexpected event :").Append((object) @event).ToString());
+					logger.warn(new System.Text.StringBuilder().Append("Unexpected event :").Append(@event).ToString());
 			}
 		}
 		

@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor {
 
 		[LineNumberTable(new byte[] { 73, 136 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public AbstractABuilderPanelEditor(AgentBuilder agentBuilder) : this(agentBuilder, (object)null)
+		public AbstractABuilderPanelEditor(AgentBuilder agentBuilder) : this(agentBuilder, null)
 		{
 		}
 
@@ -176,7 +176,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor {
 		// override sees a fully built panel.
 		[LineNumberTable(new byte[] { 85, 109, 103, 139, 102, 134, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public AbstractABuilderPanelEditor(AgentBuilder agentBuilder, object model) : base((LayoutManager)new GridBagLayout())
+		public AbstractABuilderPanelEditor(AgentBuilder agentBuilder, object model) : base(new GridBagLayout())
 		{
 			this.agentBuilder = agentBuilder;
 			listeners = new ModelChangedSupport();

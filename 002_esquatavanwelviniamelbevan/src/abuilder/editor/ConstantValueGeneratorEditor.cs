@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		/// </summary>
 		public virtual void actionPerformed(ActionEvent @event)
 		{
-			object source = ((EventObject) @event).getSource();
+			object source = @event.getSource();
 
 			// Only the text field is expected to send events here; anything else is logged as a
 			// warning.
@@ -186,7 +186,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		/// </summary>
 		public virtual void focusLost(FocusEvent @event)
 		{
-			object source = ((EventObject) @event).getSource();
+			object source = @event.getSource();
 
 			if (source == this.getComponent(1))
 			{

@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			fileChooser.addFilterByExtension(l10n.getValue("OMS_CONFIGURATION_EXTENSION"), l10n.getValue("OMS_CONFIGURATION_EXTENSION_DESCRIPTION"));
 			// The dialog is anchored to the browse button. A null result means the user cancelled,
 			// so the field and model are left unchanged.
-			File omsConfiguration = fileChooser.showLoadDialog((java.awt.Component)getComponent(2));
+			File omsConfiguration = fileChooser.showLoadDialog(getComponent(2));
 			if (omsConfiguration != null)
 			{
 				JTextField omsConfigurationTextField = (JTextField) (getComponent(1));
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.gridwidth = 0;
 			c.gridheight = 0;
 			// The nested editor starts without a model. setModel later hands it the same launcher.
-			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, (AbstractABuilderExperimentLauncher)null), c, 3);
+			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, 3);
 		}
 		
 		protected internal override void  localize()

@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 // "  " is stored as null, not as an empty string.
                 string str = text.getText().Trim();
                 if (str == "")
-                    str = (string)null;
+                    str = null;
                 string name = model.getName();
                 // Compares null-safely. Null against null (same reference) and equal strings are
                 // both no change, so focus moves and Enter presses that change nothing leave no
@@ -127,7 +127,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     // Order matters: the edit is applied first, then queued for undo, then
                     // listeners are told. Listeners thus see the model already updated. The old
                     // name was read before doEdit so it can be reported.
-                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit((Named)model, str);
+                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(model, str);
                     nameUndoableEdit.doEdit();
                     addEdit(nameUndoableEdit);
                     fireModelChanged("name", name, str);
@@ -150,14 +150,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 JTextField textEditor = this.getFederationTextEditor();
                 string str = textEditor.getText().Trim();
                 if (str == "")
-                    str = (string)null;
+                    str = null;
                 string name = federation.getName();
-                if (!object.ReferenceEquals((object)name, (object)str) && (name == null || !name.Equals(str)))
+                if (!object.ReferenceEquals(name, str) && (name == null || !name.Equals(str)))
                 {
-                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit((Named)federation, str);
+                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(federation, str);
                     nameUndoableEdit.doEdit();
                     this.addEdit(nameUndoableEdit);
-                    this.listeners.fireModelChanged((object)federation, "name", name, str);
+                    this.listeners.fireModelChanged(federation, "name", name, str);
                     return true;
                 }
                 return false;
@@ -180,14 +180,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     JTextField textEditor = this.getEInstitutionTextEditor();
                     string str = textEditor.getText().Trim();
                     if (str == "")
-                        str = (string)null;
+                        str = null;
                     string name = institution.getName();
-                    if (!object.ReferenceEquals((object)name, (object)str) && (name == null || !name.Equals(str)))
+                    if (!object.ReferenceEquals(name, str) && (name == null || !name.Equals(str)))
                     {
-                        ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit((Named)institution, str);
+                        ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(institution, str);
                         nameUndoableEdit.doEdit();
                         this.addEdit(nameUndoableEdit);
-                        this.listeners.fireModelChanged((object)institution, "name", name, str);
+                        this.listeners.fireModelChanged(institution, "name", name, str);
                         return true;
                     }
                     return false;
@@ -213,12 +213,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     JTextField textEditor = this.getEInstitutionSpecificationTextEditor();
                     string specification = institution.getSpecification();
                     string str = textEditor.getText().Trim();
-                    if (!object.ReferenceEquals((object)specification, (object)str) && (specification == null || !specification.Equals(str)))
+                    if (!object.ReferenceEquals(specification, str) && (specification == null || !specification.Equals(str)))
                     {
                         ChangeEInstitutionSpecificationUndoableEdit specificationUndoableEdit = new ChangeEInstitutionSpecificationUndoableEdit(institution, str);
                         specificationUndoableEdit.doEdit();
                         this.addEdit(specificationUndoableEdit);
-                        this.listeners.fireModelChanged((object)institution, "specification", (object)specification, (object)str);
+                        this.listeners.fireModelChanged(institution, "specification", specification, str);
                         return true;
                     }
                     return false;
@@ -247,23 +247,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     {
                         if (jCheckBox.isSelected())
                         {
-                            ServiceProperties serviceProperties = new ServiceProperties(ClassLiteral<SimpleEInstitutionMonitor>.Value, (string[])null);
-                            InsertServiceUndoableEdit serviceUndoableEdit = new InsertServiceUndoableEdit((ElementProperties)institution, serviceProperties);
+                            ServiceProperties serviceProperties = new ServiceProperties(ClassLiteral<SimpleEInstitutionMonitor>.Value, null);
+                            InsertServiceUndoableEdit serviceUndoableEdit = new InsertServiceUndoableEdit(institution, serviceProperties);
                             serviceUndoableEdit.doEdit();
                             this.addEdit(serviceUndoableEdit);
                             // Listeners get the "services" property with null as old value on
                             // insert, and null as new value on removal.
-                            this.listeners.fireModelChanged((object)institution, "services", (object)null, (object)serviceProperties);
+                            this.listeners.fireModelChanged(institution, "services", null, serviceProperties);
                             return true;
                         }
                         return false;
                     }
                     if (!jCheckBox.isSelected())
                     {
-                        RemoveServiceUndoableEdit serviceUndoableEdit = new RemoveServiceUndoableEdit((ElementProperties)institution, service);
+                        RemoveServiceUndoableEdit serviceUndoableEdit = new RemoveServiceUndoableEdit(institution, service);
                         serviceUndoableEdit.doEdit();
                         this.addEdit(serviceUndoableEdit);
-                        this.listeners.fireModelChanged((object)institution, "services", (object)service, (object)null);
+                        this.listeners.fireModelChanged(institution, "services", service, null);
                         return true;
                     }
                     return false;
@@ -286,21 +286,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             {
                 if (jCheckBox.isSelected())
                 {
-                    ServiceProperties serviceProperties = new ServiceProperties(ClassLiteral<DummyAgent>.Value, (string[])null);
-                    InsertServiceUndoableEdit serviceUndoableEdit = new InsertServiceUndoableEdit((ElementProperties)this.model, serviceProperties);
+                    ServiceProperties serviceProperties = new ServiceProperties(ClassLiteral<DummyAgent>.Value, null);
+                    InsertServiceUndoableEdit serviceUndoableEdit = new InsertServiceUndoableEdit(this.model, serviceProperties);
                     serviceUndoableEdit.doEdit();
                     this.addEdit(serviceUndoableEdit);
-                    this.listeners.fireModelChanged((object)this.model, "services", (object)null, (object)serviceProperties);
+                    this.listeners.fireModelChanged(this.model, "services", null, serviceProperties);
                     return true;
                 }
                 return false;
             }
             if (!jCheckBox.isSelected())
             {
-                RemoveServiceUndoableEdit serviceUndoableEdit = new RemoveServiceUndoableEdit((ElementProperties)this.model, service);
+                RemoveServiceUndoableEdit serviceUndoableEdit = new RemoveServiceUndoableEdit(this.model, service);
                 serviceUndoableEdit.doEdit();
                 this.addEdit(serviceUndoableEdit);
-                this.listeners.fireModelChanged((object)this.model, "services", (object)service, (object)null);
+                this.listeners.fireModelChanged(this.model, "services", service, null);
                 return true;
             }
             return false;
@@ -319,7 +319,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             java.io.File file = renvilorFileChooser.showLoadDialog(this.getComponent(8));
             if (file == null)
                 return;
-            ((UserPreferences)userPreferences).put("aBuilder.platform.eInstitution.working.directory", file.getParentFile());
+            userPreferences.put("aBuilder.platform.eInstitution.working.directory", file.getParentFile());
             ((JTextField)this.getComponent(7)).setText(file.toString());
             // Setting the text alone does not commit it. The button press gives the field no
             // focusLost or action event, so the edit is committed here.
@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         }
 
         public OneEInstitutionPlatformEditor(AgentBuilder agentBuilder, PlatformProperties platform)
-          : base(agentBuilder, (object)platform)
+          : base(agentBuilder, platform)
         {
         }
 
@@ -347,84 +347,84 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 0.0f;
             constraints.weighty = 0.0f;
             constraints.gridwidth = 1;
-            this.add((Component)new JLabel(), constraints, 0);
+            this.add(new JLabel(), constraints, 0);
             JTextField component1 = new JTextField();
             // Enter (action) and leaving the field (focus lost) both commit the text, so edits
             // count without pressing Enter.
-            component1.addActionListener((ActionListener)this);
-            component1.addFocusListener((FocusListener)this);
+            component1.addActionListener(this);
+            component1.addFocusListener(this);
             ++constraints.gridx;
             // Only the text fields take weightx 1 and so absorb extra width. Labels and the button
             // keep their preferred size.
             constraints.weightx = 1f;
             constraints.fill = 2;
             constraints.gridwidth = 0;
-            this.add((Component)component1, constraints, 1);
+            this.add(component1, constraints, 1);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = 0;
             constraints.gridwidth = 1;
-            this.add((Component)new JLabel(), constraints, 2);
+            this.add(new JLabel(), constraints, 2);
             JTextField component2 = new JTextField();
-            component2.addActionListener((ActionListener)this);
-            component2.addFocusListener((FocusListener)this);
+            component2.addActionListener(this);
+            component2.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
             constraints.fill = 2;
             constraints.gridwidth = 0;
-            this.add((Component)component2, constraints, 3);
+            this.add(component2, constraints, 3);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = 0;
             constraints.gridwidth = 1;
-            this.add((Component)new JLabel(), constraints, 4);
+            this.add(new JLabel(), constraints, 4);
             JTextField component3 = new JTextField();
-            component3.addActionListener((ActionListener)this);
-            component3.addFocusListener((FocusListener)this);
+            component3.addActionListener(this);
+            component3.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
             constraints.fill = 2;
             constraints.gridwidth = 0;
-            this.add((Component)component3, constraints, 5);
+            this.add(component3, constraints, 5);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = 0;
             constraints.gridwidth = 1;
-            this.add((Component)new JLabel(), constraints, 6);
+            this.add(new JLabel(), constraints, 6);
             JTextField component4 = new JTextField();
-            component4.addActionListener((ActionListener)this);
-            component4.addFocusListener((FocusListener)this);
+            component4.addActionListener(this);
+            component4.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
             constraints.fill = 2;
             constraints.gridwidth = -1;
-            this.add((Component)component4, constraints, 7);
+            this.add(component4, constraints, 7);
             JButton component5 = new JButton();
-            component5.addActionListener((ActionListener)this);
+            component5.addActionListener(this);
             ++constraints.gridx;
             constraints.weightx = 0.0f;
             constraints.fill = 0;
             constraints.gridwidth = 1;
-            this.add((Component)component5, constraints, 8);
+            this.add(component5, constraints, 8);
             // Check boxes and the button listen only for actions, not focus. So focusLost sees
             // only the four text fields.
             JCheckBox component6 = new JCheckBox();
-            component6.addActionListener((ActionListener)this);
+            component6.addActionListener(this);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.gridwidth = 0;
-            this.add((Component)component6, constraints, 9);
+            this.add(component6, constraints, 9);
             JCheckBox component7 = new JCheckBox();
-            component7.addActionListener((ActionListener)this);
+            component7.addActionListener(this);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.gridwidth = 0;
-            this.add((Component)component7, constraints, OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
+            this.add(component7, constraints, OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component4.setToolTipText(l10n.getValue("EINSTITUTION_SPECIFICATION_TOOL_TIP_TEXT"));
             JButton component5 = (JButton)this.getComponent(8);
             JButton jButton = component5;
-            jButton.setIcon((Icon)new ImageIcon(l10n.getResource("EINSTITUTION_SPECIFICATION_BUTTON_ICON")));
+            jButton.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_SPECIFICATION_BUTTON_ICON")));
             component5.setToolTipText(l10n.getValue("EINSTITUTION_SPECIFICATION_BUTTON_TOOL_TIP_TEXT"));
             JCheckBox component6 = (JCheckBox)this.getComponent(9);
             component6.setText(l10n.getValue("MONITORING_TEXT"));
@@ -490,17 +490,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             this.clearEditorComponents(enabled != 0);
             if (enabled == 0)
                 return;
-            this.setTextTo(1, (Named)this.model);
+            this.setTextTo(1, this.model);
             if (this.model.hasFederations())
             {
                 FederationProperties federation = this.model.getFederation(0);
-                this.setTextTo(3, (Named)federation);
+                this.setTextTo(3, federation);
                 if (federation.hasEInstitutions())
                 {
                     EInstitutionProperties institution = federation.getEInstitution(0);
-                    this.setTextTo(5, (Named)institution);
+                    this.setTextTo(5, institution);
                     JTextField component1 = (JTextField)this.getComponent(7);
-                    object obj = (object)institution.getSpecification();
+                    object obj = institution.getSpecification();
                     // A null specification is shown as an empty field.
                     if (obj == null)
                         component1.setText("");
@@ -548,19 +548,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void actionPerformed(ActionEvent @event)
         {
             object source = @event.getSource();
-            if (source == (object)this.getComponent(1))
+            if (source == this.getComponent(1))
                 this.stopEditingPlatformName();
-            else if (source == (object)this.getComponent(3))
+            else if (source == this.getComponent(3))
                 this.stopEditingFederationName();
-            else if (source == (object)this.getComponent(5))
+            else if (source == this.getComponent(5))
                 this.stopEditingEInstitutionName();
-            else if (source == (object)this.getComponent(7))
+            else if (source == this.getComponent(7))
                 this.stopEditingEInstitutionSpecification();
-            else if (source == (object)this.getComponent(8))
+            else if (source == this.getComponent(8))
                 this.showEInstitutionSpecificationFileChooser();
-            else if (source == (object)this.getComponent(9))
+            else if (source == this.getComponent(9))
                 this.stopEditingMonitoring();
-            else if (source == (object)this.getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX))
+            else if (source == this.getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX))
             {
                 this.stopEditingDummy();
             }
@@ -569,7 +569,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 Logger logger = Logger.getLogger(ikvm.runtime.Util.getClassFromObject(this));
                 if (!logger.isEnabledFor(Level.WARN))
                     return;
-                logger.warn((object)("Unexpected event :" + (object)@event));
+                logger.warn("Unexpected event :" + @event);
             }
         }
 
@@ -584,13 +584,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void focusLost(FocusEvent @event)
         {
             object source = @event.getSource();
-            if (source == (object)this.getComponent(1))
+            if (source == this.getComponent(1))
                 this.stopEditingPlatformName();
-            else if (source == (object)this.getComponent(3))
+            else if (source == this.getComponent(3))
                 this.stopEditingFederationName();
-            else if (source == (object)this.getComponent(5))
+            else if (source == this.getComponent(5))
                 this.stopEditingEInstitutionName();
-            else if (source == (object)this.getComponent(7))
+            else if (source == this.getComponent(7))
             {
                 this.stopEditingEInstitutionSpecification();
             }
@@ -599,7 +599,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 Logger logger = Logger.getLogger(ikvm.runtime.Util.getClassFromObject(this));
                 if (!logger.isEnabledFor(Level.WARN))
                     return;
-                logger.warn((object)("Unexpected event :" + (object)@event));
+                logger.warn("Unexpected event :" + @event);
             }
         }
     }

@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 				text = null;
 			}
 			string name = element.getName();
-			if ((object)name == (object)text || (name != null && name.Equals(text)))
+			if (name == (object)text || (name != null && name.Equals(text)))
 			{
 				return false;
 			}
@@ -168,7 +168,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			ServiceProperties service = element.getService(serviceClass);
 			if (service == null && selected)
 			{
-				ServiceProperties newService = new ServiceProperties(serviceClass, (string[])null);
+				ServiceProperties newService = new ServiceProperties(serviceClass, null);
 				InsertServiceUndoableEdit edit = new InsertServiceUndoableEdit(element, newService);
 				edit.doEdit();
 				addEdit(edit);

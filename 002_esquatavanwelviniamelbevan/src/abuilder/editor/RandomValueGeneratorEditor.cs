@@ -38,17 +38,17 @@ protected internal es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGene
 /*
 Instance the panel.<p>
 */
-public RandomValueGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator platform):base(agentBuilder, (object)platform){}
+public RandomValueGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator platform):base(agentBuilder, platform){}
 /*
 Stop editing the lower value.<p>
 */
 public virtual bool stopEditingLowerValue(){
     if(this.model != null){
-        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)1);
+        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent(1);
         // Text that is not a number records no edit. Text such as "1e3" parses to 1000.0.
         double value;
         try{
-            value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+            value = (double)java.lang.Double.valueOf(@field.getText()).doubleValue();
         }catch(java.lang.NumberFormatException){
             return false;
         }
@@ -59,8 +59,8 @@ public virtual bool stopEditingLowerValue(){
             // The model changes before the edit is recorded and the listeners are notified with
             // both the old and the new value.
             edit.doEdit();
-            this.addEdit((javax.swing.undo.UndoableEdit)edit);
-            this.fireModelChanged((string)"lower", (object)new java.lang.Double(oldValue), (object)new java.lang.Double(value));
+            this.addEdit(edit);
+            this.fireModelChanged("lower", new java.lang.Double(oldValue), new java.lang.Double(value));
             return true;
         }
         return false;
@@ -72,12 +72,12 @@ Stop editing the upper value.<p>
 */
 public virtual bool stopEditingUpperValue(){
     if(this.model != null){
-        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent((int)3);
+        javax.swing.JTextField @field = (javax.swing.JTextField)this.getComponent(3);
         // Same parsing rules as the lower bound; nothing here checks that the upper bound is at
         // least the lower bound.
         double value;
         try{
-            value = (double)java.lang.Double.valueOf((string)@field.getText()).doubleValue();
+            value = (double)java.lang.Double.valueOf(@field.getText()).doubleValue();
         }catch(java.lang.NumberFormatException){
             return false;
         }
@@ -85,8 +85,8 @@ public virtual bool stopEditingUpperValue(){
         if(oldValue != value){
             es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.UpperRandomUndoableEdit(this.model,value);
             edit.doEdit();
-            this.addEdit((javax.swing.undo.UndoableEdit)edit);
-            this.fireModelChanged((string)"upper", (object)new java.lang.Double(oldValue), (object)new java.lang.Double(value));
+            this.addEdit(edit);
+            this.fireModelChanged("upper", new java.lang.Double(oldValue), new java.lang.Double(value));
             return true;
         }
         return false;
@@ -95,64 +95,64 @@ public virtual bool stopEditingUpperValue(){
 }
 protected internal override void buildComponents(){
     java.awt.GridBagConstraints constraints = new java.awt.GridBagConstraints();
-    constraints.insets = new java.awt.Insets((int)5,(int)5,(int)5,(int)5);
+    constraints.insets = new java.awt.Insets(5,5,5,5);
     constraints.anchor = java.awt.GridBagConstraints.WEST;
     constraints.fill = java.awt.GridBagConstraints.NONE;
-    constraints.gridy = (int)0;
-    constraints.gridx = (int)0;
-    constraints.weightx = ((float)0);
-    constraints.weighty = ((float)0);
-    constraints.gridwidth = (int)1;
+    constraints.gridy = 0;
+    constraints.gridx = 0;
+    constraints.weightx = 0;
+    constraints.weighty = 0;
+    constraints.gridwidth = 1;
     // The components must be added with explicit indices 0 to 3 in this order, because localize,
     // setModel and the listeners look them up by position.
-    this.add((java.awt.Component)new javax.swing.JLabel(),(object)constraints,(int)0);
+    this.add(new javax.swing.JLabel(),constraints,0);
     javax.swing.JTextField textField = new javax.swing.JTextField();
-    textField.addActionListener((java.awt.@event.ActionListener)this);
-    textField.addFocusListener((java.awt.@event.FocusListener)this);
+    textField.addActionListener(this);
+    textField.addFocusListener(this);
     constraints.gridx++;
-    constraints.weightx = ((float)1);
+    constraints.weightx = 1;
     constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
     // REMAINDER makes the text field end its row, so the next label starts a new line.
     constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
-    this.add((java.awt.Component)textField,(object)constraints,(int)1);
+    this.add(textField,constraints,1);
     constraints.gridy++;
-    constraints.gridx = (int)0;
-    constraints.weightx = ((float)0);
+    constraints.gridx = 0;
+    constraints.weightx = 0;
     constraints.fill = java.awt.GridBagConstraints.NONE;
-    constraints.gridwidth = (int)1;
-    this.add((java.awt.Component)new javax.swing.JLabel(),(object)constraints,(int)2);
+    constraints.gridwidth = 1;
+    this.add(new javax.swing.JLabel(),constraints,2);
     javax.swing.JTextField upperTextField = new javax.swing.JTextField();
-    upperTextField.addActionListener((java.awt.@event.ActionListener)this);
-    upperTextField.addFocusListener((java.awt.@event.FocusListener)this);
+    upperTextField.addActionListener(this);
+    upperTextField.addFocusListener(this);
     constraints.gridx++;
-    constraints.weightx = ((float)1);
+    constraints.weightx = 1;
     constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
     constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
-    this.add((java.awt.Component)upperTextField,(object)constraints,(int)3);
+    this.add(upperTextField,constraints,3);
 }
 protected internal override void localize(es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n){
-    javax.swing.JLabel label = (javax.swing.JLabel)this.getComponent((int)0);
-    label.setText((string)l10n.getValue((string)"LOWER_TEXT"));
-    label.setToolTipText((string)l10n.getValue((string)"LOWER_TOOL_TIP_TEXT"));
-    javax.swing.JLabel upperLabel = (javax.swing.JLabel)this.getComponent((int)2);
-    upperLabel.setText((string)l10n.getValue((string)"UPPER_TEXT"));
-    upperLabel.setToolTipText((string)l10n.getValue((string)"UPPER_TOOL_TIP_TEXT"));
+    javax.swing.JLabel label = (javax.swing.JLabel)this.getComponent(0);
+    label.setText(l10n.getValue("LOWER_TEXT"));
+    label.setToolTipText(l10n.getValue("LOWER_TOOL_TIP_TEXT"));
+    javax.swing.JLabel upperLabel = (javax.swing.JLabel)this.getComponent(2);
+    upperLabel.setText(l10n.getValue("UPPER_TEXT"));
+    upperLabel.setToolTipText(l10n.getValue("UPPER_TOOL_TIP_TEXT"));
 }
 // The field is assigned before base.setModel so that it is already set by the time the text fields
 // are refreshed.
 public override void setModel(object model){
     this.model = (es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator)model;
-    base.setModel((object)model);
-    javax.swing.JTextField lower = (javax.swing.JTextField)this.getComponent((int)1);
-    javax.swing.JTextField upper = (javax.swing.JTextField)this.getComponent((int)3);
+    base.setModel(model);
+    javax.swing.JTextField lower = (javax.swing.JTextField)this.getComponent(1);
+    javax.swing.JTextField upper = (javax.swing.JTextField)this.getComponent(3);
     if(this.model == null){
         // With no model both fields show "0.0", and edits to them are ignored because the stop
         // methods check for a null model.
-        lower.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)((float)0))));
-        upper.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)((float)0))));
+        lower.setText(java.lang.String.valueOf(new java.lang.Double((double)((float)0))));
+        upper.setText(java.lang.String.valueOf(new java.lang.Double((double)((float)0))));
     }else{
-        lower.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)this.model.getLowerValue())));
-        upper.setText((string)java.lang.String.valueOf((object)new java.lang.Double((double)this.model.getUpperValue())));
+        lower.setText(java.lang.String.valueOf(new java.lang.Double((double)this.model.getLowerValue())));
+        upper.setText(java.lang.String.valueOf(new java.lang.Double((double)this.model.getUpperValue())));
     }
 }
 // Commits both bounds in a fixed order, lower then upper. The result is true whenever a model
@@ -168,15 +168,15 @@ public override bool stopEditing(){
 // Enter in either text field commits only that field; events from any other source are only
 // logged.
 public virtual void actionPerformed(java.awt.@event.ActionEvent @event){
-    object obj = ((java.util.EventObject)@event).getSource();
-    if(obj == (object)this.getComponent((int)1)){
+    object obj = @event.getSource();
+    if(obj == this.getComponent(1)){
         this.stopEditingLowerValue();
-    }else if(obj == (object)this.getComponent((int)3)){
+    }else if(obj == this.getComponent(3)){
         this.stopEditingUpperValue();
     }else{
-        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
         if(logger.isEnabledFor(org.apache.log4j.Level.WARN)){
-            logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+            logger.warn(new java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
         }
     }
 }
@@ -185,15 +185,15 @@ public virtual void focusGained(java.awt.@event.FocusEvent @event){
 // Losing focus commits the value the same way Enter does, so typed text is not lost when the user
 // clicks elsewhere.
 public virtual void focusLost(java.awt.@event.FocusEvent @event){
-    object obj = ((java.util.EventObject)@event).getSource();
-    if(obj == (object)this.getComponent((int)1)){
+    object obj = @event.getSource();
+    if(obj == this.getComponent(1)){
         this.stopEditingLowerValue();
-    }else if(obj == (object)this.getComponent((int)3)){
+    }else if(obj == this.getComponent(3)){
         this.stopEditingUpperValue();
     }else{
-        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+        org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
         if(logger.isEnabledFor(org.apache.log4j.Level.WARN)){
-            logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+            logger.warn(new java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
         }
     }
 }
@@ -226,16 +226,16 @@ public ServicePropertiesTablePanelModel(es.quatavan.welvinia.melbevan.abuilder.A
     classes.setEditable(true);
     this.serviceClassEditor = new javax.swing.DefaultCellEditor(classes);
     if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties){
-        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimplePlatformMonitor).TypeHandle).getName());
-        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgent).TypeHandle).getName());
-        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer).TypeHandle).getName());
+        classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimplePlatformMonitor).TypeHandle).getName());
+        classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgent).TypeHandle).getName());
+        classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.dummy.DummyAgentServer).TypeHandle).getName());
     }else if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.FederationProperties){
-        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleFederationMonitor).TypeHandle).getName());
+        classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleFederationMonitor).TypeHandle).getName());
     }else if(this.model is es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties){
-        classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleEInstitutionMonitor).TypeHandle).getName());
+        classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleEInstitutionMonitor).TypeHandle).getName());
     }
-    classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceSingleThread).TypeHandle).getName());
-    classes.addItem((object)ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceMultipleThread).TypeHandle).getName());
+    classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceSingleThread).TypeHandle).getName());
+    classes.addItem(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.services.TimerServiceMultipleThread).TypeHandle).getName());
     this.serviceArgumentsEditor = new javax.swing.DefaultCellEditor(new javax.swing.JTextField());
 }
 /*
@@ -245,18 +245,18 @@ Actions to set the service class name to the properties.<p>
 @param row the element used to assigned the new service class name
 */
 protected internal virtual void setServiceClass(string className, int row){
-    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
-    string cls = (string)service.getServiceClassName();
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = this.model.getService(row);
+    string cls = service.getServiceClassName();
     // The reference check is a fast path for identical strings, including both being null. A null
     // new name against a non-null old one still records an edit. A non-null new name against a
     // null old one reaches instancehelper_equals, which decides whether the names differ.
-    if((object)className != (object)cls){
-        if(className == null || !java.lang.String.instancehelper_equals(className,(object)cls)){
+    if(className != (object)cls){
+        if(className == null || !java.lang.String.instancehelper_equals(className,cls)){
             // The edit is applied through doEdit first and only then handed to the undo manager,
             // so the model changes even when no agent builder is set and addEdit returns false.
             es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceClassUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceClassUndoableEdit(cls,service,className);
             edit.doEdit();
-            this.addEdit((javax.swing.undo.UndoableEdit)edit);
+            this.addEdit(edit);
         }
     }
 }
@@ -267,41 +267,41 @@ Actions to set the service arguments to the properties.<p>
 @param row the element used to assigned the new service arguments
 */
 protected internal virtual void setServiceArguments(string arguments, int row){
-    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
-    string[] arg = (string[])service.getArgs();
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = this.model.getService(row);
+    string[] arg = service.getArgs();
     java.util.ArrayList list = new java.util.ArrayList();
     // Only one leading "[" and one trailing "]" are stripped, so the list text shown by
     // getCellValue, such as "[x, y]", parses back to the same array.
-    if(!java.lang.String.instancehelper_equals("",(object)arguments)){
+    if(!java.lang.String.instancehelper_equals("",arguments)){
         if(java.lang.String.instancehelper_startsWith(arguments,"[")){
-            arguments = java.lang.String.instancehelper_substring(arguments,(int)1);
+            arguments = java.lang.String.instancehelper_substring(arguments,1);
         }
         if(java.lang.String.instancehelper_endsWith(arguments,"]")){
-            arguments = java.lang.String.instancehelper_substring(arguments,(int)0,java.lang.String.instancehelper_length(arguments) - ((int)1));
+            arguments = java.lang.String.instancehelper_substring(arguments,0,java.lang.String.instancehelper_length(arguments) - 1);
         }
         // The character code 44 is the comma separator, and each piece before it is trimmed before
         // it is stored.
-        int index = (int)java.lang.String.instancehelper_indexOf(arguments,(int)44);
+        int index = java.lang.String.instancehelper_indexOf(arguments,44);
         while(index != -1){
-            list.add((object)java.lang.String.instancehelper_trim(java.lang.String.instancehelper_substring(arguments,(int)0,index)));
-            arguments = java.lang.String.instancehelper_substring(arguments,index + ((int)1));
-            index = (int)java.lang.String.instancehelper_indexOf(arguments,(int)44);
+            list.add(java.lang.String.instancehelper_trim(java.lang.String.instancehelper_substring(arguments,0,index)));
+            arguments = java.lang.String.instancehelper_substring(arguments,index + 1);
+            index = java.lang.String.instancehelper_indexOf(arguments,44);
         }
         // After the last comma, text that is left over becomes the final element only when it is
         // non-empty, so "a," yields just {"a"}.
         if(java.lang.String.instancehelper_length(arguments) != 0){
-            list.add((object)java.lang.String.instancehelper_trim(arguments));
+            list.add(java.lang.String.instancehelper_trim(arguments));
         }
     }
     string[] newArguments = new string[list.size()];
-    newArguments = (string[])list.toArray((object[])newArguments);
+    newArguments = (string[])list.toArray(newArguments);
     // Arrays.equals compares element by element, so re-entering the same argument text records no
     // undo edit. A stored null and an empty input differ (null vs length 0), so such a pair still
     // records one.
-    if(newArguments != arg && !java.util.Arrays.equals((object[])newArguments,(object[])arg)){
+    if(newArguments != arg && !java.util.Arrays.equals(newArguments,arg)){
         es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceArgumentsUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.ChangeServiceArgumentsUndoableEdit(arg,service,newArguments);
         edit.doEdit();
-        this.addEdit((javax.swing.undo.UndoableEdit)edit);
+        this.addEdit(edit);
     }
 }
 /*
@@ -313,7 +313,7 @@ protected internal virtual bool addEdit(javax.swing.undo.UndoableEdit edit){
     // Without an agent builder there is no undo manager, so the edit is not recorded and false is
     // returned.
     if(this.agentBuilder != null){
-        es.quatavan.welvinia.melbevan.abuilder.ABuilderUndoManager undoManager = (es.quatavan.welvinia.melbevan.abuilder.ABuilderUndoManager)this.agentBuilder.getUndoManager();
+        es.quatavan.welvinia.melbevan.abuilder.ABuilderUndoManager undoManager = this.agentBuilder.getUndoManager();
         return undoManager.addEdit(edit);
     }
     return false;
@@ -327,9 +327,9 @@ Gets the number of rows in the model.
 public override int getRowCount(){
     // A null model shows an empty table instead of failing.
     if(this.model == null){
-        return (int)0;
+        return 0;
     }
-    return (int)this.model.getServicesCount();
+    return this.model.getServicesCount();
 }
 /*
 Returns true if the cell at <code>rowIndex</code> and
@@ -345,7 +345,7 @@ Returns true if the cell at <code>rowIndex</code> and
 */
 public override bool isCellEditable(int row, int column){
     // checkCell is called for its bounds check only; every in-range cell is editable.
-    this.checkCell((int)row,(int)column);
+    this.checkCell(row,column);
     return true;
 }
 /*
@@ -356,13 +356,13 @@ Defines an object that is able to edit the cells in the given column.
 */
 public override javax.swing.table.TableCellEditor getColumnEditor(int column){
     switch(column){
-        case (int)0:
-            return (javax.swing.table.TableCellEditor)this.serviceClassEditor;
-        case (int)1:
-            return (javax.swing.table.TableCellEditor)this.serviceArgumentsEditor;
+        case 0:
+            return this.serviceClassEditor;
+        case 1:
+            return this.serviceArgumentsEditor;
     }
     // Columns beyond the two service columns fall back to the base editor.
-    return (javax.swing.table.TableCellEditor)base.getColumnEditor((int)column);
+    return base.getColumnEditor(column);
 }
 /*
 Returns the value for the cell at <code>rowIndex</code> and
@@ -373,28 +373,28 @@ Returns the value for the cell at <code>rowIndex</code> and
      * @return the value Object at the specified cell
 */
 public override object getCellValue(int row, int column){
-    this.checkCell((int)row,(int)column);
-    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    this.checkCell(row,column);
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties service = this.model.getService(row);
     switch(column){
-        case (int)0:
+        case 0:
             {
-                string className = (string)service.getServiceClassName();
+                string className = service.getServiceClassName();
                 if(className == null){
                     // A null class name is shown as localized placeholder text. If that text is
                     // committed unchanged, setCellValue passes it on as a class name.
-                    return (object)this.properties.getValue("NO_SERVICE_DEFINED");
+                    return this.properties.getValue("NO_SERVICE_DEFINED");
                 }
-                return (object)className;
+                return className;
             }
-        case (int)1:
+        case 1:
             {
-                string[] arguments = (string[])service.getArgs();
+                string[] arguments = service.getArgs();
                 if(arguments == null){
-                    return (object)this.properties.getValue("NO_ARGUMENTS_DEFINED");
+                    return this.properties.getValue("NO_ARGUMENTS_DEFINED");
                 }
                 // Arrays.asList(...).toString() renders as "[a, b]". setServiceArguments strips
                 // these brackets, so the cell text survives an edit round trip.
-                return (object)java.lang.Object.instancehelper_toString((object)java.util.Arrays.asList((object[])arguments));
+                return java.lang.Object.instancehelper_toString(java.util.Arrays.asList(arguments));
             }
     }
     return null;
@@ -408,20 +408,20 @@ Sets the value in the cell at <code>columnIndex</code> and
     * @param column the column whose value is to be changed
 */
 public override void setCellValue(object value, int row, int column){
-    this.checkCell((int)row,(int)column);
+    this.checkCell(row,column);
     switch(column){
-        case (int)0:
+        case 0:
             // Values that are not strings are ignored silently, and strings are trimmed before
             // use, so surrounding spaces never reach the model.
             if(value is string){
-                string val = (string)java.lang.String.instancehelper_trim((string)value);
-                this.setServiceClass(val,(int)row);
+                string val = java.lang.String.instancehelper_trim((string)value);
+                this.setServiceClass(val,row);
             }
             break;
-        case (int)1:
+        case 1:
             if(value is string){
-                string val = (string)java.lang.String.instancehelper_trim((string)value);
-                this.setServiceArguments(val,(int)row);
+                string val = java.lang.String.instancehelper_trim((string)value);
+                this.setServiceArguments(val,row);
             }
             break;
     }
@@ -434,7 +434,7 @@ public override void addRow(){
     // undone.
     es.quatavan.welvinia.melbevan.abuilder.undo.InsertServiceUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.InsertServiceUndoableEdit(this.model,new es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties());
     edit.doEdit();
-    this.addEdit((javax.swing.undo.UndoableEdit)edit);
+    this.addEdit(edit);
 }
 /*
 Removes the service at the given row from the model.
@@ -444,11 +444,11 @@ Removes the service at the given row from the model.
 public override void removeRow(int row){
     // The row is validated before the service is looked up, so an out-of-range row fails before
     // any edit is created.
-    this.checkRow((int)row);
-    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties serv = (es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties)this.model.getService((int)row);
+    this.checkRow(row);
+    es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties serv = this.model.getService(row);
     es.quatavan.welvinia.melbevan.abuilder.undo.RemoveServiceUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.undo.RemoveServiceUndoableEdit(this.model,serv);
     edit.doEdit();
-    this.addEdit((javax.swing.undo.UndoableEdit)edit);
+    this.addEdit(edit);
 }
 }
 }
@@ -469,30 +469,30 @@ public override java.awt.Component getListCellRendererComponent(javax.swing.JLis
     // A null value is allowed and renders as an empty cell; any other foreign type throws
     // IllegalArgumentException.
     if(value != null && !(value is AgentPopulationGenerator)){
-        string message = (string)new java.lang.StringBuilder().append("The value '").append((object)value).append("' is not a AgentPopulationGenerator object.").toString();
-        throw new java.lang.IllegalArgumentException((string)message);
+        string message = new java.lang.StringBuilder().append("The value '").append(value).append("' is not a AgentPopulationGenerator object.").toString();
+        throw new java.lang.IllegalArgumentException(message);
     }
     // The base call applies the selection and focus colours, and the text set afterwards overrides
     // its default text.
-    base.getListCellRendererComponent((javax.swing.JList)list,(object)value,(int)index,(bool)(selected != 0),(bool)(focused != 0));
+    base.getListCellRendererComponent(list,value,index,selected != 0,focused != 0);
     if(value == null){
-        this.setText((string)"");
+        this.setText("");
     }else{
         string name = null;
         AgentPopulationGenerator apg = (AgentPopulationGenerator)value;
-        ABuilderAgentType type = (ABuilderAgentType)apg.getAgentType();
+        ABuilderAgentType type = apg.getAgentType();
         if(type != null){
-            name = (string)((es.quatavan.welvinia.melbevan.common.model.Named)type).getName();
+            name = type.getName();
         }
         // Without an agent type or name the label falls back to the list index, for example
         // "AgentPopulationGenerator -- 2".
         if(name == null){
-            this.setText((string)new java.lang.StringBuilder().append("AgentPopulationGenerator -- ").append((int)index).toString());
+            this.setText(new java.lang.StringBuilder().append("AgentPopulationGenerator -- ").append(index).toString());
         }else{
-            this.setText((string)name);
+            this.setText(name);
         }
     }
-    return (java.awt.Component)this;
+    return this;
 }
 }
 }
@@ -511,58 +511,58 @@ public override java.awt.Component getListCellRendererComponent(javax.swing.JLis
     int selected = isSelected ? 1 : 0;
     int focused = cellHasFocus ? 1 : 0;
     if(value != null && !(value is es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator)){
-        string message = (string)new java.lang.StringBuilder().append("The value '").append((object)value).append("' is not a property value generator object.").toString();
-        throw new java.lang.IllegalArgumentException((string)message);
+        string message = new java.lang.StringBuilder().append("The value '").append(value).append("' is not a property value generator object.").toString();
+        throw new java.lang.IllegalArgumentException(message);
     }
-    base.getListCellRendererComponent((javax.swing.JList)list,(object)value,(int)index,(bool)(selected != 0),(bool)(focused != 0));
+    base.getListCellRendererComponent(list,value,index,selected != 0,focused != 0);
     if(value == null){
-        this.setText((string)"");
-        return (java.awt.Component)this;
+        this.setText("");
+        return this;
     }
     es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator apg = (es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator)value;
     java.lang.StringBuffer buffer = new java.lang.StringBuffer();
-    string name = (string)((es.quatavan.welvinia.melbevan.common.model.Named)apg).getName();
+    string name = apg.getName();
     if(name != null){
-        buffer.append((string)name);
+        buffer.append(name);
     }
     // Only the default kind gets the " : " suffix; other generators show just their name, or
     // nothing if the name is null.
-    if((object)apg is es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator){
+    if(apg is es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator){
         es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator dpv = (es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator)(object)apg;
-        buffer.append((string)" : ");
-        es.quatavan.welvinia.melbevan.abuilder.ValueGenerator cvc = (es.quatavan.welvinia.melbevan.abuilder.ValueGenerator)dpv.getProperties();
-        if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator){
+        buffer.append(" : ");
+        es.quatavan.welvinia.melbevan.abuilder.ValueGenerator cvc = dpv.getProperties();
+        if(cvc is es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator){
             es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator cnvg = (es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator)(object)cvc;
-            buffer.append((string)"Constant(");
+            buffer.append("Constant(");
             // Examples: "speed : Constant(3.0)", "speed : Random(1.0, 5.0)", "speed : Normal(10.0,
             // 2.0)".
             buffer.append(cnvg.getConstantValue());
-            buffer.append((string)")");
-        }else if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator){
+            buffer.append(")");
+        }else if(cvc is es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator){
             es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator rvg = (es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator)(object)cvc;
-            buffer.append((string)"Random(");
+            buffer.append("Random(");
             buffer.append(rvg.getLowerValue());
-            buffer.append((string)", ");
+            buffer.append(", ");
             buffer.append(rvg.getUpperValue());
-            buffer.append((string)")");
-        }else if((object)cvc is es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator){
+            buffer.append(")");
+        }else if(cvc is es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator){
             es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator nvg = (es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator)(object)cvc;
-            buffer.append((string)"Normal(");
+            buffer.append("Normal(");
             buffer.append(nvg.getMeanValue());
-            buffer.append((string)", ");
+            buffer.append(", ");
             buffer.append(nvg.getDeviationValue());
-            buffer.append((string)")");
+            buffer.append(")");
         }else if(cvc != null){
             // For an unknown generator, the text after the last '.' (code 46) in the class name is
             // shown, such as "MyGenerator" for "a.b.MyGenerator". A null generator leaves only
             // "name : ".
-            string nameValue = (string)java.lang.Object.instancehelper_getClass((object)cvc).getName();
-            nameValue = (string)java.lang.String.instancehelper_substring(nameValue,(int)java.lang.String.instancehelper_lastIndexOf(nameValue,(int)46) + ((int)1));
-            buffer.append((string)nameValue);
+            string nameValue = java.lang.Object.instancehelper_getClass(cvc).getName();
+            nameValue = java.lang.String.instancehelper_substring(nameValue,java.lang.String.instancehelper_lastIndexOf(nameValue,46) + 1);
+            buffer.append(nameValue);
         }
     }
-    this.setText((string)buffer.toString());
-    return (java.awt.Component)this;
+    this.setText(buffer.toString());
+    return this;
 }
 }
 }

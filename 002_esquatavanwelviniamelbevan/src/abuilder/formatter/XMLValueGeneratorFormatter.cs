@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			{
 				// The name is written as the reference, and on reading it is resolved through the
 				// project, so an unnamed agent type could never be read back and is rejected here.
-				string name = ((Named) agentType).getName();
+				string name = agentType.getName();
 				if (name == null)
 				{
 					string str = (new java.lang.StringBuilder()).append("Could not format an AgentPopulationGenerator (").append(generator).append(") with an unnamed ").append("agent type.").toString();
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			{
 				// Dispatches through the ValueGenerator overload so the concrete numeric subtype
 				// picks its own element name.
-				Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.ValueGenerator) agentsNumber);
+				Element child = toElement(agentsNumber);
 				element.addContent(child);
 			}
 			
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 					es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator propertyValue = (es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator) propertyValues.get(i);
 					// Each list entry is cast to PropertyValueGenerator, so a list holding any
 					// other type fails with an invalid cast here.
-					Element child = toElement((es.quatavan.welvinia.melbevan.abuilder.ValueGenerator) propertyValue);
+					Element child = toElement(propertyValue);
 					element.addContent(child);
 				}
 			}

@@ -227,8 +227,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
         {
             if (userObject == null)
             {
-                ((JLabel)component).setText(null);
-                ((JLabel)component).setIcon(null);
+                component.setText(null);
+                component.setIcon(null);
             }
             else
             {
@@ -238,13 +238,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
                 string name = userObject.getName();
                 if (name != null)
                 {
-                    ((JLabel)component).setText(name);
+                    component.setText(name);
                 }
                 else
                 {
-                    ((JLabel)component).setText(localizationFor.getValue("UNNAMED_PROJECT"));
+                    component.setText(localizationFor.getValue("UNNAMED_PROJECT"));
                 }
-                ((JLabel)component).setIcon(new ImageIcon(localizationFor.getResource("PROJECT_TREE_ICON")));
+                component.setIcon(new ImageIcon(localizationFor.getResource("PROJECT_TREE_ICON")));
             }
         }
 

@@ -125,23 +125,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
                 string name = ((Named)userObject).getName();
                 if (name != null)
                 {
-                    ((JLabel)component).setText(name);
+                    component.setText(name);
                 }
                 else
                 {
-                    ((JLabel)component).setText(localizationFor.getValue("UNNAMED_MODEL"));
+                    component.setText(localizationFor.getValue("UNNAMED_MODEL"));
                 }
             }
             else
             {
-                ((JLabel)component).setText(localizationFor.getValue("UNNAMED_MODEL"));
+                component.setText(localizationFor.getValue("UNNAMED_MODEL"));
             }
             URL resource = localizationFor.getResource("TREE_NODE_ICON");
             // With no icon resource, the icon is left untouched, and the reused renderer may still
             // show the previous row's icon.
             if (resource != null)
             {
-                ((JLabel)component).setIcon(new ImageIcon(resource));
+                component.setIcon(new ImageIcon(resource));
             }
         }
 

@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 					System.String name = agentType.getName();
 					if (name != null)
 					{
-						((javax.swing.JLabel) component).setText(name);
+						component.setText(name);
 					}
 				}
 			}

@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 					// Sorts the array returned by getEInstitutions in place, so child order
 					// follows the natural ordering of EInstitutionProperties; this throws if they
 					// are not comparable.
-					java.util.Arrays.sort((System.Object[]) eInstitutions);
+					java.util.Arrays.sort(eInstitutions);
 					int eInstitutionsSize = eInstitutions.Length;
 					for (int i = 0; i < eInstitutionsSize; i++)
 					{

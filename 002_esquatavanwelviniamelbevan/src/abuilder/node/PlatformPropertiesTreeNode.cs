@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(54, 135)]
-		public PlatformPropertiesTreeNode(global::es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties platform) : base((global::es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties) platform)
+		public PlatformPropertiesTreeNode(global::es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties platform) : base(platform)
 		{
 		}
 		
@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 			// The typed field is set before the base call, and a model that is not
 			// PlatformProperties throws here before anything else changes.
 			this.userObject = (global::es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties) model;
-			base.setUserObject((object) this.userObject);
+			base.setUserObject(this.userObject);
 			// Children are cleared even when the new model is null, leaving an empty node.
 			this.removeAllChildren();
 			if (this.userObject != null)
@@ -41,13 +41,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 					// Sorts the array the platform returned in place, so children appear in the
 					// federations' natural order; if the platform hands out its own array, its
 					// order changes too.
-					global::java.util.Arrays.sort((object[]) trgtFed);
+					global::java.util.Arrays.sort(trgtFed);
 					int trgtFedLength = trgtFed.Length;
 					for (int i = 0; i < trgtFedLength; i++)
 					{
 						// Called before each federation node is built; what it does is not shown
 						// here.
-						this.add((global::javax.swing.tree.MutableTreeNode) new global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode(trgtFed[i]));
+						this.add(new global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode(trgtFed[i]));
 					}
 				}
 			}
@@ -68,13 +68,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 				// be shared across nodes and take whichever platform was set last.
 				global::es.quatavan.welvinia.melbevan.abuilder.action.ExportPlatformPropertiesAction exportPlatformPropertiesAction = (global::es.quatavan.welvinia.melbevan.abuilder.action.ExportPlatformPropertiesAction) (object) agentBuilder.getABuilderAction(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.action.ExportPlatformPropertiesAction>.Value);
 				exportPlatformPropertiesAction.setPlatformProperties(this.userObject);
-				popup.add((global::javax.swing.Action) exportPlatformPropertiesAction);
+				popup.add(exportPlatformPropertiesAction);
 				global::es.quatavan.welvinia.melbevan.abuilder.action.RemovePlatformAction removePlatformAction = (global::es.quatavan.welvinia.melbevan.abuilder.action.RemovePlatformAction) (object) agentBuilder.getABuilderAction(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.action.RemovePlatformAction>.Value);
 				removePlatformAction.setPlatformProperties(this.userObject);
-				popup.add((global::javax.swing.Action) removePlatformAction);
+				popup.add(removePlatformAction);
 				global::es.quatavan.welvinia.melbevan.abuilder.action.AddFederationAction addFederationAction = (global::es.quatavan.welvinia.melbevan.abuilder.action.AddFederationAction) (object) agentBuilder.getABuilderAction(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.action.AddFederationAction>.Value);
 				addFederationAction.setPlatformProperties(this.userObject);
-				popup.add((global::javax.swing.Action) addFederationAction);
+				popup.add(addFederationAction);
 				return popup;
 			}
 			return null;
@@ -129,26 +129,26 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 				global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode fedTreeNode = new global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode(fed);
 				// Appended at the end rather than in sorted order, so the order can differ from a
 				// fresh rebuild by setUserObject.
-				model.insertNodeInto((global::javax.swing.tree.MutableTreeNode) fedTreeNode, (global::javax.swing.tree.MutableTreeNode) this, this.getChildCount());
+				model.insertNodeInto(fedTreeNode, this, this.getChildCount());
 				return;
 			}
 			if (edit is global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit)
 			{
 				global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit rmFedUndo = (global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit) edit;
 				fed = rmFedUndo.getFederation();
-				global::es.quatavan.welvinia.melbevan.abuilder.node.AbstractABuilderTreeNode node = this.getChildWithModel((object) fed);
+				global::es.quatavan.welvinia.melbevan.abuilder.node.AbstractABuilderTreeNode node = this.getChildWithModel(fed);
 				// No node for that federation means the tree is already in step, so nothing is
 				// removed.
 				if (node == null)
 				{
 					return;
 				}
-				model.removeNodeFromParent((global::javax.swing.tree.MutableTreeNode) node);
+				model.removeNodeFromParent(node);
 				return;
 			}
 			else
 			{
-				model.nodeChanged((global::javax.swing.tree.TreeNode) this);
+				model.nodeChanged(this);
 				return;
 			}
 		}
@@ -168,12 +168,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 			{
 				fedUndo = (global::es.quatavan.welvinia.melbevan.abuilder.undo.InsertFederationUndoableEdit) edit;
 				fed = fedUndo.getFederation();
-				global::es.quatavan.welvinia.melbevan.abuilder.node.AbstractABuilderTreeNode node = this.getChildWithModel((object) fed);
+				global::es.quatavan.welvinia.melbevan.abuilder.node.AbstractABuilderTreeNode node = this.getChildWithModel(fed);
 				if (node == null)
 				{
 					return;
 				}
-				model.removeNodeFromParent((global::javax.swing.tree.MutableTreeNode) node);
+				model.removeNodeFromParent(node);
 				return;
 			}
 			else if (edit is global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit)
@@ -181,12 +181,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 				global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit rmFedUndo = (global::es.quatavan.welvinia.melbevan.abuilder.undo.RemoveFederationUndoableEdit) edit;
 				fed = rmFedUndo.getFederation();
 				global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode fedTreeNode = new global::es.quatavan.welvinia.melbevan.abuilder.node.FederationPropertiesTreeNode(fed);
-				model.insertNodeInto((global::javax.swing.tree.MutableTreeNode) fedTreeNode, (global::javax.swing.tree.MutableTreeNode) this, this.getChildCount());
+				model.insertNodeInto(fedTreeNode, this, this.getChildCount());
 				return;
 			}
 			else
 			{
-				model.nodeChanged((global::javax.swing.tree.TreeNode) this);
+				model.nodeChanged(this);
 				return;
 			}
 		}

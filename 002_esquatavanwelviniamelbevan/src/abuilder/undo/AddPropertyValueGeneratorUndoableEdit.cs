@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(63, 105, 135)]
-		public AddPropertyValueGeneratorUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator experiment, global::es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator generator) : base((object) experiment)
+		public AddPropertyValueGeneratorUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator experiment, global::es.quatavan.welvinia.melbevan.abuilder.PropertyValueGenerator generator) : base(experiment)
 		{
 			this.setPropertyValueGenerator(generator);
 		}
@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 			global::java.util.List propertyValues = ((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).getPropertyValues();
 			if (propertyValues != null)
 			{
-				propertyValues.add((object) this.generator);
+				propertyValues.add(this.generator);
 			}
 		}
 		

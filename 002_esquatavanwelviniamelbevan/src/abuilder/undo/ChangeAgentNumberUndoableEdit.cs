@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(72, 105, 131, 206, 135, 135)]
-		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model, global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator newProperties) : base((object) model)
+		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model, global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator newProperties) : base(model)
 		{
 			if (model != null)
 			{
@@ -34,12 +34,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		[global::IKVM.Attributes.LineNumberTable(160, 116, 150)]
 		public override void doEdit()
 		{
-			((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).setAgentNumber((global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator) this.newProperties);
+			((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).setAgentNumber(this.newProperties);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(52, 105, 108, 140)]
-		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator oldValueLower, global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model, global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator newValueLower) : base((object) model)
+		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator oldValueLower, global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model, global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator newValueLower) : base(model)
 		{
 			this.setOldProperties(oldValueLower);
 			this.setNewProperties(newValueLower);
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(97, 105, 103, 131, 206, 167)]
-		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator oldProperties, global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model) : base((object) model)
+		public ChangeAgentNumberUndoableEdit(global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator oldProperties, global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator model) : base(model)
 		{
 			this.setOldProperties(oldProperties);
 			if (model != null)
@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 			base.undo();
 			if (this.model != null)
 			{
-				((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).setAgentNumber((global::es.quatavan.welvinia.melbevan.abuilder.NumericValueGenerator) this.oldProperties);
+				((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).setAgentNumber(this.oldProperties);
 			}
 		}
 		

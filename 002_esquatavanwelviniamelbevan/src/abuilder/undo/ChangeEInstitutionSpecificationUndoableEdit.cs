@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(79, 105, 131, 206, 135, 135)]
-		public ChangeEInstitutionSpecificationUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model, string newSpecification) : base((object) model)
+		public ChangeEInstitutionSpecificationUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model, string newSpecification) : base(model)
 		{
 			if (model != null)
 			{
@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(59, 105, 103, 135)]
-		public ChangeEInstitutionSpecificationUndoableEdit(string oldSpecification, global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model, string newSpecification) : base((object) model)
+		public ChangeEInstitutionSpecificationUndoableEdit(string oldSpecification, global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model, string newSpecification) : base(model)
 		{
 			this.setOldSpecification(oldSpecification);
 			this.setNewSpecification(newSpecification);
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(106, 105, 103, 131, 206, 167)]
-		public ChangeEInstitutionSpecificationUndoableEdit(string oldSpecification, global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model) : base((object) model)
+		public ChangeEInstitutionSpecificationUndoableEdit(string oldSpecification, global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties model) : base(model)
 		{
 			this.setOldSpecification(oldSpecification);
 			if (model != null)

@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(67, 105, 103, 135)]
-		public ChangeServiceArgumentsUndoableEdit(string[] oldServiceArguments, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string[] newServiceArguments) : base((object) model)
+		public ChangeServiceArgumentsUndoableEdit(string[] oldServiceArguments, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string[] newServiceArguments) : base(model)
 		{
 			this.setOldServiceArguments(oldServiceArguments);
 			this.setNewServiceArguments(newServiceArguments);
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(87, 105, 131, 206, 135, 135)]
-		public ChangeServiceArgumentsUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string[] newServiceArguments) : base((object) model)
+		public ChangeServiceArgumentsUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string[] newServiceArguments) : base(model)
 		{
 			if (model != null)
 			{
@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(114, 105, 103, 131, 206, 167)]
-		public ChangeServiceArgumentsUndoableEdit(string[] oldServiceArguments, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model) : base((object) model)
+		public ChangeServiceArgumentsUndoableEdit(string[] oldServiceArguments, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model) : base(model)
 		{
 			this.setOldServiceArguments(oldServiceArguments);
 			if (model != null)

@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(67, 105, 103, 135)]
-		public ChangeServiceClassUndoableEdit(string oldServiceClass, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string newServiceClass) : base((object) model)
+		public ChangeServiceClassUndoableEdit(string oldServiceClass, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string newServiceClass) : base(model)
 		{
 			this.setOldServiceClass(oldServiceClass);
 			this.setNewServiceClass(newServiceClass);
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(87, 105, 131, 206, 135, 135)]
-		public ChangeServiceClassUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string newServiceClass) : base((object) model)
+		public ChangeServiceClassUndoableEdit(global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model, string newServiceClass) : base(model)
 		{
 			if (model != null)
 			{
@@ -65,7 +65,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(112, 105, 103, 131, 206, 167)]
-		public ChangeServiceClassUndoableEdit(string oldServiceClass, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model) : base((object) model)
+		public ChangeServiceClassUndoableEdit(string oldServiceClass, global::es.quatavan.welvinia.melbevan.ameli.configuration.ServiceProperties model) : base(model)
 		{
 			this.setOldServiceClass(oldServiceClass);
 			if (model != null)

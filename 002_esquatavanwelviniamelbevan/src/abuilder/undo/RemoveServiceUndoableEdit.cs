@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 	{
 		
 
-		private const long serialVersionUID = (long)1L;
+		private const long serialVersionUID = 1L;
 
 		[Modifiers(Modifiers.Public)]
 		public ServiceProperties service;

@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 	{
 		
 
-		private const long serialVersionUID = (long)1L;
+		private const long serialVersionUID = 1L;
 
 		[Modifiers(Modifiers.Protected | Modifiers.Internal)]
 		protected internal double oldValueUpper;

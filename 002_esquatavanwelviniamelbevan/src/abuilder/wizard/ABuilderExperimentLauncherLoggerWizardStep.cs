@@ -167,7 +167,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			// The editor returned by the base is the controller's view set in the constructor, so
 			// this cast relies on that.
 			MessageListView messageListView = (MessageListView)wizardStepEditor;
-			((JComponent)messageListView.getMessageList()).setToolTipText(((JComponent)messageListView).getToolTipText());
+			messageListView.getMessageList().setToolTipText(messageListView.getToolTipText());
 
 			// Only Finish stays visible, so the user cannot go back or cancel while the experiment
 			// runs.

@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		public override void  setEditorComponent(Component component)
 		{
 			editorComponent = (JPanel) component;
-			base.setEditorComponent((Component) editorComponent);
+			base.setEditorComponent(editorComponent);
 		}
 
 		public override Component getWizardStepEditor(Wizard wizard)

@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			gridBagConstraints.weightx=1.0f;
 			gridBagConstraints.weighty=1.0f;
 			gridBagConstraints.fill=1;
-			jList=(JList)new JList(new DefaultListModel());
+			jList=new JList(new DefaultListModel());
 			jList.setCellRenderer(new NamedListCellRenderer());
 			editorPanel.add(new JScrollPane(jList), gridBagConstraints, 1);
 			return editorPanel;

@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		// Public Instance Constructors
 		//
 
-		public DefineMultipleFederationsPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null as PlatformProperties)
+		public DefineMultipleFederationsPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null  )
 		{
 		}
 

@@ -19,7 +19,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		// Public Instance Constructors
 		//
 
-		public DefineOneEInstitutionPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null as PlatformProperties)
+		public DefineOneEInstitutionPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null  )
 		{
 		}
 

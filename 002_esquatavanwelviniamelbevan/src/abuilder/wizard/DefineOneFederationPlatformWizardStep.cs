@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		// Public Instance Constructors
 		//
 
-		public DefineOneFederationPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null as PlatformProperties)
+		public DefineOneFederationPlatformWizardStep(AgentBuilder agentBuilder) : this(agentBuilder, null  )
 		{
 		}
 

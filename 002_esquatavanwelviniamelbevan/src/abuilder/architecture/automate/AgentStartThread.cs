@@ -20,7 +20,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal AutomateAgentType automateAgentType;
 
-		[LineNumberTable((ushort)514)]
+		[LineNumberTable(514)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal AgentStartThread(AutomateAgentType automateAgentType, es.quatavan.welvinia.melbevan.abuilder.layers.reactive.ReactiveEIAgent agent)
 		{
@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 			catch (Exception exception)
 			{
 				Exception ex = ByteCodeHelper.MapException<Exception>(exception, ByteCodeHelper.MapFlags.None);
-				java.lang.System.err.println((object)ex);
+				java.lang.System.err.println(ex);
 			}
 		}
 	}

@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance
 
 		public override bool equals(object @object)
 		{
-			if ((object)this == @object)
+			if (this == @object)
 			{
 				return true;
 			}

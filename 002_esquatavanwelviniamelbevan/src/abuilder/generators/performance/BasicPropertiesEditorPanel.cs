@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				catch (System.Exception)
 				{
 				}
-				b = (File)properties.getFile("BaseDir");
+				b = properties.getFile("BaseDir");
 				// Storing and the previous-settings prompt happen only when the folder actually
 				// changes. Repeated focus loss on the same text does nothing.
 				if (b == null || !b.equals(new File(a)))
@@ -227,7 +227,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				properties.remove("EInstitutionFile");
 				return;
 			}
-			File b = (File)properties.getFile("EInstitutionFile");
+			File b = properties.getFile("EInstitutionFile");
 			if (b == null || !b.equals(new File(a)))
 			{
 				// Same load check as the file chooser. On failure the previous file and its path,
@@ -271,7 +271,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 132, 98, 177, 236, 70, 152, 131, 134, 103, 255, 1, 71, 196, 108, 250, 78, 226, 52, 130, 255, 5, 77, 130, 211, 132, 104, 211, 200 })]
 		private void checkExistPreviousProperties() {
 			int a = 0;
-			File b = (File)properties.getFile("BaseDir");
+			File b = properties.getFile("BaseDir");
 			File c = new File(b, ".PerformanceProjectGeneratorProperties.xml");
 			try
 			{
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 141, 177, 131, 205, 172, 177, 131, 205, 172, 246, 70, 246, 70, 246, 70, 246, 70 })]
 		public override void synchonizeEditorComponents() {
-			File a = (File)properties.getFile("BaseDir");
+			File a = properties.getFile("BaseDir");
 			if (a == null)
 			{
 				setBaseDirText("");
@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				setBaseDirText(a.getAbsolutePath());
 			}
-			File b = (File)properties.getFile("EInstitutionFile");
+			File b = properties.getFile("EInstitutionFile");
 			if (b == null)
 			{
 				setEInstitutionFileText("");
@@ -460,14 +460,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			a.setText(l10n.getValue("BASE_DIR_LABEL_TEXT"));
 			a.setToolTipText(l10n.getValue("BASE_DIR_LABEL_TOOL_TIP_TEXT"));
 			JButton b = (JButton)getComponent(2);
-			JButton j = (JButton)b;
+			JButton j = b;
 			j.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
 			b.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
 			JLabel c = (JLabel)getComponent(3);
 			c.setText(l10n.getValue("EINSTITUTION_FILE_LABEL_TEXT"));
 			c.setToolTipText(l10n.getValue("EINSTITUTION_FILE_LABEL_TOOL_TIP_TEXT"));
 			JButton d = (JButton)getComponent(5);
-			JButton l = (JButton)d;
+			JButton l = d;
 			l.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
 			d.setToolTipText(l10n.getValue("EINSTITUTION_FILE_BUTTON_TOOL_TIP_TEXT"));
 			JLabel e = (JLabel)getComponent(6);

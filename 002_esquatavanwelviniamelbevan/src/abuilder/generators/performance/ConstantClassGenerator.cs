@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 					if (type is FunctionType)
 					{
 						FunctionType functionType = (FunctionType) type;
-						((Set) functions).add(((Named) functionType).getName());
+						((Set) functions).add(functionType.getName());
 					}
 				}
 			}
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 		public override string toString()
 		{
-			return "ConstantClassGenerator(" + base.toString() + "project" + java.lang.String.valueOf((object) myProject) + ")";
+			return "ConstantClassGenerator(" + base.toString() + "project" + java.lang.String.valueOf(myProject) + ")";
 		}
 
 		protected internal override bool canGenerate()
@@ -306,7 +306,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			bool flag = base.canGenerate();
 			// A project without a specification blocks generation. A null project is left to the
 			// base check.
-			if (((object) myProject != null) && (myProject.getEInstitution() == null))
+			if ((myProject != null) && (myProject.getEInstitution() == null))
 			{
 				error("NO_SPECIFICATION");
 				flag = false;

@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             string str = "";
             string comment = properties.getValue("ATTRIBUTE_COMMENT");
             string pattern = properties.getResourceValue("ATTRIBUTE_DECLARATION_PATTERN");
-            Iterator iterator = Arrays.asList((object[])dataType.getKeys()).iterator();
+            Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
             while (iterator.hasNext())
             {
                 string key = (string)iterator.next();
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         {
             string str = "";
             string pattern = properties.getResourceValue("ATTRIBUTE_INITIALIZATION_PATTERN");
-            Iterator iterator = Arrays.asList((object[])dataType.getKeys()).iterator();
+            Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
             while (iterator.hasNext())
             {
                 string key = (string)iterator.next();
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         {
             string str = "";
             string pattern = properties.getResourceValue("SET_AND_GET_PATTERN");
-            Iterator iterator = Arrays.asList((object[])dataType.getKeys()).iterator();
+            Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
             while (iterator.hasNext())
             {
                 string key = (string)iterator.next();
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         {
             if (type is DataType)
             {
-                return ((Named)(DataType)type).getName();
+                return ((DataType)type).getName();
             }
             if (type is IntegerType)
             {
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             properties.setGrandParent(new DoubleResourceBundle(ikvm.@internal.ClassLiteral<ClassGenerator>.Value));
         }
 
-        public DataTypeGenerator(ProjectGenerator project, DataType dataType, string classPackage) : base(project, ((Named)dataType).getName(), classPackage)
+        public DataTypeGenerator(ProjectGenerator project, DataType dataType, string classPackage) : base(project, dataType.getName(), classPackage)
         {
             this.dataType = dataType;
             shouldImportList = false;
@@ -178,13 +178,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 return false;
             }
             DataTypeGenerator dataTypeGenerator = (DataTypeGenerator)@object;
-            return equals((object)dataType, (object)dataTypeGenerator.getDataType());
+            return equals(dataType, dataTypeGenerator.getDataType());
         }
 
         public override int hashCode()
         {
             int initialValue = base.hashCode();
-            initialValue = hashCode(initialValue, (object)dataType);
+            initialValue = hashCode(initialValue, dataType);
             return initialValue;
         }
 

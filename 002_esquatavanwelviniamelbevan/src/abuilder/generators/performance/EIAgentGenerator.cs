@@ -164,23 +164,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
                 return false;
             }
             EIAgentGenerator generator = (EIAgentGenerator)@object;
-            if (!this.equals((object)this.initRole, (object)generator.getInitRole()) || 
+            if (!this.equals(this.initRole, generator.getInitRole()) || 
                     this.monitor != generator.getMonitor()) {
                 return false;
             }
-            if ((object)this.mainTask == null) {
+            if (this.mainTask == null) {
                 // With no main task, the result depends only on the other side having none too;
                 // the property lists are not compared in this case.
-                return (object)generator.getMainTask() == null;
+                return generator.getMainTask() == null;
             }
             // Main tasks are compared only by name and package, not as whole objects.
             if (!this.mainTask.equalsNameAndPackage(generator.getMainTask())) {
                 return false;
             }
-            if ((object)this.customProperties == null) {
-                return (object)generator.getCustomProperties() == null;
+            if (this.customProperties == null) {
+                return generator.getCustomProperties() == null;
             } else {
-                return java.lang.Object.instancehelper_equals((object)this.customProperties, (object)generator.getCustomProperties());
+                return java.lang.Object.instancehelper_equals(this.customProperties, generator.getCustomProperties());
             }
         }
         
@@ -189,12 +189,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int hashCode() {
             int hash = base.hashCode();
-            hash = this.hashCode(hash, (object)this.initRole);
-            hash = this.hashCode(hash, (object)this.mainTask);
+            hash = this.hashCode(hash, this.initRole);
+            hash = this.hashCode(hash, this.mainTask);
             // The monitor flag is boxed so it goes through the same object-hash combiner as the
             // other fields.
-            hash = this.hashCode(hash, (object)new java.lang.Boolean(this.monitor));
-            hash = this.hashCode(hash, (object)this.customProperties);
+            hash = this.hashCode(hash, new java.lang.Boolean(this.monitor));
+            hash = this.hashCode(hash, this.customProperties);
             return hash;
         }
         
@@ -202,10 +202,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
                     160, 213, 107, 255, 160, 74, 69})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string toString() {
-            if ((object)this.mainTask != null) {
-                return new java.lang.StringBuilder().append("EIAgentGenerator(").append(base.toString()).append(", initRole:").append(this.initRole).append(" , mainTask: {").append(this.mainTask.getClassPackage()).append(".").append(this.mainTask.getClassName()).append("}, monitor:").append(this.monitor).append(", ").append("properties: ").append((object)this.customProperties).append(")").toString();
+            if (this.mainTask != null) {
+                return new java.lang.StringBuilder().append("EIAgentGenerator(").append(base.toString()).append(", initRole:").append(this.initRole).append(" , mainTask: {").append(this.mainTask.getClassPackage()).append(".").append(this.mainTask.getClassName()).append("}, monitor:").append(this.monitor).append(", ").append("properties: ").append(this.customProperties).append(")").toString();
             } else {
-                return new java.lang.StringBuilder().append("EIAgentGenerator(").append(base.toString()).append(", initRole:").append(this.initRole).append(" , mainTask: null, monitor:").append(this.monitor).append(", ").append("properties: ").append((object)this.customProperties).append(")").toString();
+                return new java.lang.StringBuilder().append("EIAgentGenerator(").append(base.toString()).append(", initRole:").append(this.initRole).append(" , mainTask: null, monitor:").append(this.monitor).append(", ").append("properties: ").append(this.customProperties).append(")").toString();
             }
         }
         
@@ -228,7 +228,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
             // inside the constant class named below.
             body = this.replace(body, INIT_ROLE, ConstantClassGenerator.toConstantId(this.initRole));
             ConstantClassGenerator constantClass = this.myProject.getConstantClass();
-            if ((object)constantClass != null) {
+            if (constantClass != null) {
                 body = this.replace(body, CONSTANT_CLASS_NAME, constantClass.getClassName());
             } else {
                 // Without a constant class, the agent's own class name stands in; canGenerate
@@ -268,7 +268,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
             // than only the first.
             bool result = base.canGenerate();
             // A missing constant class is only reported when a project is attached.
-            if ((object)this.myProject != null && (object)this.myProject.getConstantClass() == null) {
+            if (this.myProject != null && this.myProject.getConstantClass() == null) {
                 this.error("NO_CONSTANT");
                 result = false;
             }
@@ -276,7 +276,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
                 this.error("NO_ROLE");
                 result = false;
             }
-            if ((object)this.mainTask == null) {
+            if (this.mainTask == null) {
                 this.error("NO_TASK");
                 result = false;
             } else if (this.mainTask.getClassName() == null) {
@@ -300,11 +300,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
                 int n = this.customProperties.size();
                 for (int i = 0; i < n; i++) {
                     Property property = (Property)this.customProperties.get(i);
-                    string propertyName = ((Named)property).getName();
+                    string propertyName = property.getName();
                     // Matches by reference first, which also lets a null name find a property
                     // whose name is null; otherwise uses string equality. The first match wins.
-                    if ((object)name == (object)propertyName || name != null && java.lang.String.instancehelper_equals(name, 
-                                (object)propertyName)) {
+                    if (name == (object)propertyName || name != null && java.lang.String.instancehelper_equals(name, 
+                                propertyName)) {
                         return property;
                     }
                 }

@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     // The scene is built only to read its variables and is given no timeout timer.
                     // Any failure while building it yields an empty or partial map, not an
                     // exception.
-                    Escena escena = new Escena(sceneType, (SceneTimeoutTimer)null);
+                    Escena escena = new Escena(sceneType, null);
                     java.util.List variables = escena.getVariables();
                     Iterator iterator = variables.iterator();
                     while (iterator.hasNext())
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     // result from a failed one.
                     if (logger.isDebugEnabled())
                     {
-                        logger.debug((object)(new java.lang.StringBuilder().append("Could not obtain the variable types, because ").append(java.lang.Throwable.instancehelper_getMessage(ex)).toString()), ex);
+                        logger.debug(new java.lang.StringBuilder().append("Could not obtain the variable types, because ").append(java.lang.Throwable.instancehelper_getMessage(ex)).toString(), ex);
                     }
                 }
             }
@@ -133,7 +133,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     if (instance is string)
                     {
                         string text = (string)instance;
-                        return java.lang.String.instancehelper_equals(text, (object)((Named)role).getName());
+                        return java.lang.String.instancehelper_equals(text, role.getName());
                     }
                 }
             }
@@ -158,7 +158,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     while (iterator.hasNext())
                     {
                         RoleConstraint roleConstraint = (RoleConstraint)iterator.next();
-                        if (java.lang.Object.instancehelper_equals(role, (object)roleConstraint.getRole()) && roleConstraint.getMaximumAgents() == 1)
+                        if (java.lang.Object.instancehelper_equals(role, roleConstraint.getRole()) && roleConstraint.getMaximumAgents() == 1)
                         {
                             return false;
                         }
@@ -183,7 +183,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     SceneIOAction sceneIOAction = (SceneIOAction)iterator.next();
                     // Only IO actions of type 2 whose agent variable carries this exact role
                     // count. A missing agent variable is skipped, not treated as a match.
-                    if (sceneIOAction.getActionType() == 2 && sceneIOAction.getAgentVariable() != null && java.lang.Object.instancehelper_equals(role, (object)sceneIOAction.getAgentVariable().getRole()))
+                    if (sceneIOAction.getActionType() == 2 && sceneIOAction.getAgentVariable() != null && java.lang.Object.instancehelper_equals(role, sceneIOAction.getAgentVariable().getRole()))
                     {
                         return true;
                     }
@@ -203,7 +203,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 {
                     SceneIOAction sceneIOAction = (SceneIOAction)iterator.next();
                     // Same test as couldExitScene, but for IO action type 3.
-                    if (sceneIOAction.getActionType() == 3 && sceneIOAction.getAgentVariable() != null && java.lang.Object.instancehelper_equals(role, (object)sceneIOAction.getAgentVariable().getRole()))
+                    if (sceneIOAction.getActionType() == 3 && sceneIOAction.getAgentVariable() != null && java.lang.Object.instancehelper_equals(role, sceneIOAction.getAgentVariable().getRole()))
                     {
                         return true;
                     }
@@ -273,7 +273,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     {
                         object obj2 = iterator2.next();
                         AgentConjunction agentConjunction = (AgentConjunction)obj2;
-                        AgentVariable agentVariableByRoleName = agentConjunction.getAgentVariableByRoleName(((Named)role).getName());
+                        AgentVariable agentVariableByRoleName = agentConjunction.getAgentVariableByRoleName(role.getName());
                         if (agentVariableByRoleName != null)
                         {
                             TransitionNode targetTransition = protocolToTransitionArc.getTargetTransition();
@@ -288,7 +288,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                             }
                             // From a transition onward the agent is followed by its variable name,
                             // not its role, because the outgoing arcs bind agents by variable.
-                            this.nodesToVisit(set, performativeStructure, targetTransition, ((Named)agentVariableByRoleName).getName());
+                            this.nodesToVisit(set, performativeStructure, targetTransition, agentVariableByRoleName.getName());
                             // One matching conjunction is enough to reach the target, so the
                             // remaining conjunctions of this arc are skipped.
                             break;
@@ -371,7 +371,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 while (iterator.hasNext())
                 {
                     object obj = iterator.next();
-                    set.add(((Named)((DataTypeElement)obj)).getName());
+                    set.add(((DataTypeElement)obj).getName());
                 }
                 List parents = dataType.getParents();
                 Iterator iterator2 = parents.iterator();
@@ -410,7 +410,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                         // Unlike mayMatchSenderRole, the literal "all" as the role instance
                         // matches every role here, because a message may be addressed to every
                         // role.
-                        return java.lang.String.instancehelper_equals("all", (object)text) || java.lang.String.instancehelper_equals(text, (object)((Named)role).getName());
+                        return java.lang.String.instancehelper_equals("all", text) || java.lang.String.instancehelper_equals(text, role.getName());
                     }
                 }
             }
@@ -531,7 +531,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     treeSet.add(initialNode);
                     // The cast assumes the initial node is a protocol node. The walk starts at
                     // protocol nodes and alternates protocol → transition → protocol.
-                    this.nodesToVisit(treeSet, ps, (ProtocolNode)initialNode, role);
+                    this.nodesToVisit(treeSet, ps, initialNode, role);
                 }
                 // A set holding only the initial node means the role leaves it through no arc.
                 // That case is reported as empty, so callers see "unreachable" and not a lone
@@ -566,7 +566,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                     if (obj is FunctionType)
                     {
                         FunctionType functionType = (FunctionType)obj;
-                        treeSet.add(((Named)functionType).getName());
+                        treeSet.add(functionType.getName());
                     }
                 }
             }
@@ -706,7 +706,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             // The name must be "all" while the role is a specific string other than "all". A
             // message to every agent of one role is reported by this method, and a message to
             // everyone is reported by isAllReceiver.
-            return java.lang.String.instancehelper_equals("all", instance) && instance2 is string && !java.lang.String.instancehelper_equals("all", (object)(string)instance2);
+            return java.lang.String.instancehelper_equals("all", instance) && instance2 is string && !java.lang.String.instancehelper_equals("all", (string)instance2);
         }
         
         [SignatureAttribute("(Les/quatavan/welvinia/melbevan/common/model/SceneType;Les/quatavan/welvinia/melbevan/common/model/Role" +
@@ -867,7 +867,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                                 if (obj3 is DataType)
                                                 {
                                                     DataType dataType2 = (DataType)obj3;
-                                                    if (java.lang.String.instancehelper_equals(constructor, (object)dataType2.getConstructor()))
+                                                    if (java.lang.String.instancehelper_equals(constructor, dataType2.getConstructor()))
                                                     {
                                                         dataType = dataType2;
                                                         break;

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			if (path == null)
 			{
-				return (URL)null;
+				return null;
 			}
 			// First the path is tried as a full URL; a malformed one falls through silently to the
 			// file lookup below.
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				// A file that exists but cannot be turned into a URL ends the search at once with
 				// null, without trying the classpath.
-				return (URL)null;
+				return null;
 			}
 			try
 			{
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			catch (MalformedURLException ex3)
 			{
 			}
-			return (URL)null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				// Lines are decoded as ISO-8859-1, so every byte maps to one char and no input is
 				// rejected as malformed.
-				BufferedReader bufferedReader = new BufferedReader((Reader)new InputStreamReader(url.openStream(), "ISO-8859-1"));
+				BufferedReader bufferedReader = new BufferedReader(new InputStreamReader(url.openStream(), "ISO-8859-1"));
 				for (string text = bufferedReader.readLine(); text != null; text = bufferedReader.readLine())
 				{
 					buffer.append(text);
@@ -93,9 +93,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				// Failures are returned, not thrown; null means success and callers must check the
 				// result. On failure the buffer may already hold some lines.
-				return (System.Exception)ByteCodeHelper.MapException<System.Exception>(ex, (ByteCodeHelper.MapFlags)0);
+				return ByteCodeHelper.MapException<System.Exception>(ex, 0);
 			}
-			return (System.Exception)null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,9 +133,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			catch (System.Exception ex)
 			{
-				return (System.Exception)ByteCodeHelper.MapException<System.Exception>(ex, (ByteCodeHelper.MapFlags)0);
+				return ByteCodeHelper.MapException<System.Exception>(ex, 0);
 			}
-			return (System.Exception)null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,14 +157,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				// The declared XML encoding is the one the writer below writes in.
 				xMLOutputter.getFormat().setEncoding("ISO-8859-1");
 				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(file), "ISO-8859-1")), true);
-				xMLOutputter.output(document, (Writer)printWriter);
+				xMLOutputter.output(document, printWriter);
 				printWriter.close();
 			}
 			catch (System.Exception ex)
 			{
-				return (System.Exception)ByteCodeHelper.MapException<System.Exception>(ex, (ByteCodeHelper.MapFlags)0);
+				return ByteCodeHelper.MapException<System.Exception>(ex, 0);
 			}
-			return (System.Exception)null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -220,7 +220,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			if (path == null)
 			{
-				return (Document)null;
+				return null;
 			}
 			try
 			{
@@ -236,7 +236,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				// Any parse or I/O failure is dropped and reported only as a null result.
 				ByteCodeHelper.MapException<System.Exception>(ex, (ByteCodeHelper.MapFlags)2);
 			}
-			return (Document)null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -248,7 +248,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			if (packageName == null)
 			{
-				return (string)null;
+				return null;
 			}
 			// The separator is escaped because the replacement string treats a backslash
 			// specially; on Windows, "a.b.c" becomes "a\b\c".
@@ -262,7 +262,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			// create one, which is harmless as any instance serves.
 			if (Files.callerID == null)
 			{
-				Files.callerID = (CallerID)new Files.CallerIDImpl();
+				Files.callerID = new Files.CallerIDImpl();
 			}
 			return Files.callerID;
 		}

@@ -17,10 +17,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		})]
 		public GoScenesAction()
 		{
-			this.outRole = (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute)null;
-			this.through = (string)null;
+			this.outRole = null;
+			this.through = null;
 			this.accessScenes = true;
-			this.wayPatterns = (WayAttributePattern[])null;
+			this.wayPatterns = null;
 		}
 
 		public virtual es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute getOutRole()
@@ -93,7 +93,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			for (int i = 0; i < object1.Length; i++)
 			{
 				int j = 0;
-				while (j < object2.Length && (used[j] || !this.equals((object)object1[i], (object)object2[j])))
+				while (j < object2.Length && (used[j] || !this.equals(object1[i], object2[j])))
 				{
 					j++;
 				}
@@ -181,7 +181,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			// accessScenes is left out of equality, so two actions differing only in that flag are
 			// equal.
-			return @object != null && @object is GoScenesAction && (this.equals((object)this.outRole, (object)((GoScenesAction)@object).getOutRole()) && this.equals((object)this.through, (object)((GoScenesAction)@object).getThrough()) && this.equals((object[])this.wayPatterns, (object[])((GoScenesAction)@object).getWayPatterns()));
+			return @object != null && @object is GoScenesAction && (this.equals(this.outRole, ((GoScenesAction)@object).getOutRole()) && this.equals(this.through, ((GoScenesAction)@object).getThrough()) && this.equals(this.wayPatterns, ((GoScenesAction)@object).getWayPatterns()));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				{
 					if (this.wayPatterns[i] != null)
 					{
-						num += java.lang.Object.instancehelper_hashCode((object)this.wayPatterns[i]);
+						num += java.lang.Object.instancehelper_hashCode(this.wayPatterns[i]);
 					}
 				}
 			}
@@ -242,7 +242,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			stringBuffer.append(", wayPatterns: ");
 			if (this.wayPatterns != null)
 			{
-				stringBuffer.append(java.lang.Object.instancehelper_toString(Arrays.asList((object[])this.wayPatterns)));
+				stringBuffer.append(java.lang.Object.instancehelper_toString(Arrays.asList(this.wayPatterns)));
 			}
 			else
 			{

@@ -104,7 +104,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			// The listener is detached while the model is cleared and reselected, so rebuilding
 			// the list does not fire valueChanged and overwrite AgentSkeletonRoles with a partial
 			// or empty selection; it is reattached at the end.
-			list.removeListSelectionListener(((global::javax.swing.@event.ListSelectionListener)this));
+			list.removeListSelectionListener(this);
 			global::javax.swing.DefaultListModel listModel = (global::javax.swing.DefaultListModel)list.getModel();
 			listModel.clear();
 			int indexCounter = 0;
@@ -131,7 +131,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			// selection.
 			int[] selectedIndices = global::java.util.Arrays.copyOf(indices, skeletonRolesCounter);
 			list.setSelectedIndices(selectedIndices);
-			list.addListSelectionListener(((global::javax.swing.@event.ListSelectionListener)this));
+			list.addListSelectionListener(this);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -250,24 +250,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal override void  localizeEditorComponents(global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n)
 		{
 			global::javax.swing.JScrollPane textAreaScroll = (global::javax.swing.JScrollPane)getComponent(FILE_HEADER_SCROLL);
-			((global::javax.swing.border.TitledBorder)((global::javax.swing.JComponent)textAreaScroll).getBorder()).setTitle(l10n.getValue("FILE_HEADER_SCROLL_TITLED_BORDER"));
-			global::javax.swing.JTextArea textArea = (global::javax.swing.JTextArea)(((global::javax.swing.JScrollPane)textAreaScroll).getViewport().getView());
-			((global::javax.swing.JComponent)textArea).setToolTipText(l10n.getValue("FILE_HEADER_TEXT_AREA_TOOL_TIP_TEXT"));
+			((global::javax.swing.border.TitledBorder)textAreaScroll.getBorder()).setTitle(l10n.getValue("FILE_HEADER_SCROLL_TITLED_BORDER"));
+			global::javax.swing.JTextArea textArea = (global::javax.swing.JTextArea)(textAreaScroll.getViewport().getView());
+			textArea.setToolTipText(l10n.getValue("FILE_HEADER_TEXT_AREA_TOOL_TIP_TEXT"));
 			
 			global::javax.swing.JLabel basePackageLabel = (global::javax.swing.JLabel)getComponent(BASE_PACKAGE_LABEL);
 			basePackageLabel.setText(l10n.getValue("BASE_PACKAGE_LABEL_TEXT"));
-			((global::javax.swing.JComponent)basePackageLabel).setToolTipText(l10n.getValue("BASE_PACKAGE_LABEL_TOOL_TIP_TEXT"));
+			basePackageLabel.setToolTipText(l10n.getValue("BASE_PACKAGE_LABEL_TOOL_TIP_TEXT"));
 			
 			global::javax.swing.JLabel performancePackageLabel = (global::javax.swing.JLabel)getComponent(PERFORMANCE_PACKAGE_LABEL);
 			performancePackageLabel.setText(l10n.getValue("PERFORMANCE_PACKAGE_LABEL_TEXT"));
-			((global::javax.swing.JComponent)performancePackageLabel).setToolTipText(l10n.getValue("PERFORMANCE_PACKAGE_LABEL_TOOL_TIP_TEXT"));
+			performancePackageLabel.setToolTipText(l10n.getValue("PERFORMANCE_PACKAGE_LABEL_TOOL_TIP_TEXT"));
 
 			global::javax.swing.JComponent roleListScrollPane = (global::javax.swing.JComponent)getComponent(AGENT_ROLES_SCROLL);
-			((global::javax.swing.border.TitledBorder)((global::javax.swing.JComponent)roleListScrollPane).getBorder()).setTitle(l10n.getValue("AGENT_ROLES_SCROLL_TITLED_BORDER"));
+			((global::javax.swing.border.TitledBorder)roleListScrollPane.getBorder()).setTitle(l10n.getValue("AGENT_ROLES_SCROLL_TITLED_BORDER"));
 			// The list sits inside the scroll pane's viewport, so it is reached through getView
 			// rather than by index.
 			global::javax.swing.JList roleList = (global::javax.swing.JList)(((global::javax.swing.JScrollPane)roleListScrollPane).getViewport().getView());
-			((global::javax.swing.JComponent)roleList).setToolTipText(l10n.getValue("AGENT_ROLES_LIST_TOOL_TIP_TEXT"));
+			roleList.setToolTipText(l10n.getValue("AGENT_ROLES_LIST_TOOL_TIP_TEXT"));
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -436,7 +436,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 						roles.add((string)value);
 					}
 				}
-				properties.put("AgentSkeletonRoles", (global::java.util.List)roles);
+				properties.put("AgentSkeletonRoles", roles);
 				firePropertiesChange();
 			}
 			else

@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder().append("Abstract");
 			if (role != null)
 			{
-				string text = ((melbevan.common.model.Named) role).getName();
+				string text = role.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (sceneType != null)
 			{
-				string text = ((melbevan.common.model.Named) sceneType).getName();
+				string text = sceneType.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -102,7 +102,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder().append("Abstract");
 			if (role != null)
 			{
-				string text = ((melbevan.common.model.Named) role).getName();
+				string text = role.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (ps != null)
 			{
-				string text = ((melbevan.common.model.Named) ps).getName();
+				string text = ps.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -145,7 +145,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				melbevan.common.model.TransitionNode transition = path.getTransition();
 				if (transition != null)
 				{
-					string text = ((melbevan.common.model.Named) transition).getName();
+					string text = transition.getName();
 					if (text != null && java.lang.String.instancehelper_length(text) > 0)
 					{
 						stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				melbevan.common.model.AgentVariable matchingSource = path.getMatchingSource();
 				if (matchingSource != null)
 				{
-					string text = ((melbevan.common.model.Named) matchingSource).getName();
+					string text = matchingSource.getName();
 					if (text != null && java.lang.String.instancehelper_length(text) > 0)
 					{
 						stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -232,7 +232,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (ps != null)
 			{
-				string text = ((melbevan.common.model.Named) ps).getName();
+				string text = ps.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -254,7 +254,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder();
 			if (role != null)
 			{
-				string text = ((melbevan.common.model.Named) role).getName();
+				string text = role.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -271,7 +271,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 			if (sceneType != null)
 			{
-				string text = ((melbevan.common.model.Named) sceneType).getName();
+				string text = sceneType.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -438,7 +438,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			// letter is upper-cased, so "point" gives "Point".
 			if (dataType != null)
 			{
-				string text = ((melbevan.common.model.Named) dataType).getName();
+				string text = dataType.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					return new java.lang.StringBuilder().append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0))).append(java.lang.String.instancehelper_substring(text, 1)).toString();
@@ -521,7 +521,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder().append("Abstract");
 			if (ps != null)
 			{
-				string text = ((melbevan.common.model.Named) ps).getName();
+				string text = ps.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -542,7 +542,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder();
 			if (df != null)
 			{
-				string text = ((melbevan.common.model.Named) df).getName();
+				string text = df.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -570,7 +570,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder();
 			if (ontology != null)
 			{
-				string text = ((melbevan.common.model.Named) ontology).getName();
+				string text = ontology.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));
@@ -598,7 +598,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			java.lang.StringBuilder stringBuffer = new java.lang.StringBuilder().append("Abstract");
 			if (sceneType != null)
 			{
-				string text = ((melbevan.common.model.Named) sceneType).getName();
+				string text = sceneType.getName();
 				if (text != null && java.lang.String.instancehelper_length(text) > 0)
 				{
 					stringBuffer.append(java.lang.Character.toUpperCase(java.lang.String.instancehelper_charAt(text, 0)));

@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
             ProjectDirectoryStructure other = (ProjectDirectoryStructure)obj;
             // Only the five folders are compared. The package table and properties are ignored,
             // matching hashCode.
-            if (!equals((object)this.root, (object)other.getRoot()) || !equals((object)this.src, (object)other.getSrc()) || !equals((object)this.doc, (object)other.getDoc()) || !equals((object)this.bin, (object)other.getBin()) || !equals((object)this.etc, (object)other.getEtc())) {
+            if (!equals(this.root, other.getRoot()) || !equals(this.src, other.getSrc()) || !equals(this.doc, other.getDoc()) || !equals(this.bin, other.getBin()) || !equals(this.etc, other.getEtc())) {
                 return false;
             }
             return true;
@@ -198,16 +198,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance {
 
         public override int hashCode() {
             int hash = 1;
-            hash = this.hashCode(hash, (object)this.root);
-            hash = this.hashCode(hash, (object)this.doc);
-            hash = this.hashCode(hash, (object)this.src);
-            hash = this.hashCode(hash, (object)this.bin);
-            hash = this.hashCode(hash, (object)this.etc);
+            hash = this.hashCode(hash, this.root);
+            hash = this.hashCode(hash, this.doc);
+            hash = this.hashCode(hash, this.src);
+            hash = this.hashCode(hash, this.bin);
+            hash = this.hashCode(hash, this.etc);
             return hash;
         }
 
         public override string toString() {
-            return new StringBuilder().append("ProjectDirectoryStructure(root:").append((object)this.root).append(", doc:").append((object)this.doc).append(", src:").append((object)this.src).append(", etc:").append((object)this.etc).append(", bin:").append((object)this.bin).append(", packages:").append((object)this.packages).append(")").toString();
+            return new StringBuilder().append("ProjectDirectoryStructure(root:").append(this.root).append(", doc:").append(this.doc).append(", src:").append(this.src).append(", etc:").append(this.etc).append(", bin:").append(this.bin).append(", packages:").append(this.packages).append(")").toString();
         }
     }
 }

@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			for (int i = 0; i < size(); i++)
 			{
 				Property property = (Property)customProperties.get(i);
-				buffer.append("\tprotected internal ").append(getType(property)).append(" ").append(((Named)property).getName()).append(";\n");
+				buffer.append("\tprotected internal ").append(getType(property)).append(" ").append(property.getName()).append(";\n");
 			}
 			return buffer.toString();
 		}
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				{
 					continue;
 				}
-				buffer.append("\t\t").append(((Named)property).getName()).append(" = ").append(literal(getType(property), value)).append(";\n");
+				buffer.append("\t\t").append(property.getName()).append(" = ").append(literal(getType(property), value)).append(";\n");
 			}
 			return buffer.toString();
 		}
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			for (int i = 0; i < size(); i++)
 			{
 				Property property = (Property)customProperties.get(i);
-				string name = ((Named)property).getName();
+				string name = property.getName();
 				string type = getType(property);
 				string upperFirst = JavaGeneratorUtil.getJavaGeneratorUtilInstance().upperFirst(name);
 				buffer.append("\tpublic virtual ").append(type).append(" get").append(upperFirst).append("()\n\t{\n\t\treturn ").append(name).append(";\n\t}\n\n");
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				return ((Named)type).getName();
 			}
-			if (type is ListableType && ((ListableType)type).getType() != null && (object)((ListableType)type).getType() != (object)type)
+			if (type is ListableType && ((ListableType)type).getType() != null && ((ListableType)type).getType() != type)
 			{
 				return getType(((ListableType)type).getType());
 			}

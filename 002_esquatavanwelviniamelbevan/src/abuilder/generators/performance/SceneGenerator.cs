@@ -78,9 +78,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 		{
 			int hash = base.hashCode();
-			hash = this.hashCode(hash, (global::System.Object) this.name);
-			hash = this.hashCode(hash, (global::System.Object) this.role);
-			hash = this.hashCode(hash, (global::System.Object) this.customProperties);
+			hash = this.hashCode(hash, this.name);
+			hash = this.hashCode(hash, this.role);
+			hash = this.hashCode(hash, this.customProperties);
 			return hash;
 		}
 		
@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 									global::es.quatavan.welvinia.melbevan.common.model.TypePattern content = messagePattern.getContent();
 									if ((content is global::es.quatavan.welvinia.melbevan.common.model.FunctionTypePattern) && (this.canReceiveMessage(messagePattern)))
 									{
-										functionNames.add((global::System.Object) ((global::es.quatavan.welvinia.melbevan.common.model.FunctionTypePattern) content).getFunctionName());
+										functionNames.add(((global::es.quatavan.welvinia.melbevan.common.model.FunctionTypePattern) content).getFunctionName());
 									}
 								}
 							}
@@ -214,7 +214,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			for (int index = 0; index < importArray.Length; index++)
 			{
 				importBuffer.append((global::System.String) importArray[index]);
-				importBuffer.append((global::System.String) "\n");
+				importBuffer.append("\n");
 			}
 			return importBuffer.toString();
 		}
@@ -303,7 +303,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				return false;
 			}
 			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator other = ((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator) @object);
-			if ((!this.equals((global::System.Object) this.name, (global::System.Object) other.getName())) || (!this.equals((global::System.Object) this.role, (global::System.Object) other.getRole())))
+			if ((!this.equals(this.name, other.getName())) || (!this.equals(this.role, other.getRole())))
 			{
 				return false;
 			}
@@ -328,12 +328,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				return false;
 			}
-			if (myProperty.size() != ((global::java.util.Collection) otherProperty).size())
+			if (myProperty.size() != otherProperty.size())
 			{
 				return false;
 			}
-			global::java.util.ArrayList remaining = new global::java.util.ArrayList((global::java.util.Collection) otherProperty);
-			remaining.removeAll((global::java.util.Collection) myProperty);
+			global::java.util.ArrayList remaining = new global::java.util.ArrayList(otherProperty);
+			remaining.removeAll(myProperty);
 			return remaining.isEmpty();
 		}
 		
@@ -439,7 +439,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 									// role returns at once. It keeps whatever the earlier checks
 									// produced, so missing role, name or constant class still
 									// yields false.
-									if ((agentVariable != default(global::System.Object)) && (agentVariable.getRole() != default(global::System.Object)) && (this.role != default(global::System.Object)) && this.role.Equals(((global::es.quatavan.welvinia.melbevan.common.model.Named) agentVariable.getRole()).getName()))
+									if ((agentVariable != default(global::System.Object)) && (agentVariable.getRole() != default(global::System.Object)) && (this.role != default(global::System.Object)) && this.role.Equals(agentVariable.getRole().getName()))
 									{
 										return result;
 									}
@@ -471,8 +471,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				for (int index = 0; index < count; index++)
 				{
 					global::es.quatavan.welvinia.melbevan.common.model.Property property = (global::es.quatavan.welvinia.melbevan.common.model.Property) this.customProperties.get(index);
-					global::System.String propertyName = ((global::es.quatavan.welvinia.melbevan.common.model.Named) property).getName();
-					if (((global::System.Object) name == (global::System.Object) propertyName) || ((name != default(global::System.Object)) && name.Equals(propertyName)))
+					global::System.String propertyName = property.getName();
+					if ((name == (global::System.Object) propertyName) || ((name != default(global::System.Object)) && name.Equals(propertyName)))
 					{
 						return property;
 					}

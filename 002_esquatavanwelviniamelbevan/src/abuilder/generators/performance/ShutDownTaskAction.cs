@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		public override bool equals(global::System.Object @object)
 
 		{
-			if ((object)this == @object)
+			if (this == @object)
 			{
 				return true;
 			}

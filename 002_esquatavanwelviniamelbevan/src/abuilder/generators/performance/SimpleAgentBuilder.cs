@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             {
                 global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder.informHelp();
             }
-            else if (global::java.lang.String.instancehelper_equals("-gui", (object)args[0]) && args.Length <= 2)
+            else if (global::java.lang.String.instancehelper_equals("-gui", args[0]) && args.Length <= 2)
             {
                 if (args.Length == 2)
                 {
@@ -94,10 +94,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 }
                 else
                 {
-                    global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SimpleAgentBuilderGUI.main((string[])null);
+                    global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.SimpleAgentBuilderGUI.main(null);
                 }
             }
-            else if (global::java.lang.String.instancehelper_equals("-auto", (object)args[0]) && args.Length == 3)
+            else if (global::java.lang.String.instancehelper_equals("-auto", args[0]) && args.Length == 3)
             {
                 // This branch prints a fixed English text to standard error, unlike the other
                 // messages, which come from the resource bundle and go to standard output.
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConsoleGeneratorListener generatorListener = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConsoleGeneratorListener();
                 // A null project is skipped here because getProject has already printed
                 // NOT_READ_PROJECT, so only a generation that returns false adds NOT_GENERATED.
-                if (project != null && !project.generate((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GeneratorListener)generatorListener))
+                if (project != null && !project.generate(generatorListener))
                 {
                     global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SimpleAgentBuilder.informError("NOT_GENERATED");
                 }

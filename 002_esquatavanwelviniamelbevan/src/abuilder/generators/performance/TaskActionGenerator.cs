@@ -450,12 +450,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				for (int i = 0; i < n; i++)
 				{
 					TransitionToProtocolArc arc = (TransitionToProtocolArc)arcs.@get(i);
-					string arcTarget = ((Named)arc.getTargetProtocol()).getName();
+					string arcTarget = arc.getTargetProtocol().getName();
 					if (java.lang.String.instancehelper_equals(wayPattern.getSceneName(), arcTarget))
 					{
 						int numRoles = 0;
 						string role = action.getOutRole().getName();
-						var agentConjunctions = ((PerformativeStructureArc)arc).getAgentConjunctions();
+						var agentConjunctions = arc.getAgentConjunctions();
 						int m = agentConjunctions.size();
 						for (int j = 0; j < m; j++)
 						{

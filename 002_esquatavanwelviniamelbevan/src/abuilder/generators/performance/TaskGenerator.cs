@@ -92,8 +92,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				for (int i = 0; i < count; i++)
 				{
 					Property property = (Property)customProperties.get(i);
-					string propertyName = ((Named)property).getName();
-					if ((object)name == (object)propertyName || (name != null && name.Equals(propertyName)))
+					string propertyName = property.getName();
+					if (name == (object)propertyName || (name != null && name.Equals(propertyName)))
 					{
 						return property;
 					}
@@ -109,14 +109,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				return false;
 			}
 			TaskGenerator other = (TaskGenerator)@object;
-			return this.equals((object)taskActions, (object)other.getTaskActions()) && this.equals((object)customProperties, (object)other.getCustomProperties());
+			return this.equals(taskActions, other.getTaskActions()) && this.equals(customProperties, other.getCustomProperties());
 		}
 
 		public override int hashCode()
 		{
 			int hash = base.hashCode();
-			hash = this.hashCode(hash, (object)taskActions);
-			hash = this.hashCode(hash, (object)customProperties);
+			hash = this.hashCode(hash, taskActions);
+			hash = this.hashCode(hash, customProperties);
 			return hash;
 		}
 

@@ -53,12 +53,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				return false;
 			}
-			return this.equals((object)name, (object)((TransitionGenerator)@object).getName());
+			return this.equals(name, ((TransitionGenerator)@object).getName());
 		}
 
 		public override int hashCode()
 		{
-			return this.hashCode(base.hashCode(), (object)name);
+			return this.hashCode(base.hashCode(), name);
 		}
 
 		public override string toString()

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 		}
 
-		public WayAttributePattern(string destination, string role, string sceneName, string instanceExpression) : base(destination, role, sceneName, (long[])null, null)
+		public WayAttributePattern(string destination, string role, string sceneName, string instanceExpression) : base(destination, role, sceneName, null, null)
 		{
 			this.instanceExpression = instanceExpression;
 		}

@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				if (this.launcher.logger.isEnabledFor(global::org.apache.log4j.Level.FATAL))
 				{
-					this.launcher.logger.fatal((object)"Can't start an agent.", exception);
+					this.launcher.logger.fatal("Can't start an agent.", exception);
 				}
 			}
 		}

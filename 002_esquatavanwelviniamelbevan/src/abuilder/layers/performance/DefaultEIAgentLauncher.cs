@@ -21,13 +21,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 			if (this.logger.isDebugEnabled())
 			{
-				this.logger.debug((object)new global::java.lang.StringBuilder().append("Launching agent: ").append(agentName).toString());
+				this.logger.debug(new global::java.lang.StringBuilder().append("Launching agent: ").append(agentName).toString());
 			}
 			try
 			{
 				// The agent class must have a constructor taking (String, EInstitutionHelper).
 				// Each agent gets a fresh helper from the profile, so setUp must have run first.
-				global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.EIAgent eiAgent = (global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.EIAgent)(object)global::java.lang.Class.forName(agentClass, getCallerId()).getDeclaredConstructor(new global::java.lang.Class[] { global::ikvm.@internal.ClassLiteral<global::System.String>.Value, global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.EInstitutionHelper>.Value }, getCallerId()).newInstance(new object[] { (object)agentName, (object)this.profile.buildHelper() }, getCallerId());
+				global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.EIAgent eiAgent = (global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.EIAgent)global::java.lang.Class.forName(agentClass, getCallerId()).getDeclaredConstructor(new global::java.lang.Class[] { global::ikvm.@internal.ClassLiteral<global::System.String>.Value, global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.EInstitutionHelper>.Value }, getCallerId()).newInstance(new object[] { agentName, this.profile.buildHelper() }, getCallerId());
 				global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.AgentInitThread agentThread = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.AgentInitThread(this, eiAgent);
 				agentThread.start();
 			}
@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		public DefaultEIAgentLauncher()
 		{
 			this.profile = null;
-			this.logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this));
+			this.logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
 			this.agents = new global::java.util.Hashtable();
 			this.gui = null;
 		}
@@ -71,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			for (int i = 0; i < args.Length; i++)
 			{
 				string arg = args[i];
-				if (global::java.lang.String.instancehelper_equals("-gui", (object)arg))
+				if (global::java.lang.String.instancehelper_equals("-gui", arg))
 				{
 					// Only creates the window. In start, having a window replaces launching the
 					// configured agents.
@@ -83,13 +83,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				{
 					if (this.logger.isEnabledFor(global::org.apache.log4j.Level.FATAL))
 					{
-						this.logger.fatal((object)new global::java.lang.StringBuilder().append("Bad argument: ").append(arg).toString());
+						this.logger.fatal(new global::java.lang.StringBuilder().append("Bad argument: ").append(arg).toString());
 					}
 					return false;
 				}
 				string text = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, 0, num));
 				string text2 = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, num + 1));
-				this.agents.put((object)text, (object)text2);
+				this.agents.put(text, text2);
 			}
 			return true;
 		}
@@ -108,10 +108,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 			if (this.profile != null)
 			{
-				this.logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this).getName());
+				this.logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)"Launch the default EIAgent Launcher.");
+					this.logger.debug("Launch the default EIAgent Launcher.");
 				}
 				if (this.gui != null)
 				{
@@ -122,12 +122,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					global::java.util.Iterator iterator = this.agents.keySet().iterator();
 					while (iterator.hasNext())
 					{
-						string text = (string)(object)iterator.next();
-						string text2 = (string)(object)this.agents.get((object)text);
+						string text = (string)iterator.next();
+						string text2 = (string)this.agents.get(text);
 						global::System.Exception ex = this.enterAgent(text, text2);
 						if (ex != null && this.logger.isEnabledFor(global::org.apache.log4j.Level.FATAL))
 						{
-							this.logger.fatal((object)new global::java.lang.StringBuilder().append("Can't start the agent: ").append(text).toString(), ex);
+							this.logger.fatal(new global::java.lang.StringBuilder().append("Can't start the agent: ").append(text).toString(), ex);
 						}
 					}
 				}

@@ -113,20 +113,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			gridBagConstraints.gridwidth = 3;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
-			((Container)this).add(new JScrollPane(this.agentTable), gridBagConstraints);
+			this.add(new JScrollPane(this.agentTable), gridBagConstraints);
 			// The same constraints object is reused, so height and width go back to 1 before the
 			// buttons are placed.
 			gridBagConstraints.gridheight = 1;
 			gridBagConstraints.gridwidth = 1;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 6;
-			((Container)this).add(this.enter, gridBagConstraints);
+			this.add(this.enter, gridBagConstraints);
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 6;
-			((Container)this).add(this.@add, gridBagConstraints);
+			this.add(this.@add, gridBagConstraints);
 			gridBagConstraints.gridx = 2;
 			gridBagConstraints.gridy = 6;
-			((Container)this).add(this.@remove, gridBagConstraints);
+			this.add(this.@remove, gridBagConstraints);
 		}
 
 		protected internal virtual void updateLayout()

@@ -167,7 +167,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			
 			// The main task model is added only once. If the same controller and task enter again,
 			// the existing model is reused.
-			MainTaskModel taskmodel = (MainTaskModel)getMonitor().searchMainTaskModel(this, main);
+			MainTaskModel taskmodel = getMonitor().searchMainTaskModel(this, main);
 			
 			if (taskmodel == null) {
 				taskmodel = new MainTaskModel(getMonitor().model, platform, federation, eInstitutionName);

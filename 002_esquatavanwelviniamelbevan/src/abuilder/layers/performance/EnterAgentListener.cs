@@ -32,8 +32,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
-					string text = (string)(object)this.gui.agentData.getValueAt(array[i], 0);
-					string text2 = (string)(object)this.gui.agentData.getValueAt(array[i], 1);
+					string text = (string)this.gui.agentData.getValueAt(array[i], 0);
+					string text2 = (string)this.gui.agentData.getValueAt(array[i], 1);
 					// One error dialog per failing row. The remaining selected rows are still
 					// entered.
 					global::System.Exception ex = this.gui.launcher.enterAgent(text, text2);

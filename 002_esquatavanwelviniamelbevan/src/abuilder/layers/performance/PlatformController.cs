@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			// services.
 			if (array != null)
 			{
-				java.util.ArrayList arrayList = new java.util.ArrayList(java.util.Arrays.asList((object[])array));
+				java.util.ArrayList arrayList = new java.util.ArrayList(java.util.Arrays.asList(array));
 				string[] federations = helper.getFederations();
 				if (federations != null && federations.Length != 0)
 				{
@@ -70,7 +70,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 						// organisations, even if they offer services.
 						if (federationServices != null)
 						{
-							arrayList.addAll(java.util.Arrays.asList((object[])federationServices));
+							arrayList.addAll(java.util.Arrays.asList(federationServices));
 							string[] eInstitutions = helper.getEInstitutions(federations[i]);
 							if (eInstitutions != null)
 							{
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 									es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] eInstitutionServices = helper.getEInstitutionServices(federations[i], eInstitutions[j]);
 									if (eInstitutionServices != null)
 									{
-										arrayList.addAll(java.util.Arrays.asList((object[])eInstitutionServices));
+										arrayList.addAll(java.util.Arrays.asList(eInstitutionServices));
 									}
 								}
 							}
@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				// The array is presized so toArray fills it and the returned value has the
 				// ServiceProfile element type.
 				es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] array2 = new es.quatavan.welvinia.melbevan.ameli.ServiceProfile[arrayList.size()];
-				return (es.quatavan.welvinia.melbevan.ameli.ServiceProfile[])arrayList.toArray((object[])array2);
+				return (es.quatavan.welvinia.melbevan.ameli.ServiceProfile[])arrayList.toArray(array2);
 			}
 			return null;
 		}
@@ -199,13 +199,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					string[] eInstitutions = helper.getEInstitutions(federations[i]);
 					if (eInstitutions != null)
 					{
-						arrayList.addAll(java.util.Arrays.asList((object[])eInstitutions));
+						arrayList.addAll(java.util.Arrays.asList(eInstitutions));
 					}
 				}
 				string[] array = new string[arrayList.size()];
 				if (array.Length != 0)
 				{
-					return (string[])arrayList.toArray((object[])array);
+					return (string[])arrayList.toArray(array);
 				}
 				return array;
 			}

@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				return new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[0];
 			}
-			return (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[])players.toArray((object[])new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[players.size()]);
+			return (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[])players.toArray(new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[players.size()]);
 		}
 
 		/// <summary>
@@ -169,7 +169,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				System.Threading.Monitor.Exit(lockedPlayers);
 			}
-			return (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[])hashSet.toArray((object[])new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[hashSet.size()]);
+			return (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[])hashSet.toArray(new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[hashSet.size()]);
 		}
 
 		/// <summary>

@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     
     public virtual Exception enterAgent(string agentName, string agentRole, bool monitoring)
     {
-      return this.enterAgent(agentName, agentRole, monitoring, (java.util.List) null);
+      return this.enterAgent(agentName, agentRole, monitoring, null);
     }
     
     public virtual Exception enterAgent(string agentName, string agentRole, bool monitoring, java.util.List editedProperties)
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
       ReactiveEIAgentProperties agentProperties = new ReactiveEIAgentProperties(agentName, agentRole, monitoring);
       if (editedProperties != null)
       {
-        ((java.util.Collection) agentProperties.getProperties()).addAll((java.util.Collection) editedProperties);
+        agentProperties.getProperties().addAll(editedProperties);
       }
       else
       {
@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         // them, the defaults are not added at all.
         java.util.List roleProperties = this.getAgentProperties(agentRole);
         if (roleProperties != null)
-          ((java.util.Collection) agentProperties.getProperties()).addAll((java.util.Collection) roleProperties);
+          agentProperties.getProperties().addAll(roleProperties);
       }
       return this.enterAgent(agentProperties);
     }
@@ -69,21 +69,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     {
       ReactiveAgentConfig eiAgentConfig = this.getReactiveEIAgentConfig(agentRole);
       if (eiAgentConfig == null)
-        return (java.util.List) null;
+        return null;
       java.util.List agentProperties = eiAgentConfig.getAgentProperties();
       java.util.ArrayList bufferList = new java.util.ArrayList();
       for (int index = 0; index < agentProperties.size(); ++index)
       {
         Property property = (Property) agentProperties.get(index);
-        ((java.util.List) bufferList).add((object) new PropertyImpl(property));
+        ((java.util.List) bufferList).add(new PropertyImpl(property));
       }
-      return (java.util.List) bufferList;
+      return bufferList;
     }
     
     public virtual Exception enterAgent(ReactiveEIAgentProperties agentProperties)
     {
       if (this.logger.isDebugEnabled())
-        this.logger.debug((object) ("Launching agent: " + agentProperties));
+        this.logger.debug("Launching agent: " + agentProperties);
       string initialRoleName = agentProperties.getInitialRoleName();
       ReactiveAgentConfig eiAgentConfig = this.getReactiveEIAgentConfig(initialRoleName);
       if (eiAgentConfig != null)
@@ -105,10 +105,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
               Property obj = (Property) iterator.next();
               // Each supplied property replaces every config property of the same name in place,
               // keeping its list position; supplied names with no match are dropped, not appended.
-              if (((Named) property).getName().Equals((object) ((Named) obj).getName()))
+              if (property.getName().Equals((object) obj.getName()))
               {
                 iterator.remove();
-                iterator.add((object) property);
+                iterator.add(property);
               }
             }
           }
@@ -125,13 +125,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         {
           return ex;
         }
-        return (Exception) null;
+        return null;
       }
       // An unknown role, or a scene missing from the institution, still returns null, so callers
       // cannot tell it from a successful launch except through the error log.
       if (this.logger.isEnabledFor(Level.ERROR))
-        this.logger.error((object) ("Agent role " + initialRoleName + " not found."));
-      return (Exception) null;
+        this.logger.error("Agent role " + initialRoleName + " not found.");
+      return null;
     }
     
     public virtual ReactiveAgentConfig getReactiveEIAgentConfig(string role)
@@ -140,14 +140,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
       {
         // The first generator whose initial role matches wins; later generators with the same role
         // are never used.
-        for (int index = 0; index < ((java.util.List) this.abuilderProject.getAgents()).size(); ++index)
+        for (int index = 0; index < this.abuilderProject.getAgents().size(); ++index)
         {
-          EIAgentGenerator agent = (EIAgentGenerator) ((java.util.List) this.abuilderProject.getAgents()).get(index);
+          EIAgentGenerator agent = (EIAgentGenerator) this.abuilderProject.getAgents().get(index);
           if (role.Equals((object) agent.getInitRole()))
             return this.buildReactiveAgentConfig(agent);
         }
       }
-      return (ReactiveAgentConfig) null;
+      return null;
     }
     
     protected internal virtual ReactiveAgentConfig buildReactiveAgentConfig(EIAgentGenerator aGenerator)
@@ -166,17 +166,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         TaskGenerator taskGenerator = (TaskGenerator) iterator1.next();
         string className2 = taskGenerator.getClassName();
         java.util.List properties2 = this.buildCopyOfProperties(taskGenerator.getCustomProperties());
-        ((java.util.Map) hashtable1).put((object) className2, (object) properties2);
+        ((java.util.Map) hashtable1).put(className2, properties2);
         java.util.ArrayList arrayList = new java.util.ArrayList(0);
-        java.util.Iterator iterator2 = ((java.util.List) taskGenerator.getTaskActions()).iterator();
+        java.util.Iterator iterator2 = taskGenerator.getTaskActions().iterator();
         while (iterator2.hasNext())
         {
           TaskActionGenerator taskActionGenerator = (TaskActionGenerator) iterator2.next();
           es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.TaskAction modelledAction = taskActionGenerator.getModelledAction();
           if (modelledAction != null)
-            ((java.util.List) arrayList).add((object) modelledAction);
+            ((java.util.List) arrayList).add(modelledAction);
         }
-        ((java.util.Map) hashtable2).put((object) className2, (object) arrayList);
+        ((java.util.Map) hashtable2).put(className2, arrayList);
       }
       java.util.Hashtable hashtable3 = new java.util.Hashtable();
       java.util.Hashtable hashtable4 = new java.util.Hashtable();
@@ -187,22 +187,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         SceneGenerator sceneGenerator = (SceneGenerator) iterator3.next();
         string className2 = sceneGenerator.getClassName();
         java.util.List properties2 = this.buildCopyOfProperties(sceneGenerator.getCustomProperties());
-        ((java.util.Map) hashtable3).put((object) className2, (object) properties2);
+        ((java.util.Map) hashtable3).put(className2, properties2);
         SceneActionsFlowChart flowChart = sceneGenerator.getFlowChart();
-        ((java.util.Map) hashtable4).put((object) className2, (object) flowChart);
+        ((java.util.Map) hashtable4).put(className2, flowChart);
         string name = sceneGenerator.getName();
         // Every scene reachable from the main task must exist as a scene type in the institution;
         // one missing scene makes the whole agent config null.
         SceneType sceneType = this.eInstitution.getSceneType(name);
         if (name != null && sceneType != null)
         {
-          ((java.util.Map) hashtable5).put((object) className2, (object) sceneType);
+          ((java.util.Map) hashtable5).put(className2, sceneType);
         }
         else
         {
           if (this.logger.isEnabledFor(Level.ERROR))
-            this.logger.error((object) ("It can't obtain the agent '" + (object) aGenerator + "' because the scene type '" + name + "' isn't present in the eInstitution '" + ((Named) this.eInstitution).getName() + "'."));
-          return (ReactiveAgentConfig) null;
+            this.logger.error("It can't obtain the agent '" + aGenerator + "' because the scene type '" + name + "' isn't present in the eInstitution '" + this.eInstitution.getName() + "'.");
+          return null;
         }
       }
       ReactiveAgentConfig reactiveAgentConfig = new ReactiveAgentConfig(initRole, properties1, className1, this.eInstitution, hashtable1, hashtable2, hashtable3, hashtable4, hashtable5);
@@ -213,7 +213,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     {
       // Always returns a new list, empty for null or empty input, so callers can add to it without
       // touching the generator's properties.
-      if (properties != null && !((java.util.Collection) properties).isEmpty())
+      if (properties != null && !properties.isEmpty())
       {
         // Locking the source list guards the size-then-get loop against writers that synchronize
         // on the same list.
@@ -224,13 +224,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
           for (int index = 0; index < size; ++index)
           {
             Property property = (Property) properties.get(index);
-            ((java.util.List) arrayList).add((object) new PropertyImpl(property));
+            ((java.util.List) arrayList).add(new PropertyImpl(property));
           }
-          return (java.util.List) arrayList;
+          return arrayList;
         }
       }
       else
-        return (java.util.List) new java.util.ArrayList(0);
+        return new java.util.ArrayList(0);
     }
     
     /// <summary>
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     protected internal virtual java.util.HashSet getAgentTasks(TaskGenerator mainTask)
     {
       java.util.HashSet hashSet = new java.util.HashSet(1);
-      ((java.util.Set) hashSet).add((object) mainTask);
+      ((java.util.Set) hashSet).add(mainTask);
       java.util.Iterator iterator = this.getSubTasks(mainTask).iterator();
       while (iterator.hasNext())
         ((java.util.Set) hashSet).add(iterator.next());
@@ -249,14 +249,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     protected internal virtual java.util.HashSet getAgentScenes(TaskGenerator task)
     {
       java.util.HashSet hashSet = new java.util.HashSet(0);
-      java.util.Iterator iterator = ((java.util.List) task.getTaskActions()).iterator();
+      java.util.Iterator iterator = task.getTaskActions().iterator();
       while (iterator.hasNext())
       {
         TaskActionGenerator taskActionGenerator = (TaskActionGenerator) iterator.next();
         if (taskActionGenerator.getAction() is LaunchScenePerfAction)
         {
           LaunchScenePerfAction action = (LaunchScenePerfAction) taskActionGenerator.getAction();
-          ((java.util.Set) hashSet).add((object) action.getGenerator());
+          ((java.util.Set) hashSet).add(action.getGenerator());
         }
       }
       // Scenes of subtasks are gathered again at each nesting level; the set keeps each scene
@@ -278,14 +278,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     protected internal virtual java.util.HashSet getSubTasks(TaskGenerator task)
     {
       java.util.HashSet hashSet = new java.util.HashSet(0);
-      java.util.Iterator iterator = ((java.util.List) task.getTaskActions()).iterator();
+      java.util.Iterator iterator = task.getTaskActions().iterator();
       while (iterator.hasNext())
       {
         TaskActionGenerator taskActionGenerator = (TaskActionGenerator) iterator.next();
         if (taskActionGenerator.getAction() is es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction)
         {
           TaskGenerator generator = ((es.quatavan.welvinia.melbevan.abuilder.generators.performance.LaunchTaskAction) taskActionGenerator.getAction()).getGenerator();
-          ((java.util.Set) hashSet).add((object) generator);
+          ((java.util.Set) hashSet).add(generator);
           java.util.Iterator iterator1 = this.getSubTasks(generator).iterator();
           while (iterator1.hasNext())
             ((java.util.Set) hashSet).add(iterator1.next());
@@ -305,8 +305,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     /// </summary>
     public virtual bool configure(string[] args)
     {
-      string _eInstitution = (string) null;
-      string _project = (string) null;
+      string _eInstitution = null;
+      string _project = null;
       if (args == null)
         return false;
       for (int index1 = 0; index1 < args.Length; ++index1)
@@ -342,7 +342,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
               // Element 0 is the initial role and element 1 the monitoring text; start() reads
               // them in this order. A repeated agent name replaces the earlier entry.
               string[] strArray = new string[2]{ str1, str2 };
-              ((java.util.Map) this.agents).put((object) key, (object) strArray);
+              ((java.util.Map) this.agents).put(key, strArray);
             }
           }
         }
@@ -358,7 +358,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
           if (this.eInstitution == null)
           {
             if (this.logger.isEnabledFor(Level.FATAL))
-              this.logger.fatal((object) "Can't load the EInstitution specification");
+              this.logger.fatal("Can't load the EInstitution specification");
             return false;
           }
           try
@@ -381,14 +381,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
           catch (Exception ex)
           {
             if (this.logger.isEnabledFor(Level.FATAL))
-              this.logger.fatal((object) "Can't load the agent builder project specification", ex);
+              this.logger.fatal("Can't load the agent builder project specification", ex);
             return false;
           }
           return true;
         }
       }
       if (this.logger.isEnabledFor(Level.FATAL))
-        this.logger.fatal((object) ("This launcher needs an EInstitution specification AND an agent builder project to start.\n eInstitution = '" + _eInstitution + "' project = '" + _project + "'."));
+        this.logger.fatal("This launcher needs an EInstitution specification AND an agent builder project to start.\n eInstitution = '" + _eInstitution + "' project = '" + _project + "'.");
       return false;
     }
     
@@ -405,35 +405,35 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         // Replaces the logger created in the constructor with one looked up by class name.
         this.logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this).getName());
         if (this.logger.isDebugEnabled())
-          this.logger.debug((object) "Launch the default ReactiveEIAgent Launcher.");
+          this.logger.debug("Launch the default ReactiveEIAgent Launcher.");
         if (this.gui)
         {
           // The frame is created once and reused on later starts while gui stays true.
           if (this.launcherGui == null)
             this.launcherGui = ReactiveAgentsEditorPanel.toFrame(this);
-          ((java.awt.Window) this.launcherGui).pack();
+          this.launcherGui.pack();
           this.launcherGui.setVisible(true);
         }
         else if (this.launcherGui != null)
         {
           this.launcherGui.setVisible(false);
-          this.launcherGui = (javax.swing.JFrame) null;
+          this.launcherGui = null;
         }
         java.util.Iterator iterator = this.agents.keySet().iterator();
         while (iterator.hasNext())
         {
           string str1 = (string) iterator.next();
-          string[] strArray = (string[]) this.agents.get((object) str1);
+          string[] strArray = (string[]) this.agents.get(str1);
           string initialRoleName = strArray[0];
           string str2 = strArray[1];
           // java.lang.Boolean parses case-insensitively and yields false for anything but "true".
           bool monitoring = new java.lang.Boolean(str2).booleanValue();
           Exception result = this.enterAgent(str1, initialRoleName, monitoring);
           if (result != null && this.logger.isEnabledFor(Level.FATAL))
-            this.logger.fatal((object) ("Can't start the agent: " + str1), result);
+            this.logger.fatal("Can't start the agent: " + str1, result);
         }
       }
-      return (ServiceProfile) null;
+      return null;
     }
     
     public virtual ElectronicInstitution getEInstitutionScheme()
@@ -447,12 +447,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
     /// </summary>
     public virtual void reset()
     {
-      this.profile = (EInstitutionProfile) null;
+      this.profile = null;
       ((java.util.Map) this.agents).clear();
       if (this.launcherGui == null)
         return;
       this.launcherGui.setVisible(false);
-      this.launcherGui = (javax.swing.JFrame) null;
+      this.launcherGui = null;
     }
     
     public virtual void stop()
@@ -460,7 +460,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
       if (this.launcherGui == null)
         return;
       this.launcherGui.setVisible(false);
-      this.launcherGui = (javax.swing.JFrame) null;
+      this.launcherGui = null;
     }
     
     /// <summary>
@@ -472,7 +472,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
       if (this.abuilderProject != null)
       {
         java.util.List agents = this.abuilderProject.getAgents();
-        if (agents != null && !((java.util.Collection) agents).isEmpty())
+        if (agents != null && !agents.isEmpty())
         {
           lock (agents)
           {
@@ -480,7 +480,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
             for (int index = 0; index < size; ++index)
             {
               EIAgentGenerator eiAgentGenerator = (EIAgentGenerator) agents.get(index);
-              ((java.util.Set) treeSet).add((object) eiAgentGenerator.getInitRole());
+              ((java.util.Set) treeSet).add(eiAgentGenerator.getInitRole());
             }
           }
         }
@@ -509,7 +509,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         {
           if (!this.launcher.logger.isEnabledFor(Level.ERROR))
             return;
-          this.launcher.logger.error((object) ("Can't launch the agent '" + this.agent.getName() + "'."), ex);
+          this.launcher.logger.error("Can't launch the agent '" + this.agent.getName() + "'.", ex);
         }
       }
     }

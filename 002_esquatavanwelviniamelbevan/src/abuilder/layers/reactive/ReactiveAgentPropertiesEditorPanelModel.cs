@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive {
             es.quatavan.welvinia.melbevan.common.model.Property property = ((es.quatavan.welvinia.melbevan.common.model.Property)(this.agentProperties.get(row)));
             switch (column) {
                 case 0:
-                    return ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName();
+                    return property.getName();
                 case 1:
                     return property.getDefaultValue();
                 default:

@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 
 			public virtual void actionPerformed(ActionEvent @event)
 			{
-				if (@event.getSource() == (object)button)
+				if (@event.getSource() == button)
 				{
 					// The dialog edits a copy, so Cancel leaves the row's properties untouched;
 					// only OK swaps the copy in as the editor value.
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		protected internal List agents;
 
 		public ReactiveAgentsEditorPanelModel()
-			: this((DefaultReactiveEIAgentLauncher)null)
+			: this(null)
 		{
 		}
 
@@ -204,7 +204,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			case 3:
 				// When the editor hands back the row's own list, clearing it first would empty the
 				// source before addAll, so the same instance is skipped.
-				if ((object)reactiveEIAgentProperties.getProperties() != value)
+				if (reactiveEIAgentProperties.getProperties() != value)
 				{
 					reactiveEIAgentProperties.getProperties().clear();
 					reactiveEIAgentProperties.getProperties().addAll((List)value);
@@ -243,7 +243,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 					TreeSet reactiveRoles = launcher.getReactiveRoles();
 					// The combo box lists the launcher's reactive roles in the TreeSet's sorted
 					// order; without a launcher it is empty.
-					return new DefaultCellEditor(new JComboBox((object[])reactiveRoles.toArray()));
+					return new DefaultCellEditor(new JComboBox(reactiveRoles.toArray()));
 				}
 				return new DefaultCellEditor(new JComboBox());
 			case 3:

@@ -209,7 +209,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			while (enumerator.hasNext()) 
 			{
 				var property = (Property) enumerator.next();
-				addSceneProperty(((Named) property).getName(), property, property.getDefaultValue());
+				addSceneProperty(property.getName(), property, property.getDefaultValue());
 			}
 			
 			this.actionsFC = ((ReactiveEIAgent) this.myAgent).getSceneActions(this.name);

@@ -419,13 +419,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
         public virtual java.util.List getProperties()
         {
             // The copy lets callers use the result without changing this task's list.
-            java.util.ArrayList prop = new java.util.ArrayList((java.util.Collection) properties);
+            java.util.ArrayList prop = new java.util.ArrayList(properties);
             {
                 for (System.Object task = myParent; task is ReactiveTask; task = ((ReactiveTask) task).getParent())
-                ((java.util.List)prop).addAll((java.util.Collection) ((ReactiveTask) task).properties);
+                ((java.util.List)prop).addAll(((ReactiveTask) task).properties);
 
                 if (myAgent is ReactiveEIAgent)
-                    ((java.util.List)prop).addAll((java.util.Collection) ((ReactiveEIAgent) myAgent).properties);
+                    ((java.util.List)prop).addAll(((ReactiveEIAgent) myAgent).properties);
             }
             return prop;
         }
@@ -448,7 +448,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
                 while (it.hasNext())
                 {
                     Property prop = (Property) it.next();
-                    addTaskProperty(((Named) prop).getName(), prop, prop.getDefaultValue());
+                    addTaskProperty(prop.getName(), prop, prop.getDefaultValue());
                 }
                 // Actions are loaded after the properties, so constraints checked later can see
                 // every default.

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
             ((javax.swing.Action)this).setEnabled(false);
             // Starts out disabled and listens only to changes of "aBuilder.project", so the
             // enabled state changes only when the open project changes.
-            this.agentBuilder.getProperties().addPropertyChangeListener("aBuilder.project", (java.beans.PropertyChangeListener)this);
+            this.agentBuilder.getProperties().addPropertyChangeListener("aBuilder.project", this);
         }
         
         [LineNumberTable(new byte[] {

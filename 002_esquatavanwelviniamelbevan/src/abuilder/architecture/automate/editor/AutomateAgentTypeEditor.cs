@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 				es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties properties2 = model.getEInstitutionProperties();
 				// Reference check first, then equals, so null-to-null and identical objects make
 				// no edit.
-				if (properties != properties2 && (properties == null || !((es.quatavan.welvinia.melbevan.ameli.configuration.ElementProperties)properties).equals(properties2)))
+				if (properties != properties2 && (properties == null || !properties.equals(properties2)))
 				{
 					es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo.ChangeEInstitutionPropertiesUndoableEdit edit = new es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo.ChangeEInstitutionPropertiesUndoableEdit(model, properties);
 					edit.doEdit();
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
 			gridBagConstraints.gridwidth = -1;
-			add((java.awt.Component)new JLabel(), gridBagConstraints, 0);
+			add(new JLabel(), gridBagConstraints, 0);
 			JTextField component = new JTextField();
 			component.addActionListener(this);
 			component.addFocusListener(this);
@@ -247,14 +247,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 1f;
 			// 0 is REMAINDER, making the field fill the rest of the row.
 			gridBagConstraints.gridwidth = 0;
-			add((java.awt.Component)component, gridBagConstraints, 1);
+			add(component, gridBagConstraints, 1);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			// 0 is NONE, so the label keeps its natural size.
 			gridBagConstraints.fill = 0;
 			gridBagConstraints.gridwidth = 1;
-			add((java.awt.Component)new JLabel(), gridBagConstraints, 2);
+			add(new JLabel(), gridBagConstraints, 2);
 			JComboBox component2 = new JComboBox();
 			component2.setEditable(false);
 			component2.addActionListener(this);
@@ -263,7 +263,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.fill = 2;
 			gridBagConstraints.gridwidth = 0;
-			add((java.awt.Component)component2, gridBagConstraints, 3);
+			add(component2, gridBagConstraints, 3);
 			JTextArea textArea = new JTextArea();
 			textArea.addFocusListener(this);
 			JScrollPane component3 = new JScrollPane(textArea);
@@ -275,7 +275,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.fill = 1;
 			gridBagConstraints.gridwidth = 0;
 			gridBagConstraints.gridheight = 0;
-			add((java.awt.Component)component3, gridBagConstraints, 4);
+			add(component3, gridBagConstraints, 4);
 		}
 
 		[LineNumberTable(new byte[]
@@ -288,13 +288,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			JLabel nameLabel = (JLabel)getComponent(0);
 			nameLabel.setText(l10n.getValue("NAME_TEXT"));
-			((JComponent)nameLabel).setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
+			nameLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
 			JLabel eInstitutionLabel = (JLabel)getComponent(2);
 			eInstitutionLabel.setText(l10n.getValue("EINSTITUTION_TEXT"));
-			((JComponent)eInstitutionLabel).setToolTipText(l10n.getValue("EINSTITUTION_TOOL_TIP_TEXT"));
+			eInstitutionLabel.setToolTipText(l10n.getValue("EINSTITUTION_TOOL_TIP_TEXT"));
 			JScrollPane scrollPane = (JScrollPane)getComponent(4);
-			((JComponent)scrollPane).setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
-			((JComponent)scrollPane).setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
+			scrollPane.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
+			scrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
 
 		[LineNumberTable(new byte[]

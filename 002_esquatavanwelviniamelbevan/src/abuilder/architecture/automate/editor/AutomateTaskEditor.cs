@@ -11,8 +11,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 	[global::System.Serializable()]
 	public class AutomateTaskEditor : global::javax.swing.JTabbedPane, global::es.quatavan.welvinia.renvilor.app.Editor
 	{
-		public const int TASK_EDITOR = (int) (0);
-		public const int PS_VIEW = (int) (1);
+		public const int TASK_EDITOR = 0;
+		public const int PS_VIEW = 1;
 		// Builds tab 0, the task settings pane with constraints shown, then tab 1, the structure
 		// graph inside a scroll pane.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {76, 136, 173, 103, 103, 103, 108, 102, 103, 254, 71, 255, 13, 71})]
@@ -20,26 +20,26 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder) : 
 				base()
 		{
-			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass((object)this));
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane((es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences)null);
-			_3_taskGeneratorPane.setConstraintsVisible((bool)true);
-			_3_taskGeneratorPane.setChangeListener((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.EditPaneChangeListener)null);
+			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle _2_language = agentBuilder.getLocalizationFor(global::java.lang.Object.instancehelper_getClass(this));
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _3_taskGeneratorPane = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane(null);
+			_3_taskGeneratorPane.setConstraintsVisible(true);
+			_3_taskGeneratorPane.setChangeListener(null);
 			_3_taskGeneratorPane.setUndoManager(agentBuilder.getUndoManager());
 			// build runs after the visibility, listener and undo settings so the pane is built
 			// with them, and before hiding the class/package fields.
 			_3_taskGeneratorPane.build();
-			_3_taskGeneratorPane.setClassPackageVisible((bool)false);
-			this.addTab(_2_language.getValue("TASK_EDITOR_TAB_TEXT"), (global::javax.swing.Icon)null, (global::java.awt.Component)_3_taskGeneratorPane, _2_language.getValue("TASK_EDITOR_TAB_TOOL_TIP_TEXT"));
+			_3_taskGeneratorPane.setClassPackageVisible(false);
+			this.addTab(_2_language.getValue("TASK_EDITOR_TAB_TEXT"), null, _3_taskGeneratorPane, _2_language.getValue("TASK_EDITOR_TAB_TOOL_TIP_TEXT"));
 			AutomateTaskEditor _4_performativeStructureGraphEditor = this;
 			string _5_text = _2_language.getValue("PS_VIEW_TAB_TEXT");
-			global::javax.swing.JScrollPane _6_performativeStructureScroll = new global::javax.swing.JScrollPane((global::java.awt.Component)new global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraphEditor());
-			_4_performativeStructureGraphEditor.addTab(_5_text, (global::javax.swing.Icon)null, (global::java.awt.Component)_6_performativeStructureScroll, _2_language.getValue("PS_VIEW_TAB_TOOL_TIP_TEXT"));
+			global::javax.swing.JScrollPane _6_performativeStructureScroll = new global::javax.swing.JScrollPane(new global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraphEditor());
+			_4_performativeStructureGraphEditor.addTab(_5_text, null, _6_performativeStructureScroll, _2_language.getValue("PS_VIEW_TAB_TOOL_TIP_TEXT"));
 		}
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 135, 141, 135})]
 		public virtual void setTaskGenerator(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator)
 		{
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt((int)(0));
-			_1_taskGeneratorPane.updatePane((object)taskGenerator);
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt(0);
+			_1_taskGeneratorPane.updatePane(taskGenerator);
 		}
 		// Only structures that are graphs are shown; anything else, including null, leaves the
 		// previously shown graph in place.
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			if (performativeStructure is global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraph)
 			{
-				global::javax.swing.JScrollPane _1_performativeStructureGraphScroll = (global::javax.swing.JScrollPane)this.getComponentAt((int)(1));
+				global::javax.swing.JScrollPane _1_performativeStructureGraphScroll = (global::javax.swing.JScrollPane)this.getComponentAt(1);
 				global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraphEditor _2_performativeStructureGraphEditor = (global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraphEditor)_1_performativeStructureGraphScroll.getViewport().getView();
 				_2_performativeStructureGraphEditor.setPerformativeStructureGraph((global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraph)performativeStructure);
 			}
@@ -57,14 +57,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		// structure. taskGenerator must not be null, since getProject is called on it. With no
 		// project or no institution the graph tab is left empty.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {116, 137, 135, 103, 131, 103, 131, 236, 70})]
-		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator) : this((global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)agentBuilder)
+		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator) : this(agentBuilder)
 		{
 			this.setTaskGenerator(taskGenerator);
 			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator _2_projectGenerator = taskGenerator.getProject();
-			if ((object)_2_projectGenerator != null)
+			if (_2_projectGenerator != null)
 			{
 				global::es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution _3_electronicInstitution = _2_projectGenerator.getEInstitution();
-				if ((object)_3_electronicInstitution != null)
+				if (_3_electronicInstitution != null)
 				{
 					this.setPerformativeStructure(_3_electronicInstitution.getMainPerformativeStructure());
 					return ;
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		}
 		// Uses the given structure instead of looking one up through the task's project.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 85, 137, 103, 135})]
-		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator, global::es.quatavan.welvinia.melbevan.common.model.PerformativeStructure performativeStructure) : this((global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder)agentBuilder)
+		public AutomateTaskEditor(global::es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator taskGenerator, global::es.quatavan.welvinia.melbevan.common.model.PerformativeStructure performativeStructure) : this(agentBuilder)
 		{
 			this.setTaskGenerator(taskGenerator);
 			this.setPerformativeStructure(performativeStructure);
@@ -82,15 +82,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 153, 141})]
 		public virtual global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator getTaskGenerator()
 		{
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt((int)(0));
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt(0);
 			return (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator)_1_taskGeneratorPane.getEditElement();
 		}
 		// Commits only the settings pane's pending edit.
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 169, 141})]
 		public virtual bool stopEditing()
 		{
-			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt((int)(0));
-			return (bool)_1_taskGeneratorPane.stopEditing();
+			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane _1_taskGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane)this.getComponentAt(0);
+			return _1_taskGeneratorPane.stopEditing();
 		}
 	}
 }

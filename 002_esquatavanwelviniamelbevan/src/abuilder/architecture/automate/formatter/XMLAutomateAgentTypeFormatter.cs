@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		public virtual global::org.jdom.Element toElement(global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType agentType)
 		{
 			// A null agent type is rejected with IllegalArgumentException.
-			if ((object)agentType == null)
+			if (agentType == null)
 			{
 				string _1_msg = "Could not format a 'null' agent type";
 				global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);
@@ -52,29 +52,29 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			{
 				global::org.jdom.Element _6_text = new global::org.jdom.Element("TextDescription");
 				_6_text.setText(_5_textDescription);
-				_3_result.addContent((global::org.jdom.Content)_6_text);
+				_3_result.addContent(_6_text);
 			}
 			global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties _7_eInstitution = agentType.getEInstitutionProperties();
-			if ((object)_7_eInstitution != null)
+			if (_7_eInstitution != null)
 			{
 				// Only names are written, not the institution itself; reading resolves them
 				// against the project.
 				global::org.jdom.Element _8_eInstitutionElement = this.toEInstitutionRef(_7_eInstitution);
-				_3_result.addContent((global::org.jdom.Content)_8_eInstitutionElement);
+				_3_result.addContent(_8_eInstitutionElement);
 			}
 			global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator _9_projectGenerator = agentType.getProjectGenerator();
-			if ((object)_9_projectGenerator != null)
+			if (_9_projectGenerator != null)
 			{
 				global::org.jdom.Element _10_projectGeneratorElement = global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.ProjectGeneratorXML.toElement(_9_projectGenerator);
 				// A null result from the project serializer is treated as a failure instead of
 				// silently dropping the project.
-				if ((object)_10_projectGeneratorElement == null)
+				if (_10_projectGeneratorElement == null)
 				{
 					string _11_msg = "Could not format the project that conatins the agent type.";
 					global::java.lang.IllegalArgumentException _12_exception = new global::java.lang.IllegalArgumentException(_11_msg);
 					throw _12_exception;
 				}
-				_3_result.addContent((global::org.jdom.Content)_10_projectGeneratorElement);
+				_3_result.addContent(_10_projectGeneratorElement);
 			}
 			return _3_result;
 		}
@@ -84,9 +84,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {161, 13, 137, 255, 16, 70, 102, 145, 103, 103, 137, 110, 105, 142, 146, 142, 106, 136, 130, 137, 132, 255, 17, 70, 232, 39, 233, 94})]
 		public virtual global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType toAutomateAgentType(global::org.jdom.Element element)
 		{
-			if (this.isABuilderAgentType((global::org.jdom.Element)element) == (bool)false)
+			if (this.isABuilderAgentType(element) == false)
 			{
-				string _1_msg = "The element '" + (object)element + "' does not represent an AutomateAgentType.";
+				string _1_msg = "The element '" + element + "' does not represent an AutomateAgentType.";
 				global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);
 				throw _2_exception;
 			}
@@ -95,11 +95,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			_3_agentType.setName(element.getAttributeValue("name"));
 			global::java.util.List _4_sons = element.getChildren();
 			int _5_numberOfSons = _4_sons.size();
-			for (int _6_i = (int) (0); _6_i < _5_numberOfSons; _6_i++)
+			for (int _6_i = 0; _6_i < _5_numberOfSons; _6_i++)
 			{
-				global::org.jdom.Element _7_son = (global::org.jdom.Element)_4_sons.get((int)(_6_i));
+				global::org.jdom.Element _7_son = (global::org.jdom.Element)_4_sons.get(_6_i);
 				string _8_name = _7_son.getName();
-				if (global::java.lang.String.instancehelper_equals("TextDescription", (object)_8_name))
+				if (global::java.lang.String.instancehelper_equals("TextDescription", _8_name))
 				{
 					global::org.jdom.Element _9_descriptionElement = _7_son;
 					// Description whitespace is trimmed, so leading and trailing spaces do not
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 				}
 				else
 				{
-					if (global::java.lang.String.instancehelper_equals("eInstitution", (object)_8_name))
+					if (global::java.lang.String.instancehelper_equals("eInstitution", _8_name))
 					{
 						global::org.jdom.Element _10_einstitutionElement = _7_son;
 						global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties _11_einstitutionProperties = this.getEInstitutionRef(_10_einstitutionElement);
@@ -116,10 +116,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 					}
 					else
 					{
-						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator _12_projectGenerator = global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.ProjectGeneratorXML.toProjectGenerator((global::org.jdom.Element)_7_son);
-						if ((object)_12_projectGenerator == null)
+						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator _12_projectGenerator = global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.ProjectGeneratorXML.toProjectGenerator(_7_son);
+						if (_12_projectGenerator == null)
 						{
-							string _13_msg = "The element '" + (object)_7_son + "' does not represent a project generator.";
+							string _13_msg = "The element '" + _7_son + "' does not represent a project generator.";
 							global::java.lang.IllegalArgumentException _14_exception = new global::java.lang.IllegalArgumentException(_13_msg);
 							throw _14_exception;
 						}
@@ -141,7 +141,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 				_1_eInstitutionRef.setAttribute("nameRef", _2_value);
 			}
 			global::es.quatavan.welvinia.melbevan.ameli.configuration.FederationProperties _3_federationProperties = eInstitution.getFederation();
-			if ((object)_3_federationProperties != null)
+			if (_3_federationProperties != null)
 			{
 				_2_value = _3_federationProperties.getName();
 				if (_2_value != null)
@@ -149,7 +149,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 					_1_eInstitutionRef.setAttribute("federation", _2_value);
 				}
 				global::es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties _4_platformProperties = _3_federationProperties.getPlatform();
-				if ((object)_4_platformProperties != null)
+				if (_4_platformProperties != null)
 				{
 					_2_value = _4_platformProperties.getName();
 					if (_2_value != null)
@@ -160,11 +160,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			}
 			return _1_eInstitutionRef;
 		}
-		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)364)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(364)]
 		public virtual bool isABuilderAgentType(global::org.jdom.Element element)
 		{
 			// True only for a non-null element named AutomateAgentType.
-			return (bool)(!((object)element == null || !global::java.lang.String.instancehelper_equals("AutomateAgentType", (object)element.getName())));
+			return !(element == null || !global::java.lang.String.instancehelper_equals("AutomateAgentType", element.getName()));
 		}
 		// Resolves a reference in the order platform, federation within it, institution within
 		// that. Each missing level throws IllegalArgumentException naming the missing value, as
@@ -172,15 +172,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {161, 71, 136, 255, 16, 71, 108, 109, 131, 255, 16, 70, 108, 104, 131, 255, 16, 70, 108, 136, 131, 255, 16, 70})]
 		private global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties getEInstitutionRef(global::org.jdom.Element eInstitutionRef)
 		{
-			if ((object)this.project == null)
+			if (this.project == null)
 			{
-				string _1_msg = "No project defined, so it is not possible found the reference of '" + (object)eInstitutionRef + "'.";
+				string _1_msg = "No project defined, so it is not possible found the reference of '" + eInstitutionRef + "'.";
 				global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);
 				throw _2_exception;
 			}
 			string _3_platformName = eInstitutionRef.getAttributeValue("platform");
 			global::es.quatavan.welvinia.melbevan.ameli.configuration.PlatformProperties _4_platformProperties = this.project.getPlatform(_3_platformName);
-			if ((object)_4_platformProperties == null)
+			if (_4_platformProperties == null)
 			{
 				string _5_msg = "The platform '" + _3_platformName + "' is not defined in the project.";
 				global::java.lang.IllegalArgumentException _6_exception = new global::java.lang.IllegalArgumentException(_5_msg);
@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			// the error messages show the name that failed.
 			_3_platformName = eInstitutionRef.getAttributeValue("federation");
 			global::es.quatavan.welvinia.melbevan.ameli.configuration.FederationProperties _7_federationProperties = _4_platformProperties.getFederation(_3_platformName);
-			if ((object)_7_federationProperties == null)
+			if (_7_federationProperties == null)
 			{
 				string _8_msg = "The federation '" + _3_platformName + "' is not defined in the project.";
 				global::java.lang.IllegalArgumentException _9_exception = new global::java.lang.IllegalArgumentException(_8_msg);
@@ -198,7 +198,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			}
 			_3_platformName = eInstitutionRef.getAttributeValue("nameRef");
 			global::es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties _10_eInstitution = _7_federationProperties.getEInstitution(_3_platformName);
-			if ((object)_10_eInstitution == null)
+			if (_10_eInstitution == null)
 			{
 				string _11_msg = "The eInstitution '" + _3_platformName + "' is not defined in the project.";
 				global::java.lang.IllegalArgumentException _12_exception = new global::java.lang.IllegalArgumentException(_11_msg);
@@ -207,7 +207,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			return _10_eInstitution;
 		}
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {98, 135})]
-		public XMLAutomateAgentTypeFormatter() : this((ABuilderProject)null)
+		public XMLAutomateAgentTypeFormatter() : this(null)
 		{
 		}
 		public virtual ABuilderProject getABuilderProject()
@@ -223,7 +223,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 			{
 				return this.toElement((global::es.quatavan.welvinia.melbevan.abuilder.architecture.automate.AutomateAgentType)(object)agentType);
 			}
-			string _1_msg = "The agent type '" + (object)agentType + "' does not represents an AutomateAgentType.";
+			string _1_msg = "The agent type '" + agentType + "' does not represents an AutomateAgentType.";
 			global::java.lang.IllegalArgumentException _2_exception = new global::java.lang.IllegalArgumentException(_1_msg);
 			throw _2_exception;
 		}
@@ -231,7 +231,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.formatter
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)240)]
 		public virtual ABuilderAgentType toABuilderAgentType(global::org.jdom.Element element)
 		{
-			return this.toAutomateAgentType((global::org.jdom.Element)element);
+			return this.toAutomateAgentType(element);
 		}
 	}
 }

@@ -12,11 +12,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo
 		/// </summary>
 		public AutomateAgentType model;
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal AbstractAutomateAgentTypeUndoableEdit() : this((AutomateAgentType)null)
+		protected internal AbstractAutomateAgentTypeUndoableEdit() : this(null)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal AbstractAutomateAgentTypeUndoableEdit(AutomateAgentType model) : base((object)model)
+		protected internal AbstractAutomateAgentTypeUndoableEdit(AutomateAgentType model) : base(model)
 		{
 		}
 		[global::IKVM.Attributes.HideFromJava]

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo
 		protected internal EInstitutionProperties oldEInstitution;
 		protected internal EInstitutionProperties newEInstitution;
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ChangeEInstitutionPropertiesUndoableEdit() : this((EInstitutionProperties)null, (AutomateAgentType)null, null)
+		public ChangeEInstitutionPropertiesUndoableEdit() : this(null, null, null)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo
 			}
 			else
 			{
-				this.setOldEInstitution((EInstitutionProperties)null);
+				this.setOldEInstitution(null);
 			}
 			this.setNewEInstitution(newEInstitution);
 		}
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.undo
 			}
 			else
 			{
-				this.setNewEInstitution((EInstitutionProperties)null);
+				this.setNewEInstitution(null);
 			}
 		}
 		[HideFromJava]

@@ -19,8 +19,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.wizard
 		{
 			// No user preferences and no change listener are given; the shared undo manager is set
 			// before updatePane fills the pane.
-			this.setEditorComponent(new EIAgentGeneratorPane(generator, (UserPreferences)null));
-			this.editorComponent.setChangeListener((EditPaneChangeListener)null);
+			this.setEditorComponent(new EIAgentGeneratorPane(generator, null));
+			this.editorComponent.setChangeListener(null);
 			this.editorComponent.setUndoManager(this.agentBuilder.getUndoManager());
 			this.editorComponent.updatePane(generator);
 			// The class package and main tasks fields are hidden because this step sets the main
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.wizard
 				this.editorComponent.updatePane(eIAgentGenerator);
 				// Built after the name was set, with a null old name, so undoing it clears the
 				// task's class name.
-				ChangeClassNameUndoableEdit changeClassNameUndoableEdit = new ChangeClassNameUndoableEdit((string)null, (ClassGenerator)taskGenerator);
+				ChangeClassNameUndoableEdit changeClassNameUndoableEdit = new ChangeClassNameUndoableEdit(null, taskGenerator);
 				changeClassNameUndoableEdit.doEdit();
 				this.addEdit(changeClassNameUndoableEdit);
 				defineAutomatePerformativeStructureWizardStep.setNextStep(base.getNextStep());

@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
             jLabel.setText(localizedResources.getValue("SELECT_EIAGENT_DIALOG_MESSAGE"));
             panel.add(jLabel, gridBagConstraints);
             JComboBox jComboBox = new JComboBox();
-            jComboBox.setRenderer((ListCellRenderer)new ClassGeneratorListCellRenderer());
+            jComboBox.setRenderer(new ClassGeneratorListCellRenderer());
             int size = eIAgents.size();
             for (int num = 0; num < size; num++)
             {

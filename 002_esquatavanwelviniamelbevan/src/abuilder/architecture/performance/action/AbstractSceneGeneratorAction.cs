@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 				else
 				{
 					DoubleResourceBundle localizedResources = this.getLocalizedResources();
-					JOptionPane.showMessageDialog((Component)parent, (object)localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), -1, (Icon)null);
+					JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), -1, null);
 					this.setSceneGenerator(null);
 					this.setPerformanceAgentType(null);
 					return false;

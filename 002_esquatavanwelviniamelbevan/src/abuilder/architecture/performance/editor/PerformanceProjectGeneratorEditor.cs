@@ -66,17 +66,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 				string name = global::java.lang.String.instancehelper_trim(nameTextField.getText());
 				// A blank or all-space field is stored as null, never as an empty string, so
 				// clearing the field removes the name from the generator.
-				if(global::java.lang.String.instancehelper_equals("", (object)name)){
+				if(global::java.lang.String.instancehelper_equals("", name)){
 					name = null;
 				}
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator projectGenerator = model.getProjectGenerator();
 				string oldName = projectGenerator.getName();
 				// Both values may be null: null against null is no change, and a null on either
 				// side with a value on the other is always a change.
-				if((object)name != (object)oldName){
-					if(name == null || !global::java.lang.String.instancehelper_equals(name, (object)oldName)){
+				if(name != (object)oldName){
+					if(name == null || !global::java.lang.String.instancehelper_equals(name, oldName)){
 						projectGenerator.setName(name);
-						fireModelChanged("name", (object)oldName, (object)name);
+						fireModelChanged("name", oldName, name);
 						return true;
 					}
 				}
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			{
 				global::javax.swing.JTextField packageTextField = (global::javax.swing.JTextField)getComponent(PACKAGE_TEXT_FIELD);
 				string pakage = global::java.lang.String.instancehelper_trim(packageTextField.getText());
-				if(global::java.lang.String.instancehelper_equals("", (object)pakage)){
+				if(global::java.lang.String.instancehelper_equals("", pakage)){
 					pakage = null;
 				}
 				string constantPackage = null;
@@ -108,8 +108,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 				}
 				// The reference check lets two nulls count as unchanged; the equals call below
 				// then separates a real edit from the same text in a different string object.
-				if((object)pakage != (object)constantPackage){
-					if(pakage == null || !global::java.lang.String.instancehelper_equals(pakage, (object)constantPackage)){
+				if(pakage != (object)constantPackage){
+					if(pakage == null || !global::java.lang.String.instancehelper_equals(pakage, constantPackage)){
 						es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConstantClassGenerator newConstantClassGenerator = null;
 						if(pakage != null){
 							// A constant class generator is created, with a fixed class name, only
@@ -131,7 +131,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 						// When an existing constant class generator is reused, the old and new
 						// values in this event are the same object, already holding the new
 						// package.
-						fireModelChanged("constantClass", (object)constantClassGenerator, (object)newConstantClassGenerator);
+						fireModelChanged("constantClass", constantClassGenerator, newConstantClassGenerator);
 						// The ontology objects package always follows the constant package with
 						// ".onto" appended, so "org.example" gives "org.example.onto", and is null
 						// when the constant package is null; the event carries the old and new
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 						string oldOntologyObjects = constantPackage == null ? null : new global::java.lang.StringBuilder().append(constantPackage).append(".onto").toString();
 						string ontologyObjects = pakage == null ? null : new global::java.lang.StringBuilder().append(pakage).append(".onto").toString();
 						projectGenerator.setOntologyObjects(ontologyObjects);
-						fireModelChanged("ontologyObjects", (object)oldOntologyObjects, (object)ontologyObjects);
+						fireModelChanged("ontologyObjects", oldOntologyObjects, ontologyObjects);
 						return true;
 					}
 				}
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			{
 				global::javax.swing.JTextField baseDirTextField = (global::javax.swing.JTextField)getComponent(BASE_DIR_TEXT_FIELD);
 				string baseDir = global::java.lang.String.instancehelper_trim(baseDirTextField.getText());
-				if(global::java.lang.String.instancehelper_equals("", (object)baseDir)){
+				if(global::java.lang.String.instancehelper_equals("", baseDir)){
 					baseDir = null;
 				}
 				string currentBaseDir = null;
@@ -171,11 +171,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 					if(dir != null){
 						// The current value is the root File turned into its path text, so a typed
 						// path counts as unchanged only when it matches that text exactly.
-						currentBaseDir = global::java.lang.String.valueOf((object)dir);
+						currentBaseDir = global::java.lang.String.valueOf(dir);
 					}
 				}
-				if((object)baseDir != (object)currentBaseDir){
-					if(baseDir == null || !global::java.lang.String.instancehelper_equals(baseDir, (object)currentBaseDir)){
+				if(baseDir != (object)currentBaseDir){
+					if(baseDir == null || !global::java.lang.String.instancehelper_equals(baseDir, currentBaseDir)){
 						es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectDirectoryStructure dirStructure = null;
 						if(baseDir != null){
 							// Each change builds a fresh directory structure from the typed path
@@ -184,7 +184,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 							dirStructure = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectDirectoryStructure(baseDir);
 						}
 						projectGenerator.setDirectories(dirStructure);
-						fireModelChanged("directories", (object)projectDirectoryStructure, (object)dirStructure);
+						fireModelChanged("directories", projectDirectoryStructure, dirStructure);
 						return true;
 					}
 				}
@@ -205,15 +205,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			{
 				global::javax.swing.JTextField licenseTextField = (global::javax.swing.JTextField)getComponent(LICENSE_TEXT_FIELD);
 				string license = global::java.lang.String.instancehelper_trim(licenseTextField.getText());
-				if(global::java.lang.String.instancehelper_equals("", (object)license)){
+				if(global::java.lang.String.instancehelper_equals("", license)){
 					license = null;
 				}
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator projectGenerator = model.getProjectGenerator();
 				string oldLicense = projectGenerator.getLicensePath();
-				if((object)license != (object)oldLicense){
-					if(license == null || !global::java.lang.String.instancehelper_equals(license, (object)oldLicense)){
+				if(license != (object)oldLicense){
+					if(license == null || !global::java.lang.String.instancehelper_equals(license, oldLicense)){
 						projectGenerator.setLicensePath(license);
-						fireModelChanged("licensePath", (object)oldLicense, (object)license);
+						fireModelChanged("licensePath", oldLicense, license);
 						return true;
 					}
 				}
@@ -234,15 +234,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			{
 				global::javax.swing.JTextField licenseHeaderTextField = (global::javax.swing.JTextField)getComponent(LICENSE_HEADER_TEXT_FIELD);
 				string licenseHeader = global::java.lang.String.instancehelper_trim(licenseHeaderTextField.getText());
-				if(global::java.lang.String.instancehelper_equals("", (object)licenseHeader)){
+				if(global::java.lang.String.instancehelper_equals("", licenseHeader)){
 					licenseHeader = null;
 				}
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator projectGenerator = model.getProjectGenerator();
 				string oldLicenseHeader = projectGenerator.getLicenseHeaderPath();
-				if((object)licenseHeader != (object)oldLicenseHeader){
-					if(licenseHeader == null || !global::java.lang.String.instancehelper_equals(licenseHeader, (object)oldLicenseHeader)){
+				if(licenseHeader != (object)oldLicenseHeader){
+					if(licenseHeader == null || !global::java.lang.String.instancehelper_equals(licenseHeader, oldLicenseHeader)){
 						projectGenerator.setLicenseHeaderPath(licenseHeader);
-						fireModelChanged("licenseHeaderPath", (object)oldLicenseHeader, (object)licenseHeader);
+						fireModelChanged("licenseHeaderPath", oldLicenseHeader, licenseHeader);
 						return true;
 					}
 				}
@@ -266,9 +266,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			// the model untouched.
 			if(state == 0){
 				global::java.io.File file = fileChooser.getSelectedFile();
-				((es.quatavan.welvinia.renvilor.app.UserPreferences)userPref).put(LAST_BASE_DIR, (object)file);
+				userPref.put(LAST_BASE_DIR, file);
 				global::javax.swing.JTextField baseDirTextField = (global::javax.swing.JTextField)getComponent(BASE_DIR_TEXT_FIELD);
-				((global::javax.swing.text.JTextComponent)baseDirTextField).setText(global::java.lang.String.valueOf((object)file));
+				baseDirTextField.setText(global::java.lang.String.valueOf(file));
 				// The model is updated straight away instead of waiting for the field to lose
 				// focus, so a selection is never lost if the panel closes first.
 				stopEditingBaseDir();
@@ -284,9 +284,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			global::es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser fileChooser = new global::es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(userPref.getWorkingDirectoryOf(LAST_LICENSE_DIR), userPref.getUserLocale());
 			global::java.io.File selectedFile = fileChooser.showLoadDialog(getComponent(LICENSE_BUTTON));
 			if(selectedFile != null){
-				((es.quatavan.welvinia.renvilor.app.UserPreferences)userPref).put(LAST_LICENSE_DIR, (object)selectedFile.getParentFile());
+				userPref.put(LAST_LICENSE_DIR, selectedFile.getParentFile());
 				global::javax.swing.JTextField licenseTextField = (global::javax.swing.JTextField)getComponent(LICENSE_TEXT_FIELD);
-				((global::javax.swing.text.JTextComponent)licenseTextField).setText(global::java.lang.String.valueOf((object)selectedFile));
+				licenseTextField.setText(global::java.lang.String.valueOf(selectedFile));
 				// Commits the chosen path at once, as for the base directory.
 				stopEditingLicense();
 			}
@@ -301,15 +301,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			global::es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser fileChooser = new global::es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(userPref.getWorkingDirectoryOf(LAST_LICENSE_DIR), userPref.getUserLocale());
 			global::java.io.File selectedFile = fileChooser.showLoadDialog(getComponent(LICENSE_HEADER_BUTTON));
 			if(selectedFile != null){
-				((es.quatavan.welvinia.renvilor.app.UserPreferences)userPref).put(LAST_LICENSE_DIR, (object)selectedFile.getParentFile());
+				userPref.put(LAST_LICENSE_DIR, selectedFile.getParentFile());
 				global::javax.swing.JTextField licenseHeaderTextField = (global::javax.swing.JTextField)getComponent(LICENSE_HEADER_TEXT_FIELD);
-				((global::javax.swing.text.JTextComponent)licenseHeaderTextField).setText(global::java.lang.String.valueOf((object)selectedFile));
+				licenseHeaderTextField.setText(global::java.lang.String.valueOf(selectedFile));
 				stopEditingLicenseHeader();
 			}
 		}
 
 		public PerformanceProjectGeneratorEditor(es.quatavan.welvinia.melbevan.abuilder.AgentBuilder agentBuilder, es.quatavan.welvinia.melbevan.abuilder.architecture.performance.PerformanceAgentType agentType) : 
-				base(agentBuilder, (object)agentType)
+				base(agentBuilder, agentType)
 		{
 		}
 
@@ -331,93 +331,93 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			c.gridwidth = -1;
 			// Components are added in ascending index order; inserting out of order would shift
 			// earlier components and break the index lookups.
-			@add((global::java.awt.Component)new global::javax.swing.JLabel(), (object)c, NAME_LABEL);
+			@add(new global::javax.swing.JLabel(), c, NAME_LABEL);
 			global::javax.swing.JTextField nameTextField = new global::javax.swing.JTextField();
-			nameTextField.addActionListener((global::java.awt.@event.ActionListener)this);
-			((global::java.awt.Component)nameTextField).addFocusListener((global::java.awt.@event.FocusListener)this);
+			nameTextField.addActionListener(this);
+			nameTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
 			// Name and package fields take the rest of their row, as those rows have no chooser
 			// button.
 			c.gridwidth = 0;
-			@add((global::java.awt.Component)nameTextField, (object)c, NAME_TEXT_FIELD);
+			@add(nameTextField, c, NAME_TEXT_FIELD);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.weighty = 0.0f;
 			c.gridwidth = -1;
-			@add((global::java.awt.Component)new global::javax.swing.JLabel(), (object)c, PACKAGE_LABEL);
+			@add(new global::javax.swing.JLabel(), c, PACKAGE_LABEL);
 			global::javax.swing.JTextField packageTextField = new global::javax.swing.JTextField();
-			packageTextField.addActionListener((global::java.awt.@event.ActionListener)this);
-			((global::java.awt.Component)packageTextField).addFocusListener((global::java.awt.@event.FocusListener)this);
+			packageTextField.addActionListener(this);
+			packageTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
 			c.gridwidth = 0;
-			@add((global::java.awt.Component)packageTextField, (object)c, PACKAGE_TEXT_FIELD);
+			@add(packageTextField, c, PACKAGE_TEXT_FIELD);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)new global::javax.swing.JLabel(), (object)c, BASE_DIR_LABEL);
+			@add(new global::javax.swing.JLabel(), c, BASE_DIR_LABEL);
 			global::javax.swing.JTextField baseDirTextField = new global::javax.swing.JTextField();
-			baseDirTextField.addActionListener((global::java.awt.@event.ActionListener)this);
-			((global::java.awt.Component)baseDirTextField).addFocusListener((global::java.awt.@event.FocusListener)this);
+			baseDirTextField.addActionListener(this);
+			baseDirTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
 			c.fill = 2;
 			// Relative width leaves the last cell of the row free for the chooser button.
 			c.gridwidth = -1;
-			@add((global::java.awt.Component)baseDirTextField, (object)c, BASE_DIR_TEXT_FIELD);
+			@add(baseDirTextField, c, BASE_DIR_TEXT_FIELD);
 			global::javax.swing.JButton baseDirButton = new global::javax.swing.JButton();
-			baseDirButton.addActionListener((global::java.awt.@event.ActionListener)this);
+			baseDirButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)baseDirButton, (object)c, BASE_DIR_BUTTON);
+			@add(baseDirButton, c, BASE_DIR_BUTTON);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)new global::javax.swing.JLabel(), (object)c, LICENSE_LABEL);
+			@add(new global::javax.swing.JLabel(), c, LICENSE_LABEL);
 			global::javax.swing.JTextField licenseTextField = new global::javax.swing.JTextField();
-			licenseTextField.addActionListener((global::java.awt.@event.ActionListener)this);
-			((global::java.awt.Component)licenseTextField).addFocusListener((global::java.awt.@event.FocusListener)this);
+			licenseTextField.addActionListener(this);
+			licenseTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
 			c.fill = 2;
 			c.gridwidth = -1;
-			@add((global::java.awt.Component)licenseTextField, (object)c, LICENSE_TEXT_FIELD);
+			@add(licenseTextField, c, LICENSE_TEXT_FIELD);
 			global::javax.swing.JButton licenseButton = new global::javax.swing.JButton();
-			licenseButton.addActionListener((global::java.awt.@event.ActionListener)this);
+			licenseButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)licenseButton, (object)c, LICENSE_BUTTON);
+			@add(licenseButton, c, LICENSE_BUTTON);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)new global::javax.swing.JLabel(), (object)c, LICENSE_HEADER_LABEL);
+			@add(new global::javax.swing.JLabel(), c, LICENSE_HEADER_LABEL);
 			global::javax.swing.JTextField licenseHeaderTextField = new global::javax.swing.JTextField();
-			licenseHeaderTextField.addActionListener((global::java.awt.@event.ActionListener)this);
-			((global::java.awt.Component)licenseHeaderTextField).addFocusListener((global::java.awt.@event.FocusListener)this);
+			licenseHeaderTextField.addActionListener(this);
+			licenseHeaderTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
 			c.fill = 2;
 			c.gridwidth = -1;
-			@add((global::java.awt.Component)licenseHeaderTextField, (object)c, LICENSE_HEADER_TEXT_FIELD);
+			@add(licenseHeaderTextField, c, LICENSE_HEADER_TEXT_FIELD);
 			global::javax.swing.JButton licenseHeaderButton = new global::javax.swing.JButton();
-			licenseHeaderButton.addActionListener((global::java.awt.@event.ActionListener)this);
+			licenseHeaderButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
 			c.fill = 0;
 			c.gridwidth = 1;
-			@add((global::java.awt.Component)licenseHeaderButton, (object)c, LICENSE_HEADER_BUTTON);
+			@add(licenseHeaderButton, c, LICENSE_HEADER_BUTTON);
 		}
 
 		protected internal override void localize(es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n)
@@ -426,34 +426,34 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			// Label texts are empty when built and filled only here, so changing the locale
 			// re-labels the panel without rebuilding it.
 			nameLabel.setText(l10n.getValue("NAME_TEXT"));
-			((global::javax.swing.JComponent)nameLabel).setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
+			nameLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
 			global::javax.swing.JLabel packageLabel = (global::javax.swing.JLabel)getComponent(PACKAGE_LABEL);
 			packageLabel.setText(l10n.getValue("PACKAGE_TEXT"));
-			((global::javax.swing.JComponent)packageLabel).setToolTipText(l10n.getValue("PACKAGE_TOOL_TIP_TEXT"));
+			packageLabel.setToolTipText(l10n.getValue("PACKAGE_TOOL_TIP_TEXT"));
 			global::javax.swing.JLabel baseDirLabel = (global::javax.swing.JLabel)getComponent(BASE_DIR_LABEL);
 			baseDirLabel.setText(l10n.getValue("BASE_DIR_TEXT"));
-			((global::javax.swing.JComponent)baseDirLabel).setToolTipText(l10n.getValue("BASE_DIR_TOOL_TIP_TEXT"));
+			baseDirLabel.setToolTipText(l10n.getValue("BASE_DIR_TOOL_TIP_TEXT"));
 			global::javax.swing.JButton baseDirButton = (global::javax.swing.JButton)getComponent(BASE_DIR_BUTTON);
 			global::javax.swing.ImageIcon baseDirIcon = null;
 			baseDirIcon = new global::javax.swing.ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON"));
-			((global::javax.swing.AbstractButton)baseDirButton).setIcon((global::javax.swing.Icon)baseDirIcon);
-			((global::javax.swing.JComponent)baseDirButton).setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
+			baseDirButton.setIcon(baseDirIcon);
+			baseDirButton.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
 			global::javax.swing.JLabel licenseLabel = (global::javax.swing.JLabel)getComponent(LICENSE_LABEL);
 			licenseLabel.setText(l10n.getValue("LICENSE_TEXT"));
-			((global::javax.swing.JComponent)licenseLabel).setToolTipText(l10n.getValue("LICENSE_TOOL_TIP_TEXT"));
+			licenseLabel.setToolTipText(l10n.getValue("LICENSE_TOOL_TIP_TEXT"));
 			global::javax.swing.JButton licenseButton = (global::javax.swing.JButton)getComponent(LICENSE_BUTTON);
 			global::javax.swing.ImageIcon licenseIcon = null;
 			licenseIcon = new global::javax.swing.ImageIcon(l10n.getResource("LICENSE_BUTTON_ICON"));
-			((global::javax.swing.AbstractButton)licenseButton).setIcon((global::javax.swing.Icon)licenseIcon);
-			((global::javax.swing.JComponent)licenseButton).setToolTipText(l10n.getValue("LICENSE_BUTTON_TOOL_TIP_TEXT"));
+			licenseButton.setIcon(licenseIcon);
+			licenseButton.setToolTipText(l10n.getValue("LICENSE_BUTTON_TOOL_TIP_TEXT"));
 			global::javax.swing.JLabel licenseHeaderLabel = (global::javax.swing.JLabel)getComponent(LICENSE_HEADER_LABEL);
 			licenseHeaderLabel.setText(l10n.getValue("LICENSE_HEADER_TEXT"));
-			((global::javax.swing.JComponent)licenseHeaderLabel).setToolTipText(l10n.getValue("LICENSE_HEADER_TOOL_TIP_TEXT"));
+			licenseHeaderLabel.setToolTipText(l10n.getValue("LICENSE_HEADER_TOOL_TIP_TEXT"));
 			global::javax.swing.JButton licenseHeaderButton = (global::javax.swing.JButton)getComponent(LICENSE_HEADER_BUTTON);
 			global::javax.swing.ImageIcon licenseHeaderIcon = null;
 			licenseHeaderIcon = new global::javax.swing.ImageIcon(l10n.getResource("LICENSE_HEADER_BUTTON_ICON"));
-			((global::javax.swing.AbstractButton)licenseHeaderButton).setIcon((global::javax.swing.Icon)licenseHeaderIcon);
-			((global::javax.swing.JComponent)licenseHeaderButton).setToolTipText(l10n.getValue("LICENSE_HEADER_BUTTON_TOOL_TIP_TEXT"));
+			licenseHeaderButton.setIcon(licenseHeaderIcon);
+			licenseHeaderButton.setToolTipText(l10n.getValue("LICENSE_HEADER_BUTTON_TOOL_TIP_TEXT"));
 		}
 
 		/// <summary>
@@ -475,49 +475,49 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			if(this.model != null)
 			{
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator projectGenerator = this.model.getProjectGenerator();
-				((global::javax.swing.text.JTextComponent)baseDirTextField).setEditable(true);
+				baseDirTextField.setEditable(true);
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectDirectoryStructure projectDirectoryStructure = projectGenerator.getDirectories();
 				if(projectDirectoryStructure == null){
-					((global::javax.swing.text.JTextComponent)baseDirTextField).setText("");
+					baseDirTextField.setText("");
 				}else{
 					global::java.io.File dir = projectDirectoryStructure.getRoot();
 					if(dir == null){
-						((global::javax.swing.text.JTextComponent)baseDirTextField).setText("");
+						baseDirTextField.setText("");
 					}else{
-						((global::javax.swing.text.JTextComponent)baseDirTextField).setText(global::java.lang.String.valueOf((object)dir));
+						baseDirTextField.setText(global::java.lang.String.valueOf(dir));
 					}
 				}
-				((global::javax.swing.text.JTextComponent)licenseHeaderTextField).setEditable(true);
-				((global::javax.swing.text.JTextComponent)licenseHeaderTextField).setText(projectGenerator.getLicenseHeaderPath());
-				((global::javax.swing.text.JTextComponent)licenseTextField).setEditable(true);
-				((global::javax.swing.text.JTextComponent)licenseTextField).setText(projectGenerator.getLicensePath());
-				((global::javax.swing.text.JTextComponent)nameTextField).setEditable(true);
-				((global::javax.swing.text.JTextComponent)nameTextField).setText(projectGenerator.getName());
-				((global::javax.swing.text.JTextComponent)constantPackageTextField).setEditable(true);
+				licenseHeaderTextField.setEditable(true);
+				licenseHeaderTextField.setText(projectGenerator.getLicenseHeaderPath());
+				licenseTextField.setEditable(true);
+				licenseTextField.setText(projectGenerator.getLicensePath());
+				nameTextField.setEditable(true);
+				nameTextField.setText(projectGenerator.getName());
+				constantPackageTextField.setEditable(true);
 				es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConstantClassGenerator constantClassGenerator = projectGenerator.getConstantClass();
 				// The package field shows empty both when there is no constant class and when it
 				// has no package, matching how the editing method reads an empty field.
 				if(constantClassGenerator != null){
 					string pakage = constantClassGenerator.getClassPackage();
 					if(pakage != null){
-						((global::javax.swing.text.JTextComponent)constantPackageTextField).setText(pakage);
+						constantPackageTextField.setText(pakage);
 					}else{
-						((global::javax.swing.text.JTextComponent)constantPackageTextField).setText("");
+						constantPackageTextField.setText("");
 					}
 				}else{
-					((global::javax.swing.text.JTextComponent)constantPackageTextField).setText("");
+					constantPackageTextField.setText("");
 				}
 			}else{
-				((global::javax.swing.text.JTextComponent)baseDirTextField).setEditable(false);
-				((global::javax.swing.text.JTextComponent)baseDirTextField).setText("");
-				((global::javax.swing.text.JTextComponent)licenseHeaderTextField).setEditable(false);
-				((global::javax.swing.text.JTextComponent)licenseHeaderTextField).setText("");
-				((global::javax.swing.text.JTextComponent)licenseTextField).setEditable(false);
-				((global::javax.swing.text.JTextComponent)licenseTextField).setText("");
-				((global::javax.swing.text.JTextComponent)nameTextField).setEditable(false);
-				((global::javax.swing.text.JTextComponent)nameTextField).setText("");
-				((global::javax.swing.text.JTextComponent)constantPackageTextField).setEditable(false);
-				((global::javax.swing.text.JTextComponent)constantPackageTextField).setText("");
+				baseDirTextField.setEditable(false);
+				baseDirTextField.setText("");
+				licenseHeaderTextField.setEditable(false);
+				licenseHeaderTextField.setText("");
+				licenseTextField.setEditable(false);
+				licenseTextField.setText("");
+				nameTextField.setEditable(false);
+				nameTextField.setText("");
+				constantPackageTextField.setEditable(false);
+				constantPackageTextField.setText("");
 			}
 		}
 
@@ -553,36 +553,36 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 		{
 			// Enter in a text field commits that field only; a button opens its chooser, which
 			// commits on selection.
-			object eventSource = ((global::java.util.EventObject)@event).getSource();
-			if(eventSource == (object)getComponent(NAME_TEXT_FIELD)){
+			object eventSource = @event.getSource();
+			if(eventSource == getComponent(NAME_TEXT_FIELD)){
 				stopEditingName();
 			}else{
-				if(eventSource == (object)getComponent(PACKAGE_TEXT_FIELD)){
+				if(eventSource == getComponent(PACKAGE_TEXT_FIELD)){
 					stopEditingPackage();
 				}else{
-					if(eventSource == (object)getComponent(BASE_DIR_TEXT_FIELD)){
+					if(eventSource == getComponent(BASE_DIR_TEXT_FIELD)){
 						stopEditingBaseDir();
 					}else{
-						if(eventSource == (object)getComponent(BASE_DIR_BUTTON)){
+						if(eventSource == getComponent(BASE_DIR_BUTTON)){
 							showBaseDirectoryFileChooser();
 						}else{
-							if(eventSource == (object)getComponent(LICENSE_TEXT_FIELD)){
+							if(eventSource == getComponent(LICENSE_TEXT_FIELD)){
 								stopEditingLicense();
 							}else{
-								if(eventSource == (object)getComponent(LICENSE_BUTTON)){
+								if(eventSource == getComponent(LICENSE_BUTTON)){
 									showLicenseFileChooser();
 								}else{
-									if(eventSource == (object)getComponent(LICENSE_HEADER_TEXT_FIELD)){
+									if(eventSource == getComponent(LICENSE_HEADER_TEXT_FIELD)){
 										stopEditingLicenseHeader();
 									}else{
-										if(eventSource == (object)getComponent(LICENSE_HEADER_BUTTON)){
+										if(eventSource == getComponent(LICENSE_HEADER_BUTTON)){
 											showLicenseHeaderFileChooser();
 										}else{
 											// Any other source is only logged at warning level;
 											// nothing in the model changes.
 											global::org.apache.log4j.Logger logger = global::org.apache.log4j.Logger.getLogger(getClass());
 											if(logger.isEnabledFor(global::org.apache.log4j.Level.WARN)){
-												logger.warn((object)new global::java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+												logger.warn(new global::java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
 											}
 										}
 									}
@@ -611,25 +611,25 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 		{
 			// Losing focus commits the same field as Enter; pressing Enter and then leaving
 			// commits twice, and the second call finds no difference and returns false.
-			object eventSource = ((global::java.util.EventObject)@event).getSource();
-			if(eventSource == (object)getComponent(NAME_TEXT_FIELD)){
+			object eventSource = @event.getSource();
+			if(eventSource == getComponent(NAME_TEXT_FIELD)){
 				stopEditingName();
 			}else{
-				if(eventSource == (object)getComponent(PACKAGE_TEXT_FIELD)){
+				if(eventSource == getComponent(PACKAGE_TEXT_FIELD)){
 					stopEditingPackage();
 				}else{
-					if(eventSource == (object)getComponent(BASE_DIR_TEXT_FIELD)){
+					if(eventSource == getComponent(BASE_DIR_TEXT_FIELD)){
 						stopEditingBaseDir();
 					}else{
-						if(eventSource == (object)getComponent(LICENSE_TEXT_FIELD)){
+						if(eventSource == getComponent(LICENSE_TEXT_FIELD)){
 							stopEditingLicense();
 						}else{
-							if(eventSource == (object)getComponent(LICENSE_HEADER_TEXT_FIELD)){
+							if(eventSource == getComponent(LICENSE_HEADER_TEXT_FIELD)){
 								stopEditingLicenseHeader();
 							}else{
 								global::org.apache.log4j.Logger logger = global::org.apache.log4j.Logger.getLogger(getClass());
 								if(logger.isEnabledFor(global::org.apache.log4j.Level.WARN)){
-									logger.warn((object)new global::java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+									logger.warn(new global::java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
 								}
 							}
 						}

@@ -65,7 +65,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 			// PerformanceAgentType without casting. The cast throws if any other model type is
 			// passed in.
 			userObject = (PerformanceAgentType)model;
-			base.setUserObject((object)userObject);
+			base.setUserObject(userObject);
 			if (userObject != null)
 			{
 				// A non-null agent type is assumed to have a project generator;
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 					// Each child node gets its own generator as its model. Removal later finds the
 					// child again through getChildWithModel, which matches on that model.
 					EIAgentGeneratorTreeNode eIAgentGeneratorTreeNode = new EIAgentGeneratorTreeNode(eIAgentGenerator);
-					add((MutableTreeNode)eIAgentGeneratorTreeNode);
+					add(eIAgentGeneratorTreeNode);
 				}
 				List taskGenerators = projectGenerator.getTasks();
 				int taskCount = taskGenerators.size();
@@ -87,7 +87,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				{
 					TaskGenerator taskGenerator = (TaskGenerator)taskGenerators.get(i);
 					TaskGeneratorTreeNode taskGeneratorTreeNode = new TaskGeneratorTreeNode(taskGenerator);
-					add((MutableTreeNode)taskGeneratorTreeNode);
+					add(taskGeneratorTreeNode);
 				}
 				List sceneGenerators = projectGenerator.getScenes();
 				int sceneCount = sceneGenerators.size();
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				{
 					SceneGenerator sceneGenerator = (SceneGenerator)sceneGenerators.get(i);
 					SceneGeneratorTreeNode sceneGeneratorTreeNode = new SceneGeneratorTreeNode(sceneGenerator);
-					add((MutableTreeNode)sceneGeneratorTreeNode);
+					add(sceneGeneratorTreeNode);
 				}
 			}
 		}
@@ -113,9 +113,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		{
 			if (userObject == null)
 			{
-				return (Component)new JPanel();
+				return new JPanel();
 			}
-			return (Component)new PerformanceAgentTypeEditor(agentBuilder, userObject);
+			return new PerformanceAgentTypeEditor(agentBuilder, userObject);
 		}
 
 		/// <summary>
@@ -135,19 +135,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				JPopupMenu jPopupMenu = new JPopupMenu();
 				PerformanceCodeGenerationAction performanceCodeGenerationAction = (PerformanceCodeGenerationAction)agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<PerformanceCodeGenerationAction>.Value);
 				performanceCodeGenerationAction.setPerformanceAgentType(userObject);
-				jPopupMenu.add((Action)performanceCodeGenerationAction);
+				jPopupMenu.add(performanceCodeGenerationAction);
 				RemoveAgentTypeAction removeAgentTypeAction = (RemoveAgentTypeAction)agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<RemoveAgentTypeAction>.Value);
 				removeAgentTypeAction.setABuilderAgentType(userObject);
-				jPopupMenu.add((Action)removeAgentTypeAction);
+				jPopupMenu.add(removeAgentTypeAction);
 				AddEIAgentAction addEIAgentAction = (AddEIAgentAction)agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<AddEIAgentAction>.Value);
 				addEIAgentAction.setPerformanceAgentType(userObject);
-				jPopupMenu.add((Action)addEIAgentAction);
+				jPopupMenu.add(addEIAgentAction);
 				AddTaskGeneratorAction addTaskGeneratorAction = (AddTaskGeneratorAction)agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<AddTaskGeneratorAction>.Value);
 				addTaskGeneratorAction.setPerformanceAgentType(userObject);
-				jPopupMenu.add((Action)addTaskGeneratorAction);
+				jPopupMenu.add(addTaskGeneratorAction);
 				AddSceneGeneratorAction addSceneGeneratorAction = (AddSceneGeneratorAction)agentBuilder.getABuilderAction(ikvm.@internal.ClassLiteral<AddSceneGeneratorAction>.Value);
 				addSceneGeneratorAction.setPerformanceAgentType(userObject);
-				jPopupMenu.add((Action)addSceneGeneratorAction);
+				jPopupMenu.add(addSceneGeneratorAction);
 				return jPopupMenu;
 			}
 			return null;
@@ -217,7 +217,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				AddEIAgentGeneratorUndoableEdit addEIAgentGeneratorUndoableEdit = (AddEIAgentGeneratorUndoableEdit)edit;
 				EIAgentGenerator eIAgentGenerator = addEIAgentGeneratorUndoableEdit.getEIAgentGenerator();
 				EIAgentGeneratorTreeNode child = new EIAgentGeneratorTreeNode(eIAgentGenerator);
-				model.insertNodeInto((MutableTreeNode)child, (MutableTreeNode)this, getChildCount());
+				model.insertNodeInto(child, this, getChildCount());
 			}
 			else
 			{
@@ -230,7 +230,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 					AbstractABuilderTreeNode childWithModel = getChildWithModel(eIAgentGenerator);
 					if (childWithModel != null)
 					{
-						model.removeNodeFromParent((MutableTreeNode)childWithModel);
+						model.removeNodeFromParent(childWithModel);
 					}
 				}
 				else
@@ -240,7 +240,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 						AddTaskGeneratorUndoableEdit addTaskGeneratorUndoableEdit = (AddTaskGeneratorUndoableEdit)edit;
 						TaskGenerator taskGenerator = addTaskGeneratorUndoableEdit.getTaskGenerator();
 						TaskGeneratorTreeNode child2 = new TaskGeneratorTreeNode(taskGenerator);
-						model.insertNodeInto((MutableTreeNode)child2, (MutableTreeNode)this, getChildCount());
+						model.insertNodeInto(child2, this, getChildCount());
 					}
 					else
 					{
@@ -251,7 +251,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 							AbstractABuilderTreeNode childWithModel2 = getChildWithModel(taskGenerator);
 							if (childWithModel2 != null)
 							{
-								model.removeNodeFromParent((MutableTreeNode)childWithModel2);
+								model.removeNodeFromParent(childWithModel2);
 							}
 						}
 						else
@@ -261,7 +261,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 								AddSceneGeneratorUndoableEdit addSceneGeneratorUndoableEdit = (AddSceneGeneratorUndoableEdit)edit;
 								SceneGenerator sceneGenerator = addSceneGeneratorUndoableEdit.getSceneGenerator();
 								SceneGeneratorTreeNode child3 = new SceneGeneratorTreeNode(sceneGenerator);
-								model.insertNodeInto((MutableTreeNode)child3, (MutableTreeNode)this, getChildCount());
+								model.insertNodeInto(child3, this, getChildCount());
 							}
 							else
 							{
@@ -272,14 +272,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 									AbstractABuilderTreeNode childWithModel3 = getChildWithModel(sceneGenerator);
 									if (childWithModel3 != null)
 									{
-										model.removeNodeFromParent((MutableTreeNode)childWithModel3);
+										model.removeNodeFromParent(childWithModel3);
 									}
 								}
 								else
 								{
 									// Edits not handled above only change this node itself, so a
 									// plain repaint notice is enough.
-									model.nodeChanged((TreeNode)this);
+									model.nodeChanged(this);
 								}
 							}
 						}
@@ -310,7 +310,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				AbstractABuilderTreeNode childWithModel = getChildWithModel(eIAgentGenerator);
 				if (childWithModel != null)
 				{
-					model.removeNodeFromParent((MutableTreeNode)childWithModel);
+					model.removeNodeFromParent(childWithModel);
 				}
 			}
 			else
@@ -320,7 +320,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 					RemoveEIAgentGeneratorUndoableEdit removeEIAgentGeneratorUndoableEdit = (RemoveEIAgentGeneratorUndoableEdit)edit;
 					EIAgentGenerator eIAgentGenerator = removeEIAgentGeneratorUndoableEdit.getEIAgentGenerator();
 					EIAgentGeneratorTreeNode child = new EIAgentGeneratorTreeNode(eIAgentGenerator);
-					model.insertNodeInto((MutableTreeNode)child, (MutableTreeNode)this, getChildCount());
+					model.insertNodeInto(child, this, getChildCount());
 				}
 				else
 				{
@@ -331,7 +331,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 						AbstractABuilderTreeNode childWithModel2 = getChildWithModel(taskGenerator);
 						if (childWithModel2 != null)
 						{
-							model.removeNodeFromParent((MutableTreeNode)childWithModel2);
+							model.removeNodeFromParent(childWithModel2);
 						}
 					}
 					else
@@ -341,7 +341,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 							RemoveTaskGeneratorUndoableEdit removeTaskGeneratorUndoableEdit = (RemoveTaskGeneratorUndoableEdit)edit;
 							TaskGenerator taskGenerator = removeTaskGeneratorUndoableEdit.getTaskGenerator();
 							TaskGeneratorTreeNode child2 = new TaskGeneratorTreeNode(taskGenerator);
-							model.insertNodeInto((MutableTreeNode)child2, (MutableTreeNode)this, getChildCount());
+							model.insertNodeInto(child2, this, getChildCount());
 						}
 						else
 						{
@@ -352,7 +352,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 								AbstractABuilderTreeNode childWithModel3 = getChildWithModel(sceneGenerator);
 								if (childWithModel3 != null)
 								{
-									model.removeNodeFromParent((MutableTreeNode)childWithModel3);
+									model.removeNodeFromParent(childWithModel3);
 								}
 							}
 							else
@@ -362,11 +362,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 									RemoveSceneGeneratorUndoableEdit removeSceneGeneratorUndoableEdit = (RemoveSceneGeneratorUndoableEdit)edit;
 									SceneGenerator sceneGenerator = removeSceneGeneratorUndoableEdit.getSceneGenerator();
 									SceneGeneratorTreeNode child3 = new SceneGeneratorTreeNode(sceneGenerator);
-									model.insertNodeInto((MutableTreeNode)child3, (MutableTreeNode)this, getChildCount());
+									model.insertNodeInto(child3, this, getChildCount());
 								}
 								else
 								{
-									model.nodeChanged((TreeNode)this);
+									model.nodeChanged(this);
 								}
 							}
 						}

@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 			66, 135
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SceneGeneratorTreeNode(SceneGenerator scene) : base((ClassGenerator)scene)
+		public SceneGeneratorTreeNode(SceneGenerator scene) : base(scene)
 		{
 		}
 
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		{
 			// The cast throws if the model is not a SceneGenerator; a null model is accepted.
 			userObject = (SceneGenerator)model;
-			base.setUserObject((object)userObject);
+			base.setUserObject(userObject);
 		}
 
 		/// <summary>
@@ -67,12 +67,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		{
 			if (userObject == null)
 			{
-				return (Component)new JPanel();
+				return new JPanel();
 			}
 			SceneGeneratorPane sceneGeneratorPane = new SceneGeneratorPane(null);
 			sceneGeneratorPane.setChangeListener(null);
 			sceneGeneratorPane.setUndoManager(agentBuilder.getUndoManager());
-			sceneGeneratorPane.updatePane((object)userObject);
+			sceneGeneratorPane.updatePane(userObject);
 			return sceneGeneratorPane;
 		}
 
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				removeSceneGeneratorAction.setSceneGenerator(userObject);
 				PerformanceAgentTypeTreeNode performanceAgentTypeTreeNode = (PerformanceAgentTypeTreeNode)getParent();
 				removeSceneGeneratorAction.setPerformanceAgentType((PerformanceAgentType)performanceAgentTypeTreeNode.getUserObject());
-				jPopupMenu.add((Action)removeSceneGeneratorAction);
+				jPopupMenu.add(removeSceneGeneratorAction);
 				return jPopupMenu;
 			}
 			return null;

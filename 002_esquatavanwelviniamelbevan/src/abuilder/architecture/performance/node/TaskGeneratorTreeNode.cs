@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 			70, 135
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TaskGeneratorTreeNode(TaskGenerator task) : base((ClassGenerator)task)
+		public TaskGeneratorTreeNode(TaskGenerator task) : base(task)
 		{
 		}
 
@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		{
 			// The cast throws if the model is not a TaskGenerator; a null model is accepted.
 			userObject = (TaskGenerator)model;
-			base.setUserObject((object)userObject);
+			base.setUserObject(userObject);
 		}
 
 		[IKVM.Attributes.LineNumberTable(new byte[]
@@ -64,9 +64,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		{
 			if (userObject == null)
 			{
-				return (Component)new JPanel();
+				return new JPanel();
 			}
-			return (Component)new PerformativeStructureNavigationEditor(agentBuilder, userObject);
+			return new PerformativeStructureNavigationEditor(agentBuilder, userObject);
 		}
 
 		/// <summary>
@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 				// under a PerformanceAgentTypeTreeNode when the menu is built.
 				PerformanceAgentTypeTreeNode performanceAgentTypeTreeNode = (PerformanceAgentTypeTreeNode)getParent();
 				removeTaskGeneratorAction.setPerformanceAgentType((PerformanceAgentType)performanceAgentTypeTreeNode.getUserObject());
-				jPopupMenu.add((Action)removeTaskGeneratorAction);
+				jPopupMenu.add(removeTaskGeneratorAction);
 				return jPopupMenu;
 			}
 			return null;

@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.undo
 		{
 			57, 135
 		})]
-		protected internal AbstractPerformanceAgentTypeUndoableEdit(PerformanceAgentType model) : base((object)model)
+		protected internal AbstractPerformanceAgentTypeUndoableEdit(PerformanceAgentType model) : base(model)
 		{
 		}
 
@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.undo
 			43, 135
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal AbstractPerformanceAgentTypeUndoableEdit() : this((PerformanceAgentType)null)
+		protected internal AbstractPerformanceAgentTypeUndoableEdit() : this(null)
 		{
 		}
 

@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         public override void updatePane(object @object)
         {
             setEditElement(@object);
-            if ((object)@object != null)
+            if (@object != null)
             {
                 if (!isBuilt())
                 {
@@ -124,12 +124,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         /// </summary>
         public virtual void actionPerformed(global::java.awt.@event.ActionEvent @event)
         {
-            object source = ((global::java.util.EventObject)@event).getSource();
-            if (source == (object)className)
+            object source = @event.getSource();
+            if (source == className)
             {
                 stopEditingClassName();
             }
-            else if (source == (object)classPackage)
+            else if (source == classPackage)
             {
                 stopEditingClassPackage();
             }
@@ -152,12 +152,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         /// </summary>
         public virtual void focusLost(global::java.awt.@event.FocusEvent @event)
         {
-            object source = ((global::java.util.EventObject)@event).getSource();
-            if (source == (object)className)
+            object source = @event.getSource();
+            if (source == className)
             {
                 stopEditingClassName();
             }
-            else if (source == (object)classPackage)
+            else if (source == classPackage)
             {
                 stopEditingClassPackage();
             }
@@ -225,13 +225,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         /// </summary>
         protected internal virtual void removeChangeListeners()
         {
-            if ((object)changeListener != null)
+            if (changeListener != null)
             {
                 // The change listener is cast to both ActionListener and DocumentListener, so it
                 // must implement both. It watches only the class name field, where it sees each
                 // keystroke.
-                className.removeActionListener((global::java.awt.@event.ActionListener)changeListener);
-                className.getDocument().removeDocumentListener((javax.swing.@event.DocumentListener)changeListener);
+                className.removeActionListener(changeListener);
+                className.getDocument().removeDocumentListener(changeListener);
             }
             classPackage.removeActionListener(this);
             classPackage.removeFocusListener(this);
@@ -241,10 +241,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         protected internal virtual void addChangeListeners()
         {
-            if ((object)changeListener != null)
+            if (changeListener != null)
             {
-                className.addActionListener((global::java.awt.@event.ActionListener)changeListener);
-                className.getDocument().addDocumentListener((javax.swing.@event.DocumentListener)changeListener);
+                className.addActionListener(changeListener);
+                className.getDocument().addDocumentListener(changeListener);
             }
             classPackage.addActionListener(this);
             classPackage.addFocusListener(this);
@@ -265,7 +265,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         protected internal virtual void setEditElement(object @object)
         {
             generator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)@object;
-            if ((object)generator != null)
+            if (generator != null)
             {
                 setProjectGenerator(generator.getProject());
             }
@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         public virtual void stopEditingClassName()
         {
-            if ((object)generator != null)
+            if (generator != null)
             {
                 // Surrounding spaces are dropped and blank text is stored as null, so "  " clears
                 // the name.
@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 string obj = generator.getClassName();
                 // Skips the edit when nothing changed. The reference test covers both-null; the
                 // Equals test covers equal non-null text.
-                if ((object)text != (object)obj)
+                if (text != (object)obj)
                 {
                     if (text == null || !text.Equals(obj))
                     {
@@ -322,7 +322,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         public virtual void stopEditingClassPackage()
         {
-            if ((object)generator != null)
+            if (generator != null)
             {
                 // Same rules as the class name: trimmed, blank stored as null, no edit when
                 // unchanged.
@@ -333,7 +333,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 }
 
                 string obj = generator.getClassPackage();
-                if ((object)text != (object)obj)
+                if (text != (object)obj)
                 {
                     if (text == null || !text.Equals(obj))
                     {

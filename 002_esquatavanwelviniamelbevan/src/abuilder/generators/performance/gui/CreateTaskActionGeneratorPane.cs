@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.taskActions.removeAllItems();
 			// Entering a scene offers three actions and leaving a scene offers five; any other
 			// location gets none.
-			if (global::java.lang.String.instancehelper_equals(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.TaskActionGeneratorXML.ENTERED_SCENE, (object)text))
+			if (global::java.lang.String.instancehelper_equals(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.TaskActionGeneratorXML.ENTERED_SCENE, text))
 			{
 				this.taskActions.addItem(this.properties.getValue("LAUNCH_SCENE_ACTION"));
 				this.taskActions.addItem(this.properties.getValue("LAUNCH_TASK_ACTION"));
@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			}
 			else
 			{
-				if (global::java.lang.String.instancehelper_equals(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.TaskActionGeneratorXML.EXITED_SCENE, (object)text))
+				if (global::java.lang.String.instancehelper_equals(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.TaskActionGeneratorXML.EXITED_SCENE, text))
 				{
 					this.taskActions.addItem(this.properties.getValue("GO_SCENES_ACTION"));
 					this.taskActions.addItem(this.properties.getValue("GO_ACCESS_SCENES_ACTION"));
@@ -127,13 +127,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		protected internal override void addComponentListeners()
 		{
 			base.addComponentListeners();
-			this.taskActions.addActionListener((global::java.awt.@event.ActionListener)this);
+			this.taskActions.addActionListener(this);
 		}
 		
 		protected internal override void removeComponentListeners()
 		{
 			base.removeComponentListeners();
-			this.taskActions.removeActionListener((global::java.awt.@event.ActionListener)this);
+			this.taskActions.removeActionListener(this);
 		}
 		
 		protected internal override void setLayout()
@@ -145,19 +145,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 2;
 			gridBagConstraints.gridwidth = 1;
-			this.add((global::java.awt.Component)this.taskActionsLabel, (object)gridBagConstraints);
+			this.add(this.taskActionsLabel, gridBagConstraints);
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 2;
 			gridBagConstraints.gridwidth = 3;
-			this.add((global::java.awt.Component)this.taskActions, (object)gridBagConstraints);
+			this.add(this.taskActions, gridBagConstraints);
 		}
 		
 		protected internal override void updateProperties()
 		{
 			base.updateProperties();
 			this.taskActionsLabel.setText(this.properties.getValue("TASK_ACTION"));
-			((global::javax.swing.JComponent)this.taskActionsLabel).setToolTipText(this.properties.getValue("TASK_ACTION_HELP"));
-			((global::javax.swing.JComponent)this.taskActions).setToolTipText(this.properties.getValue("TASK_ACTION_HELP"));
+			this.taskActionsLabel.setToolTipText(this.properties.getValue("TASK_ACTION_HELP"));
+			this.taskActions.setToolTipText(this.properties.getValue("TASK_ACTION_HELP"));
 		}
 		
 		/// <summary>

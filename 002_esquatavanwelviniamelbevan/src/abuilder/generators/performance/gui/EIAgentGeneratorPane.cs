@@ -42,8 +42,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		public virtual void setMainTasksVisible(bool isVisible)
 		{
 			int n = isVisible ? 1 : 0;
-			((javax.swing.JComponent)this.mainTasksLabel).setVisible(n != 0);
-			((javax.swing.JComponent)this.mainTasks).setVisible(n != 0);
+			this.mainTasksLabel.setVisible(n != 0);
+			this.mainTasks.setVisible(n != 0);
 		}
 
 		protected internal virtual void updatePropertiesTable(EIAgentGenerator generator)
@@ -60,15 +60,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					ontology = mainPerformativeStructure.getDialogicalFramework().getOntology();
 				}
 			}
-			PropertyableEditorPanelModel propertyableEditorPanelModel = new PropertyableEditorPanelModel(new EditorsFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), (Propertyable)generator, ontology);
+			PropertyableEditorPanelModel propertyableEditorPanelModel = new PropertyableEditorPanelModel(new EditorsFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), generator, ontology);
 			// Property edits go to the same undo manager as the pane's own edits.
 			propertyableEditorPanelModel.setUndoManager(this.undoManager);
 			// The panel is created once and only its model is replaced later, so the component
 			// already placed by setLayout stays in the layout.
 			if (null == this.propertiesTable)
 			{
-				this.propertiesTable = new ButtonedTablePanel((ButtonedTablePanelModel)propertyableEditorPanelModel);
-				((javax.swing.JComponent)this.propertiesTable).setBorder((javax.swing.border.Border)new javax.swing.border.TitledBorder(this.paneProperties.getValue("AGENT_PROPERTIES")));
+				this.propertiesTable = new ButtonedTablePanel(propertyableEditorPanelModel);
+				this.propertiesTable.setBorder(new javax.swing.border.TitledBorder(this.paneProperties.getValue("AGENT_PROPERTIES")));
 			}
 			else
 			{
@@ -81,15 +81,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.removeChangeListeners();
 			if (null != this.changeListener)
 			{
-				this.mainTasks.removeActionListener((java.awt.@event.ActionListener)this.changeListener);
-				this.agentRoles.removeActionListener((java.awt.@event.ActionListener)this.changeListener);
-				((javax.swing.AbstractButton)this.monitor).removeActionListener((java.awt.@event.ActionListener)this.changeListener);
+				this.mainTasks.removeActionListener(this.changeListener);
+				this.agentRoles.removeActionListener(this.changeListener);
+				this.monitor.removeActionListener(this.changeListener);
 			}
 			// The pane itself is also a listener, so it is removed whether or not changeListener
 			// is set.
-			this.mainTasks.removeActionListener((java.awt.@event.ActionListener)this);
-			this.agentRoles.removeActionListener((java.awt.@event.ActionListener)this);
-			((javax.swing.AbstractButton)this.monitor).removeActionListener((java.awt.@event.ActionListener)this);
+			this.mainTasks.removeActionListener(this);
+			this.agentRoles.removeActionListener(this);
+			this.monitor.removeActionListener(this);
 		}
 
 		protected internal override void addChangeListeners()
@@ -97,13 +97,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.addChangeListeners();
 			if (null != this.changeListener)
 			{
-				this.mainTasks.addActionListener((java.awt.@event.ActionListener)this.changeListener);
-				this.agentRoles.addActionListener((java.awt.@event.ActionListener)this.changeListener);
-				((javax.swing.AbstractButton)this.monitor).addActionListener((java.awt.@event.ActionListener)this.changeListener);
+				this.mainTasks.addActionListener(this.changeListener);
+				this.agentRoles.addActionListener(this.changeListener);
+				this.monitor.addActionListener(this.changeListener);
 			}
-			this.mainTasks.addActionListener((java.awt.@event.ActionListener)this);
-			this.agentRoles.addActionListener((java.awt.@event.ActionListener)this);
-			((javax.swing.AbstractButton)this.monitor).addActionListener((java.awt.@event.ActionListener)this);
+			this.mainTasks.addActionListener(this);
+			this.agentRoles.addActionListener(this);
+			this.monitor.addActionListener(this);
 		}
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 							Role role = agentVariable.getRole();
 							if (null != role)
 							{
-								roles.add(((Named)role).getName());
+								roles.add(role.getName());
 							}
 						}
 					}
@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						ChangeEIAgentMainTaskUndoableEdit changeEIAgentMainTaskUndoableEdit = new ChangeEIAgentMainTaskUndoableEdit(this.generator, taskGenerator);
 						changeEIAgentMainTaskUndoableEdit.doEdit();
 						this.addEdit(changeEIAgentMainTaskUndoableEdit);
-						this.fireModelChanged("mainTask", (object)mainTask, (object)taskGenerator);
+						this.fireModelChanged("mainTask", mainTask, taskGenerator);
 					}
 				}
 			}
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						ChangeEIAgentInitRoleUndoableEdit changeEIAgentInitRoleUndoableEdit = new ChangeEIAgentInitRoleUndoableEdit(this.generator, text);
 						changeEIAgentInitRoleUndoableEdit.doEdit();
 						this.addEdit(changeEIAgentInitRoleUndoableEdit);
-						this.fireModelChanged("initial", (object)initRole, (object)text);
+						this.fireModelChanged("initial", initRole, text);
 						// A cleared role (null) records the edit but suggests no class name.
 						if (null != text)
 						{
@@ -203,7 +203,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			if (null != this.generator)
 			{
-				int n = ((javax.swing.AbstractButton)this.monitor).isSelected() ? 1 : 0;
+				int n = this.monitor.isSelected() ? 1 : 0;
 				int n2 = this.generator.getMonitor() ? 1 : 0;
 				// The checkbox and the model are compared as 0/1, so an edit is recorded only when
 				// the two disagree.
@@ -324,7 +324,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.buildComponents();
 			this.mainTasksLabel = new javax.swing.JLabel("");
 			this.mainTasks = new javax.swing.JComboBox();
-			this.mainTasks.setRenderer((javax.swing.ListCellRenderer)new ActionComboBoxRenderer());
+			this.mainTasks.setRenderer(new ActionComboBoxRenderer());
 			this.agentRolesLabel = new javax.swing.JLabel("");
 			this.agentRoles = new javax.swing.JComboBox();
 			this.monitor = new javax.swing.JCheckBox("");
@@ -342,7 +342,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// 17 is GridBagConstraints.WEST. Rows 0 and 1 are left to the base layout.
 			gridBagConstraints.anchor = 17;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			this.add((java.awt.Component)this.agentRolesLabel, (object)gridBagConstraints);
+			this.add(this.agentRolesLabel, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 2;
@@ -350,25 +350,25 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// 3 is GridBagConstraints.VERTICAL.
 			gridBagConstraints.fill = 3;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			this.add((java.awt.Component)this.agentRoles, (object)gridBagConstraints);
+			this.add(this.agentRoles, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 3;
 			gridBagConstraints.anchor = 17;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			this.add((java.awt.Component)this.mainTasksLabel, (object)gridBagConstraints);
+			this.add(this.mainTasksLabel, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 3;
 			gridBagConstraints.anchor = 17;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			this.add((java.awt.Component)this.mainTasks, (object)gridBagConstraints);
+			this.add(this.mainTasks, gridBagConstraints);
 			// The constraints object is reused, so the monitor inherits the west anchor and insets
 			// set above.
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 4;
 			gridBagConstraints.gridwidth = 1;
-			this.add((java.awt.Component)this.monitor, (object)gridBagConstraints);
+			this.add(this.monitor, gridBagConstraints);
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 5;
 			gridBagConstraints.weightx = 1f;
@@ -379,20 +379,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridwidth = 0;
 			gridBagConstraints.gridheight = 0;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			this.add((java.awt.Component)this.propertiesTable, (object)gridBagConstraints);
+			this.add(this.propertiesTable, gridBagConstraints);
 		}
 
 		protected internal override void updateProperties()
 		{
 			base.updateProperties();
 			this.mainTasksLabel.setText(this.paneProperties.getValue("MAIN_TASK"));
-			((javax.swing.JComponent)this.mainTasksLabel).setToolTipText(this.paneProperties.getValue("MAIN_TASK_HELP"));
-			((javax.swing.JComponent)this.mainTasks).setToolTipText(this.paneProperties.getValue("MAIN_TASK_HELP"));
+			this.mainTasksLabel.setToolTipText(this.paneProperties.getValue("MAIN_TASK_HELP"));
+			this.mainTasks.setToolTipText(this.paneProperties.getValue("MAIN_TASK_HELP"));
 			this.agentRolesLabel.setText(this.paneProperties.getValue("AGENT_ROLE"));
-			((javax.swing.JComponent)this.agentRolesLabel).setToolTipText(this.paneProperties.getValue("AGENT_ROLE_HELP"));
-			((javax.swing.JComponent)this.agentRoles).setToolTipText(this.paneProperties.getValue("AGENT_ROLE_HELP"));
-			((javax.swing.AbstractButton)this.monitor).setText(this.paneProperties.getValue("MONITOR"));
-			((javax.swing.JComponent)this.monitor).setToolTipText(this.paneProperties.getValue("MONITOR_HELP"));
+			this.agentRolesLabel.setToolTipText(this.paneProperties.getValue("AGENT_ROLE_HELP"));
+			this.agentRoles.setToolTipText(this.paneProperties.getValue("AGENT_ROLE_HELP"));
+			this.monitor.setText(this.paneProperties.getValue("MONITOR"));
+			this.monitor.setToolTipText(this.paneProperties.getValue("MONITOR_HELP"));
 		}
 
 		/// <summary>
@@ -420,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// updateMainTasks and updateAgentRoles re-attach listeners on exit, so they are
 			// removed again before the model's values are pushed into the widgets.
 			this.removeChangeListeners();
-			((javax.swing.AbstractButton)this.monitor).setSelected(this.generator.getMonitor());
+			this.monitor.setSelected(this.generator.getMonitor());
 			this.mainTasks.setSelectedItem(this.generator.getMainTask());
 			this.agentRoles.setSelectedItem(this.generator.getInitRole());
 			this.addChangeListeners();
@@ -435,15 +435,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		public override void actionPerformed(java.awt.@event.ActionEvent @event)
 		{
 			object source = @event.getSource();
-			if (source == (object)this.mainTasks)
+			if (source == this.mainTasks)
 			{
 				this.stopEditingMainTask();
 			}
-			else if (source == (object)this.agentRoles)
+			else if (source == this.agentRoles)
 			{
 				this.stopEditingInitRole();
 			}
-			else if (source == (object)this.monitor)
+			else if (source == this.monitor)
 			{
 				this.stopEditingMonitor();
 			}

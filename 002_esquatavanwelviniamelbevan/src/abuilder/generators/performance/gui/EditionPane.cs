@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridx = 0;
 			constraints.gridy = 1;
 			constraints.fill = 2;
-			add(new JSeparator(), (object)constraints);
+			add(new JSeparator(), constraints);
 			applyButton = new JButton(paneProperties.getValue("APPLY_BUTTON.LABEL"));
 			// Disabled until a form reports a change.
 			applyButton.setEnabled(false);
@@ -93,7 +93,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.weightx = 1.0;
 			constraints.anchor = 13;
 			constraints.insets = new Insets(5, 5, 5, 5);
-			add(applyButton, (object)constraints);
+			add(applyButton, constraints);
 			setBorder(new TitledBorder(""));
 		}
 
@@ -121,7 +121,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.anchor = 10;
 			constraints.fill = 1;
 			constraints.insets = new Insets(5, 5, 5, 5);
-			add(tabbedSceneEditor, (object)constraints);
+			add(tabbedSceneEditor, constraints);
 			validate();
 			repaint();
 			es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphController editor = getSceneActionsEditor();
@@ -234,7 +234,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.anchor = 10;
 			constraints.fill = 1;
 			constraints.insets = new Insets(5, 5, 5, 5);
-			add(currentEditPane, (object)constraints);
+			add(currentEditPane, constraints);
 			validate();
 			repaint();
 		}

@@ -172,7 +172,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			string oldRole = action.getOutRole() == null ? null : action.getOutRole().getRole();
 			if (!equal(role, oldRole))
 			{
-				ChangeGoScenesActionOutRoleUndoableEdit edit = new ChangeGoScenesActionOutRoleUndoableEdit(action, role == null ? null : new AgentAttribute((string)null, role));
+				ChangeGoScenesActionOutRoleUndoableEdit edit = new ChangeGoScenesActionOutRoleUndoableEdit(action, role == null ? null : new AgentAttribute(null, role));
 				edit.doEdit();
 				this.undoableEdits.add(edit);
 			}

@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 							for (int i = 0; i < num; i++)
 							{
 								ProtocolToTransitionArc protocolToTransitionArc = (ProtocolToTransitionArc)arcsBySource.get(i);
-								string name = ((Named)protocolToTransitionArc.getTargetTransition()).getName();
+								string name = protocolToTransitionArc.getTargetTransition().getName();
 								if (name != null)
 								{
 									int num2 = transitions.size();
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 							PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(i);
 							if (performativeStructureNode is FinalNode)
 							{
-								this.sceneNames.removeItem(((Named)performativeStructureNode).getName());
+								this.sceneNames.removeItem(performativeStructureNode.getName());
 							}
 						}
 					}

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 								ProtocolNodeType protocolNodeType = (ProtocolNodeType)nodeTypes.get(i);
 								if (protocolNodeType is SceneType)
 								{
-									string name = ((Named)(SceneType)protocolNodeType).getName();
+									string name = ((SceneType)protocolNodeType).getName();
 									if (name != null)
 									{
 										List scenes = this.generator.getTask().getProject().getScenes();
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 										ProtocolNodeType protocolNodeType = (ProtocolNodeType)nodeTypes.get(j);
 										if (protocolNodeType is SceneType)
 										{
-											string name = ((Named)(SceneType)protocolNodeType).getName();
+											string name = ((SceneType)protocolNodeType).getName();
 											if (name != null)
 											{
 												sceneGenerator.setName(name);

@@ -356,34 +356,34 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		/// </summary>
 		private void removeListenersToComponents()
 		{
-			projectNameField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)projectNameField).getDocument().removeDocumentListener((DocumentListener)changeListener);
-			eInstitutionPathField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)eInstitutionPathField).getDocument().removeDocumentListener((DocumentListener)changeListener);
-			rootDirectoryField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)rootDirectoryField).getDocument().removeDocumentListener((DocumentListener)changeListener);
-			licensePathField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)licensePathField).getDocument().removeDocumentListener((DocumentListener)changeListener);
-			licenseHeaderPathField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)licenseHeaderPathField).getDocument().removeDocumentListener((DocumentListener)changeListener);
-			ontologyObjectsField.removeActionListener((ActionListener)changeListener);
-			((JTextComponent)ontologyObjectsField).getDocument().removeDocumentListener((DocumentListener)changeListener);
+			projectNameField.removeActionListener(changeListener);
+			projectNameField.getDocument().removeDocumentListener(changeListener);
+			eInstitutionPathField.removeActionListener(changeListener);
+			eInstitutionPathField.getDocument().removeDocumentListener(changeListener);
+			rootDirectoryField.removeActionListener(changeListener);
+			rootDirectoryField.getDocument().removeDocumentListener(changeListener);
+			licensePathField.removeActionListener(changeListener);
+			licensePathField.getDocument().removeDocumentListener(changeListener);
+			licenseHeaderPathField.removeActionListener(changeListener);
+			licenseHeaderPathField.getDocument().removeDocumentListener(changeListener);
+			ontologyObjectsField.removeActionListener(changeListener);
+			ontologyObjectsField.getDocument().removeDocumentListener(changeListener);
 		}
 
 		private void addListenersToComponents()
 		{
-			projectNameField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)projectNameField).getDocument().addDocumentListener((DocumentListener)changeListener);
-			eInstitutionPathField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)eInstitutionPathField).getDocument().addDocumentListener((DocumentListener)changeListener);
-			rootDirectoryField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)rootDirectoryField).getDocument().addDocumentListener((DocumentListener)changeListener);
-			licensePathField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)licensePathField).getDocument().addDocumentListener((DocumentListener)changeListener);
-			licenseHeaderPathField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)licenseHeaderPathField).getDocument().addDocumentListener((DocumentListener)changeListener);
-			ontologyObjectsField.addActionListener((ActionListener)changeListener);
-			((JTextComponent)ontologyObjectsField).getDocument().addDocumentListener((DocumentListener)changeListener);
+			projectNameField.addActionListener(changeListener);
+			projectNameField.getDocument().addDocumentListener(changeListener);
+			eInstitutionPathField.addActionListener(changeListener);
+			eInstitutionPathField.getDocument().addDocumentListener(changeListener);
+			rootDirectoryField.addActionListener(changeListener);
+			rootDirectoryField.getDocument().addDocumentListener(changeListener);
+			licensePathField.addActionListener(changeListener);
+			licensePathField.getDocument().addDocumentListener(changeListener);
+			licenseHeaderPathField.addActionListener(changeListener);
+			licenseHeaderPathField.getDocument().addDocumentListener(changeListener);
+			ontologyObjectsField.addActionListener(changeListener);
+			ontologyObjectsField.getDocument().addDocumentListener(changeListener);
 		}
 
 		public override void updatePane(object element)
@@ -400,25 +400,25 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			{
 				projectGenerator = null;
 			}
-			((JTextComponent)projectNameField).setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
-			((JTextComponent)eInstitutionPathField).setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
-			((JTextComponent)rootDirectoryField).setText(paneProperties.getValue("DEFAULT_ROOT_DIRECTORY.TEXT"));
-			((JTextComponent)licensePathField).setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
-			((JTextComponent)licenseHeaderPathField).setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
+			projectNameField.setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
+			eInstitutionPathField.setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
+			rootDirectoryField.setText(paneProperties.getValue("DEFAULT_ROOT_DIRECTORY.TEXT"));
+			licensePathField.setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
+			licenseHeaderPathField.setText(paneProperties.getValue("DEFAULT_URL.TEXT"));
 			// The ontology objects field has no default above, so for a non-generator element it
 			// keeps whatever text it held before.
 			if (projectGenerator != null)
 			{
-				((JTextComponent)projectNameField).setText(projectGenerator.getName());
+				projectNameField.setText(projectGenerator.getName());
 				// A null path is shown as an empty field, which storeData turns back into null on
 				// save.
 				if (projectGenerator.getEInstitutionPath() != null)
 				{
-					((JTextComponent)eInstitutionPathField).setText(projectGenerator.getEInstitutionPath());
+					eInstitutionPathField.setText(projectGenerator.getEInstitutionPath());
 				}
 				else
 				{
-					((JTextComponent)eInstitutionPathField).setText("");
+					eInstitutionPathField.setText("");
 				}
 				// A generator with no directory structure gets an empty one here, so loading the
 				// pane changes the element itself, and storeData can rely on getDirectories
@@ -429,35 +429,35 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				}
 				if (projectGenerator.getDirectories().getRoot() != null)
 				{
-					((JTextComponent)rootDirectoryField).setText(projectGenerator.getDirectories().getRoot().toString());
+					rootDirectoryField.setText(projectGenerator.getDirectories().getRoot().toString());
 				}
 				else
 				{
-					((JTextComponent)rootDirectoryField).setText("");
+					rootDirectoryField.setText("");
 				}
 				if (projectGenerator.getLicensePath() != null)
 				{
-					((JTextComponent)licensePathField).setText(projectGenerator.getLicensePath());
+					licensePathField.setText(projectGenerator.getLicensePath());
 				}
 				else
 				{
-					((JTextComponent)licensePathField).setText("");
+					licensePathField.setText("");
 				}
 				if (projectGenerator.getLicenseHeaderPath() != null)
 				{
-					((JTextComponent)licenseHeaderPathField).setText(projectGenerator.getLicenseHeaderPath());
+					licenseHeaderPathField.setText(projectGenerator.getLicenseHeaderPath());
 				}
 				else
 				{
-					((JTextComponent)licenseHeaderPathField).setText("");
+					licenseHeaderPathField.setText("");
 				}
 				if (projectGenerator.getOntologyObjects() != null)
 				{
-					((JTextComponent)ontologyObjectsField).setText(projectGenerator.getOntologyObjects());
+					ontologyObjectsField.setText(projectGenerator.getOntologyObjects());
 				}
 				else
 				{
-					((JTextComponent)ontologyObjectsField).setText("");
+					ontologyObjectsField.setText("");
 				}
 			}
 			// Re-attach only after every field holds the element's values, so later typing counts
@@ -474,40 +474,40 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			// A path that is empty or only whitespace is stored as null rather than as text; a
 			// non-blank path is stored untrimmed, exactly as typed.
-			string text = ((JTextComponent)eInstitutionPathField).getText();
-			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), (object)""))
+			string text = eInstitutionPathField.getText();
+			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), ""))
 			{
 				projectGenerator.setEInstitutionPath(null);
 			}
 			else
 			{
-				projectGenerator.setEInstitutionPath(((JTextComponent)eInstitutionPathField).getText());
+				projectGenerator.setEInstitutionPath(eInstitutionPathField.getText());
 			}
-			text = ((JTextComponent)licensePathField).getText();
-			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), (object)""))
+			text = licensePathField.getText();
+			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), ""))
 			{
 				projectGenerator.setLicensePath(null);
 			}
 			else
 			{
-				projectGenerator.setLicensePath(((JTextComponent)licensePathField).getText());
+				projectGenerator.setLicensePath(licensePathField.getText());
 			}
-			text = ((JTextComponent)licenseHeaderPathField).getText();
-			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), (object)""))
+			text = licenseHeaderPathField.getText();
+			if (text == null || java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(text), ""))
 			{
 				projectGenerator.setLicenseHeaderPath(null);
 			}
 			else
 			{
-				projectGenerator.setLicenseHeaderPath(((JTextComponent)licenseHeaderPathField).getText());
+				projectGenerator.setLicenseHeaderPath(licenseHeaderPathField.getText());
 			}
 			// Unlike the path fields, the ontology objects text is stored as-is, so an empty field
 			// stays an empty string rather than null.
-			projectGenerator.setOntologyObjects(((JTextComponent)ontologyObjectsField).getText());
+			projectGenerator.setOntologyObjects(ontologyObjectsField.getText());
 			ProjectDirectoryStructure directories = projectGenerator.getDirectories();
 			// The root is always replaced by a File built from the field text, even when that text
 			// is empty; it depends on updatePane having created the directory structure.
-			directories.setRoot(new File(((JTextComponent)rootDirectoryField).getText()));
+			directories.setRoot(new File(rootDirectoryField.getText()));
 			// Listeners hear of the store only after every value has been written, so they see the
 			// complete state.
 			informListenersDataStored(projectGenerator);

@@ -68,8 +68,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui {
             // A node with no user object shows no icon and no text. A user object of a type not
             // listed below keeps the text and icon the base call set.
             if (@object == null) {
-                setIcon((Icon )null);
-                setText((string )null);
+                setIcon( null);
+                setText( null);
             } else if (@object is ProjectGenerator) {
                 setIcon(this.projectIcon);
                 setText(((ProjectGenerator )@object).getName());

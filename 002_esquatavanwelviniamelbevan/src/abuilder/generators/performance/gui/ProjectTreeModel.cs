@@ -187,7 +187,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui {
         [LineNumberTable(new byte[] {48, 110, 103, 139})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProjectTreeModel(ProjectGenerator projectGenerator)
-            : base((TreeNode)new DefaultMutableTreeNode(projectGenerator)) {
+            : base(new DefaultMutableTreeNode(projectGenerator)) {
             this.projectGenerator = projectGenerator;
             cPkgTNodeMap = new java.util.HashMap();
         }
@@ -283,7 +283,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui {
             }
         }
 
-        [LineNumberTable((ushort)438)]
+        [LineNumberTable(438)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual DefaultMutableTreeNode addClassPackage(ClassPackage classPkg) {
             // Only returns an existing node; unlike addClassPackageTreeNode it never creates one

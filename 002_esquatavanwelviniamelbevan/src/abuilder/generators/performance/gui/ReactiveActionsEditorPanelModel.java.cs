@@ -226,11 +226,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                         }
                         else if (properties.getValue("SAY_MESSAGE_ACTION").Equals(value))
                         {
-                            actions.add(row, new SayMessageAction((IllocutionPattern) null, (List) null));
+                            actions.add(row, new SayMessageAction(null, null));
                         }
                         else if (properties.getValue("SET_PROPERTY_ACTION").Equals(value))
                         {
-                            actions.add(row, new SetPropertyAction((string) null, (string) null));
+                            actions.add(row, new SetPropertyAction(null, null));
                         }
                         else if (properties.getValue("STAY_AND_GO_ACTION").Equals(value))
                         {
@@ -286,8 +286,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             /// </summary>
             public virtual void showEditorDialogFor(SayMessageAction action)
             {
-                DefaultReactiveMessagePattern pattern = new DefaultReactiveMessagePattern((ReactiveMessagePattern) action);
-                ReactiveMessagePatternEditorPanel panel = new ReactiveMessagePatternEditorPanel(new ReactiveMessagePatternEditorPanelModel((ReactiveMessagePattern) pattern), panelModel.sceneType, panelModel.role, true);
+                DefaultReactiveMessagePattern pattern = new DefaultReactiveMessagePattern(action);
+                ReactiveMessagePatternEditorPanel panel = new ReactiveMessagePatternEditorPanel(new ReactiveMessagePatternEditorPanelModel(pattern), panelModel.sceneType, panelModel.role, true);
                 Locale locale = panelModel.getLocale();
                 if (locale != null)
                 {
@@ -372,7 +372,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             
             public virtual void actionPerformed(ActionEvent @event)
             {
-                if (@event.getSource() == (object) button)
+                if (@event.getSource() == button)
                 {
                     if (reactiveAction is SayMessageAction)
                     {
@@ -443,7 +443,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             
             public virtual void actionPerformed(ActionEvent @event)
             {
-                if (@event.getSource() == (object) button)
+                if (@event.getSource() == button)
                 {
                     textArea.setPreferredSize(new Dimension(panelModel.properties.getIntValue("PRECONDITION_TEXT_AREA_PREFERRED_X"), panelModel.properties.getIntValue("PRECONDITION_TEXT_AREA_PREFERRED_Y")));
                     int result = JOptionPane.showConfirmDialog(null, textArea, panelModel.properties.getValue("PRECONDITION_TEXT_AREA_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);

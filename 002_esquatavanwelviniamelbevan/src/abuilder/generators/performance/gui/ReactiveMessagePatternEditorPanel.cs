@@ -366,16 +366,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 
 			JComboBox comboBox = (JComboBox) messageParticle.getLabelFor();
-			comboBox.setRenderer((ListCellRenderer) renderer);
+			comboBox.setRenderer(renderer);
 
 			comboBox = (JComboBox) messageSender.getLabelFor();
-			comboBox.setRenderer((ListCellRenderer) renderer);
+			comboBox.setRenderer(renderer);
 
 			comboBox = (JComboBox) messageReceiver.getLabelFor();
-			comboBox.setRenderer((ListCellRenderer) renderer);
+			comboBox.setRenderer(renderer);
 
 			comboBox = (JComboBox) messageContent.getLabelFor();
-			comboBox.setRenderer((ListCellRenderer) renderer);
+			comboBox.setRenderer(renderer);
 
 		}
 		
@@ -622,7 +622,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 				clearComboBoxes();
 
-				lock ((List) possibleMessagePatterns)
+				lock (possibleMessagePatterns)
 				{
 					int possibleMessagePatternsSize = possibleMessagePatterns.size();
 
@@ -678,7 +678,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			
 			JComboBox illParticleComboBox = (JComboBox) messageParticle.getLabelFor();
 
-			illParticleComboBox.setSelectedItem(((IllocutionPattern) pattern).getIllocutionParticle());
+			illParticleComboBox.setSelectedItem(pattern.getIllocutionParticle());
 			// Two items means the null placeholder plus exactly one real value. That value is
 			// selected, because it is the only choice left.
 			if (illParticleComboBox.getItemCount() == 2)
@@ -689,7 +689,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			
 			JComboBox illSenderComboBox = (JComboBox) messageSender.getLabelFor();
 
-			illSenderComboBox.setSelectedItem(((IllocutionPattern) pattern).getSender());
+			illSenderComboBox.setSelectedItem(pattern.getSender());
 			if (illSenderComboBox.getItemCount() == 2)
 			{
 				illSenderComboBox.setSelectedIndex(1);
@@ -698,7 +698,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			
 			JComboBox illReceiverComboBox = (JComboBox) messageReceiver.getLabelFor();
 
-			illReceiverComboBox.setSelectedItem(((IllocutionPattern) pattern).getReceiver());
+			illReceiverComboBox.setSelectedItem(pattern.getReceiver());
 			if (illReceiverComboBox.getItemCount() == 2)
 			{
 				illReceiverComboBox.setSelectedIndex(1);
@@ -707,7 +707,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			
 			JComboBox illContentComboBox = (JComboBox) messageContent.getLabelFor();
 
-			illContentComboBox.setSelectedItem(((IllocutionPattern) pattern).getContent());
+			illContentComboBox.setSelectedItem(pattern.getContent());
 			if (illContentComboBox.getItemCount() == 2)
 			{
 				illContentComboBox.setSelectedIndex(1);
@@ -784,7 +784,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 				clearComboBoxes();
 
-				lock ((List) possibleMessagePatterns)
+				lock (possibleMessagePatterns)
 				{
 					int possibleMessagePatternsSize = possibleMessagePatterns.size();
 
@@ -834,7 +834,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 				clearComboBoxes();
 
-				lock ((List) possibleMessagePatterns)
+				lock (possibleMessagePatterns)
 				{
 					int possibleMessagePatternsSize = possibleMessagePatterns.size();
 
@@ -882,7 +882,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 				clearComboBoxes();
 
-				lock ((List) possibleMessagePatterns)
+				lock (possibleMessagePatterns)
 				{
 					int possibleMessagePatternsSize = possibleMessagePatterns.size();
 
@@ -1078,19 +1078,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 				// Boxes are told apart by reference, by comparing with each label's getLabelFor. A
 				// combo box that belongs to no label is rejected.
-				if ((object) jComboBox == messageParticle.getLabelFor())
+				if (jComboBox == messageParticle.getLabelFor())
 				{
 					changedParticle();
 				}
-				else if ((object) jComboBox == messageSender.getLabelFor())
+				else if (jComboBox == messageSender.getLabelFor())
 				{
 					changedSender();
 				}
-				else if ((object) jComboBox == messageReceiver.getLabelFor())
+				else if (jComboBox == messageReceiver.getLabelFor())
 				{
 					changedReceiver();
 				}
-				else if ((object) jComboBox == messageContent.getLabelFor())
+				else if (jComboBox == messageContent.getLabelFor())
 				{
 					changedContent();
 				}

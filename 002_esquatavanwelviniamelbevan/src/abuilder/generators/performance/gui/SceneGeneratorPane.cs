@@ -112,8 +112,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.removeChangeListeners();
 			if (changeListener != null)
 			{
-				sceneNames.removeActionListener((ActionListener) changeListener);
-				agentRoles.removeActionListener((ActionListener) changeListener);
+				sceneNames.removeActionListener(changeListener);
+				agentRoles.removeActionListener(changeListener);
 			}
 			sceneNames.removeActionListener(this);
 			agentRoles.removeActionListener(this);
@@ -124,8 +124,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.addChangeListeners();
 			if (changeListener != null)
 			{
-                sceneNames.addActionListener((ActionListener) changeListener);
-                agentRoles.addActionListener((ActionListener) changeListener);
+                sceneNames.addActionListener(changeListener);
+                agentRoles.addActionListener(changeListener);
             }
             sceneNames.addActionListener(this);
             agentRoles.addActionListener(this);
@@ -253,7 +253,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				String oldName = generator.getName();
 				
 				// Equal references, including both null, are treated as no change.
-				if ((object) name != (object) oldName)
+				if (name != (object) oldName)
 				{
 					// This == compares string content in C#, so it acts as an equality check.
 					if (name == null || !(name == oldName))
@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				}
 				String oldRole = generator.getRole();
 				
-				if ((object)role != (object)oldRole)
+				if (role != (object)oldRole)
 				{
 					if (role == null || !(role.Equals(oldRole)))
 					{
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			}
 		}
 		
-		public SceneGeneratorPane(SceneGenerator generator, UserPreferences userPreferences):base((ClassGenerator) generator, userPreferences)
+		public SceneGeneratorPane(SceneGenerator generator, UserPreferences userPreferences):base(generator, userPreferences)
 		{
             paneProperties.setGrandParent(new DoubleResourceBundle(typeof(ClassGeneratorPane)));
 			this.generator = generator;

@@ -97,12 +97,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         protected internal virtual int showPreferencesDialog(es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferencesPane panel)
         {
-            javax.swing.JOptionPane jOptionPane = new javax.swing.JOptionPane((object) panel, javax.swing.JOptionPane.PLAIN_MESSAGE, javax.swing.JOptionPane.OK_CANCEL_OPTION, null);
-            javax.swing.JDialog jDialog = jOptionPane.createDialog((java.awt.Component) this, properties.getValue("EDIT_MENU.PREFERENCES.TIP"));
+            javax.swing.JOptionPane jOptionPane = new javax.swing.JOptionPane(panel, javax.swing.JOptionPane.PLAIN_MESSAGE, javax.swing.JOptionPane.OK_CANCEL_OPTION, null);
+            javax.swing.JDialog jDialog = jOptionPane.createDialog(this, properties.getValue("EDIT_MENU.PREFERENCES.TIP"));
             jDialog.setResizable(true);
             jDialog.pack();
             jDialog.setVisible(true);
-            if ((object) jOptionPane.getValue() == null)
+            if (jOptionPane.getValue() == null)
             {
                 return javax.swing.JOptionPane.CANCEL_OPTION;
             }
@@ -159,7 +159,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private void generateCode()
         {
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return;
             }
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         private void removeCurrentElement()
         {
             bool isConstantClass = false;
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return;
             }
@@ -198,7 +198,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             else if (currentElement is ConstantClassGenerator)
             {
                 elements = new java.util.ArrayList();
-                ((java.util.List) elements).add((object) projectGenerator.getConstantClass());
+                ((java.util.List) elements).add(projectGenerator.getConstantClass());
                 isConstantClass = true;
             }
             else if (currentElement is ClassPackage)
@@ -221,13 +221,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private void addPackage()
         {
-            string packageName = javax.swing.JOptionPane.showInputDialog((java.awt.Component) this, (object) "package?", (object) currentClassPackage);
+            string packageName = javax.swing.JOptionPane.showInputDialog(this, "package?", currentClassPackage);
             projectTreeModel.addClassPackageTreeNode(new ClassPackage(packageName));
         }
         
         private void addConstantClass()
         {
-            if ((object) projectGenerator != null && (object) projectGenerator.getConstantClass() == null)
+            if (projectGenerator != null && projectGenerator.getConstantClass() == null)
             {
                 ConstantClassGenerator constantClassGenerator = new ConstantClassGenerator();
                 constantClassGenerator.setProject(projectGenerator);
@@ -240,63 +240,63 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private void addTransition()
         {
-            if ((object) projectGenerator != null)
+            if (projectGenerator != null)
             {
                 TransitionGenerator transitionGenerator = new TransitionGenerator();
                 transitionGenerator.setProject(projectGenerator);
                 transitionGenerator.setClassPackage(currentClassPackage);
                 transitionGenerator.setClassName("" + properties.getValue("TRANSITION_PERF.PREFIX") + java.lang.Integer.toString(projectGenerator.getTransitions().size()));
-                projectGenerator.getTransitions().add((object) transitionGenerator);
+                projectGenerator.getTransitions().add(transitionGenerator);
                 projectTreeModel.addClassGenerator(transitionGenerator);
             }
         }
         
         private void addScene()
         {
-            if ((object) projectGenerator != null)
+            if (projectGenerator != null)
             {
                 SceneGenerator sceneGenerator = new SceneGenerator();
                 sceneGenerator.setProject(projectGenerator);
                 sceneGenerator.setClassPackage(currentClassPackage);
                 sceneGenerator.setClassName("" + properties.getValue("SCENE_PERF.PREFIX") + java.lang.Integer.toString(projectGenerator.getScenes().size()));
-                projectGenerator.getScenes().add((object) sceneGenerator);
+                projectGenerator.getScenes().add(sceneGenerator);
                 projectTreeModel.addClassGenerator(sceneGenerator);
             }
         }
         
         private void addTask()
         {
-            if ((object) projectGenerator != null)
+            if (projectGenerator != null)
             {
                 TaskGenerator taskGenerator = new TaskGenerator();
                 taskGenerator.setProject(projectGenerator);
                 taskGenerator.setClassPackage(currentClassPackage);
                 taskGenerator.setClassName("" + properties.getValue("TASK.PREFIX") + java.lang.Integer.toString(projectGenerator.getTasks().size()));
-                projectGenerator.getTasks().add((object) taskGenerator);
+                projectGenerator.getTasks().add(taskGenerator);
                 projectTreeModel.addClassGenerator(taskGenerator);
             }
         }
         
         private void addEIAgent()
         {
-            if ((object) projectGenerator != null)
+            if (projectGenerator != null)
             {
                 EIAgentGenerator eIAgentGenerator = new EIAgentGenerator();
                 eIAgentGenerator.setProject(projectGenerator);
                 eIAgentGenerator.setClassPackage(currentClassPackage);
                 eIAgentGenerator.setClassName("" + properties.getValue("EIAGENT.PREFIX") + java.lang.Integer.toString(projectGenerator.getAgents().size()));
-                projectGenerator.getAgents().add((object) eIAgentGenerator);
+                projectGenerator.getAgents().add(eIAgentGenerator);
                 projectTreeModel.addClassGenerator(eIAgentGenerator);
             }
         }
         
         private bool closeProjectGenerator()
         {
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return true;
             }
-            int option = javax.swing.JOptionPane.showConfirmDialog((java.awt.Component) this, (object) "Do you want to save the current file?", "Warning", javax.swing.JOptionPane.YES_NO_CANCEL_OPTION);
+            int option = javax.swing.JOptionPane.showConfirmDialog(this, "Do you want to save the current file?", "Warning", javax.swing.JOptionPane.YES_NO_CANCEL_OPTION);
             bool closed = false;
             switch (option)
             {
@@ -321,7 +321,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private bool saveAsProjectGenerator()
         {
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return true;
             }
@@ -342,11 +342,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private bool saveProjectGenerator()
         {
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return true;
             }
-            if ((object) projectGeneratorFile == null)
+            if (projectGeneratorFile == null)
             {
                 return saveAsProjectGenerator();
             }
@@ -378,13 +378,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             {
                 return false;
             }
-            if ((object) file == null)
+            if (file == null)
             {
                 string label = properties.getValue("FILE_CHOOSER.OPEN.LABEL");
                 es.quatavan.welvinia.renvilor.gui.FileFilterByExtension fileFilterByExtension = new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension(properties.getValue("FILE_CHOOSER.OPEN.SUFIX"), properties.getValue("FILE_CHOOSER.OPEN.SUFIX_HELP"));
                 file = chooseFile(label, fileFilterByExtension);
             }
-            if ((object) file == null)
+            if (file == null)
             {
                 return false;
             }
@@ -397,15 +397,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 org.jdom.Document document = saxBuilder.build(file);
                 org.jdom.Element element = document.getRootElement();
                 projectGenerator = es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml.ProjectGeneratorXML.toProjectGenerator(element);
-                if ((object) projectGenerator == null)
+                if (projectGenerator == null)
                 {
-                    javax.swing.JOptionPane.showMessageDialog((java.awt.Component) this, (object) properties.getValue("INVALID_FILE", new object[] { file }), properties.getValue("INVALID_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
+                    javax.swing.JOptionPane.showMessageDialog(this, properties.getValue("INVALID_FILE", new object[] { file }), properties.getValue("INVALID_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
                     return false;
                 }
             }
             catch (System.Exception exception)
             {
-                javax.swing.JOptionPane.showMessageDialog((java.awt.Component) this, (object) properties.getValue("CAN_NOT_OPEN_FILE", new object[] { file, exception }), properties.getValue("CAN_NOT_OPEN_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
+                javax.swing.JOptionPane.showMessageDialog(this, properties.getValue("CAN_NOT_OPEN_FILE", new object[] { file, exception }), properties.getValue("CAN_NOT_OPEN_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
                 return false;
             }
             try
@@ -419,7 +419,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             }
             catch (System.Exception exception)
             {
-                javax.swing.JOptionPane.showMessageDialog((java.awt.Component) this, (object) properties.getValue("CAN_NOT_OPEN_FILE", new object[] { file, exception }), properties.getValue("CAN_NOT_OPEN_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
+                javax.swing.JOptionPane.showMessageDialog(this, properties.getValue("CAN_NOT_OPEN_FILE", new object[] { file, exception }), properties.getValue("CAN_NOT_OPEN_FILE_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
                 return false;
             }
             return true;
@@ -471,7 +471,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         private void updateTitle()
         {
             string title = properties.getValue("FRAME_CAPTION.TEXT") + " $Revision: 1.25.2.1 $ :";
-            if ((object) projectGeneratorFile != null)
+            if (projectGeneratorFile != null)
             {
                 title = title + projectGeneratorFile.getPath();
             }
@@ -496,7 +496,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             properties = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(ikvm.runtime.Util.getClassFromObject(this));
             userPreferences = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences();
             paneBehaviour = (es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.PaneBehaviour) userPreferences.getPreferenceByClassName("PaneBehaviour");
-            projectTreeModel = new ProjectTreeModel((ProjectGenerator) null);
+            projectTreeModel = new ProjectTreeModel(null);
             guiActionListener = new GUIActionListener(this);
             recentFilesMenuListener = new RecentFilesMenuListener(this);
             editionPane = new EditionPane(userPreferences);
@@ -532,7 +532,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             recentFilesMenu.setIcon(imageIcon);
             recentFilesMenu.setToolTipText(properties.getValue("FILE_MENU.OPEN_RECENT.TIP"));
             fileList.addListener(recentFilesMenu);
-            jMenu.add((javax.swing.JMenuItem) recentFilesMenu);
+            jMenu.add(recentFilesMenu);
             jMenu.addSeparator();
             imageIcon = new javax.swing.ImageIcon(properties.getResource("SAVE.ICON"));
             jMenuItem = new javax.swing.JMenuItem(properties.getValue("FILE_MENU.SAVE.LABEL"), imageIcon);
@@ -618,7 +618,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             jMenu.add(jMenuItem);
             jMenuBar.add(jMenu);
             helpMenu = new es.quatavan.welvinia.renvilor.gui.HelpMenu();
-            jMenuBar.add((javax.swing.JMenu) helpMenu);
+            jMenuBar.add(helpMenu);
             string className = ikvm.runtime.Util.getClassFromObject(this).getName();
             className = className.Substring(className.LastIndexOf('.') + 1);
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
@@ -717,7 +717,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private bool saveProjectGenerator(java.io.File file)
         {
-            if ((object) file == null)
+            if (file == null)
             {
                 return false;
             }
@@ -739,7 +739,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             {
                 jFileChooser.setCurrentDirectory(new java.io.File(workingDir));
             }
-            if ((object) filter != null)
+            if (filter != null)
             {
                 jFileChooser.setFileFilter(filter);
             }
@@ -772,7 +772,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         
         private es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution openEInstitutionSpecification()
         {
-            if ((object) projectGenerator == null)
+            if (projectGenerator == null)
             {
                 return null;
             }
@@ -783,7 +783,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution electronicInstitution = projectGenerator.getEInstitution();
             if (electronicInstitution == null)
             {
-                javax.swing.JOptionPane.showMessageDialog((java.awt.Component) this, (object) properties.getValue("EINSTITUTION_FILE_ERROR.MESSAGE"), properties.getValue("ERROR.MESSAGE"), javax.swing.JOptionPane.ERROR_MESSAGE);
+                javax.swing.JOptionPane.showMessageDialog(this, properties.getValue("EINSTITUTION_FILE_ERROR.MESSAGE"), properties.getValue("ERROR.MESSAGE"), javax.swing.JOptionPane.ERROR_MESSAGE);
                 return null;
             }
             return electronicInstitution;
@@ -918,7 +918,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             public void valueChanged(javax.swing.@event.TreeSelectionEvent treeSelectionEvent)
             {
                 javax.swing.tree.DefaultMutableTreeNode defaultMutableTreeNode = (javax.swing.tree.DefaultMutableTreeNode) SimpleAgentBuilderGUI.accessProjectTree(gui).getLastSelectedPathComponent();
-                if ((object) defaultMutableTreeNode == null)
+                if (defaultMutableTreeNode == null)
                 {
                     SimpleAgentBuilderGUI.accessSetCurrentElement(gui, null);
                     SimpleAgentBuilderGUI.accessSetCurrentClassPackage(gui, null);

@@ -120,12 +120,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			this.sceneNamesLabel = new JLabel("");
 			this.sceneNames = new JComboBox();
-			Dimension dimension = ((JComponent)this.sceneNames).getMinimumSize();
-			((JComponent)this.sceneNames).setPreferredSize(new Dimension(300, (int)dimension.getHeight()));
+			Dimension dimension = this.sceneNames.getMinimumSize();
+			this.sceneNames.setPreferredSize(new Dimension(300, (int)dimension.getHeight()));
 			this.locationsLabel = new JLabel("");
 			this.locations = new JComboBox();
-			Dimension dimension2 = ((JComponent)this.locations).getMinimumSize();
-			((JComponent)this.locations).setPreferredSize(new Dimension(300, (int)dimension2.getHeight()));
+			Dimension dimension2 = this.locations.getMinimumSize();
+			this.locations.setPreferredSize(new Dimension(300, (int)dimension2.getHeight()));
 		}
 
 		protected internal virtual void setLayout()
@@ -155,8 +155,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.add(this.locations, gridBagConstraints);
 			if (this.constraintsScroll != null)
 			{
-				Dimension dimension = ((JComponent)this.sceneNames).getMinimumSize();
-				((JComponent)this.constraintsScroll).setPreferredSize(new Dimension(400, 3 * (int)dimension.getHeight()));
+				Dimension dimension = this.sceneNames.getMinimumSize();
+				this.constraintsScroll.setPreferredSize(new Dimension(400, 3 * (int)dimension.getHeight()));
 				gridBagConstraints.gridx = 0;
 				gridBagConstraints.gridy = 2;
 				gridBagConstraints.gridwidth = 4;
@@ -168,11 +168,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		protected internal virtual void updateProperties()
 		{
 			this.sceneNamesLabel.setText(this.properties.getValue("SCENE_NAME"));
-			((JComponent)this.sceneNamesLabel).setToolTipText(this.properties.getValue("SCENE_NAME_HELP"));
-			((JComponent)this.sceneNames).setToolTipText(this.properties.getValue("SCENE_NAME_HELP"));
+			this.sceneNamesLabel.setToolTipText(this.properties.getValue("SCENE_NAME_HELP"));
+			this.sceneNames.setToolTipText(this.properties.getValue("SCENE_NAME_HELP"));
 			this.locationsLabel.setText(this.properties.getValue("LOCATION"));
-			((JComponent)this.locationsLabel).setToolTipText(this.properties.getValue("LOCATION_HELP"));
-			((JComponent)this.locations).setToolTipText(this.properties.getValue("LOCATION_HELP"));
+			this.locationsLabel.setToolTipText(this.properties.getValue("LOCATION_HELP"));
+			this.locations.setToolTipText(this.properties.getValue("LOCATION_HELP"));
 			if (this.constraintsScroll != null)
 			{
 				this.upDateConstraintsProperties();
@@ -186,9 +186,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
 		protected internal virtual void upDateConstraintsProperties()
 		{
-			((JComponent)this.getConstraintsScrollPane()).setBorder(BorderFactory.createCompoundBorder(BorderFactory.createTitledBorder(this.properties.getValue("CONSTRAINTS_TITLE")), BorderFactory.createLineBorder(Color.GRAY)));
-			((JComponent)this.getConstraintsScrollPane()).setToolTipText(this.properties.getValue("CONSTRAINTS_HELP"));
-			((JComponent)this.getConstraintsTextArea()).setToolTipText(this.properties.getValue("CONSTRAINTS_HELP"));
+			this.getConstraintsScrollPane().setBorder(BorderFactory.createCompoundBorder(BorderFactory.createTitledBorder(this.properties.getValue("CONSTRAINTS_TITLE")), BorderFactory.createLineBorder(Color.GRAY)));
+			this.getConstraintsScrollPane().setToolTipText(this.properties.getValue("CONSTRAINTS_HELP"));
+			this.getConstraintsTextArea().setToolTipText(this.properties.getValue("CONSTRAINTS_HELP"));
 		}
 
 		protected internal virtual void updateSceneNames()
@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// addItem would fire actionPerformed and record unwanted scene edits.
 			this.removeComponentListeners();
 			this.sceneNames.removeAllItems();
-			TaskGenerator taskGenerator = (TaskGenerator)this.generator.getTask();
+			TaskGenerator taskGenerator = this.generator.getTask();
 			if (taskGenerator != null && taskGenerator.getProject() != null && taskGenerator.getProject().getEInstitution() != null)
 			{
 				PerformativeStructure mainPerformativeStructure = taskGenerator.getProject().getEInstitution().getMainPerformativeStructure();
@@ -236,14 +236,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.removeComponentListeners();
 			this.locations.removeAllItems();
 			string text = (string)this.sceneNames.getSelectedItem();
-			TaskGenerator taskGenerator = (TaskGenerator)this.generator.getTask();
+			TaskGenerator taskGenerator = this.generator.getTask();
 			if (taskGenerator != null && taskGenerator.getProject() != null && taskGenerator.getProject().getEInstitution() != null && text != null && taskGenerator.getProject().getEInstitution().getMainPerformativeStructure() != null)
 			{
 				PerformativeStructure mainPerformativeStructure = taskGenerator.getProject().getEInstitution().getMainPerformativeStructure();
 				// An initial node can only be left, never entered, so it is offered only
 				// EXITED_SCENE. If getNode returns no node, the is-check fails and both choices
 				// are listed.
-				if (!((object)mainPerformativeStructure.getNode(text) is InitialNode))
+				if (!(mainPerformativeStructure.getNode(text) is InitialNode))
 				{
 					this.locations.addItem(TaskActionGeneratorXML.ENTERED_SCENE);
 				}
@@ -288,7 +288,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.locations.removeActionListener(this);
 			if (this.constraintsScroll != null)
 			{
-				((Component)this.getConstraintsTextArea()).removeFocusListener(this);
+				this.getConstraintsTextArea().removeFocusListener(this);
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.locations.addActionListener(this);
 			if (this.constraintsScroll != null)
 			{
-				((Component)this.getConstraintsTextArea()).addFocusListener(this);
+				this.getConstraintsTextArea().addFocusListener(this);
 			}
 		}
 
@@ -314,7 +314,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				string text2 = this.generator.getScene();
 				// This is a null-aware compare that treats an empty selection as null. An edit is
 				// recorded only on a real change, so repeated events add no extra undo steps.
-				if ((object)text != (object)text2 && (text == null || !text.Equals(text2)))
+				if (text != (object)text2 && (text == null || !text.Equals(text2)))
 				{
 					// Each edit is applied at once and also kept, so undoAllEdits can roll it back
 					// or addAllEdits can hand it to a manager.
@@ -335,7 +335,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					text = null;
 				}
 				string text2 = this.generator.getLocation();
-				if ((object)text != (object)text2 && (text == null || !text.Equals(text2)))
+				if (text != (object)text2 && (text == null || !text.Equals(text2)))
 				{
 					ChangeTaskActionLocationUndoableEdit changeTaskActionLocationUndoableEdit = new ChangeTaskActionLocationUndoableEdit(this.generator, text);
 					changeTaskActionLocationUndoableEdit.doEdit();
@@ -474,14 +474,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			lock (this)
 			{
 				object source = @event.getSource();
-				if (source == (object)this.sceneNames)
+				if (source == this.sceneNames)
 				{
 					this.stopEditingSceneNames();
 					// A new scene can change which locations are valid, so the location list is
 					// rebuilt after the scene edit is applied.
 					this.updateLocations();
 				}
-				else if (source == (object)this.locations)
+				else if (source == this.locations)
 				{
 					this.stopEditingLocations();
 				}
@@ -507,7 +507,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				object source = @event.getSource();
 				// Constraints are committed when the text area loses focus, not on every
 				// keystroke.
-				if (source == (object)this.getConstraintsTextArea())
+				if (source == this.getConstraintsTextArea())
 				{
 					this.stopEditingConstraints();
 				}
@@ -526,7 +526,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			if (this.constraintsScroll != null)
 			{
-				((JComponent)this.constraintsScroll).setVisible(visible);
+				this.constraintsScroll.setVisible(visible);
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 	[Serializable]
 	public partial class TaskGeneratorPane : ClassGeneratorPane
 	{
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class AddActionListener : global::java.lang.Object, global::java.awt.@event.ActionListener, global::java.util.EventListener
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Final)]
@@ -22,13 +22,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				panel.showPanel();
 				// Message type -1 is PLAIN_MESSAGE (no icon) and option type 2 is
 				// OK_CANCEL_OPTION, so getValue() yields 0 for OK and 2 for Cancel.
-				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane((object)panel, -1, 2, null);
+				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, -1, 2, null);
 				// The dialog is parented to the add button so that it opens centred over it, and
 				// its title comes from the panel's own properties, not the pane's.
-				global::javax.swing.JDialog dialog = jOptionPane.createDialog((global::java.awt.Component)pane.addAction, panel.properties.getValue("ADD_TITLE"));
-				((global::java.awt.Dialog)dialog).setResizable(true);
-				((global::java.awt.Window)dialog).pack();
-				((global::java.awt.Dialog)dialog).setVisible(true);
+				global::javax.swing.JDialog dialog = jOptionPane.createDialog(pane.addAction, panel.properties.getValue("ADD_TITLE"));
+				dialog.setResizable(true);
+				dialog.pack();
+				dialog.setVisible(true);
 				// Swing leaves getValue() null when the dialog is closed without pressing a
 				// button; that case is mapped to 2, the CANCEL_OPTION value of JOptionPane, so
 				// callers treat a closed window as a cancel.
@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// doEdit applies the addition to the generator, and addEdit then records
 						// it; the undo entry is registered only once the change has been made.
 						addTaskActionGeneratorUndoableEdit.doEdit();
-						pane.addEdit((global::javax.swing.undo.UndoableEdit)addTaskActionGeneratorUndoableEdit);
+						pane.addEdit(addTaskActionGeneratorUndoableEdit);
 						// Edits made inside both dialogs go to the shared undo manager after the
 						// add edit, in the order they were made: the creation pane's edits, then
 						// the typed pane's.
@@ -90,30 +90,30 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// The table row list is kept in step with the generator by hand: the new
 						// panel goes at the end, which matches where the add edit is expected to
 						// put the action.
-						pane.actions.dataModel.actionPanels.add((object)taskActionGeneratorPane);
+						pane.actions.dataModel.actionPanels.add(taskActionGeneratorPane);
 						// The index of the appended row, e.g. 3 rows after the add gives row 2.
 						int num = pane.actions.dataModel.actionPanels.size() - 1;
 						pane.actions.dataModel.fireTableRowsInserted(num, num);
-						((global::javax.swing.AbstractButton)pane.removeAction).setEnabled(true);
-						((global::javax.swing.AbstractButton)pane.modifyAction).setEnabled(true);
+						pane.removeAction.setEnabled(true);
+						pane.modifyAction.setEnabled(true);
 						// Reordering needs at least two rows, so the move buttons come on only
 						// when the size is 2 or more; remove and modify need just one.
 						int num2 = (pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0;
-						((global::javax.swing.AbstractButton)pane.moveUpAction).setEnabled(0u != (uint)num2);
-						((global::javax.swing.AbstractButton)pane.moveDownAction).setEnabled(0u != (uint)num2);
+						pane.moveUpAction.setEnabled(0u != (uint)num2);
+						pane.moveDownAction.setEnabled(0u != (uint)num2);
 						// Listeners are told only after the model, the row list and the undo
 						// history have all been updated.
-						pane.informListenersDataChanged((object)pane.generator);
+						pane.informListenersDataChanged(pane.generator);
 						break;
 					}
 					// The error dialog is parented to the button that fired the event, so the
 					// source has to be a JButton or the cast fails.
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 				}
 			}
 		}
 
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class ModifyActionListener : global::java.lang.Object, global::java.awt.@event.ActionListener, global::java.util.EventListener
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Final)]
@@ -131,11 +131,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			protected internal virtual int showModifyDialog(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane panel)
 			{
 				panel.showPanel();
-				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane((object)panel, -1, 2, null);
-				global::javax.swing.JDialog dialog = jOptionPane.createDialog((global::java.awt.Component)pane.modifyAction, panel.properties.getValue("MODIFY_TITLE"));
-				((global::java.awt.Dialog)dialog).setResizable(true);
-				((global::java.awt.Window)dialog).pack();
-				((global::java.awt.Dialog)dialog).setVisible(true);
+				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, -1, 2, null);
+				global::javax.swing.JDialog dialog = jOptionPane.createDialog(pane.modifyAction, panel.properties.getValue("MODIFY_TITLE"));
+				dialog.setResizable(true);
+				dialog.pack();
+				dialog.setVisible(true);
 				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : 2;
 			}
 
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 					return;
 				}
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.get(selectedRow);
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					// On OK the panel's edits go into the shared undo manager; the panel is reused
 					// in place, so its row needs no table event.
 					taskActionGeneratorPane.addAllEdits(pane.undoManager);
-					pane.informListenersDataChanged((object)pane.generator);
+					pane.informListenersDataChanged(pane.generator);
 					break;
 				default:
 					// Cancel and closing the window both roll back every edit made in the dialog,
@@ -176,7 +176,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			}
 		}
 
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class MoveDownActionListener : global::java.lang.Object, global::java.awt.@event.ActionListener, global::java.util.EventListener
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Final)]
@@ -198,33 +198,33 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 				}
 				else if (selectedRow == pane.actions.dataModel.actionPanels.size() - 1)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 				}
 				else
 				{
 					// The row list is reordered by hand; the move edit below is expected to make
 					// the same index change in the generator, e.g. 2 to 3.
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow);
-					pane.actions.dataModel.actionPanels.add(selectedRow + 1, (object)taskActionGeneratorPane);
+					pane.actions.dataModel.actionPanels.add(selectedRow + 1, taskActionGeneratorPane);
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow + 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
-					pane.addEdit((global::javax.swing.undo.UndoableEdit)moveTaskActionGeneratorUndoableEdit);
+					pane.addEdit(moveTaskActionGeneratorUndoableEdit);
 					// Rows selectedRow and selectedRow + 1 are both reported as deleted so that
 					// JTable repaints the two swapped rows, since the list size does not change.
 					pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow + 1);
 					// The selection follows the moved row, so pressing the button again keeps
 					// moving the same action.
 					pane.actions.setRowSelectionInterval(selectedRow + 1, selectedRow + 1);
-					pane.informListenersDataChanged((object)pane.generator);
+					pane.informListenersDataChanged(pane.generator);
 				}
 			}
 		}
 
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class MoveUpActionListener : global::java.lang.Object, global::java.awt.@event.ActionListener, global::java.util.EventListener
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Final)]
@@ -244,31 +244,31 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 				}
 				else if (selectedRow == 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 				}
 				else
 				{
 					// The row is removed and put back one index lower; the move edit records the
 					// same swap, from selectedRow to selectedRow - 1.
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow);
-					pane.actions.dataModel.actionPanels.add(selectedRow - 1, (object)taskActionGeneratorPane);
+					pane.actions.dataModel.actionPanels.add(selectedRow - 1, taskActionGeneratorPane);
 					global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit moveTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.MoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActionGeneratorPane.getModel(), selectedRow, selectedRow - 1);
 					moveTaskActionGeneratorUndoableEdit.doEdit();
-					pane.addEdit((global::javax.swing.undo.UndoableEdit)moveTaskActionGeneratorUndoableEdit);
+					pane.addEdit(moveTaskActionGeneratorUndoableEdit);
 					// The two swapped rows are reported as deleted so that both get repainted; the
 					// total row count does not change.
 					pane.actions.dataModel.fireTableRowsDeleted(selectedRow - 1, selectedRow);
 					pane.actions.setRowSelectionInterval(selectedRow - 1, selectedRow - 1);
-					pane.informListenersDataChanged((object)pane.generator);
+					pane.informListenersDataChanged(pane.generator);
 				}
 			}
 		}
 
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class RemoveActionListener : global::java.lang.Object, global::java.awt.@event.ActionListener, global::java.util.EventListener
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Final)]
@@ -288,29 +288,29 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)(global::javax.swing.JButton)((global::java.util.EventObject)@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
 					return;
 				}
 				// The panel is taken out of the row list first, and its model then goes into the
 				// remove edit; the generator changes only when doEdit runs.
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit removeTaskActionGeneratorUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.RemoveTaskActionGeneratorUndoableEdit(pane.generator, (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.remove(selectedRow)).getModel());
 				removeTaskActionGeneratorUndoableEdit.doEdit();
-				pane.addEdit((global::javax.swing.undo.UndoableEdit)removeTaskActionGeneratorUndoableEdit);
+				pane.addEdit(removeTaskActionGeneratorUndoableEdit);
 				pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow);
 				// After removal, remove and modify stay on only while at least one row is left,
 				// and the move buttons only while at least two are left.
 				int num = (!pane.actions.dataModel.actionPanels.isEmpty()) ? 1 : 0;
-				((global::javax.swing.AbstractButton)pane.removeAction).setEnabled(0u != (uint)num);
-				((global::javax.swing.AbstractButton)pane.modifyAction).setEnabled(0u != (uint)num);
+				pane.removeAction.setEnabled(0u != (uint)num);
+				pane.modifyAction.setEnabled(0u != (uint)num);
 				num = ((pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0);
-				((global::javax.swing.AbstractButton)pane.moveUpAction).setEnabled(0u != (uint)num);
-				((global::javax.swing.AbstractButton)pane.moveDownAction).setEnabled(0u != (uint)num);
-				pane.informListenersDataChanged((object)pane.generator);
+				pane.moveUpAction.setEnabled(0u != (uint)num);
+				pane.moveDownAction.setEnabled(0u != (uint)num);
+				pane.informListenersDataChanged(pane.generator);
 			}
 		}
 
 		[Serializable]
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public partial class TaskActionsTable : global::javax.swing.JTable
 		{
 			/// <summary>
@@ -326,7 +326,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual global::javax.swing.JScrollPane buildScroll()
 			{
-				global::javax.swing.JScrollPane result = new global::javax.swing.JScrollPane((global::java.awt.Component)this);
+				global::javax.swing.JScrollPane result = new global::javax.swing.JScrollPane(this);
 				return result;
 			}
 
@@ -334,7 +334,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual void updateProperties()
 			{
-				((global::javax.swing.JComponent)this).setToolTipText(pane.paneProperties.getValue("TASK_ACTIONS_HELP"));
+				this.setToolTipText(pane.paneProperties.getValue("TASK_ACTIONS_HELP"));
 				// A structure change is fired so that the localised column headers from
 				// getColumnName are read again.
 				dataModel.fireTableStructureChanged();
@@ -374,7 +374,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		}
 
 		[Serializable]
-		[global::IKVM.Attributes.InnerClass((string)null, global::IKVM.Attributes.Modifiers.Protected)]
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Protected)]
 		public class TaskActionsTableModel : global::javax.swing.table.AbstractTableModel
 		{
 			protected internal global::java.util.List actionPanels;
@@ -389,7 +389,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				pane = tgp;
 				// The list is synchronized because updateActions fills it while holding the
 				// generator's list lock, and the listeners change it outside that lock.
-				actionPanels = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList());
+				actionPanels = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList());
 			}
 
 			[LineNumberTable(new byte[] { 162, 57, 107, 144, 113, 104, 103, 134, 153, 238, 60, 230, 72, 175 })]
@@ -410,7 +410,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						for (int i = 0; i < size; i++)
 						{
 							global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = pane.buildTaskActionPane((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskActionGenerator)taskActions.get(i));
-							actionPanels.add((object)taskActionGeneratorPane);
+							actionPanels.add(taskActionGeneratorPane);
 						}
 					}
 				}
@@ -436,7 +436,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				case 2:
 					return pane.paneProperties.getValue("ACTION_COLUMN");
 				default:
-					return (string)null;
+					return null;
 				}
 			}
 
@@ -493,12 +493,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						{
 							for (int i = 0; i < wayPatterns.Length; i++)
 							{
-								treeSet.add((object)wayPatterns[i].getSceneName());
+								treeSet.add(wayPatterns[i].getSceneName());
 							}
 						}
 						// The label key depends on getAccessScenes; in both cases the sorted scene
 						// set is appended in bracketed list form.
-						return (!goScenesAction.getAccessScenes()) ? new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_SCENES_ACTION")).append(((global::java.util.AbstractCollection)treeSet).toString()).toString() : new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_ACCESS_SCENES_ACTION")).append(((global::java.util.AbstractCollection)treeSet).toString()).toString();
+						return (!goScenesAction.getAccessScenes()) ? new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_SCENES_ACTION")).append(treeSet.toString()).toString() : new global::java.lang.StringBuilder().append(pane.paneProperties.getValue("GO_ACCESS_SCENES_ACTION")).append(treeSet.toString()).toString();
 					}
 					if (action is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoTransitionAction)
 					{
@@ -533,7 +533,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					return pane.paneProperties.getValue("NO_ACTION");
 				}
 				default:
-					return (object)null;
+					return null;
 				}
 			}
 
@@ -611,7 +611,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					global::javax.swing.table.TableCellEditor cellEditor = actions.getCellEditor();
 					if (cellEditor != null)
 					{
-						((global::javax.swing.CellEditor)cellEditor).stopCellEditing();
+						cellEditor.stopCellEditing();
 					}
 				}
 				// propertiesTable is not null-checked, unlike actions, so this relies on
@@ -635,7 +635,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		public virtual void setTaskPropertiesVisible(bool isVisible)
 		{
 			int num = isVisible ? 1 : 0;
-			((global::javax.swing.JComponent)propertiesTable).setVisible(0u != (uint)num);
+			propertiesTable.setVisible(0u != (uint)num);
 		}
 
 		[LineNumberTable(new byte[]
@@ -695,7 +695,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					ontology = mainPerformativeStructure.getDialogicalFramework().getOntology();
 				}
 			}
-			global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel propertyableEditorPanelModel = new global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel(new global::es.quatavan.welvinia.melbevan.islander.views.EditorsFactory(global::es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), (global::es.quatavan.welvinia.melbevan.common.model.Propertyable)generator, ontology);
+			global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel propertyableEditorPanelModel = new global::es.quatavan.welvinia.melbevan.islander.views.PropertyableEditorPanelModel(new global::es.quatavan.welvinia.melbevan.islander.views.EditorsFactory(global::es.quatavan.welvinia.melbevan.common.model.impl.MELBEVANModelFactoriesImpl.getMELBEVANModelFactories()), generator, ontology);
 			// Property edits go through the pane's shared undo manager, the same one the action
 			// list uses.
 			propertyableEditorPanelModel.setUndoManager(undoManager);
@@ -703,19 +703,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// already placed in the layout stays valid.
 			if (propertiesTable == null)
 			{
-				propertiesTable = new global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel((global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanelModel)propertyableEditorPanelModel);
-				((global::javax.swing.JComponent)propertiesTable).setBorder((global::javax.swing.border.Border)new global::javax.swing.border.TitledBorder(paneProperties.getValue("TASK_PROPERTIES")));
+				propertiesTable = new global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel(propertyableEditorPanelModel);
+				propertiesTable.setBorder(new global::javax.swing.border.TitledBorder(paneProperties.getValue("TASK_PROPERTIES")));
 			}
 			else
 			{
-				propertiesTable.setModel((global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanelModel)propertyableEditorPanelModel);
+				propertiesTable.setModel(propertyableEditorPanelModel);
 			}
 		}
 
 		[LineNumberTable(new byte[] { 160, 102, 106, 186, 103, 103, 103, 103, 103, 103, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TaskGeneratorPane(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.TaskGenerator generator, es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.preferences.UserPreferences userPreferences)
-			: base((global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)generator, userPreferences)
+			: base(generator, userPreferences)
 		{
 			paneProperties.setGrandParent(new global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.ClassGeneratorPane>.Value));
 			// This constructor sets no null defaults for the move buttons, and it turns
@@ -750,15 +750,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			base.buildComponents();
 			actions = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.TaskActionsTable(this);
 			addAction = new global::javax.swing.JButton("");
-			((global::javax.swing.AbstractButton)addAction).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.AddActionListener(this));
+			addAction.addActionListener(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.AddActionListener(this));
 			removeAction = new global::javax.swing.JButton("");
-			((global::javax.swing.AbstractButton)removeAction).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.RemoveActionListener(this));
+			removeAction.addActionListener(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.RemoveActionListener(this));
 			modifyAction = new global::javax.swing.JButton("");
-			((global::javax.swing.AbstractButton)modifyAction).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.ModifyActionListener(this));
+			modifyAction.addActionListener(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.ModifyActionListener(this));
 			moveUpAction = new global::javax.swing.JButton("");
-			((global::javax.swing.AbstractButton)moveUpAction).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.MoveUpActionListener(this));
+			moveUpAction.addActionListener(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.MoveUpActionListener(this));
 			moveDownAction = new global::javax.swing.JButton("");
-			((global::javax.swing.AbstractButton)moveDownAction).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.MoveDownActionListener(this));
+			moveDownAction.addActionListener(new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskGeneratorPane.MoveDownActionListener(this));
 			// The properties table must exist before setLayout adds it and before stopEditing uses
 			// it.
 			updatePropertiesTable(generator);
@@ -787,11 +787,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridwidth = 0;
 			gridBagConstraints.gridheight = -1;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
-			((global::java.awt.Container)this).add((global::java.awt.Component)propertiesTable, (object)gridBagConstraints);
+			this.add(propertiesTable, gridBagConstraints);
 			global::javax.swing.JPanel jPanel = new global::javax.swing.JPanel();
-			((global::java.awt.Container)jPanel).setLayout((global::java.awt.LayoutManager)new global::java.awt.GridBagLayout());
+			jPanel.setLayout(new global::java.awt.GridBagLayout());
 			global::javax.swing.JPanel jPanel2 = new global::javax.swing.JPanel();
-			((global::java.awt.Container)jPanel2).setLayout((global::java.awt.LayoutManager)new global::java.awt.GridLayout(5, 1));
+			jPanel2.setLayout(new global::java.awt.GridLayout(5, 1));
 			gridBagConstraints = new global::java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
@@ -800,12 +800,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.fill = 1;
 			gridBagConstraints.gridwidth = 6;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
-			((global::java.awt.Container)jPanel).add((global::java.awt.Component)actions.buildScroll(), (object)gridBagConstraints);
-			((global::java.awt.Container)jPanel2).add((global::java.awt.Component)addAction);
-			((global::java.awt.Container)jPanel2).add((global::java.awt.Component)removeAction);
-			((global::java.awt.Container)jPanel2).add((global::java.awt.Component)modifyAction);
-			((global::java.awt.Container)jPanel2).add((global::java.awt.Component)moveUpAction);
-			((global::java.awt.Container)jPanel2).add((global::java.awt.Component)moveDownAction);
+			jPanel.add(actions.buildScroll(), gridBagConstraints);
+			jPanel2.add(addAction);
+			jPanel2.add(removeAction);
+			jPanel2.add(modifyAction);
+			jPanel2.add(moveUpAction);
+			jPanel2.add(moveDownAction);
 			gridBagConstraints = new global::java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 6;
 			gridBagConstraints.gridy = 0;
@@ -814,8 +814,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.fill = 10;
 			gridBagConstraints.gridwidth = 1;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
-			((global::java.awt.Container)jPanel).add((global::java.awt.Component)jPanel2, (object)gridBagConstraints);
-			((global::javax.swing.JComponent)jPanel).setBorder((global::javax.swing.border.Border)new global::javax.swing.border.TitledBorder(paneProperties.getValue("TASK_ACTIONS")));
+			jPanel.add(jPanel2, gridBagConstraints);
+			jPanel.setBorder(new global::javax.swing.border.TitledBorder(paneProperties.getValue("TASK_ACTIONS")));
 			gridBagConstraints = new global::java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 3;
@@ -826,7 +826,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridwidth = 0;
 			gridBagConstraints.gridheight = 0;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
-			((global::java.awt.Container)this).add((global::java.awt.Component)jPanel, (object)gridBagConstraints);
+			this.add(jPanel, gridBagConstraints);
 		}
 
 		[LineNumberTable(new byte[]
@@ -839,16 +839,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			base.updateProperties();
 			actions.updateProperties();
-			((global::javax.swing.AbstractButton)addAction).setText(paneProperties.getValue("ADD_ACTION"));
-			((global::javax.swing.JComponent)addAction).setToolTipText(paneProperties.getValue("ADD_ACTION_HELP"));
-			((global::javax.swing.AbstractButton)removeAction).setText(paneProperties.getValue("REMOVE_ACTION"));
-			((global::javax.swing.JComponent)removeAction).setToolTipText(paneProperties.getValue("REMOVE_ACTION_HELP"));
-			((global::javax.swing.AbstractButton)modifyAction).setText(paneProperties.getValue("MODIFY_ACTION"));
-			((global::javax.swing.JComponent)modifyAction).setToolTipText(paneProperties.getValue("MODIFY_ACTION_HELP"));
-			((global::javax.swing.AbstractButton)moveUpAction).setText(paneProperties.getValue("MOVE_UP_ACTION"));
-			((global::javax.swing.JComponent)moveUpAction).setToolTipText(paneProperties.getValue("MOVE_UP_ACTION_HELP"));
-			((global::javax.swing.AbstractButton)moveDownAction).setText(paneProperties.getValue("MOVE_DOWN_ACTION"));
-			((global::javax.swing.JComponent)moveDownAction).setToolTipText(paneProperties.getValue("MOVE_DOWN_ACTION_HELP"));
+			addAction.setText(paneProperties.getValue("ADD_ACTION"));
+			addAction.setToolTipText(paneProperties.getValue("ADD_ACTION_HELP"));
+			removeAction.setText(paneProperties.getValue("REMOVE_ACTION"));
+			removeAction.setToolTipText(paneProperties.getValue("REMOVE_ACTION_HELP"));
+			modifyAction.setText(paneProperties.getValue("MODIFY_ACTION"));
+			modifyAction.setToolTipText(paneProperties.getValue("MODIFY_ACTION_HELP"));
+			moveUpAction.setText(paneProperties.getValue("MOVE_UP_ACTION"));
+			moveUpAction.setToolTipText(paneProperties.getValue("MOVE_UP_ACTION_HELP"));
+			moveDownAction.setText(paneProperties.getValue("MOVE_DOWN_ACTION"));
+			moveDownAction.setToolTipText(paneProperties.getValue("MOVE_DOWN_ACTION_HELP"));
 		}
 
 		[LineNumberTable(new byte[] { 161, 44, 134, 139, 172, 119, 108, 140 })]
@@ -861,8 +861,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// This assumes generator is not null; unlike the add and remove listeners, it does not
 			// change the move buttons.
 			int num = (!generator.getTaskActions().isEmpty()) ? 1 : 0;
-			((global::javax.swing.AbstractButton)removeAction).setEnabled(0u != (uint)num);
-			((global::javax.swing.AbstractButton)modifyAction).setEnabled(0u != (uint)num);
+			removeAction.setEnabled(0u != (uint)num);
+			modifyAction.setEnabled(0u != (uint)num);
 		}
 
 		[HideFromJava]

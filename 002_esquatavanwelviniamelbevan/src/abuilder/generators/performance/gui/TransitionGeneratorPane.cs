@@ -120,7 +120,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// The reference check skips the case where both names are the same object or both
 				// null; the equals check then skips equal text, so only a real change makes an
 				// edit.
-				if ((System.Object) newName != (System.Object) oldName)
+				if (newName != (System.Object) oldName)
 				{
 					if (newName == null || !String.instancehelper_equals(newName, oldName))
 					{

@@ -11,11 +11,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 	{
 		protected internal es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator model;
 
-		protected internal AbstractClassGeneratorUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator model) : base((object)model)
+		protected internal AbstractClassGeneratorUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator model) : base(model)
 		{
 		}
 
-		protected internal AbstractClassGeneratorUndoableEdit() : this((es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)null)
+		protected internal AbstractClassGeneratorUndoableEdit() : this(null)
 		{
 		}
 

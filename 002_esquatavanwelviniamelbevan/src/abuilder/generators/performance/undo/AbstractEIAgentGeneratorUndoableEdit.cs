@@ -11,11 +11,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 	{
 		protected internal es.quatavan.welvinia.melbevan.abuilder.generators.performance.EIAgentGenerator model;
 
-		protected internal AbstractEIAgentGeneratorUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.EIAgentGenerator model) : base((object)model)
+		protected internal AbstractEIAgentGeneratorUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.EIAgentGenerator model) : base(model)
 		{
 		}
 
-		protected internal AbstractEIAgentGeneratorUndoableEdit() : this((es.quatavan.welvinia.melbevan.abuilder.generators.performance.EIAgentGenerator)null)
+		protected internal AbstractEIAgentGeneratorUndoableEdit() : this(null)
 		{
 		}
 

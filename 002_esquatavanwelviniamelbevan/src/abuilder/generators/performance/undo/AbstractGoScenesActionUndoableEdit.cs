@@ -11,11 +11,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 	{
 		protected internal es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction model;
 
-		protected internal AbstractGoScenesActionUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction model) : base((object)model)
+		protected internal AbstractGoScenesActionUndoableEdit(es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction model) : base(model)
 		{
 		}
 
-		protected internal AbstractGoScenesActionUndoableEdit() : this((es.quatavan.welvinia.melbevan.abuilder.generators.performance.GoScenesAction)null)
+		protected internal AbstractGoScenesActionUndoableEdit() : this(null)
 		{
 		}
 

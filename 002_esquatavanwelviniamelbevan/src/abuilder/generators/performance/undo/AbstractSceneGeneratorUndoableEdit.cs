@@ -17,14 +17,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[LineNumberTable(new byte[] { 56, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal AbstractSceneGeneratorUndoableEdit(SceneGenerator model)
-			: base((object)model)
+			: base(model)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 43, 135 })]
 		protected internal AbstractSceneGeneratorUndoableEdit()
-			: this((SceneGenerator)null)
+			: this(null)
 		{
 		}
 

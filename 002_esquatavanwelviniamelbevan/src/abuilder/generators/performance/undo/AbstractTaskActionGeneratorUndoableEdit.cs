@@ -17,14 +17,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[LineNumberTable(new byte[] { 57, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal AbstractTaskActionGeneratorUndoableEdit(TaskActionGenerator model)
-			: base((object)model)
+			: base(model)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 43, 135 })]
 		protected internal AbstractTaskActionGeneratorUndoableEdit()
-			: this((TaskActionGenerator)null)
+			: this(null)
 		{
 		}
 

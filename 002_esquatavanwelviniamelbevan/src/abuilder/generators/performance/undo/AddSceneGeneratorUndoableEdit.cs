@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			// A null list means nothing is added and the back link is left unset.
 			if (scenes != null)
 			{
-				scenes.add((object)generator);
+				scenes.add(generator);
 				// The back link is set only after the add, so it is never set without the scene
 				// being in the list.
 				generator.setProject(model);
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 45, 136 })]
 		public AddSceneGeneratorUndoableEdit()
-			: this((ProjectGenerator)null, (SceneGenerator)null)
+			: this(null, null)
 		{
 		}
 

@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 45, 136 })]
 		public AddTaskActionGeneratorUndoableEdit()
-			: this((TaskGenerator)null, (TaskActionGenerator)null)
+			: this(null, null)
 		{
 		}
 

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setNewName(model.getClassName());
 			else
-				setNewName((string)null);
+				setNewName(null);
 		}
 
 		[LineNumberTable(new byte[] { 160, 122, 145 })]
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setOldName(model.getClassName());
 			else
-				setOldName((string)null);
+				setOldName(null);
 			setNewName(newName);
 		}
 
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 43, 137 })]
 		public ChangeClassNameUndoableEdit()
-			: this((string)null, (ClassGenerator)null, (string)null)
+			: this(null, null, null)
 		{
 		}
 

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setOldPackage(model.getClassPackage());
 			else
-				setOldPackage((string)null);
+				setOldPackage(null);
 			setNewPackage(newPackage);
 		}
 
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 43, 137 })]
 		public ChangeClassPackageUndoableEdit()
-			: this((string)null, (ClassGenerator)null, (string)null)
+			: this(null, null, null)
 		{
 		}
 
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setNewPackage(model.getClassPackage());
 			else
-				setNewPackage((string)null);
+				setNewPackage(null);
 		}
 
 		public virtual string getOldPackage()

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setOldRole(model.getInitRole());
 			else
-				setOldRole((string)null);
+				setOldRole(null);
 			setNewRole(newRole);
 		}
 
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 43, 137 })]
 		public ChangeEIAgentInitRoleUndoableEdit()
-			: this((string)null, (EIAgentGenerator)null, (string)null)
+			: this(null, null, null)
 		{
 		}
 
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			if (model != null)
 				setNewRole(model.getInitRole());
 			else
-				setNewRole((string)null);
+				setNewRole(null);
 		}
 
 		public virtual string getOldRole()

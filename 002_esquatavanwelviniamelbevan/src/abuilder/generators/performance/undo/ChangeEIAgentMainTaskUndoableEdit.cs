@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		/// The parameterless constructor leaves the model and both tasks null, so undo does nothing
 		/// until they are set.
 		/// </summary>
-		public ChangeEIAgentMainTaskUndoableEdit() : this((TaskGenerator) null, (EIAgentGenerator) null, (TaskGenerator) null)
+		public ChangeEIAgentMainTaskUndoableEdit() : this(null, null, null)
 		{
 		}
 		

@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		/// The parameterless form records false as old and true as new, with no model, so doEdit
 		/// would fail until a model is given.
 		/// </summary>
-		public ChangeEIAgentMonitorStatusUndoableEdit() : this(false, (EIAgentGenerator) null, true)
+		public ChangeEIAgentMonitorStatusUndoableEdit() : this(false, null, true)
 		{
 		}
 		

@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		/// <summary>
 		/// All values are null here, so this edit is inert for undo until its fields are filled.
 		/// </summary>
-		public ChangeGoScenesActionOutRoleUndoableEdit() : this((es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute) null, (GoScenesAction) null, (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute) null)
+		public ChangeGoScenesActionOutRoleUndoableEdit() : this(null, null, null)
 		{
 		}
 		

@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		/// <summary>
 		/// The casts choose the three-argument constructor; all values are null.
 		/// </summary>
-		public ChangeGoScenesActionThroughUndoableEdit() : this((System.String) null, (GoScenesAction) null, (System.String) null)
+		public ChangeGoScenesActionThroughUndoableEdit() : this(null, null, null)
 		{
 		}
 		

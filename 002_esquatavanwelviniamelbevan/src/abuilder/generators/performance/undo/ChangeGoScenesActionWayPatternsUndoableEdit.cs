@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		/// The casts choose the three-argument constructor; with a null model and null arrays, undo
 		/// does nothing.
 		/// </summary>
-		public ChangeGoScenesActionWayPatternsUndoableEdit() : this((WayAttributePattern[]) null, (GoScenesAction) null, (WayAttributePattern[]) null)
+		public ChangeGoScenesActionWayPatternsUndoableEdit() : this(null, null, null)
 		{
 		}
 		

@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			base.model.setRole(newRole);
 		}
 		
-		public ChangeSceneAgentRoleUndoableEdit() : this((System.String) null, (SceneGenerator) null, (System.String) null)
+		public ChangeSceneAgentRoleUndoableEdit() : this(null, null, null)
 		{
 		}
 		

@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			base.model.setName(newName);
 		}
 		
-		public ChangeSceneNameUndoableEdit() : this((System.String) null, (SceneGenerator) null, (System.String) null)
+		public ChangeSceneNameUndoableEdit() : this(null, null, null)
 		{
 		}
 		

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		}
 		}
 		
-		public ChangeTaskActionConstraintsUndoableEdit():this((java.util.List) null, (TaskActionGenerator) null, (java.util.List) null)
+		public ChangeTaskActionConstraintsUndoableEdit():this(null, null, null)
 		{
 		}
 		
@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 				{
 					oldConstraints = new java.util.ArrayList(oldConstraints);
 				}
-				setOldConstraints((java.util.List) oldConstraints);
+				setOldConstraints(oldConstraints);
 			}
 			else
                 {
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 				{
 					newConstraints = new java.util.ArrayList(newConstraints);
 				}
-				setNewConstraints((java.util.List) newConstraints);
+				setNewConstraints(newConstraints);
 			}
 			else
                 {

@@ -20,7 +20,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			model.setAction(newAction);
 		}
 		
-		public ChangeTaskActionGeneratorActionUndoableEdit():this((TaskAction) null, (TaskActionGenerator) null, (TaskAction) null)
+		public ChangeTaskActionGeneratorActionUndoableEdit():this(null, null, null)
 		{
 		}
 		

@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			model.setLocation(newLocation);
 		}
 		
-		public ChangeTaskActionLocationUndoableEdit():this((System.String) null, (TaskActionGenerator) null, (System.String) null)
+		public ChangeTaskActionLocationUndoableEdit():this(null, null, null)
 		{
 		}
 		

@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			model.setScene(newScene);
 		}
 		
-		public ChangeTaskActionSceneUndoableEdit():this((System.String) null, (TaskActionGenerator) null, (System.String) null)
+		public ChangeTaskActionSceneUndoableEdit():this(null, null, null)
 		{
 		}
 		

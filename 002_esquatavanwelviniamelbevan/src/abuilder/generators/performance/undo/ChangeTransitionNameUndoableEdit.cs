@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 			model.setName(newName);
 		}
 		
-		public ChangeTransitionNameUndoableEdit():this((System.String) null, (TransitionGenerator) null, (System.String) null)
+		public ChangeTransitionNameUndoableEdit():this(null, null, null)
 		{
 		}
 		

@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.xml
 			{
 				Element child = (Element)children.get(i);
 				SceneActionsFlowChart flowChart = null;
-				if (java.lang.String.instancehelper_equals(SceneActionsFlowChartXML.FLOWCHART_TAG, (object)child.getName()))
+				if (java.lang.String.instancehelper_equals(SceneActionsFlowChartXML.FLOWCHART_TAG, child.getName()))
 				{
 					flowChart = SceneActionsFlowChartXML.toSceneActionsFlowChart(child);
 				}

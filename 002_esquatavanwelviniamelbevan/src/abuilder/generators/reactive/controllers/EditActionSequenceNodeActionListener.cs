@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// the action targets the node that was right-clicked.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildEditActionSequenceNodeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ActionSequenceNode;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// the action targets the edge that was right-clicked.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildEditEventConstraintsEdgeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraintsEdge;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{

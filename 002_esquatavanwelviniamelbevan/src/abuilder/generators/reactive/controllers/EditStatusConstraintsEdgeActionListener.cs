@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// before the click.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildEditStatusConstraintsEdgeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{

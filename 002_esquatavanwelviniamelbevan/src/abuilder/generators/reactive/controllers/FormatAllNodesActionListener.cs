@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// single node.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildFormatAllNodesMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{
@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		{
 			// The view's locale is passed so the dialog is localised the same way as the view it
 			// was opened from.
-			es.quatavan.welvinia.melbevan.common.grapheditor.GraphEditorNodesEditorDialog.showEditorDialogFor(owner.controller.getView().getGraphEditor(), ((java.awt.Component) owner.controller.getView()).getLocale());
+			es.quatavan.welvinia.melbevan.common.grapheditor.GraphEditorNodesEditorDialog.showEditorDialogFor(owner.controller.getView().getGraphEditor(), owner.controller.getView().getLocale());
 		}
 	}
 }

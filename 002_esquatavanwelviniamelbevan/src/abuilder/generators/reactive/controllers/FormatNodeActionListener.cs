@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// editor while the dialog is open, and cancelling puts them back.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildFormatNodeMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.common.grapheditor.GraphNode;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		public void actionPerformed(java.awt.@event.ActionEvent e)
 		{
 			es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.SceneActionsGraphView sceneActionsGraphView = owner.controller.getView();
-			es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeEditorPanel graphNodeEditorPanel = new es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeEditorPanel(((java.awt.Component) sceneActionsGraphView).getLocale(), node);
+			es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeEditorPanel graphNodeEditorPanel = new es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeEditorPanel(sceneActionsGraphView.getLocale(), node);
 			graphNodeEditorPanel.setGraphEditor(sceneActionsGraphView.getGraphEditor());
 			// The backup has to be taken before auto-apply is switched on. Otherwise the first
 			// live edit would change the node before its original values were saved.
@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			graphNodeEditorPanel.setAutoApply(true);
 			// Option type 2 gives OK and Cancel buttons, and message type -1 shows no icon. The
 			// view is the parent, so the dialog is centred over it.
-			int result = javax.swing.JOptionPane.showConfirmDialog((java.awt.Component) owner.controller.getView(), (object) graphNodeEditorPanel, bundle.getValue("FORMAT_NODE_TITLE"), 2, -1, (javax.swing.Icon) null);
+			int result = javax.swing.JOptionPane.showConfirmDialog(owner.controller.getView(), graphNodeEditorPanel, bundle.getValue("FORMAT_NODE_TITLE"), 2, -1, null);
 			// Any result other than 0, the OK button, counts as a rejection. This includes Cancel
 			// and closing the window, and in each case the live edits are rolled back.
 			if (result != 0)

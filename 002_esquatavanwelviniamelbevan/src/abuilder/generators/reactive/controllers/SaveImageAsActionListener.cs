@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// controller and hands the work to it.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildSaveImageAsMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{

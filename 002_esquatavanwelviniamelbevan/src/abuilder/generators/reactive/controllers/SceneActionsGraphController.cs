@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 						for (int i = 0; i < size; i++)
 						{
 							Node node = (Node)nodes.get(i);
-							GraphNode graphNode = graph.addNode((GraphNodeData)node);
+							GraphNode graphNode = graph.addNode(node);
 							graphNodes.add(graphNode);
 							this.setNodeLayout(graphNode);
 						}
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 
 							// A null result means the editor could not build the edge from its
 							// data, so loading is aborted rather than silently dropping the edge.
-							GraphEdge graphEdge = graph.addEdge(source.getId(), dest.getId(), (GraphEdgeData)edge);
+							GraphEdge graphEdge = graph.addEdge(source.getId(), dest.getId(), edge);
 							if (graphEdge == null)
 							{
 								throw new java.lang.IllegalArgumentException("The edge '" + edge + "' doesn't have valid graphical information.");

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// midpoint, so any earlier curve shape is discarded.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildSetEdgeAsBezierMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.common.grapheditor.GraphEdge;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{
@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			edge.setCtrlY1((float) (edge.getSourceY() + halfHeight));
 			edge.setCtrlX2((float) (edge.getTargetX() - halfWidth));
 			edge.setCtrlY2((float) (edge.getTargetY() - halfHeight));
-			((java.awt.Component) owner.controller.getView().getGraphEditor()).repaint();
+			owner.controller.getView().getGraphEditor().repaint();
 		}
 	}
 }

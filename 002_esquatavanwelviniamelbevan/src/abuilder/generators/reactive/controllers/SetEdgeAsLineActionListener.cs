@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// Menu action that draws an edge as a straight line by clearing only the Bézier flag.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildSetEdgeAsLineMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.common.grapheditor.GraphEdge;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{
@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			// The control points are left as they are. Switching back to a curve through the
 			// Bézier action resets them to the midpoint anyway.
 			edge.setIsBezierCurve(false);
-			((java.awt.Component) owner.controller.getView().getGraphEditor()).repaint();
+			owner.controller.getView().getGraphEditor().repaint();
 		}
 	}
 }

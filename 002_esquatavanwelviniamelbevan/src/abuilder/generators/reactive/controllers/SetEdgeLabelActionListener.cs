@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 	/// as the starting text.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	[InnerClass((string) null, 0)]
+	[InnerClass(null, 0)]
 	[EnclosingMethod("es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers.SceneActionsGraphMouseController", "buildSetEdgeLabelMenuItem", "(Les.quatavan.welvinia.renvilor.properties.DoubleResourceBundle;Les.quatavan.welvinia.melbevan.common.grapheditor.GraphEdge;)Ljavax.swing.JMenuItem;")]
 	[Implements(new string[]
 	{
@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void actionPerformed(java.awt.@event.ActionEvent e)
 		{
-			string text = javax.swing.JOptionPane.showInputDialog((java.awt.Component) owner.controller.getView(), (object) bundle.getValue("SET_EDGE_LABEL_QUESTION"), (object) edge.getCenterText());
+			string text = javax.swing.JOptionPane.showInputDialog(owner.controller.getView(), bundle.getValue("SET_EDGE_LABEL_QUESTION"), edge.getCenterText());
 			// A null result means the dialog was cancelled, so the label and the display are left
 			// untouched.
 			if (text != null)
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				// clears it instead of keeping a blank label.
 				if ("".Equals(text))
 				{
-					edge.setCenterText((string) null);
+					edge.setCenterText(null);
 				}
 				else
 				{
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 					// label.
 					edge.setCenterText(text);
 				}
-				((java.awt.Component) owner.controller.getView().getGraphEditor()).repaint();
+				owner.controller.getView().getGraphEditor().repaint();
 			}
 		}
 	}

@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 							// nothing; the set drops duplicate role names.
 							if (agentVariable != null && agentVariable.getRole() != null)
 							{
-								((global::java.util.Set)treeSet).add(((global::es.quatavan.welvinia.melbevan.common.model.Named)agentVariable.getRole()).getName());
+								((global::java.util.Set)treeSet).add(agentVariable.getRole().getName());
 							}
 						}
 					}
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			public override string getName()
 			{
 				global::javax.swing.JTextField jTextField = (global::javax.swing.JTextField)getComponent(1);
-				string text = ((global::javax.swing.text.JTextComponent)jTextField).getText();
+				string text = jTextField.getText();
 				if (text != null)
 				{
 					// Blank or whitespace-only input is returned as null rather than an empty
@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				name = global::java.lang.String.instancehelper_substring(name, global::java.lang.String.instancehelper_lastIndexOf(name, ".") + 1);
 				labels[i] = properties.getValue(name);
 			}
-			string selected = (string)(object)global::javax.swing.JOptionPane.showInputDialog(controller.getView(), properties.getValue("EVENT_CONSTRAINTS_EDITOR_MESSAGE"), properties.getValue("EVENT_CONSTRAINTS_EDITOR_TITLE"), -1, null, labels, currentLabel);
+			string selected = (string)global::javax.swing.JOptionPane.showInputDialog(controller.getView(), properties.getValue("EVENT_CONSTRAINTS_EDITOR_MESSAGE"), properties.getValue("EVENT_CONSTRAINTS_EDITOR_TITLE"), -1, null, labels, currentLabel);
 			// A null result means the dialog was cancelled, so the input is returned unchanged.
 			if (selected == null)
 			{
@@ -246,9 +246,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			global::java.util.Locale locale = properties.getLocale();
 			if (locale != null)
 			{
-				((global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel)reactiveMessagePatternEditorPanel).setLocale(new global::java.util.Locale(locale.getLanguage()));
+				reactiveMessagePatternEditorPanel.setLocale(new global::java.util.Locale(locale.getLanguage()));
 			}
-			((global::javax.swing.JComponent)reactiveMessagePatternEditorPanel).setPreferredSize(new global::java.awt.Dimension(properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_X"), properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_Y")));
+			reactiveMessagePatternEditorPanel.setPreferredSize(new global::java.awt.Dimension(properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_X"), properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_Y")));
 			int num = global::javax.swing.JOptionPane.showConfirmDialog(controller.getView(), reactiveMessagePatternEditorPanel, properties.getValue("MESSAGE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
 			// Commits any table cell still being edited, so its value is read on OK and not lost.
 			reactiveMessagePatternEditorPanel.stopEditing();

@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			// An inner circle of radius 12.5 is appended without a connecting line, so the final
 			// node is drawn as a double ring.
 			global::java.awt.geom.GeneralPath generalPath = new global::java.awt.geom.GeneralPath(new global::java.awt.geom.RoundRectangle2D.Double(-15.0, -15.0, 30.0, 30.0, 30.0, 30.0));
-			((global::java.awt.geom.Path2D)generalPath).append(new global::java.awt.geom.RoundRectangle2D.Double(-12.5, -12.5, 25.0, 25.0, 25.0, 25.0), false);
+			generalPath.append(new global::java.awt.geom.RoundRectangle2D.Double(-12.5, -12.5, 25.0, 25.0, 25.0, 25.0), false);
 			// Input ports only: the final node accepts edges but never emits them.
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("FinalNode", generalPath, 0f, 0f, 0f, 0f);
 			float num = 15f / (float)global::java.lang.Math.sqrt(2.0);
@@ -75,11 +75,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 		{
 			// Winding rule 0 is even-odd, and the path has an initial capacity of 4 points.
 			global::java.awt.geom.GeneralPath generalPath = new global::java.awt.geom.GeneralPath(0, 4);
-			((global::java.awt.geom.Path2D.Float)generalPath).moveTo(15f, 0f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(0f, 15f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(-15f, 0f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(0f, -15f);
-			((global::java.awt.geom.Path2D)generalPath).closePath();
+			generalPath.moveTo(15f, 0f);
+			generalPath.lineTo(0f, 15f);
+			generalPath.lineTo(-15f, 0f);
+			generalPath.lineTo(0f, -15f);
+			generalPath.closePath();
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("DecisionNode", generalPath, 0f, 0f, 0f, 0f);
 			result.addInputPort(15f, 0f);
 			// (7.5, 7.5) is the midpoint of the diamond edge from (15, 0) to (0, 15), so the
@@ -107,12 +107,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			// This is the same diamond as a decision node, with a circle of radius 6.25 added in
 			// the middle.
 			global::java.awt.geom.GeneralPath generalPath = new global::java.awt.geom.GeneralPath(0, 4);
-			((global::java.awt.geom.Path2D.Float)generalPath).moveTo(15f, 0f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(0f, 15f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(-15f, 0f);
-			((global::java.awt.geom.Path2D.Float)generalPath).lineTo(0f, -15f);
-			((global::java.awt.geom.Path2D)generalPath).closePath();
-			((global::java.awt.geom.Path2D)generalPath).append(new global::java.awt.geom.RoundRectangle2D.Double(-6.25, -6.25, 12.5, 12.5, 12.5, 12.5), false);
+			generalPath.moveTo(15f, 0f);
+			generalPath.lineTo(0f, 15f);
+			generalPath.lineTo(-15f, 0f);
+			generalPath.lineTo(0f, -15f);
+			generalPath.closePath();
+			generalPath.append(new global::java.awt.geom.RoundRectangle2D.Double(-6.25, -6.25, 12.5, 12.5, 12.5, 12.5), false);
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("EventDecisionNode", generalPath, 0f, 0f, 0f, 0f);
 			result.addInputPort(15f, 0f);
 			result.addInputPort(7.5f, 7.5f);

@@ -196,21 +196,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			// *_POSITION constants and the button getters depend on.
 			var a = new JToolBar();
 			a.setFloatable(false);
-			a.add((Component) buildSelectionButton());
+			a.add(buildSelectionButton());
 			a.addSeparator();
-			a.add((Component) buildAddInitialNodeButton());
-			a.add((Component) buildAddFinalNodeButton());
-			a.add((Component) buildAddDecisionNodeButton());
-			a.add((Component) buildAddEventDecisionNodeButton());
-			a.add((Component) buildAddActionSequenceNodeButton());
-			a.add((Component) buildAddExceptionNodeButton());
+			a.add(buildAddInitialNodeButton());
+			a.add(buildAddFinalNodeButton());
+			a.add(buildAddDecisionNodeButton());
+			a.add(buildAddEventDecisionNodeButton());
+			a.add(buildAddActionSequenceNodeButton());
+			a.add(buildAddExceptionNodeButton());
 			a.addSeparator();
-			a.add((Component) buildAddEdgeButton());
-			a.add((Component) buildAddDefaultEdgeButton());
+			a.add(buildAddEdgeButton());
+			a.add(buildAddDefaultEdgeButton());
 			a.addSeparator();
-			a.add((Component) buildRefreshButton());
-			a.add((Component) buildReorganizeGraphButton());
-			a.add((Component) buildReorganizeEdgesButton());
+			a.add(buildRefreshButton());
+			a.add(buildReorganizeGraphButton());
+			a.add(buildReorganizeEdgesButton());
 			return a;
 		}
 

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.filter
 		// Constructors.
 		//
 		
-		public RegisteredFederationEventFilter() : this((String) null)
+		public RegisteredFederationEventFilter() : this(null)
 		{
 		}
 		
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.filter
         public override bool equals(Object object_Renamed)
         {
             // Return if the objects are identical.
-            if ((System.Object) this == object_Renamed)
+            if (this == object_Renamed)
                 return true;
             if (object_Renamed is RegisteredFederationEventFilter)
             {
@@ -88,7 +88,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.filter
 
         public override String toString()
         {
-            return "RegisteredFederationEventFilter" + "(" + "federation: " + java.lang.String.valueOf((Object) federation) + ")";
+            return "RegisteredFederationEventFilter" + "(" + "federation: " + java.lang.String.valueOf(federation) + ")";
         }
 
         //

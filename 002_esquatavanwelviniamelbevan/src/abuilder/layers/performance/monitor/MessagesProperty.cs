@@ -127,7 +127,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		public override void render(DefaultTreeCellRenderer renderer)
 		{
 			base.render(renderer);
-			((JLabel) renderer).setIcon(ImageResource.getInstance().getImageIcon(ImageResource.MESSAGE_SAID));
+			renderer.setIcon(ImageResource.getInstance().getImageIcon(ImageResource.MESSAGE_SAID));
 		}
 
 		[HideFromJava]

@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		{
 			// The table is updated before nodeChanged so the repaint shows the new data.
 			monitor.upDateEventsTableOf((DefaultAgentMonitorTreeNode)agentNode);
-			monitor.gui.treeModel.nodeChanged((TreeNode)agentNode);
+			monitor.gui.treeModel.nodeChanged(agentNode);
 		}
 	}
 

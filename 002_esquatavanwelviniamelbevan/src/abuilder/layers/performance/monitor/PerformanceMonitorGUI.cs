@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 				return false;
 			}
 			nodes.put(child.getModel(), child);
-			treeModel.insertNodeInto((MutableTreeNode) child, (MutableTreeNode) parent, parent.getChildCount());
+			treeModel.insertNodeInto(child, parent, parent.getChildCount());
 			return true;
 		}
 

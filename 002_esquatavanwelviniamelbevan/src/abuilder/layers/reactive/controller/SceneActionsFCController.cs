@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SceneActionsFlowChart flowchart,
             ReactiveScenePerf scenePerf)
         {
-            this.currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node)null;
+            this.currentNode = null;
             this.flowchart = flowchart;
             this.scenePerf = scenePerf;
         }
@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SceneActionsFCController()
         {
-            this.currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.Node)null;
+            this.currentNode = null;
             this.flowchart = null;
             this.scenePerf = null;
         }
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             if (eventConstraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReceivedMsgConstraint)
                             {
                                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReceivedMsgConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReceivedMsgConstraint)eventConstraint;
-                                if (this.satisfied((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.MessageConstraint)constraint, message))
+                                if (this.satisfied(constraint, message))
                                 {
                                     // Records that an edge was taken, so that the default edge is
                                     // not followed as well.
@@ -234,7 +234,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             if (eventConstraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SaidMsgConstraint)
                             {
                                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SaidMsgConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SaidMsgConstraint)eventConstraint;
-                                if (this.satisfied((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.MessageConstraint)constraint, message))
+                                if (this.satisfied(constraint, message))
                                 {
                                     num = 1;
                                     this.nextNode(eventConstraintsEdge.getTarget());
@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             if (eventConstraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SayFailedMsgConstraint)
                             {
                                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SayFailedMsgConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SayFailedMsgConstraint)eventConstraint;
-                                if (this.satisfied((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.MessageConstraint)constraint, message))
+                                if (this.satisfied(constraint, message))
                                 {
                                     num = 1;
                                     this.nextNode(constraintsEdge.getTarget());
@@ -589,7 +589,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     this.nextNode(statusConstraints.getTarget());
                     return;
                 }
-                string str = new java.lang.StringBuilder().append("Unexpected node type:").append((object)node).toString();
+                string str = new java.lang.StringBuilder().append("Unexpected node type:").append(node).toString();
                 throw new java.lang.IllegalArgumentException(str);
             }
         }
@@ -614,9 +614,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge constraintsEdge = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StatusConstraintsEdge)outEdges.get(index);
                 if (this.satisfied(constraintsEdge))
-                    return (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ConstraintsEdge)constraintsEdge;
+                    return constraintsEdge;
             }
-            return (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ConstraintsEdge)node.getDefaultEdge();
+            return node.getDefaultEdge();
         }
 
         /// <summary>
@@ -673,8 +673,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.scenePerf.getStatus() == null)
                 return currentState == null && previousState == null;
             ReactiveSceneData status = (ReactiveSceneData)this.scenePerf.getStatus();
-            int num1 = currentState == null || (java.lang.String.instancehelper_equals(currentState, (object)status.getState())) ? 1 : 0;
-            int num2 = previousState == null || (java.lang.String.instancehelper_equals(previousState, (object)status.getPreviousState())) ? 1 : 0;
+            int num1 = currentState == null || (java.lang.String.instancehelper_equals(currentState, status.getState())) ? 1 : 0;
+            int num2 = previousState == null || (java.lang.String.instancehelper_equals(previousState, status.getPreviousState())) ? 1 : 0;
             return num1 != 0 && num2 != 0;
         }
 
@@ -734,7 +734,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                 for (int num2 = 0; num2 < num1; ++num2)
                 {
                     es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding binding = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding)bindings.get(num2);
-                    es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult matchResult = (es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult)null;
+                    es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult matchResult = null;
                     // Looks for a match result that names this binding's variable, either as a
                     // bound name or as a variable. The first hit ends the search. If the loop
                     // finishes without a hit, the result is reset to null so the binding fails.
@@ -742,11 +742,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     for (int index = 0; index < num3; ++index)
                     {
                         matchResult = (es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult)matchings.get(index);
-                        if (matchResult is es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound && java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound)matchResult).getBound(), (object)binding.getVarName()))
+                        if (matchResult is es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound && java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound)matchResult).getBound(), binding.getVarName()))
                           break;
-                        if (matchResult is es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchVariable && java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchVariable)matchResult).getVariable(), (object)binding.getVarName()))
+                        if (matchResult is es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchVariable && java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchVariable)matchResult).getVariable(), binding.getVarName()))
                           break;
-                        matchResult = (es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult)null;
+                        matchResult = null;
                     }
                     if (matchResult == null)
                         return false;
@@ -755,9 +755,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     // name "x" and expression "3" is evaluated as "?x == 3". Only a Boolean true
                     // result lets the loop go on.
                     java.util.ArrayList arrayList = new java.util.ArrayList(1);
-                    ((java.util.List)arrayList).add((object)new es.quatavan.welvinia.melbevan.ameli.kernel.scene.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
+                    ((java.util.List)arrayList).add(new es.quatavan.welvinia.melbevan.ameli.kernel.scene.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
                     string str = new java.lang.StringBuilder().append("?").append(binding.getVarName()).append(" == ").append(binding.getExpression()).toString();
-                    object obj = this.scenePerf.evaluateExpression(str, (java.util.List)arrayList);
+                    object obj = this.scenePerf.evaluateExpression(str, arrayList);
                     if (!(obj is java.lang.Boolean) || !((java.lang.Boolean)obj).booleanValue())
                         return false;
                 }

@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model
             if (wayPatterns != null)
             {
                 // Array contents are listed through Arrays.asList; a null array prints as "null".
-                pattern = Arrays.asList((object[]) wayPatterns).ToString();
+                pattern = Arrays.asList(wayPatterns).ToString();
             }
             return (new StringBuilder()).append("(GoScenesAction location: ").append(location).append(", ").append("scene: ").append(scene).append(", ").append("through: ").append(through).append(", ").append("accessScenes: ").append(accessScenes).append(",").append("wayPatterns: ").append(pattern).append(")").toString();
         }

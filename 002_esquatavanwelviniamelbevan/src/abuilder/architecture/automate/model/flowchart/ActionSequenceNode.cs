@@ -26,8 +26,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ActionSequenceNode()
 		{
-			this.outEdge = (global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge)null;
-			this.actions = (global::java.util.List)null;
+			this.outEdge = null;
+			this.actions = null;
 		}
 		// Replaces any existing outgoing edge; null disconnects the node.
 		public virtual void setOutEdge(global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SimpleEdge outEdge)
