@@ -390,7 +390,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
         /// keyed on the class alone, since the name is null.
         /// </summary>
         protected internal DefaultElement()
-            : this((string) null)
+            : this(null)
         {
             logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
         }

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			// Instanciate a logger for the debug.
 			logger = Logger.getLogger(
 				new java.lang.StringBuilder().append(GetType().FullName).append(".").append(
-					(object)federation).ToString());
+					federation).ToString());
 			
 			// Construct the helper
 			this.federation = federation;

@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
                 }
                 
                 // Add the eInstitution to the list of federated
-                return (System.String)federated.add(eInstitution);
+                return federated.add(eInstitution);
             }
         }
         

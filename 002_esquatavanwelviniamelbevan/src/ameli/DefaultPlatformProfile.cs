@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
                 }
                 
                 // Register the federation
-                return (System.String)registered.add(federation);
+                return registered.add(federation);
             }
         }
         

@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			// The service is detached from the profile before it is removed, even if the base
 			// removal then returns false.
 			service.setUp(null);
-			return base.remove((Service)service);
+			return base.remove(service);
 		}
 
 		[LineNumberTable(new byte[] { 160, 98, 179, 194, 108, 104, 144, 103, 194 })]
@@ -192,14 +192,14 @@ namespace es.quatavan.welvinia.melbevan.ameli
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool add(EInstitutionMonitor monitor)
 		{
-			return base.add((Monitor)monitor);
+			return base.add(monitor);
 		}
 
 		[LineNumberTable(284)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool remove(EInstitutionMonitor monitor)
 		{
-			return base.remove((Monitor)monitor);
+			return base.remove(monitor);
 		}
 
 		[LineNumberTable(new byte[] { 160, 225, 141, 108, 134, 114, 109, 241, 60, 230, 73, 175, 166, 139 })]
@@ -311,7 +311,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 						{
 							// Only the agent name is known at exit time, so a new AgentAttribute
 							// is built with a null second value.
-							eInstitutionMonitor.exitedPerformativeStructure(performativeStructure, new AgentAttribute(agent, (string)null), timeStamp);
+							eInstitutionMonitor.exitedPerformativeStructure(performativeStructure, new AgentAttribute(agent, null), timeStamp);
 						}
 						catch (Exception exception)
 						{

@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
                 return (false);
 
             service.setUp(profile);
-            if (!base.add((Service) service))
+            if (!base.add(service))
             {
                 service.setUp(null);
                 return (false);
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
                 return (false);
 
             service.setUp(null);
-            return (base.remove((Service) service));
+            return (base.remove(service));
         }
 
         public override bool add(Monitor monitor)

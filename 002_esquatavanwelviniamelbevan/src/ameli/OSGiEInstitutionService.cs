@@ -42,12 +42,12 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			if (profile != null)
 			{
 				java.util.Hashtable properties = new java.util.Hashtable();
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.platformName", (object) platformName);
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.federationName", (object) federationName);
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.eInstitutionName", (object) eInstitutionName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.platformName", platformName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.federationName", federationName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.eInstitutionName", eInstitutionName);
 				// A second start while registered overwrites the stored registration without
 				// unregistering, so stop then only removes the newest one.
-				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.EInstitutionProfile).TypeHandle).getName(), (object) profile, properties);
+				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.EInstitutionProfile).TypeHandle).getName(), profile, properties);
 			}
 			// Always returns null, whether or not a registration was made.
 			return null;

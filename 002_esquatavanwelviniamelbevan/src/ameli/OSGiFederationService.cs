@@ -42,11 +42,11 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			if (profile != null)
 			{
 				java.util.Hashtable properties = new java.util.Hashtable();
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.platformName", (object) platformName);
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.federationName", (object) federationName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.platformName", platformName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.federationName", federationName);
 				// Overwrites any earlier registration without unregistering it, so call stop
 				// before starting again.
-				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.FederationProfile).TypeHandle).getName(), (object) profile, properties);
+				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.FederationProfile).TypeHandle).getName(), profile, properties);
 			}
 			return null;
 		}

@@ -38,10 +38,10 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			if (profile != null)
 			{
 				java.util.Hashtable properties = new java.util.Hashtable();
-				((java.util.Dictionary) properties).put((object) "es.quatavan.welvinia.melbevan.ameli.platformName", (object) platformName);
+				properties.put("es.quatavan.welvinia.melbevan.ameli.platformName", platformName);
 				// A repeated start replaces the stored registration, leaving the previous one
 				// registered.
-				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.PlatformProfile).TypeHandle).getName(), (object) profile, properties);
+				registration = context.registerService(ikvm.runtime.Util.getClassFromTypeHandle(typeof(es.quatavan.welvinia.melbevan.ameli.PlatformProfile).TypeHandle).getName(), profile, properties);
 			}
 			return null;
 		}

@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
             // The profile is given before the service starts; a service that can't be added
             // loses it again.
             service.setUp(profile);
-            if (!base.add((Service) service))
+            if (!base.add(service))
             {
                 service.setUp(null);
                 return (false);
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
                 return (false);
 
             service.setUp(null);
-            return (base.remove((Service) service));
+            return (base.remove(service));
         }
 
         public override bool add(Monitor monitor)
@@ -132,7 +132,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
             {
                 FederationMonitor federationMonitor = monitor.registered(federation.getName(), getTimeStamp());
                 if (federationMonitor != null)
-                    federation.add((Monitor) federationMonitor);
+                    federation.add(federationMonitor);
             }
             catch (System.Exception ex)
             {

@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 53, 135 })]
-		public EInstitutionProperties() : this((string)null)
+		public EInstitutionProperties() : this(null)
 		{
 		}
 

@@ -371,7 +371,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 48, 135 })]
-		protected internal ElementProperties() : this((string)null)
+		protected internal ElementProperties() : this(null)
 		{
 		}
 

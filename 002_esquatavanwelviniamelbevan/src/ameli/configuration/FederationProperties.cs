@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 
 		protected internal List eInstitutions;
 
-		public FederationProperties() : this((PlatformProperties)null)
+		public FederationProperties() : this(null)
 		{
 		}
 

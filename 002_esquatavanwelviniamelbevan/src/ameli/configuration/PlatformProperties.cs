@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 
 		protected internal List federations;
 
-		public PlatformProperties() : this((string)null)
+		public PlatformProperties() : this(null)
 		{
 		}
 

@@ -19,7 +19,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 
 		protected internal string[] args;
 
-		public ServiceProperties() : this((string)null, (string[])null)
+		public ServiceProperties() : this((string)null, null)
 		{
 		}
 

@@ -20,14 +20,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		/// <summary>
 		/// <para>Constructs an agent attribute with no name and no role.</para>
 		/// </summary>
-		public AgentAttribute() : this((string)null, (string)null) {
+		public AgentAttribute() : this(null, null) {
 		}
 
 		/// <summary>
 		/// <para>Constructs an agent attribute with a name and no role.</para>
 		/// </summary>
 		/// <param name="name"> the name of the agent </param>
-		public AgentAttribute(string name) : this(name, (string)null) {
+		public AgentAttribute(string name) : this(name, null) {
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		/// <para>Constructs a copy of an agent attribute; a null attribute gives an empty one.</para>
 		/// </summary>
 		/// <param name="agent"> the agent attribute to copy </param>
-		public AgentAttribute(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent) : base((es.quatavan.welvinia.melbevan.common.model.Named)agent) {
+		public AgentAttribute(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent) : base(agent) {
 			if(agent != null) {
 				role = agent.getRole();
 			}

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content {
 		/// </summary>
 		/// <param name="key"> the key to check. </param>
 		/// <returns> <code>true</code> if the key is valid, or <code>false</code> in other case. </returns>
-		[LineNumberTable((ushort)263)]
+		[LineNumberTable(263)]
 		public virtual bool isValidKey(string key) {
 			// A key is valid only if it is non-null and contains no space or dot. For example,
 			// "price" passes, while "unit price" and "a.b" are both rejected.
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content {
 				45, 135
 		}
 		)]
-		public ContentDataType(es.quatavan.welvinia.melbevan.ameli.content.ContentDataType dataType) : base((es.quatavan.welvinia.melbevan.common.model.DataTypeInstance)dataType) {
+		public ContentDataType(es.quatavan.welvinia.melbevan.ameli.content.ContentDataType dataType) : base(dataType) {
 		}
 
 		/// <summary>

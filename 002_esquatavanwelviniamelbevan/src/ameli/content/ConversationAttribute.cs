@@ -149,7 +149,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			this.performativeStructure = performativeStructure;
 		}
 		
-		[LineNumberTable((ushort)392)]
+		[LineNumberTable(392)]
 		public override object clone() {
 			// The copy constructor also clones the containing structure, so the whole chain above
 			// this attribute is duplicated rather than shared.
@@ -199,7 +199,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 				104, 246, 69
 		}
 		)]
-		public ConversationAttribute(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation) : base((es.quatavan.welvinia.melbevan.common.model.Named)conversation) {
+		public ConversationAttribute(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation) : base(conversation) {
 			if(conversation != null) {
 				identifier = conversation.getIdentifier();
 				type = conversation.getType();
@@ -261,7 +261,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			// With a container, the nested form reads "{(3/a:t)@(1/ps:t)}", repeating once for
 			// each level of the chain.
 			return new java.lang.StringBuilder().append("{(").append(identifier).append("/")
-					.append(name).append(":").append(type).append(")@").append((object)performativeStructure).append("}")
+					.append(name).append(":").append(type).append(")@").append(performativeStructure).append("}")
 					.toString();
 		}
 

@@ -168,7 +168,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		                 		57, 146, 103, 136
 		                 	}
 		                 )]
-		public CreateNodeWay(string role, string nodeName, string nodeType, es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents, java.util.Map nodeProperties) : base("NEW", role, nodeName, (long[])null, agents)
+		public CreateNodeWay(string role, string nodeName, string nodeType, es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] agents, java.util.Map nodeProperties) : base("NEW", role, nodeName, null, agents)
 	
 		{
 			this.nodeType = nodeType;
@@ -275,7 +275,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			return num;
 		}
 
-		[LineNumberTable((ushort)409)]
+		[LineNumberTable(409)]
 		public override object clone() {
 			// The copy constructor deep-copies the property values, unlike the constructors that
 			// take a map directly.
@@ -294,9 +294,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
             stringBuffer.append(":");
 			stringBuffer.append(nodeType);
             stringBuffer.append("(");
-			stringBuffer.append((object)agents);
+			stringBuffer.append(agents);
             stringBuffer.append(",");
-			stringBuffer.append((object)nodeProperties);
+			stringBuffer.append(nodeProperties);
             stringBuffer.append(")");
             return stringBuffer.toString();
 		}

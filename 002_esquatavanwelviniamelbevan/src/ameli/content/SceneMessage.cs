@@ -165,11 +165,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			if (sender == null)
 				str = new java.lang.StringBuilder().append(str).append(" ()").toString();
             else
-                str = new java.lang.StringBuilder().append(str).append(" ").append((object)sender).toString();
+                str = new java.lang.StringBuilder().append(str).append(" ").append(sender).toString();
 			if (receiver == null)
 				str = new java.lang.StringBuilder().append(str).append(" ()").toString();
             else
-                str = new java.lang.StringBuilder().append(str).append(" ").append((object)receiver).toString();
+                str = new java.lang.StringBuilder().append(str).append(" ").append(receiver).toString();
 			if (this.content == null)
 				str = new java.lang.StringBuilder().append(str).append(" ()").toString();
             else

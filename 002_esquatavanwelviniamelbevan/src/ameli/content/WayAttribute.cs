@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 		/// <para>Constructs a way to one instance of no scene yet, with no role, conversation ids
 		/// or agents.</para>
 		/// </summary>
-		public WayAttribute() : this("ONE", null, null, (long[])null, null) {
+		public WayAttribute() : this("ONE", null, null, null, null) {
 		}
 
 		/// <summary>
@@ -251,9 +251,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			stringBuffer.append(":");
 			stringBuffer.append(sceneName);
 			stringBuffer.append("(");
-			stringBuffer.append((object)conversationIds);
+			stringBuffer.append(conversationIds);
 			stringBuffer.append(",");
-			stringBuffer.append((object)agents);
+			stringBuffer.append(agents);
 			stringBuffer.append(")}");
 			return stringBuffer.toString();
 		}

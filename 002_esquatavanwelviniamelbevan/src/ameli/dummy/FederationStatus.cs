@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 					EInstitutionStatus eInstitution = (EInstitutionStatus)eIter.next();
 					// Removes one occurrence only, so a duplicated name in the input produces an
 					// extra new member.
-					if (!(nameList.remove((object)eInstitution.getName())))
+					if (!(nameList.remove(eInstitution.getName())))
 					{
 						// Old member, must be removed.
 						eIter.remove();

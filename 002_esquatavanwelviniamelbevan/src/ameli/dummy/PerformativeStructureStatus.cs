@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 			}
 			if (conversationStatus != null)
 			{
-				this.conversationStatus.remove((object)conversationStatus);
+				this.conversationStatus.remove(conversationStatus);
 			}
 			ProtocolStatus newProtocolStatus = new ProtocolStatus(this, conversation, role);
 			this.conversationStatus.add(newProtocolStatus);
@@ -206,7 +206,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 			}
 			if (conversationStatus != null)
 			{
-				this.conversationStatus.remove((object)conversationStatus);
+				this.conversationStatus.remove(conversationStatus);
 			}
 			TransitionStatus newTransitionStatus = new TransitionStatus(this, conversation);
 			this.conversationStatus.add(newTransitionStatus);
@@ -234,7 +234,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 			}
 			if (conversationStatus != null)
 			{
-				this.conversationStatus.remove((object)conversationStatus);
+				this.conversationStatus.remove(conversationStatus);
 			}
 			SceneStatus newSceneStatus = new SceneStatus(this, conversation, role, state, players);
 			this.conversationStatus.add(newSceneStatus);
@@ -266,7 +266,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 			}
 			if (conversationStatus != null)
 			{
-				this.conversationStatus.remove((object)conversationStatus);
+				this.conversationStatus.remove(conversationStatus);
 			}
 			PerformativeStructureStatus newPerformativeStructureStatus = new PerformativeStructureStatus(this, conversation, role, initialNodeInstance);
 			this.conversationStatus.add(newPerformativeStructureStatus);

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy {
 			this.helper = null;
 			// A synchronized list, so single calls are thread-safe. Iteration still has to lock
 			// the list, as the methods below do.
-			this.federations = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+			this.federations = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
 			this.dummy = null;
 		}
 		
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy {
 			if (names == null || names.Length == 0)
 				newNames = java.util.Collections.EMPTY_LIST;
 			else
-				newNames = new java.util.ArrayList(java.util.Arrays.asList((object[]) names));
+				newNames = new java.util.ArrayList(java.util.Arrays.asList(names));
 			// The whole rebuild runs under the list's own lock, so readers using the same lock
 			// never see a half-updated list.
 			lock (this.federations)
@@ -103,7 +103,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy {
 					// only names that have no entry yet. A duplicated name gets only one entry per
 					// existing entry. Names ["a","b"] over entries a and c: a stays, c is dropped,
 					// b is added.
-					if (!newNames.remove((object) fed.getName()))
+					if (!newNames.remove(fed.getName()))
 					{
 						it.remove();
 						// A dropped federation is detached from this platform.

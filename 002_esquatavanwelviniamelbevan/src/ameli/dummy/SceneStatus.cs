@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy {
 						this.state = state;
 						// The list must exist before addPlayers runs, because addPlayers adds to
 						// it.
-						this.players = java.util.Collections.synchronizedList((List)new java.util.ArrayList(0));
+						this.players = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
 						addPlayers(players);
 					}
 				

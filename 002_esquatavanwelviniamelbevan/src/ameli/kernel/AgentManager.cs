@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                     if (arc is ProtocolToTransitionArc)
                     {
                         TransitionNode transition = ((ProtocolToTransitionArc) arc).getTargetTransition();
-                        string name = ((Named) transition).getName();
+                        string name = transition.getName();
                         transitions.add(new ConversationAttribute(0L, name, name, new ConversationAttribute(scene.getPerformativeStructure())));
                     }
                 }
@@ -156,32 +156,32 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         public virtual void moveToTransition(ConversationAttribute from, string transition, AgentAttribute[] agents)
         {
             ConversationAttribute conversation = new ConversationAttribute(0L, transition, transition, new ConversationAttribute(from.getPerformativeStructure()));
-            manage((EnterTransitionEvent) new DefaultEnterTransitionEvent(from, conversation, getAgentIn(from), agents, null));
+            manage(new DefaultEnterTransitionEvent(from, conversation, getAgentIn(from), agents, null));
         }
 
         public virtual void joinToTransition(ConversationAttribute from, ConversationAttribute transition, AgentAttribute[] agents)
         {
-            manage((EnterTransitionEvent) new DefaultJoinTransitionEvent(from, transition, getAgentIn(from), agents, null));
+            manage(new DefaultJoinTransitionEvent(from, transition, getAgentIn(from), agents, null));
         }
 
         public virtual void possibleMessages(ConversationAttribute scene)
         {
-            manage((PossibleMessagesEvent) new DefaultPossibleMessagesEvent(scene));
+            manage(new DefaultPossibleMessagesEvent(scene));
         }
 
         public virtual void saySceneMessage(ConversationAttribute scene, SceneMessage message)
         {
-            manage((SayMessageEvent) new DefaultSayMessageEvent(scene, message));
+            manage(new DefaultSayMessageEvent(scene, message));
         }
 
         public virtual void exitScene(ConversationAttribute scene)
         {
-            manage((ExitSceneEvent) new DefaultExitSceneEvent(scene, getAgentIn(scene)));
+            manage(new DefaultExitSceneEvent(scene, getAgentIn(scene)));
         }
 
         public virtual void stayAndGoScene(ConversationAttribute scene)
         {
-            manage((ExitSceneEvent) new DefaultStayAndGoEvent(scene, getAgentIn(scene)));
+            manage(new DefaultStayAndGoEvent(scene, getAgentIn(scene)));
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             AgentTransitionEnvironment transitionEnvironment = psEnvironment == null ? null : psEnvironment.getTransitionEnvironment(transition);
             if (transitionEnvironment == null)
             {
-                manage((FailEvent) new DefaultMoveToScenesFailedEvent(new DefaultMoveToScenesEvent(transition, agentAttribute.getName(), new WayAttribute[0]), new Reason(Reason.NO_PLAYING_CONVERSATION)));
+                manage(new DefaultMoveToScenesFailedEvent(new DefaultMoveToScenesEvent(transition, agentAttribute.getName(), new WayAttribute[0]), new Reason(Reason.NO_PLAYING_CONVERSATION)));
                 return;
             }
             java.util.Set ways = transitionEnvironment.getAccessScenes();
@@ -219,7 +219,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
         public virtual void moveToScenes(ConversationAttribute transition, WayAttribute[] ways)
         {
-            manage((MoveToScenesEvent) new DefaultMoveToScenesEvent(transition, agentAttribute.getName(), ways));
+            manage(new DefaultMoveToScenesEvent(transition, agentAttribute.getName(), ways));
         }
 
         protected internal virtual void manage(EnterTransitionEvent @event)
@@ -266,7 +266,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             AgentRoleEnvironment role = protocol == null ? null : protocol.getRoleEnvironment();
             if (role == null)
                 return (new AgentAttribute(agentAttribute));
-            return (new AgentAttribute(agentAttribute.getName(), ((Named) role.getRole()).getName()));
+            return (new AgentAttribute(agentAttribute.getName(), role.getRole().getName()));
         }
 
         protected internal virtual void setAgent(ConversationAttribute conversation, ExitSceneEvent @event)
@@ -527,7 +527,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             for (int i = 0; structures != null && i < structures.size(); i++)
             {
                 PerformativeStructure ps = (PerformativeStructure) structures.get(i);
-                if (((Named) ps).getName().Equals(instance.getType()) || ((Named) ps).getName().Equals(instance.getName()))
+                if (ps.getName().Equals(instance.getType()) || ps.getName().Equals(instance.getName()))
                     return (ps);
             }
             return (null);
@@ -645,7 +645,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             AgentPerformativeStructureEnvironment psEnvironment = getPSEnvironmentFor(instance);
             AgentProtocolEnvironment protocol = psEnvironment == null ? null : psEnvironment.getProtocolEnvironment(instance);
             AgentRoleEnvironment role = protocol == null ? null : protocol.getRoleEnvironment();
-            layer.informSubPerformativeStructureTimeout(instance, role == null ? agentAttribute.getRole() : ((Named) role.getRole()).getName());
+            layer.informSubPerformativeStructureTimeout(instance, role == null ? agentAttribute.getRole() : role.getRole().getName());
         }
 
         /// <summary>

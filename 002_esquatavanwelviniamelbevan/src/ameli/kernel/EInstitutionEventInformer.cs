@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
         protected internal bool informing;
 
         protected internal EInstitutionEventInformer(java.lang.ThreadGroup group)
-            : base(group, (string) null)
+            : base(group, null)
         {
             logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
             events = new java.util.LinkedList();

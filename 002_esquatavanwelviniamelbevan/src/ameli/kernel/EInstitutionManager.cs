@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			{
 				if (eInstitution != null)
 				{
-					eInstitution.informWorldPropertyChanged(((Named)p).getName(), p.getDefaultValue());
+					eInstitution.informWorldPropertyChanged(p.getName(), p.getDefaultValue());
 				}
 			}
 		}
@@ -273,8 +273,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		/// </summary>
 		protected internal virtual PerformativeStructureEnvironment buildAndStartPSEnvironment(CreateNodeEvent action, PerformativeStructureEnvironment parentEnvironment, MultipleProtocolNode node, PerformativeStructure nodeType)
 		{
-			string name = ((Named)nodeType).getName();
-			ConversationAttribute instance = parentEnvironment == null ? new ConversationAttribute(-1, name, name) : new ConversationAttribute(nextInstance(), ((Named)node).getName(), name, parentEnvironment.getInstance());
+			string name = nodeType.getName();
+			ConversationAttribute instance = parentEnvironment == null ? new ConversationAttribute(-1, name, name) : new ConversationAttribute(nextInstance(), node.getName(), name, parentEnvironment.getInstance());
 			PerformativeStructureEnvironment environment = new PerformativeStructureEnvironment(this, instance, nodeType, parentEnvironment);
 			addPSEnvironment(environment);
 			List nodes = nodeType.getNodes();
@@ -283,7 +283,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				PerformativeStructureNode child = (PerformativeStructureNode)nodes.get(i);
 				if (child is TransitionNode)
 				{
-					ConversationAttribute transition = new ConversationAttribute(0, ((Named)child).getName(), PerformativeStructureEnvironment.getNodeType(child), instance);
+					ConversationAttribute transition = new ConversationAttribute(0, child.getName(), PerformativeStructureEnvironment.getNodeType(child), instance);
 					if (createTransitionManagerFor(transition, nodeType))
 					{
 						environment.addInstance(transition);
@@ -294,7 +294,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 					// A scene node that can't be instanced on demand runs from the start, with no
 					// players, as instance 0.
 					object type = ((MultipleProtocolNode)child).getNodeTypes().get(0);
-					ConversationAttribute scene = new ConversationAttribute(0, ((Named)child).getName(), ((Named)type).getName(), instance);
+					ConversationAttribute scene = new ConversationAttribute(0, child.getName(), ((Named)type).getName(), instance);
 					if (type is SceneType && createSceneFor(null, scene, nodeType, (MultipleProtocolNode)child, (SceneType)type))
 					{
 						environment.addInstance(scene);
@@ -445,7 +445,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			if (type is SceneType)
 			{
-				ConversationAttribute scene = new ConversationAttribute(nextInstance(), ((Named)multiple).getName(), ((Named)type).getName(), parent.getInstance());
+				ConversationAttribute scene = new ConversationAttribute(nextInstance(), multiple.getName(), type.getName(), parent.getInstance());
 				if (createSceneFor(@event, scene, parent.getModel(), multiple, (SceneType)type))
 				{
 					parent.addInstance(scene);
@@ -594,7 +594,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		{
 			if (publisher != null)
 			{
-				publisher.publish(new DefaultChangedConversationPropertyEvent(conversation, ((Named)property).getName(), property.getDefaultValue(), eInstitution.getTimeStamp()));
+				publisher.publish(new DefaultChangedConversationPropertyEvent(conversation, property.getName(), property.getDefaultValue(), eInstitution.getTimeStamp()));
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
             active = false;
         }
 
-        public MonitorManager() : this((EInstitutionEventPublisher)null)
+        public MonitorManager() : this(null)
         {
         }
 

@@ -42,11 +42,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				// The initial and final nodes are instances with identifier 0 in this structure.
 				if (node is InitialNode && initialNodeInstance == null)
 				{
-					initialNodeInstance = new ConversationAttribute(0, ((Named)node).getName(), getNodeType(node), instance);
+					initialNodeInstance = new ConversationAttribute(0, node.getName(), getNodeType(node), instance);
 				}
 				else if (node is FinalNode && finalNodeInstance == null)
 				{
-					finalNodeInstance = new ConversationAttribute(0, ((Named)node).getName(), getNodeType(node), instance);
+					finalNodeInstance = new ConversationAttribute(0, node.getName(), getNodeType(node), instance);
 				}
 			}
 			// The starting values are not changes, so the manager is set after them.
@@ -68,9 +68,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				{
 					type = (ProtocolNodeType)multiple.getNodeTypes().get(0);
 				}
-				return type is Named ? ((Named)type).getName() : null;
+				return type is Named ? type.getName() : null;
 			}
-			return node is Named ? ((Named)node).getName() : null;
+			return node is Named ? node.getName() : null;
 		}
 
 		protected internal override void informChangedProperty(Property p)

@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel{
 		/// Leaves the publisher null, so any block or unblock request fails on publish until one is
 		/// supplied.
 		/// </summary>
-		public PropertiesManager() : this((EInstitutionEventPublisher) null)
+		public PropertiesManager() : this(null)
 		{
 		}
 		

@@ -191,7 +191,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			else
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName();
+				string name = property.getName();
 				es.quatavan.welvinia.melbevan.common.model.Property property2 = getProperty(name);
 
 				if (property2 == null)
@@ -313,7 +313,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 						break;
 					}
 					es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
-					string name = ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName();
+					string name = property.getName();
 
 					es.quatavan.welvinia.melbevan.common.model.Property property2 = getProperty(name);
 					
@@ -349,7 +349,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 					{
 						es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)iterator.next();
 
-						hashMap.put(((es.quatavan.welvinia.melbevan.common.model.Named)property).getName(), property.getDefaultValue());
+						hashMap.put(property.getName(), property.getDefaultValue());
 					}
 				}
 			}
@@ -457,7 +457,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 					}
 					es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
 
-					if ((name != null && String.instancehelper_equals(name, ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName())) || (name == null && ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName() == null))
+					if ((name != null && String.instancehelper_equals(name, property.getName())) || (name == null && property.getName() == null))
 					{
 						return property;
 					}
@@ -551,7 +551,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 					}
 					es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
 
-					string name = ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName();
+					string name = property.getName();
 
 					es.quatavan.welvinia.melbevan.common.model.Property property2 = getProperty(name);
 

@@ -600,7 +600,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 			if(environment != null) {
 				ConversationAttribute actual = environment.getConversation();
 				if(actual == null) {
-					sb.append((object) actual);
+					sb.append(actual);
 				} else {
 					// The output is the identifier and name of each nested level, for example
 					// "TransitionManager[5.scene.2.ps]".

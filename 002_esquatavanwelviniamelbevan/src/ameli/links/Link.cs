@@ -72,15 +72,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void close()
 		{
-			if ((object) reading != null)
+			if (reading != null)
 			{
 				reading.stop();
 			}
-			if ((object) informReceived != null)
+			if (informReceived != null)
 			{
 				informReceived.stop();
 			}
-			if ((object) @in != null)
+			if (@in != null)
 			{
 				try
 				{
@@ -88,14 +88,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 				}
 				catch (java.io.IOException)
 				{
-					if ((object) @out != null)
+					if (@out != null)
 					{
 						@out.close();
 					}
 					throw;
 				}
 			}
-			if ((object) @out != null)
+			if (@out != null)
 			{
 				@out.close();
 			}
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 			lock (lockTemp)
 			{
 				this.@in = @in;
-				if ((object) reading == null)
+				if (reading == null)
 				{
 					reading = new Reading(this);
 				}
@@ -147,7 +147,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 					reading.stop();
 				}
 				reading.start();
-				if ((object) informReceived == null)
+				if (informReceived == null)
 				{
 					informReceived = new InformReceived(this);
 				}
@@ -213,7 +213,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 					i = java.lang.String.instancehelper_indexOf(msg, END_MESSAGE, i + 2);
 				}
 				msg = new java.lang.StringBuilder().append(msg).append((char) END_MESSAGE).toString();
-				if ((object) @out != null)
+				if (@out != null)
 				{
 					Object lockTemp = @out;
 					lock (lockTemp)
@@ -273,9 +273,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool start()
 		{
-			if ((object) informReceivedThread == null)
+			if (informReceivedThread == null)
 			{
-				informReceivedThread = new java.lang.Thread((java.lang.Runnable) this, "InformReceived");
+				informReceivedThread = new java.lang.Thread(this, "InformReceived");
 				informReceivedThread.start();
 				return true;
 			}
@@ -291,14 +291,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 			java.lang.Thread thisThread = java.lang.Thread.currentThread();
 			while (true)
 			{
-				if ((object) informReceivedThread != (object) thisThread) break;
+				if (informReceivedThread != thisThread) break;
 				string s = null;
 				Object lockTemp = link.queue;
 				lock (lockTemp)
 				{
 					if (link.queue.size() > 0)
 					{
-						s = (string) (object) link.queue.@remove(0);
+						s = (string) link.queue.@remove(0);
 					}
 					else
 					{
@@ -348,9 +348,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool start()
 		{
-			if ((object) readingThread == null)
+			if (readingThread == null)
 			{
-				readingThread = new java.lang.Thread((java.lang.Runnable) this, "Reading");
+				readingThread = new java.lang.Thread(this, "Reading");
 				readingThread.start();
 				return true;
 			}
@@ -362,7 +362,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 
 		public virtual bool isActive()
 		{
-			return (object) readingThread != null;
+			return readingThread != null;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -371,7 +371,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 			Object lockTemp = link.queue;
 			lock (lockTemp)
 			{
-				link.queue.@add((object) text);
+				link.queue.@add(text);
 				java.lang.Object.instancehelper_notifyAll(link.queue);
 			}
 		}
@@ -383,11 +383,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 			java.lang.StringBuffer message = new java.lang.StringBuffer();
 			while (true)
 			{
-				if ((object) readingThread != (object) thisThread) break;
+				if (readingThread != thisThread) break;
 				try
 				{
 					int i = -1;
-					if ((object) link.@in != null)
+					if (link.@in != null)
 					{
 						Object lockTemp = link.@in;
 						lock (lockTemp)

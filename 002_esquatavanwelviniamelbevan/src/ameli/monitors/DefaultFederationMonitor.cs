@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			if (eInstitutionMonitors.isEmpty())
 				return null;
 			java.util.List list = eInstitutionMonitors;
-			System.Threading.Monitor.Enter((object) list);
+			System.Threading.Monitor.Enter(list);
 			try
 			{
 				int size = eInstitutionMonitors.size();
@@ -39,16 +39,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 					DefaultEInstitutionMonitor institutionMonitor = (DefaultEInstitutionMonitor) eInstitutionMonitors.get(index);
 					// A null name matches only a child whose name is also null. Otherwise the
 					// match is exact, case-sensitive string equality.
-					if (name == null ? institutionMonitor.getName() == null : java.lang.String.instancehelper_equals(name, (object) institutionMonitor.getName()))
+					if (name == null ? institutionMonitor.getName() == null : java.lang.String.instancehelper_equals(name, institutionMonitor.getName()))
 						return institutionMonitor;
 					++index;
 				}
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((object) list);
+				System.Threading.Monitor.Exit(list);
 			}
-			return (DefaultEInstitutionMonitor) null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			// The logger category is the class name, then the platform when one is set, then the
 			// federation name. For example "...DefaultFederationMonitor.p1.f1", or
 			// "...DefaultFederationMonitor.f1" with no platform.
-			System.String stringBuilder = new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass((object) this).getName()).append(".").toString();
+			System.String stringBuilder = new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this).getName()).append(".").toString();
 			if (platform != null)
 				stringBuilder = new java.lang.StringBuilder().append(stringBuilder).append(platform).append(".").toString();
 			this.logger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(stringBuilder).append(name).toString());
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
             if (!eInstitutionMonitors.isEmpty())
             {
                 java.util.List list = eInstitutionMonitors;
-                System.Threading.Monitor.Enter((object)list);
+                System.Threading.Monitor.Enter(list);
                 try
                 {
                     int length = eInstitutionMonitors.size();
@@ -87,7 +87,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit((object)list);
+                    System.Threading.Monitor.Exit(list);
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			base()
         {
             platform = null;
-            eInstitutionMonitors = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+            eInstitutionMonitors = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			base(federation, listener)
         {
             platform = null;
-            eInstitutionMonitors = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+            eInstitutionMonitors = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			base(federation, listener)
         {
             this.platform = platform;
-            eInstitutionMonitors = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+            eInstitutionMonitors = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
         }
 
         public virtual System.String getPlatform()
@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		{
 			// This builds the same category as setName, from the new platform and the current
 			// name. The logger therefore follows the platform change.
-			System.String stringBuilder = new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass((object) this).getName()).append(".").toString();
+			System.String stringBuilder = new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this).getName()).append(".").toString();
 			if (platform != null)
 				stringBuilder = new java.lang.StringBuilder().append(stringBuilder).append(platform).append(".").toString();
 			this.logger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(stringBuilder).append(name).toString());
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
             if (!eInstitutionMonitors.isEmpty())
             {
                 java.util.List list = eInstitutionMonitors;
-                System.Threading.Monitor.Enter((object)list);
+                System.Threading.Monitor.Enter(list);
                 try
                 {
                     int length = eInstitutionMonitors.size();
@@ -157,7 +157,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit((object)list);
+                    System.Threading.Monitor.Exit(list);
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			if (eInstitutionMonitors.isEmpty())
 				return;
 			java.util.List list = eInstitutionMonitors;
-			System.Threading.Monitor.Enter((object) list);
+			System.Threading.Monitor.Enter(list);
 			try
 			{
 				int length = eInstitutionMonitors.size();
@@ -188,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((object) list);
+				System.Threading.Monitor.Exit(list);
 			}
 		}
 
@@ -205,7 +205,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			if (eInstitutionMonitor == null)
 			{
 				eInstitutionMonitor = new DefaultEInstitutionMonitor(eInstitution, listener, platform, name);
-				eInstitutionMonitors.add((DefaultEInstitutionMonitor) eInstitutionMonitor);
+				eInstitutionMonitors.add(eInstitutionMonitor);
 			}
 			else
 			{

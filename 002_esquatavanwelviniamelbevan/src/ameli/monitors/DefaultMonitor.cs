@@ -22,9 +22,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		[LineNumberTable(new byte[] {42, 168, 113, 103, 135})]
 		public DefaultMonitor()
 		{
-			logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass((object) this));
+			logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 			name = null;
-			listener = (MonitorEventListener) null;
+			listener = null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		{
 			// The logger category is the runtime class name plus "." plus name. For a null name
 			// this gives "....null".
-			logger = Logger.getLogger(new StringBuilder().append(java.lang.Object.instancehelper_getClass((object) this).getName()).append(".").append(name).toString());
+			logger = Logger.getLogger(new StringBuilder().append(java.lang.Object.instancehelper_getClass(this).getName()).append(".").append(name).toString());
 			this.name = name;
 			this.listener = listener;
 		}
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		[LineNumberTable(new byte[] {83, 127, 22, 135})]
 		public virtual void setName(System.String name)
 		{
-			logger = Logger.getLogger(new StringBuilder().append(java.lang.Object.instancehelper_getClass((object) this).getName()).append(".").append(name).toString());
+			logger = Logger.getLogger(new StringBuilder().append(java.lang.Object.instancehelper_getClass(this).getName()).append(".").append(name).toString());
             this.name = name;
         }
 
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 				    // Logged only when the level used here is enabled for this logger.
 				    if (logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 					{
-						logger.error((object) new StringBuilder().append((object) "Can't inform to the listener '").append((object) listener).append("' because throws ").append(Throwable.instancehelper_getMessage(ex1)).append(" when has informed of :").append((object) @event).toString(), ex1);
+						logger.error(new StringBuilder().append((object) "Can't inform to the listener '").append(listener).append("' because throws ").append(Throwable.instancehelper_getMessage(ex1)).append(" when has informed of :").append(@event).toString(), ex1);
 					}
 				    return;
                 }
@@ -93,7 +93,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			// enabled.
 			if (!logger.isEnabledFor(org.apache.log4j.Level.WARN))
 				return;
-			logger.warn((object) new StringBuilder().append((object) "Any listener to inform of :").append((object) @event).toString());
+			logger.warn(new StringBuilder().append((object) "Any listener to inform of :").append(@event).toString());
 		}
 	}
 }

@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 				return false;
             // This accepts an object of this class or a subclass. a.equals(b) can therefore hold
             // while b.equals(a) does not, when b is a subclass.
-            if (!java.lang.Object.instancehelper_getClass((object) this).isAssignableFrom(java.lang.Object.instancehelper_getClass(@object)))
+            if (!java.lang.Object.instancehelper_getClass(this).isAssignableFrom(java.lang.Object.instancehelper_getClass(@object)))
                 return false;
 			return timeStamp == ((DefaultMonitorEvent) @object).getTimeStamp();
         }
@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		{
             // The class name hash times 31, plus the timestamp hash. Equal events of the same
             // class and time hash alike.
-            int lastIdentifier = java.lang.String.instancehelper_hashCode(java.lang.Object.instancehelper_getClass((object) this).getName());
+            int lastIdentifier = java.lang.String.instancehelper_hashCode(java.lang.Object.instancehelper_getClass(this).getName());
             lastIdentifier *= 31;
             int local2 = lastIdentifier;
             lastIdentifier = local2 + new Long(timeStamp).hashCode();
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		[LineNumberTable(new byte[] {160, 75, 108, 119, 107, 104, 103, 108})]
 		public override System.String toString()
 		{
-			System.String stringBuilder = java.lang.Object.instancehelper_getClass((object) this).getName();
+			System.String stringBuilder = java.lang.Object.instancehelper_getClass(this).getName();
             // Keeps only the simple class name. For example "a.b.StartedPlatformEvent" gives
             // "StartedPlatformEvent". A name with no dot stays whole, because lastIndexOf returns
             // -1 and the substring starts at 0.

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			List list = federationMonitors;
 			// The lock on the synchronized list is held for the whole scan, so no add can happen
 			// in the middle of it.
-			System.Threading.Monitor.Enter((object) list);
+			System.Threading.Monitor.Enter(list);
 			try
 			{
 				int size = federationMonitors.size();
@@ -35,16 +35,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 					if (index >= size)
 						break;
                     DefaultFederationMonitor federationMonitor = (DefaultFederationMonitor)federationMonitors.get(index);
-					if (name == null ? federationMonitor.getName() == null : java.lang.String.instancehelper_equals(name, (object) federationMonitor.getName()))
+					if (name == null ? federationMonitor.getName() == null : java.lang.String.instancehelper_equals(name, federationMonitor.getName()))
 						return federationMonitor;
 					++index;
 				}
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((object) list);
+				System.Threading.Monitor.Exit(list);
 			}
-			return (DefaultFederationMonitor) null;
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
             if (!federationMonitors.isEmpty())
             {
                 List list = federationMonitors;
-                System.Threading.Monitor.Enter((object)list);
+                System.Threading.Monitor.Enter(list);
                 try
                 {
                     int length = federationMonitors.size();
@@ -75,7 +75,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit((object)list);
+                    System.Threading.Monitor.Exit(list);
                 }
             }
         }
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		public DefaultPlatformMonitor():
 			base()
         {
-            federationMonitors = Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+            federationMonitors = Collections.synchronizedList(new java.util.ArrayList(0));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,7 +93,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		public DefaultPlatformMonitor(System.String platform, MonitorEventListener listener):
 			base(platform, listener)
         {
-            federationMonitors = Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+            federationMonitors = Collections.synchronizedList(new java.util.ArrayList(0));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +106,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			if (federationMonitors.isEmpty())
 				return;
 			List list = federationMonitors;
-			System.Threading.Monitor.Enter((object) list);
+			System.Threading.Monitor.Enter(list);
 			try
 			{
 				int length = federationMonitors.size();
@@ -122,7 +122,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((object) list);
+				System.Threading.Monitor.Exit(list);
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 			if (federationMonitor == null)
 			{
 				federationMonitor = new DefaultFederationMonitor(federation, listener, name);
-				federationMonitors.add((DefaultFederationMonitor) federationMonitor);
+				federationMonitors.add(federationMonitor);
 			}
 			else
 				federationMonitor.setPlatform(name);

@@ -110,7 +110,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			}
 
 			// Source
-			ConversationAttribute value1 = ((SceneAgentAction) a).getScene();
+			ConversationAttribute value1 = a.getScene();
 			if (value1 != null)
 			{
 				// If the nested scene cannot be written, the whole action is dropped and null is
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				element.addContent(value);
 
 			}
-			string value2 = ((SceneAgentAction) a).getState();
+			string value2 = a.getState();
 			if (value2 != null)
 			{
 				element.setAttribute(SOURCE_STATE, value2);
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			}
 
 			// Source
-			ConversationAttribute value1 = ((SynchronizedMovementAction) a).getSource();
+			ConversationAttribute value1 = a.getSource();
 			if (value1 != null)
 			{
 				Element conversationAttributeElement = ConversationAttributeXml.toElement(value1);
@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			}
 
 			// Source
-			ConversationAttribute value1 = ((SynchronizedMovementAction) a).getSource();
+			ConversationAttribute value1 = a.getSource();
 			if (value1 != null)
 			{
 				Element conversationAttributeElement = ConversationAttributeXml.toElement(value1);
@@ -240,7 +240,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			}
 
 			// Source
-			ConversationAttribute value1 = ((SceneAgentAction) a).getScene();
+			ConversationAttribute value1 = a.getScene();
 			if (value1 != null)
 			{
 				Element conversationAttributeElement = ConversationAttributeXml.toElement(value1);
@@ -254,7 +254,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				element.addContent(value);
 
 			}
-			string value2 = ((SceneAgentAction) a).getState();
+			string value2 = a.getState();
 			if (value2 != null)
 			{
 				element.setAttribute(SOURCE_STATE, value2);
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			}
 
 			// Source
-			ConversationAttribute value1 = ((SceneAgentAction) a).getScene();
+			ConversationAttribute value1 = a.getScene();
 			if (value1 != null)
 			{
 				Element conversationAttributeElement = ConversationAttributeXml.toElement(value1);
@@ -309,7 +309,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				element.addContent(value);
 
 			}
-			string value2 = ((SceneAgentAction) a).getState();
+			string value2 = a.getState();
 			if (value2 != null)
 			{
 				element.setAttribute(SOURCE_STATE, value2);
@@ -341,9 +341,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				{
 					return null;
 				}
-				((SceneAgentAction) action).setScene(value);
+				action.setScene(value);
 			}
-				((SceneAgentAction) action).setState(element.getAttributeValue(SOURCE_STATE));
+				action.setState(element.getAttributeValue(SOURCE_STATE));
 
 			return action;
 		}
@@ -364,7 +364,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				{
 					return null;
 				}
-				((SynchronizedMovementAction) action).setSource(value);
+				action.setSource(value);
 			}
 			// Target
 			Element targetWaysElement = element.getChild(TARGET_WAYS_TAG);
@@ -395,7 +395,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 					}
 					targetWays.Add(targetWay);
 				}
-				((MoveToScenesAction) action).setTargetWays(targetWays.ToArray());
+				action.setTargetWays(targetWays.ToArray());
 			}
 
 			return action;
@@ -417,7 +417,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				{
 					return null;
 				}
-				((SynchronizedMovementAction) action).setSource(value);
+				action.setSource(value);
 			}
 			// Target
 			Element targetElement = element.getChild(TARGET_TAG);
@@ -449,9 +449,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				{
 					return null;
 				}
-				((SceneAgentAction) action).setScene(value);
+				action.setScene(value);
 			}
-				((SceneAgentAction) action).setState(element.getAttributeValue(SOURCE_STATE));
+				action.setState(element.getAttributeValue(SOURCE_STATE));
 			// Target
 				action.setTargetState(element.getAttributeValue(TARGET_STATE));
 
@@ -485,9 +485,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 				{
 					return null;
 				}
-				((SceneAgentAction) action).setScene(value);
+				action.setScene(value);
 			}
-				((SceneAgentAction) action).setState(element.getAttributeValue(SOURCE_STATE));
+				action.setState(element.getAttributeValue(SOURCE_STATE));
 
 			return action;
 		}

@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			sb.append("ExitSceneAction:\n\t AgentName:");
 			sb.append(name);
 			sb.append("\n\t scene:");
-			sb.append((object) scene);
+			sb.append(scene);
 			sb.append("\n\t state:");
 			sb.append(state);
 			sb.append("\n");

@@ -142,13 +142,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms{
 			sb.append("MoveToScenesAction:\n\t AgentName:");
 			sb.append(name);
 			sb.append("\n\t source:");
-			sb.append((object) source);
+			sb.append(source);
 			sb.append("\n\t target ways:");
 			if (targetWays != null)
 			{
 				// Ways print as a list in their current order, which may already have been sorted
 				// by an earlier equals or hashCode call.
-				sb.append((object) java.util.Arrays.asList(targetWays));
+				sb.append(java.util.Arrays.asList(targetWays));
 			}
 			sb.append("\n");
 			return sb.toString();

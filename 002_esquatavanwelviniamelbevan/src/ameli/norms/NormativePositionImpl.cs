@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 					// The array is sorted before hashing so that element order does not change the
 					// hash, which matches the order-free equality. The sort needs mutually
 					// comparable, non-null elements, or it throws.
-					java.util.Collections.sort((List)list);
+					java.util.Collections.sort(list);
 					identity += list.hashCode();
 				}
 				identity *= 31;
@@ -202,7 +202,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				if (normNames != null)
 				{
 					list = new ArrayList(java.util.Arrays.asList(normNames));
-					java.util.Collections.sort((List)list);
+					java.util.Collections.sort(list);
 					identity += list.hashCode();
 				}
 				return identity;

@@ -30,11 +30,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 			{
 				// Null-safe comparison: a null scene equals only a null scene, so equals never
 				// calls a method on null.
-				return (action.getScene() == null ? (int)1 : (int)0) != 0;
+				return (action.getScene() == null ? 1 : 0) != 0;
 			}
 			else
 			{
-				return scene.equals((object)action.getScene());
+				return scene.equals(action.getScene());
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 			{
 				// Ordinal, case-sensitive Java string comparison; "Exit" and "exit" are different
 				// states.
-				return java.lang.String.instancehelper_equals(state, (object)action.getState());
+				return java.lang.String.instancehelper_equals(state, action.getState());
 			}
 		}
 

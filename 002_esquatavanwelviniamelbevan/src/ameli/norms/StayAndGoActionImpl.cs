@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 			s.append("StayAndGoAction:\n\t AgentName:");
 			s.append(name);
 			s.append("\n\t scene:");
-			s.append((object)scene);
+			s.append(scene);
 			s.append("\n\t state:");
 			s.append(state);
 			s.append("\n");

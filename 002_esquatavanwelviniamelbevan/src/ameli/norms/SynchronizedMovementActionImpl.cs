@@ -25,11 +25,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 			{
 				// A null source equals only a null source, which avoids dereferencing a null
 				// field.
-				return (action.getSource() == null ? (int)1 : (int)0) != 0;
+				return (action.getSource() == null ? 1 : 0) != 0;
 			}
 			else
 			{
-				return source.equals((object)action.getSource());
+				return source.equals(action.getSource());
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			// carries on.
 			if (!((EInstitutionEventService) publisher).subscribe(clazz, filter, this) && logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 			{
-				logger.fatal((object) ("Can't subscribe to receive the events '" + (object) clazz + "' filtered by '" + (object) filter + "'."));
+				logger.fatal("Can't subscribe to receive the events '" + clazz + "' filtered by '" + filter + "'.");
 			}
 		}
 		
@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 		{
 			if (!((EInstitutionEventService) publisher).unsubscribe(clazz, filter, this) && logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 			{
-				logger.fatal((object) ("Can't unsubscribe to not receive more the events '" + (object) clazz + "' filtered by '" + (object) filter + "'."));
+				logger.fatal("Can't unsubscribe to not receive more the events '" + clazz + "' filtered by '" + filter + "'.");
 			}
 		}
 		
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			// warning and does not prevent base.stop().
 			if (!((EInstitutionEventService) publisher).unsubscribe(this) && logger.isEnabledFor(org.apache.log4j.Level.WARN))
 			{
-				logger.warn((object) "Can't unsubscribe to the events.");
+				logger.warn("Can't unsubscribe to the events.");
 			}
 			return base.stop();
 		}
@@ -82,14 +82,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 				// The manager is built on the same event service, and its informer is started
 				// before it is returned.
 				result = new SceneManager((EInstitutionEventService) publisher, environment);
-				((es.quatavan.welvinia.melbevan.ameli.kernel.SceneManager) result).startInformer();
+				result.startInformer();
 				return result;
 			}
 			catch (System.Exception e)
 			{
 				if (logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 				{
-					logger.error((object) properties.getValue("CAN_NOT_CREATE_SCENE_MANAGER"), e);
+					logger.error(properties.getValue("CAN_NOT_CREATE_SCENE_MANAGER"), e);
 				}
 				// Any creation failure yields null after logging, so callers must check for null.
 				return null;
@@ -104,14 +104,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			{
 				TransitionManager result;
 				result = new TransitionManager((EInstitutionEventService) publisher, environment);
-				((es.quatavan.welvinia.melbevan.ameli.kernel.TransitionManager) result).startInformer();
+				result.startInformer();
 				return result;
 			}
 			catch (System.Exception e)
 			{
 				if (logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 				{
-					logger.error((object) properties.getValue("CAN_NOT_CREATE_TRANSITION_MANAGER"), e);
+					logger.error(properties.getValue("CAN_NOT_CREATE_TRANSITION_MANAGER"), e);
 				}
 				return null;
 			}
@@ -127,11 +127,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 				// Creation failures are logged at FATAL without checking the level, and null is
 				// returned before any entry events are published.
 				manager = new es.quatavan.welvinia.melbevan.ameli.onevents.AgentManager((EInstitutionEventService) publisher, getInitial(), getFinalNode(), agent, attributes, this.eInstitution.getModel(), this.normEngine);
-				((es.quatavan.welvinia.melbevan.ameli.kernel.AgentManager) manager).startInformer();
+				manager.startInformer();
 			}
 			catch (System.Exception e)
 			{
-				logger.fatal((object) properties.getValue("CAN_NOT_CREATE_AGENT_MANAGER"), e);
+				logger.fatal(properties.getValue("CAN_NOT_CREATE_AGENT_MANAGER"), e);
 				return null;
 			}
 			
@@ -169,7 +169,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			{
 				if (logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					logger.fatal((object) properties.getValue("CAN_NOT_SUBSCRIBE_PS", new object[]{environment.getInstance()}));
+					logger.fatal(properties.getValue("CAN_NOT_SUBSCRIBE_PS", new object[]{environment.getInstance()}));
 				}
 			}
 		}

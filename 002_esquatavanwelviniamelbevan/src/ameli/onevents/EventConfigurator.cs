@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 45, 141 })]
-		public EventConfigurator(java.lang.Class service):this(new ServiceProperties(service, (string[]) null))
+		public EventConfigurator(java.lang.Class service):this(new ServiceProperties(service, null))
 		{
 		}
 		
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
 			{
 				if (o != null && logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 				{
-					logger.error((object) ("The '" + (object) eventService + "' isn't an EInstitutionEventService."));
+					logger.error("The '" + eventService + "' isn't an EInstitutionEventService.");
 				}
 				return null;
 			}

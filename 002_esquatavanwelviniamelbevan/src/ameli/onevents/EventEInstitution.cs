@@ -196,11 +196,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
         /// </summary>
         public override es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute getInitialNode()
         {
-            return this.manager == null ? null : (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.manager.getInitial()).clone();
+            return this.manager == null ? null : (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.manager.getInitial().clone();
         }
         public override es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute getFinalNode()
         {
-            return this.manager == null || this.manager.getOutput() == null ? null : (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.manager.getOutput()).clone();
+            return this.manager == null || this.manager.getOutput() == null ? null : (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.manager.getOutput().clone();
         }
         /// <summary>
         /// The base list is the record of monitors; the live monitor manager is updated only when

@@ -39,14 +39,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
         {
             if (!((EInstitutionEventService)this.publisher).subscribe(clazz, filter, this) && this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
             {
-                this.logger.fatal(new java.lang.StringBuilder().append("Can't subscribe to receive the events '").append((object)clazz).append("' filtered by '").append((object)filter).append("'.").toString());
+                this.logger.fatal(new java.lang.StringBuilder().append("Can't subscribe to receive the events '").append(clazz).append("' filtered by '").append(filter).append("'.").toString());
             }
         }
         protected internal virtual void unsubscribeOf(java.lang.Class clazz, EInstitutionEventFilter filter)
         {
             if (!((EInstitutionEventService)this.publisher).unsubscribe(clazz, filter, this) && this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
             {
-                this.logger.fatal(new java.lang.StringBuilder().append("Can't unsubscribe to not receive more the events '").append((object)clazz).append("' filtered by '").append((object)filter).append("'.").toString());
+                this.logger.fatal(new java.lang.StringBuilder().append("Can't unsubscribe to not receive more the events '").append(clazz).append("' filtered by '").append(filter).append("'.").toString());
             }
         }
         /// <summary>

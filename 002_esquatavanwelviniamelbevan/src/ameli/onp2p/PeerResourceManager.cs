@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p
           // outside the given file.
           saxBuilder.setFeature("http://xml.org/sax/features/external-general-entities", false);
           saxBuilder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-          Document document = saxBuilder.build((InputStream)fileInputStream);
+          Document document = saxBuilder.build(fileInputStream);
           Element rootElement = document.getRootElement();
           // The reader may return null on bad data; the list is then reset to empty, which drops
           // entries that were already loaded.
@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p
         {
           try
           {
-            xmlOutputter.output(element, (OutputStream)fileOutputStream);
+            xmlOutputter.output(element, fileOutputStream);
             // The stream is closed only on the success path; after an output error it stays open.
             fileOutputStream.flush();
             fileOutputStream.close();

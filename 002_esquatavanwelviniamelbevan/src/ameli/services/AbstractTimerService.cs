@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
         [LineNumberTable(99)]
         public virtual ServiceProfile start() {
             initiliaze();
-            return (ServiceProfile) profile;
+            return profile;
         }
 
         // Register the listener corresponding to the given task name to start task after the given delay ( in milliseconds).

@@ -19,25 +19,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
         /// execute. Without the cast, the call would pick this method again and never return.
         /// </summary>
         protected internal virtual void execute(EInstitutionMonitorEvent action) {
-            if ((object)action is EnterAgentEInstitutionEvent) {
+            if (action is EnterAgentEInstitutionEvent) {
                 execute((EnterAgentEInstitutionEvent)(object)action);
-            } else if ((object)action is AccessTransitionsEvent) {
+            } else if (action is AccessTransitionsEvent) {
                 execute((AccessTransitionsEvent)(object)action);
-            } else if ((object)action is AccessScenesEvent) {
+            } else if (action is AccessScenesEvent) {
                 execute((AccessScenesEvent)(object)action);
-            } else if ((object)action is JoinToTransitionEvent) {
+            } else if (action is JoinToTransitionEvent) {
                 execute((JoinToTransitionEvent)(object)action);
-            } else if ((object)action is MoveToTransitionEvent) {
+            } else if (action is MoveToTransitionEvent) {
                 execute((MoveToTransitionEvent)(object)action);
-            } else if ((object)action is StayAndGoEvent) {
+            } else if (action is StayAndGoEvent) {
                 execute((StayAndGoEvent)(object)action);
-            } else if ((object)action is ExitSceneEvent) {
+            } else if (action is ExitSceneEvent) {
                 execute((ExitSceneEvent)(object)action);
-            } else if ((object)action is MoveToScenesEvent) {
+            } else if (action is MoveToScenesEvent) {
                 execute((MoveToScenesEvent)(object)action);
-            } else if ((object)action is SayMessageEvent) {
+            } else if (action is SayMessageEvent) {
                 execute((SayMessageEvent)(object)action);
-            } else if ((object)action is PossibleMessagesEvent) {
+            } else if (action is PossibleMessagesEvent) {
                 execute((PossibleMessagesEvent)(object)action);
             } else {
                 // Any type not listed, including a null action, ends here and throws instead of
@@ -46,22 +46,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
             }
         }
         protected internal virtual void execute(FederationMonitorEvent action) {
-            if ((object)action is EnterAgentFederationEvent) {
+            if (action is EnterAgentFederationEvent) {
                 execute((EnterAgentFederationEvent)(object)action);
-            } else if ((object)action is AccessEInstitutionsEvent) {
+            } else if (action is AccessEInstitutionsEvent) {
                 execute((AccessEInstitutionsEvent)(object)action);
-            } else if ((object)action is ExitAgentFederationEvent) {
+            } else if (action is ExitAgentFederationEvent) {
                 execute((ExitAgentFederationEvent)(object)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);
             }
         }
         protected internal virtual void execute(PlatformMonitorEvent action) {
-            if ((object)action is EnterAgentPlatformEvent) {
+            if (action is EnterAgentPlatformEvent) {
                 execute((EnterAgentPlatformEvent)(object)action);
-            } else if ((object)action is AccessFederationsEvent) {
+            } else if (action is AccessFederationsEvent) {
                 execute((AccessFederationsEvent)(object)action);
-            } else if ((object)action is ExitAgentPlatformEvent) {
+            } else if (action is ExitAgentPlatformEvent) {
                 execute((ExitAgentPlatformEvent)(object)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);
@@ -234,7 +234,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
             if (helper != null && helper.getHelper() != null) {
                 // A null target is passed on as a null name. The helper is left to decide what
                 // moving without a named target means.
-                if ((object)action.getTarget() == null) {
+                if (action.getTarget() == null) {
                     helper.getHelper().moveToTransition(action.getSource(), null, action.getAgents());
                 } else {
                     helper.getHelper().moveToTransition(action.getSource(), action.getTarget().getName(), action.getAgents());
@@ -291,11 +291,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
         /// overload, or it ends as IllegalArgumentException.
         /// </summary>
         public override void execute(MELBEVANActionEvent action) {
-            if ((object)action is EInstitutionMonitorEvent) {
+            if (action is EInstitutionMonitorEvent) {
                 execute((EInstitutionMonitorEvent)(object)action);
-            } else if ((object)action is FederationMonitorEvent) {
+            } else if (action is FederationMonitorEvent) {
                 execute((FederationMonitorEvent)(object)action);
-            } else if ((object)action is PlatformMonitorEvent) {
+            } else if (action is PlatformMonitorEvent) {
                 execute((PlatformMonitorEvent)(object)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);

@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 				}
 				// Arrays.equals compares element by element; an empty array and a null array are
 				// not equal.
-				return java.util.Arrays.equals((object[])scenes, (object[])currentAccessScenesEvent.getScenes());
+				return java.util.Arrays.equals(scenes, currentAccessScenesEvent.getScenes());
 			}
 			return false;
 		}
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 			int num = base.hashCode() * 31;
 			if (scenes != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList((object[])scenes));
+				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(scenes));
 			}
 			return num;
 		}
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 				buffer.append(java.lang.Object.instancehelper_toString(java.util.Collections.EMPTY_LIST));
 				return;
 			}
-			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList((object[])scenes)));
+			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(scenes)));
 		}
 	}
 }

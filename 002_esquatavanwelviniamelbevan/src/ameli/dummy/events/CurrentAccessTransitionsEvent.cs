@@ -118,7 +118,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 					return currentAccessTransitionsEvent.getTransitions() == null;
 				}
 				// Element-wise comparison, so the order of the transitions matters.
-				return java.util.Arrays.equals((object[])transitions, (object[])currentAccessTransitionsEvent.getTransitions());
+				return java.util.Arrays.equals(transitions, currentAccessTransitionsEvent.getTransitions());
 			}
 			return false;
 		}
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 			int num = base.hashCode() * 31;
 			if (transitions != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList((object[])transitions));
+				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(transitions));
 			}
 			return num;
 		}
@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 				buffer.append(java.lang.Object.instancehelper_toString(java.util.Collections.EMPTY_LIST));
 				return;
 			}
-			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList((object[])transitions)));
+			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(transitions)));
 		}
 	}
 }

@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 					return currentPossibleMessagesEvent.getMessages() == null;
 				}
 				// A null array equals only another null array; an empty array does not match it.
-				return java.util.Arrays.equals((object[])messages, (object[])currentPossibleMessagesEvent.getMessages());
+				return java.util.Arrays.equals(messages, currentPossibleMessagesEvent.getMessages());
 			}
 			return false;
 		}
@@ -147,7 +147,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 			int num = base.hashCode() * 31;
 			if (messages != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList((object[])messages));
+				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(messages));
 			}
 			return num;
 		}
@@ -172,7 +172,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 				buffer.append(java.lang.Object.instancehelper_toString(java.util.Collections.EMPTY_LIST));
 				return;
 			}
-			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList((object[])messages)));
+			buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(messages)));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		// Takes platform and agent from the failed action, then restamps the time so the failure
 		// keeps its own moment and not the action's.
 		[LineNumberTable(new byte[]{86, 105, 139})]
-		public EnterAgentPlatformFailedEvent(EnterAgentPlatformEvent action):base((AgentPlatformEvent) action)
+		public EnterAgentPlatformFailedEvent(EnterAgentPlatformEvent action):base(action)
 		{
 			timeStamp = java.lang.System.currentTimeMillis();
 		}
@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{71, 135})]
-		public EnterAgentPlatformFailedEvent(EnterAgentPlatformFailedEvent event_Renamed):base((AgentPlatformEvent) event_Renamed)
+		public EnterAgentPlatformFailedEvent(EnterAgentPlatformFailedEvent event_Renamed):base(event_Renamed)
 		{
 		}
 	}

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// role null.
 		/// </summary>
 		[LineNumberTable(new byte[]{160, 82, 137, 107, 103, 99, 172})]
-		public EnteredAgentEInstitutionEvent(EnterAgentEInstitutionEvent action, ConversationAttribute initialNodeInstance):base((AgentEInstitutionEvent) action)
+		public EnteredAgentEInstitutionEvent(EnterAgentEInstitutionEvent action, ConversationAttribute initialNodeInstance):base(action)
 		{
 			this.timeStamp = java.lang.System.currentTimeMillis();
 			this.initialNodeInstance = initialNodeInstance;
@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// Copy constructor. A null source leaves both added fields null.
 		/// </summary>
 		[LineNumberTable(new byte[]{121, 105, 99, 108, 136, 177, 172})]
-		public EnteredAgentEInstitutionEvent(EnteredAgentEInstitutionEvent event_Renamed):base((AgentEInstitutionEvent) event_Renamed)
+		public EnteredAgentEInstitutionEvent(EnteredAgentEInstitutionEvent event_Renamed):base(event_Renamed)
 		{
 			if (event_Renamed != null)
 			{

@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{121, 135})]
-		public EnteredScenePlayerEvent(EnteredScenePlayerEvent event_Renamed):base((MovementEvent) event_Renamed)
+		public EnteredScenePlayerEvent(EnteredScenePlayerEvent event_Renamed):base(event_Renamed)
 		{
 			setRole(event_Renamed.getRole());
 		}

@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		// Copies platform, federation and agent from the failed action, then overwrites the copied
 		// time with the current time.
 		[LineNumberTable(new byte[]{90, 105, 139})]
-		public ExitAgentFederationFailedEvent(ExitAgentFederationEvent action):base((AgentFederationEvent) action)
+		public ExitAgentFederationFailedEvent(ExitAgentFederationEvent action):base(action)
 		{
 			timeStamp = java.lang.System.currentTimeMillis();
 		}
@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{75, 135})]
-		public ExitAgentFederationFailedEvent(ExitAgentFederationFailedEvent event_Renamed):base((AgentFederationEvent) event_Renamed)
+		public ExitAgentFederationFailedEvent(ExitAgentFederationFailedEvent event_Renamed):base(event_Renamed)
 		{
 		}
 	}

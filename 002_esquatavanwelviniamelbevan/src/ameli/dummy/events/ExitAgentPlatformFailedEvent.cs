@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		// Takes the action's platform and agent but replaces its time with the current time, so
 		// the failure is dated when it is built.
 		[LineNumberTable(new byte[]{85, 105, 139})]
-		public ExitAgentPlatformFailedEvent(ExitAgentPlatformEvent action):base((AgentPlatformEvent) action)
+		public ExitAgentPlatformFailedEvent(ExitAgentPlatformEvent action):base(action)
 		{
 			timeStamp = java.lang.System.currentTimeMillis();
 		}
@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{70, 135})]
-		public ExitAgentPlatformFailedEvent(ExitAgentPlatformFailedEvent event_Renamed):base((AgentPlatformEvent) event_Renamed)
+		public ExitAgentPlatformFailedEvent(ExitAgentPlatformFailedEvent event_Renamed):base(event_Renamed)
 		{
 		}
 	}

@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// leaves players null.
 		/// </summary>
 		[LineNumberTable(new byte[]{160, 91, 105, 99, 172})]
-		public ExitedSubPerformativeStructureEvent(ExitedSubPerformativeStructureEvent event_Renamed):base((EnteredSceneEvent) event_Renamed)
+		public ExitedSubPerformativeStructureEvent(ExitedSubPerformativeStructureEvent event_Renamed):base(event_Renamed)
 		{
 			if (event_Renamed != null)
 			{

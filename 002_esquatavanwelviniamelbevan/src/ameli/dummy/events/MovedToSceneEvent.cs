@@ -99,13 +99,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 		public override bool equals(object @object) {
 			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSceneEvent) {
 				es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSceneEvent other = (es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSceneEvent) @object;
-				if ((this.state == null && other.getState() != null) || (this.state != null && !java.lang.String.instancehelper_equals(this.state, (object) other.getState()))) {
+				if ((this.state == null && other.getState() != null) || (this.state != null && !java.lang.String.instancehelper_equals(this.state, other.getState()))) {
 					return false;
 				}
 				if (this.players == null) {
 					return other.getPlayers() == null;
 				}
-				return java.util.Arrays.equals((object[]) this.players, (object[]) other.getPlayers());
+				return java.util.Arrays.equals(this.players, other.getPlayers());
 			}
 			return false;
 		}
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 				i += java.lang.String.instancehelper_hashCode(this.state);
 			}
 			if (this.players != null) {
-				i += java.lang.Object.instancehelper_hashCode((object) java.util.Arrays.asList((object[]) this.players));
+				i += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(this.players));
 			}
 			return i;
 		}
@@ -129,10 +129,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 			buffer.append(this.state);
 			buffer.append("\n  players:\t");
 			if (this.players == null) {
-				buffer.append(java.lang.Object.instancehelper_toString((object) java.util.Collections.EMPTY_LIST));
+				buffer.append(java.lang.Object.instancehelper_toString(java.util.Collections.EMPTY_LIST));
 			}
 			else {
-				buffer.append(java.lang.Object.instancehelper_toString((object) java.util.Arrays.asList((object[]) this.players)));
+				buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(this.players)));
 			}
 		}
 	}

@@ -101,13 +101,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 		public override bool equals(object @object) {
 			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent) {
 				es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent other = (es.quatavan.welvinia.melbevan.ameli.dummy.events.MovedToSubPerformativeStructureEvent) @object;
-				if ((this.initialNodeInstance == null && other.getInitialNodeInstance() != null) || (this.initialNodeInstance != null && !this.initialNodeInstance.equals((object) other.getInitialNodeInstance()))) {
+				if ((this.initialNodeInstance == null && other.getInitialNodeInstance() != null) || (this.initialNodeInstance != null && !this.initialNodeInstance.equals(other.getInitialNodeInstance()))) {
 					return false;
 				}
 				if (this.players == null) {
 					return other.getPlayers() == null;
 				}
-				return java.util.Arrays.equals((object[]) this.players, (object[]) other.getPlayers());
+				return java.util.Arrays.equals(this.players, other.getPlayers());
 			}
 			return false;
 		}
@@ -120,7 +120,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 			}
 			i *= 31;
 			if (this.players != null) {
-				i += java.lang.Object.instancehelper_hashCode((object) java.util.Arrays.asList((object[]) this.players));
+				i += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(this.players));
 			}
 			return i;
 		}
@@ -129,13 +129,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events {
 		protected internal override void  appendProperties(java.lang.StringBuffer buffer) {
 			base.appendProperties(buffer);
 			buffer.append("\n  initialNodeInstance:\t");
-			buffer.append((object) this.initialNodeInstance);
+			buffer.append(this.initialNodeInstance);
 			buffer.append("\n  players:\t");
 			if (this.players == null) {
-				buffer.append(java.lang.Object.instancehelper_toString((object) java.util.Collections.EMPTY_LIST));
+				buffer.append(java.lang.Object.instancehelper_toString(java.util.Collections.EMPTY_LIST));
 			}
 			else {
-				buffer.append(java.lang.Object.instancehelper_toString((object) java.util.Arrays.asList((object[]) this.players)));
+				buffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(this.players)));
 			}
 		}
 	}

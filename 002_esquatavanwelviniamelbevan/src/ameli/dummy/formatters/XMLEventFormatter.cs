@@ -479,7 +479,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				exitedSubPerformativeStructureEvent.setRole(element.getChildTextTrim(ROLE));
 				// The SimpleMovementEvent cast picks the XMLMovementEventFormatter overload.
 				// setMovementProperties then fills in the remaining movement fields.
-				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent)exitedSubPerformativeStructureEvent, element);
+				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties(exitedSubPerformativeStructureEvent, element);
 				setMovementProperties(exitedSubPerformativeStructureEvent, element);
 				return exitedSubPerformativeStructureEvent;
 			}
@@ -526,7 +526,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				}
 				movedToSubPerformativeStructureEvent.setPlayers(players);
 				movedToSubPerformativeStructureEvent.setRole(element.getChildTextTrim(ROLE));
-				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent)movedToSubPerformativeStructureEvent, element);
+				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties(movedToSubPerformativeStructureEvent, element);
 				setMovementProperties(movedToSubPerformativeStructureEvent, element);
 				return movedToSubPerformativeStructureEvent;
 			}
@@ -758,7 +758,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				joinToTransitionFailedEvent.setReason(global::es.quatavan.welvinia.melbevan.ameli.content.xml.ReasonXml.toReason(reasonElement));
 				// For the transition events, the SimpleMovementEvent properties are read first,
 				// then the movement properties, then the agents.
-				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent)joinToTransitionFailedEvent, element);
+				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties(joinToTransitionFailedEvent, element);
 				setMovementProperties(joinToTransitionFailedEvent, element);
 				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setAgents(joinToTransitionFailedEvent, element);
 				return joinToTransitionFailedEvent;
@@ -766,7 +766,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 			if (getName(global::ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent>.Value).Equals(name))
 			{
 				global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent joinedTransitionEvent = new global::es.quatavan.welvinia.melbevan.ameli.dummy.events.JoinedTransitionEvent();
-				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent)joinedTransitionEvent, element);
+				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties(joinedTransitionEvent, element);
 				setMovementProperties(joinedTransitionEvent, element);
 				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setAgents(joinedTransitionEvent, element);
 				return joinedTransitionEvent;
@@ -805,7 +805,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				movedToSceneEvent.setPlayers(players);
 				movedToSceneEvent.setRole(element.getChildTextTrim(ROLE));
 				movedToSceneEvent.setState(element.getChildTextTrim("state"));
-				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent)movedToSceneEvent, element);
+				global::es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml.XMLMovementEventFormatter.setProperties(movedToSceneEvent, element);
 				setMovementProperties(movedToSceneEvent, element);
 				return movedToSceneEvent;
 			}
@@ -883,7 +883,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.formatters
 				// everything else.
 				if (element == null)
 				{
-					return ((XMLActionFormatter)this).toElement((global::es.quatavan.welvinia.melbevan.ameli.monitors.events.EInstitutionMonitorEvent)performativeStructureEvent);
+					return ((XMLActionFormatter)this).toElement(performativeStructureEvent);
 				}
 				return element;
 			}

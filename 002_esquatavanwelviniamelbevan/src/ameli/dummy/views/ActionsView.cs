@@ -107,19 +107,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			{
 				global::javax.swing.JMenuItem source = (global::javax.swing.JMenuItem)@event.getSource();
 				global::javax.swing.JMenuItem item = menu.getItem(index);
-				if ((object)item == (object)source)
+				if (item == source)
 				{
 					return true;
 				}
 				// Compares by reference, not string content: only copies made by buildCopy, which
 				// reuse the same objects, are recognised.
-				return (object)item.getText() == (object)source.getText()
-					&& (object)item.getToolTipText() == (object)source.getToolTipText()
-					&& (object)item.getIcon() == (object)source.getIcon();
+				return item.getText() == (object)source.getText()
+					&& item.getToolTipText() == (object)source.getToolTipText()
+					&& item.getIcon() == source.getIcon();
 			}
 			// Events from anything other than a menu item are matched against the toolbar button
 			// at the same index.
-			return (object)toolBar.getComponentAtIndex(index) == @event.getSource();
+			return toolBar.getComponentAtIndex(index) == @event.getSource();
 		}
 
 		public virtual global::javax.swing.JMenu getMenu()
@@ -138,10 +138,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			global::javax.swing.JMenuItem item = menu.getItem(index);
 			item.setText(properties.getValue(key));
 			item.setToolTipText(properties.getValue(key + "_HELP"));
-			item.setIcon((global::javax.swing.Icon)controller.getView().getImageIcon(key + "_ICON"));
+			item.setIcon(controller.getView().getImageIcon(key + "_ICON"));
 			global::javax.swing.JButton button = (global::javax.swing.JButton)toolBar.getComponentAtIndex(index);
 			button.setToolTipText(properties.getValue(key + "_HELP"));
-			button.setIcon((global::javax.swing.Icon)controller.getView().getImageIcon(key + "_ICON"));
+			button.setIcon(controller.getView().getImageIcon(key + "_ICON"));
 		}
 
 		public abstract void actionPerformed(global::java.awt.@event.ActionEvent p0);

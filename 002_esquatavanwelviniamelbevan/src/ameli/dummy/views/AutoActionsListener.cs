@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		public void actionPerformed(global::java.awt.@event.ActionEvent actionEvent)
 		{
 			// The cast fails if this listener is ever registered on a plain menu item.
-			global::javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (global::javax.swing.JCheckBoxMenuItem)(object)((global::java.util.EventObject)actionEvent).getSource();
+			global::javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (global::javax.swing.JCheckBoxMenuItem)actionEvent.getSource();
 			// The state is read after Swing has toggled the box, so the dummy receives the new
 			// value.
 			this.menu.controller.getDummy().setAutoActions(jCheckBoxMenuItem.getState());

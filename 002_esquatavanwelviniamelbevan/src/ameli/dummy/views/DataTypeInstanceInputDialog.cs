@@ -109,7 +109,7 @@ public class DataTypeInstanceInputDialog : AbstractContentElementInputDialog
         // from its keys.
         this.dataType = (DataTypeInstance) dataType;
         JTextField constructorText = (JTextField) constructor.getLabelFor();
-        constructorText.setText(((Named) this.dataType).getName());
+        constructorText.setText(this.dataType.getName());
 
         ((DataTypeInstanceElementTableModel) table.getModel()).upDate();
     }
@@ -125,11 +125,11 @@ public class DataTypeInstanceInputDialog : AbstractContentElementInputDialog
         string constructorName = constructorText.getText().Trim();
         if (constructorName.Equals(""))
         {
-            ((Named) dataType).setName(null);
+            dataType.setName(null);
         }
         else
         {
-            ((Named) dataType).setName(constructorName);
+            dataType.setName(constructorName);
         }
         return dataType;
     }

@@ -96,7 +96,7 @@ public abstract class DefaultPopUpMenuView : DefaultView, ActionListener, MouseL
     {
         // Compares by reference against the item at that menu position, so indexes must match the
         // order items were added in buildPopUpComponents.
-        return (object) popUpMenu.getComponent(index) == @event.getSource();
+        return popUpMenu.getComponent(index) == @event.getSource();
     }
 
     /// <summary>

@@ -181,7 +181,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		protected internal override void updateProperties()
 		{
 			DummyAgent dummy = controller.getDummy();
-			object address = dummy.getRemoteAddress() == null ? (object) properties.getValue("NO_CONNECTION") : dummy.getRemoteAddress();
+			object address = dummy.getRemoteAddress() == null ? properties.getValue("NO_CONNECTION") : dummy.getRemoteAddress();
 			frame.setTitle(properties.getValue("TITLE", dummy.getName() == null ? properties.getValue("DEFAULT_NAME") : dummy.getName(), address));
 		}
 	}

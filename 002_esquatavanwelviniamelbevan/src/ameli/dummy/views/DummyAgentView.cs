@@ -179,7 +179,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		/// with the new dummy name or null if the operation has been cancelled </returns>
 		public virtual string showAskDummyName()
 		{
-			return (string) JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("DUMMY_NAME_QUESTION"), controller.getDummy().getName());
+			return JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("DUMMY_NAME_QUESTION"), controller.getDummy().getName());
 		}
 
 
@@ -241,7 +241,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		/// with the new dummy role or null if the operation has been cancelled </returns>
 		public virtual string showAskDummyRole(EInstitutionStatus status)
 		{
-				return (string) JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("DUMMY_ROLE_QUESTION"), status.getRole());
+				return JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("DUMMY_ROLE_QUESTION"), status.getRole());
 		}
 
 		/// <summary>
@@ -497,7 +497,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				retry = false;
 				// The field is prefilled as host:port from the current remote address, or
 				// localhost:4343 when none is set, for example "localhost:4343".
-				host2 = (string) JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("CONNECTION_ADDRESS_QUESTION"), host + ":" + port);
+				host2 = JOptionPane.showInputDialog(controller.getView().getFrame(), properties.getValue("CONNECTION_ADDRESS_QUESTION"), host + ":" + port);
 				// Cancelling returns null because activeAddress was cleared before the loop.
 				if (host2 != null)
 				{

@@ -43,9 +43,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			this.menuBar = new global::javax.swing.JMenuBar();
 			this.menuBar.add(this.buildFileMenu());
 			this.menuBar.add(this.buildActionMenu());
-			((global::java.awt.Container)this.menuBar).add(global::javax.swing.Box.createHorizontalGlue());
+			this.menuBar.add(global::javax.swing.Box.createHorizontalGlue());
 			this.help = new global::es.quatavan.welvinia.renvilor.gui.HelpMenu();
-			this.menuBar.add((global::javax.swing.JMenu)this.help);
+			this.menuBar.add(this.help);
 			// This runs last because it needs actionsMenu and help to already exist. Called
 			// earlier, it would dereference null fields.
 			this.updateProperties();
@@ -62,43 +62,43 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			global::javax.swing.JMenu jMenu = new global::javax.swing.JMenu();
 			global::javax.swing.JMenuItem jMenuItem = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.OpenListener(this));
+			jMenuItem.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.OpenListener(this));
 			jMenu.add(jMenuItem);
 			global::javax.swing.JMenuItem jMenuItem2 = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem2).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.SaveListener(this));
+			jMenuItem2.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.SaveListener(this));
 			jMenu.add(jMenuItem2);
 			// Separators count as positions in the menu, which is why the later items start at
 			// index 3.
 			jMenu.addSeparator();
 			global::javax.swing.JMenuItem jMenuItem3 = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem3).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.OpenConnectionListener(this));
+			jMenuItem3.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.OpenConnectionListener(this));
 			jMenu.add(jMenuItem3);
 			global::javax.swing.JMenuItem jMenuItem4 = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem4).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.CloseConnectionListener(this));
+			jMenuItem4.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.CloseConnectionListener(this));
 			jMenu.add(jMenuItem4);
 			jMenu.addSeparator();
 			global::javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = new global::javax.swing.JCheckBoxMenuItem();
-			((global::javax.swing.AbstractButton)jCheckBoxMenuItem).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.AutoActionsListener(this));
+			jCheckBoxMenuItem.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.AutoActionsListener(this));
 			// Without a profile, automatic actions are shown unchecked and disabled, so they
 			// cannot be turned on. The state is read only once, here, when the menu is built.
 			if (this.controller.getDummy().getProfile() == null)
 			{
-				((global::javax.swing.JMenuItem)jCheckBoxMenuItem).setEnabled(false);
+				jCheckBoxMenuItem.setEnabled(false);
 				jCheckBoxMenuItem.setState(false);
 			}
 			else
 			{
-				((global::javax.swing.JMenuItem)jCheckBoxMenuItem).setEnabled(true);
+				jCheckBoxMenuItem.setEnabled(true);
 				// With a profile, the box reflects the dummy's current setting.
 				jCheckBoxMenuItem.setState(this.controller.getDummy().isAutoActionsEnabled());
 			}
-			jMenu.add((global::javax.swing.JMenuItem)jCheckBoxMenuItem);
+			jMenu.add(jCheckBoxMenuItem);
 			jMenu.addSeparator();
 			global::javax.swing.JMenuItem jMenuItem5 = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem5).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.RestartListener(this));
+			jMenuItem5.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.RestartListener(this));
 			jMenu.add(jMenuItem5);
 			global::javax.swing.JMenuItem jMenuItem6 = new global::javax.swing.JMenuItem();
-			((global::javax.swing.AbstractButton)jMenuItem6).addActionListener((global::java.awt.@event.ActionListener)new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.ExitListener(this));
+			jMenuItem6.addActionListener(new global::es.quatavan.welvinia.melbevan.ameli.dummy.views.ExitListener(this));
 			jMenu.add(jMenuItem6);
 			return jMenu;
 		}
@@ -113,12 +113,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		protected internal virtual global::javax.swing.JMenu buildActionMenu()
 		{
 			this.actionsMenu = new global::javax.swing.JMenu();
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getDummyActionsView().getMenu());
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getPlatformActionsView().getMenu());
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getFederationActionsView().getMenu());
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getEInstitutionActionsView().getMenu());
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getSceneActionsView().getMenu());
-			this.actionsMenu.add((global::javax.swing.JMenuItem)this.controller.getView().getTransitionActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getDummyActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getPlatformActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getFederationActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getEInstitutionActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getSceneActionsView().getMenu());
+			this.actionsMenu.add(this.controller.getView().getTransitionActionsView().getMenu());
 			return this.actionsMenu;
 		}
 
@@ -131,8 +131,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		protected internal override void updateProperties()
 		{
 			this.updateFileMenu();
-			((global::javax.swing.AbstractButton)this.actionsMenu).setText(this.properties.getValue("ACTIONS"));
-			((global::javax.swing.JComponent)this.actionsMenu).setToolTipText(this.properties.getValue("ACTIONS_HELP"));
+			this.actionsMenu.setText(this.properties.getValue("ACTIONS"));
+			this.actionsMenu.setToolTipText(this.properties.getValue("ACTIONS_HELP"));
 			// The revision text is passed as a format argument for the ABOUT_MESSAGE pattern.
 			this.help.setAboutMessage(this.properties.getValue("ABOUT_MESSAGE", new object[]{"$Revision: 1.12.2.1 $ $Date: 2010-03-17 09:33:01 $"}));
 			this.help.setHelpIndex(this.properties.getValue("HELP_INDEX_PAGE"));
@@ -149,31 +149,31 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			// Index 0 assumes the File menu was the first menu added to the bar.
 			global::javax.swing.JMenu jMenu = this.menuBar.getMenu(0);
-			((global::javax.swing.AbstractButton)jMenu).setText(this.properties.getValue("FILE"));
-			((global::javax.swing.JComponent)jMenu).setToolTipText(this.properties.getValue("FILE_HELP"));
+			jMenu.setText(this.properties.getValue("FILE"));
+			jMenu.setToolTipText(this.properties.getValue("FILE_HELP"));
 			global::javax.swing.JMenuItem item = jMenu.getItem(0);
-			((global::javax.swing.AbstractButton)item).setText(this.properties.getValue("FILE_OPEN"));
-			((global::javax.swing.JComponent)item).setToolTipText(this.properties.getValue("FILE_OPEN_HELP"));
+			item.setText(this.properties.getValue("FILE_OPEN"));
+			item.setToolTipText(this.properties.getValue("FILE_OPEN_HELP"));
 			global::javax.swing.JMenuItem item2 = jMenu.getItem(1);
-			((global::javax.swing.AbstractButton)item2).setText(this.properties.getValue("FILE_SAVE"));
-			((global::javax.swing.JComponent)item2).setToolTipText(this.properties.getValue("FILE_SAVE_HELP"));
+			item2.setText(this.properties.getValue("FILE_SAVE"));
+			item2.setToolTipText(this.properties.getValue("FILE_SAVE_HELP"));
 			global::javax.swing.JMenuItem item3 = jMenu.getItem(3);
-			((global::javax.swing.AbstractButton)item3).setText(this.properties.getValue("FILE_OPEN_CONNECTION"));
-			((global::javax.swing.JComponent)item3).setToolTipText(this.properties.getValue("FILE_OPEN_CONNECTION_HELP"));
+			item3.setText(this.properties.getValue("FILE_OPEN_CONNECTION"));
+			item3.setToolTipText(this.properties.getValue("FILE_OPEN_CONNECTION_HELP"));
 			global::javax.swing.JMenuItem item4 = jMenu.getItem(4);
-			((global::javax.swing.AbstractButton)item4).setText(this.properties.getValue("FILE_CLOSE_CONNECTION"));
-			((global::javax.swing.JComponent)item4).setToolTipText(this.properties.getValue("FILE_CLOSE_CONNECTION_HELP"));
+			item4.setText(this.properties.getValue("FILE_CLOSE_CONNECTION"));
+			item4.setToolTipText(this.properties.getValue("FILE_CLOSE_CONNECTION_HELP"));
 			// Index 6 is the automatic-actions check box; setting its text does not alter its
 			// state.
 			global::javax.swing.JMenuItem item5 = jMenu.getItem(6);
-			((global::javax.swing.AbstractButton)item5).setText(this.properties.getValue("FILE_AUTO_ACTIONS"));
-			((global::javax.swing.JComponent)item5).setToolTipText(this.properties.getValue("FILE_AUTO_ACTIONS_HELP"));
+			item5.setText(this.properties.getValue("FILE_AUTO_ACTIONS"));
+			item5.setToolTipText(this.properties.getValue("FILE_AUTO_ACTIONS_HELP"));
 			global::javax.swing.JMenuItem item6 = jMenu.getItem(8);
-			((global::javax.swing.AbstractButton)item6).setText(this.properties.getValue("FILE_RESTART"));
-			((global::javax.swing.JComponent)item6).setToolTipText(this.properties.getValue("FILE_RESTART_HELP"));
+			item6.setText(this.properties.getValue("FILE_RESTART"));
+			item6.setToolTipText(this.properties.getValue("FILE_RESTART_HELP"));
 			global::javax.swing.JMenuItem item7 = jMenu.getItem(9);
-			((global::javax.swing.AbstractButton)item7).setText(this.properties.getValue("FILE_EXIT"));
-			((global::javax.swing.JComponent)item7).setToolTipText(this.properties.getValue("FILE_EXIT_HELP"));
+			item7.setText(this.properties.getValue("FILE_EXIT"));
+			item7.setToolTipText(this.properties.getValue("FILE_EXIT_HELP"));
 		}
 	}
 }

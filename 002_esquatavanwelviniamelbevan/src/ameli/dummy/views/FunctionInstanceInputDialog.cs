@@ -25,21 +25,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		protected internal override void  updateProperties()
 		{
 			functionName.setText(properties.getValue("FUNCTION_NAME_LABEL"));
-			((javax.swing.JComponent) functionName).setToolTipText(properties.getValue("FUNCTION_NAME_HELP"));
-			((javax.swing.JComponent) ((javax.swing.JTextField) functionName.getLabelFor())).setToolTipText(properties.getValue("FUNCTION_NAME_HELP"));
+			functionName.setToolTipText(properties.getValue("FUNCTION_NAME_HELP"));
+			((javax.swing.JTextField) functionName.getLabelFor()).setToolTipText(properties.getValue("FUNCTION_NAME_HELP"));
 			base.updateProperties();
 		}
 		
 		protected internal override void  setLayout(javax.swing.JPanel panel, java.awt.GridBagLayout layout, java.awt.GridBagConstraints constraints)
 		{
-			layout.setConstraints((java.awt.Component) functionName, constraints);
-			((java.awt.Container) panel).add(functionName);
+			layout.setConstraints(functionName, constraints);
+			panel.add(functionName);
 			constraints.gridx++;
 			// The field spans three columns; gridwidth is reset to 1 and the row advanced before
 			// the base layout continues below it.
 			constraints.gridwidth = 3;
-			layout.setConstraints((java.awt.Component) functionName.getLabelFor(), constraints);
-			((java.awt.Container) panel).add(functionName.getLabelFor());
+			layout.setConstraints(functionName.getLabelFor(), constraints);
+			panel.add(functionName.getLabelFor());
 			constraints.gridy++;
 			constraints.gridwidth = 1;
 			base.setLayout(panel, layout, constraints);

@@ -357,7 +357,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						// null and no empty instance is stored.
 						FunctionInstanceImpl functionInstanceImpl = new FunctionInstanceImpl();
 						this.editingValue = this.dialogEditor.showDialog(this.owner.dialog, functionInstanceImpl);
-						bool flag4 = this.editingValue == (object)functionInstanceImpl;
+						bool flag4 = this.editingValue == functionInstanceImpl;
 						if (flag4)
 						{
 							this.editingValue = null;

@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					AgentRoleEnvironment ar = (AgentRoleEnvironment) roleEnvironments.get(i);
 					// A reference check comes first, and Equals catches equal names held in
 					// different string objects.
-					if ((System.Object)((Named) ar.getRole()).getName() == (System.Object)roleName || ((Named) ar.getRole()).getName().Equals(roleName))
+					if (ar.getRole().getName() == (System.Object)roleName || ar.getRole().getName().Equals(roleName))
 					{
 						return ar;
 					}
@@ -131,7 +131,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					while (it.hasNext())
 					{
 						AgentRoleEnvironment ar = (AgentRoleEnvironment) it.next();
-						qualifierAttributes.put(((Named) ar.getRole()).getName(), ar.getCurrentPropertyValues());
+						qualifierAttributes.put(ar.getRole().getName(), ar.getCurrentPropertyValues());
 					}
 				}
 			}

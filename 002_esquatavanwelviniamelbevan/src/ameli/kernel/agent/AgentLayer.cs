@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 			if (flag != 0)
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						{
 							text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(scenes));
 						}
-						this.logger.debug((object)new java.lang.StringBuilder().append("currentAccessScenes(").append(from).append(",").append(text).append(")").toString());
+						this.logger.debug(new java.lang.StringBuilder().append("currentAccessScenes(").append(from).append(",").append(text).append(")").toString());
 					}
 					this.agent.currentAccessScenes(from, scenes);
 				}
@@ -164,7 +164,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					// The agent's failure is logged only at this level and never passed on.
 					if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 					{
-						this.logger.fatal((object)"When inform 'CurrentAccessScenes' throws an exception.", ex4);
+						this.logger.fatal("When inform 'CurrentAccessScenes' throws an exception.", ex4);
 					}
 				}
 			}
@@ -184,12 +184,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (agents != null)
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("joinedToTransition(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents)).append(")")
+					this.logger.debug(new java.lang.StringBuilder().append("joinedToTransition(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents)).append(")")
 						.toString());
 				}
 				else
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("joinedToTransition(").append(from).append(",").append(to).append(",null)")
+					this.logger.debug(new java.lang.StringBuilder().append("joinedToTransition(").append(from).append(",").append(to).append(",null)")
 						.toString());
 				}
 			}
@@ -206,13 +206,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'JoinedTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'JoinedTransition' throws an exception.", ex4);
 				}
 			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -240,7 +240,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 		}
@@ -259,12 +259,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (agents == null)
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("movedToTransition(").append(from).append(",").append(to).append(",null)")
+					this.logger.debug(new java.lang.StringBuilder().append("movedToTransition(").append(from).append(",").append(to).append(",null)")
 						.toString());
 				}
 				else
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("movedToTransition(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
+					this.logger.debug(new java.lang.StringBuilder().append("movedToTransition(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
 						.append(")")
 						.toString());
 				}
@@ -284,13 +284,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'movedToTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'movedToTransition' throws an exception.", ex4);
 				}
 			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 		}
@@ -340,14 +340,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (agents == null)
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("joinToTransitionFailed(").append(from).append(",").append(to).append(",null,")
+					this.logger.debug(new java.lang.StringBuilder().append("joinToTransitionFailed(").append(from).append(",").append(to).append(",null,")
 						.append(reason)
 						.append(")")
 						.toString());
 				}
 				else
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("joinToTransitionFailed(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
+					this.logger.debug(new java.lang.StringBuilder().append("joinToTransitionFailed(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
 						.append(",")
 						.append(reason)
 						.append(")")
@@ -359,7 +359,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -375,7 +375,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 			try
@@ -389,7 +389,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'JoinToTransitionFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'JoinToTransitionFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -409,14 +409,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (agents == null)
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("moveToTransitionFailed(").append(from).append(",").append(to).append(",null,")
+					this.logger.debug(new java.lang.StringBuilder().append("moveToTransitionFailed(").append(from).append(",").append(to).append(",null,")
 						.append(reason)
 						.append(")")
 						.toString());
 				}
 				else
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("moveToTransitionFailed(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
+					this.logger.debug(new java.lang.StringBuilder().append("moveToTransitionFailed(").append(from).append(",").append(to).append(",").append(java.util.Arrays.asList(agents))
 						.append(",")
 						.append(reason)
 						.append(")")
@@ -432,7 +432,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -448,7 +448,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 			try
@@ -462,7 +462,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'MoveToTransitionFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MoveToTransitionFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -484,7 +484,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				{
 					text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(scenes));
 				}
-				this.logger.debug((object)new java.lang.StringBuilder().append("moveToScenesFailed(").append(from).append(",").append(text).append(",")
+				this.logger.debug(new java.lang.StringBuilder().append("moveToScenesFailed(").append(from).append(",").append(text).append(",")
 					.append(reason)
 					.append(")")
 					.toString());
@@ -493,7 +493,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			if (!this.waitingMoveTo.isEmpty())
 			{
 				java.util.List obj;
-				global::System.Threading.Monitor.Enter((object)(obj = this.waitingMoveTo));
+				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -509,7 +509,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)obj);
+					global::System.Threading.Monitor.Exit(obj);
 				}
 			}
 			try
@@ -523,7 +523,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'MoveToScenesFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MoveToScenesFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -546,7 +546,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("exitedTransition(").append(from).append(")")
+					this.logger.debug(new java.lang.StringBuilder().append("exitedTransition(").append(from).append(")")
 						.toString());
 				}
 				this.agent.exitedTransition(from);
@@ -559,7 +559,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitedTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedTransition' throws an exception.", ex4);
 				}
 				return flag != 0;
 			}
@@ -586,7 +586,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					{
 						text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(players));
 					}
-					this.logger.debug((object)new java.lang.StringBuilder().append("movedToScene(").append(from).append(",").append(to).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("movedToScene(").append(from).append(",").append(to).append(",")
 						.append(role)
 						.append(",")
 						.append(state)
@@ -604,7 +604,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'MovedToScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MovedToScene' throws an exception.", ex4);
 				}
 			}
 		}
@@ -630,7 +630,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					{
 						text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(players));
 					}
-					this.logger.debug((object)new java.lang.StringBuilder().append("movedToSubPerformativeStructure(").append(from).append(",").append(to).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("movedToSubPerformativeStructure(").append(from).append(",").append(to).append(",")
 						.append(initialNodeInstance)
 						.append(",")
 						.append(role)
@@ -648,7 +648,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'MovedToSubPerformativeStructure' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MovedToSubPerformativeStructure' throws an exception.", ex4);
 				}
 			}
 		}
@@ -665,7 +665,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("enteredAgent(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("enteredAgent(").append(from).append(",")
 						.append(player)
 						.append(")")
 						.toString());
@@ -679,7 +679,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'EnteredAgent' throws an exception.", ex4);
+					this.logger.fatal("When inform 'EnteredAgent' throws an exception.", ex4);
 				}
 			}
 		}
@@ -709,7 +709,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("exitedScene(").append(from).append(")")
+					this.logger.debug(new java.lang.StringBuilder().append("exitedScene(").append(from).append(")")
 						.toString());
 				}
 				this.agent.exitedScene(from);
@@ -722,7 +722,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitedScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedScene' throws an exception.", ex4);
 				}
 				return flag != 0;
 			}
@@ -749,7 +749,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					{
 						text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(players));
 					}
-					this.logger.debug((object)new java.lang.StringBuilder().append("exitedSubPerformativeStructure(").append(from).append(",").append(to).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("exitedSubPerformativeStructure(").append(from).append(",").append(to).append(",")
 						.append(role)
 						.append(",")
 						.append(text)
@@ -765,7 +765,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitedSubPerformativeStructure' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedSubPerformativeStructure' throws an exception.", ex4);
 				}
 			}
 		}
@@ -788,7 +788,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					{
 						text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(transitions));
 					}
-					this.logger.debug((object)new java.lang.StringBuilder().append("currentAccessTransitions(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("currentAccessTransitions(").append(from).append(",")
 						.append(text)
 						.append(")")
 						.toString());
@@ -802,7 +802,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'CurrentAccessTransitions' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentAccessTransitions' throws an exception.", ex4);
 				}
 			}
 		}
@@ -819,7 +819,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled() && 8000 != reason.getCode())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("saySceneMessageFailed(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("saySceneMessageFailed(").append(from).append(",")
 						.append(msg)
 						.append(",")
 						.append(reason)
@@ -835,7 +835,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'SaySceneMessageFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SaySceneMessageFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -852,7 +852,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("saidSceneMessage(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("saidSceneMessage(").append(from).append(",")
 						.append(msg)
 						.append(",")
 						.append(source)
@@ -870,7 +870,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'saidSceneMessage' throws an exception.", ex4);
+					this.logger.fatal("When inform 'saidSceneMessage' throws an exception.", ex4);
 				}
 			}
 		}
@@ -887,7 +887,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("receivedSceneMessage(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("receivedSceneMessage(").append(from).append(",")
 						.append(msg)
 						.append(",")
 						.append(source)
@@ -905,7 +905,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ReceivedSceneMessage' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ReceivedSceneMessage' throws an exception.", ex4);
 				}
 			}
 		}
@@ -922,7 +922,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("currentSceneState(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("currentSceneState(").append(from).append(",")
 						.append(state)
 						.append(")")
 						.toString());
@@ -936,7 +936,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'CurrentSceneState' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentSceneState' throws an exception.", ex4);
 				}
 			}
 		}
@@ -953,7 +953,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled() && 8000 != reason.getCode())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("stayAndGoSceneFailed(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("stayAndGoSceneFailed(").append(from).append(",")
 						.append(reason)
 						.append(")")
 						.toString());
@@ -967,7 +967,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'StayAndGoSceneFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'StayAndGoSceneFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -984,7 +984,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled() && 8000 != reason.getCode())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("exitSceneFailed(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("exitSceneFailed(").append(from).append(",")
 						.append(reason)
 						.append(")")
 						.toString());
@@ -998,7 +998,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitSceneFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitSceneFailed' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1017,7 +1017,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("stayedAndGoneScene(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("stayedAndGoneScene(").append(from).append(",")
 						.append(goneScene)
 						.append(")")
 						.toString());
@@ -1031,7 +1031,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'StayedAndGoneScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'StayedAndGoneScene' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1048,7 +1048,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("exitedAgent(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("exitedAgent(").append(from).append(",")
 						.append(player)
 						.append(")")
 						.toString());
@@ -1062,7 +1062,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitedAgent' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedAgent' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1085,7 +1085,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					{
 						text = global::java.lang.Object.instancehelper_toString(java.util.Arrays.asList(messages));
 					}
-					this.logger.debug((object)new java.lang.StringBuilder().append("currentPossibleMessages(").append(from).append(",")
+					this.logger.debug(new java.lang.StringBuilder().append("currentPossibleMessages(").append(from).append(",")
 						.append(text)
 						.append(")")
 						.toString());
@@ -1099,7 +1099,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'CurrentPossibleMessages' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentPossibleMessages' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1116,7 +1116,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("sceneTimeout(").append(from).append(",").append(source)
+					this.logger.debug(new java.lang.StringBuilder().append("sceneTimeout(").append(from).append(",").append(source)
 						.append(",")
 						.append(target)
 						.append(")")
@@ -1131,7 +1131,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'SceneTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SceneTimeout' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1148,7 +1148,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)"exitedEInstitution()");
+					this.logger.debug("exitedEInstitution()");
 				}
 				this.agent.exitedEInstitution();
 			}
@@ -1159,7 +1159,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'ExitedEInstitution' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedEInstitution' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1179,7 +1179,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("sceneNodeTimeout(").append(from).append(")")
+					this.logger.debug(new java.lang.StringBuilder().append("sceneNodeTimeout(").append(from).append(")")
 						.toString());
 				}
 				this.agent.sceneNodeTimeout(from);
@@ -1191,7 +1191,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'SceneNodeTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SceneNodeTimeout' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1210,7 +1210,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// inside it.
 			this.playing.remove(from);
 			java.util.Set obj;
-			global::System.Threading.Monitor.Enter((object)(obj = this.playing));
+			global::System.Threading.Monitor.Enter(obj = this.playing);
 			try
 			{
 				java.util.Iterator iterator = this.playing.iterator();
@@ -1229,13 +1229,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((object)obj);
+				global::System.Threading.Monitor.Exit(obj);
 			}
 			// The structure is added to exited and then cleared along with its nodes if
 			// isPlayingInNodes reports it as inside itself. That depends on how
 			// isInPerformativeStructure is written and is not shown.
 			this.exited.add(from);
-			global::System.Threading.Monitor.Enter((object)(obj = this.exited));
+			global::System.Threading.Monitor.Enter(obj = this.exited);
 			try
 			{
 				java.util.Iterator iterator2 = this.exited.iterator();
@@ -1254,13 +1254,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((object)obj);
+				global::System.Threading.Monitor.Exit(obj);
 			}
 			try
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("subPerformativeStructureTimeout(").append(from).append(")")
+					this.logger.debug(new java.lang.StringBuilder().append("subPerformativeStructureTimeout(").append(from).append(")")
 						.toString());
 				}
 				this.agent.subPerformativeStructureNodeTimeout(from, role);
@@ -1272,7 +1272,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'subPerformativeStructureTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'subPerformativeStructureTimeout' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1289,7 +1289,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("normativePositionAdded(").append(position)
+					this.logger.debug(new java.lang.StringBuilder().append("normativePositionAdded(").append(position)
 						.append(")")
 						.toString());
 				}
@@ -1302,7 +1302,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'normativePositionAdded' throws an exception.", ex4);
+					this.logger.fatal("When inform 'normativePositionAdded' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1319,7 +1319,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				if (this.logger.isDebugEnabled())
 				{
-					this.logger.debug((object)new java.lang.StringBuilder().append("normativePositionRemoved(").append(position)
+					this.logger.debug(new java.lang.StringBuilder().append("normativePositionRemoved(").append(position)
 						.append(")")
 						.toString());
 				}
@@ -1332,7 +1332,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				Exception ex4 = ex3;
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal((object)"When inform 'normativePositionRemoved' throws an exception.", ex4);
+					this.logger.fatal("When inform 'normativePositionRemoved' throws an exception.", ex4);
 				}
 			}
 		}
@@ -1401,7 +1401,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					// A synchronized set still needs manual locking while it is iterated. Without
 					// the lock, a concurrent add or remove from another inform call could break
 					// the iteration.
-					global::System.Threading.Monitor.Enter((object)(obj = this.playing));
+					global::System.Threading.Monitor.Enter(obj = this.playing);
 					try
 					{
 						java.util.Iterator iterator = this.playing.iterator();
@@ -1424,7 +1424,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					}
 					finally
 					{
-						global::System.Threading.Monitor.Exit((object)obj);
+						global::System.Threading.Monitor.Exit(obj);
 					}
 				}
 			}
@@ -1555,7 +1555,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					if (ways[i] != null && !"NEW".Equals(ways[i].getDestination()))
 					{
 						java.util.Set obj;
-						global::System.Threading.Monitor.Enter((object)(obj = this.playing));
+						global::System.Threading.Monitor.Enter(obj = this.playing);
 						try
 						{
 							java.util.Iterator iterator = this.playing.iterator();
@@ -1571,7 +1571,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						}
 						finally
 						{
-							global::System.Threading.Monitor.Exit((object)obj);
+							global::System.Threading.Monitor.Exit(obj);
 						}
 					}
 				}

@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		{
 			if (manager != null && manager.publisher != null)
 			{
-				manager.publisher.publish(new events.DefaultChangedAgentPropertyEvent(new AgentAttribute(eInstitutionEnvironment.getAgent(), ((Named)role).getName()), ((Named)p).getName(), p.getDefaultValue()));
+				manager.publisher.publish(new events.DefaultChangedAgentPropertyEvent(new AgentAttribute(eInstitutionEnvironment.getAgent(), role.getName()), p.getName(), p.getDefaultValue()));
 			}
 		}
 

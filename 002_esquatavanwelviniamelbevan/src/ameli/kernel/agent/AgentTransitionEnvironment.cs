@@ -176,7 +176,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 							{
 								es.quatavan.welvinia.melbevan.ameli.content.WayAttribute wayAttribute = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute();
 								wayAttribute.setDestination(destinations[transitionToProtocolArc.getDestinationMode()]);
-								wayAttribute.setSceneName(((es.quatavan.welvinia.melbevan.common.model.Named)targetProtocol).getName());
+								wayAttribute.setSceneName(targetProtocol.getName());
 								Iterator iterator = allRoles.iterator();
 								// allRoles is known non-empty here, so next() is called before
 								// hasNext(). Each added way is cloned before the role changes,
@@ -345,8 +345,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		{
 			List nodeTypes = node.getNodeTypes();
 			es.quatavan.welvinia.melbevan.ameli.content.CreateNodeWay createNodeWay = new es.quatavan.welvinia.melbevan.ameli.content.CreateNodeWay();
-			createNodeWay.setSceneName(((es.quatavan.welvinia.melbevan.common.model.Named)node).getName());
-			List properties = ((es.quatavan.welvinia.melbevan.common.model.Propertyable)node).getProperties();
+			createNodeWay.setSceneName(node.getName());
+			List properties = node.getProperties();
 			if (properties != null && !properties.isEmpty())
 			{
 				es.quatavan.welvinia.melbevan.common.model.InstanceFactory instanceFactory = es.quatavan.welvinia.melbevan.common.model.impl.InstanceFactoryImpl.getInstanceFactory();
@@ -357,7 +357,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				while (i < size)
 				{
 					es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
-					((java.util.Map)hashMap).put(((es.quatavan.welvinia.melbevan.common.model.Named)property).getName(), instanceFactory.buildCopyOf(property.getDefaultValue()));
+					((java.util.Map)hashMap).put(property.getName(), instanceFactory.buildCopyOf(property.getDefaultValue()));
 					i++;
 				}
 			}
@@ -365,7 +365,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			if (size2 > 0)
 			{
 				es.quatavan.welvinia.melbevan.common.model.ProtocolNodeType protocolNodeType = (es.quatavan.welvinia.melbevan.common.model.ProtocolNodeType)nodeTypes.get(0);
-				createNodeWay.setNodeType(((es.quatavan.welvinia.melbevan.common.model.Named)protocolNodeType).getName());
+				createNodeWay.setNodeType(protocolNodeType.getName());
 				Iterator iterator = roles.iterator();
 				string text;
 				while (true)
@@ -386,7 +386,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					// Clones before changing the type so the last way added for the previous type
 					// is left intact.
 					createNodeWay = (es.quatavan.welvinia.melbevan.ameli.content.CreateNodeWay)createNodeWay.clone();
-					createNodeWay.setNodeType(((es.quatavan.welvinia.melbevan.common.model.Named)protocolNodeType).getName());
+					createNodeWay.setNodeType(protocolNodeType.getName());
 					iterator = roles.iterator();
 					while (true)
 					{
@@ -420,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				return false;
 			}
-			if (way.getSceneName() != null && !java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.common.model.Named)arc.getTargetProtocol()).getName(), way.getSceneName()))
+			if (way.getSceneName() != null && !java.lang.String.instancehelper_equals(arc.getTargetProtocol().getName(), way.getSceneName()))
 			{
 				return false;
 			}
@@ -469,13 +469,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				return true;
 			}
-			List properties = ((es.quatavan.welvinia.melbevan.common.model.Propertyable)node).getProperties();
+			List properties = node.getProperties();
 			int size = properties.size();
 			if (nodeProperties.size() > size)
 			{
 				return false;
 			}
-			Iterator iterator = ((java.util.Collection)nodeProperties.keySet()).iterator();
+			Iterator iterator = nodeProperties.keySet().iterator();
 			while (iterator.hasNext())
 			{
 				string text = (string)iterator.next();
@@ -484,14 +484,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				while (i < size)
 				{
 					es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
-					string name = ((es.quatavan.welvinia.melbevan.common.model.Named)property).getName();
+					string name = property.getName();
 					// Name equality is by reference, or by equals when the declared name is
 					// non-null. A null key matches only a declared property whose name is also
 					// null.
-					if ((object)text == (object)name || (name != null && java.lang.String.instancehelper_equals(name, text)))
+					if (text == (object)name || (name != null && java.lang.String.instancehelper_equals(name, text)))
 					{
 						object o = nodeProperties.get(text);
-						if (!((es.quatavan.welvinia.melbevan.common.model.Type)property).isValidValue(o))
+						if (!property.isValidValue(o))
 						{
 							return false;
 						}

@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			else if (instance is es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)
 			{
 				instances.add(instance);
-				System.Object structure = (System.Object) ((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute) instance).getPerformativeStructure();
+				System.Object structure = ((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute) instance).getPerformativeStructure();
 				if (seekForALoopIn(structure))
 				{
 					return true;

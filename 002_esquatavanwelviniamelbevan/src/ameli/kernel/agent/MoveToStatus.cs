@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
             }
             // Matches the transition by name only, while hasToJoinToTransition compares the whole
             // attribute.
-            if (!source.equals((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)from) || !transitionName.Equals(this.transition.getName()))
+            if (!source.equals(from) || !transitionName.Equals(this.transition.getName()))
             {
                 return false;
             }
@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
             {
                 return false;
             }
-            if (!source.equals((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)from) || !this.transition.equals((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)transition))
+            if (!source.equals(from) || !this.transition.equals(transition))
             {
                 return false;
             }
@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		{
             // True only after movedToTransition, which clears source, and only for the transition
             // it was given.
-            return (source == null && this.transition.equals((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)from)) ? true : false;
+            return (source == null && this.transition.equals(from)) ? true : false;
 		}
 		
 		virtual public es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] expandDestinations(es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] accessWays)

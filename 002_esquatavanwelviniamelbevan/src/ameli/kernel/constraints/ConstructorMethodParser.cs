@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             }
             // Null matches only null, so a type without a constructor name never matches a
             // non-null name.
-            if (!((object)constructor == (object)text) && (constructor == null || !constructor.Equals(text)))
+            if (!(constructor == (object)text) && (constructor == null || !constructor.Equals(text)))
             {
                 return false;
             }
@@ -217,7 +217,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                 text = parseDataTypeConstructorArgument(dataType, dataTypeInstance);
                 // HashSet.add returns false for a key that was already seen, so a field given
                 // twice is rejected.
-                if (!hashSet.add((object)text))
+                if (!hashSet.add(text))
                 {
                     string msg = new j.StringBuilder().append("The filed '").append(text).append("' is duplicated in the data type constructor at '").append(tokens.expandTokens()).append("'.")
                         .toString();
@@ -241,7 +241,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             ju.List constructorArguments = new ju.ArrayList(1);
             // The set of explicitly given keys goes along with the instance, which tells the
             // fields that were supplied apart from the defaults.
-            constructorArguments.add((object)new ExpressioInstruccio(47, new object[2]
+            constructorArguments.add(new ExpressioInstruccio(47, new object[2]
             {
                 dataTypeInstance,
                 hashSet
@@ -299,7 +299,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                 int num = 1;
                 while (expressioToken.getType() == 44)
                 {
-                    expressionInstructionsFor.addAll((ju.Collection)getExpressionInstructionsFor(type));
+                    expressionInstructionsFor.addAll(getExpressionInstructionsFor(type));
                     num++;
                     if (!tokens.hasNextToken())
                     {
@@ -351,7 +351,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                 // A whole-number Double such as 3.0 becomes Long 3 before validation, so integer
                 // types accept numeric literals. 3.5 doesn't equal 3.0, so it stays a Double and
                 // is checked as it is.
-                if (obj.Equals((object)new j.Double(@long.doubleValue())))
+                if (obj.Equals(new j.Double(@long.doubleValue())))
                 {
                     value = @long;
                 }
@@ -393,13 +393,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                     list = parser.STRING();
                     break;
                 default:
-                    string msg = new j.StringBuilder().append("Can't obtain the respective expression type for the ontology type'").append((object)type).append("'")
+                    string msg = new j.StringBuilder().append("Can't obtain the respective expression type for the ontology type'").append(type).append("'")
                         .toString();
                     throw new j.IllegalArgumentException(msg);
             }
             if (list == null)
             {
-                string msg2 = new j.StringBuilder().append("Can't obtain a valid value of the type '").append((object)type).append("' form the specific point of the expression '")
+                string msg2 = new j.StringBuilder().append("Can't obtain a valid value of the type '").append(type).append("' form the specific point of the expression '")
                     .append(tokens.expandTokens())
                     .append("'.")
                     .toString();
@@ -412,7 +412,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                 ExpressioInstruccio expressioInstruccio = (ExpressioInstruccio)list.get(0);
                 if (expressioInstruccio.getType() == 1 && !isValidValue(type, expressioInstruccio.getArguments()))
                 {
-                    string msg3 = new j.StringBuilder().append("The expression value '").append(expressioInstruccio.getArguments()).append("' isn't a valid value for the type '").append((object)type).append("'.")
+                    string msg3 = new j.StringBuilder().append("The expression value '").append(expressioInstruccio.getArguments()).append("' isn't a valid value for the type '").append(type).append("'.")
                         .toString();
                     throw new ExceptionParser(msg3);
                 }

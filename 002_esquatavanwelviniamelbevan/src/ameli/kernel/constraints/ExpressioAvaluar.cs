@@ -247,7 +247,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		/// <summary>A number of the kind of the model: a long stays a long.</summary>
 		public static Number numero(object model, double valor)
 		{
-			return model is Number && integral((Number) model) ? (Number) new Long((long) valor) : new Double(valor);
+			return model is Number && integral((Number) model) ? new Long((long) valor) : new Double(valor);
 		}
 
 		/// <summary>Numbers compare by value (10 = 10.0), anything else by equals.</summary>

@@ -956,7 +956,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			// then 12 with 2. With no arguments an empty-list constant is appended instead.
 			if (parameters.Length != 0)
 			{
-				arrayList.add(new ExpressioInstruccio(12, new global::java.lang.Float((float)parameters.Length)));
+				arrayList.add(new ExpressioInstruccio(12, new global::java.lang.Float(parameters.Length)));
 			}
 			else
 			{

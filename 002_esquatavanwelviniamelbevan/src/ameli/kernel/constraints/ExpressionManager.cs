@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             // -1 means "no timer". It is returned when there is no node or expression, on a parse,
             // reservation or evaluation failure, or when a constraint does not hold.
             long time = -1;
-            if ((((object)node) != null) && (node.getTimerTimeExpression() != null)) {
+            if ((node!= null) && (node.getTimerTimeExpression() != null)) {
                 // Clears the state left from earlier work. Note that this also clears any bindings
                 // already set, so extraction below runs without bindings.
                 this.clear();
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 // Properties are reserved only after both the time expression and the constraints
                 // have parsed. They are released only when reservation succeeded, because
                 // allocateNecessaryProperties already releases what it took when it fails.
-                if (((object)timeExpression != null) && (this.addConstraints(node.getTimerConstraints(), agentsRoles) && this.allocateNecessaryProperties())) {
+                if ((timeExpression != null) && (this.addConstraints(node.getTimerConstraints(), agentsRoles) && this.allocateNecessaryProperties())) {
                     if (this.verifyConstraints()) {
                         time = this.calculeTimeExpression(timeExpression);
                     }
@@ -142,7 +142,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                             this.actions.add(tokenizer);
                         } catch (ExceptionTokenizer t) {
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("Can't parse the action '").append(action).append("'.").toString(), (System.Exception)t);
+                                this.logger.error(new StringBuilder().append("Can't parse the action '").append(action).append("'.").toString(), t);
                             }
                             // Rolls back on a parse failure, but only the first i entries are
                             // removed, counting down from index i-1. That range matches the
@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 // For "agent.prop" with no '(' after it, the same rewrite to "agent:role.prop" is
                 // done as in extractExpressionProperties. The current binding is used first, and
                 // the variable's last value only if there is no binding.
-                if (((object)variable != null) && (variable.getType() is AgentType) && tokenizer.areNextTokens('.', '\u0004')) {
+                if ((variable != null) && (variable.getType() is AgentType) && tokenizer.areNextTokens('.', '\u0004')) {
                     tokenizer.nextToken();
                     token = tokenizer.nextToken();
                     if (!tokenizer.isNextToken('(')) {
@@ -194,7 +194,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         tokenizer.removePreviousToken();
                         tokenizer.removePreviousToken();
                     }
-                } else if (((object)variable == null) && (this.getProperty(variableName) == null)) {
+                } else if ((variable == null) && (this.getProperty(variableName) == null)) {
                     // An unknown leading name followed by '.' or '=' is reserved as a system
                     // property, whether it is the target of an assignment or the owner of a member
                     // access.
@@ -222,7 +222,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     // Matching uses reference identity with the Variable instance, not the name.
                     // Only a string value counts as an agent name; any other binding value is
                     // skipped.
-                    if (((object)binding.getVariable() == (object)variable) && (value is string)) {
+                    if ((binding.getVariable() == variable) && (value is string)) {
                         return (string)value;
                     }
                 }
@@ -325,7 +325,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     162, 96, 109, 131, 255, 16, 69})]
         protected internal virtual string buildAgentPropertyRefID(string agentName, java.util.Map agentsRoles, string propertyName) {
             // agentsRoles must not be null here, because get is called on it directly.
-            string agentRole = (string)agentsRoles.@get((object)agentName);
+            string agentRole = (string)agentsRoles.@get(agentName);
             if (agentRole == null) {
                 string message = new StringBuilder().append("The agent  '").append(agentName).append("' doesn't have a role.").toString();
                 throw new ExceptionTokenizer(message);
@@ -343,7 +343,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 int size = properties.size();
                 for (int i = 0; i < size; ++i) {
                     PropertyVariable property = (PropertyVariable)properties.@get(i);
-                    if (((Named)property).getName().Equals((object)name)) {
+                    if (property.getName().Equals((object)name)) {
                         return property;
                     }
                 }
@@ -381,7 +381,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     // identifier token "agent:role.prop". The next two tokens are read and then
                     // removed, so the tokenizer holds one token where there were three. A '('
                     // after the name marks a method call, which is left as it is.
-                    if (((object)variable != null) && (variable.getType() is AgentType) && tokenizer.areNextTokens('.', '\u0004')) {
+                    if ((variable != null) && (variable.getType() is AgentType) && tokenizer.areNextTokens('.', '\u0004')) {
                         tokenizer.nextToken();
                         token = tokenizer.nextToken();
                         string propertyName = ((string)token.getValue());
@@ -406,10 +406,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                             if (isUnarBoolType) {
                                 // Agent properties reached through '?' are collected so that
                                 // getExpressionBindings can also supply them as bindings.
-                                this.propertiesBindings.add((object)propertyName);
+                                this.propertiesBindings.add(propertyName);
                             }
                         }
-                    } else if (((object)variable == null) && ((object)state == null) && (this.getProperty(variableName) == null) && (!tokenizer.isPreviousToken('?') && (!tokenizer.isNextToken('(')))) {
+                    } else if ((variable == null) && (state == null) && (this.getProperty(variableName) == null) && (!tokenizer.isPreviousToken('?') && (!tokenizer.isNextToken('(')))) {
                         // A name followed by a single '=' is the target of an assignment, so it is
                         // not added. A name followed by "==" is a comparison and is added.
                         if (!tokenizer.isNextToken('=') || tokenizer.areNextTokens('=', '=')) {
@@ -445,7 +445,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                             this.constraints.add(tokenizer);
                         } catch (ExceptionTokenizer t) {
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("Can't parse the constraint '").append(constraint).append("'.").toString(), (System.Exception)t);
+                                this.logger.error(new StringBuilder().append("Can't parse the constraint '").append(constraint).append("'.").toString(), t);
                             }
                             // Same rollback as in addActions: indexes 0..i-1 are removed, which
                             // matches this call's additions only when the constraints list started
@@ -494,9 +494,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             // AgentPropertyVariable per reserved agent property.
             java.util.ArrayList expressionProperties = new java.util.ArrayList(totalProperties);
             if (propertiesList != null) {
-                expressionProperties.addAll((java.util.Collection)propertiesList);
+                expressionProperties.addAll(propertiesList);
             }
-            expressionProperties.addAll((java.util.Collection)this.blockedSystemProperties);
+            expressionProperties.addAll(this.blockedSystemProperties);
             this.buildAgentExpressionReferences(expressionProperties);
             return expressionProperties;
         }
@@ -511,7 +511,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             if (variablesList != null) {
                 // A copy is made, so adding agent references does not change the list returned by
                 // getVariables.
-                expressionVariables = new java.util.ArrayList((java.util.Collection)variablesList);
+                expressionVariables = new java.util.ArrayList(variablesList);
             } else {
                 expressionVariables = new java.util.ArrayList();
             }
@@ -533,7 +533,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 return this.bindings;
             } else if (this.blockedAgentProperties.isEmpty()) {
                 if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                    this.logger.error((object)"Can not block the agent properties necessaries for the bindings.");
+                    this.logger.error("Can not block the agent properties necessaries for the bindings.");
                 }
                 return this.bindings;
             }
@@ -542,13 +542,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             // '?'.
             java.util.ArrayList expressionBindings = new java.util.ArrayList();
             if (this.bindings != null) {
-                expressionBindings.addAll((java.util.Collection)this.bindings);
+                expressionBindings.addAll(this.bindings);
             }
             java.util.Set agents = this.blockedAgentProperties.keySet();
             java.util.Iterator agentsIterator = agents.iterator();
             while (agentsIterator.hasNext()) {
                 string agentRefID = (string)agentsIterator.next();
-                java.util.List blockedAgentProp = (java.util.List)this.blockedAgentProperties.@get((object)agentRefID);
+                java.util.List blockedAgentProp = (java.util.List)this.blockedAgentProperties.@get(agentRefID);
                 if ((blockedAgentProp != null) && (!blockedAgentProp.isEmpty())) {
                     int separatorIndex = agentRefID.IndexOf(':');
                     string agentName = agentRefID.Substring(0, separatorIndex);
@@ -558,9 +558,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         OneValueVariable blockedProperty = (OneValueVariable)blockedAgentProp.@get(i);
                         string propertyName = blockedProperty.getName();
                         string propertyRefID = this.buildAgentPropertyRefID(agentName, agentRole, propertyName);
-                        if (this.propertiesBindings.contains((object)propertyRefID)) {
+                        if (this.propertiesBindings.contains(propertyRefID)) {
                             AgentPropertyVariable agentProperty = new AgentPropertyVariable(propertyRefID, blockedProperty);
-                            expressionBindings.add((object)new Binding(agentProperty, agentProperty.getValue()));
+                            expressionBindings.add(new Binding(agentProperty, agentProperty.getValue()));
                         }
                     }
                 }
@@ -579,7 +579,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             if (!this.systemProperties.isEmpty()) {
                 if (this.propertiesService == null) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)new StringBuilder().append("Doesn't exist a properties service, so can't allocate '").append((object)this.systemProperties).append("'.").toString());
+                        this.logger.error(new StringBuilder().append("Doesn't exist a properties service, so can't allocate '").append(this.systemProperties).append("'.").toString());
                     }
                     return false;
                 }
@@ -592,12 +592,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         // Each returned Property is wrapped so the expression engine can read and
                         // change its value. The change is written back when the property is
                         // released.
-                        this.blockedSystemProperties.add((object)new OneValueVariable(prop));
+                        this.blockedSystemProperties.add(new OneValueVariable(prop));
                     }
                     return true;
                 } catch (System.Exception e) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)"Can't obtain the necessary properties.", e);
+                        this.logger.error("Can't obtain the necessary properties.", e);
                     }
                     return false;
                 }
@@ -614,7 +614,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             if (!this.agentProperties.isEmpty()) {
                 // Keys have the form "agent:role". Copying them into an array gives a fixed order,
                 // which the rollback loop below reuses by index.
-                object[] agentRefIDs = (object[])this.agentProperties.keySet().toArray((object[])new string[this.agentProperties.size()]);
+                object[] agentRefIDs = this.agentProperties.keySet().toArray(new string[this.agentProperties.size()]);
                 int size = agentRefIDs.Length;
                 for (int i = 0; i < size; ++i) {
                     int separatorIndex = ((string)agentRefIDs[i]).IndexOf(':');
@@ -661,12 +661,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         // property's default value, so the service receives the updated value when
                         // the property is unblocked.
                         property.setDefaultValue(p.getValue());
-                        properties.add((object)property);
+                        properties.add(property);
                     }
                 }
                 if (this.propertiesService == null) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)new StringBuilder().append("Doesn't exist a properties service, so can't deallocate '").append((object)this.systemProperties).append("'.").toString());
+                        this.logger.error(new StringBuilder().append("Doesn't exist a properties service, so can't deallocate '").append(this.systemProperties).append("'.").toString());
                     }
                     return false;
                 }
@@ -675,7 +675,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     return true;
                 } catch (System.Exception e) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)"Can't unblock the necessary properties.", e);
+                        this.logger.error("Can't unblock the necessary properties.", e);
                     }
                     return false;
                 }
@@ -695,7 +695,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             if (agentProperties != null) {
                 if (this.propertiesService == null) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)new StringBuilder().append("Doesn't exist a properties service, so the properties'").append((object)agentProperties).append("' of the agent '").append(agentName).append("' can't be allocated.").toString());
+                        this.logger.error(new StringBuilder().append("Doesn't exist a properties service, so the properties'").append(agentProperties).append("' of the agent '").append(agentName).append("' can't be allocated.").toString());
                     }
                     return false;
                 }
@@ -704,7 +704,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     return this.addBlockedAgentProperties(agentName, agentRole, blockedProperties);
                 } catch (System.Exception e) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)"Can't obtain the necessary properties.", e);
+                        this.logger.error("Can't obtain the necessary properties.", e);
                     }
                     return false;
                 }
@@ -724,7 +724,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             }
             if (this.propertiesService == null) {
                 if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                    this.logger.error((object)new StringBuilder().append("Doesn't exist a properties service, so the properties '").append((object)blockedProperties).append("' of the agent '").append(agentName).append("' with the role '").append(agentRole).append("' can't be deallocated.").toString());
+                    this.logger.error(new StringBuilder().append("Doesn't exist a properties service, so the properties '").append(blockedProperties).append("' of the agent '").append(agentName).append("' with the role '").append(agentRole).append("' can't be deallocated.").toString());
                 }
                 return false;
             }
@@ -733,11 +733,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 string agentKey = new StringBuilder().append(agentName).append(":").append(agentRole).toString();
                 // The entry is dropped only after the service has accepted the unblock. On failure
                 // it stays, and a later call can retry it.
-                this.blockedAgentProperties.remove((object)agentKey);
+                this.blockedAgentProperties.remove(agentKey);
                 return true;
             } catch (System.Exception e) {
                 if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                    this.logger.error((object)new StringBuilder().append("Can't unblock the properties of the agent '").append(agentName).append("' for the role '").append(agentRole).append("'.").toString(), e);
+                    this.logger.error(new StringBuilder().append("Can't unblock the properties of the agent '").append(agentName).append("' for the role '").append(agentRole).append("'.").toString(), e);
                 }
                 return false;
             }
@@ -770,14 +770,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
             string agentRefID = new StringBuilder().append(agentName).append(":").append(agentRole).toString();
             int size = properties.size();
             // New values are appended to any list already held for the same "agent:role" key.
-            java.util.List listAgentProperties = (java.util.List)this.blockedAgentProperties.@get((object)agentRefID);
+            java.util.List listAgentProperties = (java.util.List)this.blockedAgentProperties.@get(agentRefID);
             if (listAgentProperties == null) {
                 listAgentProperties = new java.util.ArrayList(size);
                 this.blockedAgentProperties.put(agentRefID, (java.util.ArrayList)listAgentProperties);
             }
             for (int i = 0; i < size; ++i) {
                 Property agentTempProperty = (Property)properties.@get(i);
-                listAgentProperties.add((object)new OneValueVariable(agentTempProperty));
+                listAgentProperties.add(new OneValueVariable(agentTempProperty));
             }
             return true;
         }
@@ -793,7 +793,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 // The keys are copied to an array first because deallocateAgentProperties(name,
                 // role) removes entries from blockedAgentProperties, and iterating the live key
                 // set while removing would fail.
-                object[] agents = (object[])this.blockedAgentProperties.keySet().toArray((object[])new string[this.blockedAgentProperties.size()]);
+                object[] agents = this.blockedAgentProperties.keySet().toArray(new string[this.blockedAgentProperties.size()]);
                 int size = agents.Length;
                 for (int i = 0; i < size; ++i) {
                     int separatorIndex = ((string)agents[i]).IndexOf(':');
@@ -816,7 +816,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     194})]
         protected internal virtual java.util.List getBlockedAgentProperties(string agentName, string agentRole) {
             string agentRefID = new StringBuilder().append(agentName).append(":").append(agentRole).toString();
-            java.util.List blockedAgentProperties = (java.util.List)this.blockedAgentProperties.@get((object)agentRefID);
+            java.util.List blockedAgentProperties = (java.util.List)this.blockedAgentProperties.@get(agentRefID);
             if ((blockedAgentProperties != null) && (!blockedAgentProperties.isEmpty())) {
                 int size = blockedAgentProperties.size();
                 java.util.ArrayList agentProperties = new java.util.ArrayList(size);
@@ -827,7 +827,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     // to the service for unblocking. The blocked map entry is removed by the
                     // caller only after the unblock succeeds.
                     internalProperty.setDefaultValue(property.getValue());
-                    agentProperties.add((object)internalProperty);
+                    agentProperties.add(internalProperty);
                 }
                 return agentProperties;
             }
@@ -846,7 +846,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 java.util.Iterator agentsIterator = agents.iterator();
                 while (agentsIterator.hasNext()) {
                     string agentRefID = (string)agentsIterator.next();
-                    java.util.List blockedAgentProp = (java.util.List)this.blockedAgentProperties.@get((object)agentRefID);
+                    java.util.List blockedAgentProp = (java.util.List)this.blockedAgentProperties.@get(agentRefID);
                     if ((blockedAgentProp != null) && (!blockedAgentProp.isEmpty())) {
                         int separatorIndex = agentRefID.IndexOf(':');
                         string agentName = agentRefID.Substring(0, separatorIndex);
@@ -857,7 +857,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                             string propertyName = blockedProperty.getName();
                             string propertyRefID = this.buildAgentPropertyRefID(agentName, agentRole, propertyName);
                             AgentPropertyVariable agentProperty = new AgentPropertyVariable(propertyRefID, blockedProperty);
-                            references.add((object)agentProperty);
+                            references.add(agentProperty);
                         }
                     }
                 }
@@ -892,7 +892,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                 return timeExpression;
             } catch (ExceptionTokenizer t) {
                 if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                    this.logger.error((object)new StringBuilder().append("Can't parse the time expression '").append(expression).append("'.").toString(), (System.Exception)t);
+                    this.logger.error(new StringBuilder().append("Can't parse the time expression '").append(expression).append("'.").toString(), t);
                 }
                 return null;
             }
@@ -941,7 +941,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         // parsed, which is rejected.
                         if ((instructions == null) || instructions.isEmpty() || constraint.hasNextToken()) {
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("Can't obtain the instruction for the constraint '").append(constraint.expandTokens()).append("'.").toString());
+                                this.logger.error(new StringBuilder().append("Can't obtain the instruction for the constraint '").append(constraint.expandTokens()).append("'.").toString());
                             }
                             return false;
                         } else {
@@ -956,14 +956,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                                 return false;
                             } catch (System.Exception e) {
                                 if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                    this.logger.error((object)new StringBuilder().append("Can't execute the constraint '").append(constraint.toLineString()).append("'.").toString(), e);
+                                    this.logger.error(new StringBuilder().append("Can't execute the constraint '").append(constraint.toLineString()).append("'.").toString(), e);
                                 }
                                 return false;
                             }
                         }
                     } catch (System.Exception e) {
                         if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                            this.logger.error((object)new StringBuilder().append("Can't execute the constraint '").append(constraint.toLineString()).append("'.").toString(), e);
+                            this.logger.error(new StringBuilder().append("Can't execute the constraint '").append(constraint.toLineString()).append("'.").toString(), e);
                         }
                         return false;
                     }
@@ -979,7 +979,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     191, 15, 114, 223, 38, 221, 130, 114, 
                     191, 23, 227, 70})]
         public virtual long calculeTimeExpression(ExpressioTokenizer timeExpression) {
-            if ((((object)timeExpression) != null)) {
+            if ((timeExpression!= null)) {
                 try {
                     java.util.List properties = this.getExpressionProperties();
                     java.util.List variables = this.getExpressionVariables();
@@ -989,7 +989,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                     // rejected.
                     if ((instructions == null) || instructions.isEmpty() || timeExpression.hasNextToken()) {
                         if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                            this.logger.error((object)new StringBuilder().append("Can't obtain the instruction for the expression '").append(timeExpression.expandTokens()).append("'.").toString());
+                            this.logger.error(new StringBuilder().append("Can't obtain the instruction for the expression '").append(timeExpression.expandTokens()).append("'.").toString());
                         }
                         return -1;
                     } else {
@@ -998,24 +998,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                             // Evaluated without bindings. Any Number is accepted and narrowed with
                             // longValue, so a fractional result is truncated, for example 2.9
                             // becomes 2.
-                            object retorn = this.maquina.avaluar(instructions, (java.util.List)null, this.getHistory());
+                            object retorn = this.maquina.avaluar(instructions, null, this.getHistory());
                             if (retorn is java.lang.Number) {
                                 return ((java.lang.Number)retorn).longValue();
                             }
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("The time expression '").append(timeExpression.toLineString()).append("' is equals to '").append(retorn).append("', and this isn't a valid time value.").toString());
+                                this.logger.error(new StringBuilder().append("The time expression '").append(timeExpression.toLineString()).append("' is equals to '").append(retorn).append("', and this isn't a valid time value.").toString());
                             }
                             return -1;
                         } catch (System.Exception e) {
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("Can't execute the time expression '").append(timeExpression.toLineString()).append("'.").toString(), e);
+                                this.logger.error(new StringBuilder().append("Can't execute the time expression '").append(timeExpression.toLineString()).append("'.").toString(), e);
                             }
                             return -1;
                         }
                     }
                 } catch (System.Exception e) {
                     if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                        this.logger.error((object)new StringBuilder().append("Can't execute the time expression '").append(timeExpression.toLineString()).append("'.").toString(), e);
+                        this.logger.error(new StringBuilder().append("Can't execute the time expression '").append(timeExpression.toLineString()).append("'.").toString(), e);
                     }
                     return -1;
                 }
@@ -1063,16 +1063,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
                         java.util.List instructions = actionParser.ACTION();
                         if ((instructions == null) || instructions.isEmpty() || action.hasNextToken()) {
                             if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                                this.logger.error((object)new StringBuilder().append("Can't obtain the instruction for the action '").append(action.expandTokens()).append("'.").toString());
+                                this.logger.error(new StringBuilder().append("Can't obtain the instruction for the action '").append(action.expandTokens()).append("'.").toString());
                             }
                             retorn = 0;
                         } else {
                             this.maquina.reset();
-                            this.maquina.avaluar(instructions, (java.util.List)null, this.getHistory());
+                            this.maquina.avaluar(instructions, null, this.getHistory());
                         }
                     } catch (System.Exception e) {
                         if (this.logger.isEnabledFor(org.apache.log4j.Level.ERROR)) {
-                            this.logger.error((object)new StringBuilder().append("Can't execute the action '").append(action.toLineString()).append("'.").toString(), e);
+                            this.logger.error(new StringBuilder().append("Can't execute the action '").append(action.toLineString()).append("'.").toString(), e);
                         }
                         retorn = 0;
                     }
@@ -1143,13 +1143,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints {
         public override string toString() {
             StringBuffer stringBuffer = new StringBuffer();
             stringBuffer.append("SystemProperties==");
-            stringBuffer.append((object)this.systemProperties);
+            stringBuffer.append(this.systemProperties);
             stringBuffer.append("\nAgentProperties==");
-            stringBuffer.append((object)this.agentProperties);
+            stringBuffer.append(this.agentProperties);
             stringBuffer.append("\nblockedSystemProperties==");
-            stringBuffer.append((object)this.blockedSystemProperties);
+            stringBuffer.append(this.blockedSystemProperties);
             stringBuffer.append("\nblockedAgentProperties==");
-            stringBuffer.append((object)this.blockedAgentProperties);
+            stringBuffer.append(this.blockedAgentProperties);
             return stringBuffer.toString();
         }
     }

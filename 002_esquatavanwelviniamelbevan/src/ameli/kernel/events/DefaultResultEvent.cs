@@ -6,7 +6,7 @@ public class DefaultResultEvent : DefaultEInstitutionEvent, ResultEvent, EInstit
 
 	public DefaultResultEvent()
 	{
-		this.action = (ActionEvent)null;
+		this.action = null;
 	}
 
 	public DefaultResultEvent(ActionEvent action)
@@ -62,7 +62,7 @@ public class DefaultResultEvent : DefaultEInstitutionEvent, ResultEvent, EInstit
 
 	public override string toString()
 	{
-		return new java.lang.StringBuilder().append("ResultEvent(action:").append((object)action).append(", timeStamp:")
+		return new java.lang.StringBuilder().append("ResultEvent(action:").append(action).append(", timeStamp:")
 			.append(timeStamp)
 			.append(")")
 			.toString();

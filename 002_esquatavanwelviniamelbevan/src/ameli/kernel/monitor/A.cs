@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
             // The debug text has the form of a call, so "createdTransition(t,42)" is what appears
             // for transition t at time 42. The cast to object makes append use the attribute's
             // toString(), and a null attribute prints as "null".
-            return new java.lang.StringBuilder().append("createdTransition(").append((object)transition).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("createdTransition(").append(transition).append(",").append(time).append(")").toString();
         }
     }
 
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         {
             // The message is cast to object, so its own toString() supplies the text. A null agent
             // string is appended as "null" rather than failing.
-            return new java.lang.StringBuilder().append("saidMessage(").append((object)scene).append(",").append((object)message).append(",").append(agent).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("saidMessage(").append(scene).append(",").append(message).append(",").append(agent).append(",").append(time).append(")").toString();
         }
     }
 
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("exitedScene(").append((object)scene).append(",").append(agent).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("exitedScene(").append(scene).append(",").append(agent).append(",").append(time).append(")").toString();
         }
     }
 
@@ -127,7 +127,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
             // The label here is spelled "exitedTrasnsition", unlike the listener method it
             // reports. Anything that searches debug output for this event must match that
             // spelling.
-            return new java.lang.StringBuilder().append("exitedTrasnsition(").append((object)transition).append(",").append(agent).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("exitedTrasnsition(").append(transition).append(",").append(agent).append(",").append(time).append(")").toString();
         }
     }
 
@@ -151,7 +151,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("destroyedTransition(").append((object)transition).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("destroyedTransition(").append(transition).append(",").append(time).append(")").toString();
         }
     }
 
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("destroyedScene(").append((object)scene).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("destroyedScene(").append(scene).append(",").append(time).append(")").toString();
         }
     }
 
@@ -261,7 +261,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("timeout(").append((object)scene).append(",").append(timeoutName).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("timeout(").append(scene).append(",").append(timeoutName).append(",").append(time).append(")").toString();
         }
     }
 
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         protected internal override string getDebugMessage()
         {
             // With source s, target t, agent a and time 7, this prints "stayedAndGone(s,t,a,7)".
-            return new java.lang.StringBuilder().append("stayedAndGone(").append((object)source).append(",").append((object)target).append(",").append(agent).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("stayedAndGone(").append(source).append(",").append(target).append(",").append(agent).append(",").append(time).append(")").toString();
         }
     }
 
@@ -323,7 +323,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("startedPerformativeStructure(").append((object)structure).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("startedPerformativeStructure(").append(structure).append(",").append(time).append(")").toString();
         }
     }
 
@@ -353,7 +353,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("createdScene(").append((object)scene).append(",").append(agent).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("createdScene(").append(scene).append(",").append(agent).append(",").append(time).append(")").toString();
         }
     }
 
@@ -381,7 +381,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override string getDebugMessage()
         {
-            return new java.lang.StringBuilder().append("finishedPerformativeStructure(").append((object)structure).append(",").append(time).append(")").toString();
+            return new java.lang.StringBuilder().append("finishedPerformativeStructure(").append(structure).append(",").append(time).append(")").toString();
         }
     }
 }

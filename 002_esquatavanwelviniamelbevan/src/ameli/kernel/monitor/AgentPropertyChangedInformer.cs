@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1152)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal AgentPropertyChangedInformer(MonitorLayer layer, AgentAttribute agentAttribute, string name, object value, long eventTime) : base(layer, (dz) null)
+		internal AgentPropertyChangedInformer(MonitorLayer layer, AgentAttribute agentAttribute, string name, object value, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			agent = agentAttribute;
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// The value is appended as an object, so its own toString decides the text. A null
 			// value prints as "null".
-			return new StringBuilder().append("changedPropertyValue(").append((object) agent).append(",").append(propertyName).append(",").append(propertyValue).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("changedPropertyValue(").append(agent).append(",").append(propertyName).append(",").append(propertyValue).append(",").append(time).append(")").toString();
 		}
 	}
 }

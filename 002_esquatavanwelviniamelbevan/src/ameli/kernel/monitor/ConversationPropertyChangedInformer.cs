@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1197)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ConversationPropertyChangedInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, string name, object value, long eventTime) : base(layer, (dz) null)
+		internal ConversationPropertyChangedInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, string name, object value, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			conversation = conversationAttribute;
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// The label matches the agent variant, so in logs only the first argument tells the
 			// two kinds apart.
-			return new StringBuilder().append("changedPropertyValue(").append((object) conversation).append(",").append(propertyName).append(",").append(propertyValue).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("changedPropertyValue(").append(conversation).append(",").append(propertyName).append(",").append(propertyValue).append(",").append(time).append(")").toString();
 		}
 	}
 }

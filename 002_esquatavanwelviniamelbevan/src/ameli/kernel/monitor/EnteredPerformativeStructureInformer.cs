@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		/// </summary>
 		[LineNumberTable(1060)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal EnteredPerformativeStructureInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, (dz) null)
+		internal EnteredPerformativeStructureInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			conversation = conversationAttribute;
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Gives text such as "enteredPerformativeStructure(c,a,1500)". The attributes are
 			// appended as objects, so a null one prints as "null" and does not throw.
-			return new StringBuilder().append("enteredPerformativeStructure(").append((object) conversation).append(",").append((object) agent).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("enteredPerformativeStructure(").append(conversation).append(",").append(agent).append(",").append(time).append(")").toString();
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(277)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal EnteredSceneInformer(MonitorLayer layer, ConversationAttribute parentAttribute, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, (dz) null)
+		internal EnteredSceneInformer(MonitorLayer layer, ConversationAttribute parentAttribute, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			parentConversation = parentAttribute;
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Fields are printed in the same order as the call, separated by commas with no
 			// spaces.
-			return new StringBuilder().append("enteredScene(").append((object) parentConversation).append(",").append((object) conversation).append(",").append((object) agent).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("enteredScene(").append(parentConversation).append(",").append(conversation).append(",").append(agent).append(",").append(time).append(")").toString();
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(231)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal EnteredTransitionInformer(MonitorLayer layer, ConversationAttribute parentAttribute, ConversationAttribute conversationAttribute, string value, long eventTime) : base(layer, (dz) null)
+		internal EnteredTransitionInformer(MonitorLayer layer, ConversationAttribute parentAttribute, ConversationAttribute conversationAttribute, string value, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			parentConversation = parentAttribute;
@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override string getDebugMessage()
 		{
 			// For example parent p, child t, text "x", time 7 gives "enteredTransition(p,t,x,7)".
-			return new StringBuilder().append("enteredTransition(").append((object) parentConversation).append(",").append((object) conversation).append(",").append(text).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("enteredTransition(").append(parentConversation).append(",").append(conversation).append(",").append(text).append(",").append(time).append(")").toString();
 		}
 	}
 }

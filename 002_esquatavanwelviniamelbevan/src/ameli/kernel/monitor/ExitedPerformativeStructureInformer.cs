@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1105)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ExitedPerformativeStructureInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, (dz) null)
+		internal ExitedPerformativeStructureInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			conversation = conversationAttribute;
@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// The message keeps the order conversation, agent, time, the same order as the monitor
 			// call.
-			return new StringBuilder().append("exitedPerformativeStructure(").append((object) conversation).append(",").append((object) agent).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("exitedPerformativeStructure(").append(conversation).append(",").append(agent).append(",").append(time).append(")").toString();
 		}
 	}
 }

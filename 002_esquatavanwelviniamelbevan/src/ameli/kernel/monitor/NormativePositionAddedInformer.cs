@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1418)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal NormativePositionAddedInformer(MonitorLayer layer, NormativePosition normativePosition) : base(layer, (dz) null)
+		internal NormativePositionAddedInformer(MonitorLayer layer, NormativePosition normativePosition) : base(layer, null)
 		{
 			monitorLayer = layer;
 			position = normativePosition;
@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override string getDebugMessage()
 		{
 			// The text of the position comes from its own toString.
-			return new StringBuilder().append("normativePositionAdded(").append((object) position).append(")").toString();
+			return new StringBuilder().append("normativePositionAdded(").append(position).append(")").toString();
 		}
 	}
 }

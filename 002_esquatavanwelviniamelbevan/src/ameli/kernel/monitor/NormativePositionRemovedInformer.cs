@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1455)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal NormativePositionRemovedInformer(MonitorLayer layer, NormativePosition normativePosition) : base(layer, (dz) null)
+		internal NormativePositionRemovedInformer(MonitorLayer layer, NormativePosition normativePosition) : base(layer, null)
 		{
 			monitorLayer = layer;
 			position = normativePosition;
@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string getDebugMessage()
 		{
-			return new StringBuilder().append("normativePositionRemoved(").append((object) position).append(")").toString();
+			return new StringBuilder().append("normativePositionRemoved(").append(position).append(")").toString();
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1241)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal PropertyChangedInformer(MonitorLayer layer, string name, object value, long eventTime) : base(layer, (dz) null)
+		internal PropertyChangedInformer(MonitorLayer layer, string name, object value, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			propertyName = name;

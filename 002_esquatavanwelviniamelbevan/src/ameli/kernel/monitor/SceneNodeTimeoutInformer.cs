@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1284)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal SceneNodeTimeoutInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, (dz) null)
+		internal SceneNodeTimeoutInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, AgentAttribute agentAttribute, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			conversation = conversationAttribute;
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string getDebugMessage()
 		{
-			return new StringBuilder().append("sceneNodeTimeout(").append((object) conversation).append(",").append((object) agent).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("sceneNodeTimeout(").append(conversation).append(",").append(agent).append(",").append(time).append(")").toString();
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
 		[LineNumberTable(1329)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal SubPerformativeStructureTimeoutInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, string[] names, long eventTime) : base(layer, (dz) null)
+		internal SubPerformativeStructureTimeoutInformer(MonitorLayer layer, ConversationAttribute conversationAttribute, string[] names, long eventTime) : base(layer, null)
 		{
 			monitorLayer = layer;
 			conversation = conversationAttribute;
@@ -63,9 +63,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 			{
 				// asList shows the elements, for example "[n1, n2]". Printing the array itself
 				// would show only its type and identity.
-				namesText = java.lang.Object.instancehelper_toString(Arrays.asList((object[]) nodeNames));
+				namesText = java.lang.Object.instancehelper_toString(Arrays.asList(nodeNames));
 			}
-			return new StringBuilder().append("finishedSubPerformativeStructureNodeByTimeout(").append((object) conversation).append(",").append(namesText).append(",").append(time).append(")").toString();
+			return new StringBuilder().append("finishedSubPerformativeStructureNodeByTimeout(").append(conversation).append(",").append(namesText).append(",").append(time).append(")").toString();
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 		protected internal LinkedHashMap bound = new LinkedHashMap();
 
 		public EnterMatchResult(EnterTransitionMatcher matcher, PerformativeStructure performativeStructure)
-			: base(org.apache.log4j.Logger.getLogger(ikvm.@internal.ClassLiteral<EnterTransitionMatcher>.Value.getName() + "." + matcher.getEnvironment().getConversation()), (PropertiesService) null)
+			: base(org.apache.log4j.Logger.getLogger(ikvm.@internal.ClassLiteral<EnterTransitionMatcher>.Value.getName() + "." + matcher.getEnvironment().getConversation()), null)
 		{
 			this.matcher = matcher;
 			this.performativeStructure = performativeStructure;
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (Iterator it = bound.entrySet().iterator(); it.hasNext(); )
 			{
 				Map.Entry entry = (Map.Entry) it.next();
-				OneValueVariable v = new OneValueVariable((string) entry.getKey(), (Type) AgentTypeImpl.getInstance());
+				OneValueVariable v = new OneValueVariable((string) entry.getKey(), AgentTypeImpl.getInstance());
 				v.setValue(((EnterTransitionEvent) entry.getValue()).getAgent().getName());
 				variables.add(v);
 			}

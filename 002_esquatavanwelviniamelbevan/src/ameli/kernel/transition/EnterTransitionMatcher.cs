@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			string text2 = node.getName();
 			// Names match if both are null or equal; a type written with a closing parenthesis is
 			// reduced to the text between the first colon and that parenthesis before lookup.
-			if ((object)text == (object)text2 || text != null && String.instancehelper_equals(text, text2))
+			if (text == (object)text2 || text != null && String.instancehelper_equals(text, text2))
 			{
 				string text3 = conversation.getType();
 				if (String.instancehelper_endsWith(text3, ")"))
@@ -376,7 +376,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 					matchResult.removeVariable(agentVariable, specialEvent);
 					if (enteredTransitionResult != null)
 					{
-						enteredResults.remove((object)enteredTransitionResult);
+						enteredResults.remove(enteredTransitionResult);
 					}
 				}
 				return false;

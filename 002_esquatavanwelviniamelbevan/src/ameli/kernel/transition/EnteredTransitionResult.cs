@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (int i = 0; i < size; i++)
 			{
 				TransitionPlayer player = (TransitionPlayer) players.get(i);
-				if (java.lang.String.instancehelper_equals(player.getName(), (System.Object) name) && player.getTransitionId() == instance)
+				if (java.lang.String.instancehelper_equals(player.getName(), name) && player.getTransitionId() == instance)
 				{
 					return player;
 				}
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (int i = 0; i < size; i++)
 			{
 				TransitionPlayer player = (TransitionPlayer) players.get(i);
-				if (java.lang.String.instancehelper_equals(player.getName(), (System.Object) name))
+				if (java.lang.String.instancehelper_equals(player.getName(), name))
 				{
 					return player;
 				}
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (int i = 0; i < size; i++)
 			{
 				TransitionPlayer player = (TransitionPlayer) players.get(i);
-				if (java.lang.String.instancehelper_equals(player.getVariableName(), (System.Object) variableName))
+				if (java.lang.String.instancehelper_equals(player.getVariableName(), variableName))
 				{
 					return player;
 				}
@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (int i = 0; i < size; i++)
 			{
 				PropertyVariable prop = (PropertyVariable) protocolProperties.get(i);
-				if (java.lang.String.instancehelper_equals(prop.getName(), (System.Object) name))
+				if (java.lang.String.instancehelper_equals(prop.getName(), name))
 				{
 					return prop;
 				}
@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			for (int i = 0; i < size; i++)
 			{
 				TransitionPlayer player = (TransitionPlayer) players.get(i);
-				if (java.lang.String.instancehelper_equals(player.getVariableName(), (System.Object) variableName))
+				if (java.lang.String.instancehelper_equals(player.getVariableName(), variableName))
 				{
 					return player;
 				}

@@ -142,7 +142,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			
 			return result;
 		}
-		public ExitMatchResult(ExitTransitionMatcher matcher) : base(Logger.getLogger(new java.lang.StringBuilder().append(ikvm.@internal.ClassLiteral<ExitTransitionMatcher>.Value.getName()).append(".").append((System.Object) matcher.environment.getConversation()).toString()), new ExpressioAvaluar(), matcher.propertiesService)
+		public ExitMatchResult(ExitTransitionMatcher matcher) : base(Logger.getLogger(new java.lang.StringBuilder().append(ikvm.@internal.ClassLiteral<ExitTransitionMatcher>.Value.getName()).append(".").append(matcher.environment.getConversation()).toString()), new ExpressioAvaluar(), matcher.propertiesService)
 		{
 			this.matcher = matcher;
 			agents = new java.util.Hashtable();
@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 				return false;
 			}
 			agents.put(varId, agent);
-			OneValueVariable agentVariable = new OneValueVariable(varId, (Type) es.quatavan.welvinia.melbevan.common.model.impl.AgentTypeImpl.getInstance());
+			OneValueVariable agentVariable = new OneValueVariable(varId, es.quatavan.welvinia.melbevan.common.model.impl.AgentTypeImpl.getInstance());
 			agentVariable.setValue(agent.getAgent());
 			variables.add(agentVariable);
 			EnteredTransitionResult enteredResult = matcher.environment.getEnteredResultOf(agent);
@@ -233,11 +233,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 				sb.append(key);
 				sb.append(" = ");
 				VariableValue value = (VariableValue) agents.get(key);
-				sb.append((System.Object) value);
+				sb.append(value);
 				sb.append("\n");
 			}
 			sb.append("\n ways: ");
-			sb.append((System.Object) ways);
+			sb.append(ways);
 			return sb.toString();
 		}
 

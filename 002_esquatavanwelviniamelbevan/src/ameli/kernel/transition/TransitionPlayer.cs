@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// class, so a null player is passed on to it.
         /// </summary>
         public virtual bool isCompatible(TransitionPlayer player) {
-            if (!base.equals((object)player))
+            if (!base.equals(player))
                 return false;
             // Both sides must hold, so a player on another transition never matches even with the
             // same variable name.
@@ -53,7 +53,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
             // Two null names count as equal; a null on only one side never does.
             if (this.variableName == null)
                 return player.getVariableName() == null;
-            return java.lang.String.instancehelper_equals(this.variableName, (object)player.getVariableName());
+            return java.lang.String.instancehelper_equals(this.variableName, player.getVariableName());
         }
 
         public virtual void setTransitionId(long transitionId) {

@@ -23,23 +23,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public virtual void addValue(VariableValue value) {
             List list;
             // Locks the list object itself, so every method here shares one lock per variable.
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
-                this.values.add((object)value);
+                this.values.add(value);
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
         }
 
         public virtual void removeValue(VariableValue value) {
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
                 // Removes by equals; VariableValue keeps identity equality, so only the same
                 // object is removed.
-                this.values.remove((object)value);
+                this.values.remove(value);
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
         }
 
@@ -54,19 +54,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual VariableValue removeValue(long instance, string agentName) {
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
                     VariableValue variableValue = (VariableValue)iterator.next();
                     // A null agentName never matches here.
-                    if (variableValue.getInstance() == instance && java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agentName)) {
+                    if (variableValue.getInstance() == instance && java.lang.String.instancehelper_equals(variableValue.getAgent(), agentName)) {
                         iterator.remove();
                         return variableValue;
                     }
                 }
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
             return null;
         }
@@ -77,11 +77,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual Iterator getValues() {
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
                 return this.values.iterator();
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
         }
 
@@ -92,16 +92,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public virtual Iterator getValues(string agent) {
             ArrayList arrayList = new ArrayList();
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
                     VariableValue variableValue = (VariableValue)iterator.next();
-                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agent))
-                        ((List)arrayList).add((object)variableValue);
+                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), agent))
+                        ((List)arrayList).add(variableValue);
                 }
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
             return ((List)arrayList).iterator();
         }
@@ -112,16 +112,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// </summary>
         public virtual VariableValue getValue(long instance, string agent) {
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
                 Iterator iterator = this.values.iterator();
                 while (iterator.hasNext()) {
                     VariableValue variableValue = (VariableValue)iterator.next();
-                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), (object)agent) && variableValue.getInstance() == instance)
+                    if (java.lang.String.instancehelper_equals(variableValue.getAgent(), agent) && variableValue.getInstance() == instance)
                         return variableValue;
                 }
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
             return null;
         }
@@ -129,11 +129,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         public override string toString() {
             string str = new java.lang.StringBuilder().append(this.identifier).append(" = ").toString();
             List list;
-            global::System.Threading.Monitor.Enter((object)(list = this.values));
+            global::System.Threading.Monitor.Enter(list = this.values);
             try {
-                str = new java.lang.StringBuilder().append(str).append(java.lang.Object.instancehelper_toString((object)this.values)).toString();
+                str = new java.lang.StringBuilder().append(str).append(java.lang.Object.instancehelper_toString(this.values)).toString();
             } finally {
-                global::System.Threading.Monitor.Exit((object)list);
+                global::System.Threading.Monitor.Exit(list);
             }
             return str;
         }

@@ -44,11 +44,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         }
 
         public virtual Set getPatterns() {
-            return (Set)new HashSet((Collection)this.ways.keySet());
+            return new HashSet(this.ways.keySet());
         }
 
         public virtual WayAttribute getWay(WayAttribute pattern) {
-            return (WayAttribute)this.ways.get((object)pattern);
+            return (WayAttribute)this.ways.get(pattern);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         /// pattern or way throws, as Hashtable allows no nulls.
         /// </summary>
         public virtual WayAttribute setWay(WayAttribute pattern, WayAttribute way) {
-            return (WayAttribute)this.ways.put((object)pattern, (object)way);
+            return (WayAttribute)this.ways.put(pattern, way);
         }
 
         public virtual bool hasPatterns() {
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition {
         }
 
         public override string toString() {
-            return new java.lang.StringBuilder().append("{").append(this.agent).append("@").append(this.instance).append("://with=").append((object)this.ways).append("}").toString();
+            return new java.lang.StringBuilder().append("{").append(this.agent).append("@").append(this.instance).append("://with=").append(this.ways).append("}").toString();
         }
     }
 }

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] {83, 169, 99, 172})]
 		public AgentEInstitutionEvent(AgentEInstitutionEvent @event):
-			base((EInstitutionMonitorEvent) @event)
+			base(@event)
 		{
 			// A null source leaves the agent null. The base copy constructor handles the other
 			// fields.
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 				// Two null agents count as equal.
 				if (agent == null)
 					return institutionEvent.getAgent() == null;
-				return String.instancehelper_equals(agent, (object) institutionEvent.getAgent());
+				return String.instancehelper_equals(agent, institutionEvent.getAgent());
 			}
 			return false;
 		}

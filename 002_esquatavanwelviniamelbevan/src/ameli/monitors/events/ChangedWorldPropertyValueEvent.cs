@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         /// </summary>
         [LineNumberTable(new byte[] {73, 139})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ChangedWorldPropertyValueEvent(string property, object value) : this((string) null, (string) null, (string) null, property, value)
+        public ChangedWorldPropertyValueEvent(string property, object value) : this(null, null, null, property, value)
         {
         }
 

@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
                 {
                     return (conversationEvent.getConversation() != null ? 0 : 1) != 0;
                 }
-                return conversation.equals((object)conversationEvent.getConversation());
+                return conversation.equals(conversationEvent.getConversation());
             }
             return false;
         }
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             base.appendProperties(buffer);
             buffer.append("\n  conversation:\t");
             // A null conversation is written as the text "null".
-            buffer.append((object)conversation);
+            buffer.append(conversation);
         }
 
         public virtual ConversationAttribute getConversation()

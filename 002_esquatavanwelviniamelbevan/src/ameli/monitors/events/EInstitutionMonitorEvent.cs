@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
                     return (eInstitutionMonitorEvent.getEInstitution() != null ? 0 : 1) != 0;
                 }
                 // Names are compared exactly, so the comparison is case sensitive.
-                return java.lang.String.instancehelper_equals(eInstitution, (object)eInstitutionMonitorEvent.getEInstitution());
+                return java.lang.String.instancehelper_equals(eInstitution, eInstitutionMonitorEvent.getEInstitution());
             }
             return false;
         }

@@ -53,7 +53,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
                 {
                     return (enteredSceneEvent.getRole() != null ? 0 : 1) != 0;
                 }
-                return java.lang.String.instancehelper_equals(role, (object)enteredSceneEvent.getRole());
+                return java.lang.String.instancehelper_equals(role, enteredSceneEvent.getRole());
             }
             return false;
         }

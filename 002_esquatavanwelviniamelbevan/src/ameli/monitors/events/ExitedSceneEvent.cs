@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 102, 135 })]
-		public ExitedSceneEvent(ExitedSceneEvent event_):base((MovementEvent) event_)
+		public ExitedSceneEvent(ExitedSceneEvent event_):base(event_)
 		{
 		}
 
@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             99,
             172
         })]
-        public ExitedSceneEvent(EnteredSceneEvent event_) : base((MovementEvent)event_)
+        public ExitedSceneEvent(EnteredSceneEvent event_) : base(event_)
         {
             // A null entered event is still passed to the base constructor, so a null must skip
             // the setSource call here.

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 102, 135 })]
-		public ExitedTransitionEvent(ExitedTransitionEvent event_):base((MovementEvent) event_)
+		public ExitedTransitionEvent(ExitedTransitionEvent event_):base(event_)
 		{
 		}
 
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             99,
             172
         })]
-        public ExitedTransitionEvent(EnteredTransitionEvent event_) : base((MovementEvent)event_)
+        public ExitedTransitionEvent(EnteredTransitionEvent event_) : base(event_)
         {
             // A null argument has no target to read, so the base constructor alone handles the
             // null case.

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 46, 135 })]
-		public FederatedEInstitutionEvent(FederatedEInstitutionEvent event_):base((EInstitutionMonitorEvent) event_)
+		public FederatedEInstitutionEvent(FederatedEInstitutionEvent event_):base(event_)
 		{
 		}
 	}

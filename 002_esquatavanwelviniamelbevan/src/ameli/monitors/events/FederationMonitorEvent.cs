@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 76, 169, 99, 172 })]
-		public FederationMonitorEvent(FederationMonitorEvent event_):base((PlatformMonitorEvent) event_)
+		public FederationMonitorEvent(FederationMonitorEvent event_):base(event_)
 		{
 			if (event_ != null)
 			{

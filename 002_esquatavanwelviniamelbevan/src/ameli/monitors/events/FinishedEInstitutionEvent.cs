@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 48, 135 })]
-		public FinishedEInstitutionEvent(FinishedEInstitutionEvent event_):base((EInstitutionMonitorEvent) event_)
+		public FinishedEInstitutionEvent(FinishedEInstitutionEvent event_):base(event_)
 		{
 		}
 	}

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 47, 135 })]
-		public FinishedFederationEvent(FinishedFederationEvent event_):base((FederationMonitorEvent) event_)
+		public FinishedFederationEvent(FinishedFederationEvent event_):base(event_)
 		{
 		}
 	}

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 69, 135 })]
-		public FinishedPerformativeStructureEvent(FinishedPerformativeStructureEvent event_):base((SubPerformativeStructureMonitorEvent) event_)
+		public FinishedPerformativeStructureEvent(FinishedPerformativeStructureEvent event_):base(event_)
 		{
 		}
 

@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 44, 135 })]
-		public FinishedPlatformEvent(FinishedPlatformEvent event_):base((PlatformMonitorEvent) event_)
+		public FinishedPlatformEvent(FinishedPlatformEvent event_):base(event_)
 		{
 		}
 	}

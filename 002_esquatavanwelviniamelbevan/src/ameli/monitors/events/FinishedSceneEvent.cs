@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 67, 135 })]
-		public FinishedSceneEvent(FinishedSceneEvent event_):base((ConversationEvent) event_)
+		public FinishedSceneEvent(FinishedSceneEvent event_):base(event_)
 		{
 		}
 	}

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 95, 137, 99, 172 })]
-		public FinishedSubPerformativeStructureNodeByTimeoutEvent(FinishedSubPerformativeStructureNodeByTimeoutEvent event_):base((SubPerformativeStructureMonitorEvent) event_)
+		public FinishedSubPerformativeStructureNodeByTimeoutEvent(FinishedSubPerformativeStructureNodeByTimeoutEvent event_):base(event_)
 		{
 			// A null source leaves agentNames unset.
 			if (event_ != null)
@@ -110,7 +110,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 				{
 					if (name != null)
 					{
-						hashCode += java.lang.Object.instancehelper_hashCode((object) name);
+						hashCode += java.lang.Object.instancehelper_hashCode(name);
 					}
 				}
 			}
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 			// A null list prints an empty value after the label.
 			if (agentNames != null)
 			{
-				buffer.append((object) java.util.Arrays.asList(agentNames));
+				buffer.append(java.util.Arrays.asList(agentNames));
 			}
 		}
 		

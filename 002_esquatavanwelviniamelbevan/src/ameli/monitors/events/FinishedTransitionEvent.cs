@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 66, 135 })]
-		public FinishedTransitionEvent(FinishedTransitionEvent event_):base((ConversationEvent) event_)
+		public FinishedTransitionEvent(FinishedTransitionEvent event_):base(event_)
 		{
 		}
 	}

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             116,
             135
         })]
-        public MoveToScenesEvent(MoveToScenesEvent event_) : base((MultipleMovementEvent)event_)
+        public MoveToScenesEvent(MoveToScenesEvent event_) : base(event_)
         {
         }
 

@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             99,
             172
         })]
-        public MoveToScenesFailedEvent(MoveToScenesFailedEvent event_) : base((MultipleMovementEvent)event_)
+        public MoveToScenesFailedEvent(MoveToScenesFailedEvent event_) : base(event_)
         {
             // A null source leaves the reason null.
             if (event_ != null)
@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             base.appendProperties(buffer);
             buffer.append("\n  reason:\t");
             // A null reason prints as "null".
-            buffer.append((object)this.reason);
+            buffer.append(this.reason);
         }
     }
 }

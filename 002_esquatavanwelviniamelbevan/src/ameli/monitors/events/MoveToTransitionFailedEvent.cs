@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// <summary>
 		/// A null source leaves every field at its default, including a null reason.
 		/// </summary>
-		public MoveToTransitionFailedEvent(MoveToTransitionFailedEvent event_Renamed) : base((SimpleSynchronizedMovementEvent) event_Renamed) {
+		public MoveToTransitionFailedEvent(MoveToTransitionFailedEvent event_Renamed) : base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.reason = event_Renamed.getReason();
 			}
@@ -102,7 +102,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		protected internal override void  appendProperties(java.lang.StringBuffer buffer) {
 			base.appendProperties(buffer);
 			buffer.append("\n  reason:\t");
-			buffer.append((object) reason);
+			buffer.append(reason);
 		}
 	}
 }

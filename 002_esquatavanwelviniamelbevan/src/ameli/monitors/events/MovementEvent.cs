@@ -44,7 +44,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Copies references only, so the copy shares the source attribute object with the
 		/// original.
 		/// </summary>
-		public MovementEvent(MovementEvent event_Renamed) : base((PerformativeStructureMonitorEvent) event_Renamed) {
+		public MovementEvent(MovementEvent event_Renamed) : base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.agent = event_Renamed.getAgent();
 				this.source = event_Renamed.getSource();
@@ -120,7 +120,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			buffer.append("\n  agent:\t");
 			buffer.append(agent);
 			buffer.append("\n  source:\t");
-			buffer.append((object) source);
+			buffer.append(source);
 		}
 	}
 }

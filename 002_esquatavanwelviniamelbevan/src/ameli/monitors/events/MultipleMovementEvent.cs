@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// The ways array is shared with the original, not cloned, so changing an element shows in
 		/// both events.
 		/// </summary>
-		public MultipleMovementEvent(MultipleMovementEvent event_Renamed):base((MovementEvent) event_Renamed) {
+		public MultipleMovementEvent(MultipleMovementEvent event_Renamed):base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.ways = event_Renamed.getWays();
 			}

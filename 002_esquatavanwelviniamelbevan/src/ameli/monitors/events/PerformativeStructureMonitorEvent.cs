@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Copying from null keeps the reference null and leaves the inherited fields to the base
 		/// copy constructor.
 		/// </summary>
-		public PerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent event_Renamed):base((EInstitutionMonitorEvent) event_Renamed) {
+		public PerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent event_Renamed):base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.performativeStructureRef = event_Renamed.getPerformativeStructureRef();
 			}
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		protected internal override void  appendProperties(java.lang.StringBuffer buffer) {
 			base.appendProperties(buffer);
 			buffer.append("\n  performativeStructureRef:\t");
-			buffer.append((object) performativeStructureRef);
+			buffer.append(performativeStructureRef);
 		}
 	}
 }

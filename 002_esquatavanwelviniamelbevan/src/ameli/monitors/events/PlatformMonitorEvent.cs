@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.platform = platform;
 		}
 		
-		public PlatformMonitorEvent(PlatformMonitorEvent event_Renamed) : base((DefaultMonitorEvent)event_Renamed) {
+		public PlatformMonitorEvent(PlatformMonitorEvent event_Renamed) : base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.platform = event_Renamed.getPlatform();
 			}

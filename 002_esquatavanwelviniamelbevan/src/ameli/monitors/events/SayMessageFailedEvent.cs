@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			reason = null;
 		}
 		
-		public SayMessageFailedEvent(SayMessageFailedEvent event_Renamed) : base((SceneMessageEvent) event_Renamed) {
+		public SayMessageFailedEvent(SayMessageFailedEvent event_Renamed) : base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.reason = event_Renamed.getReason();
 			}
@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		protected internal override void appendProperties(java.lang.StringBuffer buffer) {
 			base.appendProperties(buffer);
 			buffer.append("\n  reason:\t");
-			buffer.append((object) reason);
+			buffer.append(reason);
 		}
 	}
 }

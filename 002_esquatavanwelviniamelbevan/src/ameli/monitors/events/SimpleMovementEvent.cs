@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.target = target;
 		}
 		
-		public SimpleMovementEvent(SimpleMovementEvent event_Renamed) : base((MovementEvent) event_Renamed) {
+		public SimpleMovementEvent(SimpleMovementEvent event_Renamed) : base(event_Renamed) {
 			if (event_Renamed != null) {
 				this.target = event_Renamed.getTarget();
 			}
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		protected internal override void  appendProperties(java.lang.StringBuffer buffer) {
 			base.appendProperties(buffer);
 			buffer.append("\n  target:\t");
-			buffer.append((object) target);
+			buffer.append(target);
 		}
 	}
 }

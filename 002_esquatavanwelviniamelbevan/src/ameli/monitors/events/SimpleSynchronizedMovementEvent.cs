@@ -262,7 +262,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 			{
 				// Wrapped as a list so the printout shows the elements instead of the array
 				// reference.
-				buffer.append((object)Arrays.asList(this.agents));
+				buffer.append(Arrays.asList(this.agents));
 			}
 			else
 			{

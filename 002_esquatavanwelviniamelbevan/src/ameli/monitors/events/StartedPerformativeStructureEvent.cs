@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 			68,
 			135
 		})]
-		public StartedPerformativeStructureEvent(StartedPerformativeStructureEvent @event) : base((SubPerformativeStructureMonitorEvent)@event)
+		public StartedPerformativeStructureEvent(StartedPerformativeStructureEvent @event) : base(@event)
 		{
 		}
 		/// <summary>

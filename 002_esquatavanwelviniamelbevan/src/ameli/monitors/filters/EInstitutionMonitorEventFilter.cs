@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
 
         public virtual bool apply(EInstitutionMonitorEvent @event)
         {
-            return base.apply((FederationMonitorEvent)@event) && (eInstitution == null ? @event.getEInstitution() == null : eInstitution.Equals(@event.getEInstitution()));
+            return base.apply(@event) && (eInstitution == null ? @event.getEInstitution() == null : eInstitution.Equals(@event.getEInstitution()));
         }
 
         public override bool equals(object @object)

@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 {
                     return (((NOTFilter)@object).getFilter() != null ? 0 : 1) != 0;
                 }
-                return java.lang.Object.instancehelper_equals((object)filter, (object)((NOTFilter)@object).getFilter());
+                return java.lang.Object.instancehelper_equals(filter, ((NOTFilter)@object).getFilter());
             }
             return false;
         }
@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             result *= 31;
             if (filter != null)
             {
-                result += java.lang.Object.instancehelper_hashCode((object)filter);
+                result += java.lang.Object.instancehelper_hashCode(filter);
             }
             return result;
         }

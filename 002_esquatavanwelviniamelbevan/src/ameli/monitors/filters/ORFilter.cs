@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             List lockObject;
             // The list is locked while it is walked, so the cached size and the indexed reads stay
             // consistent with other code that takes the same lock.
-            System.Threading.Monitor.Enter((object)(lockObject = filters));
+            System.Threading.Monitor.Enter(lockObject = filters);
             try
             {
                 int count = filters.size();
@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)lockObject);
+                System.Threading.Monitor.Exit(lockObject);
             }
             return matched != 0;
         }

@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             {
                 return false;
             }
-            if (performativeStructure.equals((object)conversation))
+            if (performativeStructure.equals(conversation))
             {
                 return true;
             }
@@ -104,9 +104,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 {
                     if (performativeStructure != null)
                     {
-                        return performativeStructure.equals((object)other.getPerformativeStructure());
+                        return performativeStructure.equals(other.getPerformativeStructure());
                     }
-                    return ((object)other.getPerformativeStructure() != null ? 0 : 1) != 0;
+                    return (other.getPerformativeStructure() != null ? 0 : 1) != 0;
                 }
                 return false;
             }

@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 PlatformMonitorEventFilter other = (PlatformMonitorEventFilter)@object;
                 if (platform != null)
                 {
-                    return java.lang.String.instancehelper_equals(platform, (object)other.getPlatform());
+                    return java.lang.String.instancehelper_equals(platform, other.getPlatform());
                 }
                 return (other.getPlatform() != null ? 0 : 1) != 0;
             }
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 {
                     return (platformMonitorEvent.getPlatform() != null ? 0 : 1) != 0;
                 }
-                return java.lang.String.instancehelper_equals(platform, (object)platformMonitorEvent.getPlatform());
+                return java.lang.String.instancehelper_equals(platform, platformMonitorEvent.getPlatform());
             }
             return false;
         }

@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             // Climbs toward the filtered structure and stops at its direct child, so the name
             // compared is that of the child. For a chain scene to B to A, filtering on A compares
             // the name of B. The loop reads the original conversation on every step.
-            for (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = conversation.getPerformativeStructure(); conversationAttribute != null && !performativeStructure.equals((object)conversationAttribute); conversationAttribute = conversation.getPerformativeStructure())
+            for (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = conversation.getPerformativeStructure(); conversationAttribute != null && !performativeStructure.equals(conversationAttribute); conversationAttribute = conversation.getPerformativeStructure())
             {
                 conversation = conversationAttribute;
             }
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             {
                 return (name != null ? 0 : 1) != 0;
             }
-            return java.lang.String.instancehelper_equals(protocolName, (object)name);
+            return java.lang.String.instancehelper_equals(protocolName, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 ProtocolNameMonitorEventFilter other = (ProtocolNameMonitorEventFilter)@object;
                 if (protocolName != null)
                 {
-                    return java.lang.String.instancehelper_equals(protocolName, (object)other.getProtocolName());
+                    return java.lang.String.instancehelper_equals(protocolName, other.getProtocolName());
                 }
                 return (other.getProtocolName() != null ? 0 : 1) != 0;
             }
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             {
                 // Only the institution-level check is done here; the parent's structure rule is
                 // applied later, to the conversation chosen for each event type.
-                if (((EInstitutionMonitorEventFilter)this).apply((EInstitutionMonitorEvent)@event))
+                if (this.apply((EInstitutionMonitorEvent)@event))
                 {
                     if (@event is EnteredSceneEvent)
                     {
@@ -210,7 +210,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             stringBuffer.append("\n\t eInstitution:");
             stringBuffer.append(eInstitution);
             stringBuffer.append("\n\t performativeStructure:");
-            stringBuffer.append((object)performativeStructure);
+            stringBuffer.append(performativeStructure);
             stringBuffer.append("\n\t acceptSubPerformativeStructures:");
             stringBuffer.append(acceptSubPS);
             stringBuffer.append("\n\t protocolName:");

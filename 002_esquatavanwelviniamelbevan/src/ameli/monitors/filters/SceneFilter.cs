@@ -52,9 +52,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
                 SceneFilter other = (SceneFilter)@object;
                 if (scene != null)
                 {
-                    return scene.equals((object)other.getScene());
+                    return scene.equals(other.getScene());
                 }
-                return ((object)other.getScene() != null ? 0 : 1) != 0;
+                return (other.getScene() != null ? 0 : 1) != 0;
             }
             return false;
         }
@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             {
                 return ((conversation != null ? 0 : 1) != 0);
             }
-            return scene.equals((object)conversation);
+            return scene.equals(conversation);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters
             {
                 return (way.getSceneName() != null ? 0 : 1) != 0;
             }
-            if (!java.lang.String.instancehelper_equals(scene.getName(), (object)way.getSceneName()))
+            if (!java.lang.String.instancehelper_equals(scene.getName(), way.getSceneName()))
             {
                 return false;
             }

@@ -44,11 +44,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			jMenuItem = new javax.swing.JMenuItem("Select all");
 			jMenuItem.setActionCommand("Select all");
 			jMenuItem.addActionListener(this.actionItemListener);
-			this.add((javax.swing.JMenuItem)jMenuItem);
+			this.add(jMenuItem);
 			jMenuItem = new javax.swing.JMenuItem("Clear all");
 			jMenuItem.setActionCommand("Clear all");
 			jMenuItem.addActionListener(this.actionItemListener);
-			this.add((javax.swing.JMenuItem)jMenuItem);
+			this.add(jMenuItem);
 			this.addSeparator();
 			if (text2 == 1)
 			{
@@ -87,7 +87,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// unticks it.
 				jCheckBoxMenuItem.setState(true);
 				jCheckBoxMenuItem.addItemListener(this.actionItemListener);
-				this.add((javax.swing.JMenuItem)jCheckBoxMenuItem);
+				this.add(jCheckBoxMenuItem);
 				// Each entry is a two-element array: index 0 is the checkbox, index 1 its filter.
 				// buildMonitorEventFilter and changeAllFilterCheckBoxesState rely on this order
 				// and these types.
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			{
 				// The submenu is added through the base class so the JMenuItem overload, not this
 				// class's submenu overload, places it in the menu.
-				base.add((javax.swing.JMenuItem)monitorEventFilterMenu);
+				base.add(monitorEventFilterMenu);
 				// The parent listens to the submenu so that a tick inside the submenu, which only
 				// informs the submenu's own listeners, is passed on to this menu's listeners as
 				// well.
@@ -188,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// Listeners are called while the list's monitor is held, so the same lock should guard
 			// any change to the list; a listener that blocks on another thread holding this lock
 			// would stall the caller.
-			System.Threading.Monitor.Enter((object)(list = this.listenerList));
+			System.Threading.Monitor.Enter(list = this.listenerList);
 			try
 			{
 				// The size is read once, so the loop relies on no listener being added or removed
@@ -204,7 +204,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit((object)list);
+				System.Threading.Monitor.Exit(list);
 			}
 		}
 		

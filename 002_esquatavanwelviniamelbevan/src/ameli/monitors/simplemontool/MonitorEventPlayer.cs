@@ -113,7 +113,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			playerStatus = +PAUSED;
 			playerThread = null;
 			playerDelay = DEFAULT_DELAY;
-			timeMultiplier = (float)1L;
+			timeMultiplier = 1L;
 			this.monitorEventListener = monitorEventListener;
 			this.monitorEventQueue = monitorEventQueue;
 		}

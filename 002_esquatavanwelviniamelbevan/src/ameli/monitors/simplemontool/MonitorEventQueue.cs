@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public virtual MonitorEvent get()
 		{
 			// Returns null on an empty queue instead of blocking; callers poll.
-			return (MonitorEvent)(monitorEventList.size() > 0 ? ((MonitorEvent)monitorEventList.removeFirst()) : null);
+			return monitorEventList.size() > 0 ? ((MonitorEvent)monitorEventList.removeFirst()) : null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			object component = path.getLastPathComponent();
 			if(!(component is PropertyStatusTreeNode))
 			{
-				return (string)null;
+				return null;
 			}
 			PropertyStatusTreeNode propertyNode = (PropertyStatusTreeNode)component;
 			string property = propertyNode.getProperty();
@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				if(item is ChangedPropertyEvent)
 				{
 					ChangedPropertyEvent changedEvent = (ChangedPropertyEvent)item;
-					double time = Runtime.ByteCodeHelper.l2d((long)changedEvent.getTimeStamp());
+					double time = Runtime.ByteCodeHelper.l2d(changedEvent.getTimeStamp());
 					object value = view.toChartValue(changedEvent);
 					throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
 				}

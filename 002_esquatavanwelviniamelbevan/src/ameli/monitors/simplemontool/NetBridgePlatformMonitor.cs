@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool configure(string[] args)
 		{
-			setListener((MonitorEventListener)NetBridgeMonitoringTool.buildListener(args));
+			setListener(NetBridgeMonitoringTool.buildListener(args));
 			// Success means a SimpleListener is held.
 			return listener != null;
 		}

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
         [LineNumberTable(new byte[] { 96, 108 })]
         public virtual bool configure(string[] args)
         {
-            this.setListener((MonitorEventListener)SimpleMonitoringTool.buildListener(args));
+            this.setListener(SimpleMonitoringTool.buildListener(args));
             return this.listener != null;
         }
 
@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
             if (this.listener != null)
             {
                 this.listener.inactive();
-                this.setListener((MonitorEventListener) null);
+                this.setListener(null);
             }
         }
 
@@ -65,7 +65,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
             if (this.listener != null)
             {
                 this.listener.kill();
-                this.setListener((MonitorEventListener) null);
+                this.setListener(null);
             }
         }
     }

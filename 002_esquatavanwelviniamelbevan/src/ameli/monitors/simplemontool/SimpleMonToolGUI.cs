@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public virtual java.util.List getPropertyMonitorEventsFor(TreePath path)
 		{
 			ArrayList arrayList = new ArrayList();
-			MonitorEventFilter monitorEventFilter = (MonitorEventFilter)null;
+			MonitorEventFilter monitorEventFilter = null;
 			object lastPathComponent = path.getLastPathComponent();
 			if (lastPathComponent is PlatformViewTreeNode)
 			{
@@ -180,7 +180,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void updateFilter()
 		{
-			TreePath[] array = (TreePath[])null;
+			TreePath[] array = null;
 			if (this.viewMode == PLATFORM_VIEW_MODE)
 			{
 				array = this.platformTree.getSelectionPaths();
@@ -302,52 +302,52 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void buildGUI()
 		{
-			this.getContentPane().setLayout((LayoutManager)new BorderLayout());
+			this.getContentPane().setLayout(new BorderLayout());
 
 			// scene panel
-			JPanel jPanel = new JPanel((LayoutManager)new BorderLayout());
+			JPanel jPanel = new JPanel(new BorderLayout());
 
 			// platformTree
-			this.platformTree = new JTree((TreeModel)this.platformViewTreeModel);
-			this.platformTree.setCellRenderer((TreeCellRenderer)new PlatformViewTreeCellRenderer());
-			this.platformTree.addTreeSelectionListener((global::javax.swing.@event.TreeSelectionListener)new MonitorTreeSelectionListener(this));
+			this.platformTree = new JTree(this.platformViewTreeModel);
+			this.platformTree.setCellRenderer(new PlatformViewTreeCellRenderer());
+			this.platformTree.addTreeSelectionListener(new MonitorTreeSelectionListener(this));
 			// The root stays hidden, so the top-level nodes appear as the first rows.
 			this.platformTree.setRootVisible(false);
-			this.platformViewTreeModel.addTreeModelListener((TreeModelListener)new MonitorTreeModelListener(this, this.platformTree));
+			this.platformViewTreeModel.addTreeModelListener(new MonitorTreeModelListener(this, this.platformTree));
 
 			// platformTree scroll pane
 			JScrollPane jScrollPane;
-			jScrollPane = new JScrollPane((Component)this.platformTree);
-			ToolTipManager.sharedInstance().registerComponent((JComponent)this.platformTree);
-			jPanel.add((Component)jScrollPane);
+			jScrollPane = new JScrollPane(this.platformTree);
+			ToolTipManager.sharedInstance().registerComponent(this.platformTree);
+			jPanel.add(jScrollPane);
 			
 			// agent panel
 			JPanel jPanel2;
-			jPanel2 = new JPanel((LayoutManager)new BorderLayout());
+			jPanel2 = new JPanel(new BorderLayout());
 
 			// agentTree
-			this.agentTree = new JTree((TreeModel)this.agentViewTreeModel);
-			this.agentTree.setCellRenderer((TreeCellRenderer)new AgentViewTreeCellRenderer());
-			this.agentTree.addTreeSelectionListener((global::javax.swing.@event.TreeSelectionListener)new MonitorTreeSelectionListener(this));
-			this.agentViewTreeModel.addTreeModelListener((TreeModelListener)new MonitorTreeModelListener(this, this.agentTree));
+			this.agentTree = new JTree(this.agentViewTreeModel);
+			this.agentTree.setCellRenderer(new AgentViewTreeCellRenderer());
+			this.agentTree.addTreeSelectionListener(new MonitorTreeSelectionListener(this));
+			this.agentViewTreeModel.addTreeModelListener(new MonitorTreeModelListener(this, this.agentTree));
 
 			// agentTree scroll pane
 			JScrollPane jScrollPane2;
-			jScrollPane2 = new JScrollPane((Component)this.agentTree);
-			ToolTipManager.sharedInstance().registerComponent((JComponent)this.agentTree);
-			jPanel2.add((Component)jScrollPane2);
+			jScrollPane2 = new JScrollPane(this.agentTree);
+			ToolTipManager.sharedInstance().registerComponent(this.agentTree);
+			jPanel2.add(jScrollPane2);
 
 			// treeTabbedPane
 			JTabbedPane jTabbedPane = new JTabbedPane(SwingConstants.__Fields.BOTTOM);
 			// Tab order matters: index 0 must stay the Scene tab because TabbedPaneChangeListener
 			// maps index 0 to the platform view.
-			jTabbedPane.addTab("Scene", (Icon)null, jPanel, (string)null);
-			jTabbedPane.addTab("Agent", (Icon)null, jPanel2, (string)null);
-			jTabbedPane.addChangeListener((ChangeListener)new TabbedPaneChangeListener(this));
+			jTabbedPane.addTab("Scene", null, jPanel, null);
+			jTabbedPane.addTab("Agent", null, jPanel2, null);
+			jTabbedPane.addChangeListener(new TabbedPaneChangeListener(this));
 			this.treeTabbedPane = jTabbedPane;
 
 			// monitorEventTable
-			this.monitorEventTable = new JTable((TableModel)this.monitorEventTableModel);
+			this.monitorEventTable = new JTable(this.monitorEventTableModel);
 			this.monitorEventTable.setSelectionMode(ListSelectionModel.__Fields.SINGLE_SELECTION);
 			this.monitorEventTable.setRowHeight(20);
 			ListSelectionModel selectionModel = this.monitorEventTable.getSelectionModel();
@@ -356,11 +356,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 
 			// monitorEventTableCellRenderer and add to column
 			MonitorEventTableCellRenderer monitorEventTableCellRenderer = (this.monitorEventTableCellRenderer = new MonitorEventTableCellRenderer());
-			column.setCellRenderer((TableCellRenderer)monitorEventTableCellRenderer);
+			column.setCellRenderer(monitorEventTableCellRenderer);
 
 			// monitorEventTable scroll pane
 			JScrollPane jScrollPane3;
-			jScrollPane3 = new JScrollPane((Component)this.monitorEventTable);
+			jScrollPane3 = new JScrollPane(this.monitorEventTable);
 
 			// eventTextArea
 			this.eventTextArea = new JTextArea();
@@ -371,19 +371,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			JScrollPane jScrollPane4;
 			// 22 and 31 are the Swing scroll pane policies for a vertical bar always shown and a
 			// horizontal bar never shown. This matches the line wrapping set above.
-			jScrollPane4 = new JScrollPane((Component)this.eventTextArea, 22, 31);
+			jScrollPane4 = new JScrollPane(this.eventTextArea, 22, 31);
 
 			// eventPane
-			JSplitPane jSplitPane = new JSplitPane(JSplitPane.VERTICAL_SPLIT, (Component)jScrollPane3, (Component)jScrollPane4);
+			JSplitPane jSplitPane = new JSplitPane(JSplitPane.VERTICAL_SPLIT, jScrollPane3, jScrollPane4);
 
 			// main split pane
-			JSplitPane jSplitPane2 = new JSplitPane(JSplitPane.HORIZONTAL_SPLIT, (Component)jTabbedPane, (Component)jSplitPane);
-			((JComponent)jSplitPane2).setBorder((javax.swing.border.Border)new javax.swing.border.EmptyBorder(5, 5, 5, 5));
+			JSplitPane jSplitPane2 = new JSplitPane(JSplitPane.HORIZONTAL_SPLIT, jTabbedPane, jSplitPane);
+			jSplitPane2.setBorder(new javax.swing.border.EmptyBorder(5, 5, 5, 5));
 			jSplitPane2.setDividerLocation(200);
-			this.getContentPane().add((Component)jSplitPane2);
+			this.getContentPane().add(jSplitPane2);
 			this.buildMenuBar();
 			this.buildToolBar();
-			((Component)this.getContentPane()).setSize(800, 450);
+			this.getContentPane().setSize(800, 450);
 			if (this.operationMode == MONITORING_MODE)
 			{
 				base.setTitle(properties.getValue("MONITORING_MODE_TITLE"));
@@ -402,27 +402,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			JMenuBar jMenuBar = new JMenuBar();
 			JMenu jMenu = new JMenu("File");
 			JMenuItem jMenuItem = new JMenuItem("Replay events from XML file");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuItem = new JMenuItem("Save events to XML file");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuItem = new JMenuItem("Exit");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuBar.add(jMenu);
 			jMenu = new JMenu("Monitoring");
 			jMenuItem = new JMenuItem("Pause");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuItem = new JMenuItem("Resume");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuItem = new JMenuItem("Next");
-			((AbstractButton)jMenuItem).addActionListener((ActionListener)this.guiActionListener);
+			jMenuItem.addActionListener(this.guiActionListener);
 			jMenu.add(jMenuItem);
 			jMenuBar.add(jMenu);
-			jMenuBar.add((JMenu)this.buildMonitorEventFilterMenu());
+			jMenuBar.add(this.buildMonitorEventFilterMenu());
 			this.addHelpMenu(jMenuBar);
 			this.setJMenuBar(jMenuBar);
 		}
@@ -435,68 +435,68 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 
 			// toggleButtonResume
 			JToggleButton jToggleButton;
-			jToggleButton = new JToggleButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_PLAY));
-			((AbstractButton)jToggleButton).setActionCommand("Resume");
-			((AbstractButton)jToggleButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jToggleButton).setToolTipText("Resume");
-			jToolBar.add((Component)jToggleButton);
+			jToggleButton = new JToggleButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_PLAY));
+			jToggleButton.setActionCommand("Resume");
+			jToggleButton.addActionListener(this.guiActionListener);
+			jToggleButton.setToolTipText("Resume");
+			jToolBar.add(jToggleButton);
 			this.resumeButton = jToggleButton;
 
 			// toggleButtonPause
-			jToggleButton = new JToggleButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_PAUSE));
-			((AbstractButton)jToggleButton).setActionCommand("Pause");
-			((AbstractButton)jToggleButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jToggleButton).setToolTipText("Pause");
-			jToolBar.add((Component)jToggleButton);
+			jToggleButton = new JToggleButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_PAUSE));
+			jToggleButton.setActionCommand("Pause");
+			jToggleButton.addActionListener(this.guiActionListener);
+			jToggleButton.setToolTipText("Pause");
+			jToolBar.add(jToggleButton);
 			this.pauseButton = jToggleButton;
 
 			// buttonNext
 			JButton jButton;
-			jButton = new JButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_NEXT));
-			((AbstractButton)jButton).setActionCommand("Next");
-			((AbstractButton)jButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jButton).setToolTipText("Next");
-			jToolBar.add((Component)jButton);
+			jButton = new JButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_NEXT));
+			jButton.setActionCommand("Next");
+			jButton.addActionListener(this.guiActionListener);
+			jButton.setToolTipText("Next");
+			jToolBar.add(jButton);
 			this.nextButton = jButton;
 
 			// spacing
 			jToolBar.add(Box.createHorizontalStrut(10));
 
 			// buttonRewind
-			jButton = new JButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_REW));
-			((AbstractButton)jButton).setActionCommand("playSlower");
-			((AbstractButton)jButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jButton).setToolTipText("Plays slower /2");
-			jToolBar.add((Component)jButton);
+			jButton = new JButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_REW));
+			jButton.setActionCommand("playSlower");
+			jButton.addActionListener(this.guiActionListener);
+			jButton.setToolTipText("Plays slower /2");
+			jToolBar.add(jButton);
 
 			// buttonFF
-			jButton = new JButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_FWD));
-			((AbstractButton)jButton).setActionCommand("playFaster");
-			((AbstractButton)jButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jButton).setToolTipText("Plays faster x2");
-			jToolBar.add((Component)jButton);
+			jButton = new JButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_FWD));
+			jButton.setActionCommand("playFaster");
+			jButton.addActionListener(this.guiActionListener);
+			jButton.setToolTipText("Plays faster x2");
+			jToolBar.add(jButton);
 
 			// spacing
 			jToolBar.add(Box.createHorizontalStrut(10));
 
 			// toggleButTStamp
-			jToggleButton = new JToggleButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_TIME_STAMP));
-			((AbstractButton)jToggleButton).setActionCommand("TimeStamp");
-			((AbstractButton)jToggleButton).addActionListener((ActionListener)this.guiActionListener);
-			((JComponent)jToggleButton).setToolTipText("Play looking time stamp");
-			jToolBar.add((Component)jToggleButton);
+			jToggleButton = new JToggleButton(ImageResource.getInstance().getImageIcon(ImageResource.MEDIA_TIME_STAMP));
+			jToggleButton.setActionCommand("TimeStamp");
+			jToggleButton.addActionListener(this.guiActionListener);
+			jToggleButton.setToolTipText("Play looking time stamp");
+			jToolBar.add(jToggleButton);
 			this.tStampButton = jToggleButton;
 
 			// spacing
 			jToolBar.add(Box.createHorizontalStrut(10));
 
 			// welviniaLogoButton
-			jButton = new JButton((Icon)ImageResource.getInstance().getImageIcon(ImageResource.WELVINIA_LOGO));
-			((AbstractButton)jButton).setMargin(new Insets(0, 0, 0, 0));
-			((JComponent)jButton).setToolTipText("WELVINIA");
+			jButton = new JButton(ImageResource.getInstance().getImageIcon(ImageResource.WELVINIA_LOGO));
+			jButton.setMargin(new Insets(0, 0, 0, 0));
+			jButton.setToolTipText("WELVINIA");
 			jToolBar.add(Box.createHorizontalGlue());
-			jToolBar.add((Component)jButton);
-			this.getContentPane().add((Component)jToolBar, "North");
+			jToolBar.add(jButton);
+			this.getContentPane().add(jToolBar, "North");
 			this.updateToolBarButtons();
 		}
 		
@@ -504,7 +504,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		private MonitorEventFilterMenu buildMonitorEventFilterMenu()
 		{
 			MonitorEventFilterMenu monitorEventFilterMenu = new MonitorEventFilterMenu("View", true);
-			monitorEventFilterMenu.addMonitorEventFilterMenuListener((MonitorEventFilterMenuListener)new MyMonitorEventFilterMenuLister(this));
+			monitorEventFilterMenu.addMonitorEventFilterMenuListener(new MyMonitorEventFilterMenuLister(this));
 			return monitorEventFilterMenu;
 		}
 		
@@ -514,7 +514,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.helpMenu = new HelpMenu();
 			this.helpMenu.setAboutMessage(new java.lang.StringBuilder().append("\tSimpleMonTool\n\n").append(properties.getValue("ABOUT_MSG")).append("\n\n$Revision: 1.29.2.3 $ $Date: 2010-03-17 17:22:08 $\n").append("(c) 2002 - 2010 RENVILOR-IA, WELVINIA-QUATAVAN <support@montool.example>").toString());
 			this.helpMenu.setHelpIndex(properties.getValue("HELP_INDEX_PAGE"));
-			jMenuBar.add((JMenu)this.helpMenu);
+			jMenuBar.add(this.helpMenu);
 		}
 		
 		// A null file is ignored. Write errors are only printed to standard error and are not
@@ -534,7 +534,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// The encoding set here is also the one declared in the XML header, so the file is
 				// written and read back as ISO-8859-1.
 				xMLOutputter.getFormat().setEncoding("ISO-8859-1");
-				xMLOutputter.output(this.monitorEventCollection.toXMLDocument(), (OutputStream)fileOutputStream);
+				xMLOutputter.output(this.monitorEventCollection.toXMLDocument(), fileOutputStream);
 			}
 			catch (IOException e)
 			{
@@ -614,7 +614,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			{
 				ChangedConversationPropertyValueEvent changedConversationPropertyValueEvent = (ChangedConversationPropertyValueEvent)@event;
 				java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer();
-				stringBuffer2.append((object)changedConversationPropertyValueEvent.getConversation());
+				stringBuffer2.append(changedConversationPropertyValueEvent.getConversation());
 				stringBuffer2.append(".");
 				stringBuffer2.append(propertyName);
 				stringBuffer2.toString();
@@ -640,12 +640,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.monitorEventQueue = new MonitorEventQueue(this);
 			this.monitorEventPlayer = new MonitorEventPlayer(this, this.monitorEventQueue);
 			this.monitorEventCollection = new MonitorEventCollection();
-			this.currentFilter = (MonitorEventFilter)null;
-			this.filterMenuFilter = (MonitorEventFilter)null;
+			this.currentFilter = null;
+			this.filterMenuFilter = null;
 			this.viewMode = PLATFORM_VIEW_MODE;
 			// The table has a single EVENT column. Each row holds the MonitorEvent object itself,
 			// which the column renderer and the details text area read back.
-			this.monitorEventTableModel = new NonEditableTableModel(this, (object[])new string[1]
+			this.monitorEventTableModel = new NonEditableTableModel(this, new string[1]
 			{
 				"EVENT"
 			}, 0);
@@ -654,7 +654,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// The close button does nothing by itself; closing is left to the window listener
 			// added next.
 			this.setDefaultCloseOperation(WindowConstants.__Fields.DO_NOTHING_ON_CLOSE);
-			this.addWindowListener((WindowListener)new ExitConfirmationListener(this));
+			this.addWindowListener(new ExitConfirmationListener(this));
 			// Monitoring starts in the playing state, and the toolbar toggles are then synced to
 			// it.
 			this.monitorEventPlayer.play();
@@ -674,7 +674,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public virtual void received(MonitorEvent @event)
 		{
 			ViewUpdater runnable = new ViewUpdater(this, @event);
-			SwingUtilities.invokeLater((global::java.lang.Runnable)runnable);
+			SwingUtilities.invokeLater(runnable);
 		}
 
 		internal sealed class GUIActionListener : ActionListener, EventListener

@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// listener; for SocketEventSender both close the server, the second time finding
 				// it already null.
 				listener.inactive();
-				setListener((MonitorEventListener)null);
+				setListener(null);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			if (listener != null)
 			{
 				listener.kill();
-				setListener((MonitorEventListener)null);
+				setListener(null);
 			}
 		}
 	}

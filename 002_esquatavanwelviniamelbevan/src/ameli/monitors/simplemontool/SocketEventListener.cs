@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		{
 			// Lines read from the socket wait here for the informer thread; all waits and
 			// notifications on them use this list as the monitor.
-			messages = java.util.Collections.synchronizedList((java.util.List)new ArrayList(0));
+			messages = java.util.Collections.synchronizedList(new ArrayList(0));
 			attender = new SocketEventListener.SocketAttender(this, this, host, port);
 			informer = new SocketEventListener.EventInformer(this, this, listener);
 		}
@@ -100,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the run loop; notifyAll wakes it if it is waiting on an
 				// empty list so it can see the change.
 				thread = null;
-				global::System.Threading.Monitor.Enter((object)(java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter((java.util.List)(object)listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit((java.util.List)(object)listener.messages);
 				}
 			}
 
@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Stopping first makes any earlier thread leave its loop, so at most one informer
 				// loop runs per instance.
 				stop();
-				thread = new java.lang.Thread((java.lang.Runnable)this);
+				thread = new java.lang.Thread(this);
 				thread.start();
 			}
 
@@ -220,10 +220,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 							}
 							catch (System.Exception e)
 							{
-								Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)listener).getName());
+								Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(listener).getName());
 								if (logger.isEnabledFor(Level.ERROR))
 								{
-									logger.error((object)new StringBuilder().append((object)"Can't inform to the monitor of :").append((object)message).toString(), e);
+									logger.error(new StringBuilder().append((object)"Can't inform to the monitor of :").append((object)message).toString(), e);
 								}
 							}
 						}
@@ -236,10 +236,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Lines still queued when the loop ends are logged and left undelivered.
 				if (!listener.messages.isEmpty())
 				{
-					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)listener).getName());
+					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(listener).getName());
 					if (logger.isEnabledFor(Level.WARN))
 					{
-						logger.warn((object)new StringBuilder().append((object)"Stop the informer, but already exist some messages to inform. ").append((object)listener.messages).toString());
+						logger.warn(new StringBuilder().append((object)"Stop the informer, but already exist some messages to inform. ").append(listener.messages).toString());
 					}
 				}
 				// Called only after the loop ends, so the monitor is never marked inactive while
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Any earlier thread is told to stop first, the same way the informer is
 				// restarted.
 				stop();
-				thread = new java.lang.Thread((java.lang.Runnable)this);
+				thread = new java.lang.Thread(this);
 				thread.start();
 			}
 
@@ -317,14 +317,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the read loop at the next check; a thread blocked in
 				// readLine keeps waiting until a line arrives or the stream ends.
 				thread = null;
-				global::System.Threading.Monitor.Enter((object)(java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter((java.util.List)(object)listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit((java.util.List)(object)listener.messages);
 				}
 			}
 
@@ -376,7 +376,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				try
 				{
 					socket = new Socket(host, port);
-					reader = new BufferedReader((Reader)new InputStreamReader(socket.getInputStream()));
+					reader = new BufferedReader(new InputStreamReader(socket.getInputStream()));
 					while (thread == currentThread)
 					{
 						string output = reader.readLine();
@@ -390,7 +390,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 						{
 							// The line is added to the synchronized list before the lock is taken,
 							// then notifyAll wakes the informer.
-							listener.messages.add((object)output);
+							listener.messages.add(output);
 							java.util.List messages = listener.messages;
 							global::System.Threading.Monitor.Enter(messages);
 							try
@@ -408,10 +408,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				{
 					// Connection failures and read errors end the thread after logging; it does
 					// not reconnect.
-					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)listener).getName());
+					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(listener).getName());
 					if (logger.isEnabledFor(Level.ERROR))
 					{
-						logger.error((object)"An error occurs with the connection.", e);
+						logger.error("An error occurs with the connection.", e);
 					}
 				}
 				if (socket != null)
@@ -422,10 +422,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					}
 					catch (System.Exception e)
 					{
-						Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)listener).getName());
+						Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(listener).getName());
 						if (logger.isEnabledFor(Level.ERROR))
 						{
-							logger.error((object)"Can't close the connection.", e);
+							logger.error("Can't close the connection.", e);
 						}
 					}
 				}

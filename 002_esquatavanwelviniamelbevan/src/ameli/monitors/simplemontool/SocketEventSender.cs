@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			formatter = new StringXMLFormatter();
 			// The list is created with room for the full cache so it never grows past
 			// MAX_CAPACITY.
-			this.events = java.util.Collections.synchronizedList((java.util.List)new ArrayList(MAX_CAPACITY));
+			this.events = java.util.Collections.synchronizedList(new ArrayList(MAX_CAPACITY));
 			this.port = port;
 			eventIndex = 0;
 		}
@@ -88,10 +88,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				catch (System.Exception ex)
 				{
 					System.Exception e = ByteCodeHelper.MapException<System.Exception>(ex, ByteCodeHelper.MapFlags.None);
-					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)this).getName());
+					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 					if (logger.isEnabledFor(Level.ERROR))
 					{
-						logger.error((object)"Can't close the server.", e);
+						logger.error("Can't close the server.", e);
 					}
 				}
 			}
@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)events);
+				global::System.Threading.Monitor.Exit((java.util.List)(object)events);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				try
 				{
 					socket = server.accept();
-					PrintWriter writer = new PrintWriter((Writer)new BufferedWriter((Writer)new OutputStreamWriter(socket.getOutputStream())));
+					PrintWriter writer = new PrintWriter(new BufferedWriter(new OutputStreamWriter(socket.getOutputStream())));
 					java.util.List lockedEvents = this.events;
 					global::System.Threading.Monitor.Enter(lockedEvents);
 					try
@@ -204,10 +204,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				}
 				catch (System.Exception e)
 				{
-					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)this).getName());
+					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 					if (logger.isEnabledFor(Level.ERROR))
 					{
-						logger.error((object)"Can't open a connection.", e);
+						logger.error("Can't open a connection.", e);
 					}
 					if (socket != null)
 					{
@@ -217,10 +217,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 						}
 						catch (System.Exception closeException)
 						{
-							logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)this).getName());
+							logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 							if (logger.isEnabledFor(Level.ERROR))
 							{
-								logger.error((object)"Can't close the connection.", closeException);
+								logger.error("Can't close the connection.", closeException);
 							}
 						}
 					}
@@ -261,14 +261,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				}
 				else
 				{
-					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)this).getName());
+					Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 					if (logger.isEnabledFor(Level.WARN))
 					{
-						logger.warn((object)new StringBuilder().append((object)"Cache overflow, so it doesn't inform of:").append(eliminado).toString());
+						logger.warn(new StringBuilder().append((object)"Cache overflow, so it doesn't inform of:").append(eliminado).toString());
 					}
 				}
 			}
-			this.events.add((object)@event);
+			this.events.add(@event);
 			object obj1;
 			// Waking the sender while it waits lets the new event go out right away.
 			global::System.Threading.Monitor.Enter(obj1 = (java.util.List)(object)this.events);
@@ -278,7 +278,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
 			}
 		}
 
@@ -322,14 +322,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 				// The lock is released inside the try, and the flag stops the finally block from
 				// releasing it again.
-				global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
 				flag = true;
 			}
 			finally
 			{
 				if (!flag)
 				{
-					global::System.Threading.Monitor.Exit((object)(java.util.List)(object)this.events);
+					global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
 				}
 			}
 			try
@@ -341,20 +341,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// If the port cannot be bound, the error is only logged; no thread starts and
 				// events just build up in the cache.
 				server = new ServerSocket(port);
-				attender = new java.lang.Thread((java.lang.Runnable)this);
+				attender = new java.lang.Thread(this);
 				attender.start();
 			}
 			catch (System.Exception e)
 			{
-				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass((java.lang.Object)this).getName());
+				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
 				if (logger.isEnabledFor(Level.ERROR))
 				{
-					logger.error((object)"Can't open the server.", e);
+					logger.error("Can't open the server.", e);
 				}
 			}
 		}
 
-		[LineNumberTable((ushort)333)]
+		[LineNumberTable(333)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void kill()
 		{

@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		{
 			// The conversation check runs first, so an event from another scene is rejected before
 			// its agent is compared.
-			if (!base.apply((EInstitutionEvent) @event))
+			if (!base.apply(@event))
 			{
 				return false;
 			}
@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool apply(SceneTimeoutEvent @event)
 		{
-			if (!base.apply((EInstitutionEvent) @event))
+			if (!base.apply(@event))
 			{
 				return false;
 			}
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		{
 			// The scene is checked on the action the result refers to, so a non-result scene event
 			// is always rejected.
-			if (!(@event is ResultEvent) || !base.apply((EInstitutionEvent) ((ResultEvent) @event).getAction()))
+			if (!(@event is ResultEvent) || !base.apply(((ResultEvent) @event).getAction()))
 			{
 				return false;
 			}
@@ -367,7 +367,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string toString()
 		{
-			return (new java.lang.StringBuilder()).append("AgentSceneFilter(agent:").append((object) agent).append(", scene:").append((object) conversation).append(")").toString();
+			return (new java.lang.StringBuilder()).append("AgentSceneFilter(agent:").append(agent).append(", scene:").append(conversation).append(")").toString();
 		}
 	}
 

@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 				MoveToScenesEvent action = (MoveToScenesEvent) ((ResultEvent) @event).getAction();
 				// A failed move is checked on the action's conversation and on the agent who asked
 				// to move.
-				return base.apply((EInstitutionEvent) action) && applyResult(action);
+				return base.apply(action) && applyResult(action);
 			}
 			return false;
 		}
@@ -192,7 +192,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string toString()
 		{
-			return (new java.lang.StringBuilder()).append("AgentTransitionFilter(agent:").append(agentName).append(", transition:").append((object) conversation).append(")").toString();
+			return (new java.lang.StringBuilder()).append("AgentTransitionFilter(agent:").append(agentName).append(", transition:").append(conversation).append(")").toString();
 		}
 
 		/// <summary>

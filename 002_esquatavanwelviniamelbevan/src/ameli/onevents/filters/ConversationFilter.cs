@@ -118,7 +118,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string toString()
 		{
-			return (new java.lang.StringBuilder()).append("ConversationFilter(").append((object) conversation).append(")").toString();
+			return (new java.lang.StringBuilder()).append("ConversationFilter(").append(conversation).append(")").toString();
 		}
 	}
 

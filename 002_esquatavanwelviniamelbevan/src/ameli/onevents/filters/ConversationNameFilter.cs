@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         {
             // Anything that is not a conversation event, or has no conversation, is rejected
             // before the name is compared.
-            if (@event == null || !((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) || (object) ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation() == null)
+            if (@event == null || !(@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) || ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation() == null)
             {
                 return false;
             }
@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
                 // every conversation.
                 return (((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation().getName() != null ? 0 : 1) != 0;
             }
-            return java.lang.String.instancehelper_equals(name, (object) ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation().getName());
+            return java.lang.String.instancehelper_equals(name, ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation().getName());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             {
                 return (((ConversationNameFilter) @object).getName() != null ? 0 : 1) != 0;
             }
-            return java.lang.String.instancehelper_equals(name, (object) ((ConversationNameFilter) @object).getName());
+            return java.lang.String.instancehelper_equals(name, ((ConversationNameFilter) @object).getName());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -40,18 +40,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             }
             es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute otherInstance = ((CurrentSceneInstancesEventFilter) @object).getPSInstance();
             // Equality follows psInstance; two filters with null instances are equal.
-            if ((object) psInstance != null)
+            if (psInstance != null)
             {
-                return psInstance.equals((object) otherInstance);
+                return psInstance.equals(otherInstance);
             }
-            return ((object) otherInstance != null ? 0 : 1) != 0;
+            return (otherInstance != null ? 0 : 1) != 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 104, 136, 175 })]
         public override int hashCode()
         {
-            if ((object) psInstance != null)
+            if (psInstance != null)
             {
                 // Returns 1 for a null instance so that filters which are equal by the null rule
                 // also hash alike.
@@ -64,35 +64,35 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         [LineNumberTable(171)]
         public override string toString()
         {
-            return new java.lang.StringBuilder().append("CurrentSceneInstancesEventFilter(").append((object) psInstance).append(")").toString();
+            return new java.lang.StringBuilder().append("CurrentSceneInstancesEventFilter(").append(psInstance).append(")").toString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 78, 139, 108, 136, 103, 135, 136, 136, 131, 194, 252, 69, 226, 69 })]
         public virtual bool apply(es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent @event)
         {
-            if ((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent)
+            if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent)
             {
                 es.quatavan.welvinia.melbevan.ameli.kernel.events.QueryEvent query = ((es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent) (object) @event).getQuery();
                 // Only a scene-instances query carries a structure instance; any other query type
                 // is rejected.
-                if ((object) query is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent)
+                if (query is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent)
                 {
                     es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent sceneInstancesEvent = (es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent) (object) query;
                     es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute instance = sceneInstancesEvent.getPerformativeStructureInstance();
-                    if ((object) psInstance == null)
+                    if (psInstance == null)
                     {
                         // A filter built with a null instance matches only queries that also have
                         // no instance.
-                        return ((object) instance != null ? 0 : 1) != 0;
+                        return (instance != null ? 0 : 1) != 0;
                     }
-                    if ((object) instance == null)
+                    if (instance == null)
                     {
                         return false;
                     }
                     // The reference check runs first, so an instance identical to psInstance
                     // matches without calling equals.
-                    return ((object) psInstance != (object) instance && !psInstance.equals((object) instance) ? 0 : 1) != 0;
+                    return (psInstance != instance && !psInstance.equals(instance) ? 0 : 1) != 0;
                 }
                 return false;
             }

@@ -24,13 +24,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute scene = action.getScene();
             // A direct conversation match wins. Otherwise the fallback below compares structure,
             // identifier and name.
-            if (((ConversationFilter) this).apply(scene))
+            if (this.apply(scene))
             {
                 return true;
             }
             // The fallback applies only when the scene's type is null. Names match when both are
             // null or both are equal strings.
-            if ((object) scene != null && scene.getType() == null && (object) conversation != null && conversation.equalsPerformativeStructure(scene) && conversation.getIdentifier() == scene.getIdentifier() && ((object) conversation.getName() == (object) scene.getName() || conversation.getName() != null && java.lang.String.instancehelper_equals(conversation.getName(), (object) scene.getName())))
+            if (scene != null && scene.getType() == null && conversation != null && conversation.equalsPerformativeStructure(scene) && conversation.getIdentifier() == scene.getIdentifier() && (conversation.getName() == (object) scene.getName() || conversation.getName() != null && java.lang.String.instancehelper_equals(conversation.getName(), scene.getName())))
             {
                 return true;
             }
@@ -47,24 +47,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             {
                 return true;
             }
-            if ((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent)
+            if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent)
             {
-                return ((ConversationFilter) this).apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent) (object) @event).getConversation());
+                return this.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent) (object) @event).getConversation());
             }
-            if ((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent)
+            if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent)
             {
                 return apply((es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent) (object) @event);
             }
             // For blocking and unblocking results, the decision rests on the action that produced
             // the result, not on the result event itself.
-            return ((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockPropertiesFailedEvent || (object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockedPropertiesEvent || (object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockPropertiesFailedEvent || (object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockedPropertiesEvent) && base.apply((es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent) ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
+            return (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockedPropertiesEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockedPropertiesEvent) && base.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(158)]
         public override string toString()
         {
-            return new java.lang.StringBuilder().append("SceneManagerFilter(").append((object) conversation).append(")").toString();
+            return new java.lang.StringBuilder().append("SceneManagerFilter(").append(conversation).append(")").toString();
         }
     }
 }

@@ -25,9 +25,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         {
             // Result events are unwrapped and judged by their action. Nested results are unwrapped
             // again through the recursion.
-            if ((object) @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent)
+            if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent)
             {
-                return apply((es.quatavan.welvinia.melbevan.ameli.kernel.EInstitutionEvent) ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
+                return apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
             }
             if (base.apply(@event))
             {
@@ -37,15 +37,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
                 es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute structure = conversation.getPerformativeStructure();
                 // This covers both structures being null, or both being the same reference. A null
                 // filter structure then rejects any non-null structure.
-                if ((object) performativeStructure == (object) structure)
+                if (performativeStructure == structure)
                 {
                     return true;
                 }
-                if ((object) performativeStructure == null)
+                if (performativeStructure == null)
                 {
                     return false;
                 }
-                return performativeStructure.equals((object) structure);
+                return performativeStructure.equals(structure);
             }
             return false;
         }
@@ -64,15 +64,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             if (@object is TransitionManagerFilter && base.equals(@object))
             {
                 TransitionManagerFilter other = (TransitionManagerFilter) @object;
-                if ((object) performativeStructure == (object) other.performativeStructure)
+                if (performativeStructure == other.performativeStructure)
                 {
                     return true;
                 }
-                if ((object) performativeStructure == null)
+                if (performativeStructure == null)
                 {
                     return false;
                 }
-                return performativeStructure.equals((object) other.performativeStructure);
+                return performativeStructure.equals(other.performativeStructure);
             }
             return false;
         }
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             // The name hash is scaled by 31 before the structure hash is added; a null structure
             // adds 0. Example: a base hash of 1 with a null structure gives 31.
             result *= 31;
-            if ((object) performativeStructure != null)
+            if (performativeStructure != null)
             {
                 result += performativeStructure.hashCode();
             }
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         [LineNumberTable(210)]
         public override string toString()
         {
-            return new java.lang.StringBuilder().append("TransitionManagerFilter(").append(name).append("@").append((object) performativeStructure).append(")").toString();
+            return new java.lang.StringBuilder().append("TransitionManagerFilter(").append(name).append("@").append(performativeStructure).append(")").toString();
         }
     }
 }

@@ -10,15 +10,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     // Stamps the event with java.lang.System.currentTimeMillis(), the wall-clock time in
     // milliseconds since the epoch at construction.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)42, (byte)140 })]
-    public ApplyAgentAction(es.quatavan.welvinia.melbevan.ameli.norms.AgentAction action) : this((es.quatavan.welvinia.melbevan.ameli.norms.AgentAction)action, (long)java.lang.System.currentTimeMillis()) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 42, 140 })]
+    public ApplyAgentAction(es.quatavan.welvinia.melbevan.ameli.norms.AgentAction action) : this(action, java.lang.System.currentTimeMillis()) {}
 
     // The action is stored through the virtual setAction. A subclass override therefore runs
     // before that subclass's own constructor body.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)58, (byte)137, (byte)135 })]
-    public ApplyAgentAction(es.quatavan.welvinia.melbevan.ameli.norms.AgentAction action, long time) : base((long)time){
-        ((ApplyAgentAction)this).setAction((es.quatavan.welvinia.melbevan.ameli.norms.AgentAction)action);
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 58, 137, 135 })]
+    public ApplyAgentAction(es.quatavan.welvinia.melbevan.ameli.norms.AgentAction action, long time) : base(time){
+        this.setAction(action);
     }
 
     public virtual void setAction(es.quatavan.welvinia.melbevan.ameli.norms.AgentAction action) {
@@ -26,12 +26,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     
     // Two null actions count as equal. Otherwise the stored action's own equals decides.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)67, (byte)136, (byte)205 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 67, 136, 205 })]
     private bool equalsAction(ApplyAgentAction a) {
-        if ((object)action == null) {
-            return (object)a.getAction() == null;
+        if (action == null) {
+            return a.getAction() == null;
         }
-        return java.lang.Object.instancehelper_equals((object)action, (object)a.getAction());
+        return java.lang.Object.instancehelper_equals(action, a.getAction());
     }
 
     public virtual es.quatavan.welvinia.melbevan.ameli.norms.AgentAction getAction() {
@@ -39,19 +39,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     
     // Leaves the action null, which equals, hashCode and toString all accept.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)28, (byte)135 })]
-    public ApplyAgentAction() : this((es.quatavan.welvinia.melbevan.ameli.norms.AgentAction)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 28, 135 })]
+    public ApplyAgentAction() : this(null) {}
 
     // Returns true only when base.equals holds first. Any subclass instance passes the type test.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)105, (byte)132, (byte)130, (byte)145, (byte)103, (byte)202 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 105, 132, 130, 145, 103, 202 })]
     public override bool equals(object @object) {
-        if ((object)this == @object) {
+        if (this == @object) {
             return true;
         }
-        if (base.equals((object)@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ApplyAgentAction) {
+        if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ApplyAgentAction) {
             ApplyAgentAction a = (ApplyAgentAction)@object;
-            return equalsAction((ApplyAgentAction)a);
+            return equalsAction(a);
         }
         return false;
     }
@@ -59,12 +59,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     // Computes base hash times 31 plus the action hash, with a null action adding 0. Example: base
     // 7 and action hash 5 give 222. Overflow wraps in an unchecked context.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)89, (byte)135, (byte)101, (byte)136, (byte)174 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 89, 135, 101, 136, 174 })]
     public override int hashCode() {
         int a = base.hashCode();
         a *= 31;
-        if ((object)action != null) {
-            a += java.lang.Object.instancehelper_hashCode((object)action);
+        if (action != null) {
+            a += java.lang.Object.instancehelper_hashCode(action);
         }
         return a;
     }
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)222)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"ApplyAgentAction [action=").append((object)action).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("ApplyAgentAction [action=").append(action).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

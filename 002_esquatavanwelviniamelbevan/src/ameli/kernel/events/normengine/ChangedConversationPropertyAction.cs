@@ -8,30 +8,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     public class ChangedConversationPropertyAction : DefaultChangedConversationPropertyEvent , NormEngineAction {
     // The time stamp is the wall-clock time in milliseconds at construction.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)36, (byte)142 })]
-    public ChangedConversationPropertyAction(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value) : this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)conversation, (string)property, (object)value, (long)java.lang.System.currentTimeMillis()) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 36, 142 })]
+    public ChangedConversationPropertyAction(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value) : this(conversation, property, value, java.lang.System.currentTimeMillis()) {}
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)57, (byte)139 })]
-    public ChangedConversationPropertyAction(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value, long time) : base((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)conversation, (string)property, (object)value, (long)time){}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 57, 139 })]
+    public ChangedConversationPropertyAction(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value, long time) : base(conversation, property, value, time){}
 
     // Conversation, property and value all start null.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)17, (byte)137 })]
-    public ChangedConversationPropertyAction() : this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)null, (string)null, (object)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 17, 137 })]
+    public ChangedConversationPropertyAction() : this(null, null, null) {}
 
     // Requires this exact type or a subclass before base equality applies. The NormEngineEvent
     // counterpart with the same data is never equal. hashCode comes unchanged from the base class.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)127)]
     public override bool equals(object @object) {
-        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyAction && base.equals((object)@object);
+        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyAction && base.equals(@object);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)139)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"ChangedConversationPropertyAction [conversation=").append((object)conversation).append((string)", property=").append((string)property).append((string)", value=").append((object)value).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("ChangedConversationPropertyAction [conversation=").append(conversation).append(", property=").append(property).append(", value=").append(value).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

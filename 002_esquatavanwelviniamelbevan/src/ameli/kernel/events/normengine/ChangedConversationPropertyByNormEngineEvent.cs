@@ -8,17 +8,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     public class ChangedConversationPropertyByNormEngineEvent : DefaultChangedConversationPropertyEvent , NormEngineEvent {
     // The time stamp is the wall-clock time in milliseconds at construction.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)36, (byte)142 })]
-    public ChangedConversationPropertyByNormEngineEvent(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value) : this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)conversation, (string)property, (object)value, (long)java.lang.System.currentTimeMillis()) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 36, 142 })]
+    public ChangedConversationPropertyByNormEngineEvent(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value) : this(conversation, property, value, java.lang.System.currentTimeMillis()) {}
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)58, (byte)139 })]
-    public ChangedConversationPropertyByNormEngineEvent(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value, long time) : base((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)conversation, (string)property, (object)value, (long)time){}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 58, 139 })]
+    public ChangedConversationPropertyByNormEngineEvent(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation, string property, object value, long time) : base(conversation, property, value, time){}
 
     // Conversation, property and value all start null.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)17, (byte)137 })]
-    public ChangedConversationPropertyByNormEngineEvent() : this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)null, (string)null, (object)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 17, 137 })]
+    public ChangedConversationPropertyByNormEngineEvent() : this(null, null, null) {}
 
     // The type test comes before base equality. A ChangedConversationPropertyAction with identical
     // conversation, property, value and time is never equal to this object. hashCode is inherited
@@ -26,13 +26,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)128)]
     public override bool equals(object @object) {
-        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent && base.equals((object)@object);
+        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent && base.equals(@object);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)140)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"ChangedConversationPropertyByNormEngineEvent [conversation=").append((object)conversation).append((string)", property=").append((string)property).append((string)", value=").append((object)value).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("ChangedConversationPropertyByNormEngineEvent [conversation=").append(conversation).append(", property=").append(property).append(", value=").append(value).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

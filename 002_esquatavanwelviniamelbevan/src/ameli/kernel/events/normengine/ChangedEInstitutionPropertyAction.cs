@@ -8,30 +8,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     public class ChangedEInstitutionPropertyAction : DefaultChangedPropertyEvent , NormEngineAction {
     // The time stamp is the wall-clock time in milliseconds at construction.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)31, (byte)141 })]
-    public ChangedEInstitutionPropertyAction(string property, object value) : this((string)property, (object)value, (long)java.lang.System.currentTimeMillis()) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 31, 141 })]
+    public ChangedEInstitutionPropertyAction(string property, object value) : this(property, value, java.lang.System.currentTimeMillis()) {}
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)48, (byte)137 })]
-    public ChangedEInstitutionPropertyAction(string property, object value, long time) : base((string)property, (object)value, (long)time){}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 48, 137 })]
+    public ChangedEInstitutionPropertyAction(string property, object value, long time) : base(property, value, time){}
 
     // Property and value both start null.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)15, (byte)136 })]
-    public ChangedEInstitutionPropertyAction() : this((string)null, (object)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 15, 136 })]
+    public ChangedEInstitutionPropertyAction() : this(null, null) {}
 
     // Adds only a type test before base equality. The event counterpart with the same property and
     // value is never equal. hashCode is inherited unchanged.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)118)]
     public override bool equals(object @object) {
-        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedEInstitutionPropertyAction && base.equals((object)@object);
+        return @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedEInstitutionPropertyAction && base.equals(@object);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)130)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"ChangedEInstitutionPropertyAction [property=").append((string)property).append((string)", value=").append((object)value).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("ChangedEInstitutionPropertyAction [property=").append(property).append(", value=").append(value).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

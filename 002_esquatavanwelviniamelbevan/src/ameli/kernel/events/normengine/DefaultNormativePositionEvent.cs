@@ -11,15 +11,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
         // The time stamp is java.lang.System.currentTimeMillis(), the wall-clock time in
         // milliseconds at construction.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)41, (byte)140 })]
-        public DefaultNormativePositionEvent(es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position) : this((es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition)position, (long)java.lang.System.currentTimeMillis()) {}
+        [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 41, 140 })]
+        public DefaultNormativePositionEvent(es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position) : this(position, java.lang.System.currentTimeMillis()) {}
 
     // The position is stored through the virtual setNormativePosition. A subclass override
     // therefore runs before that subclass's constructor body.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)57, (byte)137, (byte)135 })]
-    public DefaultNormativePositionEvent(es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position, long time) : base((long)time){
-        ((DefaultNormativePositionEvent)this).setNormativePosition((es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition)position);
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 57, 137, 135 })]
+    public DefaultNormativePositionEvent(es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition position, long time) : base(time){
+        this.setNormativePosition(position);
     }
 
     public virtual void setNormativePosition(es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition normativePosition) {
@@ -28,30 +28,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     // Two null positions are equal. Otherwise the stored position's equals decides, so a null
     // argument position against a non-null one depends on that method.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)68, (byte)136, (byte)205 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 68, 136, 205 })]
     private bool equalsNormativePosition(DefaultNormativePositionEvent a) {
-        if ((object)normativePosition == null) {
-            return (object)a.getNormativePosition() == null;
+        if (normativePosition == null) {
+            return a.getNormativePosition() == null;
         }
-        return java.lang.Object.instancehelper_equals((object)normativePosition, (object)a.getNormativePosition());
+        return java.lang.Object.instancehelper_equals(normativePosition, a.getNormativePosition());
     }
 
     // Leaves the position null, which equals, hashCode and toString all tolerate.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)27, (byte)135 })]
-    public DefaultNormativePositionEvent() : this((es.quatavan.welvinia.melbevan.ameli.norms.NormativePosition)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 27, 135 })]
+    public DefaultNormativePositionEvent() : this(null) {}
 
     // The reference check returns early. After that, base.equals must hold before the positions
     // are compared. Any subclass instance passes the type test.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)104, (byte)132, (byte)130, (byte)177, (byte)135, (byte)202 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 104, 132, 130, 177, 135, 202 })]
     public override bool equals(object @object) {
-        if ((object)this == @object) {
+        if (this == @object) {
             return true;
         }
-        if (base.equals((object)@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.DefaultNormativePositionEvent) {
+        if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.DefaultNormativePositionEvent) {
             DefaultNormativePositionEvent a = (DefaultNormativePositionEvent)@object;
-            return equalsNormativePosition((DefaultNormativePositionEvent)a);
+            return equalsNormativePosition(a);
         }
         return false;
     }
@@ -59,12 +59,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     // Computes base hash times 31 plus the position hash, with a null position adding 0. Example:
     // base 4 and position hash 10 give 134. Overflow wraps in an unchecked context.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)90, (byte)135, (byte)101, (byte)136, (byte)174 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 90, 135, 101, 136, 174 })]
     public override int hashCode() {
         int a = base.hashCode();
         a *= 31;
-        if ((object)normativePosition != null) {
-            a += java.lang.Object.instancehelper_hashCode((object)normativePosition);
+        if (normativePosition != null) {
+            a += java.lang.Object.instancehelper_hashCode(normativePosition);
         }
         return a;
     }
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)223)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"DefaultNormativePositionEvent [normativePosition=").append((object)normativePosition).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("DefaultNormativePositionEvent [normativePosition=").append(normativePosition).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

@@ -9,15 +9,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
 
     // The time stamp is the wall-clock time in milliseconds at construction.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)43, (byte)140 })]
-    public EnteredAgentAction(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent) : this((es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute)agent, (long)java.lang.System.currentTimeMillis()) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 43, 140 })]
+    public EnteredAgentAction(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent) : this(agent, java.lang.System.currentTimeMillis()) {}
 
     // The agent is assigned through the virtual setAgent. A subclass override runs before that
     // subclass's own constructor body.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)59, (byte)137, (byte)135 })]
-    public EnteredAgentAction(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent, long time) : base((long)time){
-        ((EnteredAgentAction)this).setAgent((es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute)agent);
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 59, 137, 135 })]
+    public EnteredAgentAction(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent, long time) : base(time){
+        this.setAgent(agent);
     }
 
     public virtual void setAgent(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent) {
@@ -25,12 +25,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     
     // Two null agents are equal. Otherwise AgentAttribute.equals decides.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)68, (byte)136, (byte)205 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 68, 136, 205 })]
     private bool equalsAgent(EnteredAgentAction a) {
-        if ((object)this.agent == null) {
-            return (object)a.getAgent() == null;
+        if (this.agent == null) {
+            return a.getAgent() == null;
         }
-        return this.agent.equals((object)a.getAgent());
+        return this.agent.equals(a.getAgent());
     }
 
     public virtual es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute getAgent() {
@@ -38,20 +38,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     
     // Leaves the agent null, which the equality, hash and text methods accept.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)29, (byte)135 })]
-    public EnteredAgentAction() : this((es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute)null) {}
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 29, 135 })]
+    public EnteredAgentAction() : this(null) {}
 
     // The reference check returns early. base.equals must then hold before the agents are
     // compared. Any subclass instance passes the type test.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)106, (byte)132, (byte)130, (byte)145, (byte)103, (byte)202 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 106, 132, 130, 145, 103, 202 })]
     public override bool equals(object @object) {
-        if ((object)this == @object) {
+        if (this == @object) {
             return true;
         }
-        if (base.equals((object)@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.EnteredAgentAction) {
+        if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.EnteredAgentAction) {
             EnteredAgentAction a = (EnteredAgentAction)@object;
-            return equalsAgent((EnteredAgentAction)a);
+            return equalsAgent(a);
         }
         return false;
     }
@@ -59,12 +59,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     // Computes base hash times 31 plus the agent hash, with a null agent adding 0. Example: base 3
     // and agent hash 8 give 101. Overflow wraps in an unchecked context.
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)90, (byte)135, (byte)101, (byte)136, (byte)174 })]
+    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 90, 135, 101, 136, 174 })]
     public override int hashCode() {
         int a = base.hashCode();
         a *= 31;
-        if ((object)this.agent != null) {
-            a += (int)this.agent.hashCode();
+        if (this.agent != null) {
+            a += this.agent.hashCode();
         }
         return a;
     }
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine{using Sys
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [IKVM.Attributes.LineNumberTableAttribute((ushort)223)]
     public override string toString() {
-        return new java.lang.StringBuilder().append((string)"EnteredAgentAction [agent=").append((object)this.agent).append((string)", timeStamp=").append((long)timeStamp).append((string)"]").toString();
+        return new java.lang.StringBuilder().append("EnteredAgentAction [agent=").append(this.agent).append(", timeStamp=").append(timeStamp).append("]").toString();
     }
     }
 }

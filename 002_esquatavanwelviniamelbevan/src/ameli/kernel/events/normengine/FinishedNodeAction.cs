@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FinishedNodeAction()
-			: this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)null)
+			: this(null)
 		{
 		}
 		

@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NormativePositionAddedEvent()
-			: this((NormativePosition)null)
+			: this(null)
 		{
 		}
 		

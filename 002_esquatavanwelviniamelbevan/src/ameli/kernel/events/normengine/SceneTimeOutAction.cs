@@ -77,14 +77,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SceneTimeOutAction()
-			: this((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)null, (string)null, (string)null)
+			: this(null, null, null)
 		{
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == @object)
+			if (this == @object)
 				return true;
 			
 			// Base equality runs before the type test, so the cast below is reached only for

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			if (agents == null)
 				return "null";
 
-			return Arrays.asList((object[])agents).ToString();
+			return Arrays.asList(agents).ToString();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == @object)
+			if (this == @object)
 				return true;
 			
 			// Checking against the interface lets any ChangeSceneStateEvent implementation compare

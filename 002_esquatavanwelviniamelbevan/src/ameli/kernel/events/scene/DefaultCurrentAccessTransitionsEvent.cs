@@ -19,7 +19,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultCurrentAccessTransitionsEvent(AccessTransitionsEvent query, es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute[] transitions)
-			: base((QueryEvent)query)
+			: base(query)
 		{
 			this.transitions = transitions;
 		}
@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultCurrentAccessTransitionsEvent(long timeStamp, AccessTransitionsEvent query, es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute[] transitions)
-			: base(timeStamp, (QueryEvent)query)
+			: base(timeStamp, query)
 		{
 			this.transitions = transitions;
 		}
@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			a = $"{a},transitions:";
 			if (transitions != null)
 			{
-				a = $"{a}{Arrays.asList((object[])transitions).ToString()}";
+				a = $"{a}{Arrays.asList(transitions).ToString()}";
 			}
 			else
 			{

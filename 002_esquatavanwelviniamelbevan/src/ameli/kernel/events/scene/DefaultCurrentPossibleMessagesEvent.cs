@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultCurrentPossibleMessagesEvent(PossibleMessagesEvent query, es.quatavan.welvinia.melbevan.ameli.content.SceneMessage[] messages)
-			: base((QueryEvent)query)
+			: base(query)
 		{
 			this.messages = messages;
 		}
@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DefaultCurrentPossibleMessagesEvent(long timeStamp, PossibleMessagesEvent query, es.quatavan.welvinia.melbevan.ameli.content.SceneMessage[] messages)
-			: base(timeStamp, (QueryEvent)query)
+			: base(timeStamp, query)
 		{
 			this.messages = messages;
 		}
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			int a = base.hashCode();
 			// With null messages and base hash 3 the result is 3 * 31 = 93.
 			if (messages != null)
-				a += new HashSet(Arrays.asList((object[])messages)).GetHashCode();
+				a += new HashSet(Arrays.asList(messages)).GetHashCode();
 			
 			a *= 31;
 			return a;
@@ -93,7 +93,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 			a = $"{a},messages:";
 			if (messages != null)
 			{
-				a = $"{a}{Arrays.asList((object[])messages).ToString()}";
+				a = $"{a}{Arrays.asList(messages).ToString()}";
 			}
 			else
 			{

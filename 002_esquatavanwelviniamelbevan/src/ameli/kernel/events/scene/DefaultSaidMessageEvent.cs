@@ -111,7 +111,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 			int result = base.hashCode();
 			result *= 31;
 			if(action != null)
-				result += (int)action.GetHashCode();
+				result += action.GetHashCode();
 			return result;
 		}
 

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		/// is one.
 		/// </summary>
 		public DefaultStayAndGoFailedEvent(StayAndGoEvent action, Reason reason)
-			: base((ExitSceneEvent)action, reason)
+			: base(action, reason)
 		{
 		}
 
@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		}
 
 		public DefaultStayAndGoFailedEvent(long timeStamp, StayAndGoEvent action, Reason reason)
-			: base(timeStamp, (ExitSceneEvent)action, reason)
+			: base(timeStamp, action, reason)
 		{
 		}
 

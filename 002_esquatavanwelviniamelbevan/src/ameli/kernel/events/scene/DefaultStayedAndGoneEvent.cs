@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		/// printing.
 		/// </summary>
 		public DefaultStayedAndGoneEvent(StayAndGoEvent action, ConversationAttribute goneScene, List sceneProperties)
-			: base((ExitSceneEvent)action, sceneProperties)
+			: base(action, sceneProperties)
 		{
 			this.goneScene = goneScene;
 		}
@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 		}
 
 		public DefaultStayedAndGoneEvent(long timeStamp, StayAndGoEvent action, ConversationAttribute goneScene, List sceneProperties)
-			: base(timeStamp, (ExitSceneEvent)action, sceneProperties)
+			: base(timeStamp, action, sceneProperties)
 		{
 			this.goneScene = goneScene;
 		}

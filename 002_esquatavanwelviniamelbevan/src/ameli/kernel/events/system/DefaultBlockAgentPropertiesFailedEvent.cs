@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		/// BlockAgentPropertiesEvent is.
 		/// </summary>
 		public DefaultBlockAgentPropertiesFailedEvent(BlockAgentPropertiesEvent action, Reason reason)
-			: base((ActionEvent)action, reason)
+			: base(action, reason)
 		{
 		}
 
@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		}
 
 		public DefaultBlockAgentPropertiesFailedEvent(long timeStamp, BlockAgentPropertiesEvent action, Reason reason)
-			: base(timeStamp, (ActionEvent)action, reason)
+			: base(timeStamp, action, reason)
 		{
 		}
 

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		/// The cast picks the base constructor taking an ActionEvent with a time stamp.
 		/// </summary>
 		public DefaultBlockPropertiesFailedEvent(long timeStamp, BlockPropertiesEvent action, Reason reason)
-			: base(timeStamp, (ActionEvent)action, reason)
+			: base(timeStamp, action, reason)
 		{
 		}
 
@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		}
 
 		public DefaultBlockPropertiesFailedEvent(BlockPropertiesEvent action, Reason reason)
-			: base((ActionEvent)action, reason)
+			: base(action, reason)
 		{
 		}
 

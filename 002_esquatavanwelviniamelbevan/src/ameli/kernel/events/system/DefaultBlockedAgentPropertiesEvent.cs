@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
             properties = null;
         }
         public DefaultBlockedAgentPropertiesEvent(BlockAgentPropertiesEvent action, Property[] properties)
-            : base((ActionEvent)action)
+            : base(action)
         {
             this.properties = properties;
         }
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         {
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
             stringBuffer.append("BlockedAgentPropertiesEvent(action:");
-            stringBuffer.append((object)action);
+            stringBuffer.append(action);
             stringBuffer.append(", properties:");
             if (properties != null)
                 stringBuffer.append(java.lang.Object.instancehelper_toString(java.util.Arrays.asList(properties)));

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         protected internal Property[] properties;
 
         public DefaultBlockedPropertiesEvent(long timeStamp, BlockPropertiesEvent action, Property[] properties)
-            : base(timeStamp, (ActionEvent)action)
+            : base(timeStamp, action)
         {
             this.properties = properties;
         }
@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         }
 
         public DefaultBlockedPropertiesEvent(BlockPropertiesEvent action, Property[] properties)
-            : base((ActionEvent)action)
+            : base(action)
         {
             this.properties = properties;
         }
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         {
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
             stringBuffer.append("BlockedPropertiesEvent(action:");
-            stringBuffer.append((object)action);
+            stringBuffer.append(action);
             stringBuffer.append(", properties:");
             // Null properties print as nothing between "properties:" and the next field.
             if (properties != null)

@@ -27,14 +27,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         {
             // The type check means only a CloseConversationEvent can match, even when the base
             // fields agree.
-            return (object)this == @object || (@object is CloseConversationEvent && base.equals(@object));
+            return this == @object || (@object is CloseConversationEvent && base.equals(@object));
         }
 
         public override string toString()
         {
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
             stringBuffer.append("CloseConversationEvent(conversation:");
-            stringBuffer.append((object)conversation);
+            stringBuffer.append(conversation);
             stringBuffer.append(",timeStamp: ");
             stringBuffer.append(timeStamp);
             stringBuffer.append(")");

@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         protected internal java.util.Map instances;
 
         public DefaultCurrentSceneInstancesEvent(long timeStamp, SceneInstancesEvent query, java.util.Map instances)
-            : base(timeStamp, (QueryEvent)query)
+            : base(timeStamp, query)
         {
             this.instances = instances;
             setUpInstances();
@@ -102,7 +102,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         }
 
         public DefaultCurrentSceneInstancesEvent(SceneInstancesEvent query, java.util.Map instances)
-            : base((QueryEvent)query)
+            : base(query)
         {
             this.instances = instances;
             setUpInstances();

@@ -44,7 +44,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
         public override bool equals(object @object)
         {
-            if ((object)this == @object)
+            if (this == @object)
                 return true;
             if (!(@object is ExitedEInstitutionEvent) || !base.equals(@object))
                 return false;

@@ -41,14 +41,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
         public override bool equals(object @object)
         {
-            if ((object)this == @object)
+            if (this == @object)
                 return true;
             if (!(@object is ExitedPerformativeStructureEvent) || !base.equals(@object))
                 return false;
             string agentName = ((ExitedPerformativeStructureEvent)@object).getAgentName();
             // The reference check covers two null names and the same string instance. Otherwise
             // only a non-null name can match.
-            return (object)this.agentName == (object)agentName || (this.agentName != null && java.lang.String.instancehelper_equals(this.agentName, agentName));
+            return this.agentName == (object)agentName || (this.agentName != null && java.lang.String.instancehelper_equals(this.agentName, agentName));
         }
 
         public override int hashCode()

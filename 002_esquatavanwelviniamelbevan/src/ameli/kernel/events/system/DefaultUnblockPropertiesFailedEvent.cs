@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			66, 137
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockPropertiesFailedEvent(long timeStamp, UnblockPropertiesEvent action, Reason reason) : base(timeStamp, (ActionEvent) action, reason)
+		public DefaultUnblockPropertiesFailedEvent(long timeStamp, UnblockPropertiesEvent action, Reason reason) : base(timeStamp, action, reason)
 		{
 		}
 
@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			48, 136
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockPropertiesFailedEvent(UnblockPropertiesEvent action, Reason reason) : base((ActionEvent) action, reason)
+		public DefaultUnblockPropertiesFailedEvent(UnblockPropertiesEvent action, Reason reason) : base(action, reason)
 		{
 		}
 
@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		public override string toString()
 		{
 			// Output reads UnblockPropertiesFailedEvent(action:..., reason:..., timeStamp:...).
-			return new StringBuilder().append("UnblockPropertiesFailedEvent(action:").append((object) action).append(", reason:").append((object) reason).append(", timeStamp:").append(this.timeStamp).append(")").toString();
+			return new StringBuilder().append("UnblockPropertiesFailedEvent(action:").append(action).append(", reason:").append(reason).append(", timeStamp:").append(this.timeStamp).append(")").toString();
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			60, 136
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockedAgentPropertiesEvent(long timeStamp, UnblockAgentPropertiesEvent action) : base(timeStamp, (ActionEvent) action)
+		public DefaultUnblockedAgentPropertiesEvent(long timeStamp, UnblockAgentPropertiesEvent action) : base(timeStamp, action)
 		{
 		}
 
@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			44, 135
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockedAgentPropertiesEvent(UnblockAgentPropertiesEvent action) : base((ActionEvent) action)
+		public DefaultUnblockedAgentPropertiesEvent(UnblockAgentPropertiesEvent action) : base(action)
 		{
 		}
 
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		{
 			// An action printing as X with timeStamp 42 gives
 			// "UnblockedAgentPropertiesEvent(action:X, timeStamp:42)".
-			return new StringBuilder().append("UnblockedAgentPropertiesEvent(action:").append((object) action).append(", timeStamp:").append(this.timeStamp).append(")").toString();
+			return new StringBuilder().append("UnblockedAgentPropertiesEvent(action:").append(action).append(", timeStamp:").append(this.timeStamp).append(")").toString();
 		}
 	}
 }

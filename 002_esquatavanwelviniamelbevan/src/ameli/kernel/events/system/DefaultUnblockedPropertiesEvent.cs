@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			57, 136
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockedPropertiesEvent(long timeStamp, UnblockPropertiesEvent action) : base(timeStamp, (ActionEvent) action)
+		public DefaultUnblockedPropertiesEvent(long timeStamp, UnblockPropertiesEvent action) : base(timeStamp, action)
 		{
 		}
 
@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			42, 135
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultUnblockedPropertiesEvent(UnblockPropertiesEvent action) : base((ActionEvent) action)
+		public DefaultUnblockedPropertiesEvent(UnblockPropertiesEvent action) : base(action)
 		{
 		}
 
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 		public override string toString()
 		{
 			// Output reads UnblockedPropertiesEvent(action:..., timeStamp:...).
-			return new StringBuilder().append("UnblockedPropertiesEvent(action:").append((object) action).append(", timeStamp:").append(this.timeStamp).append(")").toString();
+			return new StringBuilder().append("UnblockedPropertiesEvent(action:").append(action).append(", timeStamp:").append(this.timeStamp).append(")").toString();
 		}
 	}
 }

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			// This summary puts a space after "timeStamp:", e.g.
 			// "AccessScenesEvent(conversation:C, timeStamp: 7)".
-			return new StringBuilder().append("AccessScenesEvent(conversation:").append((object) conversation).append(", timeStamp: ").append(this.timeStamp).append(")").toString();
+			return new StringBuilder().append("AccessScenesEvent(conversation:").append(conversation).append(", timeStamp: ").append(this.timeStamp).append(")").toString();
 		}
 	}
 }

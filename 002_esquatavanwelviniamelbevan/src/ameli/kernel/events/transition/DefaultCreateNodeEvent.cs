@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			// Reference identity short-circuits first. Otherwise the argument must be a
 			// CreateNodeEvent and match the base fields, then the name, type name and property
 			// values, each compared null-safely.
-			return ((object)this == @object) || ((@object is CreateNodeEvent && base.equals(@object)) && ((this.equalsNodeName((CreateNodeEvent)@object) && this.equalsNodeTypeName((CreateNodeEvent)@object) && this.equalsInitialPropertyValues((CreateNodeEvent)@object))));
+			return (this == @object) || ((@object is CreateNodeEvent && base.equals(@object)) && ((this.equalsNodeName((CreateNodeEvent)@object) && this.equalsNodeTypeName((CreateNodeEvent)@object) && this.equalsInitialPropertyValues((CreateNodeEvent)@object))));
 		}
 
 		[LineNumberTable(new byte[] {

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 66, 169, 135 })]
-		public DefaultCurrentAccessScenesEvent(AccessScenesEvent query, es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] scenes) : base((QueryEvent)query)
+		public DefaultCurrentAccessScenesEvent(AccessScenesEvent query, es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] scenes) : base(query)
 		{
 			this.scenes = scenes;
 		}
@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 90, 170, 135 })]
-		public DefaultCurrentAccessScenesEvent(long timeStamp, AccessScenesEvent query, es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] scenes) : base(timeStamp, (QueryEvent)query)
+		public DefaultCurrentAccessScenesEvent(long timeStamp, AccessScenesEvent query, es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] scenes) : base(timeStamp, query)
 		{
 			this.scenes = scenes;
 		}

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			64, 137
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultEnterAgentsFailedEvent(long timeStamp, EnterAgentsEvent action, Reason reason) : base(timeStamp, (ActionEvent)action, reason)
+		public DefaultEnterAgentsFailedEvent(long timeStamp, EnterAgentsEvent action, Reason reason) : base(timeStamp, action, reason)
 		{
 		}
 
@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			46, 136
 		})]
-		public DefaultEnterAgentsFailedEvent(EnterAgentsEvent action, Reason reason) : base((ActionEvent)action, reason)
+		public DefaultEnterAgentsFailedEvent(EnterAgentsEvent action, Reason reason) : base(action, reason)
 		{
 		}
 

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			46, 136
 		})]
-		public DefaultEnterTransitionFailedEvent(EnterTransitionEvent action, Reason reason) : base((ActionEvent)action, reason)
+		public DefaultEnterTransitionFailedEvent(EnterTransitionEvent action, Reason reason) : base(action, reason)
 		{
 		}
 
@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			64, 137
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultEnterTransitionFailedEvent(long timeStamp, EnterTransitionEvent action, Reason reason) : base(timeStamp, (ActionEvent)action, reason)
+		public DefaultEnterTransitionFailedEvent(long timeStamp, EnterTransitionEvent action, Reason reason) : base(timeStamp, action, reason)
 		{
 		}
 

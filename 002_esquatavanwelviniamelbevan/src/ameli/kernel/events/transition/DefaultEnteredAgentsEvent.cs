@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			93, 106, 103, 136
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultEnteredAgentsEvent(long timeStamp, EnterAgentsEvent action, string state, AgentAttribute[] players) : base(timeStamp, (ActionEvent)action)
+		public DefaultEnteredAgentsEvent(long timeStamp, EnterAgentsEvent action, string state, AgentAttribute[] players) : base(timeStamp, action)
 		{
 			this.state = state;
 			this.players = players;
@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			70, 105, 103, 167
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DefaultEnteredAgentsEvent(EnterAgentsEvent action, string state, AgentAttribute[] players) : base((ActionEvent)action)
+		public DefaultEnteredAgentsEvent(EnterAgentsEvent action, string state, AgentAttribute[] players) : base(action)
 		{
 			this.state = state;
 			this.players = players;

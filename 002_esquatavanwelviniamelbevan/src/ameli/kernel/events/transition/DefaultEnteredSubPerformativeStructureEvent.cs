@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		public override string toString()
 		{
-			return "EnteredSubPerformativeStructureEvent" + "(" + "action:" + java.lang.String.valueOf((object) action) + ", " + "initialNodeInstance:" + java.lang.String.valueOf((object) initialNodeInstance) + ", " + "finalNodeInstance:" + java.lang.String.valueOf((object) finalNodeInstance) + ", " + "timeStamp: " + timeStamp + ")";
+			return "EnteredSubPerformativeStructureEvent" + "(" + "action:" + java.lang.String.valueOf(action) + ", " + "initialNodeInstance:" + java.lang.String.valueOf(initialNodeInstance) + ", " + "finalNodeInstance:" + java.lang.String.valueOf(finalNodeInstance) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

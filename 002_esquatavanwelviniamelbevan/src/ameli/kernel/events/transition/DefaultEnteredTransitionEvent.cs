@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		public override string toString()
 		{
-			return "EnteredTransitionEvent" + "(" + "action:" + java.lang.String.valueOf((object) action) + ", " + "timeStamp: " + timeStamp + ")";
+			return "EnteredTransitionEvent" + "(" + "action:" + java.lang.String.valueOf(action) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

@@ -106,7 +106,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		public override string toString()
 		{
-			return "ExitedSubPerformativeStructureEvent" + "(" + "action:" + java.lang.String.valueOf((object) action) + ", " + "protocolProperties:" + java.lang.String.valueOf((object) protocolProperties) + ", " + "timeStamp: " + timeStamp + ")";
+			return "ExitedSubPerformativeStructureEvent" + "(" + "action:" + java.lang.String.valueOf(action) + ", " + "protocolProperties:" + java.lang.String.valueOf(protocolProperties) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			{
 				waysAux = java.lang.Object.instancehelper_toString(Arrays.asList(ways));
 			}
-			return "ExitedTransitionEvent" + "(" + "from:" + java.lang.String.valueOf((object) conversation) + ", " + "agentName: " + java.lang.String.valueOf((object) agentName) + ", " + "timeStamp: " + timeStamp + ", " + "ways:" + java.lang.String.valueOf((object) waysAux) + ")";
+			return "ExitedTransitionEvent" + "(" + "from:" + java.lang.String.valueOf(conversation) + ", " + "agentName: " + java.lang.String.valueOf(agentName) + ", " + "timeStamp: " + timeStamp + ", " + "ways:" + java.lang.String.valueOf(waysAux) + ")";
 		}
 	}
 

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 				java.util.List propertiesList = Arrays.asList(protocolProperties);
 				propertiesAux = java.lang.Object.instancehelper_toString(propertiesList);
 			}
-			return "JoinTransitionEvent" + "(" + "from:" + java.lang.String.valueOf((object) from) + ", " + "to:" + java.lang.String.valueOf((object) conversation) + ", " + "agent: " + java.lang.String.valueOf((object) agent) + ", " + "agents: " + java.lang.String.valueOf((object) agentsAux) + ", " + "protocolProperties: " + java.lang.String.valueOf((object) propertiesAux) + ", " + "timeStamp: " + timeStamp + ")";
+			return "JoinTransitionEvent" + "(" + "from:" + java.lang.String.valueOf(from) + ", " + "to:" + java.lang.String.valueOf(conversation) + ", " + "agent: " + java.lang.String.valueOf(agent) + ", " + "agents: " + java.lang.String.valueOf(agentsAux) + ", " + "protocolProperties: " + java.lang.String.valueOf(propertiesAux) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 
 		public override string toString()
 		{
-			return "JoinTransitionFailedEvent" + "(" + "action:" + java.lang.String.valueOf((object) action) + ", " + "reason:" + java.lang.String.valueOf((object) reason) + ", " + "timeStamp: " + timeStamp + ")";
+			return "JoinTransitionFailedEvent" + "(" + "action:" + java.lang.String.valueOf(action) + ", " + "reason:" + java.lang.String.valueOf(reason) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

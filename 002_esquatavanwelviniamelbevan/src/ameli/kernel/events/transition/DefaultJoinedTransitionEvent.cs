@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			// The label prints as "JoinedTransition", without the Event suffix the other events
 			// use.
-			return "JoinedTransition" + "(" + "action:" + java.lang.String.valueOf((object) action) + ", " + "timeStamp: " + timeStamp + ")";
+			return "JoinedTransition" + "(" + "action:" + java.lang.String.valueOf(action) + ", " + "timeStamp: " + timeStamp + ")";
 		}
 	}
 

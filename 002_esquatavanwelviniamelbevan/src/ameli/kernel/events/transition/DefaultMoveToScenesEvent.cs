@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			{
 				// Each way is removed by its own equals, so the order of the ways never matters,
 				// only how many of each there are.
-				if (!(list.remove((object) this.ways[i])))
+				if (!(list.remove(this.ways[i])))
 					return false;
 			}
 			
@@ -225,7 +225,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			if (this.ways != null)
 				ways = java.util.Arrays.asList(this.ways).ToString();
 			return new java.lang.StringBuilder()
-				.append("MoveToScenesEvent(from:").append((object) conversation)
+				.append("MoveToScenesEvent(from:").append(conversation)
 				.append(", agentName: ").append(agentName)
 				.append(", ways:").append(ways)
 				.append(", timeStamp: ").append(timeStamp)

@@ -105,8 +105,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			// The action is appended through its own toString, so the text nests the failed move
 			// event inside this one.
 			return new java.lang.StringBuilder()
-				.append("MoveToScenesFailedEvent(").append("action:").append((object) action)
-				.append(", reason:").append((object) reason)
+				.append("MoveToScenesFailedEvent(").append("action:").append(action)
+				.append(", reason:").append(reason)
 				.append(", timeStamp: ").append(timeStamp)
 				.append(")").toString();
 		}

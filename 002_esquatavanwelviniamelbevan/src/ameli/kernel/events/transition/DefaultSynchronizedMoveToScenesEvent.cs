@@ -271,8 +271,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			if (this.ways != null)
 				ways = java.util.Arrays.asList(this.ways).ToString();
 			return new java.lang.StringBuilder()
-				.append("SynchronizedMoveToScenesEvent(").append("conversation:").append((object) conversation)
-				.append(", agent/instance:").append((object) agents)
+				.append("SynchronizedMoveToScenesEvent(").append("conversation:").append(conversation)
+				.append(", agent/instance:").append(agents)
 				.append(", ways:").append(ways)
 				.append(", timeStamp: ").append(timeStamp)
 				.append(")").toString();

@@ -223,8 +223,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		public  override System.String toString()
 		{
 			return new java.lang.StringBuilder()
-				.append("TransitionSynchronizedActionEvent(").append("conversation:").append((object) conversation)
-				.append(", agent/instance:").append((object) agents)
+				.append("TransitionSynchronizedActionEvent(").append("conversation:").append(conversation)
+				.append(", agent/instance:").append(agents)
 				.append(", timeStamp: ").append(timeStamp)
 				.append(")").toString();
 		}

@@ -508,7 +508,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				// takes a Propertyable. No ontology is passed when writing; the ontology is only
 				// used when reading.
 				PropertyableImpl properties = new PropertyableImpl();
-				properties.getProperties().addAll((java.util.Collection)sceneProperties);
+				properties.getProperties().addAll(sceneProperties);
 				XMLEIDEModelFormatterFactory factory = new XMLEIDEModelFormatterFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories());
 				
 				XMLTypeFormatter typeFormatter = factory.getXMLTypeFormatter(null);
@@ -556,7 +556,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				Element el = new Element("ProtocolProperties");
 				root.addContent(el);
 				PropertyableImpl properties = new PropertyableImpl();
-				properties.getProperties().addAll((java.util.Collection)protocolProperties);
+				properties.getProperties().addAll(protocolProperties);
 				XMLEIDEModelFormatterFactory factory = new XMLEIDEModelFormatterFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories());
 				XMLTypeFormatter typeFormatter = factory.getXMLTypeFormatter(null);
 				typeFormatter.addPropertiesToElement(el, properties);

@@ -71,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 		/// </summary>
 		protected internal static SceneInstancesEvent createSceneInstancesEvent(Element root)
 		{
-			if (root == null || !java.lang.String.instancehelper_equals(SCENE_INSTANCES_TAG, (object)root.getName()))
+			if (root == null || !java.lang.String.instancehelper_equals(SCENE_INSTANCES_TAG, root.getName()))
 				return null;
 			DefaultSceneInstancesEvent instancesEvent = new DefaultSceneInstancesEvent();
 			java.util.List children = root.getChildren(SCENE_NAME_TAG);
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				instancesEvent.setPerformativeStructureInstance(conversationAttribute);
 			}
 			// A timestamp that cannot be read rejects the whole event.
-			return !EInstitutionEventXml.setTimeStamp(root, (EInstitutionEvent)instancesEvent) ? null : (SceneInstancesEvent)instancesEvent;
+			return !EInstitutionEventXml.setTimeStamp(root, instancesEvent) ? null : (SceneInstancesEvent)instancesEvent;
 		}
 	}
 }

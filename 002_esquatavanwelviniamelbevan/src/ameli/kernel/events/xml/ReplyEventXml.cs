@@ -36,12 +36,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 			if (root == null || root.getName() == null)
 				return null;
 			string name = root.getName();
-			if (java.lang.String.instancehelper_equals(CURRENT_SCENE_INSTANCES_TAG, (object)name))
+			if (java.lang.String.instancehelper_equals(CURRENT_SCENE_INSTANCES_TAG, name))
 				return createCurrentSceneInstancesEvent(root);
-			if (java.lang.String.instancehelper_equals(REPLY_EVENT_TAG, (object)name))
+			if (java.lang.String.instancehelper_equals(REPLY_EVENT_TAG, name))
 			{
 				DefaultReplyEvent @event = new DefaultReplyEvent();
-				return !ReplyEventXml.setQuery(root, (ReplyEvent)@event) || !EInstitutionEventXml.setTimeStamp(root, (EInstitutionEvent)@event) ? null : (ReplyEvent)@event;
+				return !ReplyEventXml.setQuery(root, @event) || !EInstitutionEventXml.setTimeStamp(root, @event) ? null : (ReplyEvent)@event;
 			}
 			else
 				return null;
@@ -59,10 +59,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 		public static Element addQuery(ReplyEvent @event, Element root)
 		{
 			if (@event == null || root == null)
-				return (Element)null;
+				return null;
 			Element element1 = QueryEventXml.toElement(@event.getQuery());
 			if (element1 == null)
-				return (Element)null;
+				return null;
 			Element element2 = new Element(QUERY_TAG);
 			element2.addContent(element1);
 			root.addContent(element2);
@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 		protected internal static CurrentSceneInstancesEvent createCurrentSceneInstancesEvent(Element root)
 		{
 			// Starts from an empty map so scenes absent from the XML simply have no entry.
-			DefaultCurrentSceneInstancesEvent instancesEvent = new DefaultCurrentSceneInstancesEvent((SceneInstancesEvent)null, (java.util.Map)new Hashtable());
+			DefaultCurrentSceneInstancesEvent instancesEvent = new DefaultCurrentSceneInstancesEvent(null, new Hashtable());
 			((ReplyEvent)instancesEvent).setQuery(ReplyEventXml.extractQuery(root));
 			java.util.List children1 = root.getChildren(CURRENT_INSTANCES_TAG);
 			if (children1 != null && !children1.isEmpty())
@@ -100,13 +100,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 						{
 							// Any non-numeric instance, such as "12a", rejects the whole reply
 							// rather than skipping the value.
-							return (CurrentSceneInstancesEvent)null;
+							return null;
 						}
 					}
 					instancesEvent.putInstances(childTextTrim, instances);
 				}
 			}
-			return !EInstitutionEventXml.setTimeStamp(root, (EInstitutionEvent)instancesEvent) ? (CurrentSceneInstancesEvent)null : (CurrentSceneInstancesEvent)instancesEvent;
+			return !EInstitutionEventXml.setTimeStamp(root, instancesEvent) ? null : (CurrentSceneInstancesEvent)instancesEvent;
 		}
 
 		public static bool setQuery(Element root, ReplyEvent @event)
@@ -123,10 +123,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 		protected internal static QueryEvent extractQuery(Element root)
 		{
 			if (root == null || root.getChild(QUERY_TAG) == null)
-				return (QueryEvent)null;
+				return null;
 			java.util.List children = root.getChild(QUERY_TAG).getChildren();
 			// Only the first child of Action is read; any further children are ignored.
-			return children.isEmpty() ? (QueryEvent)null : QueryEventXml.toQueryEvent((Element)children.get(0));
+			return children.isEmpty() ? null : QueryEventXml.toQueryEvent((Element)children.get(0));
 		}
 
 		/// <summary>
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 			Element element1 = new Element(CURRENT_SCENE_INSTANCES_TAG);
 			QueryEvent query = @event.getQuery();
 			if (query == null || !(query is SceneInstancesEvent))
-				return (Element)null;
+				return null;
 			string[] strArray = ((SceneInstancesEvent)query).getScenes();
 			if (strArray != null)
 			{

@@ -624,7 +624,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				if (properties.Length != 0)
 				{
 					PropertyableImpl p_formatable = new PropertyableImpl();
-					p_formatable.getProperties().addAll(Arrays.asList((object[])properties));
+					p_formatable.getProperties().addAll(Arrays.asList(properties));
 					XMLEIDEModelFormatterFactory xmlFormFactory = new XMLEIDEModelFormatterFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories());
 					XMLTypeFormatter p_formatter = xmlFormFactory.getXMLTypeFormatter(null);
 					p_formatter.addPropertiesToElement(propElement, p_formatable);
@@ -651,7 +651,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				if (properties.Length != 0)
 				{
 					PropertyableImpl p_formatable = new PropertyableImpl();
-					p_formatable.getProperties().addAll(Arrays.asList((object[])properties));
+					p_formatable.getProperties().addAll(Arrays.asList(properties));
 					XMLEIDEModelFormatterFactory xmlFormFactory = new XMLEIDEModelFormatterFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories());
 					XMLTypeFormatter p_formatter = xmlFormFactory.getXMLTypeFormatter(null);
 					p_formatter.addPropertiesToElement(propElement, p_formatable);
@@ -958,7 +958,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 					XMLTypeFormatter p_formatter = xmlFormFactory.getXMLTypeFormatter(ontology);
 					p_formatter.extractPropertiesFromElement(propElement, p_formatable);
 					// The extracted list is copied into a typed array sized to its count.
-					result.setProperties((Property[])((object[])list.toArray(new Property[list.size()])));
+					result.setProperties((Property[])list.toArray(new Property[list.size()]));
 				}
 			}
 			return result;
@@ -990,7 +990,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 					List list = p_formatable.getProperties();
 					XMLTypeFormatter p_formatter = xmlFormFactory.getXMLTypeFormatter(ontology);
 					p_formatter.extractPropertiesFromElement(propElement, p_formatable);
-					result.setProperties((Property[])((object[])list.toArray(new Property[list.size()])));
+					result.setProperties((Property[])list.toArray(new Property[list.size()]));
 				}
 			}
 			return result;

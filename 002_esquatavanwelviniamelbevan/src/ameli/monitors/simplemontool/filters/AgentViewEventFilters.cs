@@ -125,7 +125,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 		/// <summary>
 		/// Serialization identifier, kept in the Java form used by the class's serialization.
 		/// </summary>
-		private const long serialVersionUID = (long)1L;
+		private const long serialVersionUID = 1L;
 
 		public AgentViewEventFilters()
 		{
@@ -146,58 +146,58 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			{
 				return null;
 			}
-			else if (((object)node is AgentTreeNode))
+			else if ((node is AgentTreeNode))
 			{
 				// Each cast picks the overload for the concrete node type at compile time. Without
 				// the cast, the call would resolve back to this method and recurse without end.
 				// The same holds for every branch below.
 				return this.buildFilterFor((AgentTreeNode)node);
 			}
-			else if (((object)node is PlatformTreeNode))
+			else if ((node is PlatformTreeNode))
 			{
 				return this.buildFilterFor((PlatformTreeNode)node);
 			}
-			else if (((object)node is FederationTreeNode))
+			else if ((node is FederationTreeNode))
 			{
 				return this.buildFilterFor((FederationTreeNode)node);
 			}
-			else if (((object)node is EInstitutionTreeNode))
+			else if ((node is EInstitutionTreeNode))
 			{
 				return this.buildFilterFor((EInstitutionTreeNode)node);
 			}
-			else if (((object)node is RolePropertiesTreeNode))
+			else if ((node is RolePropertiesTreeNode))
 			{
 				return this.buildFilterFor((RolePropertiesTreeNode)node);
 			}
-			else if (((object)node is PropertyTreeNode))
+			else if ((node is PropertyTreeNode))
 			{
 				return this.buildFilterFor((PropertyTreeNode)node);
 			}
-			else if (((object)node is ProtocolTreeNode))
+			else if ((node is ProtocolTreeNode))
 			{
 				return this.buildFilterFor((ProtocolTreeNode)node);
 			}
-			else if (((object)node is PerformativeStructureTreeNode))
+			else if ((node is PerformativeStructureTreeNode))
 			{
 				return this.buildFilterFor((PerformativeStructureTreeNode)node);
 			}
-			else if (((object)node is SceneTreeNode))
+			else if ((node is SceneTreeNode))
 			{
 				return this.buildFilterFor((SceneTreeNode)node);
 			}
-			else if (((object)node is SceneStateTreeNode))
+			else if ((node is SceneStateTreeNode))
 			{
 				return this.buildFilterFor((SceneStateTreeNode)node);
 			}
-			else if (((object)node is ScenePlayerTreeNode))
+			else if ((node is ScenePlayerTreeNode))
 			{
 				return this.buildFilterFor((ScenePlayerTreeNode)node);
 			}
-			else if (((object)node is TransitionTreeNode))
+			else if ((node is TransitionTreeNode))
 			{
 				return this.buildFilterFor((TransitionTreeNode)node);
 			}
-			else if (((object)node is TransitionInstanceTreeNode))
+			else if ((node is TransitionInstanceTreeNode))
 			{
 				return this.buildFilterFor((TransitionInstanceTreeNode)node);
 			}
@@ -205,7 +205,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			{
 				// Any node kind with no branch above ends here, so adding a new tree node type
 				// needs a new branch and overload, or selecting it will throw.
-				throw new java.lang.IllegalArgumentException("Unknown how to filter the node '" + java.lang.String.valueOf((object)node) + "'.");
+				throw new java.lang.IllegalArgumentException("Unknown how to filter the node '" + java.lang.String.valueOf(node) + "'.");
 			}
 		}
 
@@ -228,10 +228,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			// platform filter stands alone.
 			PlatformMonitorEventFilter filter = new PlatformMonitorEventFilter(node.getPlatform());
 			System.Object parent = node.getParent();
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				String agentName = ((AgentTreeNode)(AgentTreeNode)parent).getAgent();
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName, true), (MonitorEventFilter)filter);
+				String agentName = ((AgentTreeNode)parent).getAgent();
+				return new ANDFilter(new AgentEventFilter(agentName, true), filter);
 			}
 			else
 			{
@@ -252,21 +252,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			String platform = null;
 			String agent = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is PlatformTreeNode))
+			if ((parent is PlatformTreeNode))
 			{
-				PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+				PlatformTreeNode platNode = (PlatformTreeNode)parent;
 				platform = platNode.getPlatform();
 				parent = platNode.getParent();
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agent = agentNode.getAgent();
 			}
 			FederationMonitorEventFilter filter = new FederationMonitorEventFilter(platform, node.getFederation());
 			if (agent != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agent, true), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agent, true), filter);
 			}
 			else
 			{
@@ -289,27 +289,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			String fedName = null;
 			String agentName = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is FederationTreeNode))
+			if ((parent is FederationTreeNode))
 			{
-				FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+				FederationTreeNode fedNode = (FederationTreeNode)parent;
 				fedName = fedNode.getFederation();
 				parent = fedNode.getParent();
-				if (((object)parent is PlatformTreeNode))
+				if ((parent is PlatformTreeNode))
 				{
-					PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+					PlatformTreeNode platNode = (PlatformTreeNode)parent;
 					xType = platNode.getPlatform();
 					parent = platNode.getParent();
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			EInstitutionMonitorEventFilter filter = new EInstitutionMonitorEventFilter(xType, fedName, node.getEInstitution());
 			if (agentName != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName, true), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName, true), filter);
 			}
 			else
 			{
@@ -328,27 +328,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			// agent directly above a partial chain is still picked up.
 			String xType = null, fedName = null, platName = null, agentName = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			// This always returns an ANDFilter, even with no agent, because the property overload
@@ -371,9 +371,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 		public virtual MonitorEventFilter buildFilterFor(PropertyTreeNode node)
 		{
 			System.Object parent = node.getParent();
-			if (((object)parent is RolePropertiesTreeNode))
+			if ((parent is RolePropertiesTreeNode))
 			{
-				RolePropertiesTreeNode rpNode = (RolePropertiesTreeNode)(RolePropertiesTreeNode)parent;
+				RolePropertiesTreeNode rpNode = (RolePropertiesTreeNode)parent;
 				// Under a role node, the property filter narrows the role filter. Example: agent
 				// "am" → ... → role R → property P gives AND(agent am, e-institution, role R,
 				// property P).
@@ -396,50 +396,50 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			ConversationAttribute ca = null;
 			String xType = null, fedName = null, platName = null, agentName = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is PerformativeStructureTreeNode))
+			if ((parent is PerformativeStructureTreeNode))
 			{
-				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent;
+				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)parent;
 				ca = psNode.getPerformativeStructure();
 				parent = psNode.getParent();
 			}
 			// Protocol and performative-structure layers can nest. This loop climbs past every
 			// such layer to reach the e-institution or agent above them. Only this node's own
 			// protocol name goes into the filter, so ancestor protocol names are dropped.
-			while (((object)parent is ProtocolTreeNode))
+			while ((parent is ProtocolTreeNode))
 			{
-				parent = ((ProtocolTreeNode)(ProtocolTreeNode)parent).getParent();
-				if (((object)parent is PerformativeStructureTreeNode))
+				parent = ((ProtocolTreeNode)parent).getParent();
+				if ((parent is PerformativeStructureTreeNode))
 				{
-					parent = ((PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent).getParent();
+					parent = ((PerformativeStructureTreeNode)parent).getParent();
 				}
 			}
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			ProtocolNameMonitorEventFilter filter = new ProtocolNameMonitorEventFilter(platName, fedName, xType, ca, node.getName());
 			if (agentName != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName, true), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName, true), filter);
 			}
 			else
 			{
@@ -457,41 +457,41 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			// This skips past any enclosing protocol and performative-structure layers without
 			// recording them. Only the e-institution, federation, platform and agent context above
 			// them is kept.
-			while (((object)parent is ProtocolTreeNode))
+			while ((parent is ProtocolTreeNode))
 			{
-				parent = ((ProtocolTreeNode)(ProtocolTreeNode)parent).getParent();
-				if (((object)parent is PerformativeStructureTreeNode))
+				parent = ((ProtocolTreeNode)parent).getParent();
+				if ((parent is PerformativeStructureTreeNode))
 				{
-					parent = ((PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent).getParent();
+					parent = ((PerformativeStructureTreeNode)parent).getParent();
 				}
 			}
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			PerformativeStructureMonitorEventFilter filter = new PerformativeStructureMonitorEventFilter(platName, fedName, xType, node.getPerformativeStructure());
 			if (agentName != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName, true), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName, true), filter);
 			}
 			else
 			{
@@ -508,41 +508,41 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			System.Object parent = node.getParent();
 			// As for performative structures, enclosing protocol and structure layers are skipped,
 			// so the scene filter does not carry a protocol or structure name.
-			while (((object)parent is ProtocolTreeNode))
+			while ((parent is ProtocolTreeNode))
 			{
-				parent = ((ProtocolTreeNode)(ProtocolTreeNode)parent).getParent();
-				if (((object)parent is PerformativeStructureTreeNode))
+				parent = ((ProtocolTreeNode)parent).getParent();
+				if ((parent is PerformativeStructureTreeNode))
 				{
-					parent = ((PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent).getParent();
+					parent = ((PerformativeStructureTreeNode)parent).getParent();
 				}
 			}
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			SceneFilter filter = new SceneFilter(platName, fedName, xType, node.getScene());
 			if (agentName != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName, true), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName, true), filter);
 			}
 			else
 			{
@@ -556,24 +556,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 		public virtual MonitorEventFilter buildFilterFor(SceneStateTreeNode node)
 		{
 			System.Object parent = node.getParent();
-			if (((object)parent is SceneTreeNode))
+			if ((parent is SceneTreeNode))
 			{
 				// The scene filter carries the full context above the scene. The state filter is
 				// then combined with it, so scene states are shown only within that scene's
 				// context.
-				MonitorEventFilter filter = this.buildFilterFor((SceneTreeNode)(SceneTreeNode)parent);
+				MonitorEventFilter filter = this.buildFilterFor((SceneTreeNode)parent);
 				// When the scene filter is already a conjunction because an agent was found, the
 				// event-class filter is appended to it in place. This keeps a single flat
 				// ANDFilter instead of nesting one inside another.
-				if (((object)filter is ANDFilter))
+				if ((filter is ANDFilter))
 				{
-					ANDFilter stateFilter = (ANDFilter)(ANDFilter)filter;
+					ANDFilter stateFilter = (ANDFilter)filter;
 					stateFilter.add(new EventClassFilter(ikvm.@internal.ClassLiteral<SceneStateEvent>.Value));
 					return stateFilter;
 				}
 				else
 				{
-					return new ANDFilter((MonitorEventFilter)new EventClassFilter(ikvm.@internal.ClassLiteral<SceneStateEvent>.Value), filter);
+					return new ANDFilter(new EventClassFilter(ikvm.@internal.ClassLiteral<SceneStateEvent>.Value), filter);
 				}
 			}
 			else
@@ -589,20 +589,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 		public virtual MonitorEventFilter buildFilterFor(ScenePlayerTreeNode node)
 		{
 			System.Object parent = node.getParent();
-			if (((object)parent is SceneTreeNode))
+			if ((parent is SceneTreeNode))
 			{
 				// The same flattening as for scene states applies here, with the player's name as
 				// an additional agent filter inside the scene's context.
-				MonitorEventFilter filter = this.buildFilterFor((SceneTreeNode)(SceneTreeNode)parent);
-				if (((object)filter is ANDFilter))
+				MonitorEventFilter filter = this.buildFilterFor((SceneTreeNode)parent);
+				if ((filter is ANDFilter))
 				{
-					ANDFilter stateFilter = (ANDFilter)(ANDFilter)filter;
+					ANDFilter stateFilter = (ANDFilter)filter;
 					stateFilter.add(new AgentEventFilter(node.getName()));
 					return stateFilter;
 				}
 				else
 				{
-					return new ANDFilter((MonitorEventFilter)new AgentEventFilter(node.getName()), filter);
+					return new ANDFilter(new AgentEventFilter(node.getName()), filter);
 				}
 			}
 			else
@@ -623,41 +623,41 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			ConversationAttribute ca = null;
 			String xType = null, fedName = null, platName = null, agentName = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is PerformativeStructureTreeNode))
+			if ((parent is PerformativeStructureTreeNode))
 			{
-				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent;
+				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)parent;
 				ca = psNode.getPerformativeStructure();
 				parent = psNode.getParent();
 			}
-			while (((object)parent is ProtocolTreeNode))
+			while ((parent is ProtocolTreeNode))
 			{
-				parent = ((ProtocolTreeNode)(ProtocolTreeNode)parent).getParent();
-				if (((object)parent is PerformativeStructureTreeNode))
+				parent = ((ProtocolTreeNode)parent).getParent();
+				if ((parent is PerformativeStructureTreeNode))
 				{
-					parent = ((PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent).getParent();
+					parent = ((PerformativeStructureTreeNode)parent).getParent();
 				}
 			}
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			TransitionNameFilter filter = new TransitionNameFilter(platName, fedName, xType, ca, node.getName());
@@ -665,7 +665,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			{
 				// Here, and for transition instances, the agent filter uses the one-argument
 				// constructor, unlike the two-argument form used by the other agent conjunctions.
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName), filter);
 			}
 			else
 			{
@@ -682,53 +682,53 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			// the performative structure, are filled in from direct ancestors only. Example:
 			// Transition "T" of type X → Instance "i1" gives an attribute with instance i1, name T
 			// and type X. Without a transition parent, name and type stay null.
-			ConversationAttribute ca = new ConversationAttribute(node.getInstance(), (String)null, (String)null, (ConversationAttribute)null);
+			ConversationAttribute ca = new ConversationAttribute(node.getInstance(), null, null, null);
 			String xType = null, fedName = null, platName = null, agentName = null;
 			System.Object parent = node.getParent();
-			if (((object)parent is TransitionTreeNode))
+			if ((parent is TransitionTreeNode))
 			{
-				TransitionTreeNode tNode = (TransitionTreeNode)(TransitionTreeNode)parent;
+				TransitionTreeNode tNode = (TransitionTreeNode)parent;
 				ca.setName(tNode.getName());
 				ca.setType(tNode.getType());
 				parent = tNode.getParent();
 			}
 			// This test comes after the transition test has moved parent up, so it finds the
 			// structure that encloses the transition, not the instance.
-			if (((object)parent is PerformativeStructureTreeNode))
+			if ((parent is PerformativeStructureTreeNode))
 			{
-				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent;
+				PerformativeStructureTreeNode psNode = (PerformativeStructureTreeNode)parent;
 				ca.setPerformativeStructure(psNode.getPerformativeStructure());
 				parent = psNode.getParent();
 			}
-			while (((object)parent is ProtocolTreeNode))
+			while ((parent is ProtocolTreeNode))
 			{
-				parent = ((ProtocolTreeNode)(ProtocolTreeNode)parent).getParent();
-				if (((object)parent is PerformativeStructureTreeNode))
+				parent = ((ProtocolTreeNode)parent).getParent();
+				if ((parent is PerformativeStructureTreeNode))
 				{
-					parent = ((PerformativeStructureTreeNode)(PerformativeStructureTreeNode)parent).getParent();
+					parent = ((PerformativeStructureTreeNode)parent).getParent();
 				}
 			}
-			if (((object)parent is EInstitutionTreeNode))
+			if ((parent is EInstitutionTreeNode))
 			{
-				EInstitutionTreeNode xNode = (EInstitutionTreeNode)(EInstitutionTreeNode)parent;
+				EInstitutionTreeNode xNode = (EInstitutionTreeNode)parent;
 				xType = xNode.getEInstitution();
 				parent = xNode.getParent();
-				if (((object)parent is FederationTreeNode))
+				if ((parent is FederationTreeNode))
 				{
-					FederationTreeNode fedNode = (FederationTreeNode)(FederationTreeNode)parent;
+					FederationTreeNode fedNode = (FederationTreeNode)parent;
 					fedName = fedNode.getFederation();
 					parent = fedNode.getParent();
-					if (((object)parent is PlatformTreeNode))
+					if ((parent is PlatformTreeNode))
 					{
-						PlatformTreeNode platNode = (PlatformTreeNode)(PlatformTreeNode)parent;
+						PlatformTreeNode platNode = (PlatformTreeNode)parent;
 						platName = platNode.getPlatform();
 						parent = platNode.getParent();
 					}
 				}
 			}
-			if (((object)parent is AgentTreeNode))
+			if ((parent is AgentTreeNode))
 			{
-				AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)parent;
+				AgentTreeNode agentNode = (AgentTreeNode)parent;
 				agentName = agentNode.getAgent();
 			}
 			// All the collected context goes into one TransitionFilter, so null fields are passed
@@ -736,7 +736,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			TransitionFilter filter = new TransitionFilter(platName, fedName, xType, ca);
 			if (agentName != null)
 			{
-				return new ANDFilter((MonitorEventFilter)new AgentEventFilter(agentName), (MonitorEventFilter)filter);
+				return new ANDFilter(new AgentEventFilter(agentName), filter);
 			}
 			else
 			{
@@ -762,7 +762,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			{
 				if ((node is AgentTreeNode))
 				{
-					AgentTreeNode agentNode = (AgentTreeNode)(AgentTreeNode)node;
+					AgentTreeNode agentNode = (AgentTreeNode)node;
 					return new AgentEventFilter(agentNode.getAgent(), true);
 				}
 				else
@@ -770,7 +770,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 					System.Object parent = node.getParent();
 					if ((parent is AgentViewTreeNode))
 					{
-						node = (AgentViewTreeNode)(AgentViewTreeNode)parent;
+						node = (AgentViewTreeNode)parent;
 					}
 					else
 					{
@@ -780,7 +780,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters
 			}
 			// Only a null argument reaches this line, because every later value of node comes from
 			// a successful type test and so is never null.
-			throw new java.lang.IllegalArgumentException("Unknown how to create the agent filter for the node '" + java.lang.String.valueOf((object)node) + "'.");
+			throw new java.lang.IllegalArgumentException("Unknown how to create the agent filter for the node '" + java.lang.String.valueOf(node) + "'.");
 		}
 
 		/// <summary>

@@ -325,7 +325,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			// The conversation attribute starts with only the agent's instance. Name, type and
 			// performative structure are filled in below, but only when the matching ancestors
 			// exist.
-			es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = new es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute(node.getInstance(), null, null, (es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)null);
+			es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = new es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute(node.getInstance(), null, null, null);
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.TransitionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.TransitionTreeNode transitionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.TransitionTreeNode)treeNode;

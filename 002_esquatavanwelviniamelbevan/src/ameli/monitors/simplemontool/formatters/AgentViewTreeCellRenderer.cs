@@ -63,16 +63,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 
 		protected internal virtual void render (AgentsTreeNode node)
 		{
-			base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENTS));
+			base.setIcon (imageResource.getImageIcon (ImageResource.AGENTS));
 		}
 
 		protected internal virtual void render (AgentTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			base.setText (node.getAgent ());
@@ -81,10 +81,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (PlatformTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PLATFORM));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PLATFORM));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PLATFORM_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PLATFORM_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			base.setText (node.getPlatform ());
@@ -93,10 +93,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (FederationTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.FEDERATION));
+				base.setIcon (imageResource.getImageIcon (ImageResource.FEDERATION));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.FEDERATION_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.FEDERATION_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			base.setText (node.getFederation ());
@@ -105,10 +105,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (EInstitutionTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.EINSTITUTION));
+				base.setIcon (imageResource.getImageIcon (ImageResource.EINSTITUTION));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.EINSTITUTION_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.EINSTITUTION_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			base.setText (node.getEInstitution ());
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 
 		protected internal virtual void render (RolePropertiesTreeNode node)
 		{
-			base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PROPERTY_GROUP));
+			base.setIcon (imageResource.getImageIcon (ImageResource.PROPERTY_GROUP));
 			base.setText (node.getRole ());
 		}
 
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		/// </summary>
 		protected internal virtual void render (PropertyTreeNode node)
 		{
-			base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.CHANGED_PROPERTY));
+			base.setIcon (imageResource.getImageIcon (ImageResource.CHANGED_PROPERTY));
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer ();
 			stringBuffer.append (node.getProperty ());
 			stringBuffer.append (":");
@@ -141,19 +141,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (ProtocolTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PROTOCOL));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PROTOCOL));
 			else
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PROTOCOL_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PROTOCOL_DISABLED));
 			base.setText (node.getName ());
 		}
 
 		protected internal virtual void render (PerformativeStructureTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PERFORMATIVE_STRUCTURE));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PERFORMATIVE_STRUCTURE));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.PERFORMATIVE_STRUCTURE_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.PERFORMATIVE_STRUCTURE_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			// The label is "identifier:type" of the conversation attribute.
@@ -171,9 +171,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (SceneTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.SCENE));
+				base.setIcon (imageResource.getImageIcon (ImageResource.SCENE));
 			else
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.SCENE_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.SCENE_DISABLED));
 			ConversationAttribute conversationAttribute = node.getScene ();
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer ();
 			stringBuffer.append (conversationAttribute.getIdentifier ());
@@ -184,17 +184,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 
 		protected internal virtual void render (SceneStateTreeNode node)
 		{
-			base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.STATE));
+			base.setIcon (imageResource.getImageIcon (ImageResource.STATE));
 			base.setText (node.getState ());
 		}
 
 		protected internal virtual void render (ScenePlayerTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT));
 			else
 			{
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
 				base.setForeground (Color.gray);
 			}
 			// The label is "name:role" of the player in the scene.
@@ -216,22 +216,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 			if (node.isPlaying ())
 			{
 				if (string.Equals ("AND", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AND));
+					base.setIcon (imageResource.getImageIcon (ImageResource.AND));
 				else if (string.Equals ("ORX", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.ORX));
+					base.setIcon (imageResource.getImageIcon (ImageResource.ORX));
 				else if (string.Equals ("OR", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.OR));
+					base.setIcon (imageResource.getImageIcon (ImageResource.OR));
 				else
 					throw new java.lang.IllegalArgumentException (("Unknown how to render the transition type \'" + type + "\'."));
 			}
 			else
 			{
 				if (string.Equals ("AND", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AND_DISABLED));
+					base.setIcon (imageResource.getImageIcon (ImageResource.AND_DISABLED));
 				else if (string.Equals ("ORX", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.ORX_DISABLED));
+					base.setIcon (imageResource.getImageIcon (ImageResource.ORX_DISABLED));
 				else if (string.Equals ("OR", type, StringComparison.OrdinalIgnoreCase))
-					base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.OR_DISABLED));
+					base.setIcon (imageResource.getImageIcon (ImageResource.OR_DISABLED));
 				else
 					throw new java.lang.IllegalArgumentException (("Unknown how to render the transition type \'" + type + "\'."));
 				// This is reached only for a known type, because an unknown one has already
@@ -251,9 +251,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		protected internal virtual void render (TransitionInstanceTreeNode node)
 		{
 			if (node.isPlaying ())
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT));
 			else
-				base.setIcon ((Icon) imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
+				base.setIcon (imageResource.getImageIcon (ImageResource.AGENT_DISABLED));
 			// valueOf turns the instance into text, so a value that is not a string can still be
 			// shown as the label.
 			base.setText (global::java.lang.String.valueOf (node.getInstance ()));

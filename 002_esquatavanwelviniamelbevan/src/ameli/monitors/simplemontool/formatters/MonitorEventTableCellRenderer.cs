@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void addSelectedAgent(string agent)
 		{
-			this.selectedAgents.add((object)agent);
+			this.selectedAgents.add(agent);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters
 							if (value is SaidMessageEvent)
 							{
 								string receiverName = messageData.getReceiver().getName();
-								if (global::java.lang.String.instancehelper_equals("all", (object)receiverName) || this.selectedAgents.contains(receiverName))
+								if (global::java.lang.String.instancehelper_equals("all", receiverName) || this.selectedAgents.contains(receiverName))
 								{
 									this.setBackground(global::es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.formatters.DefaultMonitorEventTableCellRenderer.RECEIVED_COLOR);
 								}

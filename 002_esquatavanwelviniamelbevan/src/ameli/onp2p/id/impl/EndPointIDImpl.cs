@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.id.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

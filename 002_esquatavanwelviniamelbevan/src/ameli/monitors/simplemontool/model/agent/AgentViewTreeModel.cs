@@ -643,7 +643,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.agent
             // Each nested level is a protocol node keyed by the reference, with a structure node
             // under it that uses the same reference. Missing levels are created on the way down.
             while (true) {
-                bool hasMore = !((Vector) path).isEmpty();
+                bool hasMore = !path.isEmpty();
                 if (!hasMore) {
                     break;
                 }
@@ -890,7 +890,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.agent
             }
 
             while (true) {
-                bool hasMore = !((Vector) path).isEmpty();
+                bool hasMore = !path.isEmpty();
                 if (!hasMore) {
                     break;
                 }

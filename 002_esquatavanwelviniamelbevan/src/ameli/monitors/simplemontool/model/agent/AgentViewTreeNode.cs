@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.agent
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 24, 135 })]
-        public AgentViewTreeNode() : base((object)null)
+        public AgentViewTreeNode() : base(null)
         {
         }
 

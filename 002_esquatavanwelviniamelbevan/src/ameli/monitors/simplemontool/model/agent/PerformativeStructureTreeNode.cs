@@ -124,7 +124,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.agent
         {
             return this.performativeStructure == null
                 ? performativeStructure == null
-                : this.performativeStructure.equals((object)performativeStructure);
+                : this.performativeStructure.equals(performativeStructure);
         }
 
         [HideFromJava]

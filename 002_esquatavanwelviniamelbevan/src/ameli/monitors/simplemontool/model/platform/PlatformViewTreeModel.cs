@@ -130,11 +130,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
                   // exist under an institution.
                   if (node is EInstitutionTreeNode && ((EInstitutionTreeNode)node).getWorldProperties() != null)
                   {
-                     insertNodeInto(properties, (MutableTreeNode)node, 1);
+                     insertNodeInto(properties, node, 1);
                   }
                   else
                   {
-                     insertNodeInto(properties, (MutableTreeNode)node, 0);
+                     insertNodeInto(properties, node, 0);
                   }
                }
                else
@@ -142,12 +142,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
                   properties = new WorldPropertiesTreeNode();
                   // World properties always go first. If ordinary properties are already at 0,
                   // they shift to 1, which keeps the same ordering.
-                  insertNodeInto((WorldPropertiesTreeNode)properties, (MutableTreeNode)node, 0);
+                  insertNodeInto((WorldPropertiesTreeNode)properties, node, 0);
                }
                childNode = new PropertyTreeNode(@event);
                insertNodeInto(childNode, properties, 0);
                // The parent is refreshed as well so that its display reflects the new container.
-               nodeChanged((TreeNode)node);
+               nodeChanged(node);
                return childNode;
             }
             childNode = properties.getProperty(@event);

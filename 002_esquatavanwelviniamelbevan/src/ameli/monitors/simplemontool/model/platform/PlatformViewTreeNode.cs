@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 	[Serializable]
 	public class PlatformViewTreeNode : DefaultMutableTreeNode
 	{
-		public PlatformViewTreeNode() : base((object) null)
+		public PlatformViewTreeNode() : base(null)
 		{
 		}
 

@@ -64,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 			{
 				return @event.getPropertyName() == null;
 			}
-			return global::java.lang.String.instancehelper_equals(property, (object)@event.getPropertyName());
+			return global::java.lang.String.instancehelper_equals(property, @event.getPropertyName());
 		}
 
 		[HideFromJava]

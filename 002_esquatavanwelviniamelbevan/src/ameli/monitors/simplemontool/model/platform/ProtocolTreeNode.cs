@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 			{
 				return false;
 			}
-			return global::java.lang.String.instancehelper_equals(name, (object)instance.getName());
+			return global::java.lang.String.instancehelper_equals(name, instance.getName());
 		}
 
 		/// <summary>

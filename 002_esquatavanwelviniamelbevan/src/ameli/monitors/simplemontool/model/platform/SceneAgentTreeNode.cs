@@ -113,7 +113,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 			{
 				return name == null;
 			}
-			return global::java.lang.String.instancehelper_equals(this.name, (object)name);
+			return global::java.lang.String.instancehelper_equals(this.name, name);
 		}
 	}
 }

@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 				{
 					return agent == null;
 				}
-				return global::java.lang.String.instancehelper_equals(name, (object)agent);
+				return global::java.lang.String.instancehelper_equals(name, agent);
 			}
 			return false;
 		}

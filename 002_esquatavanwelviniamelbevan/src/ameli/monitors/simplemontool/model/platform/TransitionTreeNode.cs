@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 			{
 				return instance == null || instance.getName() == null;
 			}
-			return instance != null && global::java.lang.String.instancehelper_equals(name, (object)instance.getName());
+			return instance != null && global::java.lang.String.instancehelper_equals(name, instance.getName());
 		}
 		/// <summary>
 		/// The node of an agent that went through the instance, or null.

@@ -24,15 +24,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         public CommunicationLayerServer(global::java.net.InetSocketAddress listenAddress, SocketChannelPool socketChannelPool, global::java.util.concurrent.BlockingQueue inQueue) : base() {
             stopRequested=false;
             global::System.Threading.Thread.MemoryBarrier();
-            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this).getName());
+            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
             selector=global::java.nio.channels.Selector.open();
             serverSocketChannel=global::java.nio.channels.ServerSocketChannel.open();
             serverSocketChannel.configureBlocking(false);
             global::java.net.ServerSocket serverSocket=serverSocketChannel.socket();
-            serverSocket.bind((global::java.net.SocketAddress)listenAddress);
+            serverSocket.bind(listenAddress);
             readBuffer=global::java.nio.ByteBuffer.allocate(8192);
             chunksOutputStream=new global::java.io.ByteArrayOutputStream();
-            logger.debug((object)new global::java.lang.StringBuilder().append("Server socket binded to: ").append((object)listenAddress).toString());
+            logger.debug(new global::java.lang.StringBuilder().append("Server socket binded to: ").append(listenAddress).toString());
             this.socketChannelPool=socketChannelPool;
             this.inQueue=inQueue;
         }
@@ -41,11 +41,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         public virtual void stopThread() {
             stopRequested=true;
             global::System.Threading.Thread.MemoryBarrier();
-            if ((object)runThread != null) {
+            if (runThread != null) {
                 runThread.interrupt();
                 try {
                     runThread.join(5000L);
-                    logger.debug((object)"Thread stoped");
+                    logger.debug("Thread stoped");
                 } catch (global::java.lang.InterruptedException) {
                 }
             }
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
             }
             DataChunk dataChunk = new DataChunk(socketChannel, chunksOutputStream.toByteArray());
             try {
-                inQueue.put((object)dataChunk);
+                inQueue.put(dataChunk);
             } catch (global::java.lang.InterruptedException) {
                 global::java.lang.Thread.currentThread().interrupt();
             }
@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void run() {
             runThread = global::java.lang.Thread.currentThread();
-            logger.debug((object)"Server thread started.");
+            logger.debug("Server thread started.");
             try {
                 serverSocketChannel.register(selector, 16);
             } catch (global::java.nio.channels.ClosedChannelException closedChannelException) {
@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                             global::java.lang.System.err.println("Connection accepted");
                             socketChannelPool.storeSocketChannel(socketChannel);
                         } else if ((selectionKey.readyOps() & 1) == 1) {
-                            logger.debug((object)"Message received");
+                            logger.debug("Message received");
                             global::java.nio.channels.SocketChannel socketChannel=(global::java.nio.channels.SocketChannel)selectionKey.channel();
                             try {
                                 processData(socketChannel);
@@ -124,7 +124,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                 global::java.net.ServerSocket serverSocket=serverSocketChannel.socket();
                 serverSocket.close();
             } catch (global::java.io.IOException iOException) {
-                logger.error((object)"There was an error while trying to close the ServerSocket.");
+                logger.error("There was an error while trying to close the ServerSocket.");
                 global::java.lang.Throwable.instancehelper_printStackTrace(iOException);
             }
         }

@@ -15,25 +15,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         private global::org.apache.log4j.Logger logger;
 
         public static int byteArrayToInt(byte[] b) {
-            return (((int)b[0] << 24) + (b[1] << 16) + (b[2] << 8) + b[3]);
+            return ((b[0] << 24) + (b[1] << 16) + (b[2] << 8) + b[3]);
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Message unserializeMessage(byte[] serializeMessage) {
             try {
                 global::java.io.ByteArrayInputStream byteArrayInputStream = new global::java.io.ByteArrayInputStream(serializeMessage);
-                global::java.io.ObjectInputStream objectInputStream = new global::java.io.ObjectInputStream((global::java.io.InputStream)byteArrayInputStream);
+                global::java.io.ObjectInputStream objectInputStream = new global::java.io.ObjectInputStream(byteArrayInputStream);
                 object @object = objectInputStream.readObject();
                 objectInputStream.close();
                 byteArrayInputStream.close();
                 if (@object is Message) {
                     return (Message) @object;
                 }
-                logger.error((object)new global::java.lang.StringBuilder().append("The unserializabled object it's not a Message object: ").append(global::java.lang.Object.instancehelper_getClass(@object).getName()).toString());
+                logger.error(new global::java.lang.StringBuilder().append("The unserializabled object it's not a Message object: ").append(global::java.lang.Object.instancehelper_getClass(@object).getName()).toString());
                 global::java.lang.System.err.println(@object);
             } catch (global::System.Exception e_) {
                 global::java.lang.Exception exception = global::IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(e_, global::IKVM.Runtime.ByteCodeHelper.MapFlags.None);
-                if ((object)exception == null) {
+                if (exception == null) {
                     throw;
                 }
                 global::java.lang.Throwable.instancehelper_printStackTrace(exception);
@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
             messageLength=0;
             readHeaderBytes=0;
             readMessageBytes=0;
-            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this).getName());
+            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                     if (this.readMessageBytes == this.messageLength) {
                         Message message = unserializeMessage(this.messageData);
                         if (message != null) {
-                            this.messageQueue.add((object)message);
+                            this.messageQueue.add(message);
                         }
                         this.readHeaderBytes=0;
                     }

@@ -17,22 +17,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
             this.communicationLayer=communicationLayer;
             this.inQueue=inQueue;
             dataChunkJoinerTable=new global::java.util.Hashtable();
-            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this).getName());
+            logger=global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private DataChunkJoiner getDataChunkJoiner(global::java.nio.channels.SocketChannel socketChannel) {
-            DataChunkJoiner dataChunkJoiner = (DataChunkJoiner)dataChunkJoinerTable.get((object)socketChannel);
-            if ((object)dataChunkJoiner == null) {
+            DataChunkJoiner dataChunkJoiner = (DataChunkJoiner)dataChunkJoinerTable.get(socketChannel);
+            if (dataChunkJoiner == null) {
                 dataChunkJoiner=new DataChunkJoiner();
-                dataChunkJoinerTable.put((object)socketChannel, (object)dataChunkJoiner);
+                dataChunkJoinerTable.put(socketChannel, dataChunkJoiner);
             }
             return dataChunkJoiner;
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void removeDataChunkJoiner(global::java.nio.channels.SocketChannel socketChannel) {
-            dataChunkJoinerTable.remove((object)socketChannel);
+            dataChunkJoinerTable.remove(socketChannel);
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                     Message message;
                     while (true) {
                         message = dataChunkJoiner.pollMessage();
-                        if ((object)message == null) {
+                        if (message == null) {
                             break;
                         }
                         EndPoint endPoint = this.communicationLayer.getHandler(message.getReceiver());

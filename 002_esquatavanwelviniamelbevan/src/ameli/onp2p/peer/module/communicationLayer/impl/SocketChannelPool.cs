@@ -12,29 +12,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SocketChannelPool() : base() {
             socketChannelMap = new global::java.util.concurrent.ConcurrentHashMap();
-            logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass((object)this).getName());
+            logger = global::org.apache.log4j.Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this).getName());
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void storeSocketChannel(global::java.nio.channels.SocketChannel socketChannel) {
             global::java.net.SocketAddress socketAddress = socketChannel.socket().getRemoteSocketAddress();
-            global::java.util.List list = (global::java.util.List)socketChannelMap.get((object)socketAddress);
-            if ((object)list == null) {
+            global::java.util.List list = (global::java.util.List)socketChannelMap.get(socketAddress);
+            if (list == null) {
                 list=new global::java.util.ArrayList();
-                socketChannelMap.put((object)socketAddress, (object)list);
+                socketChannelMap.put(socketAddress, list);
             }
-            list.add((object)socketChannel);
-            logger.debug((object)new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" stored.").toString());
+            list.add(socketChannel);
+            logger.debug(new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" stored.").toString());
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual global::java.nio.channels.SocketChannel getFreeSocketChannel(global::java.net.SocketAddress socketAddress) {
             global::java.nio.channels.SocketChannel socketChannel = null;
-            global::java.util.List list = (global::java.util.List)socketChannelMap.get((object)socketAddress);
-            if ((object)list != null && list.size() > 0) {
+            global::java.util.List list = (global::java.util.List)socketChannelMap.get(socketAddress);
+            if (list != null && list.size() > 0) {
                 lock ((object)list) {
                     socketChannel = (global::java.nio.channels.SocketChannel)list.remove(0);
-                    logger.debug((object)new global::java.lang.StringBuilder().append("Reusing connection: ").append((object)socketChannel).toString());
+                    logger.debug(new global::java.lang.StringBuilder().append("Reusing connection: ").append(socketChannel).toString());
                 }
             }
             return socketChannel;
@@ -46,11 +46,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
                 global::java.nio.channels.SocketChannel socketChannel = global::java.nio.channels.SocketChannel.open();
                 socketChannel.configureBlocking(false);
                 socketChannel.connect(socketAddress);
-                logger.error((object)new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" stablished.").toString());
+                logger.error(new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" stablished.").toString());
                 return socketChannel;
             } catch (global::java.io.IOException) {
             }
-            logger.error((object)new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" can not be stablished.").toString());
+            logger.error(new global::java.lang.StringBuilder().append("Connection to: ").append(global::java.lang.Object.instancehelper_toString(socketAddress)).append(" can not be stablished.").toString());
             return null;
         }
     }
