@@ -53,7 +53,7 @@ namespace es.quatavan.welvinia.melbevan.common {
                 var logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
                 if (logger.isEnabledFor(Level.ERROR)) {
                     logger.error(
-                        (object) "Could not read more lines.",
+                        "Could not read more lines.",
                         runtimeException);
                 }
             }

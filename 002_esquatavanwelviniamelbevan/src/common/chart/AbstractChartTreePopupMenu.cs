@@ -113,11 +113,11 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			JPanel contentPane = new JPanel();
 			contentPane.setLayout(new BoxLayout(contentPane, BoxLayout.Y_AXIS));
 			JLabel message = new JLabel(properties.getValue("SELECT_CHART_MESSAGE"));
-			message.setAlignmentX((float) JComponent.LEFT_ALIGNMENT);
+			message.setAlignmentX(JComponent.LEFT_ALIGNMENT);
 			contentPane.add(message);
 			JComboBox charts = new JComboBox();
 			charts.setRenderer(new ChartViewListCellRenderer());
-			charts.setAlignmentX((float) JComponent.LEFT_ALIGNMENT);
+			charts.setAlignmentX(JComponent.LEFT_ALIGNMENT);
 			contentPane.add(charts);
 			// Null chart views are skipped, so combo indexes may differ from controller indexes.
 			for (int n = 0; n < chartViewCount; n++)

@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 
 		public virtual void propertyChanged(object cps, long time, double value)
 		{
-			result.add((double) time, apply(absolute ? System.Math.Abs(value) : value));
+			result.add(time, apply(absolute ? System.Math.Abs(value) : value));
 		}
 
 		/// <summary>

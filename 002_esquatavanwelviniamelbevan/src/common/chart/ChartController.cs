@@ -202,7 +202,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				{
 					ChartView v = (ChartView) views.get(i);
 					
-					if ((object) v == view)
+					if (v == view)
 					{
 						
 						// The method returns straight after this removal, so the loop never reads
@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 					while (it.hasNext())
 					{
 						ChartPropertySeries chart_series = (ChartPropertySeries) it.next();
-						if ((object) chart_series.getXYSeries() == series)
+						if (chart_series.getXYSeries() == series)
 							it.remove();
 					}
 					

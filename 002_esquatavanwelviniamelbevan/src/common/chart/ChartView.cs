@@ -68,12 +68,12 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			try
 			{
 				DoubleResourceBundle.clearCache();
-				return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass((System.Object) this), this.getLocale());
+				return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this), this.getLocale());
 			}
 			catch (java.util.MissingResourceException)
 			{
 				DoubleResourceBundle.clearCache();
-			    return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass((System.Object) this));
+			    return new DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this));
 			}
 		}
 		

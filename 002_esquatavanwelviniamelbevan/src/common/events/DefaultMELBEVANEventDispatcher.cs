@@ -64,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				// The logger is looked up through the runtime class, so subclasses log under their
 				// own name.
-				Logger log = Logger.getLogger(java.lang.Object.instancehelper_getClass((System.Object) this));
+				Logger log = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 				// The message is built only when ERROR is enabled, which avoids turning the
 				// listener and the event into strings when nothing would be logged.
 				if (log.isEnabledFor(org.apache.log4j.Level.ERROR))

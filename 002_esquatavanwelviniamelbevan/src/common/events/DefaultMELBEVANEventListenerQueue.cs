@@ -145,7 +145,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			// Queues compare equal only when the base queue, the plain listeners and the filtered
 			// pairs all match; equalsListeners and equalsFilteredListeners each return false for
 			// null.
-			return (object)this == @object || (@object is MELBEVANEventListenerQueue && base.equals(@object) && this.equalsListeners((MELBEVANEventListenerQueue)@object) && this.equalsFilteredListeners((MELBEVANEventListenerQueue)@object));
+			return this == @object || (@object is MELBEVANEventListenerQueue && base.equals(@object) && this.equalsListeners((MELBEVANEventListenerQueue)@object) && this.equalsFilteredListeners((MELBEVANEventListenerQueue)@object));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[]
 		{

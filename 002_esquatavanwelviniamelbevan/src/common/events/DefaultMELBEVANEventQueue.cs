@@ -27,7 +27,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			// Capacity is not checked here; a zero or negative maxCapacity makes offer always
 			// return false and addMELBEVANEvent wait forever.
-			this.events = global::java.util.Collections.synchronizedList((global::java.util.List) new global::java.util.ArrayList(0));
+			this.events = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
 			this.maxCapacity = maxCapacity;
 		}
 		
@@ -64,9 +64,9 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				{
 					return false;
 				}
-				events.add((object) @event);
+				events.add(@event);
 				// Wakes consumers blocked in nextMELBEVANEvent waiting for an element.
-				global::java.lang.Object.instancehelper_notifyAll((object) events);
+				global::java.lang.Object.instancehelper_notifyAll(events);
 			}
 			return true;
 		}
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public override bool equals(object @object)
 		{
-			if ((object) this == @object)
+			if (this == @object)
 			{
 				return true;
 			}
@@ -104,7 +104,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventQueue queue = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventQueue) @object;
 				// Compares with any MELBEVANEventQueue by its list contents and capacity, so two
 				// queues holding equal events in the same order are equal.
-				return (global::java.lang.Object.instancehelper_equals((object) events, (object) queue.getEvents()) && maxCapacity == queue.getMaxCapacity()) ? true : false;
+				return (global::java.lang.Object.instancehelper_equals(events, queue.getEvents()) && maxCapacity == queue.getMaxCapacity()) ? true : false;
 			}
 			return false;
 		}
@@ -124,7 +124,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			// capacity; the hash changes whenever events are added or removed.
 			int num = 1;
 			num *= 31;
-			num += global::java.lang.Object.instancehelper_hashCode((object) events);
+			num += global::java.lang.Object.instancehelper_hashCode(events);
 			num *= 31;
 			int num1 = num;
 			num = num1 + new global::java.lang.Integer(maxCapacity).hashCode();
@@ -151,7 +151,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			{
 				lock (events)
 				{
-					global::java.lang.Object.instancehelper_notifyAll((object) events);
+					global::java.lang.Object.instancehelper_notifyAll(events);
 				}
 
 			}
@@ -184,7 +184,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				events.clear();
 				// Emptying the queue frees space, so blocked producers in addMELBEVANEvent must be
 				// woken.
-				global::java.lang.Object.instancehelper_notifyAll((object) events);
+				global::java.lang.Object.instancehelper_notifyAll(events);
 			}
 		}
 		
@@ -293,7 +293,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				{
 					global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent result = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.remove(0);
 					// Removing the head frees a slot for producers waiting on a full queue.
-					global::java.lang.Object.instancehelper_notifyAll((object) events);
+					global::java.lang.Object.instancehelper_notifyAll(events);
 					return result;
 				}
 			}
@@ -340,7 +340,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 							// Removes the first match in insertion order; earlier non-matching
 							// events stay ahead of it.
 							events.remove(i);
-							global::java.lang.Object.instancehelper_notifyAll((object) events);
+							global::java.lang.Object.instancehelper_notifyAll(events);
 							return eidevent;
 						}
 					}
@@ -387,7 +387,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 					{
 						// Interrupts are swallowed, so the wait goes on until an event arrives; a
 						// blocked caller cannot be cancelled by interrupting it.
-						global::java.lang.Object.instancehelper_wait((object) events);
+						global::java.lang.Object.instancehelper_wait(events);
 					}
 					catch (global::java.lang.InterruptedException)
 					{
@@ -395,7 +395,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 					num = events.size();
 				}
 				global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent result = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.remove(0);
-				global::java.lang.Object.instancehelper_notifyAll((object) events);
+				global::java.lang.Object.instancehelper_notifyAll(events);
 				return result;
 			}
 		}
@@ -444,7 +444,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 								if (filter.apply(eidevent))
 								{
 									events.remove(i);
-									global::java.lang.Object.instancehelper_notifyAll((object) events);
+									global::java.lang.Object.instancehelper_notifyAll(events);
 									return eidevent;
 								}
 							}
@@ -453,7 +453,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 						{
 							// Waits even while non-matching events sit in the queue; only a later
 							// notify triggers another scan.
-							global::java.lang.Object.instancehelper_wait((object) events);
+							global::java.lang.Object.instancehelper_wait(events);
 						}
 						catch (global::java.lang.InterruptedException)
 						{
@@ -493,7 +493,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				{
 					try
 					{
-						global::java.lang.Object.instancehelper_wait((object) events);
+						global::java.lang.Object.instancehelper_wait(events);
 					}
 					catch (global::java.lang.InterruptedException)
 					{

@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public override bool equals(object @object)
 		{
-			if ((object) this == @object)
+			if (this == @object)
 			{
 				return true;
 			}
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		[global::IKVM.Attributes.LineNumberTableAttribute(169)]
 		public override string toString()
 		{
-			return new global::java.lang.StringBuilder().append("MELBEVANEventANDFilter(filters: ").append((object) filters).append(")").toString();
+			return new global::java.lang.StringBuilder().append("MELBEVANEventANDFilter(filters: ").append(filters).append(")").toString();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

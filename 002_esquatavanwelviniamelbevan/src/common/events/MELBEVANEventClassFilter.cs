@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			{
 				return (filter.getEventsClass() == null) ? true : false;
 			}
-			return global::java.lang.Object.instancehelper_equals((object) clazz, (object) filter.getEventsClass());
+			return global::java.lang.Object.instancehelper_equals(clazz, filter.getEventsClass());
 		}
 		
 		public virtual global::java.lang.Class getEventsClass()
@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				28,
 				135
 			})]
-		public MELBEVANEventClassFilter() : this((global::java.lang.Class)null)
+		public MELBEVANEventClassFilter() : this(null)
 		{
 		}
 		
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public override bool equals(object @object)
 		{
-			if ((object) this == @object)
+			if (this == @object)
 			{
 				return true;
 			}
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			// A null class hashes to 31, matching equal null-class filters.
 			if (clazz != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode((object) clazz);
+				num += global::java.lang.Object.instancehelper_hashCode(clazz);
 			}
 			return num;
 		}
@@ -121,7 +121,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			{
 				return false;
 			}
-			return clazz.isInstance((object) @event);
+			return clazz.isInstance(@event);
 		}
 	}
 }

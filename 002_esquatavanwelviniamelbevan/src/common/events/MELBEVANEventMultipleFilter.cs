@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		{
 			// The list is synchronized so single calls are atomic, but iteration must still lock
 			// on the list itself, as the OR filter does.
-			this.filters = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+			this.filters = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
 		}
 
 		/// <summary>
@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				return false;
 			}
-			return this.filters.add((object)filter);
+			return this.filters.add(filter);
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				return false;
 			}
-			return this.filters.remove((object)filter);
+			return this.filters.remove(filter);
 		}
 
 		public virtual void clear()
@@ -114,7 +114,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		/// </summary>
 		public override bool equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}
@@ -125,7 +125,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 				{
 					return melbeVanEventMultipleFilter.getFilters() == null;
 				}
-				return java.lang.Object.instancehelper_equals((object)this.filters, (object)melbeVanEventMultipleFilter.getFilters());
+				return java.lang.Object.instancehelper_equals(this.filters, melbeVanEventMultipleFilter.getFilters());
 			}
 			return false;
 		}
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			num *= 31;
 			if (this.filters != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode((object)this.filters);
+				num += java.lang.Object.instancehelper_hashCode(this.filters);
 			}
 			return num;
 		}

@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		/// </summary>
 		public override bool equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}
@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 
 		public override string toString()
 		{
-			return new java.lang.StringBuilder().append("MELBEVANEventORFilter(filters: ").append((object)this.filters).append(")")
+			return new java.lang.StringBuilder().append("MELBEVANEventORFilter(filters: ").append(this.filters).append(")")
 				.toString();
 		}
 
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			java.util.List list;
 			// Locks the list so size and get stay consistent while other threads add or remove
 			// filters.
-			Monitor.Enter((object)(list = this.filters));
+			Monitor.Enter(list = this.filters);
 			try
 			{
 				int num2 = this.filters.size();

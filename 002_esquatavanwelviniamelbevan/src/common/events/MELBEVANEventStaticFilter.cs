@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 
 		public override bool equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			{
 				return false;
 			}
-			return java.lang.String.instancehelper_equals(this.properties.getValue(key), (object)element.getName());
+			return java.lang.String.instancehelper_equals(this.properties.getValue(key), element.getName());
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 				for (int num2 = 0; num2 < num; num2++)
 				{
 					es.quatavan.welvinia.melbevan.common.model.Named named = (es.quatavan.welvinia.melbevan.common.model.Named)components.get(num2);
-					if (clazz.isInstance((object)named) && ((name != null && java.lang.String.instancehelper_equals(name, (object)named.getName())) || (name == null && named.getName() == null)))
+					if (clazz.isInstance(named) && ((name != null && java.lang.String.instancehelper_equals(name, named.getName())) || (name == null && named.getName() == null)))
 					{
 						return named;
 					}
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 
 		protected internal virtual bool equalsToProperty(string key, string value)
 		{
-			return java.lang.String.instancehelper_equals(this.properties.getValue(key), (object)value);
+			return java.lang.String.instancehelper_equals(this.properties.getValue(key), value);
 		}
 	}
 }

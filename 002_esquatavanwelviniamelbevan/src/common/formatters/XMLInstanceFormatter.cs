@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 				return buildElement("NULL_INSTANCE_TAG");
 			}
 			Element el = buildElement("DATA_TYPE_INSTANCE_TAG");
-			setAttributeValue(el, "NAME_ATTRIBUTE", ((Named) instance).getName());
+			setAttributeValue(el, "NAME_ATTRIBUTE", instance.getName());
 			
 			String[] keys = instance.getElementKeys();
 			for(int i = 0; i < keys.Length; i++)
@@ -182,7 +182,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 				return buildElement("NULL_INSTANCE_TAG");
 			}
 			Element el = buildElement("FUNCTION_INSTANCE_TAG");
-			setAttributeValue(el, "NAME_ATTRIBUTE", ((Named) instance).getName());
+			setAttributeValue(el, "NAME_ATTRIBUTE", instance.getName());
 			// Arguments go out as a nested list element, so toFunctionInstance expects exactly one
 			// child and reads it with toListInstance.
 			java.util.List list;

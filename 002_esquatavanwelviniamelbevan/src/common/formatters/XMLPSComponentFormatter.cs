@@ -662,7 +662,7 @@
 				{
 					staticType = buildSceneType(staticRef);
 				}
-				multipleNode.setStaticNodeType((ProtocolNodeType) staticType);
+				multipleNode.setStaticNodeType(staticType);
 			}
 
 			Ontology ontology = null;

@@ -166,9 +166,9 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 		    }
 			Element dataTypeElement = buildElement("DATA_TYPE_TAG");
-			setAttributeValue(dataTypeElement, "NAME_ATTRIBUTE", ((Named) dataType).getName());
+			setAttributeValue(dataTypeElement, "NAME_ATTRIBUTE", dataType.getName());
 			setAttributeValue(dataTypeElement, "CONSTRUCTOR_ATTRIBUTE", dataType.getConstructor());
-			string description = ((Describable) dataType).getTextDescription();;
+			string description = dataType.getTextDescription();;
 			if (null != description)
 			{
 				dataTypeElement.addContent(buildElement("DESCRIPTION_TAG", description));				
@@ -207,8 +207,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 		    }
 			Element functionTypeElement = buildElement("FUNCTION_TYPE_TAG");
-			setAttributeValue(functionTypeElement, "NAME_ATTRIBUTE", ((Named) functionType).getName());
-			string description = ((Describable) functionType).getTextDescription();;
+			setAttributeValue(functionTypeElement, "NAME_ATTRIBUTE", functionType.getName());
+			string description = functionType.getTextDescription();;
 			if (null != description)
 			{
 				functionTypeElement.addContent(buildElement("DESCRIPTION_TAG", description));				
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				setAttributeValue(returnTypeElement, "TYPE_ATTRIBUTE", toName(returnType));
 				if (returnType is NamedType)
 				{
-					setAttributeValue(returnTypeElement, "NAME_ATTRIBUTE", ((Named) (NamedType) returnType).getName());
+					setAttributeValue(returnTypeElement, "NAME_ATTRIBUTE", ((NamedType) returnType).getName());
 				}
 				functionTypeElement.addContent(returnTypeElement);
 			}
@@ -256,7 +256,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			Element propertyTypeElement = buildElement("PROPERTY_TYPE_TAG");
 			// Properties store their name under the key attribute, not the name attribute.
 			// toProperty reads it back from the same attribute.
-			setAttributeValue(propertyTypeElement, "KEY_ATTRIBUTE", ((Named) property).getName());
+			setAttributeValue(propertyTypeElement, "KEY_ATTRIBUTE", property.getName());
 			addListableProperties(propertyTypeElement, property);
 			return propertyTypeElement;
 		}
@@ -272,8 +272,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			// Extended types also use the key attribute for their own name. The name attribute is
 			// left free for the name of the base type, which addListableProperties writes below.
 			setAttributeValue(extendedTypeElement, "CONSTRUCTOR_ATTRIBUTE", extendedType.getConstructor());
-			setAttributeValue(extendedTypeElement, "KEY_ATTRIBUTE", ((Named) extendedType).getName());
-			string description = ((Describable) extendedType).getTextDescription();
+			setAttributeValue(extendedTypeElement, "KEY_ATTRIBUTE", extendedType.getName());
+			string description = extendedType.getTextDescription();
 			if (description != null)
 			{
 				extendedTypeElement.addContent(buildElement("DESCRIPTION_TAG", description));				
@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 		    }
 			Element enumerationTypeElement = buildElement("ENUMERATION_TYPE_TAG");
-			setAttributeValue(enumerationTypeElement, "KEY_ATTRIBUTE", ((Named) enumerationType).getName());
+			setAttributeValue(enumerationTypeElement, "KEY_ATTRIBUTE", enumerationType.getName());
 			Type elementsType = enumerationType.getType();
 			if (elementsType != null)
 			{
@@ -301,14 +301,14 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				// name, matching the rule in buildType that forbids names on unnamed types.
 				if (elementsType is NamedType) 
 				{			
-					string typeName = ((Named) (NamedType) elementsType).getName();
+					string typeName = ((NamedType) elementsType).getName();
 					if (typeName != null)
 					{	
 						setAttributeValue(enumerationTypeElement, "NAME_ATTRIBUTE", typeName);						
 					}
 				}
 			}
-			string description = ((Describable) enumerationType).getTextDescription();
+			string description = enumerationType.getTextDescription();
 			if (description != null)
 			{
 				enumerationTypeElement.addContent(buildElement("DESCRIPTION_TAG", description));				
@@ -399,7 +399,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			string description = getChildTextTrim(element, "DESCRIPTION_TAG");
 			if (description != null)
 			{
-				((Describable) dataType).setTextDescription(description);
+				dataType.setTextDescription(description);
 			}
 			// Parents are read recursively. A parent element nested inside its own child would
 			// loop until the stack is exhausted.
@@ -420,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				Element dataTypeElement = (Element) dataTypeElements.get(k);
 				DataTypeElement newDataTypeElement = getTypeFactory().buildDataTypeElement();
 				string key = getAttributeValue(dataTypeElement, "KEY_ATTRIBUTE");
-				((Named) newDataTypeElement).setName(key);
+				newDataTypeElement.setName(key);
 				setListableProperties(newDataTypeElement, dataTypeElement);
 				dataType.getElements().add(newDataTypeElement);
 			}
@@ -446,7 +446,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			string description = getChildTextTrim(element, "DESCRIPTION_TAG");
 			if (description != null)
 			{
-				((Describable) functionType).setTextDescription(description);
+				functionType.setTextDescription(description);
 			}
 			// Arguments are appended to whatever list the type already holds. A function type
 			// reused from the ontology therefore collects arguments again each time it is read.
@@ -496,7 +496,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 			}
 			Property newProperty = getTypeFactory().buildProperty();
-			((Named) newProperty).setName(getAttributeValue(element, "KEY_ATTRIBUTE"));
+			newProperty.setName(getAttributeValue(element, "KEY_ATTRIBUTE"));
 			setListableProperties(newProperty, element);
 			return newProperty;
 		}
@@ -523,7 +523,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			string description = getChildTextTrim(element, "DESCRIPTION_TAG");
 			if (description != null)
 			{
-				((Describable) extendedType).setTextDescription(description);
+				extendedType.setTextDescription(description);
 			}
 			// The base type, flags and default value are read through the same listable path that
 			// is used for properties.
@@ -550,7 +550,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			string description = getChildTextTrim(element, "DESCRIPTION_TAG");
 			if (description != null)
 			{
-				((Describable) enumerationType).setTextDescription(description);
+				enumerationType.setTextDescription(description);
 			}
 			// Without a type attribute the element type keeps whatever value it has, which is null
 			// for a newly built enumeration.
@@ -643,7 +643,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 					{
 						DataType parent = (DataType) parents.get(k);
 						Element parentElement = buildElement("DATA_TYPE_TAG");
-						string name = ((Named) parent).getName();
+						string name = parent.getName();
 						if (name != null)
 						{
 							setAttributeValue(parentElement, "NAME_ATTRIBUTE", name);
@@ -663,7 +663,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 			}
 			Element dataTypeElementElement = buildElement("DATA_TYPE_ELEMENT_TAG");
-			setAttributeValue(dataTypeElementElement, "KEY_ATTRIBUTE", ((Named) dataTypeElement).getName());
+			setAttributeValue(dataTypeElementElement, "KEY_ATTRIBUTE", dataTypeElement.getName());
 			addListableProperties(dataTypeElementElement, dataTypeElement);
 			return dataTypeElementElement;
 		}
@@ -705,7 +705,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				setAttributeValue(element, "TYPE_ATTRIBUTE", toName(type));
 				if (type is NamedType)
 				{				
-					string name = ((Named) (NamedType) type).getName();
+					string name = ((NamedType) type).getName();
 					if (name != null)
 					{	
 						setAttributeValue(element, "NAME_ATTRIBUTE", name);						
@@ -790,7 +790,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 			// IllegalArgumentException.
 			if (type is NamedType)
 			{
-				((Named) (NamedType) type).setName(name);
+				((NamedType) type).setName(name);
 				if (ontology != null && !(ontology.isDefined(name)))
 				{
 					if (!ontology.addType((NamedType) type))
@@ -831,7 +831,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				{
 					return (DataType) type;
 				}
-				DataType dataType = (DataType) (getTypeFactory().buildDataType(name));
+				DataType dataType = getTypeFactory().buildDataType(name);
 				if (!ontology.addType(dataType))
 				{
 					string message = properties.getValue("NO_ADD_NEW_DATA_TYPE", new object[]{name});
@@ -840,7 +840,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				return dataType;
 			}
 			else
-				return (DataType) (getTypeFactory().buildDataType(name));
+				return getTypeFactory().buildDataType(name);
 		}
 		
 		/// <summary>
@@ -855,7 +855,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				{
 					return (FunctionType) type;
 				}
-				FunctionType functionType = (FunctionType) (getTypeFactory().buildFunctionType(name));
+				FunctionType functionType = getTypeFactory().buildFunctionType(name);
 				if (!ontology.addType(functionType))
 				{
 					string message = properties.getValue("NO_ADD_NEW_FUNCTION_TYPE", new object[]{name});
@@ -864,7 +864,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				return functionType;
 			}
 			else
-				return (FunctionType) (getTypeFactory().buildFunctionType(name));
+				return getTypeFactory().buildFunctionType(name);
 		}
 		
 		/// <summary>
@@ -881,7 +881,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 					return (ExtendedType) type;
 				}
 				ExtendedType extendedType;
-			    extendedType = (ExtendedType) (getTypeFactory().buildExtendedType(name, (Type) null));
+			    extendedType = getTypeFactory().buildExtendedType(name, null);
 			    if (!ontology.addType(extendedType))
 	            {
 					string message = properties.getValue("NO_ADD_NEW_EXTENDED_TYPE", new object[]{name});
@@ -890,7 +890,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				return extendedType;
 			}
 			else
-                return (ExtendedType) (getTypeFactory().buildExtendedType(name, (Type) null));
+                return getTypeFactory().buildExtendedType(name, null);
 		}
 		
 		/// <summary>
@@ -907,7 +907,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 					return (EnumerationType) type;
 				}
 				EnumerationType enumerationType;
-			    enumerationType = (EnumerationType) (getTypeFactory().buildEnumerationType(name, (Type) null));
+			    enumerationType = getTypeFactory().buildEnumerationType(name, null);
 			    if (!ontology.addType(enumerationType))
 	            {
 					string message = properties.getValue("NO_ADD_NEW_ENUMERATION_TYPE", new object[]{name});
@@ -916,7 +916,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				return enumerationType;
 			}
 			else
-                return (EnumerationType) (getTypeFactory().buildEnumerationType(name, (Type) null));
+                return getTypeFactory().buildEnumerationType(name, null);
 		}
 		
 		
@@ -928,7 +928,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 			}
 			Element newElement = buildElement("OPERATION_ARGUMENT_TAG");
-			setAttributeValue(newElement, "KEY_ATTRIBUTE", ((Named) operationArgument).getName());
+			setAttributeValue(newElement, "KEY_ATTRIBUTE", operationArgument.getName());
 			addListableProperties(newElement, operationArgument);
 			return newElement;
 		}
@@ -945,8 +945,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 		    }
 			Element operationElement = buildElement("OPERATION_TAG");
-			setAttributeValue(operationElement, "NAME_ATTRIBUTE", ((Named) operation).getName());
-			string description = ((Describable) operation).getTextDescription();;
+			setAttributeValue(operationElement, "NAME_ATTRIBUTE", operation.getName());
+			string description = operation.getTextDescription();;
 			if (null != description)
 			{
 				operationElement.addContent(buildElement("DESCRIPTION_TAG", description));				
@@ -1002,8 +1002,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				throw new java.lang.IllegalArgumentException(message);
 			}
 			Operation newOperation = getTypeFactory().buildOperation();
-			((Named) newOperation).setName(getAttributeValue(element, "NAME_ATTRIBUTE"));
-			((Describable) newOperation).setTextDescription(getChildTextTrim(element, "DESCRIPTION_TAG"));
+			newOperation.setName(getAttributeValue(element, "NAME_ATTRIBUTE"));
+			newOperation.setTextDescription(getChildTextTrim(element, "DESCRIPTION_TAG"));
 			
 			java.util.List argumentsElements = getChildren(element, "OPERATION_ARGUMENT_TAG");
 			int numArgumentsElements = argumentsElements.size();
@@ -1012,7 +1012,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters{
 				Element argumentElement = (Element) argumentsElements.get(i);
 				OperationArgument operationArgument = getTypeFactory().buildOperationArgument();
 				string key = getAttributeValue(argumentElement, "KEY_ATTRIBUTE");
-				((Named) operationArgument).setName(key);
+				operationArgument.setName(key);
 				setListableProperties(operationArgument, argumentElement);
 				newOperation.getArguments().add(operationArgument);
 			}

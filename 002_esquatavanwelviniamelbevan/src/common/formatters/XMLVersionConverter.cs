@@ -23,21 +23,21 @@ namespace es.quatavan.welvinia.melbevan.common.formatters {
         public virtual void convert(string[] arguments) {
             // Exactly two arguments are required, input then output. The message lists what was
             // given, or null when the array itself is null.
-            if ((((((object)arguments) == null) || (arguments.Length != 2)))) {
+            if ((((arguments== null) || (arguments.Length != 2)))) {
                 java.util.List localList = null;
-                if ((((object)arguments) != null)) {
-                    localList = java.util.Arrays.asList(((object[])arguments));
+                if ((arguments!= null)) {
+                    localList = java.util.Arrays.asList(arguments);
                 }
                 string msg = this.properties.getValue("BAD_NUMBER_OF_ARGUMENTS", new object[] {
                             localList});
                 throw new java.lang.IllegalArgumentException(msg);
             }
-            org.jdom.Element root = this.loadDocument(((string)(arguments[0])));
+            org.jdom.Element root = this.loadDocument(arguments[0]);
             // Each step assumes the element already has the layout left by the step before it, so
             // the order 1.1→2.1→2.2→2.3 must not change. The same element is changed in place;
             // nothing is copied.
             this.convertToTheNewestRelease(root);
-            this.saveDocument(root, ((string)(arguments[1])));
+            this.saveDocument(root, arguments[1]);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters {
             // only if it does not parse as a URL is it treated as a local file path. A local file
             // whose name also matches a resource is therefore shadowed by the resource.
             java.net.URL url = global::java.lang.ClassLoader.getSystemClassLoader().getResource(file);
-            if ((object)url == null) {
+            if (url == null) {
                 try {
                     url = new java.net.URL(file);
                 }
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters {
             org.jdom.Document doc = element.getDocument();
             // An element with no parent document gets wrapped in a new one, because the outputter
             // writes whole documents.
-            if ((object)doc == null) {
+            if (doc == null) {
                 doc = new org.jdom.Document(element);
             }
             xmlOutputter.output(doc, writer);

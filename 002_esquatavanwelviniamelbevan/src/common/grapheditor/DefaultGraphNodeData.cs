@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		}
 		public virtual Point2D getCenterLocation()
 		{
-			return (Point2D) this.centerLocation;
+			return this.centerLocation;
 		}
 		
 		public virtual void  setCenterLocation(Point2D point)
@@ -35,12 +35,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		
 		public virtual double getRotationAngle()
 		{
-			return (double) this.rotationAngle;
+			return this.rotationAngle;
 		}
 		
 		public virtual void  setRotationAngle(double theta)
 		{
-			this.rotationAngle = (double) theta;
+			this.rotationAngle = theta;
 		}
 		
 		public virtual void  setLabel(System.String label)

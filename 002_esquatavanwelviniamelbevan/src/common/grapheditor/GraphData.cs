@@ -311,7 +311,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					java.util.ArrayList nodes = new java.util.ArrayList(nodeTable.values());
 					// The new node serves as the comparator. Nodes are visited in its sort order
 					// until one compares at least distance away.
-					java.util.Collections.sort(nodes, (java.util.Comparator) node);
+					java.util.Collections.sort(nodes, node);
 					int nnodes = nodes.size();
 					for (int i = 0; i < nnodes; i++)
 					{

@@ -174,7 +174,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setCtrlX1(float ctrlx1)
 		{
-			this.ctrlx1 = (float) ctrlx1;
+			this.ctrlx1 = ctrlx1;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -207,7 +207,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setCtrlY1(float ctrly1)
 		{
-			this.ctrly1 = (float) ctrly1;
+			this.ctrly1 = ctrly1;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -234,7 +234,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setCtrlX2(float ctrlx2)
 		{
-			this.ctrlx2 = (float) ctrlx2;
+			this.ctrlx2 = ctrlx2;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -263,7 +263,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setCtrlY2(float ctrly2)
 		{
-			this.ctrly2 = (float) ctrly2;
+			this.ctrly2 = ctrly2;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -497,7 +497,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setSourceX(float sourcex)
 		{
-			this.sourcex = (float) sourcex;
+			this.sourcex = sourcex;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -519,7 +519,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setSourceY(float sourcey)
 		{
-			this.sourcey = (float) sourcey;
+			this.sourcey = sourcey;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -539,7 +539,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setTargetX(float targetx)
 		{
-			this.targetx = (float) targetx;
+			this.targetx = targetx;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -559,7 +559,7 @@ public class GraphEdge : GraphElement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  setTargetY(float targety)
 		{
-			this.targety = (float) targety;
+			this.targety = targety;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -845,8 +845,8 @@ public class GraphEdge : GraphElement
 			// even when the method returns null because the location is unchanged or because there
 			// is no GraphEdgeData attached.
 			this.sourcePortIndex = portIndex;
-			this.sourcex = (float) sourceX;
-			this.sourcey = (float) sourceY;
+			this.sourcex = sourceX;
+			this.sourcey = sourceY;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -856,7 +856,7 @@ public class GraphEdge : GraphElement
 				// the null test never succeeds. The value comparison is what decides whether there
 				// is anything to undo. When the location is unchanged, no edit is made and null is
 				// returned.
-				if ((object) newSourceLocation != (object) oldSourceLocation && (newSourceLocation == null || !((Point2D) newSourceLocation).equals(oldSourceLocation)))
+				if (newSourceLocation != oldSourceLocation && (newSourceLocation == null || !newSourceLocation.equals(oldSourceLocation)))
 				{
 					// The edit holds both the old and the new location, which lets it undo and
 					// redo. doEdit applies the change to the data record right away, so callers
@@ -875,8 +875,8 @@ public class GraphEdge : GraphElement
 		public virtual ChangeGraphEdgeDataTargetLocationUndoableEdit setTargetPort(float targetX, float targetY, int portIndex)
 		{
 			this.targetPortIndex = portIndex;
-			this.targetx = (float) targetX;
-			this.targety = (float) targetY;
+			this.targetx = targetX;
+			this.targety = targetY;
 			if (userObject is GraphEdgeData)
 			{
 				GraphEdgeData edgeData = (GraphEdgeData) userObject;
@@ -884,7 +884,7 @@ public class GraphEdge : GraphElement
 				Point2D oldTargetLocation = edgeData.getTargetLocation();
 				// Same rule as in setSourcePort: an undo edit exists only when the target location
 				// actually changes value.
-				if ((object) newTargetLocation != (object) oldTargetLocation && (newTargetLocation == null || !((Point2D) newTargetLocation).equals(oldTargetLocation)))
+				if (newTargetLocation != oldTargetLocation && (newTargetLocation == null || !newTargetLocation.equals(oldTargetLocation)))
 				{
 					ChangeGraphEdgeDataTargetLocationUndoableEdit undoEdit = new ChangeGraphEdgeDataTargetLocationUndoableEdit(oldTargetLocation, edgeData, newTargetLocation);
 					undoEdit.doEdit();

@@ -104,7 +104,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				int inIndex = 0;
 				while (inIndex < this.inPorts.Length)
 				{
-					double distance = (double)this.inPorts[inIndex].distance((double)this.currentX, (double)this.currentY);
+					double distance = (double)this.inPorts[inIndex].distance(this.currentX, this.currentY);
 					if (distance < minDistance)
 					{
 						targetPort = inIndex;
@@ -340,13 +340,13 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				NodeShape nodeShape = this.getNodeShape(graphNode.getShapeId());
 				// The shared shape path is cloned before being transformed, so the NodeShape
 				// template is never moved.
-				GeneralPath shapePath = (GeneralPath)((Path2D.Float)nodeShape.path).clone();
-				((Path2D.Float)shapePath).transform(this.aTransform);
+				GeneralPath shapePath = (GeneralPath)nodeShape.path.clone();
+				shapePath.transform(this.aTransform);
 				g2.setColor(graphNode.getBgColor());
-				((Graphics2D)g2).fill(shapePath);
+				g2.fill(shapePath);
 				g2.setColor(graphNode.getFgColor());
 				g2.setStroke(this.getStroke(graphNode.getStrokeId()));
-				((Graphics2D)g2).draw(shapePath);
+				g2.draw(shapePath);
 			}
 		}
 
@@ -435,7 +435,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					NodeShape nodeShape = (NodeShape)this.nodeShapeTable.get(graphNode.getShapeId());
 					int text2X = (int)nodeShape.getText2X();
 					int text2Y = (int)nodeShape.getText2Y();
-					Point2D.Float labelPoint = new Point2D.Float((float)text2X, (float)text2Y);
+					Point2D.Float labelPoint = new Point2D.Float(text2X, text2Y);
 					double rotation = (double)graphNode.getRotation();
 					bool rotated = rotation != 0.0;
 					if (rotated)
@@ -571,7 +571,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					g2.fillRect(labelBox.x, labelBox.y, labelBox.width, labelBox.height);
 					g2.setColor(Color.black);
 					g2.setStroke((Stroke)this.strokeTable.get("thinStroke"));
-					((Graphics2D)g2).drawRect(labelBox.x, labelBox.y, labelBox.width - 1, labelBox.height - 1);
+					g2.drawRect(labelBox.x, labelBox.y, labelBox.width - 1, labelBox.height - 1);
 					lineStart = 0;
 					for (int j = 0; j < lineCount; j++)
 					{
@@ -743,13 +743,13 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					this.aTransform.rotate((double)this.selectedNode.getRotation());
 				}
 				NodeShape nodeShape = this.getNodeShape(this.selectedNode.getShapeId());
-				GeneralPath shapePath = (GeneralPath)((Path2D.Float)nodeShape.path).clone();
-				((Path2D.Float)shapePath).transform(this.aTransform);
+				GeneralPath shapePath = (GeneralPath)nodeShape.path.clone();
+				shapePath.transform(this.aTransform);
 				g2.setColor(this.selectedNode.getBgColor());
-				((Graphics2D)g2).fill(shapePath);
+				g2.fill(shapePath);
 				g2.setColor(Color.orange.darker());
 				g2.setStroke(this.getStroke(this.selectedNode.getStrokeId()));
-				((Graphics2D)g2).draw(shapePath);
+				g2.draw(shapePath);
 				// Input ports are marked with short red diagonals and output ports with green
 				// diagonals slanted the other way. This makes the connection points visible on the
 				// selected node only.
@@ -790,9 +790,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				}
 				g2.setStroke(this.getStroke("thinStroke"));
 				g2.setColor(Color.red);
-				((Graphics2D)g2).fill(this.rect1);
+				g2.fill(this.rect1);
 				g2.setColor(Color.black);
-				((Graphics2D)g2).draw(this.rect1);
+				g2.draw(this.rect1);
 			}
 		}
 	}

@@ -82,8 +82,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
                 NodeShape _nodeShape = getNodeShape(selectedNode.getShapeId());
                 // Transform a copy; transforming nodeShape.path itself would move the shape for
                 // every node that uses it.
-                GeneralPath _path = (GeneralPath)((Path2D.Float)_nodeShape.path).clone();
-                ((Path2D.Float)_path).transform(aTransform);
+                GeneralPath _path = (GeneralPath)_nodeShape.path.clone();
+                _path.transform(aTransform);
                 g2.setColor(selectedNode.getBgColor());
                 g2.fill(_path);
                 g2.setColor(global::java.awt.Color.orange.darker());
@@ -172,9 +172,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             global::java.awt.geom.GeneralPath generalPath = nodeShape.path;
             // Clone before transforming so the shared shape path in nodeShapeTable stays in local
             // coordinates.
-            generalPath = (GeneralPath)((Path2D.Float)generalPath).clone();
-            ((Path2D.Float)generalPath).transform(aTransform);
-            Rectangle rectangle = ((Path2D)generalPath).getBounds();
+            generalPath = (GeneralPath)generalPath.clone();
+            generalPath.transform(aTransform);
+            Rectangle rectangle = generalPath.getBounds();
             Rectangle nodeLabelBoundingBox = getNodeLabelBoundingBox(node);
             if (nodeLabelBoundingBox != null)
             {
@@ -316,7 +316,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
                 NodeShape ns = (NodeShape)nodeShapeTable.get(node.getShapeId());
                 int n = ByteCodeHelper.f2i(ns.getText2X());
                 int n2 = ByteCodeHelper.f2i(ns.getText2Y());
-                global::java.awt.geom.Point2D.Float pf = new global::java.awt.geom.Point2D.Float((float)n, (float)n2);
+                global::java.awt.geom.Point2D.Float pf = new global::java.awt.geom.Point2D.Float(n, n2);
                 // The offset is rotated with the node only, not translated. The translation is
                 // added afterwards, so setToRotation can replace whatever aTransform held before.
                 double _rotation = node.getRotation();

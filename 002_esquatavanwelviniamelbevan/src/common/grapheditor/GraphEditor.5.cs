@@ -146,12 +146,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					float num10 = 0f;
 					Point2D.Float float2 = (Point2D.Float)this.outPorts[edge.getSourcePortIndex()];
 					Point2D.Float float3 = (Point2D.Float)this.inPorts[edge.getTargetPortIndex()];
-					if ((double)float2.x >= 0.0 && (double)float3.x >= 0.0) {
-						num10 = (float)((double)float2.x + 30.0);
-						num9 = (float)((double)float3.x + 30.0);
-						if ((double)float2.y >= (double)float3.y) {
-							num8 = (float)((double)float2.y + 30.0);
-							num7 = (float)((double)float3.y - 30.0);
+					if (float2.x >= 0.0 && float3.x >= 0.0) {
+						num10 = (float)(float2.x + 30.0);
+						num9 = (float)(float3.x + 30.0);
+						if (float2.y >= (double)float3.y) {
+							num8 = (float)(float2.y + 30.0);
+							num7 = (float)(float3.y - 30.0);
 						}
 					}
 					edge.setControlPoints(num10, num8, num9, num7);
@@ -244,7 +244,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			MultipleGraphEditorUndoableEdit multipleEdit = new MultipleGraphEditorUndoableEdit();
 			// The node's shape id must be registered in nodeShapeTable; a missing shape gives null
 			// here.
-			NodeShape nodeShape = (NodeShape)this.nodeShapeTable.get((object)node.getShapeId());
+			NodeShape nodeShape = (NodeShape)this.nodeShapeTable.get(node.getShapeId());
 			int numInputPorts = nodeShape.numInputPorts;
 			Point2D.Float[] src = new Point2D.Float[numInputPorts];
 			Point2D.Float[] dst = new Point2D.Float[numInputPorts];
@@ -272,7 +272,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				// Output edges are matched against their target, and input edges against their
 				// source.
 				int portId = indexOfTheNearest(edge.getTarget(), dst2);
-				multipleEdit.appendEdit((UndoableEdit)edge.setSourcePort((float)((Point2D)dst2[portId]).getX(), (float)((Point2D)dst2[portId]).getY(), portId));
+				multipleEdit.appendEdit(edge.setSourcePort((float)dst2[portId].getX(), (float)dst2[portId].getY(), portId));
 				addEdgeToBoundingBoxEdgeTable(edge);
 			}
 			Collection inputEdgesFromNode = this.graphData.getInputEdgesFromNode(node.getId());
@@ -280,7 +280,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			while (enumerator2.hasNext()) {
 				GraphEdge edge2 = (GraphEdge)enumerator2.next();
 				int portId2 = indexOfTheNearest(edge2.getSource(), dst);
-				multipleEdit.appendEdit((UndoableEdit)edge2.setTargetPort((float)((Point2D)dst[portId2]).getX(), (float)((Point2D)dst[portId2]).getY(), portId2));
+				multipleEdit.appendEdit(edge2.setTargetPort((float)dst[portId2].getX(), (float)dst[portId2].getY(), portId2));
 			}
 			return multipleEdit;
 		}
@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		[LineNumberTable(new byte[] { 169, 135, 109, 117 })]
 		public virtual void removeNodeShape(string shapeId) 
 		{
-			nodeShapeTable.remove((object)shapeId);
+			nodeShapeTable.remove(shapeId);
 			// Clearing the default shape stops later inserted nodes from taking a removed shape
 			// id. nodeShapeId must be non-null here, since Equals is called on it.
 			if (nodeShapeId.Equals(shapeId))
@@ -317,7 +317,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		[LineNumberTable(new byte[] { 169, 163, 109, 117 })]
 		public virtual void removeStroke(string strokeId) 
 		{
-			strokeTable.remove((object)strokeId);
+			strokeTable.remove(strokeId);
 			// This clears the default stroke in the same way; this.strokeId must be non-null.
 			if (this.strokeId.Equals(strokeId))
 			{
@@ -797,7 +797,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				// The old box is read and repainted before the entry is rebuilt, so both the
 				// previous and the current area get redrawn. The 5-pixel growth widens the old
 				// area on each side.
-				BoundingBox boundingBox = (BoundingBox)boundingBoxNodeTable.get((object)node.getId());
+				BoundingBox boundingBox = (BoundingBox)boundingBoxNodeTable.get(node.getId());
 				if (boundingBox != null) 
 				{
 					boundingBox.rect.grow(5, 5);
@@ -819,7 +819,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		{
 			if (edge != null) 
 			{
-				BoundingBox boundingBox = (BoundingBox)boundingBoxEdgeTable.get((object)edge.getId());
+				BoundingBox boundingBox = (BoundingBox)boundingBoxEdgeTable.get(edge.getId());
 				if (boundingBox != null) 
 				{
 					// Ports are recomputed only for the selected edge, both before the old area is

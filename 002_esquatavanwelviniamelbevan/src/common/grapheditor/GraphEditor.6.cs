@@ -733,7 +733,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						// move, and a new entry is added after it. The repaint area is the union
 						// of the old and new boxes, so the place the node left is redrawn too.
 						this.editor.removeNodeInBoundingBoxNodeTable(this.editor.selectedNode.getId());
-						this.editor.selectedNode.setLocation((float)GraphEditor.ayb(this.editor), (float)GraphEditor.ayd(this.editor));
+						this.editor.selectedNode.setLocation(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
 						this.clipRect = this.clipRect.union(this.editor.addNodeToBoundingBoxNodeTable(this.editor.selectedNode.getId()));
 						// The union of the rectangle with itself gives the same rectangle back.
 						this.editor.repaint(this.clipRect.union(this.clipRect));

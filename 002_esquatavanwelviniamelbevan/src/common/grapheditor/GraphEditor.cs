@@ -156,7 +156,7 @@ private GraphData graphData;
             // the old graph no longer reach this editor.
             if (this.graphData != null)
             {
-                this.graphData.removeGraphDataListener((GraphDataListener)this);
+                this.graphData.removeGraphDataListener(this);
             }
                 this.graphData               = graphData;
 
@@ -179,7 +179,7 @@ private GraphData graphData;
             {
                 buildBoundingBoxEdgeTable();
                 buildBoundingBoxNodeTable();
-                this.graphData.addGraphDataListener((GraphDataListener)this);
+                this.graphData.addGraphDataListener(this);
 		}
     }
 
@@ -268,7 +268,7 @@ private GraphData graphData;
 					// indexOfTheNearest returns an index into outT2, so a shape with zero output
 					// ports cannot give a valid port for an existing output edge.
 					nPort = indexOfTheNearest(edge.getSource(), outT2);
-					multipleGraphEditorUndoableEdit.appendEdit(edge.setSourcePort((float)((java.awt.geom.Point2D) outT2[nPort]).getX(), (float)((java.awt.geom.Point2D) outT2[nPort]).getY(), nPort));
+					multipleGraphEditorUndoableEdit.appendEdit(edge.setSourcePort((float)outT2[nPort].getX(), (float)outT2[nPort].getY(), nPort));
 					// The edge's bounding box is refreshed after its endpoint moves, so hit
 					// testing follows the new geometry.
 					addEdgeToBoundingBoxEdgeTable(edge);
@@ -281,7 +281,7 @@ private GraphData graphData;
 				{
 					edge  = (GraphEdge) edgeI.next();
 					nPort = indexOfTheNearest(edge.getTarget(), inT2);
-					multipleGraphEditorUndoableEdit.appendEdit(edge.setTargetPort((float)((java.awt.geom.Point2D) inT2[nPort]).getX(), (float)((java.awt.geom.Point2D) inT2[nPort]).getY(), nPort));
+					multipleGraphEditorUndoableEdit.appendEdit(edge.setTargetPort((float)inT2[nPort].getX(), (float)inT2[nPort].getY(), nPort));
 					addEdgeToBoundingBoxEdgeTable(edge);
 				}
 				
@@ -571,7 +571,7 @@ private GraphData graphData;
         
 					// ImageIO.write returns false, and this result is ignored, when no writer
 					// exists for the type.
-					javax.imageio.ImageIO.write((java.awt.image.RenderedImage) bImage, imageFileType, file);
+					javax.imageio.ImageIO.write(bImage, imageFileType, file);
 				}				
 			}
 

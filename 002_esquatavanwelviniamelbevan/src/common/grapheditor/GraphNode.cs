@@ -73,20 +73,20 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             {
                 base.writeObjectOutputStream(s);
                 s.writeObject(shapeId);
-                s.writeFloat((float)x);
-                s.writeFloat((float)y);
-                s.writeFloat((float)rotation);
-                s.writeFloat((float)xScale);
-                s.writeFloat((float)yScale);
+                s.writeFloat(x);
+                s.writeFloat(y);
+                s.writeFloat(rotation);
+                s.writeFloat(xScale);
+                s.writeFloat(yScale);
                 s.writeObject(text);
                 s.writeObject(auxText);
-                s.writeInt((int)textSize);
+                s.writeInt(textSize);
             }
             catch (java.io.IOException exc)
             {
                 // Write errors are printed and passed on to the caller, since the stream may hold
                 // only part of the node.
-                java.io.IOException ioe = (java.io.IOException)exc;
+                java.io.IOException ioe = exc;
                 java.lang.System.err.println(ioe);
                 throw;
             }
@@ -100,12 +100,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             : base()
         {
             shapeId = null;
-            x = (float)0;
-            y = (float)0;
+            x = 0;
+            y = 0;
             // Scale defaults to 1 so a new node is drawn at its shape's own size, and text size
             // defaults to 10.
-            xScale = (float)1;
-            yScale = (float)1;
+            xScale = 1;
+            yScale = 1;
             text = null;
             auxText = null;
             textSize = 10;
@@ -122,23 +122,23 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             {
                 base.readObjectInputStream(s);
                 shapeId = (String)s.readObject();
-                x = (float)s.readFloat();
-                y = (float)s.readFloat();
-                rotation = (float)s.readFloat();
-                xScale = (float)s.readFloat();
-                yScale = (float)s.readFloat();
+                x = s.readFloat();
+                y = s.readFloat();
+                rotation = s.readFloat();
+                xScale = s.readFloat();
+                yScale = s.readFloat();
                 text = (String)s.readObject();
                 auxText = (String)s.readObject();
-                textSize = (int)s.readInt();
+                textSize = s.readInt();
             }
             catch (java.io.IOException exc)
             {
-                java.io.IOException ioe = (java.io.IOException)exc;
+                java.io.IOException ioe = exc;
                 java.lang.System.err.println(ioe);
             }
             catch (java.lang.ClassNotFoundException exc)
             {
-                java.lang.ClassNotFoundException cfe = (java.lang.ClassNotFoundException)exc;
+                java.lang.ClassNotFoundException cfe = exc;
                 java.lang.System.err.println(cfe);
             }
         }
@@ -154,16 +154,16 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             es.quatavan.welvinia.melbevan.common.grapheditor.GraphNode node = new es.quatavan.welvinia.melbevan.common.grapheditor.GraphNode();
             if (shapeId != null)
                 node.shapeId = new String(shapeId.ToCharArray());
-            node.x = (float)x;
-            node.y = (float)y;
-            node.rotation = (float)rotation;
-            node.xScale = (float)xScale;
-            node.yScale = (float)yScale;
+            node.x = x;
+            node.y = y;
+            node.rotation = rotation;
+            node.xScale = xScale;
+            node.yScale = yScale;
             if (text != null)
                 node.text = new String(text.ToCharArray());
             if (auxText != null)
                 node.auxText = new String(auxText.ToCharArray());
-            node.textSize = (int)textSize;
+            node.textSize = textSize;
             copy(node);
             return node;
         }
@@ -262,7 +262,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
         public virtual void setX(float x)
         {
-            this.x = (float)x;
+            this.x = x;
             if (userObject is GraphNodeData)
             {
                 es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData nodeData = (es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData)userObject;
@@ -278,7 +278,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
         public virtual void setY(float y)
         {
-            this.y = (float)y;
+            this.y = y;
             if (userObject is GraphNodeData)
             {
                 es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData nodeData = (es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData)userObject;
@@ -335,7 +335,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
         public virtual void setRotation(float theta)
         {
-            rotation = (float)theta;
+            rotation = theta;
             if (userObject is GraphNodeData)
             {
                 es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData nodeData = (es.quatavan.welvinia.melbevan.common.grapheditor.GraphNodeData)userObject;
@@ -369,10 +369,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             // This constructor does not call the default one, so rotation is 0 and the element
             // defaults still come from the base constructor, but no outside data is linked.
             this.shapeId = shapeId;
-            this.x = (float)x;
-            this.y = (float)y;
-            this.xScale = (float)xScale;
-            this.yScale = (float)yScale;
+            this.x = x;
+            this.y = y;
+            this.xScale = xScale;
+            this.yScale = yScale;
             this.text = text;
             this.auxText = auxText;
             this.textSize = textSize;
@@ -387,8 +387,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
         public virtual void setScale(float xScale, float yScale)
         {
             // Scale is not passed to linked node data.
-            this.xScale = (float)xScale;
-            this.yScale = (float)yScale;
+            this.xScale = xScale;
+            this.yScale = yScale;
         }
 
         public virtual void setAuxText(String auxText)
@@ -403,12 +403,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
         public virtual void setXScale(float v)
         {
-            xScale = (float)v;
+            xScale = v;
         }
 
         public virtual void setYScale(float v)
         {
-            yScale = (float)v;
+            yScale = v;
         }
 
         public virtual float getXScale()

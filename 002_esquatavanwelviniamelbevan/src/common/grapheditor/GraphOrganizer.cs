@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// the previous edge; the rotation comes after the translation, turning ports
 					// about the node's position.
 					at.setToTranslation((global::System.Double) sourceNode.getX(), (global::System.Double) sourceNode.getY());
-					if (sourceNode.getRotation() != (float) 0)
+					if (sourceNode.getRotation() != 0)
 					{
 						at.rotate(sourceNode.getRotation());
 					}
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					}
 					
 					at.setToTranslation((global::System.Double) targetNode.getX(), (global::System.Double) targetNode.getY());
-					if (targetNode.getRotation() != (float) 0)
+					if (targetNode.getRotation() != 0)
 					{
 						at.rotate(targetNode.getRotation());
 					}
@@ -127,14 +127,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						global::java.awt.geom.Point2D.Float end = targetNodeInputPortsTransformed[con.getTargetPortIndex()];
 						// If either port has a negative x, all four control values stay 0; if
 						// start.y is below end.y, both control y values stay 0.
-						if (start.x >= (float) 0 && end.x >= (float) 0)
+						if (start.x >= 0 && end.x >= 0)
 						{
-							controlX1 = (float) (start.x + (float) 30);
-							controlX2 = (float) (end.x + (float) 30);
+							controlX1 = (float) (start.x + 30);
+							controlX2 = (float) (end.x + 30);
 							if (start.y >= end.y)
 							{
-								controlY1 = (float) (start.y + (float) 30);
-								controlY2 = (float) (end.y - (float) 30);
+								controlY1 = (float) (start.y + 30);
+								controlY2 = (float) (end.y - 30);
 							}
 						}
 						con.setControlPoints(controlX1, controlY1, controlX2, controlY2);
@@ -172,8 +172,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					GraphNode gDataNode = (GraphNode) (global::java.lang.Object) gDataConnectionsIterator.next();
 					int nodeIndex = addNode(gDataNode.getId());
-					nodes[nodeIndex].x = (global::System.Double) gDataNode.getX();
-					nodes[nodeIndex].y = (global::System.Double) gDataNode.getY();
+					nodes[nodeIndex].x = gDataNode.getX();
+					nodes[nodeIndex].y = gDataNode.getY();
 				}
 			}
 			
@@ -269,26 +269,26 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// A node moves at most 5 units per axis per round, so a large force is spread
 					// over several rounds; fixed nodes keep their place but are still clamped
 					// below.
-					n.x += (double) global::java.lang.Math.max(- 5d, global::java.lang.Math.min(5d, n.dx));
-					n.y += (double) global::java.lang.Math.max(- 5d, global::java.lang.Math.min(5d, n.dy));
+					n.x += global::java.lang.Math.max(- 5d, global::java.lang.Math.min(5d, n.dx));
+					n.y += global::java.lang.Math.max(- 5d, global::java.lang.Math.min(5d, n.dy));
 				}
 				// Keeps every node inside 0..640 horizontally and 0..800 vertically, fixed ones
 				// included.
 				if (n.x < 0)
 				{
-					n.x = (double) 0;
+					n.x = 0;
 				}
 				else if (n.x > 640)
 				{
-					n.x = (double) 640;
+					n.x = 640;
 				}
 				if (n.y < 0)
 				{
-					n.y = (double) 0;
+					n.y = 0;
 				}
 				else if (n.y > 800)
 				{
-					n.y = (double) 800;
+					n.y = 800;
 				}
 				// Halving the leftover force carries half of it into the next round, damping the
 				// motion; it is halved even for fixed nodes.
@@ -330,7 +330,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				}
 				
 				at.setToTranslation((global::System.Double) sourceNode.getX(), (global::System.Double) sourceNode.getY());
-				if (sourceNode.getRotation() != (float) 0)
+				if (sourceNode.getRotation() != 0)
 				{
 					at.rotate(sourceNode.getRotation());
 				}
@@ -350,7 +350,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				}
 				
 				at.setToTranslation((global::System.Double) targetNode.getX(), (global::System.Double) targetNode.getY());
-				if (targetNode.getRotation() != (float) 0)
+				if (targetNode.getRotation() != 0)
 				{
 					at.rotate(targetNode.getRotation());
 				}
@@ -395,14 +395,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					float controlX2 = controlY2;
 					global::java.awt.geom.Point2D.Float start = sourceNodeOutputPortsTransformed[gDataEdge.getSourcePortIndex()];
 					global::java.awt.geom.Point2D.Float end = targetNodeInputPortsTransformed[gDataEdge.getTargetPortIndex()];
-					if (start.x >= (float) 0 && end.x >= (float) 0)
+					if (start.x >= 0 && end.x >= 0)
 					{
-						controlX1 = (float) (start.x + (float) 30);
-						controlX2 = (float) (end.x + (float) 30);
+						controlX1 = (float) (start.x + 30);
+						controlX2 = (float) (end.x + 30);
 						if (start.y >= end.y)
 						{
-							controlY1 = (float) (start.y + (float) 30);
-							controlY2 = (float) (end.y - (float) 30);
+							controlY1 = (float) (start.y + 30);
+							controlY2 = (float) (end.y - 30);
 						}
 					}
 					gDataEdge.setControlPoints(controlX1, controlY1, controlX2, controlY2);
@@ -422,8 +422,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		{
 			Node n = new Node(this);
 			// New nodes start at random within 10..390 on each axis.
-			n.x = (double) (10 + 380 * global::java.lang.Math.random());
-			n.y = (double) (10 + 380 * global::java.lang.Math.random());
+			n.x = 10 + 380 * global::java.lang.Math.random();
+			n.y = 10 + 380 * global::java.lang.Math.random();
 			n.id = id_1;
 			nodes[nnodes] = n;
 			return nnodes++;
@@ -468,7 +468,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			Edge e = new Edge(this);
 			e.from = findNode(from);
 			e.to = findNode(to);
-			e.len = (double) dist;
+			e.len = dist;
 			edges[nedges] = e;
 			return nedges++;
 		}
@@ -493,7 +493,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		public virtual GraphNode addNode(GraphData gData_1)
 		{
 			GraphNode gDataNode = gData_1.addNode();
-			gDataNode.setLocation((float) 20, (float) 20);
+			gDataNode.setLocation(20, 20);
 			return gDataNode;
 		}
 		/// <summary>
@@ -535,7 +535,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			}
 			
 			at.setToTranslation((global::System.Double) sourceNode.getX(), (global::System.Double) sourceNode.getY());
-			if (sourceNode.getRotation() != (float) 0)
+			if (sourceNode.getRotation() != 0)
 			{
 				at.rotate(sourceNode.getRotation());
 			}
@@ -555,7 +555,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			}
 			
 			at.setToTranslation((global::System.Double) targetNode.getX(), (global::System.Double) targetNode.getY());
-			if (targetNode.getRotation() != (float) 0)
+			if (targetNode.getRotation() != 0)
 			{
 				at.rotate(targetNode.getRotation());
 			}
@@ -600,14 +600,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				float controlX2 = controlY2;
 				global::java.awt.geom.Point2D.Float start = sourceNodeOutputPortsTransformed[con.getSourcePortIndex()];
 				global::java.awt.geom.Point2D.Float end = targetNodeInputPortsTransformed[con.getTargetPortIndex()];
-				if (start.x >= (float) 0 && end.x >= (float) 0)
+				if (start.x >= 0 && end.x >= 0)
 				{
-					controlX1 = (float) (start.x + (float) 30);
-					controlX2 = (float) (end.x + (float) 30);
+					controlX1 = (float) (start.x + 30);
+					controlX2 = (float) (end.x + 30);
 					if (start.y >= end.y)
 					{
-						controlY1 = (float) (start.y + (float) 30);
-						controlY2 = (float) (end.y - (float) 30);
+						controlY1 = (float) (start.y + 30);
+						controlY2 = (float) (end.y - 30);
 					}
 				}
 				con.setControlPoints(controlX1, controlY1, controlX2, controlY2);

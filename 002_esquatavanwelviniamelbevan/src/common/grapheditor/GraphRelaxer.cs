@@ -71,8 +71,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			Node n = new Node(this);
 			// New nodes start at a random point in [10, 390) on each axis; the constructor then
 			// overwrites this with the node's stored position.
-			n.x = (double)(10.0 + 380.0 * java.lang.Math.random());
-			n.y = (double)(10.0 + 380.0 * java.lang.Math.random());
+			n.x = 10.0 + 380.0 * java.lang.Math.random();
+			n.y = 10.0 + 380.0 * java.lang.Math.random();
 			n.id = id;
 			nodes[nnodes] = n;
 			return nnodes++;
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			Edge e = new Edge(this);
 			e.from = findNode(from);
 			e.to = findNode(to);
-			e.len = (double) len;
+			e.len = len;
             edges[nedges] = e;
 			return nedges++;
 		}
@@ -172,8 +172,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// moves at most 5 units per step.
 					if (!n.@fixed)
 					{
-						n.x += java.lang.Math.max(- (double) 5, java.lang.Math.min((double) 5, n.dx));
-						n.y += java.lang.Math.max(- (double) 5, java.lang.Math.min((double) 5, n.dy));
+						n.x += java.lang.Math.max(- (double) 5, java.lang.Math.min(5, n.dx));
+						n.y += java.lang.Math.max(- (double) 5, java.lang.Math.min(5, n.dy));
 					}
 					// Positions are always clamped to 0..640 by 0..800, fixed nodes included.
 					if (n.x < 0)
@@ -182,7 +182,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					}
 					else if (n.x > 640)
 					{
-						n.x = (double) 640;
+						n.x = 640;
 					}
 					if (n.y < 0)
 					{
@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					}
 					else if (n.y > 800)
 					{
-						n.y = (double) 800;
+						n.y = 800;
 					}
 					// Halving acts as damping; leftover force carries into the next step.
 					n.dx /= 2;
@@ -216,8 +216,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			{
 				GraphNode node = (GraphNode)iterator.next();
 				int index = this.addNode(node.getId());
-				this.nodes[index].x = (double)node.getX();
-				this.nodes[index].y = (double)node.getY();
+				this.nodes[index].x = node.getX();
+				this.nodes[index].y = node.getY();
 			}
 			iterator = edgeTable.values().iterator();
 

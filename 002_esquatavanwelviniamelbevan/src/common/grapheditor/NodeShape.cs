@@ -36,10 +36,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             outputPorts = new java.util.ArrayList();
             numInputPorts = 0;
             numOutputPorts = 0;
-            text1x = (float) x1;
-            text1y = (float) y1;
-            text2x = (float) x2;
-            text2y = (float) y2;
+            text1x = x1;
+            text1y = y1;
+            text2x = x2;
+            text2y = y2;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -28,10 +28,10 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 					setText("");
 				else
 				{
-					System.String name = (System.String) ((Named) value).getName();
+					System.String name = ((Named) value).getName();
 					// A Named without a name shows as empty text, not "null".
 					if (name == null)
-						setText((System.String) "");
+						setText("");
 					else
 						setText(name);
 				}

@@ -30,8 +30,8 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 			typeEditor = new JComboBox();
 			// Closing or cancelling the popup ends the edit, so one pick from the list commits the
 			// value.
-			typeEditor.addPopupMenuListener((PopupMenuListener) this);
-			types = Collections.synchronizedList((List) new ArrayList(0));
+			typeEditor.addPopupMenuListener(this);
+			types = Collections.synchronizedList(new ArrayList(0));
 			formatter = new TextTypeFormatter();
 			addBasicTypes(factory);
 			// Enumerations come first, then extended types, then plain data types; each group is
@@ -80,29 +80,29 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 				ArrayList selectedTypes = new ArrayList(0);
 				// The ontology list is locked while it is read so that other code synchronizing on
 				// it cannot change it in the middle of the scan.
-				Monitor.Enter((object) ontologyTypes);
+				Monitor.Enter(ontologyTypes);
 				try
 				{
 					int count = ontologyTypes.size();
 					for (int i = 0; i < count; i++)
 					{
 						es.quatavan.welvinia.melbevan.common.model.Type type = (es.quatavan.welvinia.melbevan.common.model.Type) ontologyTypes.get(i);
-						if (clazz.isInstance((object) type))
+						if (clazz.isInstance(type))
 						{
-							((List) selectedTypes).add((object) type);
+							((List) selectedTypes).add(type);
 						}
 					}
 				}
 				finally
 				{
-					Monitor.Exit((object) ontologyTypes);
+					Monitor.Exit(ontologyTypes);
 				}
 				if (!((List) selectedTypes).isEmpty())
 				{
 					added = true;
 					// The sort runs on the private copy, outside the lock, so the ontology list
 					// keeps its own order.
-					Collections.sort((List) selectedTypes);
+					Collections.sort(selectedTypes);
 					int selectedCount = ((List) selectedTypes).size();
 					for (int i = 0; i < selectedCount; i++)
 					{
@@ -121,18 +121,18 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (type != null)
 			{
-				typeEditor.addItem((object) formatter.toText(type));
+				typeEditor.addItem(formatter.toText(type));
 			}
 			else
 			{
-				typeEditor.addItem((object) "");
+				typeEditor.addItem("");
 			}
-			types.add((object) type);
+			types.add(type);
 		}
 
 
 		[LineNumberTable(new byte[] { 81, 136 })]
-		public TypeCellEditor() : this((TypeFactory) null, (Ontology) null)
+		public TypeCellEditor() : this(null, null)
 		{
 		}
 
@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (typeEditor.getLocale() != locale)
 			{
-				if (typeEditor.getLocale() == null || !typeEditor.getLocale().equals((object) locale))
+				if (typeEditor.getLocale() == null || !typeEditor.getLocale().equals(locale))
 				{
 					typeEditor.setLocale(locale);
 					formatter.setLocale(locale);
@@ -177,11 +177,11 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (value is es.quatavan.welvinia.melbevan.common.model.Type)
 			{
-				typeEditor.setSelectedItem((object) formatter.toText((es.quatavan.welvinia.melbevan.common.model.Type) value));
+				typeEditor.setSelectedItem(formatter.toText((es.quatavan.welvinia.melbevan.common.model.Type) value));
 			}
 			else
 			{
-				typeEditor.setSelectedItem((object) "");
+				typeEditor.setSelectedItem("");
 			}
 			return typeEditor;
 		}

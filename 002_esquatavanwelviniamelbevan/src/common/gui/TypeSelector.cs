@@ -32,14 +32,14 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 			bool result;
 			if (this.factory != null)
 			{
-				base.addItem((object) this.factory.buildAgentType());
-				base.addItem((object) this.factory.buildBooleanType());
-				base.addItem((object) this.factory.buildFloatType());
-				base.addItem((object) this.factory.buildIdentifierType());
-				base.addItem((object) this.factory.buildIntegerType());
-				base.addItem((object) this.factory.buildRoleType());
-				base.addItem((object) this.factory.buildStringType());
-				base.addItem((object) this.factory.buildTimeType());
+				base.addItem(this.factory.buildAgentType());
+				base.addItem(this.factory.buildBooleanType());
+				base.addItem(this.factory.buildFloatType());
+				base.addItem(this.factory.buildIdentifierType());
+				base.addItem(this.factory.buildIntegerType());
+				base.addItem(this.factory.buildRoleType());
+				base.addItem(this.factory.buildStringType());
+				base.addItem(this.factory.buildTimeType());
 				result = true;
 			}
 			else
@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (@object == null)
 			{
-				base.addItem((object) " ");
+				base.addItem(" ");
 			}
 			else if (@object is es.quatavan.welvinia.melbevan.common.model.Type)
 			{
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 			renderer = new DefaultListCellRenderer();
 			// The combo box is its own renderer and hands the drawing to the inner default
 			// renderer.
-			setRenderer((ListCellRenderer) this);
+			setRenderer(this);
 			formatter = new TextTypeFormatter();
 			factory = null;
 		}
@@ -88,7 +88,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		public TypeSelector(TypeFactory factory)
 		{
 			renderer = new DefaultListCellRenderer();
-			setRenderer((ListCellRenderer) this);
+			setRenderer(this);
 			formatter = new TextTypeFormatter();
 			this.factory = factory;
 			addBasicTypes();
@@ -104,14 +104,14 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 			// signal that a new locale is already in use.
 			if (renderer.getLocale() != locale)
 			{
-				if (renderer.getLocale() == null || !renderer.getLocale().equals((object) locale))
+				if (renderer.getLocale() == null || !renderer.getLocale().equals(locale))
 				{
 					renderer.setLocale(locale);
 					base.setLocale(locale);
 					formatter.setLocale(locale);
 					// The factory is told about the new locale only if it is localizable, so later
 					// built-in types use the new locale.
-					if ((object) this.factory is Localable)
+					if (this.factory is Localable)
 					{
 						((Localable) (object) this.factory).setLocale(locale);
 					}
@@ -141,7 +141,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 			{
 				// The caller's list is locked during the copy, so changes made under the same lock
 				// cannot happen while it is being read.
-				Monitor.Enter((object) types);
+				Monitor.Enter(types);
 				try
 				{
 					int count = types.size();
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 				}
 				finally
 				{
-					Monitor.Exit((object) types);
+					Monitor.Exit(types);
 				}
 			}
 		}
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (types != null && !types.isEmpty())
 			{
-				Monitor.Enter((object) types);
+				Monitor.Enter(types);
 				try
 				{
 					int count = types.size();
@@ -180,7 +180,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 				}
 				finally
 				{
-					Monitor.Exit((object) types);
+					Monitor.Exit(types);
 				}
 			}
 		}

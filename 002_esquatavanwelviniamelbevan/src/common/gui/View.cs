@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		{
 			if (properties.getLocale() != locale)
 			{
-				if (properties.getLocale() == null || !properties.getLocale().equals((object) locale))
+				if (properties.getLocale() == null || !properties.getLocale().equals(locale))
 				{
 					properties.setLocale(locale);
 					// Runs only after a real locale change, once the bundle already holds the new

@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.common.model
 		{
 			int result;
 			// The same reference, including two nulls, is equal without reading any names.
-			if ((object) type1 == (object) type2)
+			if (type1 == type2)
 			{
 				result = 0;
 			}
@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.common.model
 			{
 				// A null type and a type with a null name both count as "", so they sort first.
 				string name1 = "";
-				if ((object) type1 is Named)
+				if (type1 is Named)
 				{
 					name1 = ((Named) (object) type1).getName();
 					if (name1 == null)
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.common.model
 					name1 = name1.Substring(name1.LastIndexOf('.') + 1);
 				}
 				string name2 = "";
-				if ((object) type2 is Named)
+				if (type2 is Named)
 				{
 					name2 = ((Named) (object) type2).getName();
 					if (name2 == null)

@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{ 43, 135 })]
-		protected internal AbstractGraphEdgeDataUndoableEdit():this((GraphEdgeData) null)
+		protected internal AbstractGraphEdgeDataUndoableEdit():this(null)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

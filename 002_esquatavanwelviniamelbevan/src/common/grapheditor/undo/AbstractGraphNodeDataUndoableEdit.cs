@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{ 43, 135 })]
-		protected internal AbstractGraphNodeDataUndoableEdit():this((GraphNodeData) null)
+		protected internal AbstractGraphNodeDataUndoableEdit():this(null)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

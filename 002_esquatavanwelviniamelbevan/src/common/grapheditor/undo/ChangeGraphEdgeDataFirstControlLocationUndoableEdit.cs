@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{ 54, 159, 6 })]
-        public ChangeGraphEdgeDataFirstControlLocationUndoableEdit():this((Point2D) new Point2D.Double((double) 0.0f, (double) 0.0f), (GraphEdgeData) null, (Point2D) new Point2D.Double((double) 0.0f, (double) 0.0f))
+        public ChangeGraphEdgeDataFirstControlLocationUndoableEdit():this(new Point2D.Double((double) 0.0f, (double) 0.0f), null, new Point2D.Double((double) 0.0f, (double) 0.0f))
 		{
 		}
 		

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor.undo
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{ 47, 137 })]
-		public ChangeGraphEdgeDataLabelUndoableEdit():this((System.String) null, (GraphEdgeData) null, (System.String) null)
+		public ChangeGraphEdgeDataLabelUndoableEdit():this(null, null, null)
 		{
 		}
 		

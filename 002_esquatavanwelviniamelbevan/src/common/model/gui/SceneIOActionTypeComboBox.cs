@@ -21,9 +21,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 		[LineNumberTable(new byte[] { 75, 108, 108, 140 })]
 		public virtual void addAllSceneIOActionTypes()
 		{
-			addItem((object) new java.lang.Byte((byte) 1));
-			addItem((object) new java.lang.Byte((byte) 2));
-			addItem((object) new java.lang.Byte((byte) 3));
+			addItem(new java.lang.Byte(1));
+			addItem(new java.lang.Byte(2));
+			addItem(new java.lang.Byte(3));
 		}
 
 		
@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 		public SceneIOActionTypeComboBox()
 		{
 			setEditable(false);
-			setRenderer((ListCellRenderer) new SceneIOActionTypeListCellRenderer());
+			setRenderer(new SceneIOActionTypeListCellRenderer());
 			addAllSceneIOActionTypes();
 		}
 
@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 			// The renderer's locale is set too, because the renderer does not take it from the
 			// combo box. Setting another renderer makes this cast fail.
 			SceneIOActionTypeListCellRenderer sceneIOActionTypeListCellRenderer = (SceneIOActionTypeListCellRenderer) (object) getRenderer();
-			((Component) sceneIOActionTypeListCellRenderer).setLocale(locale);
+			sceneIOActionTypeListCellRenderer.setLocale(locale);
 		}
 
 
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 		{
 			// A value that is not in the list, such as 0, still becomes the selected item and is
 			// not one of the listed kinds.
-			setSelectedItem((object) new java.lang.Byte(type));
+			setSelectedItem(new java.lang.Byte(type));
 		}
 
 
@@ -77,12 +77,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 			if (action != null)
 			{
 				// Only the low 8 bits of the action type are kept by the cast.
-				byte actionType = (byte) action.getActionType();
-				setSelectedItem((object) new java.lang.Byte(actionType));
+				byte actionType = action.getActionType();
+				setSelectedItem(new java.lang.Byte(actionType));
 			}
 			else
 			{
-				setSelectedItem((object) new java.lang.Byte((byte) 0));
+				setSelectedItem(new java.lang.Byte(0));
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 				// The renderer's text is used, so the text shown in the list and this string
 				// always match.
 				SceneIOActionTypeListCellRenderer sceneIOActionTypeListCellRenderer = (SceneIOActionTypeListCellRenderer) (object) getRenderer();
-				byte actionType = (byte) action.getActionType();
+				byte actionType = action.getActionType();
 				result = sceneIOActionTypeListCellRenderer.formatSceneIOActionType(actionType);
 			}
 			return result;

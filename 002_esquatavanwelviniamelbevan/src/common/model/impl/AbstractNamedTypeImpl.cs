@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 		}
 
-		protected internal AbstractNamedTypeImpl() : this((string)null)
+		protected internal AbstractNamedTypeImpl() : this(null)
 		{
 		}
 

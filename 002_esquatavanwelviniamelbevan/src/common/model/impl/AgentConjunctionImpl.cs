@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		protected internal java.util.List constraints;
 		protected internal java.util.List actions;
 
-		public AgentConjunctionImpl() : this((String)null)
+		public AgentConjunctionImpl() : this(null)
 		{
 		}
 
@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				{
 					es.quatavan.welvinia.melbevan.common.model.AgentVariable variable = (es.quatavan.welvinia.melbevan.common.model.AgentVariable)agentVariables.get(i);
 					es.quatavan.welvinia.melbevan.common.model.Role role = variable.getRole();
-					if (role != null && ((roleName == null) ? role.getName() == null : java.lang.String.instancehelper_equals(roleName, (object)role.getName())))
+					if (role != null && ((roleName == null) ? role.getName() == null : java.lang.String.instancehelper_equals(roleName, role.getName())))
 					{
 						return variable;
 					}

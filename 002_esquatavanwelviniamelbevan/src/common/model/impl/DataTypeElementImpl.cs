@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 		/// <summary>
 		/// default constructor. Awaits until setting up the other parameters.
 		/// </summary>
-		public DataTypeElementImpl() : this((string)null, false, false, (Type)null, (object)null) {
+		public DataTypeElementImpl() : this(null, false, false, null, null) {
 		}
 
 		/// <summary>

@@ -22,10 +22,10 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			this.textDescription = null;
 			// Lists are synchronized wrappers; code that walks them by index locks the list itself
 			// so the size cannot change during the walk.
-			this.parents = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
-			this.children = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
-			this.elements = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
-			this.operations = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(0));
+			this.parents = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
+			this.children = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
+			this.elements = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
+			this.operations = java.util.Collections.synchronizedList(new java.util.ArrayList(0));
 		}
 
 		public virtual void setConstructor(string constructor)
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				for (int i = 0; i < size; i++)
 				{
 					es.quatavan.welvinia.melbevan.common.model.DataTypeElement element = (es.quatavan.welvinia.melbevan.common.model.DataTypeElement)this.elements.get(i);
-					if (java.lang.String.instancehelper_equals(name, (object)element.getName()))
+					if (java.lang.String.instancehelper_equals(name, element.getName()))
 					{
 						return element;
 					}
@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return dataType.getTextDescription() == null;
 			}
-			return java.lang.String.instancehelper_equals(this.textDescription, (object)dataType.getTextDescription());
+			return java.lang.String.instancehelper_equals(this.textDescription, dataType.getTextDescription());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -286,7 +286,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 						es.quatavan.welvinia.melbevan.common.model.Operation op = (es.quatavan.welvinia.melbevan.common.model.Operation)this.operations.get(i);
 						// Matches by reference first so a null name finds an operation whose name
 						// is null; otherwise uses string equality.
-						if (op != null && ((object)op.getName() == (object)name || (name != null && java.lang.String.instancehelper_equals(name, (object)op.getName()))))
+						if (op != null && (op.getName() == (object)name || (name != null && java.lang.String.instancehelper_equals(name, op.getName()))))
 						{
 							return op;
 						}
@@ -437,14 +437,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				es.quatavan.welvinia.melbevan.common.model.DataTypeInstance dataTypeInstance = (es.quatavan.welvinia.melbevan.common.model.DataTypeInstance)value;
 				// The instance name must match the constructor; a null constructor accepts only an
 				// instance with a null name.
-				if (this.constructor == null && dataTypeInstance.getName() != null || this.constructor != null && !java.lang.String.instancehelper_equals(constructor, (object)dataTypeInstance.getName()))
+				if (this.constructor == null && dataTypeInstance.getName() != null || this.constructor != null && !java.lang.String.instancehelper_equals(constructor, dataTypeInstance.getName()))
 				{
 					// The logger is named after the runtime class and the constructor, so each
 					// data type can have debug output turned on separately.
 					org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this)).append(".").append(this.constructor).toString());
 					if (logger.isDebugEnabled())
 					{
-						logger.debug((object)new java.lang.StringBuilder().append("Different name:'").append(this.constructor).append("' != '").append(dataTypeInstance.getName()).append("'").toString());
+						logger.debug(new java.lang.StringBuilder().append("Different name:'").append(this.constructor).append("' != '").append(dataTypeInstance.getName()).append("'").toString());
 					}
 					return false;
 				}
@@ -461,12 +461,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 						if (element != null)
 						{
 							object elementValue = dataTypeInstance.getElementValue(keys[i]);
-							if (!((es.quatavan.welvinia.melbevan.common.model.Type)element).isValidValue(elementValue))
+							if (!element.isValidValue(elementValue))
 							{
 								org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this)).append(".").append(this.constructor).toString());
 								if (logger.isDebugEnabled())
 								{
-									logger.debug((object)new java.lang.StringBuilder().append("Bad element value:'").append(keys[i]).toString());
+									logger.debug(new java.lang.StringBuilder().append("Bad element value:'").append(keys[i]).toString());
 								}
 								return false;
 							}
@@ -476,7 +476,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 							org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this)).append(".").append(this.constructor).toString());
 							if (logger.isDebugEnabled())
 							{
-								logger.debug((object)new java.lang.StringBuilder().append("Undefined key:'").append(keys[i]).toString());
+								logger.debug(new java.lang.StringBuilder().append("Undefined key:'").append(keys[i]).toString());
 							}
 							return false;
 						}
@@ -487,7 +487,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			org.apache.log4j.Logger typeLogger = org.apache.log4j.Logger.getLogger(new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(this)).append(".").append(this.constructor).toString());
 			if (typeLogger.isDebugEnabled())
 			{
-				typeLogger.debug((object)"The value is not a data type.");
+				typeLogger.debug("The value is not a data type.");
 			}
 			return false;
 		}
@@ -495,7 +495,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool equals(object @object)
 		{
-			if ((object)this == @object)
+			if (this == @object)
 			{
 				return true;
 			}
@@ -505,7 +505,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				// Equality compares description, parents in order, children regardless of order,
 				// elements and operations as sets of equal size, and the constructor, where two
 				// null constructors count as equal.
-				return this.equalsTextDescription(dataType) && this.equalsParents(dataType) && this.equalsChildren(dataType) && this.equalsElements(dataType) && this.equalsOperations(dataType) && ((object)this.constructor == (object)dataType.getConstructor() || (this.constructor != null && java.lang.String.instancehelper_equals(this.constructor, (object)dataType.getConstructor())));
+				return this.equalsTextDescription(dataType) && this.equalsParents(dataType) && this.equalsChildren(dataType) && this.equalsElements(dataType) && this.equalsOperations(dataType) && (this.constructor == (object)dataType.getConstructor() || (this.constructor != null && java.lang.String.instancehelper_equals(this.constructor, dataType.getConstructor())));
 			}
 			return false;
 		}

@@ -178,14 +178,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 					ElementPattern element = (ElementPattern) elements.get(0);
 					sb.append(element.getName());
 					sb.append("=");
-					sb.append((object) element.pattern);
+					sb.append(element.pattern);
 					int n = elements.size();
 					for (int i = 1; i < n; i++) {
 						sb.append(", ");
 						element = (ElementPattern) elements.get(i);
 						sb.append(element.getName());
 						sb.append("=");
-						sb.append((object) element.pattern);
+						sb.append(element.pattern);
 					}
 				}
 			}

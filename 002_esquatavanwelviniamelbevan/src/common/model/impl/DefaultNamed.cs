@@ -32,13 +32,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         public DefaultNamed(global::es.quatavan.welvinia.melbevan.common.model.Named named) 
         {
             // A null source gives an element with a null name instead of throwing.
-            if ((object)named != null)
+            if (named != null)
             {
                 this.setName((string)(object)named.getName());
             }
             else
             {
-                this.setName((string)null);
+                this.setName(null);
             }
         }
         
@@ -113,7 +113,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 return named.getName() == null;
             }
-            return global::java.lang.String.instancehelper_equals((string)(object)this.name, (object)named.getName());
+            return global::java.lang.String.instancehelper_equals((string)(object)this.name, named.getName());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -15,13 +15,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DefaultNamedAndDescribable()
-            : this((string)null, (string)null)
+            : this(null, null)
         {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DefaultNamedAndDescribable(string name)
-            : this(name, (string)null)
+            : this(name, null)
         {
         }
         
@@ -37,13 +37,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Copies the description only when the source carries one; other Named sources give a
             // null description.
-            if ((object)named is global::es.quatavan.welvinia.melbevan.common.model.Describable)
+            if (named is global::es.quatavan.welvinia.melbevan.common.model.Describable)
             {
                 this.setTextDescription((string)(object)((global::es.quatavan.welvinia.melbevan.common.model.Describable)named).getTextDescription());
             }
             else
             {
-                this.setTextDescription((string)null);
+                this.setTextDescription(null);
             }
         }
         
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 return describable.getTextDescription() == null;
             }
-            return global::java.lang.String.instancehelper_equals((string)(object)this.textDescription, (object)describable.getTextDescription());
+            return global::java.lang.String.instancehelper_equals((string)(object)this.textDescription, describable.getTextDescription());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

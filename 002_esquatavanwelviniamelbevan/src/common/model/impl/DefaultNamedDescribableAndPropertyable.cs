@@ -16,13 +16,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DefaultNamedDescribableAndPropertyable()
-            : this((string)null, (string)null)
+            : this(null, null)
         {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DefaultNamedDescribableAndPropertyable(string name)
-            : this(name, (string)null)
+            : this(name, null)
         {
         }
         
@@ -31,23 +31,23 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Wrapped with Collections.synchronizedList, which locks on the wrapper itself;
             // getProperty holds that same lock while it scans.
-            this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+            this.properties = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DefaultNamedDescribableAndPropertyable(global::es.quatavan.welvinia.melbevan.common.model.Named named) : base(named)
         {
-            if ((object)named is global::es.quatavan.welvinia.melbevan.common.model.Propertyable)
+            if (named is global::es.quatavan.welvinia.melbevan.common.model.Propertyable)
             {
                 global::es.quatavan.welvinia.melbevan.common.model.Propertyable propertyable = (global::es.quatavan.welvinia.melbevan.common.model.Propertyable)named;
                 // Shallow copy: a new list holding the same Property objects, so adding or
                 // removing later leaves the source untouched, but edits to the shared elements
                 // show on both sides.
-                this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection)propertyable.getProperties()));
+                this.properties = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(propertyable.getProperties()));
             }
             else
             {
-                this.properties = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+                this.properties = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
             }
         }
         
@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             global::java.util.List expr_07 = this.properties;
             // Locks the synchronized wrapper so that the size read and the indexed reads see one
             // consistent list while other threads add or remove.
-            global::System.Threading.Monitor.Enter((object)expr_07);
+            global::System.Threading.Monitor.Enter(expr_07);
             global::es.quatavan.welvinia.melbevan.common.model.Property result;
             try
             {
@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                     string name2 = property.getName();
                     // The reference check matches two nulls or the same string instance, and the
                     // equals call covers equal text; the first match in list order wins.
-                    if (!(name != name2) || (name2 != null && global::java.lang.String.instancehelper_equals((string)(object)name2, (object)name)))
+                    if (!(name != name2) || (name2 != null && global::java.lang.String.instancehelper_equals((string)(object)name2, name)))
                     {
                         result = property;
                         return result;
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             finally
             {
-                global::System.Threading.Monitor.Exit((object)expr_07);
+                global::System.Threading.Monitor.Exit(expr_07);
             }
             result = null;
             return result;
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             else
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.properties);
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.properties);
                 global::java.util.Iterator iterator = propertyable.getProperties().iterator();
                 while (iterator.hasNext())
                 {
@@ -129,11 +129,11 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             num *= 31;
             if (this.properties != null)
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.properties);
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.properties);
                 // Sorting first makes the hash independent of list order, in line with equals. It
                 // needs every property to be Comparable, or sort throws.
-                global::java.util.Collections.sort((global::java.util.List)arrayList);
-                num += global::java.lang.Object.instancehelper_hashCode((object)arrayList);
+                global::java.util.Collections.sort(arrayList);
+                num += global::java.lang.Object.instancehelper_hashCode(arrayList);
             }
             return num;
         }

@@ -20,13 +20,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DialogicalFrameworkImpl()
-            : this((string)null, 1, (global::es.quatavan.welvinia.melbevan.common.model.Ontology)null)
+            : this(null, 1, null)
         {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DialogicalFrameworkImpl(string name)
-            : this(name, 1, (global::es.quatavan.welvinia.melbevan.common.model.Ontology)null)
+            : this(name, 1, null)
         {
         }
         
@@ -37,13 +37,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             this.setOntology(ontology);
             // Every list starts empty and synchronized, so the getters never return null after
             // construction.
-            this.particles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
-            this.roles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
-            this.roleRelations = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+            this.particles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
+            this.roles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
+            this.roleRelations = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public DialogicalFrameworkImpl(global::es.quatavan.welvinia.melbevan.common.model.DialogicalFramework dialogicalFramework) : base((global::es.quatavan.welvinia.melbevan.common.model.Named)dialogicalFramework)
+        public DialogicalFrameworkImpl(global::es.quatavan.welvinia.melbevan.common.model.DialogicalFramework dialogicalFramework) : base(dialogicalFramework)
         {
             // Copies the language and the ontology reference and makes shallow copies of each
             // list; a null source falls back to the constructor defaults.
@@ -51,17 +51,17 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 this.setLanguage(dialogicalFramework.getLanguage());
                 this.setOntology(dialogicalFramework.getOntology());
-                this.particles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection)dialogicalFramework.getParticles()));
-                this.roles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection)dialogicalFramework.getRoles()));
-                this.roleRelations = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection)dialogicalFramework.getRoleRelations()));
+                this.particles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(dialogicalFramework.getParticles()));
+                this.roles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(dialogicalFramework.getRoles()));
+                this.roleRelations = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(dialogicalFramework.getRoleRelations()));
             }
             else
             {
                 this.language = 1;
                 this.ontology = null;
-                this.particles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
-                this.roles = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
-                this.roleRelations = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList(0));
+                this.particles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
+                this.roles = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
+                this.roleRelations = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
             }
         }
         
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 global::java.util.List expr_15 = this.roles;
                 // Holds the list's own lock so that other threads cannot change the list during
                 // the indexed scan.
-                global::System.Threading.Monitor.Enter((object)expr_15);
+                global::System.Threading.Monitor.Enter(expr_15);
                 global::es.quatavan.welvinia.melbevan.common.model.Role result;
                 try
                 {
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         global::es.quatavan.welvinia.melbevan.common.model.Role role = (global::es.quatavan.welvinia.melbevan.common.model.Role)this.roles.@get(num2);
                         // Null entries are skipped; a null name matches only a role with a null
                         // name. The first match in list order wins.
-                        if (role != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, (object)role.getName())) || (name == null && role.getName() == null)))
+                        if (role != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, role.getName())) || (name == null && role.getName() == null)))
                         {
                             result = role;
                             return result;
@@ -129,7 +129,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 }
                 finally
                 {
-                    global::System.Threading.Monitor.Exit((object)expr_15);
+                    global::System.Threading.Monitor.Exit(expr_15);
                 }
             }
             return null;
@@ -141,7 +141,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             if (this.roleRelations != null)
             {
                 global::java.util.List expr_15 = this.roleRelations;
-                global::System.Threading.Monitor.Enter((object)expr_15);
+                global::System.Threading.Monitor.Enter(expr_15);
                 global::es.quatavan.welvinia.melbevan.common.model.RoleRelation result;
                 try
                 {
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         global::es.quatavan.welvinia.melbevan.common.model.RoleRelation roleRelation = (global::es.quatavan.welvinia.melbevan.common.model.RoleRelation)this.roleRelations.@get(num2);
                         // Same matching rules as getRole: null entries are skipped, a null name
                         // matches only a null name, and the first match wins.
-                        if (roleRelation != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, (object)roleRelation.getName())) || (name == null && roleRelation.getName() == null)))
+                        if (roleRelation != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, roleRelation.getName())) || (name == null && roleRelation.getName() == null)))
                         {
                             result = roleRelation;
                             return result;
@@ -162,7 +162,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 }
                 finally
                 {
-                    global::System.Threading.Monitor.Exit((object)expr_15);
+                    global::System.Threading.Monitor.Exit(expr_15);
                 }
             }
             return null;
@@ -196,7 +196,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 return df.getOntology() == null;
             }
             // Ontologies are compared with their own equals.
-            return global::java.lang.Object.instancehelper_equals((object)this.ontology, (object)df.getOntology());
+            return global::java.lang.Object.instancehelper_equals(this.ontology, df.getOntology());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -210,9 +210,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             else
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.particles);
-                ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getParticles());
-                return ((global::java.util.List)arrayList).isEmpty() && this.particles.containsAll((global::java.util.Collection)df.getParticles());
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.particles);
+                ((global::java.util.List)arrayList).removeAll(df.getParticles());
+                return ((global::java.util.List)arrayList).isEmpty() && this.particles.containsAll(df.getParticles());
             }
         }
         
@@ -225,9 +225,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             else
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.roles);
-                ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getRoles());
-                return ((global::java.util.List)arrayList).isEmpty() && this.roles.containsAll((global::java.util.Collection)df.getRoles());
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.roles);
+                ((global::java.util.List)arrayList).removeAll(df.getRoles());
+                return ((global::java.util.List)arrayList).isEmpty() && this.roles.containsAll(df.getRoles());
             }
         }
         
@@ -240,9 +240,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             else
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.roleRelations);
-                ((global::java.util.List)arrayList).removeAll((global::java.util.Collection)df.getRoleRelations());
-                return ((global::java.util.List)arrayList).isEmpty() && this.roleRelations.containsAll((global::java.util.Collection)df.getRoleRelations());
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.roleRelations);
+                ((global::java.util.List)arrayList).removeAll(df.getRoleRelations());
+                return ((global::java.util.List)arrayList).isEmpty() && this.roleRelations.containsAll(df.getRoleRelations());
             }
         }
         
@@ -257,30 +257,30 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             num *= 31;
             if (this.ontology != null)
             {
-                num += global::java.lang.Object.instancehelper_hashCode((object)this.ontology);
+                num += global::java.lang.Object.instancehelper_hashCode(this.ontology);
             }
             num *= 31;
             if (this.particles != null)
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.particles);
+                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.particles);
                 // Sorted copies keep the hash independent of order, matching the unordered
                 // equality. Particles, roles and relations must be Comparable, or sort throws.
-                global::java.util.Collections.sort((global::java.util.List)arrayList);
-                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList));
+                global::java.util.Collections.sort(arrayList);
+                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList));
             }
             num *= 31;
             if (this.roles != null)
             {
-                global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList((global::java.util.Collection)this.roles);
-                global::java.util.Collections.sort((global::java.util.List)arrayList2);
-                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList2));
+                global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(this.roles);
+                global::java.util.Collections.sort(arrayList2);
+                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList2));
             }
             num *= 31;
             if (this.roleRelations != null)
             {
-                global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList((global::java.util.Collection)this.roleRelations);
-                global::java.util.Collections.sort((global::java.util.List)arrayList3);
-                num += global::java.lang.Object.instancehelper_hashCode((object)new global::java.util.HashSet((global::java.util.Collection)arrayList3));
+                global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList(this.roleRelations);
+                global::java.util.Collections.sort(arrayList3);
+                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList3));
             }
             return num;
         }
@@ -291,36 +291,36 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
             // A null name is appended as the text "null"; a null description or ontology adds
             // nothing after its label.
-            stringBuffer.append((string)"DialogicalFramework '");
-            stringBuffer.append((string)this.name);
-            stringBuffer.append((string)"':\n\t description:");
+            stringBuffer.append("DialogicalFramework '");
+            stringBuffer.append(this.name);
+            stringBuffer.append("':\n\t description:");
             if (this.textDescription != null)
             {
-                stringBuffer.append((string)this.textDescription);
+                stringBuffer.append(this.textDescription);
             }
-            stringBuffer.append((string)"\n\t language:");
-            stringBuffer.append((int)this.language);
-            stringBuffer.append((string)"\n\t ontology name:");
+            stringBuffer.append("\n\t language:");
+            stringBuffer.append(this.language);
+            stringBuffer.append("\n\t ontology name:");
             if (this.ontology != null)
             {
-                stringBuffer.append((string)this.ontology.getName());
+                stringBuffer.append(this.ontology.getName());
             }
-            stringBuffer.append((string)"\n\t particles:");
+            stringBuffer.append("\n\t particles:");
             if (this.particles != null)
             {
-                stringBuffer.append((object)this.particles);
+                stringBuffer.append(this.particles);
             }
-            stringBuffer.append((string)"\n\t roles:");
+            stringBuffer.append("\n\t roles:");
             if (this.roles != null)
             {
-                stringBuffer.append((object)this.roles);
+                stringBuffer.append(this.roles);
             }
-            stringBuffer.append((string)"\n\t role relations:");
+            stringBuffer.append("\n\t role relations:");
             if (this.roleRelations != null)
             {
-                stringBuffer.append((object)this.roleRelations);
+                stringBuffer.append(this.roleRelations);
             }
-            return ((global::java.lang.StringBuffer)stringBuffer).toString();
+            return stringBuffer.toString();
         }
 
         // Lets .NET callers sort through IComparable, using the name-based compareTo.

@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		protected internal es.quatavan.welvinia.melbevan.common.model.PerformativeStructure mainPerformativeStructure;
 		protected internal es.quatavan.welvinia.melbevan.common.model.World world;
 
-		public ElectronicInstitutionImpl() : this((String)null)
+		public ElectronicInstitutionImpl() : this(null)
 		{
 		}
 

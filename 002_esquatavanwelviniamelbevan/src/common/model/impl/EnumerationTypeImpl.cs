@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// <summary>Text description of this type.</summary>
 		protected internal string textDescription;
 
-		public EnumerationTypeImpl() : this((string)null, (es.quatavan.welvinia.melbevan.common.model.Type)null)
+		public EnumerationTypeImpl() : this(null, null)
 		{
 		}
 

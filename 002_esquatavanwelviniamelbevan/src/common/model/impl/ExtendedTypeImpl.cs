@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 		/// <summary>The operations; the getter hands out this live list.</summary>
 		protected internal java.util.List operations;
 
-		public ExtendedTypeImpl() : this((string)null, (Type)null, false, false) {
+		public ExtendedTypeImpl() : this(null, null, false, false) {
 		}
 
 		public ExtendedTypeImpl(string name, Type type) : this(name, type, false, false) {
@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 		/// <summary>
 		/// The constructor name starts as the type name, as for data types.
 		/// </summary>
-		public ExtendedTypeImpl(string name, Type type, bool isRequired, bool isList) : base(name, isRequired, isList, type, (object)null) {
+		public ExtendedTypeImpl(string name, Type type, bool isRequired, bool isList) : base(name, isRequired, isList, type, null) {
 			setConstructor(name);
 			operations = NamedLists.create();
 		}
@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 			}
 			if (@object is ExtendedType && base.equals(@object)) {
 				ExtendedType other = (ExtendedType)@object;
-				return ((constructor == null) ? other.getConstructor() == null : java.lang.String.instancehelper_equals(constructor, (object)other.getConstructor()))
+				return ((constructor == null) ? other.getConstructor() == null : java.lang.String.instancehelper_equals(constructor, other.getConstructor()))
 					&& java.lang.Object.instancehelper_equals(operations, other.getOperations());
 			}
 			return false;

@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 		/// <summary>The arguments in order; never null.</summary>
 		protected internal java.util.List arguments;
 
-		public FunctionInstanceImpl():this((String)null) {
+		public FunctionInstanceImpl():this(null) {
 		}
 
 		public FunctionInstanceImpl(String name):base(name) {

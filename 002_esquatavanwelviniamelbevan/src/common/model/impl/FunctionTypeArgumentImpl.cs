@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 	[Implements(new string[]{"es.quatavan.welvinia.melbevan.common.model.FunctionTypeArgument"})]
 	public class FunctionTypeArgumentImpl : ListableTypeImpl, FunctionTypeArgument {
 
-		public FunctionTypeArgumentImpl() : this(false, false, (Type)null, (object)null) {
+		public FunctionTypeArgumentImpl() : this(false, false, null, null) {
 		}
 
 		public FunctionTypeArgumentImpl(bool isRequired, bool isList, Type type, object defaultValue) : base(isRequired, isList, type, defaultValue) {

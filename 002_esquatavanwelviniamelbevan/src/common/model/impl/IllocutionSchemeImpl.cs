@@ -65,15 +65,15 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		public virtual bool equalsName(es.quatavan.welvinia.melbevan.common.model.IllocutionScheme scheme)
 		{
             if (name == null)
-                return (((es.quatavan.welvinia.melbevan.common.model.Named) scheme).getName() == null);
-            return name.Equals(((es.quatavan.welvinia.melbevan.common.model.Named) scheme).getName());
+                return (scheme.getName() == null);
+            return name.Equals(scheme.getName());
 		}
 
 		public virtual bool equalsTextDescription(es.quatavan.welvinia.melbevan.common.model.IllocutionScheme scheme)
 		{
 			if (textDescription == null)
-				return (((es.quatavan.welvinia.melbevan.common.model.Describable) scheme).getTextDescription() == null);
-			return textDescription.Equals(((es.quatavan.welvinia.melbevan.common.model.Describable) scheme).getTextDescription());
+				return (scheme.getTextDescription() == null);
+			return textDescription.Equals(scheme.getTextDescription());
 		}
 		
 		/// <summary>

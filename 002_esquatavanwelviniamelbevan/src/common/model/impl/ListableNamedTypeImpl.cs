@@ -18,7 +18,7 @@ using es.quatavan.welvinia.melbevan.common.model;
         setName(name);
       }
 
-      public ListableNamedTypeImpl() : this((string) null, false, false, (Type) null, (object) null) {
+      public ListableNamedTypeImpl() : this(null, false, false, null, null) {
       }
 
       public virtual string getName() {
@@ -34,7 +34,7 @@ using es.quatavan.welvinia.melbevan.common.model;
         if (name == null) {
           return named.getName() == null;
         }
-        return java.lang.String.instancehelper_equals(name, (object) named.getName());
+        return java.lang.String.instancehelper_equals(name, named.getName());
       }
 
       /// <summary>

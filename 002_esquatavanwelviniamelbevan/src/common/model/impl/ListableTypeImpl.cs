@@ -64,15 +64,15 @@ using es.quatavan.welvinia.renvilor.i18n;
         // Named types are compared through their ordering, so two distinct instances with the same
         // ordering count as equal. Other types fall back to equals.
         Type _element_type_ = element.getType();
-        if (type == (object) _element_type_) {
+        if (type == _element_type_) {
           return true;
         } else {
           if (type is NamedType && _element_type_ is NamedType) {
-            return java.lang.Comparable.__Helper.compareTo((NamedType) type, (object) _element_type_) == 0;
+            return java.lang.Comparable.__Helper.compareTo((NamedType) type, _element_type_) == 0;
           } else {
             // A null type equals only another null type, and that case is caught by the reference
             // check above.
-            return type != null && Object.instancehelper_equals(type, (object) _element_type_);
+            return type != null && Object.instancehelper_equals(type, _element_type_);
           }
         }
       }
@@ -88,13 +88,13 @@ using es.quatavan.welvinia.renvilor.i18n;
         } else {
           // Two null defaults are equal through the reference check. A null default never equals a
           // non-null one.
-          return defaultValue != null && Object.instancehelper_equals(defaultValue, (object) listable_default_value);
+          return defaultValue != null && Object.instancehelper_equals(defaultValue, listable_default_value);
         }
       }
 
       [LineNumberTable(65)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public ListableTypeImpl() : this(false, false, (Type) null, (object) null) {
+      public ListableTypeImpl() : this(false, false, null, null) {
       }
 
       // Every subclass (properties, data type elements, arguments, extended types) reads the
@@ -204,7 +204,7 @@ using es.quatavan.welvinia.renvilor.i18n;
         // Named types hash by name, which keeps equal hashes for named types whose comparison
         // returns zero only when that comparison agrees with the name.
         if (type is NamedType) {
-          string name = ((Named) ((NamedType) type)).getName();
+          string name = ((NamedType) type).getName();
           if (name != null) {
             value += String.instancehelper_hashCode(name);
           }
@@ -233,12 +233,12 @@ using es.quatavan.welvinia.renvilor.i18n;
         }
         string type_name;
         if (type is NamedType) {
-          buffer.append(((Named) ((NamedType) type)).getName());
+          buffer.append(((NamedType) type).getName());
         } else if (type != null) {
           type_name = Object.instancehelper_getClass(type).getName();
           // Strips the package, keeping only the simple class name. With no '.', lastIndexOf gives
           // -1 and the whole name is kept.
-          type_name = String.instancehelper_substring(type_name, String.instancehelper_lastIndexOf(type_name, (int) '.') + 1);
+          type_name = String.instancehelper_substring(type_name, String.instancehelper_lastIndexOf(type_name, '.') + 1);
           buffer.append(type_name);
         } else {
           // With no type, a localised placeholder text is used in its place.

@@ -50,7 +50,7 @@ using java.util;
         if (timerTime == null) {
           return node_time == null;
         } else {
-          return String.instancehelper_equals(timerTime, (object) node_time);
+          return String.instancehelper_equals(timerTime, node_time);
         }
       }
       
@@ -67,7 +67,7 @@ using java.util;
         } else {
           // The size test above only short-circuits. List equality is still order-sensitive
           // element by element.
-          return Object.instancehelper_equals(timerConstraints, (object) node_constraints);
+          return Object.instancehelper_equals(timerConstraints, node_constraints);
         }
       }
       
@@ -82,7 +82,7 @@ using java.util;
         } else if (node_actions == null || timerActions.size() != node_actions.size()) {
           return false;
         } else {
-          return Object.instancehelper_equals(timerActions, (object) node_actions);
+          return Object.instancehelper_equals(timerActions, node_actions);
         }
       }
       
@@ -100,11 +100,11 @@ using java.util;
         } else {
           // Static node types are compared by name only, so two different type objects with the
           // same name count as equal.
-          string type_name = ((Named) staticNodeType).getName();
+          string type_name = staticNodeType.getName();
           if (type_name == null) {
-            return ((Named) node_staticNodeType).getName() == null;
+            return node_staticNodeType.getName() == null;
           } else {
-            return String.instancehelper_equals(type_name, (object) ((Named) node_staticNodeType).getName());
+            return String.instancehelper_equals(type_name, node_staticNodeType.getName());
           }
         }
       }
@@ -129,11 +129,11 @@ using java.util;
           ArrayList set = new ArrayList(c);
           for (int i = 0; i < c; i++) {
             ProtocolNodeType type = (ProtocolNodeType) nodeTypes.get(i);
-            set.add(((Named) type).getName());
+            set.add(type.getName());
           }
           for (int i = 0; i < c; i++) {
             ProtocolNodeType type = (ProtocolNodeType) node_nodeTypes.get(i);
-            set.remove((object) ((Named) type).getName());
+            set.remove(type.getName());
           }
           return set.isEmpty();
         }
@@ -141,12 +141,12 @@ using java.util;
       
       [LineNumberTable(77)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public MultipleProtocolNodeImpl() : this((string) null, (string) null, (string) null, (List) null, (List) null, false, (ProtocolNodeType) null, (List) null) {
+      public MultipleProtocolNodeImpl() : this(null, null, null, null, null, false, null, null) {
       }
       
       [LineNumberTable(88)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public MultipleProtocolNodeImpl(string name) : this(name, (string) null, (string) null, (List) null, (List) null, false, (ProtocolNodeType) null, (List) null) {
+      public MultipleProtocolNodeImpl(string name) : this(name, null, null, null, null, false, null, null) {
       }
       
       [LineNumberTable(100)]
@@ -197,10 +197,10 @@ using java.util;
             int c = nodeTypes.size();
             for (int i = 0; i < c; i++) {
               ProtocolNodeType type = (ProtocolNodeType) nodeTypes.get(i);
-              string type_name = ((Named) type).getName();
+              string type_name = type.getName();
               // Returns the first type whose name matches. A null name matches a type with a null
               // name.
-              if (!((object) name == (object) type_name || name != null && String.instancehelper_equals(name, (object) type_name))) {
+              if (!(name == (object) type_name || name != null && String.instancehelper_equals(name, type_name))) {
                 continue;
               }
               return type;
@@ -253,7 +253,7 @@ using java.util;
         value += new Boolean(multiple).hashCode();
         value *= 31;
         if (staticNodeType != null) {
-          string type_name = ((Named) staticNodeType).getName();
+          string type_name = staticNodeType.getName();
           if (type_name != null) {
             value += String.instancehelper_hashCode(type_name);
           }
@@ -267,7 +267,7 @@ using java.util;
           for (int i = 0; i < c; i++) {
             ProtocolNodeType node_type = (ProtocolNodeType) nodeTypes.get(i);
             value *= 31;
-            string type_name = ((Named) node_type).getName();
+            string type_name = node_type.getName();
             if (type_name != null) {
               types_hash += String.instancehelper_hashCode(type_name);
             }
@@ -292,35 +292,35 @@ using java.util;
         buffer.append("\n\t description:");
         buffer.append(textDescription);
         buffer.append("\n\t properties:");
-        buffer.append((object) this.properties);
+        buffer.append(this.properties);
         buffer.append("\n\t multiple:");
         buffer.append(multiple);
         buffer.append("\n\t static node type:");
         if (staticNodeType != null) {
-          buffer.append(((Named) staticNodeType).getName());
+          buffer.append(staticNodeType.getName());
         }
         buffer.append("\n\t types:");
         // An empty or null type list both print as "null".
         if (nodeTypes != null && !nodeTypes.isEmpty()) {
           ProtocolNodeType type = (ProtocolNodeType) nodeTypes.get(0);
           buffer.append("[");
-          buffer.append(((Named) type).getName());
+          buffer.append(type.getName());
           int c = nodeTypes.size();
           for (int i = 1; i < c; i++) {
             type = (ProtocolNodeType) nodeTypes.get(i);
             buffer.append(", ");
-            buffer.append(((Named) type).getName());
+            buffer.append(type.getName());
           }
           buffer.append("]");
         } else {
           buffer.append("null");
         }
         buffer.append("\n\t timerConstraints:");
-        buffer.append((object) timerConstraints);
+        buffer.append(timerConstraints);
         buffer.append("\n\t timerTime:");
         buffer.append(timerTime);
         buffer.append("\n\t timerActions:");
-        buffer.append((object) timerActions);
+        buffer.append(timerActions);
         buffer.append("\n)");
         return buffer.toString();
       }

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					if (element is Named)
 					{
 						string elementName = ((Named)element).getName();
-						if ((name == null) ? elementName == null : java.lang.String.instancehelper_equals(name, (object)elementName))
+						if ((name == null) ? elementName == null : java.lang.String.instancehelper_equals(name, elementName))
 						{
 							return element;
 						}

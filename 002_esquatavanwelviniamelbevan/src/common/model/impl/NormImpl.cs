@@ -35,7 +35,7 @@ using java.util;
         } else {
           // Language and code are compared exactly and case-sensitively. A null field equals only
           // null.
-          return String.instancehelper_equals(language, (object) norm.getLanguage());
+          return String.instancehelper_equals(language, norm.getLanguage());
         }
       }
       
@@ -47,7 +47,7 @@ using java.util;
         if (code == null) {
           return norm.getCode() == null;
         } else {
-          return String.instancehelper_equals(code, (object) norm.getCode());
+          return String.instancehelper_equals(code, norm.getCode());
         }
       }
       protected internal string language;
@@ -61,17 +61,17 @@ using java.util;
       
       [LineNumberTable(49)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public NormImpl() : this((string) null, (string) null, (string) null, (string) null) {
+      public NormImpl() : this(null, null, null, null) {
       }
       
       [LineNumberTable(60)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public NormImpl(string name) : this(name, (string) null, (string) null, (string) null) {
+      public NormImpl(string name) : this(name, null, null, null) {
       }
       
       [LineNumberTable(72)]
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public NormImpl(string name, string textDescription) : this(name, textDescription, (string) null, (string) null) {
+      public NormImpl(string name, string textDescription) : this(name, textDescription, null, null) {
       }
       
       [LineNumberTable(91)]

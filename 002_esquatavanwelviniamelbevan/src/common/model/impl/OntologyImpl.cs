@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// <summary>The types (NamedType) in the order they were added; live list.</summary>
 		protected internal java.util.List types;
 
-		public OntologyImpl() : this((String)null)
+		public OntologyImpl() : this(null)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl {
 	[Implements(new string[]{"es.quatavan.welvinia.melbevan.common.model.OperationArgument"})]
 	public class OperationArgumentImpl : ListableNamedTypeImpl, OperationArgument {
 
-		public OperationArgumentImpl() : this((string)null, false, false, (Type)null, (object)null) {
+		public OperationArgumentImpl() : this(null, false, false, null, null) {
 		}
 
 		public OperationArgumentImpl(string name, bool isRequired, bool isList, Type type, object defaultValue) : base(name, isRequired, isList, type, defaultValue) {

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// <summary>The actions (strings) in order; live list.</summary>
 		protected internal java.util.List actions;
 
-		public OperationImpl() : this((String)null)
+		public OperationImpl() : this(null)
 		{
 		}
 

@@ -249,7 +249,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					}
 					// The reference test covers a null node matching arcs that have no source;
 					// Equals covers distinct but equal nodes.
-					if ((System.Object) node == arcSource || (node != null && node.Equals(arcSource)))
+					if (node == arcSource || (node != null && node.Equals(arcSource)))
 					{
 						arcsStartedByNode.add(arc);
 					}
@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					{
 						arcTarget = ((ProtocolToTransitionArc) arc).getTargetTransition();
 					}
-					if ((System.Object) node == arcTarget || (node != null && node.Equals(arcTarget)))
+					if (node == arcTarget || (node != null && node.Equals(arcTarget)))
 					{
 						arcsFinishedByNode.add(arc);
 					}
@@ -451,17 +451,17 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			sbuf.append("\n\t nodes:");
 			if (nodes != null)
 			{
-				sbuf.append((System.Object) nodes);
+				sbuf.append(nodes);
 			}
 			sbuf.append("\n\t arcs:");
 			if (arcs != null)
 			{
-				sbuf.append((System.Object) arcs);
+				sbuf.append(arcs);
 			}
 			sbuf.append("\n\t properties:");
 			if (properties != null)
 			{
-				sbuf.append((System.Object) properties);
+				sbuf.append(properties);
 			}
 			return sbuf.ToString();
 		}

@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					System.String pname = property.getName();
 					// The reference test lets a null name match a property with a null name; the
 					// first match wins.
-					if (((System.Object) name == (System.Object) pname) || (name != null && name.Equals(pname)))
+					if ((name == (System.Object) pname) || (name != null && name.Equals(pname)))
 					{
 						return property;
 					}

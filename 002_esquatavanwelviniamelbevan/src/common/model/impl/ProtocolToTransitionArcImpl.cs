@@ -206,7 +206,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			sbuf.append("\n\t conjunctions:");
 			if (conjunctions != null)
 			{
-				sbuf.append((System.Object) conjunctions);
+				sbuf.append(conjunctions);
 			}
 			return sbuf.ToString();
 		}

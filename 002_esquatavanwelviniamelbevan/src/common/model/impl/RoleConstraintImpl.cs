@@ -35,12 +35,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return (roleConstraint.getRole() != null ? 0 : 1) != 0;
 			}
-			return global::java.lang.Object.instancehelper_equals((object)role, (object)roleConstraint.getRole());
+			return global::java.lang.Object.instancehelper_equals(role, roleConstraint.getRole());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 56, 137 })]
 		public RoleConstraintImpl()
-			: this((es.quatavan.welvinia.melbevan.common.model.Role)null, -1, -1)
+			: this(null, -1, -1)
 		{
 		}
 		public virtual es.quatavan.welvinia.melbevan.common.model.Role getRole()
@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			int num = 31;
 			if (this.role != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode((object)this.role);
+				num += global::java.lang.Object.instancehelper_hashCode(this.role);
 			}
 			num *= 31;
 			num += new global::java.lang.Integer(this.minimum).hashCode();
@@ -122,7 +122,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			stringBuffer.append(" <= ");
 			if (this.role != null)
 			{
-				stringBuffer.append(((es.quatavan.welvinia.melbevan.common.model.Named)this.role).getName());
+				stringBuffer.append(this.role.getName());
 			}
 			stringBuffer.append(" <= ");
 			stringBuffer.append(this.maximum);

@@ -19,13 +19,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 57, 137 })]
 		public RoleImpl()
-			: this((string)null, (string)null, false)
+			: this(null, null, false)
 		{
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 68, 137 })]
 		public RoleImpl(string name)
-			: this(name, (string)null, false)
+			: this(name, null, false)
 		{
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -37,8 +37,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			this.baf = flag;
 			// Both lists are synchronized wrappers. Iterating over them needs the list's monitor,
 			// which is why equalsParents, hashCode and toString lock them.
-			this.parents = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((int)0));
-			this.children = global::java.util.Collections.synchronizedList((global::java.util.List)new global::java.util.ArrayList((int)0));
+			this.parents = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
+			this.children = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 109, 110, 109, 194 })]
@@ -46,9 +46,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// The back link on the parent is removed only when this side held the link, so
 			// removing a parent that is not linked changes nothing and returns false.
-			if (this.parents.remove((object)parent))
+			if (this.parents.remove(parent))
 			{
-				parent.getChildren().remove((object)this);
+				parent.getChildren().remove(this);
 				return true;
 			}
 			return false;
@@ -74,9 +74,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Like removeParent, the back link on the child is removed only when this side held
 			// the link.
-			if (this.children.remove((object)child))
+			if (this.children.remove(child))
 			{
-				child.getParents().remove((object)this);
+				child.getParents().remove(this);
 				return true;
 			}
 			return false;
@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			global::java.util.List parents = new global::java.util.ArrayList((global::java.util.Collection)role.getParents());
+			global::java.util.List parents = new global::java.util.ArrayList(role.getParents());
 			// Takes a copy of the other role's list, then locks this role's, so the pair can be
 			// walked by index without the lists changing underneath.
 			global::System.Threading.Monitor.Enter(parents);
@@ -120,7 +120,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 					{
 						es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(num2);
 						es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)parents.get(num2);
-						if (global::java.lang.Comparable.__Helper.compareTo(role2, (object)role3) != 0)
+						if (global::java.lang.Comparable.__Helper.compareTo(role2, role3) != 0)
 						{
 							return false;
 						}
@@ -148,17 +148,17 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.children);
-			global::java.util.Collections.sort((global::java.util.List)arrayList);
-			global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList((global::java.util.Collection)role.getChildren());
-			global::java.util.Collections.sort((global::java.util.List)arrayList2);
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.children);
+			global::java.util.Collections.sort(arrayList);
+			global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(role.getChildren());
+			global::java.util.Collections.sort(arrayList2);
 			int num = arrayList.size();
 			int num2 = 0;
 			while (num2 < num)
 			{
 				es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)arrayList.get(num2);
 				es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)arrayList2.get(num2);
-				if (global::java.lang.Comparable.__Helper.compareTo(role2, (object)role3) != 0)
+				if (global::java.lang.Comparable.__Helper.compareTo(role2, role3) != 0)
 				{
 					return false;
 				}
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			// counts as each of its ancestors. The loop keeps walking after a match, and a cycle
 			// in the hierarchy would never end.
 			int num = 0;
-			if (global::java.lang.String.instancehelper_equals(this.name, (object)role))
+			if (global::java.lang.String.instancehelper_equals(this.name, role))
 			{
 				return true;
 			}
@@ -208,12 +208,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Rejects null and duplicates. The back link is added only when the parent lacks it,
 			// so calling addChild from the other end does not add it twice.
-			if (parent != null && !this.parents.contains((object)parent))
+			if (parent != null && !this.parents.contains(parent))
 			{
-				this.parents.add((object)parent);
-				if (!parent.getChildren().contains((object)this))
+				this.parents.add(parent);
+				if (!parent.getChildren().contains(this))
 				{
-					parent.getChildren().add((object)this);
+					parent.getChildren().add(this);
 				}
 				return true;
 			}
@@ -231,12 +231,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Rejects null and duplicates. The back link is added only when the child lacks it,
 			// which keeps the two lists mirrored.
-			if (child != null && !this.children.contains((object)child))
+			if (child != null && !this.children.contains(child))
 			{
-				this.children.add((object)child);
-				if (!child.getParents().contains((object)this))
+				this.children.add(child);
+				if (!child.getParents().contains(this))
 				{
-					child.getParents().add((object)this);
+					child.getParents().add(this);
 				}
 				return true;
 			}
@@ -300,8 +300,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				global::System.Threading.Monitor.Exit(obj);
 			}
-			global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)this.children);
-			global::java.util.Collections.sort((global::java.util.List)arrayList);
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.children);
+			global::java.util.Collections.sort(arrayList);
 			num2 = arrayList.size();
 			num3 = 0;
 			while (num3 < num2)
@@ -332,14 +332,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				try
 				{
 					es.quatavan.welvinia.melbevan.common.model.Role role = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(0);
-					stringBuffer.append(((es.quatavan.welvinia.melbevan.common.model.Named)role).getName());
+					stringBuffer.append(role.getName());
 					int num = this.parents.size();
 					int num2 = 1;
 					while (num2 < num)
 					{
 						role = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(num2);
 						stringBuffer.append(", ");
-						stringBuffer.append(((es.quatavan.welvinia.melbevan.common.model.Named)role).getName());
+						stringBuffer.append(role.getName());
 						num2++;
 					}
 				}
@@ -352,10 +352,10 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.LineNumberTable((ushort)526)]
+        [global::IKVM.Attributes.LineNumberTable(526)]
 		public virtual bool isRole(es.quatavan.welvinia.melbevan.common.model.Role role)
 		{
-			return this.isRole(((es.quatavan.welvinia.melbevan.common.model.Named)role).getName());
+			return this.isRole(role.getName());
 		}
 		[global::IKVM.Attributes.HideFromJava]
 		int global::System.IComparable.CompareTo(object a)

@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 55, 137 })]
 		public RoleRelationImpl()
-			: this((es.quatavan.welvinia.melbevan.common.model.Role)null, 1, (es.quatavan.welvinia.melbevan.common.model.Role)null)
+			: this(null, 1, null)
 		{
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return (roleRelation.getSource() != null ? 0 : 1) != 0;
 			}
-			return global::java.lang.Object.instancehelper_equals((object)this.source, (object)roleRelation.getSource());
+			return global::java.lang.Object.instancehelper_equals(this.source, roleRelation.getSource());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 122, 136, 173 })]
@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return (roleRelation.getTarget() != null ? 0 : 1) != 0;
 			}
-			return global::java.lang.Object.instancehelper_equals((object)this.target, (object)roleRelation.getTarget());
+			return global::java.lang.Object.instancehelper_equals(this.target, roleRelation.getTarget());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -125,12 +125,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			num *= 31;
 			if (this.source != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode((object)this.source);
+				num += global::java.lang.Object.instancehelper_hashCode(this.source);
 			}
 			num *= 31;
 			if (this.target != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode((object)this.target);
+				num += global::java.lang.Object.instancehelper_hashCode(this.target);
 			}
 			return num;
 		}
@@ -155,14 +155,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			stringBuffer.append("\n\t source:");
 			if (this.source != null)
 			{
-				stringBuffer.append(((es.quatavan.welvinia.melbevan.common.model.Named)this.source).getName());
+				stringBuffer.append(this.source.getName());
 			}
 			stringBuffer.append("\n\t type:");
 			stringBuffer.append(this.type);
 			stringBuffer.append("\n\t target:");
 			if (this.target != null)
 			{
-				stringBuffer.append(((es.quatavan.welvinia.melbevan.common.model.Named)this.target).getName());
+				stringBuffer.append(this.target.getName());
 			}
 			return stringBuffer.toString();
 		}

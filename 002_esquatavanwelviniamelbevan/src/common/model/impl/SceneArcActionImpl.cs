@@ -23,8 +23,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Both lists are wrapped for synchronized access and start empty, never null, so the
 			// equality helpers can call size() without a null check.
-			constraints = Collections.synchronizedList((List)new ArrayList(0));
-			actions = Collections.synchronizedList((List)new ArrayList(0));
+			constraints = Collections.synchronizedList(new ArrayList(0));
+			actions = Collections.synchronizedList(new ArrayList(0));
 		}
 
 		public virtual List getConstraints()
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				SceneArcAction other = (SceneArcAction)obj;
 				// Constraints are compared before actions, so the action lists are only scanned
 				// when the constraint lists already match.
-				return (int)(this.equalsConstraints(other) ? 1 : 0) != 0 && (int)(this.equalsActions(other) ? 1 : 0) != 0;
+				return (this.equalsConstraints(other) ? 1 : 0) != 0 && (this.equalsActions(other) ? 1 : 0) != 0;
 			}
 			return false;
 		}
@@ -97,8 +97,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				return false;
 			}
 			// Copies first so removeAll never touches this object's own list.
-			ArrayList remaining = new ArrayList((Collection)constraints);
-			remaining.removeAll((Collection)sceneArcAction.getConstraints());
+			ArrayList remaining = new ArrayList(constraints);
+			remaining.removeAll(sceneArcAction.getConstraints());
 			// Equal sizes plus an empty remainder means every element here appears in the other
 			// list; duplicates are not counted, so [a,a,b] matches [a,b,b].
 			return remaining.isEmpty();
@@ -112,15 +112,15 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			ArrayList remaining = new ArrayList((Collection)actions);
-			remaining.removeAll((Collection)sceneArcAction.getActions());
+			ArrayList remaining = new ArrayList(actions);
+			remaining.removeAll(sceneArcAction.getActions());
 			return remaining.isEmpty();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 55, 135 })]
 		protected internal SceneArcActionImpl()
-			: this((string)null)
+			: this(null)
 		{
 		}
 

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Starts empty and synchronized; unlike the state lists, this one is compared in order
 			// through List.equals.
-			actions = Collections.synchronizedList((List)new ArrayList(0));
+			actions = Collections.synchronizedList(new ArrayList(0));
 			this.source = source;
 			this.target = target;
 		}
@@ -33,14 +33,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 63, 137 })]
 		public SceneArcImpl()
-			: this((string)null, (SceneState)null, (SceneState)null)
+			: this(null, null, null)
 		{
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 74, 137 })]
 		public SceneArcImpl(string name)
-			: this(name, (SceneState)null, (SceneState)null)
+			: this(name, null, null)
 		{
 		}
 
@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				SceneArc other = (SceneArc)obj;
 				// All three parts must match; the base check on name and description runs first in
 				// the condition above.
-				return (int)(this.equalsArcActions(other) ? 1 : 0) != 0 && (int)(this.equalsSourceState(other) ? 1 : 0) != 0 && (int)(this.equalsTargetState(other) ? 1 : 0) != 0;
+				return (this.equalsArcActions(other) ? 1 : 0) != 0 && (this.equalsSourceState(other) ? 1 : 0) != 0 && (this.equalsTargetState(other) ? 1 : 0) != 0;
 			}
 			return false;
 		}
@@ -129,7 +129,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (actions == null)
 			{
-				return (int)((sceneArc.getArcActions() == null) ? 1 : 0) != 0;
+				return ((sceneArc.getArcActions() == null) ? 1 : 0) != 0;
 			}
 			// List.equals is order sensitive, so two arcs with the same actions in a different
 			// order are not equal.
@@ -145,7 +145,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (source == null)
 			{
-				return (int)((sceneArc.getSourceState() == null) ? 1 : 0) != 0;
+				return ((sceneArc.getSourceState() == null) ? 1 : 0) != 0;
 			}
 			// Compares the whole state object, including its IO actions and flags, not just the
 			// state name.
@@ -161,7 +161,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (target == null)
 			{
-				return (int)((sceneArc.getTargetState() == null) ? 1 : 0) != 0;
+				return ((sceneArc.getTargetState() == null) ? 1 : 0) != 0;
 			}
 			return Object.instancehelper_equals(target, sceneArc.getTargetState());
 		}

@@ -31,8 +31,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			this.agentVariable = agentVariable;
 			// Lists start empty and synchronized, so the size checks in the equality helpers do
 			// not need null guards.
-			constraints = Collections.synchronizedList((List)new ArrayList(0));
-			actions = Collections.synchronizedList((List)new ArrayList(0));
+			constraints = Collections.synchronizedList(new ArrayList(0));
+			actions = Collections.synchronizedList(new ArrayList(0));
 		}
 
 		public virtual byte getActionType()
@@ -127,7 +127,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (agentVariable == null)
 			{
-				return (int)((sceneIOAction.getAgentVariable() == null) ? 1 : 0) != 0;
+				return ((sceneIOAction.getAgentVariable() == null) ? 1 : 0) != 0;
 			}
 			return Object.instancehelper_equals(agentVariable, sceneIOAction.getAgentVariable());
 		}
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			buffer.append(this.agentVariable);
 			buffer.append("' [");
 			// Printed as a signed number, so a type byte of 200 shows as -56.
-			buffer.append((int)(sbyte)this.actionType);
+			buffer.append((sbyte)this.actionType);
 			buffer.append("] <=> ");
 			buffer.append(this.constraints);
 			buffer.append(" => ");
@@ -186,7 +186,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 78, 136 })]
 		public SceneIOActionImpl()
-			: this((byte)0, (AgentVariable)null)
+			: this(0, null)
 		{
 		}
 	}

@@ -26,14 +26,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 46, 136 })]
 		public SceneMessageActionImpl()
-			: this((string)null, (IllocutionPattern)null)
+			: this(null, null)
 		{
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 57, 136 })]
 		public SceneMessageActionImpl(string name)
-			: this(name, (IllocutionPattern)null)
+			: this(name, null)
 		{
 		}
 
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (messagePattern == null)
 			{
-				return (int)((action.getMessagePattern() == null) ? 1 : 0) != 0;
+				return ((action.getMessagePattern() == null) ? 1 : 0) != 0;
 			}
 			return Object.instancehelper_equals(messagePattern, action.getMessagePattern());
 		}

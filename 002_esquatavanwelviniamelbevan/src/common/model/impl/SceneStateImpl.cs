@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Starts empty and synchronized, so equalsIOActions can call size() without a null
 			// check.
-			inOutActions = Collections.synchronizedList((List)new ArrayList(0));
+			inOutActions = Collections.synchronizedList(new ArrayList(0));
 			initialState = false;
 			finalState = false;
 		}
@@ -133,17 +133,17 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			ArrayList remaining = new ArrayList((Collection)inOutActions);
+			ArrayList remaining = new ArrayList(inOutActions);
 			// Equal sizes and an empty remainder are required; duplicates are not counted, so
 			// [a,a,b] matches [a,b,b].
-			remaining.removeAll((Collection)sceneState.getIOActions());
+			remaining.removeAll(sceneState.getIOActions());
 			return remaining.isEmpty();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 62, 135 })]
 		public SceneStateImpl()
-			: this((string)null)
+			: this(null)
 		{
 		}
 

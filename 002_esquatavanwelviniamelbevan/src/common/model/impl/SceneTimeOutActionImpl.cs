@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 53, 136 })]
 		public SceneTimeOutActionImpl(string name)
-			: this(name, (string)null)
+			: this(name, null)
 		{
 		}
 
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			if (timeOutExpression == null)
 			{
-				return (int)((action.getTimeOutExpression() == null) ? 1 : 0) != 0;
+				return ((action.getTimeOutExpression() == null) ? 1 : 0) != 0;
 			}
 			// Exact, case-sensitive text comparison; "5 s" and "5s" differ.
 			return String.instancehelper_equals(timeOutExpression, action.getTimeOutExpression());
@@ -118,7 +118,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 42, 136 })]
 		public SceneTimeOutActionImpl()
-			: this((string)null, (string)null)
+			: this(null, null)
 		{
 		}
 

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		/// Copies a scene type: the same dialogical framework and new lists holding the same
 		/// states, arcs and role constraints. A null source gives an empty scene type.
 		/// </summary>
-		public SceneTypeImpl(es.quatavan.welvinia.melbevan.common.model.SceneType sceneType) : base((es.quatavan.welvinia.melbevan.common.model.Named)sceneType)
+		public SceneTypeImpl(es.quatavan.welvinia.melbevan.common.model.SceneType sceneType) : base(sceneType)
 		{
 			states = NamedLists.create();
 			arcs = NamedLists.create();

@@ -9,7 +9,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 	[Implements(new String[]{"es.quatavan.welvinia.melbevan.common.model.World"})]
 	public class WorldImpl : DefaultNamedDescribableAndPropertyable, es.quatavan.welvinia.melbevan.common.model.World
 	{
-		public WorldImpl() : this((String)null)
+		public WorldImpl() : this(null)
 		{
 		}
 

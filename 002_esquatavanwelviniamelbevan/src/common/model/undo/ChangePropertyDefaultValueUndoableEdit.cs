@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		}
 		
 		[LineNumberTable(new byte[] { 43, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public ChangePropertyDefaultValueUndoableEdit() : this((object)null, (Property)null, (object)null)
+		public ChangePropertyDefaultValueUndoableEdit() : this(null, null, null)
 		{
 		}
 		

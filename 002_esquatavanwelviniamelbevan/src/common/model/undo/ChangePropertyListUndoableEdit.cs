@@ -31,14 +31,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			base.undo();
 			if (this.model != null)
 			{
-				((ListableType)this.model).setList(this.oldList);
+				this.model.setList(this.oldList);
 			}
 		}
 		
 		[LineNumberTable(new byte[] { 160, 124, 145 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public override void doEdit()
 		{
-			((ListableType)this.model).setList(this.newList);
+			this.model.setList(this.newList);
 		}
 		
 		[LineNumberTable(new byte[] { 159, 115, 166, 105, 103, 135 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		{
 			if (model != null)
 			{
-				this.setOldList(((ListableType)model).isList());
+				this.setOldList(model.isList());
 			}
 			else
 			{
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			this.setOldList(oldList);
 			if (model != null)
 			{
-				this.setNewList(((ListableType)model).isList());
+				this.setNewList(model.isList());
 			}
 			else
 			{

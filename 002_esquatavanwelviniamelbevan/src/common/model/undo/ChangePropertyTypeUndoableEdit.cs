@@ -31,14 +31,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			base.undo();
 			if (this.model != null)
 			{
-				((ListableType)this.model).setType(this.oldType);
+				this.model.setType(this.oldType);
 			}
 		}
 		
 		[LineNumberTable(new byte[] { 160, 118, 145 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public override void doEdit()
 		{
-			((ListableType)this.model).setType(this.newType);
+			this.model.setType(this.newType);
 		}
 		
 		[LineNumberTable(new byte[] { 61, 105, 103, 135 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		{
 			if (model != null)
 			{
-				this.setOldType(((ListableType)model).getType());
+				this.setOldType(model.getType());
 			}
 			else
 			{
@@ -79,7 +79,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			this.setOldType(oldType);
 			if (model != null)
 			{
-				this.setNewType(((ListableType)model).getType());
+				this.setNewType(model.getType());
 			}
 			else
 			{

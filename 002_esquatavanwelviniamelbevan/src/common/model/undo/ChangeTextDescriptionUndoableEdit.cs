@@ -21,14 +21,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			base.undo();
 			if (this.model != null)
 			{
-				((Describable)this.model).setTextDescription(this.oldDescription);
+				this.model.setTextDescription(this.oldDescription);
 			}
 		}
 		
 		[LineNumberTable(new byte[] { 160, 149, 145 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public override void doEdit()
 		{
-			((Describable)this.model).setTextDescription(this.newDescription);
+			this.model.setTextDescription(this.newDescription);
 		}
 		
 		/// <summary>
@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		{
 			if (model != null)
 			{
-				this.setOldDescription(((Describable)model).getTextDescription());
+				this.setOldDescription(model.getTextDescription());
 			}
 			else
 			{
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		}
 		
 		[LineNumberTable(new byte[] { 55, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public ChangeTextDescriptionUndoableEdit() : this((String)null, null, (String)null)
+		public ChangeTextDescriptionUndoableEdit() : this(null, null, null)
 		{
 		}
 		
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 			this.setOldDescription(oldDescription);
 			if (model != null)
 			{
-				this.setNewDescription(((Describable)model).getTextDescription());
+				this.setNewDescription(model.getTextDescription());
 			}
 			else
 			{

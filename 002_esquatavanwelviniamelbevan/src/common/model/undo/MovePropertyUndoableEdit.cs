@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 		}
 		
 		[LineNumberTable(new byte[] { 50, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public MovePropertyUndoableEdit() : this((Propertyable)null, 0, 0)
+		public MovePropertyUndoableEdit() : this(null, 0, 0)
 		{
 		}
 

@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.undo
 					Property candidate = (Property)properties.get(index);
 					// Matches by reference, not equals, and removes only the first match; if the
 					// property is absent, nothing changes.
-					if ((object)candidate == (object)this.property)
+					if (candidate == this.property)
 					{
 						properties.remove(index);
 						break;

@@ -19,7 +19,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.util
 		public virtual int compare(RoleConstraint constraint1, RoleConstraint constraint2)
 		{
 			int result;
-			if ((object)constraint1 == (object)constraint2 || (constraint1 != null && java.lang.Object.instancehelper_equals(constraint1, constraint2)))
+			if (constraint1 == constraint2 || (constraint1 != null && java.lang.Object.instancehelper_equals(constraint1, constraint2)))
 			{
 				result = 0;
 			}
@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.util
 			int result;
 			// Equal or both-null roles compare as 0; a null role sorts first; otherwise the role's
 			// own compareTo decides, so Role must be Comparable.
-			if ((object)role == (object)role2 || (role != null && java.lang.Object.instancehelper_equals(role, role2)))
+			if (role == role2 || (role != null && java.lang.Object.instancehelper_equals(role, role2)))
 			{
 				result = 0;
 			}
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.util
 			}
 			else
 			{
-				result = ((java.lang.Comparable)role).compareTo(role2);
+				result = role.compareTo(role2);
 			}
 			return result;
 		}
