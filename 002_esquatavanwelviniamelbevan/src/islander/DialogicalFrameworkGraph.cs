@@ -19,7 +19,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 
 		protected internal GraphData graphData;
 
-		public DialogicalFrameworkGraph() : this((string)null)
+		public DialogicalFrameworkGraph() : this(null)
 		{
 		}
 

@@ -258,7 +258,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                 add(tabbedPane, BorderLayout.CENTER);
                 repaint();
             }
-            tabbedPane.addTab(((Named)graphComponent).getName(), icon, scrollPane);
+            tabbedPane.addTab(graphComponent.getName(), icon, scrollPane);
             tabbedPane.setSelectedComponent(scrollPane);
 
             // At this point the palette points at the new editor, but the editor has no graph data
@@ -504,7 +504,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                 int n = tabbedPane.indexOfComponent(tInfo.scrollPane);
                 // indexOfComponent returns -1 if the tab was removed while its entry remained.
                 // setTitleAt would then throw.
-                tabbedPane.setTitleAt(n, ((Named)element).getName());
+                tabbedPane.setTitleAt(n, element.getName());
             }
         }
 

@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 	[Serializable]
 	public class ImportPane : javax.swing.JPanel
 	{
-		[Serializable, InnerClass((string) null, Modifiers.Protected), SourceFile("ImportPane.java")]
+		[Serializable, InnerClass(null, Modifiers.Protected), SourceFile("ImportPane.java")]
 		public class ImportTableModel : javax.swing.table.AbstractTableModel
 		{
 			public const int SELECT_COLUMN = 0;
@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					{
 						break;
 					}
-					this.selected.add((object)new java.lang.Boolean(true));
+					this.selected.add(new java.lang.Boolean(true));
 					j++;
 				}
 				this.fireTableDataChanged();
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					{
 						break;
 					}
-					this.selected.add((object)new java.lang.Boolean(false));
+					this.selected.add(new java.lang.Boolean(false));
 					j++;
 				}
 				this.fireTableDataChanged();
@@ -92,34 +92,34 @@ namespace es.quatavan.welvinia.melbevan.islander
 						java.util.List list3 = eInstitution.getDialogicalFrameworks();
 						if (list3 != null && !list3.isEmpty())
 						{
-							this.elements.addAll((java.util.Collection)list3);
+							this.elements.addAll(list3);
 						}
 						list3 = eInstitution.getOntologies();
 						if (list3 != null && !list3.isEmpty())
 						{
-							this.elements.addAll((java.util.Collection)list3);
+							this.elements.addAll(list3);
 						}
 						list3 = eInstitution.getSceneTypes();
 						if (list3 != null && !list3.isEmpty())
 						{
-							this.elements.addAll((java.util.Collection)list3);
+							this.elements.addAll(list3);
 						}
 						if (eInstitutionProjectType)
 						{
 							list3 = eInstitution.getIllocutionSchemes();
 							if (list3 != null && !list3.isEmpty())
 							{
-								this.elements.addAll((java.util.Collection)list3);
+								this.elements.addAll(list3);
 							}
 							list3 = eInstitution.getNorms();
 							if (list3 != null && !list3.isEmpty())
 							{
-								this.elements.addAll((java.util.Collection)list3);
+								this.elements.addAll(list3);
 							}
 							list3 = eInstitution.getPerformativeStructures();
 							if (list3 != null && !list3.isEmpty())
 							{
-								this.elements.addAll((java.util.Collection)list3);
+								this.elements.addAll(list3);
 							}
 						}
 						// Sorting requires every element to be mutually comparable; the mixed
@@ -129,7 +129,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				}
 				// selected runs parallel to elements: entry i is the checkbox state of element i.
 				// Both lists must keep the same size and order.
-				this.selected = (java.util.List)new java.util.ArrayList(this.elements.size());
+				this.selected = new java.util.ArrayList(this.elements.size());
 				// Fills selected with one false per element, so the table starts with nothing
 				// checked. With a null project or institution this leaves zero rows.
 				this.unselectAll();
@@ -139,7 +139,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			/// The row count comes from selected, so it is correct only while selected and elements
 			/// have equal length.
 			/// </summary>
-			[LineNumberTable((ushort)582), MethodImpl(MethodImplOptions.NoInlining)]
+			[LineNumberTable(582), MethodImpl(MethodImplOptions.NoInlining)]
 			public override int getRowCount()
 			{
 				return this.selected.size();
@@ -207,7 +207,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				case 2:
 					eIComponent = (EIComponent)this.elements.get(row);
 					// Every element is assumed to implement Named, otherwise the cast fails.
-					return ((Named)eIComponent).getName();
+					return eIComponent.getName();
 				default:
 				{
 						string message3 = new java.lang.StringBuilder().append("The table doesn't contains the column '").append(column).append("'.").toString();
@@ -293,7 +293,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					// Renaming writes straight into the project's component, not into a copy held
 					// by the table.
 					EIComponent eIComponent = (EIComponent)this.elements.get(row);
-					((Named)eIComponent).setName((string)value);
+					eIComponent.setName((string)value);
 				}
 				else
 				{

@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.islander {
             // Particles
             JScrollPane scroll = (JScrollPane) getComponent(PARTICLES_SCROLL);
             TitledBorder border = (TitledBorder) scroll.getBorder();
-            border.setTitle((string) localization.getValue("PARTICLES_SCROLL_TITLE"));
+            border.setTitle(localization.getValue("PARTICLES_SCROLL_TITLE"));
             scroll.setToolTipText(localization.getValue("PARTICLES_SCROLL_TOOL_TIP_TEXT"));
             // The selection is read as a code before repopulating, because the combo items are
             // localized strings and would no longer match after the text changes; the code is then
@@ -430,7 +430,7 @@ namespace es.quatavan.welvinia.melbevan.islander {
                 languageCombo.setEnabled(true);
                 particlesScroll.setEnabled(true);
                 // Name
-                nameField.setText((string)dFramework.getName());
+                nameField.setText(dFramework.getName());
                 // Ontology
                 if (dFramework.getOntology() != null && dFramework.getOntology().getName() != null)
                 {

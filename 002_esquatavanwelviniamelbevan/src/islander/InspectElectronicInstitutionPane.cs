@@ -87,10 +87,10 @@ namespace es.quatavan.welvinia.melbevan.islander
         {
             JLabel jLabel = (JLabel)this.getComponent(0);
             jLabel.setText(properties.getValue("EINSTITUTION_NAME_LABEL_TEXT"));
-            ((JComponent)jLabel).setToolTipText(properties.getValue("EINSTITUTION_NAME_LABEL_TOOL_TIP_TEXT"));
+            jLabel.setToolTipText(properties.getValue("EINSTITUTION_NAME_LABEL_TOOL_TIP_TEXT"));
             JLabel mainPsLabel = (JLabel)this.getComponent(2);
             mainPsLabel.setText(properties.getValue("MAIN_PS_LABEL_TEXT"));
-            ((JComponent)mainPsLabel).setToolTipText(properties.getValue("MAIN_PS_LABEL_TOOL_TIP_TEXT"));
+            mainPsLabel.setToolTipText(properties.getValue("MAIN_PS_LABEL_TOOL_TIP_TEXT"));
         }
 
         [LineNumberTable(207)]
@@ -111,12 +111,12 @@ namespace es.quatavan.welvinia.melbevan.islander
         protected internal void removeListenersToComponents()
         {
             JTextField jTextField = (JTextField)this.getComponent(1);
-            jTextField.removeActionListener((ActionListener)changeListener);
-            ((JTextComponent)jTextField).getDocument().removeDocumentListener((DocumentListener)changeListener);
+            jTextField.removeActionListener(changeListener);
+            jTextField.getDocument().removeDocumentListener(changeListener);
             JComboBox jComboBox = (JComboBox)this.getComponent(3);
-            jComboBox.removeActionListener((ActionListener)changeListener);
+            jComboBox.removeActionListener(changeListener);
             BasicComboBoxEditor basicComboBoxEditor = (BasicComboBoxEditor)jComboBox.getEditor();
-            ((JTextComponent)basicComboBoxEditor.getEditorComponent()).getDocument().removeDocumentListener((DocumentListener)changeListener);
+            ((JTextComponent)basicComboBoxEditor.getEditorComponent()).getDocument().removeDocumentListener(changeListener);
         }
 
         [LineNumberTable(new byte[] {
@@ -127,12 +127,12 @@ namespace es.quatavan.welvinia.melbevan.islander
         protected internal void addListenersToComponents()
         {
             JTextField jTextField = (JTextField)this.getComponent(1);
-            jTextField.addActionListener((ActionListener)changeListener);
-            ((JTextComponent)jTextField).getDocument().addDocumentListener((DocumentListener)changeListener);
+            jTextField.addActionListener(changeListener);
+            jTextField.getDocument().addDocumentListener(changeListener);
             JComboBox jComboBox = (JComboBox)this.getComponent(3);
-            jComboBox.addActionListener((ActionListener)changeListener);
+            jComboBox.addActionListener(changeListener);
             BasicComboBoxEditor basicComboBoxEditor = (BasicComboBoxEditor)jComboBox.getEditor();
-            ((JTextComponent)basicComboBoxEditor.getEditorComponent()).getDocument().addDocumentListener((DocumentListener)changeListener);
+            ((JTextComponent)basicComboBoxEditor.getEditorComponent()).getDocument().addDocumentListener(changeListener);
         }
 
         [LineNumberTable(new byte[]
@@ -153,11 +153,11 @@ namespace es.quatavan.welvinia.melbevan.islander
                 // For example, "  " becomes null.
                 if ("".Equals((object)text))
                 {
-                    ((Named)eInstitution).setName(null);
+                    eInstitution.setName(null);
                 }
                 else
                 {
-                    ((Named)eInstitution).setName(text);
+                    eInstitution.setName(text);
                 }
                 JComboBox jComboBox = (JComboBox)this.getComponent(3);
                 string text2 = (string)jComboBox.getSelectedItem();
@@ -188,8 +188,8 @@ namespace es.quatavan.welvinia.melbevan.islander
                                 .addNewPerformativeStructure(text2));
                             // Add the new name to the list and select it, so it stays offered in
                             // the combo box without reloading the pane.
-                            jComboBox.addItem((object)text2);
-                            jComboBox.setSelectedItem((object)text2);
+                            jComboBox.addItem(text2);
+                            jComboBox.setSelectedItem(text2);
                         }
                     }
                 }
@@ -260,7 +260,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                 JTextField jTextField = (JTextField)this.getComponent(1);
                 jTextField.setVisible(true);
                 jTextField.setText("");
-                string name = ((Named)eInstitution).getName();
+                string name = eInstitution.getName();
                 if (name != null)
                 {
                     jTextField.setText(name);
@@ -272,13 +272,13 @@ namespace es.quatavan.welvinia.melbevan.islander
                 // projects. When islander is null the row is shown.
                 if (this.islander != null && !this.islander.isEInstitutionProjectType())
                 {
-                    ((JComponent)jComboBox).setVisible(false);
-                    ((JComponent)jLabel).setVisible(false);
+                    jComboBox.setVisible(false);
+                    jLabel.setVisible(false);
                 }
                 else
                 {
-                    ((JComponent)jComboBox).setVisible(true);
-                    ((JComponent)jLabel).setVisible(true);
+                    jComboBox.setVisible(true);
+                    jLabel.setVisible(true);
                     List performativeStructures = eInstitution.getPerformativeStructures();
                     if (performativeStructures != null)
                     {
@@ -291,17 +291,17 @@ namespace es.quatavan.welvinia.melbevan.islander
                         {
                             PerformativeStructure performativeStructure =
                                 (PerformativeStructure)performativeStructures.get(i);
-                            string name2 = ((Named)performativeStructure).getName();
+                            string name2 = performativeStructure.getName();
                             if (name2 != null)
                             {
-                                treeSet.add((object)name2);
+                                treeSet.add(name2);
                             }
                         }
                         Iterator iterator = treeSet.iterator();
                         while (iterator.hasNext())
                         {
                             var nameString = (string)iterator.next();
-                            jComboBox.addItem((object)nameString);
+                            jComboBox.addItem(nameString);
                         }
                     }
                     PerformativeStructure mainPerformativeStructure = eInstitution.getMainPerformativeStructure();
@@ -309,14 +309,14 @@ namespace es.quatavan.welvinia.melbevan.islander
                     {
                         // The main structure's name is selected even if it did not come from the
                         // list built above, because the combo box is editable.
-                        jComboBox.setSelectedItem((object)((Named)mainPerformativeStructure).getName());
+                        jComboBox.setSelectedItem(mainPerformativeStructure.getName());
                     }
                     else
                     {
                         // With no main structure the empty string is selected. If the pane saves
                         // in that state, updateMasData reads it as blank and keeps the main
                         // structure null.
-                        jComboBox.setSelectedItem((object)"");
+                        jComboBox.setSelectedItem("");
                     }
                 }
             }

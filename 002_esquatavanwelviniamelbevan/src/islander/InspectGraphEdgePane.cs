@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// BoxLayout axis 1 stacks children vertically and axis 0 lays them out in a row. Every
 			// child is given alignment 0 so all line up on the left edge; mixed alignments would
 			// shift them.
-			setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)this, 1));
+			setLayout(new global::javax.swing.BoxLayout(this, 1));
 			global::javax.swing.JLabel sourcePortLabel = new global::javax.swing.JLabel("Source port:");
 			sourcePortLabel.setAlignmentX(0.0f);
 			sourcePortCombo = new global::javax.swing.JComboBox();
@@ -41,21 +41,21 @@ namespace es.quatavan.welvinia.melbevan.islander
 			targetPortCombo.setMinimumSize(targetPortCombo.getPreferredSize());
 			bezierCurveCB = new global::javax.swing.JCheckBox("Bezier curve");
 			global::javax.swing.JPanel portsPanel = new global::javax.swing.JPanel();
-			portsPanel.setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)portsPanel, 1));
+			portsPanel.setLayout(new global::javax.swing.BoxLayout(portsPanel, 1));
 			// Alignment Y of 0 top-aligns this column against the control-point column inside the
 			// horizontal main panel.
 			portsPanel.setAlignmentY(0.0f);
-			portsPanel.add((global::java.awt.Component)sourcePortLabel);
-			portsPanel.add((global::java.awt.Component)sourcePortCombo);
+			portsPanel.add(sourcePortLabel);
+			portsPanel.add(sourcePortCombo);
 			portsPanel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.VERTICAL_SPACE));
-			portsPanel.add((global::java.awt.Component)targetPortLabel);
-			portsPanel.add((global::java.awt.Component)targetPortCombo);
+			portsPanel.add(targetPortLabel);
+			portsPanel.add(targetPortCombo);
 			portsPanel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.VERTICAL_SPACE));
-			portsPanel.add((global::java.awt.Component)bezierCurveCB);
+			portsPanel.add(bezierCurveCB);
 			global::javax.swing.JLabel ctrlPoint1Label = new global::javax.swing.JLabel("Ctrl Point 1:");
 			ctrlPoint1Label.setAlignmentX(0.0f);
 			global::javax.swing.JPanel ctrlPoint1Panel = new global::javax.swing.JPanel();
-			ctrlPoint1Panel.setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)ctrlPoint1Panel, 0));
+			ctrlPoint1Panel.setLayout(new global::javax.swing.BoxLayout(ctrlPoint1Panel, 0));
 			ctrlPoint1Panel.setAlignmentX(0.0f);
 			global::javax.swing.JLabel x1Label = new global::javax.swing.JLabel("X:");
 			x1Label.setAlignmentX(0.0f);
@@ -68,15 +68,15 @@ namespace es.quatavan.welvinia.melbevan.islander
 			yCtrl1Field = new global::javax.swing.JTextField(5);
 			yCtrl1Field.setMaximumSize(yCtrl1Field.getPreferredSize());
 			yCtrl1Field.setAlignmentX(0.0f);
-			ctrlPoint1Panel.add((global::java.awt.Component)x1Label);
-			ctrlPoint1Panel.add((global::java.awt.Component)xCtrl1Field);
+			ctrlPoint1Panel.add(x1Label);
+			ctrlPoint1Panel.add(xCtrl1Field);
 			ctrlPoint1Panel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.HORIZONTAL_SPACE));
-			ctrlPoint1Panel.add((global::java.awt.Component)y1Label);
-			ctrlPoint1Panel.add((global::java.awt.Component)yCtrl1Field);
+			ctrlPoint1Panel.add(y1Label);
+			ctrlPoint1Panel.add(yCtrl1Field);
 			global::javax.swing.JLabel ctrlPoint2Label = new global::javax.swing.JLabel("Ctrl Point 2:");
 			ctrlPoint2Label.setAlignmentX(0.0f);
 			global::javax.swing.JPanel ctrlPoint2Panel = new global::javax.swing.JPanel();
-			ctrlPoint2Panel.setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)ctrlPoint2Panel, 0));
+			ctrlPoint2Panel.setLayout(new global::javax.swing.BoxLayout(ctrlPoint2Panel, 0));
 			ctrlPoint2Panel.setAlignmentX(0.0f);
 			global::javax.swing.JLabel x2Label = new global::javax.swing.JLabel("X:");
 			x2Label.setAlignmentX(0.0f);
@@ -88,25 +88,25 @@ namespace es.quatavan.welvinia.melbevan.islander
 			yCtrl2Field = new global::javax.swing.JTextField(5);
 			yCtrl2Field.setMaximumSize(yCtrl2Field.getPreferredSize());
 			yCtrl2Field.setAlignmentX(0.0f);
-			ctrlPoint2Panel.add((global::java.awt.Component)x2Label);
-			ctrlPoint2Panel.add((global::java.awt.Component)xCtrl2Field);
+			ctrlPoint2Panel.add(x2Label);
+			ctrlPoint2Panel.add(xCtrl2Field);
 			ctrlPoint2Panel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.HORIZONTAL_SPACE));
-			ctrlPoint2Panel.add((global::java.awt.Component)y2Label);
-			ctrlPoint2Panel.add((global::java.awt.Component)yCtrl2Field);
+			ctrlPoint2Panel.add(y2Label);
+			ctrlPoint2Panel.add(yCtrl2Field);
 			global::javax.swing.JPanel ctrlPointsPanel = new global::javax.swing.JPanel();
-			ctrlPointsPanel.setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)ctrlPointsPanel, 1));
+			ctrlPointsPanel.setLayout(new global::javax.swing.BoxLayout(ctrlPointsPanel, 1));
 			ctrlPointsPanel.setAlignmentY(0.0f);
-			ctrlPointsPanel.add((global::java.awt.Component)ctrlPoint1Label);
-			ctrlPointsPanel.add((global::java.awt.Component)ctrlPoint1Panel);
+			ctrlPointsPanel.add(ctrlPoint1Label);
+			ctrlPointsPanel.add(ctrlPoint1Panel);
 			ctrlPointsPanel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.VERTICAL_SPACE));
-			ctrlPointsPanel.add((global::java.awt.Component)ctrlPoint2Label);
-			ctrlPointsPanel.add((global::java.awt.Component)ctrlPoint2Panel);
+			ctrlPointsPanel.add(ctrlPoint2Label);
+			ctrlPointsPanel.add(ctrlPoint2Panel);
 			global::javax.swing.JPanel mainPanel = new global::javax.swing.JPanel();
-			mainPanel.setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)mainPanel, 0));
-			mainPanel.add((global::java.awt.Component)portsPanel);
+			mainPanel.setLayout(new global::javax.swing.BoxLayout(mainPanel, 0));
+			mainPanel.add(portsPanel);
 			mainPanel.add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.HORIZONTAL_SPACE));
-			mainPanel.add((global::java.awt.Component)ctrlPointsPanel);
-			add((global::java.awt.Component)mainPanel);
+			mainPanel.add(ctrlPointsPanel);
+			add(mainPanel);
 			// Vertical glue takes up the spare height so the fields stay at the top.
 			add(global::javax.swing.Box.createVerticalGlue());
 		}
@@ -118,20 +118,20 @@ namespace es.quatavan.welvinia.melbevan.islander
 		private void removeListenersToComponents()
 		{
 			xCtrl1Field.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xCtrl1Field).getDocument().removeDocumentListener(changeListener);
+			xCtrl1Field.getDocument().removeDocumentListener(changeListener);
 			yCtrl1Field.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yCtrl1Field).getDocument().removeDocumentListener(changeListener);
+			yCtrl1Field.getDocument().removeDocumentListener(changeListener);
 			xCtrl2Field.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xCtrl2Field).getDocument().removeDocumentListener(changeListener);
+			xCtrl2Field.getDocument().removeDocumentListener(changeListener);
 			yCtrl2Field.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yCtrl2Field).getDocument().removeDocumentListener(changeListener);
+			yCtrl2Field.getDocument().removeDocumentListener(changeListener);
 			// The combo's editor is cast to BasicComboBoxEditor with a JTextField component. Any
 			// other editor type throws ClassCastException here and in addListenersToComponents.
 			sourcePortCombo.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)(global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)sourcePortCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener(changeListener);
+			((global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)sourcePortCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener(changeListener);
 			targetPortCombo.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)(global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)targetPortCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener(changeListener);
-			((global::javax.swing.AbstractButton)bezierCurveCB).removeActionListener(changeListener);
+			((global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)targetPortCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener(changeListener);
+			bezierCurveCB.removeActionListener(changeListener);
 		}
 		
 		/// <summary>
@@ -141,18 +141,18 @@ namespace es.quatavan.welvinia.melbevan.islander
 		private void addListenersToComponents()
 		{
 			xCtrl1Field.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xCtrl1Field).getDocument().addDocumentListener(changeListener);
+			xCtrl1Field.getDocument().addDocumentListener(changeListener);
 			yCtrl1Field.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yCtrl1Field).getDocument().addDocumentListener(changeListener);
+			yCtrl1Field.getDocument().addDocumentListener(changeListener);
 			xCtrl2Field.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xCtrl2Field).getDocument().addDocumentListener(changeListener);
+			xCtrl2Field.getDocument().addDocumentListener(changeListener);
 			yCtrl2Field.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yCtrl2Field).getDocument().addDocumentListener(changeListener);
+			yCtrl2Field.getDocument().addDocumentListener(changeListener);
 			sourcePortCombo.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)(global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)sourcePortCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener(changeListener);
+			((global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)sourcePortCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener(changeListener);
 			targetPortCombo.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)(global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)targetPortCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener(changeListener);
-			((global::javax.swing.AbstractButton)bezierCurveCB).addActionListener(changeListener);
+			((global::javax.swing.JTextField)((global::javax.swing.plaf.basic.BasicComboBoxEditor)targetPortCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener(changeListener);
+			bezierCurveCB.addActionListener(changeListener);
 		}
 		
 		/// <summary>
@@ -169,10 +169,10 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				// The four parses run in order, so the first one that fails skips those after it.
 				// For example, if X1 is valid and Y1 is empty, only X1 is stored.
-				gEdge.setCtrlX1(global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)xCtrl1Field).getText()));
-				gEdge.setCtrlY1(global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)yCtrl1Field).getText()));
-				gEdge.setCtrlX2(global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)xCtrl2Field).getText()));
-				gEdge.setCtrlY2(global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)yCtrl2Field).getText()));
+				gEdge.setCtrlX1(global::java.lang.Integer.parseInt(xCtrl1Field.getText()));
+				gEdge.setCtrlY1(global::java.lang.Integer.parseInt(yCtrl1Field.getText()));
+				gEdge.setCtrlX2(global::java.lang.Integer.parseInt(xCtrl2Field.getText()));
+				gEdge.setCtrlY2(global::java.lang.Integer.parseInt(yCtrl2Field.getText()));
 			}
 			catch (global::java.lang.NumberFormatException)
 			{
@@ -181,7 +181,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// "0".."n-1" built in updatePane, so the selected text parses back to its own index.
 			gEdge.setSourcePortIndex(global::java.lang.Integer.parseInt((string)sourcePortCombo.getSelectedItem()));
 			gEdge.setTargetPortIndex(global::java.lang.Integer.parseInt((string)targetPortCombo.getSelectedItem()));
-			gEdge.setIsBezierCurve(((global::javax.swing.AbstractButton)bezierCurveCB).isSelected());
+			gEdge.setIsBezierCurve(bezierCurveCB.isSelected());
 			global::es.quatavan.welvinia.melbevan.islander.GraphPane.TabExtraInfo tabInfo = islander.graphPane.getTabExtraInfoByGraphData(gData);
 			// When the graph is not open in a tab, the edge is still updated but nothing is
 			// redrawn.
@@ -229,11 +229,11 @@ namespace es.quatavan.welvinia.melbevan.islander
 				targetPortCombo.addItem(global::java.lang.Integer.toString(j));
 			}
 			targetPortCombo.setSelectedIndex(e.getTargetPortIndex());
-			((global::javax.swing.AbstractButton)bezierCurveCB).setSelected(e.isBezierCurve());
-			((global::javax.swing.text.JTextComponent)xCtrl1Field).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlX1())));
-			((global::javax.swing.text.JTextComponent)yCtrl1Field).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlY1())));
-			((global::javax.swing.text.JTextComponent)xCtrl2Field).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlX2())));
-			((global::javax.swing.text.JTextComponent)yCtrl2Field).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlY2())));
+			bezierCurveCB.setSelected(e.isBezierCurve());
+			xCtrl1Field.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlX1())));
+			yCtrl1Field.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlY1())));
+			xCtrl2Field.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlX2())));
+			yCtrl2Field.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(e.getCtrlY2())));
 			addListenersToComponents();
 		}
 		

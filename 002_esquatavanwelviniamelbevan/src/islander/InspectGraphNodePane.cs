@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		private void initGUI()
 		{
 			setBorder(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.PANE_BORDER);
-			setLayout((global::java.awt.LayoutManager)new global::javax.swing.BoxLayout((global::java.awt.Container)this, 1));
+			setLayout(new global::javax.swing.BoxLayout(this, 1));
 			global::javax.swing.JLabel xLabel = new global::javax.swing.JLabel("X:");
 			xLabel.setAlignmentX(0.0f);
 			// Fifty columns wide, and capped at that preferred width so BoxLayout does not stretch
@@ -34,17 +34,17 @@ namespace es.quatavan.welvinia.melbevan.islander
 			rotationLabel.setAlignmentX(0.0f);
 			// Starts at 0 and ranges from 0 to 360 in steps of 15 degrees.
 			global::javax.swing.SpinnerNumberModel spinnerModel = new global::javax.swing.SpinnerNumberModel(0, 0, 360, 15);
-			rotationSpinner = new global::javax.swing.JSpinner((global::javax.swing.SpinnerModel)spinnerModel);
+			rotationSpinner = new global::javax.swing.JSpinner(spinnerModel);
 			rotationSpinner.setAlignmentX(0.0f);
 			rotationSpinner.setMaximumSize(rotationSpinner.getPreferredSize());
-			add((global::java.awt.Component)xLabel);
-			add((global::java.awt.Component)xField);
+			add(xLabel);
+			add(xField);
 			add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.VERTICAL_SPACE));
-			add((global::java.awt.Component)yLabel);
-			add((global::java.awt.Component)yField);
+			add(yLabel);
+			add(yField);
 			add(global::javax.swing.Box.createRigidArea(global::es.quatavan.welvinia.melbevan.islander.GUIConstants.VERTICAL_SPACE));
-			add((global::java.awt.Component)rotationLabel);
-			add((global::java.awt.Component)rotationSpinner);
+			add(rotationLabel);
+			add(rotationSpinner);
 			add(global::javax.swing.Box.createVerticalGlue());
 		}
 		
@@ -55,21 +55,21 @@ namespace es.quatavan.welvinia.melbevan.islander
 		private void removeListenersToComponents()
 		{
 			xField.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xField).getDocument().removeDocumentListener(changeListener);
+			xField.getDocument().removeDocumentListener(changeListener);
 			yField.removeActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yField).getDocument().removeDocumentListener(changeListener);
-			((global::javax.swing.text.JTextComponent)((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField()).getDocument().removeDocumentListener(changeListener);
-			((global::javax.swing.JTextField)((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField()).removeActionListener(changeListener);
+			yField.getDocument().removeDocumentListener(changeListener);
+			((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField().getDocument().removeDocumentListener(changeListener);
+			((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField().removeActionListener(changeListener);
 		}
 		
 		private void addListenersToComponents()
 		{
 			xField.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)xField).getDocument().addDocumentListener(changeListener);
+			xField.getDocument().addDocumentListener(changeListener);
 			yField.addActionListener(changeListener);
-			((global::javax.swing.text.JTextComponent)yField).getDocument().addDocumentListener(changeListener);
-			((global::javax.swing.text.JTextComponent)((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField()).getDocument().addDocumentListener(changeListener);
-			((global::javax.swing.JTextField)((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField()).addActionListener(changeListener);
+			yField.getDocument().addDocumentListener(changeListener);
+			((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField().getDocument().addDocumentListener(changeListener);
+			((global::javax.swing.JSpinner.DefaultEditor)rotationSpinner.getEditor()).getTextField().addActionListener(changeListener);
 		}
 		
 		/// <summary>
@@ -86,7 +86,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				// X and Y go in one call, so a bad value in either field leaves both coordinates
 				// unchanged.
-				gNode.setLocation((float)global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)xField).getText()), (float)global::java.lang.Integer.parseInt(((global::javax.swing.text.JTextComponent)yField).getText()));
+				gNode.setLocation(global::java.lang.Integer.parseInt(xField.getText()), global::java.lang.Integer.parseInt(yField.getText()));
 			}
 			catch (global::java.lang.NumberFormatException)
 			{
@@ -126,8 +126,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 				return;
 			}
 			removeListenersToComponents();
-			((global::javax.swing.text.JTextComponent)xField).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(i.getX())));
-			((global::javax.swing.text.JTextComponent)yField).setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(i.getY())));
+			xField.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(i.getX())));
+			yField.setText(global::java.lang.Integer.toString(ByteCodeHelper.f2i(i.getY())));
 			// Radians back to degrees: 1.5708 × 180 / π ≈ 90.
 			float degrees = (float)((float)(i.getRotation() * 180f) / 3.1415926535897931);
 			rotationSpinner.setValue(global::java.lang.Integer.valueOf(global::java.lang.Math.round(degrees)));

@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		
 		private void initGUI() {
 			this.setBorder(GUIConstants.thickEmptyBorder);
-			this.setLayout((LayoutManager) new BoxLayout(this, 1));
+			this.setLayout(new BoxLayout(this, 1));
 			JLabel nameLabel = new JLabel("Name:");
 			nameLabel.setAlignmentX(0.0f);
 			this.nameField = new JTextField(50);
@@ -42,25 +42,25 @@ namespace es.quatavan.welvinia.melbevan.islander
 			this.transitionCombo.addItem(NAMES[3]);
 			this.transitionCombo.setMaximumSize(this.transitionCombo.getPreferredSize());
 			this.add(nameLabel);
-			this.add((Component) this.nameField);
+			this.add(this.nameField);
 			this.add(Box.createRigidArea(GUIConstants.bigGap));
 			this.add(typeLabel);
-			this.add((Component) this.transitionCombo);
+			this.add(this.transitionCombo);
 			this.add(Box.createVerticalGlue());
 		}
 		
 		private void removeListenersToComponents() {
-			this.nameField.removeActionListener((ActionListener) this.changeListener);
-			((JTextField) this.nameField).getDocument().removeDocumentListener((DocumentListener) this.changeListener);
-			this.transitionCombo.removeActionListener((ActionListener) this.changeListener);
-			((JTextField) ((BasicComboBoxEditor) this.transitionCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener((DocumentListener) this.changeListener);
+			this.nameField.removeActionListener(this.changeListener);
+			this.nameField.getDocument().removeDocumentListener(this.changeListener);
+			this.transitionCombo.removeActionListener(this.changeListener);
+			((JTextField) ((BasicComboBoxEditor) this.transitionCombo.getEditor()).getEditorComponent()).getDocument().removeDocumentListener(this.changeListener);
 		}
 		
 		private void addListenersToComponents() {
-			this.nameField.addActionListener((ActionListener) this.changeListener);
-			((JTextField) this.nameField).getDocument().addDocumentListener((DocumentListener) this.changeListener);
-			this.transitionCombo.addActionListener((ActionListener) this.changeListener);
-			((JTextField) ((BasicComboBoxEditor) this.transitionCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener((DocumentListener) this.changeListener);
+			this.nameField.addActionListener(this.changeListener);
+			this.nameField.getDocument().addDocumentListener(this.changeListener);
+			this.transitionCombo.addActionListener(this.changeListener);
+			((JTextField) ((BasicComboBoxEditor) this.transitionCombo.getEditor()).getEditorComponent()).getDocument().addDocumentListener(this.changeListener);
 		}
 		
 		public void updateMasData() {
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			PerformativeStructureController controller = this.islander.getIslanderProject().getControllerOf(this.performativeStructure);
 			if (this.performativeStructure != null) {
 				if (this.transitionNode != null) {
-					string name = ((JTextField) this.nameField).getText();
+					string name = this.nameField.getText();
 					// An empty name is stored as null, so clearing the field removes the name
 					// rather than storing an empty string.
 					if ("".Equals(name)) {
@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					// Listeners are detached while fields are filled so loading a node does not
 					// fire a write-back into that same node.
 					this.removeListenersToComponents();
-					((JTextField) this.nameField).setText(transitionNode.getName());
+					this.nameField.setText(transitionNode.getName());
 					int type = transitionNode.getTransitionType();
 					if (type > 0 && type < NAMES.Length) {
 						this.transitionCombo.setSelectedItem(NAMES[type]);

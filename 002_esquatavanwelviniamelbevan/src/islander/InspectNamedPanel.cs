@@ -74,14 +74,14 @@ namespace es.quatavan.welvinia.melbevan.islander
 		/// </summary>
 		private void removeListenersToComponents() {
 			JTextField nameField = (JTextField) this.getComponent(1);
-			nameField.removeActionListener((ActionListener) this.changeListener);
-			nameField.getDocument().removeDocumentListener((DocumentListener) this.changeListener);
+			nameField.removeActionListener(this.changeListener);
+			nameField.getDocument().removeDocumentListener(this.changeListener);
 		}
 		
 		private void addListenersToComponents() {
 			JTextField nameField = (JTextField) this.getComponent(1);
-			nameField.addActionListener((ActionListener) this.changeListener);
-			nameField.getDocument().addDocumentListener((DocumentListener) this.changeListener);
+			nameField.addActionListener(this.changeListener);
+			nameField.getDocument().addDocumentListener(this.changeListener);
 		}
 		
 		public void updateMasData() {
@@ -102,10 +102,10 @@ namespace es.quatavan.welvinia.melbevan.islander
 		
 		public InspectNamedPanel(Islander islander, InspectPane parentInspectPane) : base(islander, parentInspectPane) {
 			this.setBorder(GUIConstants.thickEmptyBorder);
-			this.setLayout((LayoutManager) new GridBagLayout());
+			this.setLayout(new GridBagLayout());
 			this.buildComponents();
 			// Runs after buildComponents because setLocale reads the label by child index.
-			this.setLocale(((Window) islander).getLocale());
+			this.setLocale(islander.getLocale());
 		}
 		
 		public void updatePane(Named named) {

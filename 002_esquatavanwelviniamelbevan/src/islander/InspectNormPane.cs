@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			JScrollPane codeScrollPane = new JScrollPane(new JTextArea());
 			// A titled border is needed here because setLocale casts this border to TitledBorder
 			// to set its title.
-			codeScrollPane.setBorder(BorderFactory.createTitledBorder((Border) BorderFactory.createEtchedBorder()));
+			codeScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
 			constraints.gridx = 0;
 			constraints.gridy++;
 			// Fill both ways with gridwidth and gridheight 0 (REMAINDER) and weighty 1, so the
@@ -107,26 +107,26 @@ namespace es.quatavan.welvinia.melbevan.islander
 		
 		private void removeListenersToComponents() {
 			JTextField nameField = (JTextField) this.getComponent(1);
-			nameField.removeActionListener((ActionListener) this.changeListener);
-			nameField.getDocument().removeDocumentListener((DocumentListener) this.changeListener);
+			nameField.removeActionListener(this.changeListener);
+			nameField.getDocument().removeDocumentListener(this.changeListener);
 			JTextField languageField = (JTextField) this.getComponent(3);
-			languageField.removeActionListener((ActionListener) this.changeListener);
-			languageField.getDocument().removeDocumentListener((DocumentListener) this.changeListener);
+			languageField.removeActionListener(this.changeListener);
+			languageField.getDocument().removeDocumentListener(this.changeListener);
 			// The code text area is reached through the viewport; it only gets a document listener
 			// since a text area fires no action events.
 			JViewport viewport = ((JScrollPane) this.getComponent(4)).getViewport();
-			((JTextArea) viewport.getView()).getDocument().removeDocumentListener((DocumentListener) this.changeListener);
+			((JTextArea) viewport.getView()).getDocument().removeDocumentListener(this.changeListener);
 		}
 		
 		private void addListenersToComponents() {
 			JTextField nameField = (JTextField) this.getComponent(1);
-			nameField.addActionListener((ActionListener) this.changeListener);
-			nameField.getDocument().addDocumentListener((DocumentListener) this.changeListener);
+			nameField.addActionListener(this.changeListener);
+			nameField.getDocument().addDocumentListener(this.changeListener);
 			JTextField languageField = (JTextField) this.getComponent(3);
-			languageField.addActionListener((ActionListener) this.changeListener);
-			languageField.getDocument().addDocumentListener((DocumentListener) this.changeListener);
+			languageField.addActionListener(this.changeListener);
+			languageField.getDocument().addDocumentListener(this.changeListener);
 			JViewport viewport = ((JScrollPane) this.getComponent(4)).getViewport();
-			((JTextArea) viewport.getView()).getDocument().addDocumentListener((DocumentListener) this.changeListener);
+			((JTextArea) viewport.getView()).getDocument().addDocumentListener(this.changeListener);
 		}
 		
 		/// <summary>
@@ -169,10 +169,10 @@ namespace es.quatavan.welvinia.melbevan.islander
 		
 		public InspectNormPane(Islander islander, InspectPane parentInspectPane) : base(islander, parentInspectPane) {
 			this.setBorder(GUIConstants.thickEmptyBorder);
-			this.setLayout((LayoutManager) new GridBagLayout());
+			this.setLayout(new GridBagLayout());
 			this.buildComponents();
 			// Runs after buildComponents because setLocale reads children by index.
-			this.setLocale(((Window) islander).getLocale());
+			this.setLocale(islander.getLocale());
 		}
 		
 		public void updatePane(Norm norm) {

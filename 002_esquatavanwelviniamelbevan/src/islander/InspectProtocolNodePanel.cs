@@ -48,7 +48,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// method.
 			removeListenersFromComponents();
 			javax.swing.JTextField nameEditor = (javax.swing.JTextField) this.getComponent(1);
-			string name = ((es.quatavan.welvinia.melbevan.common.model.Named) this.protocolNode).getName();
+			string name = this.protocolNode.getName();
 			if (name != null)
 			{
 				nameEditor.setText(name);
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			else
 			{
 				// This is reached only for protocol node kinds that the panel has no editor for.
-				string errorMsg = new java.lang.StringBuilder().append("Unknown how to edit the node '").append((object) protocolNode).append("'.").toString();
+				string errorMsg = new java.lang.StringBuilder().append("Unknown how to edit the node '").append(protocolNode).append("'.").toString();
 				throw new java.lang.IllegalArgumentException(errorMsg);
 			}
 			addListenersToComponents();
@@ -93,8 +93,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			constraints.gridy = 0;
 			constraints.gridx = 0;
-			constraints.weightx = (double) 0.0f;
-			constraints.weighty = (double) 0.0f;
+			constraints.weightx = 0.0f;
+			constraints.weighty = 0.0f;
 			constraints.gridwidth = 1;
 			constraints.gridheight = 1;
 			// Components are added at explicit container indices so that getComponent with the
@@ -102,21 +102,21 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// reads them back.
 			this.add(nameLabel, constraints, NODE_NAME_LABEL);
 			javax.swing.JTextField nameEditor = new javax.swing.JTextField();
-			((javax.swing.text.JTextComponent) nameEditor).setEditable(true);
+			nameEditor.setEditable(true);
 			constraints.gridx++;
-			constraints.weightx = (double) 1.0f;
+			constraints.weightx = 1.0f;
 			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			this.add(nameEditor, constraints, NODE_NAME_EDITOR);
 			javax.swing.JLabel classLabel = new javax.swing.JLabel();
 			constraints.gridy++;
 			constraints.gridx = 0;
-			constraints.weightx = (double) 0.0f;
+			constraints.weightx = 0.0f;
 			this.add(classLabel, constraints, NODE_CLASS_LABEL);
 			javax.swing.JComboBox classEditor = new javax.swing.JComboBox();
 			classEditor.addItemListener(this);
 			constraints.gridx++;
-			constraints.weightx = (double) 1.0f;
-			constraints.weighty = (double) 0.0f;
+			constraints.weightx = 1.0f;
+			constraints.weighty = 0.0f;
 			this.add(classEditor, constraints, NODE_CLASS_EDITOR);
 			javax.swing.JTabbedPane tabs = new javax.swing.JTabbedPane();
 			tabs.insertTab("", null, buildMultipleNodeTypesTab(), "", MULTIPLE_NODE_TYPES_TAB);
@@ -126,8 +126,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 			tabs.insertTab("", null, buildMultipleNodeTimerTab(), "", MULTIPLE_NODE_TIMER_TAB);
 			constraints.gridy++;
 			constraints.gridx = 0;
-			constraints.weightx = (double) 1.0f;
-			constraints.weighty = (double) 1.0f;
+			constraints.weightx = 1.0f;
+			constraints.weighty = 1.0f;
 			constraints.fill = java.awt.GridBagConstraints.BOTH;
 			constraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
 			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
@@ -212,8 +212,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			constraints.gridy = 0;
 			constraints.gridx = 0;
-			constraints.weightx = (double) 0.0f;
-			constraints.weighty = (double) 0.0f;
+			constraints.weightx = 0.0f;
+			constraints.weighty = 0.0f;
 			constraints.gridwidth = 1;
 			constraints.gridheight = 1;
 			javax.swing.JCheckBox isMultipleInditor = new javax.swing.JCheckBox();
@@ -227,15 +227,15 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JComboBox staticTypeEditor = new javax.swing.JComboBox(new javax.swing.DefaultComboBoxModel());
 			staticTypeEditor.setRenderer(new es.quatavan.welvinia.melbevan.islander.renders.ProtocolNodeTypeListCellRenderer());
 			constraints.gridx++;
-			constraints.weightx = (double) 1.0f;
-			constraints.weighty = (double) 0.0f;
+			constraints.weightx = 1.0f;
+			constraints.weighty = 0.0f;
 			multipleNodeTypesTab.add(staticTypeEditor, constraints, STATIC_TYPE_EDITOR);
 			javax.swing.JList typesEditor = new javax.swing.JList(new javax.swing.DefaultListModel());
 			typesEditor.setCellRenderer(new es.quatavan.welvinia.melbevan.islander.renders.ProtocolNodeTypeListCellRenderer());
 			constraints.gridy++;
 			constraints.gridx = 0;
-			constraints.weightx = (double) 1.0f;
-			constraints.weighty = (double) 1.0f;
+			constraints.weightx = 1.0f;
+			constraints.weighty = 1.0f;
 			constraints.fill = java.awt.GridBagConstraints.BOTH;
 			// The type list spans three columns and six rows, so the add and remove buttons can
 			// stack to its right, starting at column gridx + gridwidth.
@@ -245,8 +245,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JButton addTypeAction = new javax.swing.JButton();
 			addTypeAction.addActionListener(this);
 			constraints.gridx += constraints.gridwidth;
-			constraints.weightx = (double) 0.0f;
-			constraints.weighty = (double) 0.0f;
+			constraints.weightx = 0.0f;
+			constraints.weighty = 0.0f;
 			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			constraints.gridwidth = 1;
 			constraints.gridheight = 1;
@@ -308,7 +308,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				return properties.getValue("FINAL_NODE_NAME");
 			}
-			string errorMsg = new java.lang.StringBuilder().append("Unknown node '").append((object) node).append("'.").toString();
+			string errorMsg = new java.lang.StringBuilder().append("Unknown node '").append(node).append("'.").toString();
 			throw new java.lang.IllegalArgumentException(errorMsg);
 		}
 		
@@ -508,12 +508,12 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				enteredName = null;
 			}
-			string name = ((es.quatavan.welvinia.melbevan.common.model.Named) protocolNode).getName();
+			string name = protocolNode.getName();
 			if (!(enteredName == name || (enteredName != null && enteredName.Equals(name))))
 			{
 				if (enteredName == null || !enteredName.Equals(name))
 				{
-					((es.quatavan.welvinia.melbevan.common.model.Named) protocolNode).setName(enteredName);
+					protocolNode.setName(enteredName);
 					psk.changedNodeName(protocolNode);
 				}
 			}
@@ -638,7 +638,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				return null;
 			}
 			java.util.ArrayList constraints = new java.util.ArrayList(0);
-			int inx = value.IndexOf((System.Char) '\n');
+			int inx = value.IndexOf('\n');
 			while (inx != - 1)
 			{
 				string cons = value.Substring(0, (inx) - (0)).Trim();
@@ -649,7 +649,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					// The search resumes after the joined head, so the newly merged text is
 					// checked again against the following line; chains of several operator-ended
 					// lines end up in one constraint.
-					inx = value.IndexOf((System.Char) '\n', cons.Length + 1);
+					inx = value.IndexOf('\n', cons.Length + 1);
 				}
 				else
 				{
@@ -660,7 +660,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					{
 						constraints.add(cons);
 					}
-					inx = value.IndexOf((System.Char) '\n');
+					inx = value.IndexOf('\n');
 				}
 			}
 			// The text after the last newline is the final constraint, because the loop only takes
@@ -694,7 +694,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				return null;
 			}
 			java.util.ArrayList actions = new java.util.ArrayList(0);
-			int inx = value.IndexOf((System.Char) '\n');
+			int inx = value.IndexOf('\n');
 			while (inx != - 1)
 			{
 				string cons = value.Substring(0, (inx) - (0)).Trim();
@@ -703,7 +703,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				{
 					actions.add(cons);
 				}
-				inx = value.IndexOf((System.Char) '\n');
+				inx = value.IndexOf('\n');
 			}
 			value = value.Trim();
 			if (!"".Equals(value))
@@ -754,7 +754,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			for (int i = 0; i < count; i++)
 			{
 				es.quatavan.welvinia.melbevan.common.model.ProtocolNodeType actualType = (es.quatavan.welvinia.melbevan.common.model.ProtocolNodeType) typesModel.getElementAt(i);
-				if (((java.lang.Comparable) actualType).compareTo(addedType) > 0)
+				if (actualType.compareTo(addedType) > 0)
 				{
 					typesModel.add(i, addedType);
 					foundGreater = true;

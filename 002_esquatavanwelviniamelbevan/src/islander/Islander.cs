@@ -18,7 +18,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal Islander islander;
 
-		[LineNumberTable((ushort)548)]
+		[LineNumberTable(548)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal IslanderStartupTask(string[] args, Islander islander)
 		{
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal Islander islander;
 
-		[LineNumberTable((ushort)1002)]
+		[LineNumberTable(1002)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal AboutActionListener(Islander islander)
 		{
@@ -88,7 +88,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal Islander islander;
 
-		[LineNumberTable((ushort)1553)]
+		[LineNumberTable(1553)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TreeFocusTask(Islander islander)
 		{
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal Islander islander;
 
-		[LineNumberTable((ushort)1605)]
+		[LineNumberTable(1605)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal GraphFocusTask(Islander islander)
 		{

@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 			bool old = this.eInstitutionProjectType;
 			this.eInstitutionProjectType = eInstitutionProjectType;
-			firePropertyChange("eInstitutionProjectType", (object)old, (object)eInstitutionProjectType);
+			firePropertyChange("eInstitutionProjectType", old, eInstitutionProjectType);
 		}
 
 		public virtual java.io.File getCurrentProjectFile()

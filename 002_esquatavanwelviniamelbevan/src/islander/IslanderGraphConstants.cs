@@ -255,7 +255,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                 8f * num, 4f * num, 4f * num));
             var area = new Area(shape);
             area.subtract(new Area(generalPath));
-            ((Path2D)generalPath).append(area, false);
+            generalPath.append(area, false);
             IslanderGraphConstants.sceneListShape = new NodeShape("ProtocolNodeList", generalPath, 0f, 0f, 0f, 0f);
             IslanderGraphConstants.sceneListShape.addInputPort(7f * num, 0f * num);
             IslanderGraphConstants.sceneListShape.addInputPort(3f * num, 4f * num);
@@ -277,42 +277,42 @@ namespace es.quatavan.welvinia.melbevan.islander
             // One curve then bulges right to the bottom-left, and closePath draws the flat left
             // edge.
             generalPath = new GeneralPath();
-            ((Path2D.Float)generalPath).moveTo(-1f * num, 2.5f * num);
-            ((Path2D.Float)generalPath).moveTo(-1f * num, -2.5f * num);
-            ((Path2D.Float)generalPath).curveTo(3f * num, -2.5f * num, 3f * num, 2.5f * num, -1f * num, 2.5f * num);
-            ((Path2D)generalPath).closePath();
+            generalPath.moveTo(-1f * num, 2.5f * num);
+            generalPath.moveTo(-1f * num, -2.5f * num);
+            generalPath.curveTo(3f * num, -2.5f * num, 3f * num, 2.5f * num, -1f * num, 2.5f * num);
+            generalPath.closePath();
             IslanderGraphConstants.andShape = new NodeShape("AndTransitionNode", generalPath, 0f, 0f, 0f, 0f);
             // The input port is on the flat left side and the output at the right tip of the
             // curve.
             IslanderGraphConstants.andShape.addInputPort(-1f * num, 0f * num);
             IslanderGraphConstants.andShape.addOutputPort(2f * num, 0f * num);
             generalPath = new GeneralPath();
-            ((Path2D.Float)generalPath).moveTo(-1.25f * num, 1.75f * num);
-            ((Path2D.Float)generalPath).curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
+            generalPath.moveTo(-1.25f * num, 1.75f * num);
+            generalPath.curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
                 -1.75f * num);
-            ((Path2D.Float)generalPath).curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
-            ((Path2D.Float)generalPath).curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
+            generalPath.curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
+            generalPath.curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
                 1.75f * num);
-            ((Path2D)generalPath).closePath();
+            generalPath.closePath();
             IslanderGraphConstants.orShape = new NodeShape("OrTransitionNode", generalPath, 0f, 0f, 0f, 0f);
             IslanderGraphConstants.orShape.addInputPort(-1f * num, 0f * num);
             IslanderGraphConstants.orShape.addOutputPort(2.5f * num, 0f * num);
             // Same outline as the or shape. A small X is appended inside it to mark the exclusive
             // variant.
             generalPath = new GeneralPath();
-            ((Path2D.Float)generalPath).moveTo(-1.25f * num, 1.75f * num);
-            ((Path2D.Float)generalPath).curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
+            generalPath.moveTo(-1.25f * num, 1.75f * num);
+            generalPath.curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
                 -1.75f * num);
-            ((Path2D.Float)generalPath).curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
-            ((Path2D.Float)generalPath).curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
+            generalPath.curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
+            generalPath.curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
                 1.75f * num);
-            ((Path2D)generalPath).closePath();
+            generalPath.closePath();
             var shape2 = new GeneralPath();
-            ((Path2D.Float)shape2).moveTo(-0.5f * num, -0.75f * num);
-            ((Path2D.Float)shape2).lineTo(0.5f * num, 0.75f * num);
-            ((Path2D.Float)shape2).moveTo(0.5f * num, -0.75f * num);
-            ((Path2D.Float)shape2).lineTo(-0.5f * num, 0.75f * num);
-            ((Path2D)generalPath).append(shape2, false);
+            shape2.moveTo(-0.5f * num, -0.75f * num);
+            shape2.lineTo(0.5f * num, 0.75f * num);
+            shape2.moveTo(0.5f * num, -0.75f * num);
+            shape2.lineTo(-0.5f * num, 0.75f * num);
+            generalPath.append(shape2, false);
             IslanderGraphConstants.orxShape = new NodeShape("OrxTransitionNode", generalPath, 0f, 0f, 0f, 0f);
             IslanderGraphConstants.orxShape.addInputPort(-1f * num, 0f * num);
             IslanderGraphConstants.orxShape.addOutputPort(2.5f * num, 0f * num);
@@ -333,9 +333,9 @@ namespace es.quatavan.welvinia.melbevan.islander
             // to -6 units, which matches the spike's tip.
             generalPath = new GeneralPath(new RoundRectangle2D.Float(-4f * num, -4f * num, 8f * num, 8f * num,
                 8f * num, 8f * num));
-            ((Path2D.Float)generalPath).moveTo(0.5f * num, -4f * num);
-            ((Path2D.Float)generalPath).lineTo(0f * num, -6f * num);
-            ((Path2D.Float)generalPath).lineTo(-0.5f * num, -4f * num);
+            generalPath.moveTo(0.5f * num, -4f * num);
+            generalPath.lineTo(0f * num, -6f * num);
+            generalPath.lineTo(-0.5f * num, -4f * num);
             IslanderGraphConstants.stateInOutShape = new NodeShape("stateInOutShape", generalPath, 0f, 0f, 0f,
                 -6f * num);
             IslanderGraphConstants.stateInOutShape.addInputPort(4f * num, 0f * num);

@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// null, is ignored.
 			if (performativeStructure is global::es.quatavan.welvinia.melbevan.islander.PerformativeStructureGraph)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)performativeStructure).getName();
+				string name = performativeStructure.getName();
 				es.quatavan.welvinia.melbevan.common.model.PerformativeStructure performativeStructure2 = eInstitution.getPerformativeStructure(name);
 				// Identity check: if this exact object is already registered under its name it is
 				// not added again. This also stops endless recursion when structures refer to each
@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					// The name is made unique within the list before the element is added, so an
 					// imported element never shadows one already in the project.
 					name = buildName(perfStructs, name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)performativeStructure).setName(name);
+					performativeStructure.setName(name);
 					perfStructs.add(performativeStructure);
 					// Listeners are told about the structure before its dialogical framework and
 					// nested elements are imported, so they see the parent first.
@@ -214,14 +214,14 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// ignored.
 			if (dialogicalFramework is global::es.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)dialogicalFramework).getName();
+				string name = dialogicalFramework.getName();
 				es.quatavan.welvinia.melbevan.common.model.DialogicalFramework dialogicalFramework2 = eInstitution.getDialogicalFramework(name);
 				if (dialogicalFramework2 != dialogicalFramework)
 				{
 					// A renamed copy never replaces an existing framework; a framework with the
 					// same name gets a new unique name instead.
 					name = buildName(eInstitution.getDialogicalFrameworks(), name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)dialogicalFramework).setName(name);
+					dialogicalFramework.setName(name);
 					eInstitution.getDialogicalFrameworks().add(dialogicalFramework);
 					elementAddedTo(eInstitution, dialogicalFramework);
 					// The ontology is imported after the framework has been registered.
@@ -243,13 +243,13 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// is imported.
 			if (illocutionScheme != null)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)illocutionScheme).getName();
+				string name = illocutionScheme.getName();
 				// Compared by identity, so a different object with the same name is added under a
 				// new unique name.
 				if (eInstitution.getIllocutionScheme(name) != illocutionScheme)
 				{
 					name = buildName(eInstitution.getIllocutionSchemes(), name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)illocutionScheme).setName(name);
+					illocutionScheme.setName(name);
 					eInstitution.getIllocutionSchemes().add(illocutionScheme);
 					elementAddedTo(eInstitution, illocutionScheme);
 				}
@@ -267,11 +267,11 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 			if (norm != null)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)norm).getName();
+				string name = norm.getName();
 				if (eInstitution.getNorm(name) != norm)
 				{
 					name = buildName(eInstitution.getNorms(), name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)norm).setName(name);
+					norm.setName(name);
 					eInstitution.getNorms().add(norm);
 					elementAddedTo(eInstitution, norm);
 				}
@@ -282,7 +282,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		/// buildAndSetNewLCCProject.
 		/// </summary>
 		public IslanderProject(Islander islander)
-            : base(islander, (global::es.quatavan.welvinia.melbevan.common.model.ElectronicInstitution)null)
+            : base(islander, null)
 		{
 			(this).controllers = new java.util.WeakHashMap(10);
 		}
@@ -299,11 +299,11 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// Ontologies have no further dependencies, so importing one ends here.
 			if (ontology != null)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)ontology).getName();
+				string name = ontology.getName();
 				if (eInstitution.getOntology(name) != ontology)
 				{
 					name = buildName(eInstitution.getOntologies(), name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)ontology).setName(name);
+					ontology.setName(name);
 					eInstitution.getOntologies().add(ontology);
 					elementAddedTo(eInstitution, ontology);
 				}
@@ -323,11 +323,11 @@ namespace es.quatavan.welvinia.melbevan.islander
 			// performative structures are skipped.
 			if (sceneType is global::es.quatavan.welvinia.melbevan.islander.SceneTypeGraph)
 			{
-				string name = ((es.quatavan.welvinia.melbevan.common.model.Named)sceneType).getName();
+				string name = sceneType.getName();
 				if (eInstitution.getSceneType(name) != sceneType)
 				{
 					name = buildName(eInstitution.getSceneTypes(), name);
-					((es.quatavan.welvinia.melbevan.common.model.Named)sceneType).setName(name);
+					sceneType.setName(name);
 					eInstitution.getSceneTypes().add(sceneType);
 					elementAddedTo(eInstitution, sceneType);
 					// The scene type is registered before its dialogical framework is imported.
@@ -382,7 +382,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 				for (int i = 0; i < names.Length; i++)
 				{
 					es.quatavan.welvinia.melbevan.common.model.SceneType node = (es.quatavan.welvinia.melbevan.common.model.SceneType)nodeCollection.get(i);
-					names[i] = ((es.quatavan.welvinia.melbevan.common.model.Named)node).getName();
+					names[i] = node.getName();
 					if (names[i] == null)
 					{
 						// Unnamed elements show as empty strings so the array never contains null.

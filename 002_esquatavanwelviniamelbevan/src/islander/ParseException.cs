@@ -104,7 +104,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 						continue;
 					}
 
-					case (char)('\b'):
+					case '\b':
 					{
 						retval.append("\\b");
 						continue;
@@ -122,7 +122,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 						continue;
 					}
 
-					case (char)('\f'):
+					case '\f':
 					{
 						retval.append("\\f");
 						continue;

@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal ImportPane pane;
 
-		[LineNumberTable((ushort)350), MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(350), MethodImpl(MethodImplOptions.NoInlining)]
 		internal SelectAllListener(ImportPane importPane)
 		{
 			this.pane = importPane;

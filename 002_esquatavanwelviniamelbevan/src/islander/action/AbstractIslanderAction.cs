@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			catch (java.util.MissingResourceException)
 			{
 			}
-			((org.apache.log4j.Category)org.apache.log4j.Logger.getLogger(this.getClass())).warn("The '" + this.getClass().getName() + "' could not be localized to '" + locale + "'.");
+			org.apache.log4j.Logger.getLogger(this.getClass()).warn("The '" + this.getClass().getName() + "' could not be localized to '" + locale + "'.");
 			return new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(this.getClass());
 		}
 		#endregion
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			}
 			else
 			{
-                ((org.apache.log4j.Category)org.apache.log4j.Logger.getLogger(this.getClass())).error("The next event is unexpected.\n" + @event);
+                org.apache.log4j.Logger.getLogger(this.getClass()).error("The next event is unexpected.\n" + @event);
             }
 		}
 		#endregion
@@ -86,9 +86,9 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 				{
 					return (java.awt.Component)source;
 				}
-				return (java.awt.Component)this.islander;
+				return this.islander;
 			}
-			return (java.awt.Component)this.islander;
+			return this.islander;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -20,7 +20,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			base(islander)
 		{
 			this.setEnabled(false);
-			((java.awt.Window)((Object)this.islander)).addPropertyChangeListener("islanderProject", (java.beans.PropertyChangeListener)this);
+			((java.awt.Window)((Object)this.islander)).addPropertyChangeListener("islanderProject", this);
 		}
 		#endregion
 

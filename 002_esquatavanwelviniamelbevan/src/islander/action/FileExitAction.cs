@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			base(islander)
 		{
 			this.setExitWhenClose(true);
-            islander.addWindowListener((java.awt.@event.WindowListener)this);
+            islander.addWindowListener(this);
         }
 		#endregion
 

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
         public FileImportElementsAction(Islander islander) : base(islander)
         {
             this.setEnabled(false);
-            ((java.awt.Window)((Object)this.islander)).addPropertyChangeListener("islanderProject", (java.beans.PropertyChangeListener)this);
+            ((java.awt.Window)((Object)this.islander)).addPropertyChangeListener("islanderProject", this);
         }
 		#endregion
 

@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
                 IslanderProject oldIslanderProject = this.islander.getIslanderProject();
                 java.io.File oldFile = this.islander.getCurrentProjectFile();
                 bool oldIsEIProject = this.islander.isEInstitutionProjectType();
-                Wizard wizard = new es.quatavan.welvinia.renvilor.wizard.Wizard((java.awt.Frame)this.islander);
+                Wizard wizard = new es.quatavan.welvinia.renvilor.wizard.Wizard(this.islander);
                 es.quatavan.welvinia.melbevan.islander.wizard.SelectProjectTypeWizardStep step = new es.quatavan.welvinia.melbevan.islander.wizard.SelectProjectTypeWizardStep(this.islander);
                 wizard.appendNextStep(step);
                 // 1 is the wizard's finish result; stopEditing commits pending edits in the step

@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		{
 			// Starts disabled until a "currentProjectFile" change reports a non-null file.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("currentProjectFile", this);
+			this.islander.addPropertyChangeListener("currentProjectFile", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

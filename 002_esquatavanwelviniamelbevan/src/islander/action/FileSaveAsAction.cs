@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		{
 			// Enabled only while a project is open, driven by the "islanderProject" property.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
+			this.islander.addPropertyChangeListener("islanderProject", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,8 +33,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			// Listens to both properties because either one changing can change whether insertion
 			// is allowed.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
-			((Window)this.islander).addPropertyChangeListener("eInstitutionProjectType", this);
+			this.islander.addPropertyChangeListener("islanderProject", this);
+			this.islander.addPropertyChangeListener("eInstitutionProjectType", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		{
 			// Disabled until an "islanderProject" change reports a non-null project.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
+			this.islander.addPropertyChangeListener("islanderProject", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -32,8 +32,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		{
 			// Both properties are watched so either change can update the enabled state.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
-			((Window)this.islander).addPropertyChangeListener("eInstitutionProjectType", this);
+			this.islander.addPropertyChangeListener("islanderProject", this);
+			this.islander.addPropertyChangeListener("eInstitutionProjectType", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

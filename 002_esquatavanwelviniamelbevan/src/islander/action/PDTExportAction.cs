@@ -42,8 +42,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			// Starts disabled; enabled only for an open project of the electronic institution
 			// type.
 			this.setEnabled(false);
-			((Window)this.islander).addPropertyChangeListener("islanderProject", this);
-			((Window)this.islander).addPropertyChangeListener("eInstitutionProjectType", this);
+			this.islander.addPropertyChangeListener("islanderProject", this);
+			this.islander.addPropertyChangeListener("eInstitutionProjectType", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,13 +128,13 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			// instead of exporting nothing.
 			if (currentEInstitution == null)
 			{
-				JOptionPane.showMessageDialog((Component)((EventObject)action).getSource(), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_TITLE"), 0);
+				JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_TITLE"), 0);
 			}
 			else
 			{
-				PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser(((Window)this.islander).getLocale());
+				PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser(this.islander.getLocale());
 				// A null file means the user cancelled the store dialog.
-				File file = prometheusFileChooser.showStoreDialog((Component)((EventObject)action).getSource());
+				File file = prometheusFileChooser.showStoreDialog((Component)action.getSource());
 				if (file != null)
 				{
 					object obj = prometheusFileChooser.getSelectedPrometheusProject();
@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 					{
 						// The chosen file is passed to the message so the user sees which target
 						// failed.
-						JOptionPane.showMessageDialog((Component)((EventObject)action).getSource(), localization.getValue("COULD_NOT_SAVE_PROJECT_MESSAGE", file), localization.getValue("COULD_NOT_SAVE_PROJECT_TITLE"), 0);
+						JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("COULD_NOT_SAVE_PROJECT_MESSAGE", file), localization.getValue("COULD_NOT_SAVE_PROJECT_TITLE"), 0);
 					}
 				}
 			}

@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public PDTImportAction(Islander islander) : base(islander)
 		{
-			((Window)this.islander).addPropertyChangeListener("eInstitutionProjectType", this);
+			this.islander.addPropertyChangeListener("eInstitutionProjectType", this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,12 +100,12 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			DoubleResourceBundle localization = this.getLocalization();
 			// Existing work is overwritten, so a current institution requires a confirmed Yes
 			// (option 0); any other answer aborts.
-			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)((EventObject)action).getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), 0) != 0)
+			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)action.getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), 0) != 0)
 			{
 				return;
 			}
-			PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser(((Window)this.islander).getLocale());
-			object obj = prometheusFileChooser.showLoadPrometheusProject((Component)((EventObject)action).getSource());
+			PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser(this.islander.getLocale());
+			object obj = prometheusFileChooser.showLoadPrometheusProject((Component)action.getSource());
 			// A null result means the user cancelled or nothing was loaded.
 			if (obj != null)
 			{

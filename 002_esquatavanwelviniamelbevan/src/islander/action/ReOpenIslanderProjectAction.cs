@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			if (projectsList.isEmpty())
 			{
 				//Shows a dialog to inform that it is no any project to be open.
-				JOptionPane.showMessageDialog((Component)@event.getSource(), (object)bundle.getValue("REOPEN_ERROR_MESSAGE"), bundle.getValue("REOPEN_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
+				JOptionPane.showMessageDialog((Component)@event.getSource(), bundle.getValue("REOPEN_ERROR_MESSAGE"), bundle.getValue("REOPEN_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 			}
 			else
 			{

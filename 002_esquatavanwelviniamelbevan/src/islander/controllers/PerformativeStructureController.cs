@@ -180,7 +180,7 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 			{
 				return;
 			}
-			((Named)newNode).setName(((Named)oldNode).getName());
+			newNode.setName(oldNode.getName());
 			nodes.set(index, newNode);
 			java.util.List arcs = performativeStructure.getArcs();
 			for (int i = 0; i < arcs.size(); i++)

@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 			// an exception.
 			if ((index < 0) || (index >= actions.size()))
 				return null;
-			SceneIOAction newIOAction = (SceneIOAction)(object)actions.get(index);
+			SceneIOAction newIOAction = (SceneIOAction)actions.get(index);
 			return newIOAction;
 		}
 

@@ -450,7 +450,7 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 			List roleConstraints = sceneType.getRoleConstraints();
 			if ((index < 0) || (index >= roleConstraints.size()))
 				return null;
-			RoleConstraint roleConstraint = (RoleConstraint)(object)roleConstraints.get(index);
+			RoleConstraint roleConstraint = (RoleConstraint)roleConstraints.get(index);
 			return roleConstraint;
 		}
 

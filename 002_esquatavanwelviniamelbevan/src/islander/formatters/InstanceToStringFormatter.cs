@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			buffer.append(DATA_TYPE_START);
 			// A null name is written as null. A name that is not a valid identifier throws
 			// FormatException (see appendIdentifier).
-			appendIdentifier(buffer, ((Named) instance).getName(), instance);
+			appendIdentifier(buffer, instance.getName(), instance);
 			System.String[] keys = instance.getElementKeys();
 			// With no keys the output is just {T}, with no colon. Both null and an empty key array
 			// give this form.
@@ -193,7 +193,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			}
 			StringBuffer buffer = new StringBuffer();
 			buffer.append(FUNCTION_START);
-			appendIdentifier(buffer, ((Named) instance).getName(), instance);
+			appendIdentifier(buffer, instance.getName(), instance);
 			// A null argument array gives (P). An empty array gives (P:). The two forms differ
 			// only by the colon.
 			System.Object[] arguments = instance.getArguments();

@@ -354,7 +354,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 
-		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 356)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(356)]
 		public virtual global::System.Boolean isNullPattern(global::System.String value)
 		{
 			

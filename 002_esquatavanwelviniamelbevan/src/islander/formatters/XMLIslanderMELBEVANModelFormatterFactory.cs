@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 		{
 		}
 
-		public XMLIslanderMELBEVANModelFormatterFactory(Islander islander) : this((IslanderFactories) islander.getMELBEVANModelFactories())
+		public XMLIslanderMELBEVANModelFormatterFactory(Islander islander) : this(islander.getMELBEVANModelFactories())
 		{
 		}
 

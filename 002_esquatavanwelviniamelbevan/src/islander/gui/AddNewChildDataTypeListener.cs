@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Adds a brand-new child type under one data type. It keeps no menu item because no chooser
 	/// dialog is shown, unlike the remove-parent action.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewChildItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;Les.quatavan.welvinia.melbevan.common.model.DataType;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewChildItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;Les.quatavan.welvinia.melbevan.common.model.DataType;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class AddNewChildDataTypeListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Adds a brand-new child role under one role. Unlike the "add child" action it keeps no menu
 	/// item, because no chooser dialog is shown for it.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewChildItem", "(Les.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph;Les.quatavan.welvinia.melbevan.common.model.Role;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewChildItem", "(Les.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph;Les.quatavan.welvinia.melbevan.common.model.Role;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class AddNewChildRoleListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Adds a new data type to the ontology. Only the ontology controller is kept, since no
 	/// existing type is involved.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewDataTypeItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewDataTypeItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class AddNewDataTypeListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

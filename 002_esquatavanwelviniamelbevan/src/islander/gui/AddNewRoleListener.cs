@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Adds a top-level role with no parent or child link. It needs only the controller, because no
 	/// tree element is tied to the action.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewRoleItem", "(Les.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildAddNewRoleItem", "(Les.quatavan.welvinia.melbevan.islander.DialogicalFrameworkGraph;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class AddNewRoleListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			DataType child = (DataType)model;
 			// Every child model is cast to DataType, so anything else fails with a cast exception
 			// rather than a message.
-			return (ProjectTreeNode)new DataTypeTreeNode(child);
+			return new DataTypeTreeNode(child);
 		}
 	}
 }

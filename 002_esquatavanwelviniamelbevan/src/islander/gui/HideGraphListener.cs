@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Hides one graph view chosen from the tree. The graph component is captured when the menu is
 	/// built, so the action always targets that view.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildHideGraphItem", "(Les.quatavan.welvinia.melbevan.islander.EIGraphComponent;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildHideGraphItem", "(Les.quatavan.welvinia.melbevan.islander.EIGraphComponent;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class HideGraphListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -24,8 +24,8 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 		private void initGUI()
 		{
-			getContentPane().setLayout((LayoutManager)new BorderLayout());
-			getContentPane().add((Component)this.importElementPane, "Center");
+			getContentPane().setLayout(new BorderLayout());
+			getContentPane().add(this.importElementPane, "Center");
 			getContentPane().add(buildBottomPane(), "South");
 		}
 
@@ -33,23 +33,23 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		{
 			JPanel jPanel = new JPanel();
 			// Axis 0 lays the buttons out left to right; the glue pushes them to the right edge.
-			jPanel.setLayout((LayoutManager)new BoxLayout((Container)jPanel, 0));
-			((JComponent)jPanel).setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
+			jPanel.setLayout(new BoxLayout(jPanel, 0));
+			jPanel.setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
 			jPanel.add(Box.createHorizontalGlue());
 			JButton jButton = new JButton("Import");
 			jButton.setActionCommand("import");
-			jButton.addActionListener((ActionListener)this);
-			jPanel.add((Component)jButton);
+			jButton.addActionListener(this);
+			jPanel.add(jButton);
 			jButton = new JButton("Cancel");
 			jButton.setActionCommand("cancel");
-			jButton.addActionListener((ActionListener)this);
-			jPanel.add((Component)jButton);
+			jButton.addActionListener(this);
+			jPanel.add(jButton);
 			JPanel jPanel2 = new JPanel();
 			// Axis 1 stacks the separator above the button row.
-			jPanel2.setLayout((LayoutManager)new BoxLayout((Container)jPanel2, 1));
-			((JComponent)jPanel2).setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
-			jPanel2.add((Component)new JSeparator());
-			jPanel2.add((Component)jPanel);
+			jPanel2.setLayout(new BoxLayout(jPanel2, 1));
+			jPanel2.setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
+			jPanel2.add(new JSeparator());
+			jPanel2.add(jPanel);
 			return jPanel2;
 		}
 

@@ -21,7 +21,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		/// </summary>
 		/// <param name="performativeStructure"> The performative structure to store as model of this node. 
 		/// </param>
-		public PerformativeStructureTreeNode(PerformativeStructure performativeStructure):base((System.Object) performativeStructure)
+		public PerformativeStructureTreeNode(PerformativeStructure performativeStructure):base(performativeStructure)
 		{
 		}
 		

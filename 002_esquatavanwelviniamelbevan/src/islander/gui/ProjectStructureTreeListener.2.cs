@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		/// </summary>
 		protected internal virtual DoubleResourceBundle getLocalization()
 		{
-			Locale locale = ((Window) this.islander).getLocale();
+			Locale locale = this.islander.getLocale();
 
 			try
 			{
@@ -735,7 +735,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 					// Resolved at click time from the menu item, giving the dialog a top-level
 					// owner. Any exception is handed to the islander's handler rather than left to
 					// escape into the event thread.
-					Component parent = (Component) SwingUtilities.getRoot(result);
+					Component parent = SwingUtilities.getRoot(result);
 					controller.showAddParentDataTypeFor(parent, child);
 				}
 				catch (Exception t)
@@ -782,7 +782,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component parent = (Component) SwingUtilities.getRoot(result);
+					Component parent = SwingUtilities.getRoot(result);
 					controller.showRemoveParentDataTypeFrom(parent, child);
 				}
 				catch (Exception t)
@@ -861,7 +861,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component c = (Component) SwingUtilities.getRoot(result);
+					Component c = SwingUtilities.getRoot(result);
 					controller.showAddChildDataTypeFor(c, parent);
 				}
 				catch (Exception t)
@@ -904,7 +904,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component c = (Component) SwingUtilities.getRoot(result);
+					Component c = SwingUtilities.getRoot(result);
 					controller.showRemoveChildDataTypeFrom(c, parent);
 				}
 				catch (Exception t)
@@ -989,7 +989,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component parent = (Component) SwingUtilities.getRoot(result);
+					Component parent = SwingUtilities.getRoot(result);
 					controller.showAddParentRoleFor(parent, child);
 				}
 				catch (Exception t)
@@ -1036,7 +1036,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component parent = (Component) SwingUtilities.getRoot(result);
+					Component parent = SwingUtilities.getRoot(result);
 					controller.showRemoveParentRoleFrom(parent, child);
 				}
 				catch (Exception t)
@@ -1121,7 +1121,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component c = (Component) SwingUtilities.getRoot(result);
+					Component c = SwingUtilities.getRoot(result);
 					controller.showAddChildRoleFor(c, parent);
 				}
 				catch (Exception t)
@@ -1168,7 +1168,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			{
 				try
 				{
-					Component c = (Component) SwingUtilities.getRoot(result);
+					Component c = SwingUtilities.getRoot(result);
 					controller.showRemoveChildRoleFrom(c, parent);
 				}
 				catch (Exception t)

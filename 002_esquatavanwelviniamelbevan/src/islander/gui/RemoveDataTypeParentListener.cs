@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// fixed at construction, so every click acts on the same pair even if the tree selection has
 	/// changed since the menu was built.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildRemoveParentItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;Les.quatavan.welvinia.melbevan.common.model.DataType;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildRemoveParentItem", "(Les.quatavan.welvinia.melbevan.common.model.Ontology;Les.quatavan.welvinia.melbevan.common.model.DataType;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class RemoveDataTypeParentListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 	/// Removes the tree element at a path fixed when the menu was built; if the tree changes before
 	/// the click, the stored path may no longer match.
 	/// </summary>
-	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass((string)null, (Modifiers)0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildRemoveElementItem", "(Ljavax.swing.tree.TreePath;Ljava.lang.Object;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
+	[Implements(new string[] { "java.awt.event.ActionListener" }), SourceFile("ProjectStructureTreeListener.java"), InnerClass(null, 0), EnclosingMethod("es.quatavan.welvinia.melbevan.islander.gui.ProjectStructureTreeListener", "buildRemoveElementItem", "(Ljavax.swing.tree.TreePath;Ljava.lang.Object;)Ljavax.swing.JMenuItem;"), Modifiers(Modifiers.Super)]
 	internal sealed class RemoveElementListener : java.lang.Object, java.awt.@event.ActionListener, java.util.EventListener
 	{
 

@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             // callers must handle null.
             if (role != null)
             {
-                var children = (List)role.getChildren();
+                var children = role.getChildren();
                 if (children != null && !children.isEmpty())
                 {
                     return children;

@@ -41,18 +41,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             var sceneType = (SceneType)userObject;
             if (sceneType != null)
             {
-                var list = (List)sceneType.getStates();
+                var list = sceneType.getStates();
                 if (list != null && !list.isEmpty())
                 {
                     // Sorts the model's own list in place, so the scene type's order is changed
                     // too, and its elements must be mutually comparable.
-                    Collections.sort((List)list);
+                    Collections.sort(list);
                     arrayList.addAll(list);
                 }
-                var list2 = (List)sceneType.getArcs();
+                var list2 = sceneType.getArcs();
                 if (list2 != null && !list2.isEmpty())
                 {
-                    Collections.sort((List)list2);
+                    Collections.sort(list2);
                     arrayList.addAll(list2);
                 }
             }

@@ -251,7 +251,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
 				// Reference comparison: the framework's ontology must be the very object the
 				// institution holds under that name; an equal but distinct instance, or a missing
 				// one, is reported.
-				if ((object)dialogicalFramework.getOntology() != (object)ontology)
+				if (dialogicalFramework.getOntology() != ontology)
 				{
 					DialogicalFrameworkVM msg = new DialogicalFrameworkVM(dialogicalFramework.getName(), 2, 207);
 					// The message carries the name the institution knows, or null when the name

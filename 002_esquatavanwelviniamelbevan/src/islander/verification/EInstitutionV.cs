@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
                     es.quatavan.welvinia.melbevan.common.model.DialogicalFramework leDf = institution.getDialogicalFramework(leDfName);
                     // Reference comparison, as in existingOntology: an equal but distinct
                     // framework object is still reported as 103.
-                    if ((object)lePs.getDialogicalFramework() != (object)leDf)
+                    if (lePs.getDialogicalFramework() != leDf)
                     {
                         string leName = institution.getName();
                         es.quatavan.welvinia.melbevan.islander.verification.EInstitutionVM msg = new es.quatavan.welvinia.melbevan.islander.verification.EInstitutionVM(leName, 2, 103);
@@ -185,7 +185,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
                 // The main structure must be the same object the institution returns under its
                 // name; otherwise 105 is reported with the found name, or null when none matches.
                 es.quatavan.welvinia.melbevan.common.model.PerformativeStructure lePs = institution.getPerformativeStructure(institution.getMainPerformativeStructure().getName());
-                if ((object)institution.getMainPerformativeStructure() != (object)lePs)
+                if (institution.getMainPerformativeStructure() != lePs)
                 {
                     string leName = institution.getName();
                     es.quatavan.welvinia.melbevan.islander.verification.EInstitutionVM msg = new es.quatavan.welvinia.melbevan.islander.verification.EInstitutionVM(leName, 2, 105);

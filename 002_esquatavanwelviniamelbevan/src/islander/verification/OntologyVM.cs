@@ -79,9 +79,9 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
 		{
 			System.String result = base.toString();
 			result += "(type," + java.lang.String.valueOf(type) + ")";
-			result += "(dataType," + java.lang.String.valueOf((System.Object) dataType) + ")";
-			result += "(function," + java.lang.String.valueOf((System.Object) function) + ")";
-			result += "(attribute," + java.lang.String.valueOf((System.Object) attribute) + ")";
+			result += "(dataType," + java.lang.String.valueOf(dataType) + ")";
+			result += "(function," + java.lang.String.valueOf(function) + ")";
+			result += "(attribute," + java.lang.String.valueOf(attribute) + ")";
 			return result;
 		}
 	}

@@ -107,9 +107,9 @@ namespace es.quatavan.welvinia.melbevan.islander.verification {
 			SceneType type = myElement;
 			
 			//Extract roles names
-			Set  roles = extractRolesNamesOf(type, (byte) 1, messages);
-			Set  roleEnter = extractRolesNamesOf(type, (byte) 2, messages);
-			Set  roleExit = extractRolesNamesOf(type, (byte) 3, messages);
+			Set  roles = extractRolesNamesOf(type, 1, messages);
+			Set  roleEnter = extractRolesNamesOf(type, 2, messages);
+			Set  roleExit = extractRolesNamesOf(type, 3, messages);
 			
 			//check role constraints
 			TreeSet  definedRoles = new TreeSet(roles);
@@ -379,7 +379,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification {
 						Set  actionRoles = roles;
 						// This overload adds no messages. Role-definition errors were already
 						// reported during extraction in checkRoles.
-						extractRolesOfAction(state, (byte) 1, actionRoles);
+						extractRolesOfAction(state, 1, actionRoles);
 						// Any role with a type-1 action in a final state is reported as 429.
 						if (!actionRoles.isEmpty()) {
 							it = actionRoles.iterator();
@@ -396,7 +396,7 @@ namespace es.quatavan.welvinia.melbevan.islander.verification {
 						}
 						
 						// check roles exiting from final states in enter roles
-						extractRolesOfAction(state, (byte) 2, actionRoles);
+						extractRolesOfAction(state, 2, actionRoles);
 						// A 414 is raised in two cases: a role with a type-2 action in this final
 						// state that is not among enterRoles, and a role in enterRoles with no
 						// such action here. This is the symmetric difference. Example: enterRoles

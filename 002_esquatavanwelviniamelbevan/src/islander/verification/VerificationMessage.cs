@@ -201,8 +201,8 @@ namespace es.quatavan.welvinia.melbevan.islander.verification
 		public override System.String toString()
 		{
 			System.String salida = "Verification Message: ";
-			salida = salida + "(" + "name" + "," + java.lang.String.valueOf((object) name) + ")";
-			salida = salida + "(" + "component" + "," + java.lang.String.valueOf((object) component) + ")";
+			salida = salida + "(" + "name" + "," + java.lang.String.valueOf(name) + ")";
+			salida = salida + "(" + "component" + "," + java.lang.String.valueOf(component) + ")";
 			salida = salida + "(" + "componentRef" + "," + java.lang.String.valueOf(componentRef) + ")";
 			salida = salida + "(" + "level" + "," + level + ")";
 			salida = salida + "(" + "code" + "," + code + ")";

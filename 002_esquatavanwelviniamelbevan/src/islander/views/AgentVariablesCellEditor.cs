@@ -144,10 +144,10 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				List list = buildEditingAgentVariablesCopy();
 				AgentVariablesEditorPanelModel agentVariablesEditorPanelModel = new AgentVariablesEditorPanelModel(list, dialogicalFrameworkController);
 				es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel buttonedTablePanel = new es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel(agentVariablesEditorPanelModel);
-				((JComponent)buttonedTablePanel).setToolTipText(l10nResources.getValue("AGENT_VARIABLES_TEXT_AREA_HELP"));
+				buttonedTablePanel.setToolTipText(l10nResources.getValue("AGENT_VARIABLES_TEXT_AREA_HELP"));
 				es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel buttonedTablePanel2 = buttonedTablePanel;
 				java.awt.Dimension dimension = new java.awt.Dimension(l10nResources.getIntValue("AGENT_VARIABLES_TEXT_AREA_WIDTH"), l10nResources.getIntValue("AGENT_VARIABLES_TEXT_AREA_HEIHT"));
-				((JComponent)buttonedTablePanel2).setPreferredSize(dimension);
+				buttonedTablePanel2.setPreferredSize(dimension);
 				int num = JOptionPane.showConfirmDialog(button, buttonedTablePanel, l10nResources.getValue("AGENT_VARIABLES_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 				// Commits any cell still being edited in the dialog table so its value is in the
 				// copy before it is kept.

@@ -69,7 +69,7 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
   {
     // The reference check skips the equals call when the same Locale object is passed again;
     // resources are reloaded only on a real change.
-    if ((object) this.l10nResources.getLocale() != (object) locale)
+    if (this.l10nResources.getLocale() != locale)
     {
       if (this.l10nResources.getLocale() == null || !this.l10nResources.getLocale().equals(locale))
       {
@@ -111,13 +111,13 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
         string value = (string) constraints.get(index);
         value = String.instancehelper_trim(value);
         // Blank constraints produce no line; null or empty lists give "" with no HTML wrapper.
-        if (!String.instancehelper_equals("", (object) value))
+        if (!String.instancehelper_equals("", value))
         {
           // replace to provide the correct format
           value = String.instancehelper_replaceAll(value, "&", "&amp;");
           value = String.instancehelper_replaceAll(value, "<", "&lt;");
           value = String.instancehelper_replaceAll(value, ">", "&gt;");
-          sb.append((string) value);
+          sb.append(value);
           sb.append("<BR>");
         }
         index++;
@@ -151,10 +151,10 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
       {
         string value = (string) constraints.get(index);
         value = String.instancehelper_trim(value);
-        if (!String.instancehelper_equals("", (object) value))
+        if (!String.instancehelper_equals("", value))
         {
           sb.append(value);
-          sb.append((string) "\n");
+          sb.append("\n");
         }
         index++;
       }
@@ -177,19 +177,19 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
   {
     // Always replaces the list with a new one, so the list passed in by the table is never
     // changed; empty or blank input gives an empty list, not null.
-    this.editingConstraints = (List) new ArrayList();
+    this.editingConstraints = new ArrayList();
     value = String.instancehelper_trim(value);
-    if (!String.instancehelper_equals("", (object) value))
+    if (!String.instancehelper_equals("", value))
     {
       // Splits on newline (character 10), the separator formatConstraints writes after each
       // constraint. Blank lines are dropped and each constraint is trimmed.
       int indexSep = String.instancehelper_indexOf(value, 10);
       while (indexSep != -1)
       {
-        string line = (string) value;
-        line = String.instancehelper_trim(String.instancehelper_substring(line, 0, (int) indexSep));
+        string line = value;
+        line = String.instancehelper_trim(String.instancehelper_substring(line, 0, indexSep));
         string nextPart = value;
-        nextPart = String.instancehelper_trim(String.instancehelper_substring(nextPart, (int) (indexSep + 1)));
+        nextPart = String.instancehelper_trim(String.instancehelper_substring(nextPart, indexSep + 1));
         if (String.instancehelper_endsWith(line, "||") || String.instancehelper_endsWith(line, "&&") || String.instancehelper_startsWith(nextPart, "||") || String.instancehelper_startsWith(nextPart, "&&"))
         {
           // A line ending in "||" or "&&", or a next part starting with one, is joined to the next
@@ -201,18 +201,18 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
         else
         {
           value = nextPart;
-          if (!String.instancehelper_equals("", (object) line))
+          if (!String.instancehelper_equals("", line))
           {
-            this.editingConstraints.add((object) line);
+            this.editingConstraints.add(line);
           }
           indexSep = String.instancehelper_indexOf(value, "\n");
         }
       }
       // Whatever follows the last newline is the final constraint, unless it is blank.
       value = String.instancehelper_trim(value);
-      if (!String.instancehelper_equals("", (object) value))
+      if (!String.instancehelper_equals("", value))
       {
-        this.editingConstraints.add((object) value);
+        this.editingConstraints.add(value);
       }
     }
   }
@@ -226,9 +226,9 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
     if (this.button == null)
     {
       this.button = new JButton();
-      ((AbstractButton) this.button).addActionListener((java.awt.@event.ActionListener) this);
+      this.button.addActionListener(this);
     }
-    ((AbstractButton) this.button).setText(this.formatConstraintsInHTML(this.editingConstraints));
+    this.button.setText(this.formatConstraintsInHTML(this.editingConstraints));
     // Return the button
     return this.button;
   }
@@ -244,19 +244,19 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
   /// </summary>
   public virtual void actionPerformed(java.awt.@event.ActionEvent @event)
   {
-    if (((java.util.EventObject) @event).getSource() == (object) this.button)
+    if (@event.getSource() == this.button)
     {
       JTextArea textArea = new JTextArea();
-      ((JTextComponent) textArea).setText(this.formatConstraints(this.editingConstraints));
-      ((javax.swing.JComponent) textArea).setToolTipText((string) this.l10nResources.getValue("CONSTRAINTS_TEXT_AREA_HELP"));
-      JScrollPane scrollPane = new JScrollPane((Component) textArea);
-      ((javax.swing.JComponent) scrollPane).setPreferredSize(new java.awt.Dimension((int) this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_WIDTH"), (int) this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_HEIHT")));
+      textArea.setText(this.formatConstraints(this.editingConstraints));
+      textArea.setToolTipText(this.l10nResources.getValue("CONSTRAINTS_TEXT_AREA_HELP"));
+      JScrollPane scrollPane = new JScrollPane(textArea);
+      scrollPane.setPreferredSize(new java.awt.Dimension(this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_WIDTH"), this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_HEIHT")));
       // Option type 2 gives OK and Cancel buttons; a return of 0 means OK. Cancel or closing keeps
       // the constraints as they were.
-      int returnValue = JOptionPane.showConfirmDialog((Component) this.button, (object) scrollPane, (string) this.l10nResources.getValue("CONSTRAINTS_DIALOG_TITLE"), 2, -1, (javax.swing.Icon) null);
+      int returnValue = JOptionPane.showConfirmDialog(this.button, scrollPane, this.l10nResources.getValue("CONSTRAINTS_DIALOG_TITLE"), 2, -1, null);
       if (returnValue == 0)
       {
-        this.unformatConstraints(((JTextComponent) textArea).getText());
+        this.unformatConstraints(textArea.getText());
       }
       // Editing stops whether or not the dialog was confirmed, so the table reads
       // getCellEditorValue in both cases.

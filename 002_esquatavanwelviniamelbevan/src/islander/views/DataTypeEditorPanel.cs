@@ -30,7 +30,7 @@ public class DataTypeEditorPanel : ButtonedTablePanel
 
   public override void setModel(ButtonedTablePanelModel model)
   {
-    if ((object) this.model != (object) model)
+    if (this.model != model)
     {
       // Assumes the model is a DataTypeEditorPanelModel; any other model type throws a cast error.
       this.model = (DataTypeEditorPanelModel) model;
@@ -49,31 +49,31 @@ public class DataTypeEditorPanel : ButtonedTablePanel
     constraints.gridy = constraints.gridy + 1;
     // add/célcula area (espai per insertar un label del constructor)
     GridBagConstraints gbLabel = new GridBagConstraints();
-    gbLabel.gridx = (int) 0;
-    gbLabel.gridy = (int) constraints.gridy;
+    gbLabel.gridx = 0;
+    gbLabel.gridy = constraints.gridy;
     // Anchor 17 is GridBagConstraints.WEST, the label sits left in column 0 and the text field
     // takes columns 1 to 5.
-    gbLabel.anchor = (int) 17;
-    gbLabel.gridwidth = (int) 1;
+    gbLabel.anchor = 17;
+    gbLabel.gridwidth = 1;
     gbLabel.insets = new Insets(5, 5, 5, 5);
-    this.@add((java.awt.Component) this.constructor, (object) gbLabel);
+    this.@add(this.constructor, gbLabel);
     JTextField constructorPath = new JTextField();
-    constructorPath.addActionListener((java.awt.@event.ActionListener) this);
+    constructorPath.addActionListener(this);
     // The text field is reached later only through the label's getLabelFor, so this link must be
     // set before the properties or the editor are used.
-    this.constructor.setLabelFor((java.awt.Component) constructorPath);
-    ((javax.swing.text.JTextComponent) constructorPath).setEditable(true);
+    this.constructor.setLabelFor(constructorPath);
+    constructorPath.setEditable(true);
     constraints.gridx = constraints.gridx + 1;
     constraints.gridwidth = -1;
     GridBagConstraints gbConstructorPath = new GridBagConstraints();
-    gbConstructorPath.gridx = (int) 1;
-    gbConstructorPath.gridy = (int) constraints.gridy;
-    gbConstructorPath.gridwidth = (int) 5;
-    gbConstructorPath.fill = (int) 1;
+    gbConstructorPath.gridx = 1;
+    gbConstructorPath.gridy = constraints.gridy;
+    gbConstructorPath.gridwidth = 5;
+    gbConstructorPath.fill = 1;
     gbConstructorPath.insets = new Insets(5, 5, 5, 5);
-    this.@add((java.awt.Component) constructorPath, (object) gbConstructorPath);
+    this.@add(constructorPath, gbConstructorPath);
     // set the grid width to 1, the width of non-constant components
-    constraints.gridwidth = (int) 1;
+    constraints.gridwidth = 1;
   }
 
   /// <exception cref="java.util.MissingResourceException"> Whenever a property is not
@@ -82,12 +82,12 @@ public class DataTypeEditorPanel : ButtonedTablePanel
   {
     DoubleResourceBundle resources = this.getProperties();
     // upDate the label
-    this.constructor.setText((string) resources.getValue("CONSTRUCTOR_LABEL"));
-    ((javax.swing.JComponent) this.constructor).setToolTipText((string) resources.getValue("CONSTRUCTOR_LABEL_HELP"));
+    this.constructor.setText(resources.getValue("CONSTRUCTOR_LABEL"));
+    this.constructor.setToolTipText(resources.getValue("CONSTRUCTOR_LABEL_HELP"));
     // fill the input text field
     JTextField constructorPath = (JTextField) this.constructor.getLabelFor();
-    ((javax.swing.text.JTextComponent) constructorPath).setText((string) this.model.getConstructor());
-    ((javax.swing.JComponent) constructorPath).setToolTipText(((javax.swing.JComponent) this.constructor).getToolTipText());
+    constructorPath.setText(this.model.getConstructor());
+    constructorPath.setToolTipText(this.constructor.getToolTipText());
   }
 
   /// <summary>
@@ -98,16 +98,16 @@ public class DataTypeEditorPanel : ButtonedTablePanel
     // An empty text field is stored as a null constructor, so the model never holds "" for the
     // constructor.
     string modelConstructor = this.model.getConstructor();
-    string constructor = ((javax.swing.text.JTextComponent) (JTextField) this.constructor.getLabelFor()).getText();
-    if (String.instancehelper_equals(constructor, (object) ""))
+    string constructor = ((JTextField) this.constructor.getLabelFor()).getText();
+    if (String.instancehelper_equals(constructor, ""))
     {
       constructor = null;
     }
     // The model changes and listeners are notified only when the value really differs; two nulls
     // or equal strings cause no event.
-    if ((object) constructor != (object) modelConstructor)
+    if (constructor != (object) modelConstructor)
     {
-      if (modelConstructor == null || !String.instancehelper_equals(modelConstructor, (object) constructor))
+      if (modelConstructor == null || !String.instancehelper_equals(modelConstructor, constructor))
       {
         this.model.setConstructor(constructor);
         this.fireModelChange();
@@ -117,19 +117,19 @@ public class DataTypeEditorPanel : ButtonedTablePanel
 
   public DataTypeEditorPanel(DataTypeEditorPanelModel model)
   {
-    this.setModel((ButtonedTablePanelModel) model);
+    this.setModel(model);
   }
 
   protected internal override void buildComponents()
   {
     GridBagConstraints constraints = this.buildPanel();
     this.buildNameComponents(constraints);
-    constraints.gridx = (int) 0;
+    constraints.gridx = 0;
     this.buildConstructorComponents(constraints);
-    constraints.gridx = (int) 0;
+    constraints.gridx = 0;
     this.buildTableComponents(constraints);
     // Row 1 is set before the editable, movable and sortable buttons are built.
-    constraints.gridy = (int) 1;
+    constraints.gridy = 1;
     this.buildEditableComponents(constraints);
     this.buildMovibleComponents(constraints);
     this.buildSortableComponents(constraints);
@@ -157,7 +157,7 @@ public class DataTypeEditorPanel : ButtonedTablePanel
     this.stopTableEditors();
     // The constructor check guards against actions fired before buildConstructorComponents has
     // run.
-    if (this.constructor != null && (object) this.constructor.getLabelFor() == ((EventObject) @event).getSource())
+    if (this.constructor != null && this.constructor.getLabelFor() == @event.getSource())
     {
       this.stopConstructorEditor();
     }

@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			// A reference check runs first as a cheap exit. The equals check then skips work when
 			// an equal but distinct locale is passed.
-			if ((object) properties.getLocale() != (object) locale)
+			if (properties.getLocale() != locale)
 			{
 				if (properties.getLocale() == null || !properties.getLocale().equals(locale))
 				{
@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				case TYPE_COLUMN:
 					// The default is cleared only when the new type rejects it, so a compatible
 					// default survives a type change.
-					if ((object) element.getType() != value)
+					if (element.getType() != value)
 					{
 						element.setType((Type) value);
 						if (!element.getType().isValidValue(element.getDefaultValue()))

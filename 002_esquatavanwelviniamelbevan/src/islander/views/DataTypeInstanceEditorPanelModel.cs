@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 
 		public override void setLocale(java.util.Locale locale)
 		{
-			if ((object) properties.getLocale() != (object) locale)
+			if (properties.getLocale() != locale)
 			{
 				if (properties.getLocale() == null || !properties.getLocale().equals(locale))
 				{

@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		/// <summary> 
 		/// Constructor
 		/// </summary>
-		public EditorsFactory(es.quatavan.welvinia.melbevan.common.model.MELBEVANModelFactories factories) : this(factories, (Islander) null)
+		public EditorsFactory(es.quatavan.welvinia.melbevan.common.model.MELBEVANModelFactories factories) : this(factories, null)
 		{
 		}
 		
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("LIST_INSTANCE_EDITOR_PREFERRED_X"), this.properties.getIntValue("LIST_INSTANCE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("LIST_INSTANCE_EDITOR_PREFERRED_X"), this.properties.getIntValue("LIST_INSTANCE_EDITOR_PREFERRED_Y")));
 			// The option array comes from the INSTANCE_OPTIONS_DIALOG property, so the returned
 			// index is a position in that array and not a JOptionPane constant; the branches below
 			// read index 0 as accept and index 2 as delete, and any other answer, including
@@ -161,19 +161,19 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			// The project from the islander is cast to EInstitutionController, so it must
 			// implement that type or the cast throws.
-			return new SceneTypeEditorPanel((es.quatavan.welvinia.melbevan.islander.controllers.EInstitutionController) this.islander.getIslanderProject(), (SceneTypeEditorPanelModel) null);
+			return new SceneTypeEditorPanel(this.islander.getIslanderProject(), null);
 		}
 		
 		public virtual SceneStateEditorPanel buildSceneStateEditorPanel()
 		{
 			// The panel gets a null model.
-			return new SceneStateEditorPanel((SceneStateEditorPanelModel) null);
+			return new SceneStateEditorPanel(null);
 		}
 		
 		public virtual global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel buildSceneArcEditorPanel()
 		{
 			// The panel gets a null model.
-			return new global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel((global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanelModel) null);
+			return new global::es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel(null);
 		}
 		
 		/// <summary> 
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			// The copy keeps the original's name, and each element value is set again under the
 			// same key. The values are not cloned, so mutable values are shared with the original.
-			es.quatavan.welvinia.melbevan.common.model.DataTypeInstance copy = this.factories.getInstanceFactory().buildDataTypeInstance(((es.quatavan.welvinia.melbevan.common.model.Named) instance).getName());
+			es.quatavan.welvinia.melbevan.common.model.DataTypeInstance copy = this.factories.getInstanceFactory().buildDataTypeInstance(instance.getName());
 			System.String[] keyset = instance.getElementKeys();
 			for (int i = 0; i < keyset.Length; i++)
 			{
@@ -253,7 +253,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 						// never changes the original's properties. The type and default value
 						// themselves are shared.
 						es.quatavan.welvinia.melbevan.common.model.Property element = (es.quatavan.welvinia.melbevan.common.model.Property) oePropertyes.get(i);
-						((es.quatavan.welvinia.melbevan.common.model.Propertyable) copy).getProperties().add(this.factories.getTypeFactory().buildProperty(((es.quatavan.welvinia.melbevan.common.model.Named) element).getName(), element.isRequired(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).isList(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).getType(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).getDefaultValue()));
+						((es.quatavan.welvinia.melbevan.common.model.Propertyable) copy).getProperties().add(this.factories.getTypeFactory().buildProperty(element.getName(), element.isRequired(), element.isList(), element.getType(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).getDefaultValue()));
 					}
 				}
 			}
@@ -279,7 +279,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			}
 			else
 			{
-				es.quatavan.welvinia.melbevan.common.model.Operation copy = this.factories.getTypeFactory().buildOperation(((es.quatavan.welvinia.melbevan.common.model.Named) operation).getName());
+				es.quatavan.welvinia.melbevan.common.model.Operation copy = this.factories.getTypeFactory().buildOperation(operation.getName());
 				List oeOperations = operation.getArguments();
 				lock (oeOperations)
 				{
@@ -289,10 +289,10 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 						es.quatavan.welvinia.melbevan.common.model.OperationArgument element = (es.quatavan.welvinia.melbevan.common.model.OperationArgument) oeOperations.get(i);
 						// Arguments are rebuilt one by one, keeping each argument's name, required
 						// flag, list flag, type and default value.
-						copy.getArguments().add(this.factories.getTypeFactory().buildOperationArgument(((es.quatavan.welvinia.melbevan.common.model.Named) element).getName(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).isRequired(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).isList(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).getType(), ((es.quatavan.welvinia.melbevan.common.model.ListableType) element).getDefaultValue()));
+						copy.getArguments().add(this.factories.getTypeFactory().buildOperationArgument(element.getName(), element.isRequired(), element.isList(), element.getType(), element.getDefaultValue()));
 					}
 				}
-				((es.quatavan.welvinia.melbevan.common.model.Describable) copy).setTextDescription(((es.quatavan.welvinia.melbevan.common.model.Describable) operation).getTextDescription());
+				copy.setTextDescription(operation.getTextDescription());
 				// Only the actions list is new; the action objects are the same ones the original
 				// holds.
 				copy.getActions().addAll(operation.getActions());
@@ -358,7 +358,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("DATA_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("DATA_TYPE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("DATA_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("DATA_TYPE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("DATA_TYPE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -401,7 +401,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("DATA_TYPE_INSTANCE_EDITOR_PREFERRED_X"), this.properties.getIntValue("DATA_TYPE_INSTANCE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("DATA_TYPE_INSTANCE_EDITOR_PREFERRED_X"), this.properties.getIntValue("DATA_TYPE_INSTANCE_EDITOR_PREFERRED_Y")));
 			// As with lists, the answer is an index into the INSTANCE_OPTIONS_DIALOG array: 0
 			// accepts, 2 deletes and returns null, and anything else keeps the original.
 			int dialog_answer = JOptionPane.showOptionDialog(null, panel, this.properties.getValue("DATA_TYPE_INSTANCE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null, this.properties.getArrayValue("INSTANCE_OPTIONS_DIALOG"), null);
@@ -448,7 +448,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("FUNCTION_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("FUNCTION_TYPE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("FUNCTION_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("FUNCTION_TYPE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("FUNCTION_TYPE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -481,7 +481,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("PROPERTYABLE_EDITOR_PREFERRED_X"), this.properties.getIntValue("PROPERTYABLE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("PROPERTYABLE_EDITOR_PREFERRED_X"), this.properties.getIntValue("PROPERTYABLE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("PROPERTYABLE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -517,7 +517,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("ENUMERATION_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("ENUMERATION_TYPE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("ENUMERATION_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("ENUMERATION_TYPE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("ENUMERATION_TYPE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -542,7 +542,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			// The combo box offers exactly the type's elements. A current value that is not among
 			// them may not be selectable.
 			JComboBox editor = new JComboBox(type.getElements().toArray());
-			((JComponent) editor).setToolTipText(this.properties.getValue("ENUMERATION_TYPE_INSTANCE_EDITOR_DIALOG_HELP"));
+			editor.setToolTipText(this.properties.getValue("ENUMERATION_TYPE_INSTANCE_EDITOR_DIALOG_HELP"));
 			if (instance != null)
 			{
 				editor.setSelectedItem(instance);
@@ -589,7 +589,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("EXTENDED_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("EXTENDED_TYPE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("EXTENDED_TYPE_EDITOR_PREFERRED_X"), this.properties.getIntValue("EXTENDED_TYPE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("EXTENDED_TYPE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -621,7 +621,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("OPERATION_EDITOR_PREFERRED_X"), this.properties.getIntValue("OPERATION_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("OPERATION_EDITOR_PREFERRED_X"), this.properties.getIntValue("OPERATION_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("OPERATION_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)
@@ -654,7 +654,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				panel.setLocale(this.getLocale());
 			}
 			
-			((JComponent) panel).setPreferredSize(new Dimension(this.properties.getIntValue("OPERATIONABLE_EDITOR_PREFERRED_X"), this.properties.getIntValue("OPERATIONABLE_EDITOR_PREFERRED_Y")));
+			panel.setPreferredSize(new Dimension(this.properties.getIntValue("OPERATIONABLE_EDITOR_PREFERRED_X"), this.properties.getIntValue("OPERATIONABLE_EDITOR_PREFERRED_Y")));
 			int result = JOptionPane.showConfirmDialog(null, panel, this.properties.getValue("OPERATIONABLE_EDITOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			panel.stopEditing();
 			if (JOptionPane.OK_OPTION == result)

@@ -24,7 +24,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		// other table model.
 		public EnumerationTypeEditorPanel(EnumerationTypeEditorPanelModel model)
 		{
-			setModel((ButtonedTablePanelModel) model);
+			setModel(model);
 		}
 		
 		public override void  setModel(ButtonedTablePanelModel model)

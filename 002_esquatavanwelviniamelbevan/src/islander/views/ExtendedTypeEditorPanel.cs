@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		/// </summary>
 		public ExtendedTypeEditorPanel(ExtendedTypeEditorPanelModel model)
 		{
-			setModel((ButtonedTablePanelModel) model);
+			setModel(model);
 		}
 		
 		public override void  setModel(ButtonedTablePanelModel model)

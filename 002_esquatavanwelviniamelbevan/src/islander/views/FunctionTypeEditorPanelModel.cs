@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			this.factory = factory;
 			this.typeEditor = new TypeCellEditor(this.factory.getFactories().getTypeFactory(), ontology);
 			this.typeFormatter = new TextTypeFormatter();
-			this.valueEditor = new ValueCellEditor((TableCellTyper)this, this.factory);
+			this.valueEditor = new ValueCellEditor(this, this.factory);
 			this.functionType = functionType;
 		}
 
@@ -31,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		/// Without an ontology the type editor is given null.
 		/// </summary>
 		public FunctionTypeEditorPanelModel(EditorsFactory factory, FunctionType functionType) : this(factory, 
-			functionType, (Ontology)null)
+			functionType, null)
 		{
 		}
 		
@@ -126,12 +126,12 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 
 		public override string getName()
 		{
-			return ((Named)this.functionType).getName();
+			return this.functionType.getName();
 		}
 
 		public override void setName(string name)
 		{
-			((Named)this.functionType).setName(name);
+			this.functionType.setName(name);
 		}
 
 		public override int getRowCount()
@@ -241,7 +241,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				{
 					// Compares by reference, so choosing the very same Type instance leaves the
 					// default untouched.
-					if ((object)argument.getType() != value)
+					if (argument.getType() != value)
 					{
 						argument.setType((Type)value);
 						// A new type drops any default it does not accept, so a cell never shows a

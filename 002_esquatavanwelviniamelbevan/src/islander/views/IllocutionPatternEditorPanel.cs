@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views {
 			}
 			// Labels are only refreshed when the locale really changes, since rebuilding the
 			// resource bundle on each call is wasted work.
-			if (this.getLocale() == null || !this.getLocale().equals((object)(locale))) {
+			if (this.getLocale() == null || !this.getLocale().equals(locale)){
 				base.setLocale(locale);
 				upDatedLocale();
 			}
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views {
 			JScrollPane scrollPaneContent = new JScrollPane(new JTextArea());
 			// The border must be a TitledBorder because upDatedLocale casts it back to set the
 			// localized title.
-			scrollPaneContent.setBorder((javax.swing.border.TitledBorder)javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
+			scrollPaneContent.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			scrollPaneContent.setPreferredSize(new java.awt.Dimension(400, 100));
 			this.add(scrollPaneContent, constraints, CONTENT_SCROLL);
 			// The content area spans four rows, so the time row starts gridheight rows lower; with

@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		/// caller's list.
 		/// </summary>
 		public ListInstanceEditorPanelModel(EditorsFactory factory, es.quatavan.welvinia.melbevan.common.model.Type type)
-			: this(factory, Collections.synchronizedList((List)new ArrayList(0)), type)
+			: this(factory, Collections.synchronizedList(new ArrayList(0)), type)
 		{
 		}
 

@@ -84,9 +84,9 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			if (button == null)
 			{
 				button = new JButton();
-				((AbstractButton)button).addActionListener(this);
+				button.addActionListener(this);
 			}
-			((AbstractButton)button).setText(typeFormatter.toText(editingOperation));
+			button.setText(typeFormatter.toText(editingOperation));
 			return button;
 		}
 
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 
 		public virtual void actionPerformed(ActionEvent @event)
 		{
-			if ((object)@event.getSource() == button)
+			if (@event.getSource() == button)
 			{
 				// The dialog's return value replaces the operation as given, and editing stops
 				// right away so the table reads it through getCellEditorValue.

@@ -65,9 +65,9 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			JTextArea textArea = new JTextArea();
 			actions = new JScrollPane(textArea);
-			((JComponent)actions).setBorder(BorderFactory.createTitledBorder(((JComponent)actions).getBorder(), ""));
-			((JComponent)actions).setMinimumSize(new Dimension(40, 80));
-			((JComponent)actions).setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
+			actions.setBorder(BorderFactory.createTitledBorder(actions.getBorder(), ""));
+			actions.setMinimumSize(new Dimension(40, 80));
+			actions.setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
 			// Takes the row under the previous block; gridwidth -1 (RELATIVE) leaves the last
 			// column free, and gridheight 2 spans two rows.
 			constraints.gridy++;
@@ -86,9 +86,9 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			JTextArea textArea = new JTextArea();
 			description = new JScrollPane(textArea);
-			((JComponent)description).setBorder(BorderFactory.createTitledBorder(((JComponent)description).getBorder(), ""));
-			((JComponent)description).setMinimumSize(new Dimension(40, 80));
-			((JComponent)description).setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
+			description.setBorder(BorderFactory.createTitledBorder(description.getBorder(), ""));
+			description.setMinimumSize(new Dimension(40, 80));
+			description.setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
 			constraints.gridy++;
 			constraints.gridwidth = -1;
 			constraints.gridheight = 2;
@@ -107,23 +107,23 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			base.upDateProperties();
 			es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle properties = getProperties();
-			TitledBorder titledBorder = (TitledBorder)((JComponent)actions).getBorder();
+			TitledBorder titledBorder = (TitledBorder)actions.getBorder();
 			titledBorder.setTitle(properties.getValue("ACTIONS_TITLE"));
-			((JComponent)actions).setToolTipText(properties.getValue("ACTIONS_HELP"));
+			actions.setToolTipText(properties.getValue("ACTIONS_HELP"));
 			JTextArea jTextArea = (JTextArea)actions.getViewport().getView();
-			((JTextComponent)jTextArea).setText(model.getActions());
-			titledBorder = (TitledBorder)((JComponent)description).getBorder();
+			jTextArea.setText(model.getActions());
+			titledBorder = (TitledBorder)description.getBorder();
 			titledBorder.setTitle(properties.getValue("DESCRIPTION_TITLE"));
-			((JComponent)description).setToolTipText(properties.getValue("DESCRIPTION_HELP"));
+			description.setToolTipText(properties.getValue("DESCRIPTION_HELP"));
 			jTextArea = (JTextArea)description.getViewport().getView();
-			((JTextComponent)jTextArea).setText(model.getDescription());
+			jTextArea.setText(model.getDescription());
 		}
 
 		protected internal virtual void stopActionsEditor()
 		{
 			string actions = model.getActions();
 			JTextArea jTextArea = (JTextArea)this.actions.getViewport().getView();
-			string text = ((JTextComponent)jTextArea).getText();
+			string text = jTextArea.getText();
 			// Empty text is saved as null, so clearing the area removes the value instead of
 			// storing an empty string.
 			if (String.instancehelper_equals(text, ""))
@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		{
 			string description = model.getDescription();
 			JTextArea jTextArea = (JTextArea)this.description.getViewport().getView();
-			string text = ((JTextComponent)jTextArea).getText();
+			string text = jTextArea.getText();
 			if (String.instancehelper_equals(text, ""))
 			{
 				text = null;

@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
             this.properties.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel)));
             this.typeEditor = new TypeCellEditor(factory.getFactories().getTypeFactory(), ontology);
             this.typeFormatter = new TextTypeFormatter();
-            this.valueEditor = new ValueCellEditor((TableCellTyper) this, factory);
+            this.valueEditor = new ValueCellEditor(this, factory);
             this.operation = operation;
         }
 
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
         {
             checkCell(row, column);
             var argument = (OperationArgument) operation.getArguments().get(row);
-            return ((ListableType) argument).getType();
+            return argument.getType();
         }
 
         /// <summary>
@@ -119,22 +119,22 @@ namespace es.quatavan.welvinia.melbevan.islander.views
         /// </summary>
         protected internal virtual void argumentListUpdated(OperationArgument argument)
         {
-            if (((ListableType) argument).isList()) {
-                if (((ListableType) argument).getDefaultValue() != null &&
-                    !(((ListableType) argument).getDefaultValue() is List)) {
+            if (argument.isList()) {
+                if (argument.getDefaultValue() != null &&
+                    !(argument.getDefaultValue() is List)) {
                     // Wrapped in a synchronized list, matching how lists in this model are locked
                     // elsewhere.
                     List list = Collections.synchronizedList(new ArrayList(1));
-                    list.add(((ListableType) argument).getDefaultValue());
-                    ((ListableType) argument).setDefaultValue(list);
+                    list.add(argument.getDefaultValue());
+                    argument.setDefaultValue(list);
                 }
             }
-            else if (((ListableType) argument).getDefaultValue() is List &&
-                     !((List) ((ListableType) argument).getDefaultValue()).isEmpty()) {
-                ((ListableType) argument).setDefaultValue(((List) ((ListableType) argument).getDefaultValue()).get(0));
+            else if (argument.getDefaultValue() is List &&
+                     !((List) argument.getDefaultValue()).isEmpty()) {
+                argument.setDefaultValue(((List) argument.getDefaultValue()).get(0));
             }
             else {
-                ((ListableType) argument).setDefaultValue(null);
+                argument.setDefaultValue(null);
             }
         }
 
@@ -264,7 +264,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
                 case TYPE_COLUMN:
                     // Compares by reference, so choosing the same type instance again keeps the
                     // default value. A new type clears a default that the type says is not valid.
-                    if (!((object) argument.getType() == value)) {
+                    if (!(argument.getType() == value)) {
                         argument.setType((Type) value);
                         if (!argument.getType().isValidValue(argument.getDefaultValue()))
                             argument.setDefaultValue(null);

@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 					perform(new ChangePropertyListUndoableEdit(property, ((java.lang.Boolean)value).booleanValue()));
 					break;
 				case TYPE_COLUMN:
-					if ((object)property.getType() != value)
+					if (property.getType() != value)
 					{
 						perform(new ChangePropertyTypeUndoableEdit(property, (Type)value));
 					}

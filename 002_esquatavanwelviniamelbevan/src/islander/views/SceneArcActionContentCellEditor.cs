@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				{
 					IllocutionScheme scheme = (IllocutionScheme) pattern;
 					System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-					buffer.Append(((Named) scheme).getName());
+					buffer.Append(scheme.getName());
 					buffer.Append(":");
 					// A scheme whose pattern cannot be formatted still shows its name and a colon,
 					// for example "name:", instead of failing.
@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			textArea.setText(expression);
 			textArea.setToolTipText(l10nResources.getValue("TIME_OUT_EXPRESSION_TOOL_TIP_TEXT"));
 			JScrollPane scrollPane = new JScrollPane(textArea);
-			scrollPane.setPreferredSize(new Dimension((int) l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_WIDTH"), (int) l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_HEIHT")));
+			scrollPane.setPreferredSize(new Dimension(l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_WIDTH"), l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_HEIHT")));
 			// A message type of -1 is JOptionPane.PLAIN_MESSAGE, so the dialog shows no icon.
 			System.Int32 action = JOptionPane.showConfirmDialog(this.button, scrollPane, l10nResources.getValue("TIME_OUT_EXPRESSION_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, - 1, null);
 			if (action == JOptionPane.OK_OPTION)
@@ -371,7 +371,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		public virtual void  actionPerformed(ActionEvent @event)
 		{
 			// Only clicks on this editor's own button start an edit.
-			if (@event.getSource() == (System.Object) this.button)
+			if (@event.getSource() == this.button)
 			{
 				if (this.editingAction is SceneTimeOutAction)
 				{

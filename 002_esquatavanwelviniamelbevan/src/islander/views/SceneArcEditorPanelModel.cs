@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				string timeOutExpression = (string)value;
 				// A reference check first skips the same object, including null replaced by null.
 				// Equals then skips equal values, so fireArcModified runs only on a real change.
-				if((object)timeOutExpression != (object)original)
+				if(timeOutExpression != (object)original)
 				{
 					if(timeOutExpression == null || !timeOutExpression.Equals(original))
 					{
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				SceneMessageAction messageAction = (SceneMessageAction)action;
 				IllocutionPattern pattern  = messageAction.getMessagePattern();
 				IllocutionPattern newPattern    = (IllocutionPattern)value;
-				if((object)newPattern != (object)pattern)
+				if(newPattern != pattern)
 				{
 					if(newPattern == null || !newPattern.Equals(pattern))
 					{
@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				case ACTION_NAME_COLUMN: 
 					string original = element.getName();
 					string name     = (string)value;
-					if((object)name != (object)original)
+					if(name != (object)original)
 					{
 						if(name == null || !name.Equals(original))
 						{
@@ -191,7 +191,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				case CONSTRAINTS_COLUMN: 
 					java.util.List elementConstraints = element.getConstraints();
 					java.util.List newConstraints     = (java.util.List)value;
-					if((object)newConstraints != (object)elementConstraints)
+					if(newConstraints != elementConstraints)
 					{
 						if(newConstraints == null || !newConstraints.Equals(elementConstraints))
 						{
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				case ACTIONS_COLUMN: 
 					java.util.List actions     = element.getActions();
 					java.util.List elementActions = (java.util.List)value;
-					if((object)elementActions != (object)actions)
+					if(elementActions != actions)
 					{
 						if(elementActions == null || !elementActions.Equals(actions))
 						{

@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views {
 		protected internal virtual void  stopInitialEditor() {
 			if (model != null) {
 				bool original = model.isInitialState();
-				bool initialState = (bool) initialStateEditor.isSelected();
+				bool initialState = initialStateEditor.isSelected();
 				if (original != initialState) {
 					model.setInitialState(initialState);
 					fireModelChange();
@@ -92,7 +92,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views {
 		protected internal virtual void  stopFinalEditor() {
 			if (model != null) {
 				bool original = model.isFinalState();
-				bool finalState = (bool) finalStateEditor.isSelected();
+				bool finalState = finalStateEditor.isSelected();
 				if (original != finalState) {
 					model.setFinalState(finalState);
 					fireModelChange();

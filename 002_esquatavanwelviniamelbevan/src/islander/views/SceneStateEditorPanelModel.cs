@@ -232,7 +232,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				case AGENT_VARIABLE_COLUMN:
 					AgentVariable avalue, aaux;
 					avalue = (AgentVariable) value;
-					aaux = (AgentVariable) action.getAgentVariable();
+					aaux = action.getAgentVariable();
 
 					// The state is marked modified only when the value really changes, so
 					// reselecting the same variable raises no event.

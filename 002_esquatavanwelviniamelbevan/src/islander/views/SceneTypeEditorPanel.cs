@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 
 			// Events from the framework combo box are handled here; all other events go to the
 			// base panel.
-			if(dialogicalFrameworkEditor != null && (object) dialogicalFrameworkEditor == @event.getSource())
+			if(dialogicalFrameworkEditor != null && dialogicalFrameworkEditor == @event.getSource())
 			{
 				stopDialogicalFrameworkEditor();
 			}

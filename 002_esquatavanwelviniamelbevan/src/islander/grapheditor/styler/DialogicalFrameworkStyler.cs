@@ -135,7 +135,7 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 			{
 				// Must match the node-styling rules in style(GraphNode) so the same role looks the
 				// same whichever path styles it.
-				GraphNode gn = (GraphNode) dialogicalFramework.getGraphData().getNodeByUserObject(role);
+				GraphNode gn = dialogicalFramework.getGraphData().getNodeByUserObject(role);
 				if (gn != null)
 				{
 					if (role.isExternal())
@@ -162,7 +162,7 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 			loadProperties();
 			if (dialogicalFramework != null && roleRelation != null)
 			{
-				GraphEdge ge = (GraphEdge) dialogicalFramework.getGraphData().getEdgeByUserObject(roleRelation);
+				GraphEdge ge = dialogicalFramework.getGraphData().getEdgeByUserObject(roleRelation);
 				if (ge != null)
 				{
 					// Kept in step with style(GraphEdge); a change to one case belongs in both

@@ -141,7 +141,7 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 					{
 						// Only ProtocolNode is checked, yet the cast is to Named; the cast throws
 						// unless every ProtocolNode is also Named.
-						graphNode.setText(((Named)node).getName());
+						graphNode.setText(node.getName());
 					}
 					else
 					{
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 					// already had here.
 					if (node is ProtocolNode)
 					{
-						graphNode.setText(((Named)node).getName());
+						graphNode.setText(node.getName());
 					}
 				}
 			}
