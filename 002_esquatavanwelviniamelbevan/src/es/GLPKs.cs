@@ -127,7 +127,7 @@ namespace es {
                             }
                         } catch (System.Exception) {
                         }
-                        return (File) null;
+                        return null;
                     }
 
                     /// <summary>
@@ -136,9 +136,9 @@ namespace es {
                     /// </summary>
                     public static Status getGLPKStatusAt(File file) {
                         try {
-                            BufferedReader reader = new BufferedReader((Reader) new FileReader(file));
+                            BufferedReader reader = new BufferedReader(new FileReader(file));
                             try {
-                            string line = (string) reader.readLine();
+                            string line = reader.readLine();
                             while (line != null) {
                                 // Matching is case-sensitive and only at the start of the line, so
                                 // indented status lines are not recognised.
@@ -161,7 +161,7 @@ namespace es {
                                         return Status.NOT_FEASIBLE;
                                     }
                                 }
-                                line = (string) reader.readLine();
+                                line = reader.readLine();
                             }
                             } finally {
                                 reader.close();

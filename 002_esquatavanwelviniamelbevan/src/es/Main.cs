@@ -1,29 +1,4 @@
 using System;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
-using IKVM;
-using System.Runtime.CompilerServices;
-using System;
 using IKVM;
 using System.Runtime.CompilerServices;
 namespace es
@@ -96,7 +71,7 @@ namespace es
 						{
 							// Scans each classpath entry, split on the platform's path separator.
 							java.util.StringTokenizer st = new java.util.StringTokenizer(java.lang.System.getProperty("java.class.path"), java.lang.System.getProperty("path.separator"), false);
-							System.String path = (System.String) new java.lang.StringBuilder().append(java.io.File.separator + "amWater.jar").toString();
+							System.String path = new java.lang.StringBuilder().append(java.io.File.separator + "amWater.jar").toString();
 							
 							// Find the location of jar amWater.jar
 							while (st.hasMoreTokens())
@@ -147,7 +122,7 @@ namespace es
 							{
 								// Shows a chooser with Islander preselected; the result is the
 								// chosen string, or null if the dialog is cancelled.
-								System.Object res = javax.swing.JOptionPane.showInputDialog(/*Default frame*/ (javax.swing.JFrame) null, "Choose the MELBEVAN tool to launch", "Select tool", javax.swing.JOptionPane.PLAIN_MESSAGE, /*Default icon.*/ (javax.swing.Icon) null, new System.Object[]{ISLANDER, ABUILDER, AMELI}, /*Default option selected.*/ (System.Object) ISLANDER);
+								System.Object res = javax.swing.JOptionPane.showInputDialog(/*Default frame*/ null, "Choose the MELBEVAN tool to launch", "Select tool", javax.swing.JOptionPane.PLAIN_MESSAGE, /*Default icon.*/ null, new System.Object[]{ISLANDER, ABUILDER, AMELI}, /*Default option selected.*/ ISLANDER);
 								if (res is System.String)
 								{
 									toolName = (System.String) res;
@@ -177,7 +152,7 @@ namespace es
 								java.io.PrintStream tmpPrintStream;
 								tmpPrintStream = java.lang.System.err;
 								System.String tmpString;
-								tmpString = (System.String) new java.lang.StringBuilder().append((System.String) "It does not known how to launch \'").append((System.String) toolName).append(new System.Char[]{ '\'' }).toString();
+								tmpString = new java.lang.StringBuilder().append("It does not known how to launch \'").append(toolName).append(new System.Char[]{ '\'' }).toString();
 								tmpPrintStream.println(tmpString);
 								java.lang.System.err.println("\n You could call with: " + AMELI + "," + ISLANDER + " or " + ABUILDER + ".");
 								java.lang.System.exit(1);

@@ -68,7 +68,7 @@ namespace es
 										java.io.PrintStream tmpPrintStream2;
 										tmpPrintStream2 = java.lang.System.@out;
 										System.String tmpString2;
-										tmpString2 = (System.String) new java.lang.StringBuilder().append((System.String) "Prediction: ").append(new java.lang.Double(income)).append(new System.Char[]{ ' ' }).append(new java.lang.Double(BankBalance)).append((System.String) " = ").append(new java.lang.Double(prediction)).append(new System.Char[]{ ' ' }).append(new java.lang.Double(y[i] - regression.R2())).append("-").append(new java.lang.Double(y[i] + regression.R2())).toString();
+										tmpString2 = new java.lang.StringBuilder().append("Prediction: ").append(new java.lang.Double(income)).append(new System.Char[]{ ' ' }).append(new java.lang.Double(BankBalance)).append(" = ").append(new java.lang.Double(prediction)).append(new System.Char[]{ ' ' }).append(new java.lang.Double(y[i] - regression.R2())).append("-").append(new java.lang.Double(y[i] + regression.R2())).toString();
 										tmpPrintStream2.println(tmpString2);
 										
 										System.String message = "Prediction out of predicted range!!! " + java.lang.Double.toString(y[i]);

@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Number) value_Renamed).intValue();
 				}
 				System.String propertyValue;
-				if ((object) value_Renamed is System.String)
+				if (value_Renamed is System.String)
 				{
 					propertyValue = (System.String) value_Renamed;
 				}
@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {
@@ -125,7 +125,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Number) result).doubleValue();
 				}
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {
@@ -271,7 +271,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				else {
 					System.String value4;
-					if ((System.Object) value is System.String) {
+					if (value is System.String) {
 						value4 = (System.String) value;
 					}
 					else {
@@ -301,7 +301,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				System.String propertyValue;
-				if ((System.Object) value is System.String) {
+				if (value is System.String) {
 					propertyValue = (System.String) value;
 				}
 				else {
@@ -334,7 +334,7 @@ namespace es.quatavan.welvinia.renvilor
 				
 				System.String propertyValue;
 				
-				if ((System.Object) value is System.String) {
+				if (value is System.String) {
 					propertyValue = (System.String) value;
 				}
 				else {
@@ -366,7 +366,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				System.String propertyValue;
-				if ((System.Object) value is System.String) {
+				if (value is System.String) {
 					propertyValue = (System.String) value;
 				}
 				else {
@@ -431,7 +431,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Boolean) value).booleanValue();
 				}
 				System.String propertyValue;
-				if ((System.Object) value is System.String) {
+				if (value is System.String) {
 					propertyValue = (System.String) value;
 				}
 				else {
@@ -469,10 +469,10 @@ namespace es.quatavan.welvinia.renvilor
 			virtual public java.io.File getFile(System.String key, java.io.File file)
 			{
 				var propertyValue = get(key);
-				if ((System.Object) propertyValue is java.io.File) {
+				if (propertyValue is java.io.File) {
 					return (java.io.File) propertyValue;
 				}
-				if ((System.Object) propertyValue is System.String) {
+				if (propertyValue is System.String) {
 					
 					try {
 						// "file:/tmp/a" parses as a URI. Relative text such as "a.txt" throws in
@@ -493,10 +493,10 @@ namespace es.quatavan.welvinia.renvilor
 			virtual public java.lang.Class getClass(System.String key, java.lang.Class clazz)
 			{
 				var value = get(key);
-				if ((object) value is java.lang.Class) {
+				if (value is java.lang.Class) {
 					return (java.lang.Class) value;
 				}
-				if ((System.Object) value is System.String) {
+				if (value is System.String) {
 					try {
 						var value2 = java.lang.Class.forName((System.String) value);
 						return value2;
@@ -531,7 +531,7 @@ namespace es.quatavan.welvinia.renvilor
 				{
 					System.Object tempObject;
 					tempObject = itr.next();
-					var entry = (org.jdom.Element) ((System.Object) tempObject);
+					var entry = (org.jdom.Element) tempObject;
 					var key = entry.getAttributeValue("key");
 					// Entry text goes through the same type detection as plain key-value files, so
 					// numeric-looking text comes back as a Number.
@@ -601,7 +601,7 @@ namespace es.quatavan.welvinia.renvilor
 					var sw = new java.io.StringWriter();
 					// Backslashes are doubled before printValue writes each newline as \n, so the
 					// loader reads both back unchanged.
-					printValue(new java.io.PrintWriter(sw), (System.Object) value is System.String ? ((System.String) value).Replace("\\", "\\\\") : value);
+					printValue(new java.io.PrintWriter(sw), value is System.String ? ((System.String) value).Replace("\\", "\\\\") : value);
 					writer.print(escapeForProperties(sw.toString()));
 					writer.println();
 				}
@@ -618,7 +618,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Number) result).longValue();
 				}
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {
@@ -649,7 +649,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Number) result).floatValue();
 				}
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {
@@ -699,7 +699,7 @@ namespace es.quatavan.welvinia.renvilor
 					return ((java.lang.Boolean) result).booleanValue();
 				}
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {
@@ -755,7 +755,7 @@ namespace es.quatavan.welvinia.renvilor
 					return (java.util.List) result;
 				}
 				System.String propertyValue;
-				if ((System.Object) result is System.String) {
+				if (result is System.String) {
 					propertyValue = (System.String) result;
 				}
 				else {

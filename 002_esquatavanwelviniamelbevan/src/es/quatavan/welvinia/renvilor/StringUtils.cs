@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.renvilor {
         public static string captitalize(string source) {
             // Starting as a space makes the first word count as following a separator, so "ab cd"
             // becomes "Ab Cd".
-            int previousChar = (int)' ';
+            int previousChar = ' ';
             java.lang.StringBuffer buffer = new java.lang.StringBuffer(source);
             for (int i = 0; i < buffer.length(); i++) {
                 int currentChar = buffer.charAt(i);

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.avi.assistance
 		
 		public virtual void reset()
 		{
-			this.profile = (FederationProfile)null;
+			this.profile = null;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,15 +62,15 @@ namespace es.quatavan.welvinia.avi.assistance
 			if (args.Length < 1)
 			{
 				if (this.logger.isEnabledFor(Level.FATAL))
-					this.logger.fatal((object)"The institution-configruation file needs to be specified");
+					this.logger.fatal("The institution-configruation file needs to be specified");
 			}else if (args.Length > 1)
 			{
 				if (this.logger.isEnabledFor(Level.FATAL))
-					this.logger.fatal((object)"Too many parameters.");
+					this.logger.fatal("Too many parameters.");
 			}else
 			{
 				num = 1;
-				this.logger.info((object)"PassLookup initialised");
+				this.logger.info("PassLookup initialised");
 				if (args[0].Contains("aLauncherAVIConfig"))
 				{
 					withAssistance = true;
@@ -153,7 +153,7 @@ namespace es.quatavan.welvinia.avi.assistance
 					// assistant's id.
 					System.Exception error = ByteCodeHelper.MapException<System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 					if(launcher.logger.isEnabledFor(Level.FATAL)) {
-						launcher.logger.fatal((object)"Can\'t start personal assistant agent.", error);
+						launcher.logger.fatal("Can\'t start personal assistant agent.", error);
 					}
 				}
 			}
@@ -190,7 +190,7 @@ namespace es.quatavan.welvinia.avi.assistance
 				catch(System.Exception ex) {
 					System.Exception error = ByteCodeHelper.MapException<System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 					if(launcher.logger.isEnabledFor(Level.FATAL)) {
-						launcher.logger.fatal((object)"Can\'t start runtime agent.", error);
+						launcher.logger.fatal("Can\'t start runtime agent.", error);
 					}
 				}
 			}

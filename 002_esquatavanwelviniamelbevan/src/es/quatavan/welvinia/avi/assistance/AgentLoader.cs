@@ -56,7 +56,7 @@ namespace es.quatavan.welvinia.avi.assistance {
 				org.jdom.Element _paramValue = _param.getChild(VALUE);
 				// A value element without a type attribute is read as plain text.
 				string type = _paramValue.getAttribute(TYPE) == null ? TEXT : _paramValue.getAttribute(TYPE).getValue();
-				AgentLoader.logger.info((object)("key : " + _key +" type : " +type));
+				AgentLoader.logger.info("key : " + _key +" type : " +type);
 				if(java.lang.String.instancehelper_equalsIgnoreCase(type, SUBSTRUCTURE)) {
 					// Only the first child of a subStructure value is kept, and it is cloned so
 					// the agent gets an element detached from the parsed document.
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.avi.assistance {
 					loader = new es.quatavan.welvinia.avi.assistance.AgentLoader();
 					loader._profile = profile;
 					builder = new org.jdom.input.SAXBuilder();
-					AgentLoader.logger.info((object)("Config File: " + institutionConfigFile));
+					AgentLoader.logger.info("Config File: " + institutionConfigFile);
 					doc = builder.build(institutionConfigFile);
 					Element root = doc.getRootElement();
 					java.util.HashMap _agentTypeLU = new java.util.HashMap(); //<String, String>
@@ -131,7 +131,7 @@ namespace es.quatavan.welvinia.avi.assistance {
 							// Agent names are upper-cased, so two agents in one scene whose names
 							// differ only in case overwrite each other.
 							agentsLookup.put(java.lang.String.instancehelper_toUpperCase(agentWrap.getAgent().getName()), agentWrap);
-							AgentLoader.logger.info((object)("Putted Agent: "+java.lang.String.instancehelper_toUpperCase(agentWrap.getAgent().getName())));
+							AgentLoader.logger.info("Putted Agent: "+java.lang.String.instancehelper_toUpperCase(agentWrap.getAgent().getName()));
 						}
 						// A scene element name that repeats replaces the earlier scene's agents.
 						loader._federation.put(sceneName, agentsLookup);
@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.avi.assistance {
 						throw;
 					}
 					error.printStackTrace();
-					AgentLoader.logger.fatal((object)("Wasn't able to load agent configuration from : " + institutionConfigFile.toString()), error);
+					AgentLoader.logger.fatal("Wasn't able to load agent configuration from : " + institutionConfigFile.toString(), error);
 				}
 				return loader;
 			}
@@ -164,18 +164,18 @@ namespace es.quatavan.welvinia.avi.assistance {
 			AgentLoader.AgentWrapper wrapper = new AgentLoader.AgentWrapper(this);
 			EIAgent agent = null;
 			java.util.HashMap parameters;
-			if((Element)agentEl.getChild(PARAMETERS) != null) {
+			if(agentEl.getChild(PARAMETERS) != null) {
 				parameters = generateParameters(agentEl.getChild(PARAMETERS));
 			}else {
 				parameters = new java.util.HashMap();
 			} //<String,Object>
 			string agentName = agentEl.getChildText(NAME);
-			AgentLoader.logger.info((object)("Agent Name: " + agentName));
-			AgentLoader.logger.info((object)("Agent Type Lookup: "+_agentTypeLookup));
+			AgentLoader.logger.info("Agent Name: " + agentName);
+			AgentLoader.logger.info("Agent Type Lookup: "+_agentTypeLookup);
 			// An unknown type yields a null class name; the resulting exception from forName is
 			// not one of those caught below.
 			string className = (string)_agentTypeLookup.get(java.lang.String.instancehelper_toUpperCase(agentEl.getName()));
-			AgentLoader.logger.info((object)("Agent Class Name: " + className));
+			AgentLoader.logger.info("Agent Class Name: " + className);
 			try {
 				Class agentClass = java.lang.Class.forName(className);
 				Constructor constructor = agentClass.getConstructor(new Class[]{ikvm.@internal.ClassLiteral<string>.Value, ikvm.@internal.ClassLiteral<global::es.quatavan.welvinia.melbevan.ameli.FederationHelper>.Value, ikvm.@internal.ClassLiteral<java.util.HashMap>.Value});

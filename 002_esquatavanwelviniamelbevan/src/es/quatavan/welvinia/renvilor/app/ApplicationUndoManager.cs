@@ -441,7 +441,7 @@ namespace es.quatavan.welvinia.renvilor.app
 			int num = this.edits.size() - 1;
 			for (int num2 = num; num2 >= 0; num2--)
 			{
-				if ((object)edit == this.edits.elementAt(num2))
+				if (edit == this.edits.elementAt(num2))
 				{
 					this.trimEdits(num2, num);
 					// Listeners are told only about the edit that was asked for, not about the

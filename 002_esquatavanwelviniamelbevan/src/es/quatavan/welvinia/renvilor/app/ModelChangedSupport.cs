@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.renvilor.app
 					// enabled.
 					if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
 					{
-						logger.error(new java.lang.StringBuilder().append("The listener '").append((System.Object) listener).append("' could not be informed about '").append((System.Object) modelEvent).append("', because :'").append(java.lang.Throwable.instancehelper_getMessage(exception)).toString(), exception);
+						logger.error(new java.lang.StringBuilder().append("The listener '").append(listener).append("' could not be informed about '").append(modelEvent).append("', because :'").append(java.lang.Throwable.instancehelper_getMessage(exception)).toString(), exception);
 					}
 				}
 			}

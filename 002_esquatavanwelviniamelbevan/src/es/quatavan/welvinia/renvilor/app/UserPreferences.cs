@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.renvilor.app
 	[System.Serializable]
 	public class UserPreferences : StringMapWrapper
 	{
-		private const long serialVersionUID = (long)1L;
+		private const long serialVersionUID = 1L;
 
 		[Signature("Ljava/util/List<Les/quatavan/welvinia/renvilor/app/UserPreferenceChangedListener;>;")]
 		protected internal java.util.List listeners;
@@ -27,18 +27,18 @@ namespace es.quatavan.welvinia.renvilor.app
 			object obj;
 			if (userPreferenceListeners == null)
 			{
-				userPreferenceListeners = java.util.Collections.synchronizedMap((java.util.Map)new java.util.HashMap());
-				obj = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(1));
-				userPreferenceListeners.put((object)key, (object)((java.util.List)obj));
-				return ((java.util.List)obj).add((object)listener);
+				userPreferenceListeners = java.util.Collections.synchronizedMap(new java.util.HashMap());
+				obj = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
+				userPreferenceListeners.put(key, (java.util.List)obj);
+				return ((java.util.List)obj).add(listener);
 			}
-			obj = userPreferenceListeners.get((object)key);
+			obj = userPreferenceListeners.get(key);
 			if (obj == null)
 			{
-				obj = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(1));
-				userPreferenceListeners.put((object)key, (object)((java.util.List)obj));
+				obj = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
+				userPreferenceListeners.put(key, (java.util.List)obj);
 			}
-			return ((java.util.List)obj).add((object)listener);
+			return ((java.util.List)obj).add(listener);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -52,14 +52,14 @@ namespace es.quatavan.welvinia.renvilor.app
 			object obj = new java.util.ArrayList();
 			if (listeners != null)
 			{
-				((java.util.List)obj).addAll((java.util.Collection)listeners);
+				((java.util.List)obj).addAll(listeners);
 			}
 			if (userPreferenceListeners != null)
 			{
-				java.util.List list = (java.util.List)userPreferenceListeners.get((object)key);
+				java.util.List list = (java.util.List)userPreferenceListeners.get(key);
 				if (list != null)
 				{
-					((java.util.List)obj).addAll((java.util.Collection)list);
+					((java.util.List)obj).addAll(list);
 				}
 			}
 			int num = ((java.util.List)obj).size();
@@ -77,10 +77,10 @@ namespace es.quatavan.welvinia.renvilor.app
 				}
 				catch (Exception t)
 				{
-					Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+					Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(Level.ERROR))
 					{
-						logger.error((object)new java.lang.StringBuilder().append("The listener '").append((object)l).append("' could not be informed about '").append((object)e)
+						logger.error(new java.lang.StringBuilder().append("The listener '").append(l).append("' could not be informed about '").append(e)
 							.append("', because :'")
 							.append(java.lang.Throwable.instancehelper_getMessage(t))
 							.toString(), t);
@@ -122,16 +122,16 @@ namespace es.quatavan.welvinia.renvilor.app
 			}
 			if (listeners == null)
 			{
-				listeners = java.util.Collections.synchronizedList((java.util.List)new java.util.ArrayList(1));
+				listeners = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
 			}
-			return listeners.add((object)listener);
+			return listeners.add(listener);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[LineNumberTable(new byte[] {160, 65, 249, 69, 194, 141, 167})]
 		public virtual bool removeUserPreferenceChangedListener(UserPreferenceChangedListener listener)
 		{
-			if (listener == null || listeners == null || !listeners.remove((object)listener))
+			if (listener == null || listeners == null || !listeners.remove(listener))
 			{
 				return false;
 			}
@@ -154,14 +154,14 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				return false;
 			}
-			java.util.List list = (java.util.List)userPreferenceListeners.get((object)key);
-			if (list == null || !list.remove((object)listener))
+			java.util.List list = (java.util.List)userPreferenceListeners.get(key);
+			if (list == null || !list.remove(listener))
 			{
 				return false;
 			}
 			if (list.isEmpty())
 			{
-				userPreferenceListeners.remove((object)key);
+				userPreferenceListeners.remove(key);
 				if (userPreferenceListeners.isEmpty())
 				{
 					userPreferenceListeners = null;

@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			catch (java.io.IOException e)
 			{
-				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not write the template '" + templateName + "' to '" + file + "'", e);
+				Logger.getLogger(java.lang.Object.instancehelper_getClass(this)).error("Could not write the template '" + templateName + "' to '" + file + "'", e);
 				return false;
 			}
 		}
@@ -73,10 +73,10 @@ namespace es.quatavan.welvinia.renvilor.generator
 			// The template is a resource of the class path, named as the bundles name it.
 			try
 			{
-				java.net.URL url = java.lang.Object.instancehelper_getClass((object)this).getClassLoader().getResource(templateName);
+				java.net.URL url = java.lang.Object.instancehelper_getClass(this).getClassLoader().getResource(templateName);
 				if (url == null)
 				{
-					Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("The template '" + templateName + "' does not exist");
+					Logger.getLogger(java.lang.Object.instancehelper_getClass(this)).error("The template '" + templateName + "' does not exist");
 					return false;
 				}
 				java.io.BufferedReader reader = new java.io.BufferedReader(new java.io.InputStreamReader(url.openStream(), "UTF-8"));
@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			catch (Exception t)
 			{
-				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not merge the template '" + templateName + "'", t);
+				Logger.getLogger(java.lang.Object.instancehelper_getClass(this)).error("Could not merge the template '" + templateName + "'", t);
 				return false;
 			}
 		}
@@ -118,10 +118,10 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			catch (Exception t)
 			{
-				Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+				Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 				if (logger.isEnabledFor(Level.ERROR))
 				{
-					logger.error((object)new java.lang.StringBuilder().append("Could not initialize the generator because ").append((object)t).toString(), t);
+					logger.error(new java.lang.StringBuilder().append("Could not initialize the generator because ").append(t).toString(), t);
 				}
 			}
 			context = buildContext();
@@ -150,7 +150,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			try
 			{
 				java.io.StringWriter stringWriter = new java.io.StringWriter();
-				if (generateTemplate(templateName, (java.io.Writer)stringWriter))
+				if (generateTemplate(templateName, stringWriter))
 				{
 					return stringWriter.toString();
 				}
@@ -174,7 +174,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			catch (Exception t)
 			{
-				Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this)).error("Could not merge the template '" + template + "'", t);
+				Logger.getLogger(java.lang.Object.instancehelper_getClass(this)).error("Could not merge the template '" + template + "'", t);
 				return template;
 			}
 		}

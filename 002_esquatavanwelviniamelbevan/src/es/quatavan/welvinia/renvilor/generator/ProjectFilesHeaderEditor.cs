@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 	[Signature("Les/quatavan/welvinia/renvilor/i18n/LocalizedJPanel;Les/quatavan/welvinia/renvilor/app/ModelEditor<Les/quatavan/welvinia/renvilor/generator/ProjectInformation;>;Ljava/awt/event/FocusListener;Ljava/beans/PropertyChangeListener;")]
 	public class ProjectFilesHeaderEditor : LocalizedJPanel, ModelEditor, Editor, java.awt.@event.FocusListener, java.util.EventListener, PropertyChangeListener
 	{
-		private const long serialVersionUID = (long)1L;
+		private const long serialVersionUID = 1L;
 
 		protected internal const int AUTHOR_HEADER_SCROLL = 0;
 
@@ -43,9 +43,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			gridBagConstraints.anchor = 17;
 			javax.swing.JTextArea jTextArea = new javax.swing.JTextArea();
-			((java.awt.Component)jTextArea).addFocusListener((java.awt.@event.FocusListener)this);
-			JScrollPane component = new JScrollPane((java.awt.Component)jTextArea);
-			((javax.swing.JComponent)component).setBorder((javax.swing.border.Border)javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
+			jTextArea.addFocusListener(this);
+			JScrollPane component = new JScrollPane(jTextArea);
+			component.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			gridBagConstraints.fill = 1;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
@@ -53,14 +53,14 @@ namespace es.quatavan.welvinia.renvilor.generator
 			gridBagConstraints.weighty = 1f;
 			gridBagConstraints.gridwidth = 3;
 			gridBagConstraints.gridwidth = 0;
-			add((java.awt.Component)component, (object)gridBagConstraints, (int)0);
+			add(component, gridBagConstraints, 0);
 			javax.swing.JTextArea jTextArea2 = new javax.swing.JTextArea();
-			((java.awt.Component)jTextArea2).addFocusListener((java.awt.@event.FocusListener)this);
-			component = new JScrollPane((java.awt.Component)jTextArea2);
-			((javax.swing.JComponent)component).setBorder((javax.swing.border.Border)javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
+			jTextArea2.addFocusListener(this);
+			component = new JScrollPane(jTextArea2);
+			component.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			gridBagConstraints.gridy += gridBagConstraints.gridwidth + 1;
 			gridBagConstraints.gridwidth = 0;
-			add((java.awt.Component)component, (object)gridBagConstraints, (int)1);
+			add(component, gridBagConstraints, 1);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -70,14 +70,14 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		protected internal override void localize(DoubleResourceBundle l10n)
 		{
-			JScrollPane jScrollPane = (JScrollPane)(object)getComponent((int)0);
-			TitledBorder titledBorder = (TitledBorder)(object)((javax.swing.JComponent)jScrollPane).getBorder();
+			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
+			TitledBorder titledBorder = (TitledBorder)(object)jScrollPane.getBorder();
 			titledBorder.setTitle(l10n.getValue("AUTHOR_HEADER_TITLE"));
-			((javax.swing.JComponent)jScrollPane).setToolTipText(l10n.getValue("AUTHOR_HEADER_TOOL_TIP_TEXT"));
-			jScrollPane = (JScrollPane)(object)getComponent((int)1);
-			TitledBorder titledBorder2 = (TitledBorder)(object)((javax.swing.JComponent)jScrollPane).getBorder();
+			jScrollPane.setToolTipText(l10n.getValue("AUTHOR_HEADER_TOOL_TIP_TEXT"));
+			jScrollPane = (JScrollPane)(object)getComponent(1);
+			TitledBorder titledBorder2 = (TitledBorder)(object)jScrollPane.getBorder();
 			titledBorder2.setTitle(l10n.getValue("LICENSE_HEADER_TITLE"));
-			((javax.swing.JComponent)jScrollPane).setToolTipText(l10n.getValue("LICENSE_HEADER_TOOL_TIP_TEXT"));
+			jScrollPane.setToolTipText(l10n.getValue("LICENSE_HEADER_TOOL_TIP_TEXT"));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -96,41 +96,41 @@ namespace es.quatavan.welvinia.renvilor.generator
 					removePropertyChangesListener();
 				}
 				this.model = model;
-				JScrollPane jScrollPane = (JScrollPane)(object)getComponent((int)0);
+				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
 				javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
-				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent((int)1);
+				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(1);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane2.getViewport().getView();
 				if (this.model == null)
 				{
-					((javax.swing.text.JTextComponent)jTextArea).setText("");
-					((javax.swing.text.JTextComponent)jTextArea).setEditable(false);
-					((javax.swing.JComponent)jScrollPane).setVisible(false);
-					((javax.swing.text.JTextComponent)jTextArea2).setText("");
-					((javax.swing.text.JTextComponent)jTextArea2).setEditable(false);
-					((javax.swing.JComponent)jScrollPane2).setVisible(false);
+					jTextArea.setText("");
+					jTextArea.setEditable(false);
+					jScrollPane.setVisible(false);
+					jTextArea2.setText("");
+					jTextArea2.setEditable(false);
+					jScrollPane2.setVisible(false);
 					return;
 				}
-				((javax.swing.JComponent)jScrollPane).setVisible(true);
-				((javax.swing.text.JTextComponent)jTextArea).setEditable(true);
-				string @string = this.model.getString("authorHeader", (string)null);
-				if (@string == ((string)null))
+				jScrollPane.setVisible(true);
+				jTextArea.setEditable(true);
+				string @string = this.model.getString("authorHeader", null);
+				if (@string == null)
 				{
-					((javax.swing.text.JTextComponent)jTextArea).setText("");
+					jTextArea.setText("");
 				}
 				else
 				{
-					((javax.swing.text.JTextComponent)jTextArea).setText(@string);
+					jTextArea.setText(@string);
 				}
-				((javax.swing.JComponent)jScrollPane2).setVisible(true);
-				((javax.swing.text.JTextComponent)jTextArea2).setEditable(true);
-				string string2 = this.model.getString("licenseHeader", (string)null);
-				if (string2 == ((string)null))
+				jScrollPane2.setVisible(true);
+				jTextArea2.setEditable(true);
+				string string2 = this.model.getString("licenseHeader", null);
+				if (string2 == null)
 				{
-					((javax.swing.text.JTextComponent)jTextArea2).setText("");
+					jTextArea2.setText("");
 				}
 				else
 				{
-					((javax.swing.text.JTextComponent)jTextArea2).setText(string2);
+					jTextArea2.setText(string2);
 				}
 				addPropertyChangesListener();
 			}
@@ -143,8 +143,8 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		protected internal virtual void removePropertyChangesListener()
 		{
-			model.removePropertyChangeListener("authorHeader", (java.beans.PropertyChangeListener)this);
-			model.removePropertyChangeListener("licenseHeader", (java.beans.PropertyChangeListener)this);
+			model.removePropertyChangeListener("authorHeader", this);
+			model.removePropertyChangeListener("licenseHeader", this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -154,8 +154,8 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		protected internal virtual void addPropertyChangesListener()
 		{
-			model.addPropertyChangeListener("authorHeader", (java.beans.PropertyChangeListener)this);
-			model.addPropertyChangeListener("licenseHeader", (java.beans.PropertyChangeListener)this);
+			model.addPropertyChangeListener("authorHeader", this);
+			model.addPropertyChangeListener("licenseHeader", this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -166,7 +166,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		protected internal virtual void stopEditingProperty(string property, int componentIndex)
 		{
-			model.removePropertyChangeListener(property, (java.beans.PropertyChangeListener)this);
+			model.removePropertyChangeListener(property, this);
 			string value = null;
 			java.awt.Component component = getComponent(componentIndex);
 			if (component is JScrollPane)
@@ -174,15 +174,15 @@ namespace es.quatavan.welvinia.renvilor.generator
 				component = ((JScrollPane)(object)component).getViewport().getView();
 				if (component is javax.swing.JTextArea)
 				{
-					value = java.lang.String.instancehelper_trim(((javax.swing.text.JTextComponent)(javax.swing.JTextArea)(object)component).getText());
+					value = java.lang.String.instancehelper_trim(((javax.swing.JTextArea)(object)component).getText());
 					if (value.Length == 0)
 					{
-						value = ((string)null);
+						value = null;
 					}
 				}
 			}
 			model.put(property, value);
-			model.addPropertyChangeListener(property, (java.beans.PropertyChangeListener)this);
+			model.addPropertyChangeListener(property, this);
 		}
 
 		public virtual ProjectInformation getModel()
@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public ProjectFilesHeaderEditor(ProjectInformation model)
 		{
-			setLayout((java.awt.LayoutManager)new GridBagLayout());
+			setLayout(new GridBagLayout());
 			buildComponents();
 			Locale defaultLocale = Locale.getDefault();
 			if (DEFAULT_LANGUAGE.Equals(defaultLocale.getLanguage()))
@@ -206,7 +206,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			else
 			{
-				((es.quatavan.welvinia.renvilor.i18n.LocalizedJPanel)this).setLocale(defaultLocale);
+				this.setLocale(defaultLocale);
 			}
 			setModel(model);
 		}
@@ -218,7 +218,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		public virtual bool stopEditing()
 		{
-			if (model != ((ProjectInformation)null))
+			if (model != null)
 			{
 				stopEditingProperty("authorHeader", 0);
 				stopEditingProperty("licenseHeader", 1);
@@ -243,27 +243,27 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return;
 			}
-			object source = ((java.util.EventObject)@event).getSource();
-			JScrollPane jScrollPane = (JScrollPane)(object)getComponent((int)0);
+			object source = @event.getSource();
+			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
 			javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
-			if (source == (object)jTextArea)
+			if (source == jTextArea)
 			{
 				stopEditingProperty("authorHeader", 0);
 			}
 			else
 			{
-				jScrollPane = (JScrollPane)(object)getComponent((int)1);
+				jScrollPane = (JScrollPane)(object)getComponent(1);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
-				if (source == (object)jTextArea2)
+				if (source == jTextArea2)
 				{
 					stopEditingProperty("licenseHeader", 1);
 				}
 				else
 				{
-					Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+					Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(Level.WARN))
 					{
-						logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+						logger.warn(new java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
 					}
 				}
 			}
@@ -278,24 +278,24 @@ namespace es.quatavan.welvinia.renvilor.generator
 		public virtual void propertyChange(PropertyChangeEvent @event)
 		{
 			string propertyName = @event.getPropertyName();
-			if (java.lang.String.instancehelper_equals("authorHeader", (object)propertyName))
+			if (java.lang.String.instancehelper_equals("authorHeader", propertyName))
 			{
-				JScrollPane jScrollPane = (JScrollPane)(object)getComponent((int)0);
+				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
 				javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
-				((javax.swing.text.JTextComponent)jTextArea).setText(model.getString("authorHeader"));
+				jTextArea.setText(model.getString("authorHeader"));
 			}
-			else if (java.lang.String.instancehelper_equals("licenseHeader", (object)propertyName))
+			else if (java.lang.String.instancehelper_equals("licenseHeader", propertyName))
 			{
-				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent((int)1);
+				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(1);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane2.getViewport().getView();
-				((javax.swing.text.JTextComponent)jTextArea2).setText(model.getString("licenseHeader"));
+				jTextArea2.setText(model.getString("licenseHeader"));
 			}
 			else
 			{
-				Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass((object)this));
+				Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
 				if (logger.isEnabledFor(Level.WARN))
 				{
-					logger.warn((object)new java.lang.StringBuilder().append("Unexpected event :").append((object)@event).toString());
+					logger.warn(new java.lang.StringBuilder().append("Unexpected event :").append(@event).toString());
 				}
 			}
 		}

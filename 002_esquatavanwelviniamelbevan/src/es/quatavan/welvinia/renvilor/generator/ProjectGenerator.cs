@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				// The listener is registered only while the project has no name, so defaults
 				// derived from the name are filled in once, the first time a name is set.
-				string name = project.getString("name", (string)null);
+				string name = project.getString("name", null);
 				if (name == null)
 				{
 					project.addPropertyChangeListener("name", this);
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			// Each derived value is set only if its key is absent, so values already entered by
 			// the user are never overwritten.
 			global::es.quatavan.welvinia.renvilor.generator.ProjectInformation project = getProject();
-			string name = project.getString("name", (string)null);
+			string name = project.getString("name", null);
 			if (name != null)
 			{
 				if (!project.containsKey("directory"))

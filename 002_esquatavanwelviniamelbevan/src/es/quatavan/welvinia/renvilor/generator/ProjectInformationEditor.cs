@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			javax.swing.JTextArea descriptionArea = new javax.swing.JTextArea();
 			descriptionArea.addFocusListener(this);
 			javax.swing.JScrollPane descriptionScroll = new javax.swing.JScrollPane(descriptionArea);
-			((javax.swing.JComponent) descriptionScroll).setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
+			descriptionScroll.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			// The description scroll pane is the only component that grows in both directions.
 			// weighty 1.0 gives it all the spare vertical space.
 			constraints.fill = java.awt.GridBagConstraints.BOTH;
@@ -197,30 +197,30 @@ namespace es.quatavan.welvinia.renvilor.generator
 		{
 			javax.swing.JLabel nameLabel = (javax.swing.JLabel) this.getComponent(NAME_LABEL);
 			nameLabel.setText(l10n.getValue("NAME_TEXT"));
-			((javax.swing.JComponent) nameLabel).setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
+			nameLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
 			javax.swing.JScrollPane descriptionScroll = (javax.swing.JScrollPane) this.getComponent(DESCRIPTION_SCROLL);
 			// The cast holds only because buildComponents gives the scroll pane a TitledBorder.
 			javax.swing.border.TitledBorder border = (javax.swing.border.TitledBorder) descriptionScroll.getBorder();
 			border.setTitle(l10n.getValue("DESCRIPTION_TITLE"));
-			((javax.swing.JComponent) descriptionScroll).setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
+			descriptionScroll.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 			javax.swing.JLabel authorLabel = (javax.swing.JLabel) this.getComponent(AUTHOR_LABEL);
 			authorLabel.setText(l10n.getValue("AUTHOR_TEXT"));
-			((javax.swing.JComponent) authorLabel).setToolTipText(l10n.getValue("AUTHOR_TOOL_TIP_TEXT"));
+			authorLabel.setToolTipText(l10n.getValue("AUTHOR_TOOL_TIP_TEXT"));
 			javax.swing.JLabel webLabel = (javax.swing.JLabel) this.getComponent(WEB_LABEL);
 			webLabel.setText(l10n.getValue("WEB_TEXT"));
-			((javax.swing.JComponent) webLabel).setToolTipText(l10n.getValue("WEB_TOOL_TIP_TEXT"));
+			webLabel.setToolTipText(l10n.getValue("WEB_TOOL_TIP_TEXT"));
 			javax.swing.JLabel javaVersionLabel = (javax.swing.JLabel) this.getComponent(JAVA_VERSION_LABEL);
 			javaVersionLabel.setText(l10n.getValue("JAVA_VERSION_TEXT"));
-			((javax.swing.JComponent) javaVersionLabel).setToolTipText(l10n.getValue("JAVA_VERSION_TOOL_TIP_TEXT"));
+			javaVersionLabel.setToolTipText(l10n.getValue("JAVA_VERSION_TOOL_TIP_TEXT"));
 			javax.swing.JLabel javaPackageLabel = (javax.swing.JLabel) this.getComponent(JAVA_PACKAGE_LABEL);
 			javaPackageLabel.setText(l10n.getValue("JAVA_PACKAGE_TEXT"));
-			((javax.swing.JComponent) javaPackageLabel).setToolTipText(l10n.getValue("JAVA_PACKAGE_TOOL_TIP_TEXT"));
+			javaPackageLabel.setToolTipText(l10n.getValue("JAVA_PACKAGE_TOOL_TIP_TEXT"));
 			javax.swing.JLabel directoryLabel = (javax.swing.JLabel) this.getComponent(DIRECTORY_LABEL);
 			directoryLabel.setText(l10n.getValue("DIRECTORY_TEXT"));
-			((javax.swing.JComponent) directoryLabel).setToolTipText(l10n.getValue("DIRECTORY_TOOL_TIP_TEXT"));
+			directoryLabel.setToolTipText(l10n.getValue("DIRECTORY_TOOL_TIP_TEXT"));
 			javax.swing.JButton directorySelectionButton = (javax.swing.JButton) this.getComponent(DIRECTORY_BUTTON);
 			directorySelectionButton.setIcon(new javax.swing.ImageIcon(l10n.getResource("DIRECTORY_BUTTON_ICON")));
-			((javax.swing.JComponent) directorySelectionButton).setToolTipText(l10n.getValue("DIRECTORY_BUTTON_TOOL_TIP_TEXT"));
+			directorySelectionButton.setToolTipText(l10n.getValue("DIRECTORY_BUTTON_TOOL_TIP_TEXT"));
 		}
 		
 		
@@ -256,7 +256,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 					nameField.setEditable(false);
 					descriptionArea.setText("");
 					descriptionArea.setEditable(false);
-					((javax.swing.JComponent) descriptionScroll).setVisible(false);
+					descriptionScroll.setVisible(false);
 					authorField.setText("");
 					authorField.setEditable(false);
 					webField.setText("");
@@ -267,12 +267,12 @@ namespace es.quatavan.welvinia.renvilor.generator
 					javaPackageField.setEditable(false);
 					directoryField.setText("");
 					directoryField.setEditable(false);
-					((javax.swing.JComponent) directorySelectionButton).setVisible(false);
+					directorySelectionButton.setVisible(false);
 				}
 				else
 				{
 					nameField.setEditable(true);
-					System.String name = (System.String) this.model.getString("name");
+					System.String name = this.model.getString("name");
 					// A property that is missing shows as an empty field. stopEditingProperty
 					// stores empty text as null, so the two directions match.
 					if (name == null)
@@ -283,9 +283,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 					{
 						nameField.setText(name);
 					}
-					((javax.swing.JComponent) descriptionScroll).setVisible(true);
+					descriptionScroll.setVisible(true);
 					descriptionArea.setEditable(true);
-					System.String description = (System.String) this.model.getString("description");
+					System.String description = this.model.getString("description");
 					if (description == null)
 					{
 						descriptionArea.setText("");
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 						descriptionArea.setText(description);
 					}
 					authorField.setEditable(true);
-					System.String author = (System.String) this.model.getString("author");
+					System.String author = this.model.getString("author");
 					if (author == null)
 					{
 						authorField.setText("");
@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 						authorField.setText(author);
 					}
 					webField.setEditable(true);
-					System.String web = (System.String) this.model.getString("web");
+					System.String web = this.model.getString("web");
 					if (web == null)
 					{
 						webField.setText("");
@@ -315,7 +315,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 						webField.setText(web);
 					}
 					javaVersionField.setEditable(true);
-					System.String javaVersion = (System.String) this.model.getString("javaVersion");
+					System.String javaVersion = this.model.getString("javaVersion");
 					if (javaVersion == null)
 					{
 						javaVersionField.setText("");
@@ -325,7 +325,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 						javaVersionField.setText(javaVersion);
 					}
 					javaPackageField.setEditable(true);
-					System.String javaPackage = (System.String) this.model.getString("javaPackage");
+					System.String javaPackage = this.model.getString("javaPackage");
 					if (javaPackage == null)
 					{
 						javaPackageField.setText("");
@@ -335,7 +335,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 						javaPackageField.setText(javaPackage);
 					}
 					directoryField.setEditable(true);
-					System.String directory = (System.String) this.model.getString("directory");
+					System.String directory = this.model.getString("directory");
 					if (directory == null)
 					{
 						directoryField.setText("");
@@ -344,7 +344,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 					{
 						directoryField.setText(directory);
 					}
-					((javax.swing.JComponent) directorySelectionButton).setVisible(true);
+					directorySelectionButton.setVisible(true);
 					// Listeners are registered last, after every field has been filled from the
 					// model.
 					addPropertyChangesListener();
@@ -410,7 +410,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 					text = null;
 				}
 			}
-			((StringMapWrapper) this.model).put(property, text);
+			this.model.put(property, text);
 			model.addPropertyChangeListener(property, this);
 		}
 		
@@ -479,7 +479,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 				currentDirectory = fileChooser.showDirectoryDialog((javax.swing.JButton) eventSource);
 				if (currentDirectory != null)
 				{
-					((es.quatavan.welvinia.renvilor.app.ApplicationProperties) model).put("directory", currentDirectory);
+					model.put("directory", currentDirectory);
 				}
 			}
 			else

@@ -166,7 +166,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 					JTable table = (JTable) this.getViewport().getView();
 					ProjectLibrariesTableModel optionsTableModel = (ProjectLibrariesTableModel) table.getModel();
 					java.util.List selectedLibraries = optionsTableModel.getSelectedLibraries();
-					((StringMapWrapper)this.model).put("libraries", selectedLibraries);
+					this.model.put("libraries", selectedLibraries);
 					model.addPropertyChangeListener("libraries", this);
 					return true;
 				}

@@ -201,7 +201,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			object value = argument(context, scope);
 			skipSpaces();
 			expect(')');
-			return negate ? (object) java.lang.Boolean.valueOf(!truth(value)) : value;
+			return negate ? java.lang.Boolean.valueOf(!truth(value)) : value;
 		}
 
 		private static bool truth(object value)

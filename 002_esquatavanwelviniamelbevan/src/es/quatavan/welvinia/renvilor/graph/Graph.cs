@@ -98,8 +98,8 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// </summary>
 		public Graph()
 		{
-			this.vertices = (global::java.util.List) new global::java.util.ArrayList();
-			this.edges = (global::java.util.List) new global::java.util.ArrayList();
+			this.vertices = new global::java.util.ArrayList();
+			this.edges = new global::java.util.ArrayList();
 		}
 
 		/// <summary>
@@ -140,7 +140,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			}
 			Vertex sourceVertex2 = getVertex(sourceVertex);
 			Vertex targetVertex2 = getVertex(targetVertex);
-			if ((global::java.lang.Object) sourceVertex2 != null && (global::java.lang.Object) targetVertex2 != null)
+			if (sourceVertex2 != null && targetVertex2 != null)
 			{
 				Edge newEdge = new Edge(sourceVertex2, targetVertex2, labels);
 				if (edges.contains(newEdge))
@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> a graph with all the vertex and edges that are constrained by the label set </returns>
 		public virtual Graph forLabel(string initialVertexName)
 		{
-			return forLabel(getVertex(initialVertexName), (Label) null);
+			return forLabel(getVertex(initialVertexName), null);
 		}
 
 		/// <summary>
@@ -187,7 +187,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			}
 			Vertex sourceVertex2 = getVertex(sourceVertex);
 			Vertex targetVertex2 = getVertex(targetVertex);
-			if ((global::java.lang.Object) sourceVertex2 != null && (global::java.lang.Object) targetVertex2 != null)
+			if (sourceVertex2 != null && targetVertex2 != null)
 			{
 				Edge newEdge = new Edge(sourceVertex2, targetVertex2);
 				if (edges.contains(newEdge))
@@ -251,7 +251,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		public virtual bool connected(Vertex source, Vertex target)
 		{
 			// A null end never matches, so the string overload returns false for unknown names.
-			if ((global::java.lang.Object) source == null || (global::java.lang.Object) target == null)
+			if (source == null || target == null)
 			{
 
 				return false;
@@ -260,7 +260,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			while (it.hasNext())
 			{
 				Edge edge = (Edge) it.next();
-				if ((object) edge != null && source.equals(edge.getSource()) && target.equals(edge.getTarget()))
+				if (edge != null && source.equals(edge.getSource()) && target.equals(edge.getTarget()))
 				{
 
 					return true;
@@ -277,8 +277,8 @@ namespace es.quatavan.welvinia.renvilor.graph
 		{
 			// This is a shallow copy: the lists are new but the Vertex and Edge objects are
 			// shared, so addLabel or setName on one graph shows in the other.
-			this.vertices = (global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection) graph.getVertices());
-			this.edges = (global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection) graph.getEdges());
+			this.vertices = new global::java.util.ArrayList(graph.getVertices());
+			this.edges = new global::java.util.ArrayList(graph.getEdges());
 		}
 
 		/// <summary>
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> <tt>true</tt> if added to the graph, <tt>false</tt> otherwise. </returns>
 		public virtual bool addEdge(Edge edge)
 		{
-			if ((object) edge == null)
+			if (edge == null)
 			{
 
 				return false;
@@ -394,7 +394,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 						else
 						{
 							// this edge already exists.
-							int idx2 = (int) solutionEdges.indexOf(recEdge);
+							int idx2 = solutionEdges.indexOf(recEdge);
 							Edge tmpEdge = (Edge) solutionEdges.get(idx2);
 							//  are the labels already contained?
 							for (global::java.util.Iterator labIter = recEdge.getLabels().iterator(); labIter.hasNext();)
@@ -428,7 +428,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> a graph with all the vertex and edges that are constrained by the label set </returns>
 		public virtual Graph forLabel(Vertex initialVertex, Label label)
 		{
-			if ((global::java.lang.Object) initialVertex == null || !vertices.contains(initialVertex))
+			if (initialVertex == null || !vertices.contains(initialVertex))
 			{
 
 				return null;
@@ -440,7 +440,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			global::java.util.ArrayList contextVertices = new global::java.util.ArrayList();
 			// A null label starts with an empty context. Since compatibleWith needs a same-named
 			// label already in the context, only unlabelled edges can then be followed.
-			if ((global::java.lang.Object) label != null)
+			if (label != null)
 			{
 				contextVertices.add(label);
 			}
@@ -503,8 +503,8 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <param name="edges"> the list of edges. </param>
 		public Graph(global::java.util.List vertices, global::java.util.List edges)
 		{
-			this.vertices = (global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection) vertices);
-			this.edges = (global::java.util.List)new global::java.util.ArrayList((global::java.util.Collection) edges);
+			this.vertices = new global::java.util.ArrayList(vertices);
+			this.edges = new global::java.util.ArrayList(edges);
 		}
 
 		/// <summary>
@@ -549,8 +549,8 @@ namespace es.quatavan.welvinia.renvilor.graph
 			else
 			{
 				// forces an empty graph.
-				this.vertices = (global::java.util.List) new global::java.util.ArrayList();
-				this.edges = (global::java.util.List) new global::java.util.ArrayList();
+				this.vertices = new global::java.util.ArrayList();
+				this.edges = new global::java.util.ArrayList();
 			}
 		}
 
@@ -561,7 +561,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// </returns>
 		public virtual bool addVertex(Vertex vertex)
 		{
-			if ((global::java.lang.Object) vertex == null || vertex.getName() == null)
+			if (vertex == null || vertex.getName() == null)
 			{
 
 				return false;
@@ -589,7 +589,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 			}
 			Vertex sourceVertex2 = getVertex(sourceVertex);
 			Vertex targetVertex2 = getVertex(targetVertex);
-			if ((global::java.lang.Object) sourceVertex2 != null && (global::java.lang.Object) targetVertex2 != null)
+			if (sourceVertex2 != null && targetVertex2 != null)
 			{
 				Edge newEdge = new Edge(sourceVertex2, targetVertex2, label);
 				if (edges.contains(newEdge))
@@ -624,7 +624,7 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> a graph with all the vertex and edges that are constrained by the label set </returns>
 		public virtual Graph forLabel(Vertex initialVertex)
 		{
-			return forLabel(initialVertex, (Label) null);
+			return forLabel(initialVertex, null);
 		}
 
 		/// <summary>

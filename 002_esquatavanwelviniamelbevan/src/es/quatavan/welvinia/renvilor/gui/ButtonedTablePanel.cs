@@ -840,9 +840,9 @@ namespace es.quatavan.welvinia.renvilor.gui
 					JCheckBox jcheckBox = new JCheckBox();
 					jcheckBox.setHorizontalAlignment(0);
 					jcheckBox.setEnabled(this.isEnabled());
-					((JComponent)jcheckBox).setForeground(this.getForeground());
-					((JComponent)jcheckBox).setBackground(this.getBackground());
-					((JComponent)jcheckBox).setToolTipText(this.getToolTipText());
+					jcheckBox.setForeground(this.getForeground());
+					jcheckBox.setBackground(this.getBackground());
+					jcheckBox.setToolTipText(this.getToolTipText());
 					jcheckBox.setSelected(((Boolean)value).booleanValue());
 					return jcheckBox;
 				}

@@ -10,11 +10,11 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		protected internal string description;
 
-		protected internal FileFilterByExtension() : this((string) null, (string) null)
+		protected internal FileFilterByExtension() : this(null, null)
 		{
 		}
 
-		public FileFilterByExtension(string description) : this((string) null, description)
+		public FileFilterByExtension(string description) : this(null, description)
 		{
 		}
 

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			setFormattedEditor(formattedEditor);
 			// COMMIT_OR_REVERT keeps the field from holding unparseable text once focus leaves.
 			editor.setFocusLostBehavior(javax.swing.JFormattedTextField.COMMIT_OR_REVERT);
-			((javax.swing.JComponent) editor).setBorder(null);
+			editor.setBorder(null);
 		}
 
 		/// <summary>
@@ -26,13 +26,13 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			if (editor != null)
 			{
-				java.awt.@event.ActionListener[] actionListeners = ((javax.swing.JTextField) editor).getActionListeners();
+				java.awt.@event.ActionListener[] actionListeners = editor.getActionListeners();
 				java.awt.@event.ActionListener[] array = actionListeners;
 				for (int i = 0; i < array.Length; i++)
 				{
 					java.awt.@event.ActionListener listener = array[i];
-					((javax.swing.JTextField) editor).removeActionListener(listener);
-					((javax.swing.JTextField) formattedEditor).addActionListener(listener);
+					editor.removeActionListener(listener);
+					formattedEditor.addActionListener(listener);
 				}
 			}
 			editor = formattedEditor;
@@ -73,12 +73,12 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		public virtual void addActionListener(java.awt.@event.ActionListener listener)
 		{
-			((javax.swing.JTextField) editor).addActionListener(listener);
+			editor.addActionListener(listener);
 		}
 
 		public virtual void removeActionListener(java.awt.@event.ActionListener listener)
 		{
-			((javax.swing.JTextField) editor).removeActionListener(listener);
+			editor.removeActionListener(listener);
 		}
 
 		/// <summary>
@@ -86,8 +86,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 		/// </summary>
 		public virtual void selectAll()
 		{
-			((javax.swing.text.JTextComponent) editor).selectAll();
-			((javax.swing.JComponent) editor).requestFocus();
+			editor.selectAll();
+			editor.requestFocus();
 		}
 	}
 }

@@ -29,11 +29,11 @@ namespace es.quatavan.welvinia.renvilor.gui
 			this.aboutItem = new javax.swing.JMenuItem();
 			add(this.aboutItem);
 			this.aboutListener = new AboutListener(this);
-			((javax.swing.AbstractButton) this.aboutItem).addActionListener(this.aboutListener);
+			this.aboutItem.addActionListener(this.aboutListener);
 			this.showHelpWindowItem = new javax.swing.JMenuItem();
 			add(this.showHelpWindowItem);
 			this.showHelpWindowListener = new ShowHelpWindowListener();
-			((javax.swing.AbstractButton) this.showHelpWindowItem).addActionListener(this.showHelpWindowListener);
+			this.showHelpWindowItem.addActionListener(this.showHelpWindowListener);
 			// The bundle is created after the items exist because putPropertyValues sets their
 			// texts; putPropertyValues skips everything while properties is null.
 			this.properties = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this), null);
@@ -71,11 +71,11 @@ namespace es.quatavan.welvinia.renvilor.gui
 			this.aboutItem = new javax.swing.JMenuItem();
 			add(this.aboutItem);
 			this.aboutListener = new AboutListener(this);
-			((javax.swing.AbstractButton) this.aboutItem).addActionListener(this.aboutListener);
+			this.aboutItem.addActionListener(this.aboutListener);
 			this.showHelpWindowItem = new javax.swing.JMenuItem();
 			add(this.showHelpWindowItem);
 			this.showHelpWindowListener = null;
-			((javax.swing.AbstractButton) this.showHelpWindowItem).addActionListener(listener);
+			this.showHelpWindowItem.addActionListener(listener);
 			this.properties = new es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle(java.lang.Object.instancehelper_getClass(this), null);
 			putPropertyValues();
 		}
@@ -99,9 +99,9 @@ namespace es.quatavan.welvinia.renvilor.gui
 			}
 			setText(this.properties.getValue("HELP_MENU_TEXT"));
 			getAccessibleContext().setAccessibleDescription(this.properties.getValue("HELP_MENU_DESCRIPTION"));
-			((javax.swing.AbstractButton) this.aboutItem).setText(this.properties.getValue("ABOUT_MENU_TITLE"));
+			this.aboutItem.setText(this.properties.getValue("ABOUT_MENU_TITLE"));
 			this.aboutItem.getAccessibleContext().setAccessibleDescription(this.properties.getValue("ABOUT_MENU_DESCRIPTION"));
-			((javax.swing.AbstractButton) this.showHelpWindowItem).setText(this.properties.getValue("SHOW_HELP_WINDOW_MENU_TITLE"));
+			this.showHelpWindowItem.setText(this.properties.getValue("SHOW_HELP_WINDOW_MENU_TITLE"));
 			this.showHelpWindowItem.getAccessibleContext().setAccessibleDescription(this.properties.getValue("SHOW_HELP_WINDOW_MENU_DESCRIPTION"));
 		}
 

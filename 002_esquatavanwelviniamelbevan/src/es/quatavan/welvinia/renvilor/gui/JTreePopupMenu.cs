@@ -72,9 +72,9 @@ namespace es.quatavan.welvinia.renvilor.gui
 				TreeNode parent = node.getParent();
 				// With siblings present the parent and sibling actions are offered; with a single
 				// child only the parent actions apply.
-				if (parent is TreeNode && ((TreeNode)parent).getChildCount() > 1)
+				if (parent is TreeNode && parent.getChildCount() > 1)
 				{
-					TreeNode myNode = (TreeNode)parent;
+					TreeNode myNode = parent;
 					// A count above one means the node has at least one sibling.
 					if (myNode.getChildCount() > 1)
 					{

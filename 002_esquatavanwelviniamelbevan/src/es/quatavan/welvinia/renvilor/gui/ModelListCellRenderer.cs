@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		/// <summary>
 		/// Alignment 0 and null colours mean centred text and the base list colours.
 		/// </summary>
-		public ModelListCellRenderer(ModelLabelRenderer renderer):this(renderer, 0, (java.awt.Color) null, (java.awt.Color) null)
+		public ModelListCellRenderer(ModelLabelRenderer renderer):this(renderer, 0, null, null)
 		{
 		}
     public virtual ModelLabelRenderer getModelRenderer()

@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		/// <summary>
 		/// Alignment 0 centres the text; null colours keep the table's default backgrounds.
 		/// </summary>
-		public ModelTableCellRenderer(ModelLabelRenderer renderer):this(renderer, 0, (java.awt.Color) null, (java.awt.Color) null)
+		public ModelTableCellRenderer(ModelLabelRenderer renderer):this(renderer, 0, null, null)
 		{
 		}
 		public virtual ModelLabelRenderer getModelRenderer()

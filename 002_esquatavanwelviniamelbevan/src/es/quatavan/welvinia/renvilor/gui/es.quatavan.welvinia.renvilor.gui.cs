@@ -21,10 +21,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// A null icon falls back to the bundle's DEFAULT_ABOUT_ICON resource, and to an empty
 			// ImageIcon if that resource is absent, so aboutIcon is never left null. The return
 			// value is true only when the caller's own icon was kept.
-			if ((object)this.aboutIcon == null)
+			if (this.aboutIcon == null)
 			{
 				global::java.net.URL resource = this.properties.getResource("DEFAULT_ABOUT_ICON");
-				if ((object)resource != null)
+				if (resource != null)
 				{
 					this.aboutIcon = new global::javax.swing.ImageIcon(resource);
 				}
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// class-path resource name and not a file path.
 			global::java.net.URL url = global::java.lang.Object.instancehelper_getClass(this.component).getClassLoader(global::es.quatavan.welvinia.renvilor.gui.AboutListener.getCallerId()).getResource(aboutIconPath);
 			bool result;
-			if ((object)url != null)
+			if (url != null)
 			{
 				this.aboutIcon = new global::javax.swing.ImageIcon(url);
 				result = true;
@@ -57,10 +57,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 				// When the path does not resolve, an icon set earlier is kept; the default is
 				// loaded only if none exists yet. The result is still false, telling the caller
 				// its path was not used.
-				if ((object)this.aboutIcon == null)
+				if (this.aboutIcon == null)
 				{
 					url = this.properties.getResource("DEFAULT_ABOUT_ICON");
-					if ((object)url != null)
+					if (url != null)
 					{
 						this.aboutIcon = new global::javax.swing.ImageIcon(url);
 					}
@@ -373,7 +373,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// Focus moving into the owning table is skipped so the table's own handling of that
 			// click or key ends the edit; focus going anywhere else commits the value with
 			// stopCellEditing.
-			if ((object)this.table != (object)@event.getOppositeComponent())
+			if (this.table != @event.getOppositeComponent())
 			{
 				this.stopCellEditing();
 			}
@@ -417,7 +417,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// Each move runs only while its menu item is enabled, which guards against keystrokes
 			// reaching the action after updateActions has disabled it. The page index changes
 			// first, then the actions are refreshed, then the page is shown.
-			if (((global::java.awt.Component)this.frame.firstItem).isEnabled())
+			if (this.frame.firstItem.isEnabled())
 			{
 				this.frame.currentPage = 0;
 				this.frame.updateActions();
@@ -436,7 +436,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		public void actionPerformed(global::java.awt.@event.ActionEvent a)
 		{
-			if (((global::java.awt.Component)this.frame.previousItem).isEnabled())
+			if (this.frame.previousItem.isEnabled())
 			{
 				this.frame.currentPage--;
 				this.frame.updateActions();
@@ -455,7 +455,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		public void actionPerformed(global::java.awt.@event.ActionEvent a)
 		{
-			if (((global::java.awt.Component)this.frame.nextItem).isEnabled())
+			if (this.frame.nextItem.isEnabled())
 			{
 				this.frame.currentPage++;
 				this.frame.updateActions();
@@ -474,7 +474,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 
 		public void actionPerformed(global::java.awt.@event.ActionEvent a)
 		{
-			if (((global::java.awt.Component)this.frame.lastItem).isEnabled())
+			if (this.frame.lastItem.isEnabled())
 			{
 				// With an empty page list this would set the page to -1, so it relies on lastItem
 				// being disabled in that case.
@@ -497,7 +497,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			// Type 1 is JOptionPane.INFORMATION_MESSAGE; the dialog is centred on the lastItem
 			// component.
-			global::javax.swing.JOptionPane.showMessageDialog((global::java.awt.Component)this.frame.lastItem, this.frame.properties.getValue("WELVINIA_HOME_MSG"), this.frame.properties.getValue("WELVINIA_HOME_TITLE"), 1);
+			global::javax.swing.JOptionPane.showMessageDialog(this.frame.lastItem, this.frame.properties.getValue("WELVINIA_HOME_MSG"), this.frame.properties.getValue("WELVINIA_HOME_TITLE"), 1);
 		}
 
 		internal GoHomeListener(global::es.quatavan.welvinia.renvilor.gui.BrowserFrame a)

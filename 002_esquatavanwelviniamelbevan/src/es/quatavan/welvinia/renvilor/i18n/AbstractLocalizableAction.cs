@@ -78,25 +78,25 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// Name and ShortDescription are replaced on every call, so switching bundles
 			// relocalizes the action.
-			putValue("Name", (object)l10n.getValue("Name"));
-			putValue("ShortDescription", (object)l10n.getValue("ShortDescription"));
+			putValue("Name", l10n.getValue("Name"));
+			putValue("ShortDescription", l10n.getValue("ShortDescription"));
 			// A missing SmallIcon resource clears any icon left from an earlier localization.
 			URL resource = l10n.getResource("SmallIcon");
-			if ((object)resource != null)
+			if (resource != null)
 			{
 				try
 				{
-					putValue("SmallIcon", (object)new global::javax.swing.ImageIcon(resource));
+					putValue("SmallIcon", new global::javax.swing.ImageIcon(resource));
 				}
 				catch (Exception t)
 				{
 					// Any failure building the icon is logged as a warning only; the action stays
 					// usable without an icon.
 					Exception ex = ByteCodeHelper.MapException<Exception>(t, ByteCodeHelper.MapFlags.None);
-					Logger logger = Logger.getLogger(Object.instancehelper_getClass((object)this));
+					Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(global::org.apache.log4j.Level.WARN))
 					{
-						logger.warn((object)"Can not load the icon of the action.", ex);
+						logger.warn("Can not load the icon of the action.", ex);
 					}
 					// Clears the icon so a failed load does not leave the icon of the previous
 					// language.

@@ -118,7 +118,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// A null locale is treated as the default language.
 			string language;
-			if ((object)locale != null)
+			if (locale != null)
 			{
 				language = locale.getLanguage();
 
@@ -133,23 +133,23 @@ namespace es.quatavan.welvinia.renvilor.i18n
 			{
 				try
 				{
-					return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this), new Locale(language));
+					return new DoubleResourceBundle(Object.instancehelper_getClass(this), new Locale(language));
 				}
 				catch (MissingResourceException ex)
 				{
 				}
-				Logger logger = Logger.getLogger(Object.instancehelper_getClass((Object)this));
+				Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 				if (logger.isEnabledFor(org.apache.log4j.Level.WARN))
 				{
-					logger.warn((object)new StringBuilder().append("Could not obtain the '").append(language).append("' localization of the '").append(
-						Object.instancehelper_getClass((Object)this).getName()).append("'.").toString());
+					logger.warn(new StringBuilder().append("Could not obtain the '").append(language).append("' localization of the '").append(
+						Object.instancehelper_getClass(this).getName()).append("'.").toString());
 				}
 				// After a failed lookup the locale is cleared, so later calls treat it as English
 				// and do not warn again.
 				locale = null;
 			}
 			// Base bundle reached for English, null locale, or a failed lookup.
-			return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this));
+			return new DoubleResourceBundle(Object.instancehelper_getClass(this));
 		}
 	}
 }

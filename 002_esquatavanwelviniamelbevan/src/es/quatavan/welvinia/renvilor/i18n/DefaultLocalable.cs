@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// Bundle for the runtime class, so a subclass gets its own resources; override to
 			// supply another bundle.
-			return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this));
+			return new DoubleResourceBundle(Object.instancehelper_getClass(this));
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// Null-safe comparison: two nulls are equal and a null current locale never matches a
 			// non-null one.
-			return (object)properties.getLocale() == (object)locale || ((object)properties.getLocale() != null && properties.getLocale().equals((object)locale));
+			return properties.getLocale() == locale || (properties.getLocale() != null && properties.getLocale().equals(locale));
 		}
 
 		[LineNumberTable(new byte[]

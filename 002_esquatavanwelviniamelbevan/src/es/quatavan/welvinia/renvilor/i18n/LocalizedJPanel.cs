@@ -65,7 +65,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// Only the language is used; country and variant are dropped.
 			Locale locale = this.getLocale();
-			if ((object)locale != null)
+			if (locale != null)
 			{
 				string language = locale.getLanguage();
 				// English, or no locale, goes straight to the base bundle with no lookup.
@@ -73,21 +73,21 @@ namespace es.quatavan.welvinia.renvilor.i18n
 				{
 					try
 					{
-						return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this), new Locale(language));
+						return new DoubleResourceBundle(Object.instancehelper_getClass(this), new Locale(language));
 					}
 					catch (MissingResourceException ex)
 					{
 					}
 					// A missing bundle is logged and the base bundle is used.
-					Logger logger = Logger.getLogger(Object.instancehelper_getClass((Object)this));
+					Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(global::org.apache.log4j.Level.WARN))
 					{
-						logger.warn((object)(new StringBuilder().append(
-							"Could not obtain the localization for the language '").append(language).append("', so it use the default.").toString()));
+						logger.warn(new StringBuilder().append(
+							"Could not obtain the localization for the language '").append(language).append("', so it use the default.").toString());
 					}
 				}
 			}
-			return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this));
+			return new DoubleResourceBundle(Object.instancehelper_getClass(this));
 		}
 
 		/// <summary>
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// A null argument is treated as English.
 			string language;
-			if ((object)locale == null)
+			if (locale == null)
 			{
 				language = DEFAULT_LANGUAGE;
 			}
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 			}
 			string text = null;
 			Locale currentLocale = this.getLocale();
-			if ((object)currentLocale != null)
+			if (currentLocale != null)
 			{
 				text = currentLocale.getLanguage();
 			}
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 				base.setLocale(new Locale(language));
 				localize(getLocalization());
 				// The event carries the argument as passed, not the stored language-only locale.
-				this.firePropertyChange(LOCALE, (object)currentLocale, (object)locale);
+				this.firePropertyChange(LOCALE, currentLocale, locale);
 			}
 		}
 

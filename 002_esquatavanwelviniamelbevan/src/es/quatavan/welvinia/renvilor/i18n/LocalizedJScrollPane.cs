@@ -66,7 +66,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			// Only the language is used; country and variant are dropped.
 			Locale locale = this.getLocale();
-			if ((object)locale != null)
+			if (locale != null)
 			{
 				string language = locale.getLanguage();
 				// English, or no locale, goes straight to the base bundle with no lookup.
@@ -74,21 +74,21 @@ namespace es.quatavan.welvinia.renvilor.i18n
 				{
 					try
 					{
-						return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this), new Locale(language));
+						return new DoubleResourceBundle(Object.instancehelper_getClass(this), new Locale(language));
 					}
 					catch (MissingResourceException ex)
 					{
 					}
 					// A missing bundle is logged and the base bundle is used.
-					Logger logger = Logger.getLogger(Object.instancehelper_getClass((Object)this));
+					Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(global::org.apache.log4j.Level.WARN))
 					{
-						logger.warn((object)(new StringBuilder().append(
-							"Could not obtain the localization for the language '").append(language).append("', so it use the default.").toString()));
+						logger.warn(new StringBuilder().append(
+							"Could not obtain the localization for the language '").append(language).append("', so it use the default.").toString());
 					}
 				}
 			}
-			return new DoubleResourceBundle(Object.instancehelper_getClass((Object)this));
+			return new DoubleResourceBundle(Object.instancehelper_getClass(this));
 		}
 
 		/// <summary>
@@ -153,7 +153,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 		{
 			string language;
 			// A null argument is treated as English.
-			if ((object)locale == null)
+			if (locale == null)
 			{
 				language = DEFAULT_LANGUAGE;
 			}
@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 			}
 			string text = null;
 			Locale currentLocale = this.getLocale();
-			if ((object)currentLocale != null)
+			if (currentLocale != null)
 			{
 				text = currentLocale.getLanguage();
 			}
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.renvilor.i18n
 				base.setLocale(new Locale(language));
 				localize(getLocalization());
 				// The event carries the argument as passed, not the stored language-only locale.
-				this.firePropertyChange(LOCALE, (object)currentLocale, (object)locale);
+				this.firePropertyChange(LOCALE, currentLocale, locale);
 			}
 		}
 

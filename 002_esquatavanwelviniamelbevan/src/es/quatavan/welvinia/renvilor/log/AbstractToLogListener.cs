@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.renvilor.log
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal AbstractToLogListener()
-			: this((LogListener)null)
+			: this(null)
 		{
 		}
 

@@ -132,9 +132,9 @@ namespace es.quatavan.welvinia.renvilor.log
 		public virtual void error(string message)
 		{
 			// A null logger or a disabled level drops the message silently.
-			if ((object)logger != null && logger.isEnabledFor(Level.ERROR))
+			if (logger != null && logger.isEnabledFor(Level.ERROR))
 			{
-				logger.error((object)message);
+				logger.error(message);
 			}
 		}
 
@@ -156,9 +156,9 @@ namespace es.quatavan.welvinia.renvilor.log
 		public virtual void error(string message, System.Exception throwable)
 		{
 			// A null logger or a disabled level drops the message and exception silently.
-			if ((object)logger != null && logger.isEnabledFor(Level.ERROR))
+			if (logger != null && logger.isEnabledFor(Level.ERROR))
 			{
-				logger.error((object)message, throwable);
+				logger.error(message, throwable);
 			}
 		}
 
@@ -178,9 +178,9 @@ namespace es.quatavan.welvinia.renvilor.log
 		public virtual void warning(string message)
 		{
 			// A null logger or a disabled WARN level drops the message silently.
-			if ((object)logger != null && logger.isEnabledFor(Level.WARN))
+			if (logger != null && logger.isEnabledFor(Level.WARN))
 			{
-				logger.warn((object)message);
+				logger.warn(message);
 			}
 		}
 
@@ -202,9 +202,9 @@ namespace es.quatavan.welvinia.renvilor.log
 		public virtual void warning(string message, System.Exception throwable)
 		{
 			// A null logger or a disabled WARN level drops the message and exception silently.
-			if ((object)logger != null && logger.isEnabledFor(Level.WARN))
+			if (logger != null && logger.isEnabledFor(Level.WARN))
 			{
-				logger.warn((object)message, throwable);
+				logger.warn(message, throwable);
 			}
 		}
 
@@ -224,9 +224,9 @@ namespace es.quatavan.welvinia.renvilor.log
 		public virtual void info(string message)
 		{
 			// A null logger or a disabled INFO level drops the message silently.
-			if ((object)logger != null && logger.isEnabledFor(Level.INFO))
+			if (logger != null && logger.isEnabledFor(Level.INFO))
 			{
-				logger.info((object)message);
+				logger.info(message);
 			}
 		}
 	}

@@ -204,7 +204,7 @@ namespace es.quatavan.welvinia.renvilor.log
 				// Stopping first clears any previous thread reference, so an earlier run loop on
 				// this object sees a different blinker and exits instead of sharing the stream.
 				this.stop();
-				this.blinker = new global::java.lang.Thread((Runnable)this);
+				this.blinker = new global::java.lang.Thread(this);
 				this.blinker.start();
 			}
 

@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.renvilor.properties
             {
                 // A nested DoubleResourceBundle is asked through getValue rather than getString.
                 // Its own fallback then applies, and a miss gives "" instead of an exception.
-                if ((object)this.RBLocale is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
+                if (this.RBLocale is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
                 {
                     return ((global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)(object)this.RBLocale).getValue(key);
                 }
@@ -134,7 +134,7 @@ namespace es.quatavan.welvinia.renvilor.properties
                 this.formatter.applyPattern(this.getValue(key));
                 // The cast to Format selects format(Object), which treats the array as the full
                 // argument list. For example, the pattern "{0} of {1}" with [3, 5] gives "3 of 5".
-                return ((global::java.text.Format)this.formatter).format((object)arguments);
+                return this.formatter.format(arguments);
             }
             catch (global::java.lang.IllegalArgumentException)
             {
@@ -160,7 +160,7 @@ namespace es.quatavan.welvinia.renvilor.properties
         {
             // The call recurses down nested DoubleResourceBundle parents, so grandParent always
             // attaches beneath the deepest existing level.
-            if ((object)this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
+            if (this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
             {
                 ((global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)(object)this.parent).setGrandParent(grandParent);
             }
@@ -233,13 +233,13 @@ namespace es.quatavan.welvinia.renvilor.properties
                 // bundle stays in place even when the exception is thrown.
                 if (!this.isEquivalentLocale(locale))
                 {
-                    string text = "Can't found properties of '" + this.baseName + "' for the locale '" + global::java.lang.String.valueOf((object)locale) + "'.";
+                    string text = "Can't found properties of '" + this.baseName + "' for the locale '" + global::java.lang.String.valueOf(locale) + "'.";
                     throw new global::java.util.MissingResourceException(text, null, null);
                 }
             }
             // Nested DoubleResourceBundle parents follow the same locale. A parent that lacks it
             // throws, after this level has already switched.
-            if ((object)this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
+            if (this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
             {
                 ((global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)(object)this.parent).setLocale(locale);
             }
@@ -436,7 +436,7 @@ namespace es.quatavan.welvinia.renvilor.properties
             }
             try
             {
-                if ((object)this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
+                if (this.parent is global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)
                 {
                     return ((global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle)(object)this.parent).getValue(key);
                 }
@@ -511,7 +511,7 @@ namespace es.quatavan.welvinia.renvilor.properties
         [global::IKVM.Attributes.Throws(new string[] {
                 "java.util.MissingResourceException"})]
         public DoubleResourceBundle(string baseName) : 
-                this(baseName, (global::java.util.Locale)null)
+                this(baseName, null)
         {
         }
         

@@ -217,7 +217,7 @@ namespace es.quatavan.welvinia.renvilor.wizard {
                 WizardStep wizardStep = (WizardStep)steps.get(index);
                 // Identity, not equals: two distinct but equal steps can both be added and are
                 // told apart.
-                if ((object)wizardStep == (object)step) {
+                if (wizardStep == step) {
                     return index;
                 }
 

@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.avi.amwater.buyer
             {
                 paramEstimationBidService = null;
             }
-            boughtQuantity = Double.valueOf((double)0);
+            boughtQuantity = Double.valueOf(0);
             bidding = true;
         }
         public override void init()

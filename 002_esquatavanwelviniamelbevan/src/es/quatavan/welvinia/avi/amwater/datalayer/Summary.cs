@@ -65,7 +65,7 @@ public class Summary
       Summary.roundMax = roundMax;
       // A reset starts the price bounds at 100 and 0 instead of the infinities used at type load,
       // so a run with no agreements reports 100 and 0 as its bounds.
-      minPrice = (double)100;
+      minPrice = 100;
       maxPrice = 0;
       weightedSumPricesAgree = 0;
       sumStepsRoundWithAgreements = 0;
@@ -148,7 +148,7 @@ public class Summary
           + ";" + dcFormat.format(minPrice) + ";" + dcFormat.format(maxPrice) + ";" + dcFormat.format(weightedSumPricesAgree) + ";" + dcFormat.format(sumStepsRoundWithAgreements) + ";" + dcFormat.format(sumMillisRoundWithAgreements)
           + ";" + numAgree + ";" + dcFormat.format(quanSold) + ";" + numWithdraws + ";" + numBidders + ";" + numTotalBids + ";" + dcFormat.format(weightedSumPricesAgree / quanSold) + ";" + numRoundsWithAgreements + ";" + dcFormat.format(sumStepsRoundWithAgreements / numRoundsWithAgreements)
           + ";" + dcFormat.format(sumMillisRoundWithAgreements / numRoundsWithAgreements)
-          + ";" + dcFormat.format(((double) numTotalBids / (double) numBidders)) + ";" + dcFormat.format(quanSold / numBidders) + ";" + dcFormat.format(quanSold / roundMax) + ";" + dcFormat.format(quanSold / numAgree) + ";" + dcFormat.format(sumSatisfaction / numBidders) + ";" + dcFormat.format(sumSatisfaction / numBuyers)
+          + ";" + dcFormat.format((numTotalBids / (double) numBidders)) + ";" + dcFormat.format(quanSold / numBidders) + ";" + dcFormat.format(quanSold / roundMax) + ";" + dcFormat.format(quanSold / numAgree) + ";" + dcFormat.format(sumSatisfaction / numBidders) + ";" + dcFormat.format(sumSatisfaction / numBuyers)
           + ";" + dcFormat.format(totalRevenue)
       ;
       System.String  str = "\nSUMMARY" + "\n"

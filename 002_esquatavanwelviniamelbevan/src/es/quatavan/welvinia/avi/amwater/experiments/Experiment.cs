@@ -356,21 +356,21 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 			}
 			System.Console.Out.WriteLine(new java.lang.StringBuilder().
 				append("Generating experiment:\n").
-				append((object) this.numberSellers).
+				append(this.numberSellers).
 				append("\t").
-				append((object) this.priceSellersMean).
+				append(this.priceSellersMean).
 				append("\t").
-				append((object) this.priceSellersDeviation).
+				append(this.priceSellersDeviation).
 				append("\t").
-				append((object) this.sellersQuantity).
+				append(this.sellersQuantity).
 				append("\t").
-				append((object) this.numberBuyers).
+				append(this.numberBuyers).
 				append("\t").
-				append((object) this.priceBuyersMean).
+				append(this.priceBuyersMean).
 				append("\t").
-				append((object) this.priceBuyersDeviation).
+				append(this.priceBuyersDeviation).
 				append("\t").
-				append((object) this.buyersQuantity).
+				append(this.buyersQuantity).
 				append("\t").
 				append(this.launcherFile).
 				append("\t").
@@ -419,7 +419,7 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 					// and a draw of -0.5, it is 19. The value is not clamped, so a large deviation
 					// can give zero or negative prices.
 					java.lang.Double doubleValue = new java.lang.Double(this.priceSellersDeviation.doubleValue() * generator.nextGaussian() + this.priceSellersMean.doubleValue());
-					stringValue = df.format((object) doubleValue);
+					stringValue = df.format(doubleValue);
 				}
 				else
 				{
@@ -439,7 +439,7 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 				// Buyer prices use the same formula and the same Random instance as seller prices,
 				// so each run gives different prices for both.
 				java.lang.Double doubleValue = new java.lang.Double(this.priceBuyersDeviation.doubleValue() * generator.nextGaussian() + this.priceBuyersMean.doubleValue());
-				string stringValue = df.format((object) doubleValue);
+				string stringValue = df.format(doubleValue);
 				string log = new java.lang.StringBuilder().append("Buyer_Bot_").append(i.toString()).append("\t").append(i.toString()).append("\t1\t").append(this.buyersQuantity.toString()).append("\t").append(stringValue).toString();
 				System.Console.Out.WriteLine(log);
 				org.jdom.Element buyeragent;

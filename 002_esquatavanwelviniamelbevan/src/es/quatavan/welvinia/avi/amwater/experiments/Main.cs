@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 			long startTime = java.lang.System.currentTimeMillis();
 			
 			// Masking with 0xFFFFFFFF keeps the low 32 bits, so 20 is passed unchanged as 20.
-			es.quatavan.welvinia.avi.amwater.util.WaitVW.initTimesExperiments((long) (System.Convert.ToInt64(((20))) & 0xFFFFFFFFL));
+			es.quatavan.welvinia.avi.amwater.util.WaitVW.initTimesExperiments(System.Convert.ToInt64(((20))) & 0xFFFFFFFFL);
 			
 			es.quatavan.welvinia.avi.amwater.datalayer.Summary.resetSummaries(numUsers, numBids);
 			
@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 			platform.stop();
 			
 			long endTime = java.lang.System.currentTimeMillis();
-			java.lang.System.@out.println(new java.lang.StringBuilder().append("Experiment finished in ").append(endTime - (System.Int64) startTime).append(" millis").toString());
+			java.lang.System.@out.println(new java.lang.StringBuilder().append("Experiment finished in ").append(endTime - startTime).append(" millis").toString());
 			
 			// Thread.enumerate copies the active threads of the current thread group and its
 			// subgroups into the array. Threads beyond 1000 are silently left out.

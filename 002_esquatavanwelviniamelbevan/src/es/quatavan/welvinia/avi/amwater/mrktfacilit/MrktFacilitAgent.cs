@@ -164,7 +164,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 			}
 			else if (WaitVW.WAIT_TIME_MULTIPLICATOR_FOR_VW == 0)
 			{
-				WaitVW.initTimesVirtualWorld(Integer.valueOf(2), Integer.valueOf(1), (long)2000);
+				WaitVW.initTimesVirtualWorld(Integer.valueOf(2), Integer.valueOf(1), 2000);
 			}
 			// These are static paths, so the last agent constructed decides where every summary
 			// and trace is written.

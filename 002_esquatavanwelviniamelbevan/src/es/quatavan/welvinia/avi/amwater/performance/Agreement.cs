@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.avi.amwater.performance {
         /// Builds an empty record through the copying constructor, then sets each field.
         /// </summary>
         public Agreement(string id, java.lang.Double price, java.lang.Double quantity, WRights rightsDestination, TWRights tr, string winner) 
-            : this((DataTypeInstance)null) {
+            : this(null) {
             setId(id);
             setPrice(price);
             setQuantity(quantity);
@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.avi.amwater.performance {
         }
 
         public Agreement()
-            : this((DataTypeInstance)null) {
+            : this(null) {
         }
 
         public virtual void setId(string id) {

@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.avi.amwater.performance {
         public const string IDENTIFIER = "identifier";
         public const string T_WRIGHTS_LIST = "tWRightsList";
     
-        public AuctionInfo() : this(((es.quatavan.welvinia.melbevan.common.model.DataTypeInstance)(null))) {
+        public AuctionInfo() : this(null){
         }
 
         /// <summary>

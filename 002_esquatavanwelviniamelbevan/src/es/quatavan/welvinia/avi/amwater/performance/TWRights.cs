@@ -40,11 +40,11 @@ namespace es.quatavan.welvinia.avi.amwater.performance
 			}
 		}
 
-		public TWRights() : this((DataTypeInstance) null)
+		public TWRights() : this(null)
 		{
 		}
 
-		public TWRights(string id, Double quantity, WRights wr) : this((DataTypeInstance ) null)
+		public TWRights(string id, Double quantity, WRights wr) : this( null)
 		{
 
 			setId(id);

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.avi.amwater.performance
 		public const string QUANTITY = "quantity";
 		public const string OWNER = "owner";
 
-		public WRights() : this((DataTypeInstance) null)
+		public WRights() : this(null)
 		{
 		}
 
@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.avi.amwater.performance
 		/// Chains to the null copy constructor first so the constructor identifier is set before
 		/// the setters store any element.
 		/// </summary>
-		public WRights(string id, Area area, Long expiration, Double quantity, string owner) : this((DataTypeInstance ) null)
+		public WRights(string id, Area area, Long expiration, Double quantity, string owner) : this( null)
 		{
 
 			setId(id);

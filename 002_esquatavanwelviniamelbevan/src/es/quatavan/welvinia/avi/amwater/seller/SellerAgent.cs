@@ -153,12 +153,12 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			this.enter();
 			SellerAmWaterPSTask task = new SellerAmWaterPSTask();
 			// A failed entry is logged but init still goes on to enterAssistance and the wait.
-			if (!this.enterEInstitution("WatrUsr", (es.quatavan.welvinia.melbevan.abuilder.layers.performance.Task)task))
+			if (!this.enterEInstitution("WatrUsr", task))
 			{
 				org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(global::ikvm.runtime.Util.getClassFromObject(this));
-				if (logger.isEnabledFor((org.apache.log4j.Priority)org.apache.log4j.Level.FATAL))
+				if (logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					logger.fatal((object)new java.lang.StringBuilder().append("The Seller with the name '").append(this.getName()).append("' could not enter in the eInstitution.").toString());
+					logger.fatal(new java.lang.StringBuilder().append("The Seller with the name '").append(this.getName()).append("' could not enter in the eInstitution.").toString());
 				}
 			}
 			this.enterAssistance();

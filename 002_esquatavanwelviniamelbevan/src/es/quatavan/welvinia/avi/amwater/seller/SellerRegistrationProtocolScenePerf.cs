@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 					// entries are its arguments, so the loop starts at 1.
 					for (int i = 1; i < ((SellerAgent)myAgent).paramInfoPriceService.Length; i++)
 					{
-						((java.util.List)arrayList).@add((object)((SellerAgent)myAgent).paramInfoPriceService[i]);
+						((java.util.List)arrayList).@add(((SellerAgent)myAgent).paramInfoPriceService[i]);
 					}
 					((SellerAgent)myAgent).sayRequest(((SellerAgent)myAgent).paramInfoPriceService[0], arrayList);
 					// Only the first response value is used; a non-numeric answer throws
@@ -112,9 +112,9 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 				while (j == 0)
 				{
 					string state = getStatus().getState();
-					if (java.lang.String.instancehelper_equals(W0, (object)state))
+					if (java.lang.String.instancehelper_equals(W0, state))
 					{
-						j = say("request", agentAttribute, (object)functionInstance) ? 1 : 0;
+						j = say("request", agentAttribute, functionInstance) ? 1 : 0;
 					}
 					else
 					{
@@ -161,7 +161,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			// at a different time.
 			es.quatavan.welvinia.avi.amwater.util.WaitVW.waitInterval(es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_BEFORE_ACTION_SELLER + ((SellerAgent)myAgent).numSeller * es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_ACTION_INCREMENT_SELLER, es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_INTERVAL);
 			string state = getStatus().getState();
-			if (java.lang.String.instancehelper_equals(START, (object)state))
+			if (java.lang.String.instancehelper_equals(START, state))
 			{
 				if (hasQuorum())
 				{
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			}
 			else
 			{
-				if (java.lang.String.instancehelper_equals(W0, (object)state))
+				if (java.lang.String.instancehelper_equals(W0, state))
 				{
 					nextRegister();
 					return;
@@ -194,7 +194,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 		public override void entered(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agent)
 		{
 			string state = getStatus().getState();
-			if (java.lang.String.instancehelper_equals(START, (object)state) && hasQuorum())
+			if (java.lang.String.instancehelper_equals(START, state) && hasQuorum())
 			{
 				sceneStarted();
 			}

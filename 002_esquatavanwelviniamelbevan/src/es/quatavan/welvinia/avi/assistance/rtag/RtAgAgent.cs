@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 			{
 				if (this.agent.logger.isEnabledFor(Level.FATAL))
 				{
-					this.agent.logger.fatal((object)"Can't exit an agents.", e);
+					this.agent.logger.fatal("Can't exit an agents.", e);
 				}
 			}
 		}
@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 				{
 					StringBuilder stringBuilder = new StringBuilder();
 					stringBuilder.append("The RtAg with the name '").append(this.getName()).append("' could not enter in the eInstitution Assistance.");
-					logger.fatal((object)stringBuilder.toString());
+					logger.fatal(stringBuilder.toString());
 				}
 			}
 		}
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 					{
 						StringBuilder stringBuilder = new StringBuilder();
 						stringBuilder.append("The RtAg with the name '").append(this.getName()).append("' could not enter in the eInstitution Assistance.");
-						logger.fatal((object)stringBuilder.toString());
+						logger.fatal(stringBuilder.toString());
 					}
 				}
 			}

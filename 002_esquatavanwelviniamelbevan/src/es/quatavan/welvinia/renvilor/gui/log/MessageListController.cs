@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 		{
 			// Runs on the event dispatch thread; the message goes to the end of the model captured
 			// at construction.
-			listModel.addElement((object)message);
+			listModel.addElement(message);
 		}
 	}
 
@@ -145,7 +145,7 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 		{
 			// invokeLater keeps the call safe from any thread and returns before the message is
 			// shown; messages queued from one thread appear in call order.
-			SwingUtilities.invokeLater((Runnable)new MessageAdder(this, message));
+			SwingUtilities.invokeLater(new MessageAdder(this, message));
 		}
 
 		/// <summary>

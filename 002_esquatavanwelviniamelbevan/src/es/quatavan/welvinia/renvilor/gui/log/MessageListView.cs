@@ -119,12 +119,12 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 		protected internal virtual void buildViewComponents()
 		{
 			// The model starts empty; the controller appends to it through getMessageListModel.
-			messageList = new JList((ListModel)new DefaultListModel());
-			messageList.setCellRenderer((ListCellRenderer)new MessageListCellRenderer());
-			JScrollPane scrollPane = new JScrollPane((Component)messageList);
+			messageList = new JList(new DefaultListModel());
+			messageList.setCellRenderer(new MessageListCellRenderer());
+			JScrollPane scrollPane = new JScrollPane(messageList);
 			// With the BorderLayout from the constructor, add without a constraint places the
 			// scroll pane in the center.
-			this.add((Component)scrollPane);
+			this.add(scrollPane);
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 		{
 			// The bundle is rebuilt on each call, so the tooltip follows the current locale.
 			DoubleResourceBundle localeProperties = getLocaleProperties();
-			((JComponent)messageList).setToolTipText(
+			messageList.setToolTipText(
 				localeProperties.getValue("MESSAGE_LIST_TOOL_TIP_TEXT"));
 		}
 
@@ -215,7 +215,7 @@ namespace es.quatavan.welvinia.renvilor.gui.log
 		{
 			// Skips the tooltip update when the locale is unchanged; a null argument throws here
 			// because equals is called on the current locale.
-			if (!this.getLocale().equals((object)locale))
+			if (!this.getLocale().equals(locale))
 			{
 				base.setLocale(locale);
 				upDateProperties();

@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.basinauth
 				tWRDemand.setQuantity((java.lang.Double)this.quantityRequired.get(i));
 				tWRDemand.setRightsDestination(new es.quatavan.welvinia.avi.amwater.performance.WRights());
 				this.twrdList.add(tWRDemand);
-				java.lang.System.@out.println(new java.lang.StringBuilder().append("Buyer_").append(i).append(" required: ").append((object)this.quantityRequired.get(i)).toString());
+				java.lang.System.@out.println(new java.lang.StringBuilder().append("Buyer_").append(i).append(" required: ").append(this.quantityRequired.get(i)).toString());
 			}
 		}
 
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.basinauth
 				num++;
 			}
 			// The sum must equal 100000 exactly, with no tolerance.
-			org.junit.Assert.assertTrue(new java.lang.StringBuilder().append("Total assigned is not equal to quantity to distribute: ").append((object)value).append("!=").append((object)this.quantity).toString(), value.intValue() == this.quantity.intValue());
+			org.junit.Assert.assertTrue(new java.lang.StringBuilder().append("Total assigned is not equal to quantity to distribute: ").append(value).append("!=").append(this.quantity).toString(), value.intValue() == this.quantity.intValue());
 		}
 	}
 }

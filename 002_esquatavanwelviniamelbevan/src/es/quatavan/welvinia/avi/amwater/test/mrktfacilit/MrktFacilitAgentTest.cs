@@ -55,7 +55,7 @@ namespace es.quatavan.welvinia.avi.amwater.test.mrktfacilit
 				global::es.quatavan.welvinia.avi.amwater.performance.TWRights twr = new global::es.quatavan.welvinia.avi.amwater.performance.TWRights(c.ToString(), (global::java.lang.Double.valueOf(((global::java.lang.Double)((global::java.util.List)randomPrice).get(c.intValue())).doubleValue() * 1000.0)), wrights);
 				// The register value is c * 10, giving 0.0, 10.0, ..., 90.0. It rises in the same
 				// order as the price.
-				global::es.quatavan.welvinia.avi.amwater.performance.TWRRegister twrr = new global::es.quatavan.welvinia.avi.amwater.performance.TWRRegister(c.ToString(), (global::java.lang.Double.valueOf((double)c.intValue() * 10.0)), twr);
+				global::es.quatavan.welvinia.avi.amwater.performance.TWRRegister twrr = new global::es.quatavan.welvinia.avi.amwater.performance.TWRRegister(c.ToString(), (global::java.lang.Double.valueOf(c.intValue() * 10.0)), twr);
 				((global::java.util.List)twrrList).add(twrr);
 			}
 			// The agent is given the list itself, so both ordering tests work on the same data.
