@@ -18,8 +18,8 @@ namespace es.quatavan.welvinia.melbevan.oms
 			currentTime = 0;
 			timerStatus = STOPPED;
 			stepLength = 1000;
-			eventController = (EventController) null;
-			timerThread = (Thread) null;
+			eventController = null;
+			timerThread = null;
 			listenerList = new ArrayList();
 		}
 		
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.oms
 		{
 			if (timerStatus != STOPPED)
 			{
-				timerThread = (Thread) null;
+				timerThread = null;
 				timerStatus = STOPPED;
 				// Only stop() rewinds the clock; pause() keeps the current time so play() resumes
 				// from it.
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.oms
 		{
 			if (timerStatus != PAUSED)
 			{
-				timerThread = (Thread) null;
+				timerThread = null;
 				timerStatus = PAUSED;
 				informListenersStatusChanged();
 			}

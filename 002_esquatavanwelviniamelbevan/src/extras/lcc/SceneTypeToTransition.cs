@@ -321,7 +321,7 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 					{
 
 						chargeBu = transition.message
-							 + " => " + "a( " + (string)transition.recRole + "(" + transition.source + ", " + messages + ")" + " , "
+							 + " => " + "a( " + transition.recRole + "(" + transition.source + ", " + messages + ")" + " , "
 							 + transition.recVar + ")" + "\n\t\t\t\t\t" + "<- " + transition.constraint;
 						// A "then" continuation is added only when some transition leaves the
 						// target state; a final state ends the clause with the message.
@@ -345,7 +345,7 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 				if (isclause == 0)
 				{
 					chargeBu = transition.message
-						 + " => " + "a( " + (string)transition.recRole + "(" + transition.source + ", "
+						 + " => " + "a( " + transition.recRole + "(" + transition.source + ", "
 						 + messages + ")" + " , " + transition.recVar + ") "
 						 + "\n\t\t\t\t\t" + "<- " + transition.constraint;
 
@@ -415,7 +415,7 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 						}
 					}
 					paramsBu = "a( " + transition.recRole + "(" + transition.source + ", " + messages + ")"
-						 + " , " + (string)transition.recVar + " )";
+						 + " , " + transition.recVar + " )";
 					transitionClause = paramsBu + "\t :: \t" + chargeBu + abonamientoBu;
 					clauses[j].clause = transitionClause;
 					clauses[j].role = transition.recRole;
@@ -456,14 +456,14 @@ namespace es.quatavan.welvinia.melbevan.extras.lcc
 		{
 			var element = new Element("Transition");
 
-			element.addContent(this.buildElement("source", (string)transition.source));
-			element.addContent(this.buildElement("target", (string)transition.target));
-			element.addContent(this.buildElement("senderRole", (string)transition.senderRole));
-			element.addContent(this.buildElement("senderVar", (string)transition.senderVar));
-			element.addContent(this.buildElement("recRole", (string)transition.recRole));
-			element.addContent(this.buildElement("recVar", (string)transition.recVar));
-			element.addContent(this.buildElement("message", (string)transition.message));
-			element.addContent(this.buildElement("constraint", (string)transition.constraint));
+			element.addContent(this.buildElement("source", transition.source));
+			element.addContent(this.buildElement("target", transition.target));
+			element.addContent(this.buildElement("senderRole", transition.senderRole));
+			element.addContent(this.buildElement("senderVar", transition.senderVar));
+			element.addContent(this.buildElement("recRole", transition.recRole));
+			element.addContent(this.buildElement("recVar", transition.recVar));
+			element.addContent(this.buildElement("message", transition.message));
+			element.addContent(this.buildElement("constraint", transition.constraint));
 
 			return element;
 		}

@@ -322,7 +322,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			string name = ((Named)role).getName();
+			string name = role.getName();
 			au.edu.rmit.cs.prometheus.datamodel.jacob.Entity entity = findByName(modelData().getRoles(), name);
 			if (entity == null)
 			{
@@ -344,7 +344,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			string name = ((Named)dattaType).getName();
+			string name = dattaType.getName();
 			au.edu.rmit.cs.prometheus.datamodel.jacob.Entity entity = findByName(modelData().getData(), name);
 			if (entity == null)
 			{

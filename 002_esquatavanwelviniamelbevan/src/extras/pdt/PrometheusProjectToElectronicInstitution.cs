@@ -416,7 +416,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			if (role2 == null)
 			{
 				DFComponentFactory dfcomponentFactory = this.factories.getDFComponentFactory();
-				role2 = dfcomponentFactory.buildRole((string)null);
+				role2 = dfcomponentFactory.buildRole(null);
 				// Graph frameworks need the role added through the graph so a display node is made
 				// too. The plain list is used otherwise. The same split appears in every builder
 				// below.

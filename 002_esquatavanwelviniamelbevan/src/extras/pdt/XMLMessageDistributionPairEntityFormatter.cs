@@ -171,7 +171,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				messageDistributionPairElement.setAttribute(TYPE, theMessageDistributionPair.getType().ToString());
 			// Only the message type is written as a reference, with the name flag true; the to,
 			// from, parent and child links are not written.
-			au.edu.rmit.cs.prometheus.datamodel.jacob.Message messageType = (au.edu.rmit.cs.prometheus.datamodel.jacob.Message) theMessageDistributionPair.getMessageType();
+			au.edu.rmit.cs.prometheus.datamodel.jacob.Message messageType = theMessageDistributionPair.getMessageType();
 			setEntityReference(messageDistributionPairElement, messageType, XMLMessageEntityFormatter.MESSAGE_ENTITY, MESSAGE_TYPE_ENTITY_REFERENCE, true);
 			
 			return messageDistributionPairElement;

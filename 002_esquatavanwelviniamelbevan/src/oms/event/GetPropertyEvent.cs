@@ -23,7 +23,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// A request with no source and a wall-clock time stamp.
 		/// </summary>
-		public GetPropertyEvent(System.String propertyName):this(global::java.lang.System.currentTimeMillis(), (object) null, propertyName)
+		public GetPropertyEvent(System.String propertyName):this(global::java.lang.System.currentTimeMillis(), null, propertyName)
 		{
 		}
 		

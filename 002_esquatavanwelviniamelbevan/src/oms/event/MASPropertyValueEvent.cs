@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// Reports with no source and a wall-clock time stamp.
 		/// </summary>
-		public MASPropertyValueEvent(System.String propertyName, object value) : base(global::java.lang.System.currentTimeMillis(), (object) null, propertyName, value)
+		public MASPropertyValueEvent(System.String propertyName, object value) : base(global::java.lang.System.currentTimeMillis(), null, propertyName, value)
 		{
 		}
 		

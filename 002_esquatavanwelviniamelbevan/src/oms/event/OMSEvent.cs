@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// An event with no source and a wall-clock time stamp.
 		/// </summary>
-		public OMSEvent():this((object) null)
+		public OMSEvent():this(null)
 		{
 		}
 

@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// Reports with no source and a wall-clock time stamp.
 		/// </summary>
-		public PropertyValueEvent(System.String propertyName, object value):this(global::java.lang.System.currentTimeMillis(), (object) null, propertyName, value)
+		public PropertyValueEvent(System.String propertyName, object value):this(global::java.lang.System.currentTimeMillis(), null, propertyName, value)
 		{
 		}
 		

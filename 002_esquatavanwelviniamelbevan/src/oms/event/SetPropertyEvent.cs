@@ -30,7 +30,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// A write request with no source and a wall-clock time stamp.
 		/// </summary>
-		public SetPropertyEvent(System.String propertyName, object value):this(global::java.lang.System.currentTimeMillis(), (object) null, propertyName, value)
+		public SetPropertyEvent(System.String propertyName, object value):this(global::java.lang.System.currentTimeMillis(), null, propertyName, value)
 		{
 		}
 		

@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.oms.@event
 		/// <summary>
 		/// A timer event with no source.
 		/// </summary>
-		public TimerEvent(long timerTimeStamp):this(global::java.lang.System.currentTimeMillis(), (object) null, timerTimeStamp)
+		public TimerEvent(long timerTimeStamp):this(global::java.lang.System.currentTimeMillis(), null, timerTimeStamp)
 		{
 		}
 

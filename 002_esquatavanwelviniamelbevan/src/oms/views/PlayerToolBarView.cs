@@ -42,21 +42,21 @@ namespace es.quatavan.welvinia.melbevan.oms.views
 			// stays outside because it is a momentary action.
 			buttonGroup = new ButtonGroup();
 			playButton = new JToggleButton();
-			toolBar.add((java.awt.Component) (playButton), 0);
+			toolBar.add(playButton, 0);
 			buttonGroup.add(playButton);
 			playButton.addActionListener(this);
 
 			stepButton = new JButton();
-			toolBar.add((java.awt.Component) (stepButton), 1);
+			toolBar.add(stepButton, 1);
 			stepButton.addActionListener(this);
 
 			pauseButton = new JToggleButton();
-			toolBar.add((java.awt.Component) (pauseButton), 2);
+			toolBar.add(pauseButton, 2);
 			buttonGroup.add(pauseButton);
 			pauseButton.addActionListener(this);
 
 			stopButton = new JToggleButton();
-			toolBar.add((java.awt.Component) (stopButton), 3);
+			toolBar.add(stopButton, 3);
 			buttonGroup.add(stopButton);
 			stopButton.addActionListener(this);
 
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.oms.views
 			currentTimeLabel.setMinimumSize(new java.awt.Dimension(250, 16));
 			currentTimeLabel.setPreferredSize(new java.awt.Dimension(250, 16));
 
-			toolBar.add((java.awt.Component) (currentTimeLabel), 5);
+			toolBar.add(currentTimeLabel, 5);
 
 			// Updates all properties
 			updateProperties();

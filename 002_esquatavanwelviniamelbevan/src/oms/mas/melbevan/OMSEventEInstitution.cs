@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             if (!result2 && result is OMSEInstitutionService)
             {
                 OMSEInstitutionService service3 = (OMSEInstitutionService)result;
-                service3.setUp(((OMSWorldServiceProfile)null));
+                service3.setUp(null);
             }
             return result2;
         }
@@ -165,7 +165,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             if (!result && service is OMSEInstitutionService)
             {
                 OMSEInstitutionService service2 = (OMSEInstitutionService)service;
-                service2.setUp(((OMSWorldServiceProfile)null));
+                service2.setUp(null);
             }
             return result;
         }
@@ -195,7 +195,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
                     if (service is OMSEInstitutionService)
                     {
                         OMSEInstitutionService service2 = (OMSEInstitutionService)service;
-                        service2.setUp(((OMSWorldServiceProfile)null));
+                        service2.setUp(null);
                     }
                 }
             }

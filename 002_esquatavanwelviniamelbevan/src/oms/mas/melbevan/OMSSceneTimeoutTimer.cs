@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             this.environment = null;
             this.ameliMASInterface = ameliMASInterface;
             // Zero means inactive; step only counts down while the time is positive.
-            this.time = (double)0;
+            this.time = 0;
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             //
             // The new Timer
             // Timer listener
-            this.time = (double)(-1.0);
+            this.time = -1.0;
             // A time of -1 makes isActive false and stops step from counting, even if the timer is
             // still in the interface's list.
             this.ameliMASInterface.removeSceneTimer(this);
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
         {
             // Time is counted in simulation steps, not milliseconds. For example, start(3) fires
             // during the third step after registration.
-            this.time = (double)time;
+            this.time = time;
             // The timer counts down only while it is registered with the interface, which
             // presumably drives step on it.
             this.ameliMASInterface.addSceneTimer(this);
@@ -123,12 +123,12 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
         {
             // Without a manager nothing would be informed, so the countdown stays frozen until a
             // manager is set.
-            if (this.manager != null && (double)this.time > 0.0)
+            if (this.manager != null && this.time > 0.0)
             {
-                this.time = (double)this.time - 1.0;
+                this.time = this.time - 1.0;
                 // With a fractional or already reached time this fires once. After firing, time is
                 // zero or less, so later steps do nothing.
-                if ((double)this.time <= 0.0)
+                if (this.time <= 0.0)
                 {
                     this.informTimeOut();
                 }
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
         // True while steps remain. It turns false when the timer fires or is cancelled.
         public virtual bool isActive()
         {
-            return (double)this.time > 0.0;
+            return this.time > 0.0;
         }
 
         // The scene manager that will be informed

@@ -71,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             // the listener
             // the task name
             // Delay = time - current time.
-            if (listener == null || taskName == null || (long)delay <= 0L)
+            if (listener == null || taskName == null || delay <= 0L)
             {
                 // A delay of zero or less is rejected, because the subscriber would otherwise fire
                 // on the first step without a real wait.
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             // the task name
             // delay
             // period
-            if (listener == null || taskName == null || (long)delay <= 0L || (long)period <=
+            if (listener == null || taskName == null || delay <= 0L || period <=
                 0L)
             {
                 // Repeating task: both delay and period must be positive. For example, delay 2 and
@@ -348,7 +348,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
                 this.delay = (this.delay - 1.0);
                 // When the delay reaches zero the task is started and the delay is reloaded from
                 // the period. For a one-shot task it becomes -1.
-                if ((double)this.delay <= 0.0)
+                if (this.delay <= 0.0)
                 {
                     this.delay = this.period;
                     // Each firing runs on its own thread. A slow listener does not delay the step,
@@ -370,7 +370,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             {
                 // True only when the delay has run out and there is no positive period, which
                 // means a fired one-shot task.
-                return ((double)this.delay > 0.0 || this.period > 0L ? 0 : 1) != 0;
+                return (this.delay > 0.0 || this.period > 0L ? 0 : 1) != 0;
             }
 
             /// <summary>
