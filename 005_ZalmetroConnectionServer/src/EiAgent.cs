@@ -432,7 +432,7 @@ namespace Zalmetro.ConnectionServer
             {
                 // Takes the first output arc whose message definition has this function name.
                 // Returns on the first match.
-                var c = (IConstrainedEdge)edge.Edges.Find(m => m is SceneArc.MessageDefinition && ((SceneArc.MessageDefinition)m).FunctionName == messageName);
+                var c = edge.Edges.Find(m => m is SceneArc.MessageDefinition && ((SceneArc.MessageDefinition)m).FunctionName == messageName);
 
                 if (c != null)
                 {

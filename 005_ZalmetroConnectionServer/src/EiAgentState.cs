@@ -31,7 +31,7 @@ namespace Zalmetro.ConnectionServer {
         public IInstitutionElement Position {
             // Inside a scene the scene state's current state wins; otherwise the scene at
             // PsPosition is used, falling back to the transition when there is none.
-            get { return SceneState != null ? SceneState.CurrentState : (Scene == null ? (IInstitutionElement) Transition : Scene); }
+            get { return SceneState != null ? SceneState.CurrentState : (Scene == null ? Transition : Scene); }
         }
 
         public Scene Scene {

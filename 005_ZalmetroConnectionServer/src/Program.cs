@@ -102,15 +102,15 @@ namespace Zalmetro.ConnectionServer
             }
             else if (command[0].StartsWith("mt"))
             {
-                _currentAgent.MoveToTransition(command[1], (EiAgentState)null);
+                _currentAgent.MoveToTransition(command[1], null);
             }
             else if (command[0].StartsWith("ms"))
             {
-                _currentAgent.MoveToScene(command[1], (EiAgentState)null);
+                _currentAgent.MoveToScene(command[1], null);
             }
             else if (command[0].StartsWith("sm"))
             {
-                _currentAgent.MoveToSceneState(command[1], (EiAgentState)null);
+                _currentAgent.MoveToSceneState(command[1], null);
             }
             else if (command[0].StartsWith("par"))
             {
@@ -125,9 +125,9 @@ namespace Zalmetro.ConnectionServer
                 _currentAgent.JoinFederation(null);
                 _currentAgent.JoinInstitution(null);
 
-                _currentAgent.MoveToTransition("goInitCitizen", (EiAgentState)null);
-                _currentAgent.MoveToScene("InitRoles", (EiAgentState)null);
-                _currentAgent.MoveToSceneState("W0", (EiAgentState)null);
+                _currentAgent.MoveToTransition("goInitCitizen", null);
+                _currentAgent.MoveToScene("InitRoles", null);
+                _currentAgent.MoveToSceneState("W0", null);
             }
             else if (command[0] == "help")
             {
