@@ -172,7 +172,7 @@ namespace Zalmetro.Ei
                 if (minLength > length)
                 {
                     minLength = length;
-                    nodeWithMinLength = node as SceneNode;
+                    nodeWithMinLength = node  ;
                 }
             }
             if (nodeWithMinLength == null)
