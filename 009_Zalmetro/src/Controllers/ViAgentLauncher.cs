@@ -48,7 +48,7 @@ namespace Zalmetro.Controllers
 
             // Suffix is the sum of the GUID string's character codes, a small number that can
             // repeat across launches.
-            controller.Agent.Name = originalName + "_" + System.Guid.NewGuid().ToString().Sum(c=>(int)c);
+            controller.Agent.Name = originalName + "_" + System.Guid.NewGuid().ToString().Sum(c=>c);
             
             return controller;
 

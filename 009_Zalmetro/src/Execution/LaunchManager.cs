@@ -54,7 +54,7 @@ namespace Zalmetro.Execution
             // avatars, a virtual world drives the agents' avatars.
             var server = configuration == null ? null : Project.GetServer(configuration.ServerName);
             if (server != null)
-                AgentLauncher = server.Type == ServerType.Evt ? (IAgentRunner)new SimulationAgentLauncher(new ControllerProvider()) : new ViAgentLauncher(new ControllerProvider());
+                AgentLauncher = server.Type == ServerType.Evt ? new SimulationAgentLauncher(new ControllerProvider()) : new ViAgentLauncher(new ControllerProvider());
             return true;
         }
 
