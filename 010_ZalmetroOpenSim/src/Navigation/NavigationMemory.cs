@@ -135,8 +135,8 @@ namespace Zalmetro.OpenSim.Navigation
         {
             // Returns the integer corner of the cell with Z = 0, so fractions lost in Pos2Point
             // are not recovered.
-            float x = (float)(inPos.X + min.X);
-            float y = (float)(inPos.Y + min.Y);
+            float x = inPos.X + min.X;
+            float y = inPos.Y + min.Y;
             return new Vector3(x, y, 0);
         }
 

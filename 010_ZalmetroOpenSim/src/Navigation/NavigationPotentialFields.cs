@@ -127,7 +127,7 @@ namespace Zalmetro.OpenSim.Navigation
                     {
                         current = reachablePosList.Dequeue();
                         List<NavigationUnit> neighbours = this.ReachableNeighbours(current);
-                        for (int i = 0; i < (int)neighbours.Count; i++)
+                        for (int i = 0; i < neighbours.Count; i++)
                         {
                             neighbours[i].visited = true;
                             neighbours[i].pick(current.charge + 1);
@@ -330,16 +330,16 @@ namespace Zalmetro.OpenSim.Navigation
                 switch (num)
                 {
                     case 0:
-                        fleePosition = new Vector3((float)fleeMinX, (float)y, fleePosition.Z);
+                        fleePosition = new Vector3(fleeMinX, y, fleePosition.Z);
                         break;
                     case 1:
-                        fleePosition = new Vector3((float)fleeMaxX, (float)y, fleePosition.Z);
+                        fleePosition = new Vector3(fleeMaxX, y, fleePosition.Z);
                         break;
                     case 2:
-                        fleePosition = new Vector3((float)x, (float)fleeMinY, fleePosition.Z);
+                        fleePosition = new Vector3(x, fleeMinY, fleePosition.Z);
                         break;
                     case 3:
-                        fleePosition = new Vector3((float)x, (float)fleeMaxY, fleePosition.Z);
+                        fleePosition = new Vector3(x, fleeMaxY, fleePosition.Z);
                         break;
                     default:
                         break;
@@ -538,8 +538,8 @@ namespace Zalmetro.OpenSim.Navigation
                 int newXDiff = newX - currentX;
                 int prevYDiff = currentY - prevY;
                 int newYDiff = newY - currentY;
-                float prevMovement = (float)prevYDiff / (float)prevXDiff;
-                float newMovement = (float)newYDiff / (float)newXDiff;
+                float prevMovement = prevYDiff / (float)prevXDiff;
+                float newMovement = newYDiff / (float)newXDiff;
  
                 if (prevMovement == newMovement)
                 {

@@ -68,7 +68,7 @@ namespace Zalmetro.OpenSim.Utils
                     for (int j = 0; j < 16; j++)
                     {
                         // Source rows are read in reverse order: i = 0 takes row 15 of the patch.
-                        float height = (float)e.HeightMap[((15 - i) * 16) + j];
+                        float height = e.HeightMap[((15 - i) * 16) + j];
                         mapValues[ (e.X * 16) + j , ((e.Y*16) + i) ] = height;
                     }
                 }
