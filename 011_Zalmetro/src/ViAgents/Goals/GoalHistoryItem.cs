@@ -186,7 +186,7 @@ namespace Zalmetro.ViAgents.Goals {
             // Plans from the scene state when there is one, otherwise from the agent's current
             // position.
             IInstitutionElement element = 
-                AgentState.SceneState == null ? AgentState.Position : (IInstitutionElement)AgentState.SceneState.CurrentState;
+                AgentState.SceneState == null ? AgentState.Position : AgentState.SceneState.CurrentState;
 
         // gets parsed action string 
                 string       parsedString = Goal.Action;
