@@ -20,11 +20,11 @@ namespace java.lang
             if (k < -128 || k > 127) return new Byte(value);
             return cache[k + 128] ?? (cache[k + 128] = new Byte(value));
         }
-        public static string toString(byte value) => ((sbyte)(sbyte)value).ToString(CultureInfo.InvariantCulture);
+        public static string toString(byte value) => ((sbyte)value).ToString(CultureInfo.InvariantCulture);
 
-        public override byte byteValue() => (byte)value;
-        public override short shortValue() => (short)(sbyte)value;
-        public override int intValue() => (int)(sbyte)value;
+        public override byte byteValue() => value;
+        public override short shortValue() => (sbyte)value;
+        public override int intValue() => (sbyte)value;
         public override long longValue() => (sbyte)value;
         public override float floatValue() => (sbyte)value;
         public override double doubleValue() => (sbyte)value;

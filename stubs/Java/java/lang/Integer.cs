@@ -28,7 +28,7 @@ namespace java.lang
 
         public override byte byteValue() => (byte)value;
         public override short shortValue() => (short)value;
-        public override int intValue() => (int)value;
+        public override int intValue() => value;
         public override long longValue() => value;
         public override float floatValue() => value;
         public override double doubleValue() => value;

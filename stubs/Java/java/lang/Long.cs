@@ -15,14 +15,14 @@ namespace java.lang
         public Long(string s) { value = parseLong(s); }
 
         public static long parseLong(string s) => parseLong(s, 10);
-        public static long parseLong(string s, int radix) => (long)Number.parse(s, radix, long.MinValue, long.MaxValue);
+        public static long parseLong(string s, int radix) => Number.parse(s, radix, long.MinValue, long.MaxValue);
         public static Long valueOf(long value)
         {
             long k = value;
             if (k < -128 || k > 127) return new Long(value);
             return cache[k + 128] ?? (cache[k + 128] = new Long(value));
         }
-        public static string toString(long value) => ((long)value).ToString(CultureInfo.InvariantCulture);
+        public static string toString(long value) => value.ToString(CultureInfo.InvariantCulture);
 
         public override byte byteValue() => (byte)value;
         public override short shortValue() => (short)value;

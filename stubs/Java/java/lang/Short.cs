@@ -23,8 +23,8 @@ namespace java.lang
         public static string toString(short value) => ((long)value).ToString(CultureInfo.InvariantCulture);
 
         public override byte byteValue() => (byte)value;
-        public override short shortValue() => (short)value;
-        public override int intValue() => (int)value;
+        public override short shortValue() => value;
+        public override int intValue() => value;
         public override long longValue() => value;
         public override float floatValue() => value;
         public override double doubleValue() => value;

@@ -62,7 +62,7 @@ namespace java.net
     {
         internal readonly N.IPAddress addr; internal string host;
         internal InetAddress(string host, N.IPAddress addr) { this.host = host; this.addr = addr; }
-        internal static InetAddress of(string host, N.IPAddress a) => a.AddressFamily == N.Sockets.AddressFamily.InterNetworkV6 ? (InetAddress)new Inet6Address(host, a) : new Inet4Address(host, a);
+        internal static InetAddress of(string host, N.IPAddress a) => a.AddressFamily == N.Sockets.AddressFamily.InterNetworkV6 ? new Inet6Address(host, a) : new Inet4Address(host, a);
         public static InetAddress getByName(string host)
         {
             if (string.IsNullOrEmpty(host) || host == "localhost") return getLoopbackAddress();

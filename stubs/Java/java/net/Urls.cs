@@ -100,7 +100,7 @@ namespace java.net
     public sealed class URL : java.lang.Object, java.io.Serializable.__Interface
     {
         readonly URI u; readonly string protocol; readonly URLStreamHandler handler;
-        public URL(string spec) : this((URL)null, spec, null) { }
+        public URL(string spec) : this(null, spec, null) { }
         public URL(URL context, string spec, URLStreamHandler handler)
         {
             if (spec == null) throw new MalformedURLException("null");

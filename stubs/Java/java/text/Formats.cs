@@ -75,8 +75,8 @@ namespace java.text
                     return format(((java.lang.Number)number).longValue(), toAppendTo, pos);
                 case java.lang.Number n: return format(n.doubleValue(), toAppendTo, pos);
                 case long l: return format(l, toAppendTo, pos);
-                case int i: return format((long)i, toAppendTo, pos);
-                case short s: return format((long)s, toAppendTo, pos);
+                case int i: return format(i, toAppendTo, pos);
+                case short s: return format(s, toAppendTo, pos);
                 case double d: return format(d, toAppendTo, pos);
                 case float f: return format((double)f, toAppendTo, pos);
                 case decimal m: return format((double)m, toAppendTo, pos);
@@ -318,7 +318,7 @@ namespace java.text
                     case 'd': o.Append(t.Day.ToString().PadLeft(n, '0')); break;
                     case 'D': o.Append(t.DayOfYear.ToString().PadLeft(n, '0')); break;
                     case 'E': o.Append(n >= 4 ? f.GetDayName(t.DayOfWeek) : f.GetAbbreviatedDayName(t.DayOfWeek)); break;
-                    case 'u': o.Append(((int)t.DayOfWeek == 0 ? 7 : (int)t.DayOfWeek).ToString().PadLeft(n, '0')); break;
+                    case 'u': o.Append((t.DayOfWeek == 0 ? 7 : (int)t.DayOfWeek).ToString().PadLeft(n, '0')); break;
                     case 'F': o.Append(((t.Day - 1) / 7 + 1).ToString().PadLeft(n, '0')); break;
                     case 'w': o.Append(CI.InvariantCulture.Calendar.GetWeekOfYear(t, System.Globalization.CalendarWeekRule.FirstDay, System.DayOfWeek.Sunday).ToString().PadLeft(n, '0')); break;
                     case 'W': o.Append(((t.Day + (int)new System.DateTime(t.Year, t.Month, 1).DayOfWeek - 1) / 7 + 1).ToString().PadLeft(n, '0')); break;

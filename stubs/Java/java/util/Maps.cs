@@ -80,7 +80,7 @@ namespace java.util
                 {
                     if (nxt == null) throw new NoSuchElementException();
                     cur = nxt.Value; nxt = nxt.Next;
-                    return kind == 0 ? cur.k : kind == 1 ? cur.v : (object)cur;
+                    return kind == 0 ? cur.k : kind == 1 ? cur.v : cur;
                 }
             }
             public void remove() { if (cur == null) throw new java.lang.IllegalStateException(); s.Remove(cur.k); cur = null; }
@@ -157,8 +157,8 @@ namespace java.util
             return null;
         }
         public virtual void clear() { if (st != null) st.Clear(); else entrySet().clear(); }
-        public virtual Set keySet() => new MapSetView(this, st != null ? (System.Func<int, Iterator>)st.Iter : k => new EntryIter(entrySet().iterator(), k), 0);
-        public virtual Collection values() => new MapValuesView(this, st != null ? (System.Func<int, Iterator>)st.Iter : k => new EntryIter(entrySet().iterator(), k));
+        public virtual Set keySet() => new MapSetView(this, st != null ?  st.Iter : k => new EntryIter(entrySet().iterator(), k), 0);
+        public virtual Collection values() => new MapValuesView(this, st != null ?  st.Iter : k => new EntryIter(entrySet().iterator(), k));
         public override bool equals(object o) => MapUtil.equals(this, o);
         public override int hashCode() => MapUtil.hashCode(this);
         public override string toString() => MapUtil.toString(this);

@@ -50,8 +50,8 @@ namespace javax.swing
 		public override void setVisible(bool b) { if (b != visible) { base.setVisible(b); parent?.invalidate(); } }
 		public override void setFont(Font f) { base.setFont(f); revalidate(); }
 
-		public virtual void firePropertyChange(string property, bool oldValue, bool newValue) { if (oldValue != newValue) firePropertyChange(property, (object)oldValue, (object)newValue); }
-		public virtual void firePropertyChange(string property, int oldValue, int newValue) { if (oldValue != newValue) firePropertyChange(property, (object)oldValue, (object)newValue); }
+		public virtual void firePropertyChange(string property, bool oldValue, bool newValue) { if (oldValue != newValue) firePropertyChange(property, oldValue, (object)newValue); }
+		public virtual void firePropertyChange(string property, int oldValue, int newValue) { if (oldValue != newValue) firePropertyChange(property, oldValue, (object)newValue); }
 
 		public virtual void paintComponent(Graphics g) { }
 		public virtual void repaint(Rectangle r) => repaint(0, r.x, r.y, r.width, r.height);

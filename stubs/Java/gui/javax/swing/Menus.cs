@@ -9,9 +9,9 @@ namespace javax.swing
 	[Serializable]
 	public class JMenuItem : AbstractButton
 	{
-		public JMenuItem() : this(null, (Icon)null) { }
-		public JMenuItem(string text) : this(text, (Icon)null) { }
-		public JMenuItem(Action a) : this(null, (Icon)null) { setAction(a); }
+		public JMenuItem() : this(null, null) { }
+		public JMenuItem(string text) : this(text, null) { }
+		public JMenuItem(Action a) : this(null, null) { setAction(a); }
 		public JMenuItem(string text, Icon icon) { init(text, icon); horizontalAlignment = SwingConstants.__Fields.LEADING; focusable = false; }
 		protected JMenuItem(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}

@@ -161,7 +161,7 @@ namespace javax.swing
 			string t = type?.Split(';')[0].Trim();
 			if (t == contentType) return;
 			string old = contentType; contentType = t;
-			setDocument(t == "text/html" ? new javax.swing.text.html.HTMLDocument { pane = this } : (Document)new PlainDocument());
+			setDocument(t == "text/html" ? new javax.swing.text.html.HTMLDocument { pane = this } : new PlainDocument());
 			firePropertyChange("contentType", old, t);
 		}
 		// reads the page's text when it is a local file; other pages are only recorded

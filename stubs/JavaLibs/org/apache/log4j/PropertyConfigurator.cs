@@ -168,7 +168,7 @@ namespace org.apache.log4j
                 var ps = m.GetParameters();
                 if (m.Name != setter || ps.Length != 1) continue;
                 var t = ps[0].ParameterType;
-                object arg = t == typeof(string) ? value : t == typeof(bool) ? (object)OptionConverter.toBoolean(value, false)
+                object arg = t == typeof(string) ? value : t == typeof(bool) ? OptionConverter.toBoolean(value, false)
                     : typeof(Priority).IsAssignableFrom(t) ? Level.toLevel(value, Level.DEBUG) : null;
                 if (arg == null && t != typeof(string)) continue;
                 m.Invoke(target, new[] { arg });

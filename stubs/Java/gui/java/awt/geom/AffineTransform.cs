@@ -46,7 +46,7 @@ namespace java.awt.geom
 
 		public virtual Point2D transform(Point2D src, Point2D dst)
 		{
-			if (dst == null) dst = src is Point2D.Double ? new Point2D.Double() : (Point2D)new Point2D.Float();
+			if (dst == null) dst = src is Point2D.Double ? new Point2D.Double() : new Point2D.Float();
 			double x = src.getX(), y = src.getY();
 			dst.setLocation(x * m00 + y * m01 + m02, x * m10 + y * m11 + m12);
 			return dst;
@@ -56,7 +56,7 @@ namespace java.awt.geom
 			for (int i = 0; i < n; i++)
 			{
 				Point2D s = src[srcOff + i], d = dst[dstOff + i];
-				if (d == null) { d = s is Point2D.Double ? new Point2D.Double() : (Point2D)new Point2D.Float(); dst[dstOff + i] = d; }
+				if (d == null) { d = s is Point2D.Double ? new Point2D.Double() : new Point2D.Float(); dst[dstOff + i] = d; }
 				transform(s, d);
 			}
 		}

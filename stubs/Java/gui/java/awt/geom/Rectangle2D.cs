@@ -95,7 +95,7 @@ namespace java.awt.geom
 			if (w >= 0 && h >= 0) { p.moveTo(x, y); p.lineTo(x + w, y); p.lineTo(x + w, y + h); p.lineTo(x, y + h); p.lineTo(x, y); p.closePath(); }
 			return p.getPathIterator(at);
 		}
-		public override bool equals(object obj) => obj is Rectangle2D r ? getX() == r.getX() && getY() == r.getY() && getWidth() == r.getWidth() && getHeight() == r.getHeight() : obj == (object)this;
+		public override bool equals(object obj) => obj is Rectangle2D r ? getX() == r.getX() && getY() == r.getY() && getWidth() == r.getWidth() && getHeight() == r.getHeight() : obj == this;
 		public override int hashCode() => getX().GetHashCode() ^ (getY().GetHashCode() * 37) ^ (getWidth().GetHashCode() * 43) ^ (getHeight().GetHashCode() * 47);
 
 		[Serializable]

@@ -183,7 +183,7 @@ namespace javax.swing.tree
 		public virtual TreePath getParentPath() => parentPath;
 		public override bool equals(object o)
 		{
-			if (o == (object)this) return true;
+			if (o == this) return true;
 			if (!(o is TreePath other)) return false;
 			if (getPathCount() != other.getPathCount()) return false;
 			for (TreePath p = this; p != null; p = p.parentPath, other = other.parentPath)
