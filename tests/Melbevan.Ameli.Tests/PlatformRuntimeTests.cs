@@ -46,7 +46,7 @@ namespace Melbevan.Ameli.Tests
         {
             var platform = new EventConfigurator().build(Load(""));
             var events = new Events();
-            platform.add((es.quatavan.welvinia.melbevan.ameli.Monitor) new DefaultPlatformMonitor(null, events));
+            platform.add(new DefaultPlatformMonitor(null, events));
 
             Assert.True(platform.start());
             try

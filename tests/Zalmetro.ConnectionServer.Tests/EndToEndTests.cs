@@ -81,23 +81,23 @@ namespace Zalmetro.ConnectionServer.Tests
                 Assert.Equal("root", state.PsPosition.Name);
                 Assert.Equal("FisherMan", state.CurrentRole.Name);
 
-                Assert.True(bob.MoveToTransition("goInitCitizen", (EiAgentState)null).IsOk);
+                Assert.True(bob.MoveToTransition("goInitCitizen", null).IsOk);
                 Assert.Equal("goInitCitizen", state.Transition.Name);
 
-                Assert.True(bob.MoveToScene("InitRoles", (EiAgentState)null).IsOk);
+                Assert.True(bob.MoveToScene("InitRoles", null).IsOk);
                 Assert.True(WaitFor(() => state.SceneState != null));
                 Assert.Equal("InitRoles", state.Scene.Name);
                 Assert.Equal("START", state.SceneState.CurrentState.Name);
 
-                Assert.True(bob.MoveToSceneState("W0", (EiAgentState)null).IsOk);
+                Assert.True(bob.MoveToSceneState("W0", null).IsOk);
                 Assert.Equal("W0", state.SceneState.CurrentState.Name);
 
                 // "agent alice Citizen": the sample's scene admits no Citizen, and the runtime says so
                 var alice = NewAgent("alice", "Citizen");
                 Assert.True(alice.JoinFederation(null).IsOk);
                 Assert.True(alice.JoinInstitution(null).IsOk);
-                Assert.True(alice.MoveToTransition("goInitCitizen", (EiAgentState)null).IsOk);
-                Assert.False(alice.MoveToScene("InitRoles", (EiAgentState)null).IsOk);
+                Assert.True(alice.MoveToTransition("goInitCitizen", null).IsOk);
+                Assert.False(alice.MoveToScene("InitRoles", null).IsOk);
                 Assert.Equal("goInitCitizen", alice.States.Single().PsPosition.Name);
             }
             finally

@@ -84,7 +84,7 @@ namespace Zalmetro.Ei.Tests
             Assert.Equal("hello", clone.Name);
             Assert.Equal("5", ((DataTypeInstance)((ListInstance)clone.Value).List[1]).GetInstanceValue("x"));
 
-            Assert.Null(new PropertyInstance("noDefault", (IEiType)null).Clone().Value);
+            Assert.Null(new PropertyInstance("noDefault", null).Clone().Value);
         }
 
         [Fact]
