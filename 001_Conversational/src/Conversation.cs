@@ -88,8 +88,7 @@ namespace Conversational
             {
                 try
                 {
-                    string testString = message;
-                    Convert.ChangeType(testString, this.expectedFormat);
+                    Convert.ChangeType(message, this.expectedFormat);
                     this.parametres.Add(message);
                 }
                 catch
@@ -108,9 +107,7 @@ namespace Conversational
             string[] tags = botText.Split(' ')[0].Split('|');
             this.UpdateState(tags);
 
-            string ret = botText.Substring(botText.Split(' ')[0].Length);
-
-            return ret;
+            return botText.Substring(botText.Split(' ')[0].Length);
         }
 
         private void UpdateState(string[] tags)
