@@ -72,25 +72,25 @@ namespace VixeeAssisted
             state = ThisAgent.GetState(state);
 
             // Send the message to enter another LEI
-            EnterEiMessage rs21 = new EnterEiMessage(state.ElectronicInstitution.Name, state.Role.EntryRole.Name);
-            ActionResult actionResult2 = ThisAgent.SendMessage(rs21, state);
-            if (!actionResult2.IsOk)
-                return actionResult2.InsertWarning("Could not join the institution!");
+            EnterEiMessage enterEiMessage = new EnterEiMessage(state.ElectronicInstitution.Name, state.Role.EntryRole.Name);
+            ActionResult actionResult = ThisAgent.SendMessage(enterEiMessage, state);
+            if (!actionResult.IsOk)
+                return actionResult.InsertWarning("Could not join the institution!");
 
             System.Threading.Thread.Sleep(100);
 
-            actionResult2 = ThisAgent.MoveToTransition("enterRtAg", state);
-            if (!actionResult2.IsOk)
-                return actionResult2;
+            actionResult = ThisAgent.MoveToTransition("enterRtAg", state);
+            if (!actionResult.IsOk)
+                return actionResult;
 
             System.Threading.Thread.Sleep(100);
-            actionResult2 = ThisAgent.MoveToScene("Assistance", state);
-            if (!actionResult2.IsOk)
-                return actionResult2;
+            actionResult = ThisAgent.MoveToScene("Assistance", state);
+            if (!actionResult.IsOk)
+                return actionResult;
 
             System.Threading.Thread.Sleep(200);
 
-            return actionResult2;
+            return actionResult;
         }
     }
 }
