@@ -47,7 +47,7 @@ namespace VixeeAssisted
             EiAgent sender = CausalConnectionServer.Agents[ev.Sender];
             // A new wrapper is made on every entry, but the stored assistant keeps the wrapper
             // from its first entry.
-            RuntimeAgent nRa = new RuntimeAgent(sender);
+            RuntimeAgent runtimeAgent = new RuntimeAgent(sender);
 
             PersonalAssistant pA;
 
@@ -57,7 +57,7 @@ namespace VixeeAssisted
             }
             else
             {
-                pA = new PersonalAssistant(nRa);
+                pA = new PersonalAssistant(runtimeAgent);
                 actionResult = pA.RegisterAndEnterAssistedEI();
                 if (actionResult.IsOk)
                     _personalAssistants[sender.Name] = pA;
@@ -70,9 +70,9 @@ namespace VixeeAssisted
             
             // The trader registers only if not already in the "Assistance" scene; its result is
             // combined with the assistant's.
-            if (nRa.ThisAgent.GetStateByScene("Assistance") == null)
+            if (runtimeAgent.ThisAgent.GetStateByScene("Assistance") == null)
             {
-                actionResult += nRa.Register(pA);
+                actionResult += runtimeAgent.Register(pA);
             }
 
             // The result of StartAssistance is not added to the returned result.
