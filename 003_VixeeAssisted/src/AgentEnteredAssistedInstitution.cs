@@ -43,7 +43,7 @@ namespace VixeeAssisted
             ActionResult actionResult = ActionResult.OK;
 
             EnteredAgentEInstitutionEvent ev = (EnteredAgentEInstitutionEvent)ameliEvent;
-            // The the newly registered RuntimeAgent 
+            // The agent that entered the institution
             EiAgent sender = CausalConnectionServer.Agents[ev.Sender];
             // A new wrapper is made on every entry, but the stored assistant keeps the wrapper
             // from its first entry.
