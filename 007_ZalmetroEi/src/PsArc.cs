@@ -76,20 +76,20 @@ namespace Zalmetro.Ei {
             Edges = new List<IConstrainedEdge>();
             // Every child node yields a conjunction, even one with no AgentVariable, whose Role
             // then stays null.
-            foreach (XmlNode nodeDcy in nod.ChildNodes) {
+            foreach (XmlNode childNode in nod.ChildNodes) {
                 agentConjunction = new AgentConjunction() {
                     From = From,
                     To = To,
                     Parent = this
                 };
-                XmlNode xnNode = nodeDcy.SelectSingleNode("AgentVariable");
+                XmlNode xnNode = childNode.SelectSingleNode("AgentVariable");
                 if (xnNode != null) {
                     agentConjunction.AgentVariable = xnNode.Attributes["id"].Value;
                     // The role must already be in ei.Roles; First throws otherwise.
                     agentConjunction.Role = ei.Roles.First(w => w.Name == xnNode.Attributes["roleref"].Value);
                 }
 
-                XmlNodeList xnActions = nodeDcy.SelectNodes("Action");
+                XmlNodeList xnActions = childNode.SelectNodes("Action");
                 // SelectNodes returns an empty list rather than null when nothing matches, so
                 // Actions and Constraints end up as empty arrays, not null.
                 if (xnActions != null) {
@@ -98,7 +98,7 @@ namespace Zalmetro.Ei {
                         agentConjunction.Actions[i] = xnActions[i].InnerText;
                 }
 
-                XmlNodeList xnConstrants = nodeDcy.SelectNodes("Constraint");
+                XmlNodeList xnConstrants = childNode.SelectNodes("Constraint");
                 if (xnConstrants != null) {
                     agentConjunction.Constraints = new string[xnConstrants.Count];
                     for (int i = 0; i < xnConstrants.Count; i++)
