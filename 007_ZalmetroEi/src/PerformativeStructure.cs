@@ -217,9 +217,9 @@ namespace Zalmetro.Ei
 			}
 
 			strBdr.AppendLine("---- Transititons ----");
-			foreach (Transition transitions in Transitions)
+			foreach (Transition transition in Transitions)
 			{
-				strBdr.AppendLine(transitions.ToString());
+				strBdr.AppendLine(transition.ToString());
 			}
 
 			strBdr.AppendLine("---- Scene to Transititon Arcs ----");
