@@ -189,12 +189,12 @@ namespace Zalmetro.Ei
             // the entry again.
             if (to.From != nodeWithMinLength && to.To == nodeWithMinLength)
             {
-                List<IInstitutionElement> ie = Navigate(nodeWithMinLength, (SceneNode)to.From);
-                if (ie != null)
+                List<IInstitutionElement> path = Navigate(nodeWithMinLength, (SceneNode)to.From);
+                if (path != null)
                 {
-                    ie.Add(to.To);
+                    path.Add(to.To);
                 }
-                return ie;
+                return path;
             }
             // Otherwise the path runs to the arc's target; this cast throws if to is not a
             // SceneArc.
