@@ -533,9 +533,7 @@ namespace Zalmetro.ConnectionServer
                 return null;
             }
             
-            var agents = Agents.Values.Where(w => w != null && w.States.Any(y => y != null && y.SceneState != null && (string.Equals(y.SceneState.Scene.Name, sceneName))) && !string.Equals(w.Name, agentBut));
-
-            return agents;
+            return Agents.Values.Where(w => w != null && w.States.Any(y => y != null && y.SceneState != null && (string.Equals(y.SceneState.Scene.Name, sceneName))) && !string.Equals(w.Name, agentBut));
         }
 
         public static IEnumerable<EiAgent> GetAgentWithRoleInSceneButOne(string sceneName, string role, string agentBut)
@@ -547,8 +545,7 @@ namespace Zalmetro.ConnectionServer
                 return null;
             }
 
-            var agents = Agents.Values.Where(w => w != null && w.States.Count > 0 && w.States.Any(y => y != null && y.SceneState != null && (string.Equals(y.SceneState.Scene.Name, sceneName))) && w.States.Any(y => y != null && string.Equals(y.CurrentRole.Name, role)) && !string.Equals(w.Name, agentBut));
-            return agents;
+            return Agents.Values.Where(w => w != null && w.States.Count > 0 && w.States.Any(y => y != null && y.SceneState != null && (string.Equals(y.SceneState.Scene.Name, sceneName))) && w.States.Any(y => y != null && string.Equals(y.CurrentRole.Name, role)) && !string.Equals(w.Name, agentBut));
         }
     }
 }
