@@ -91,8 +91,7 @@ namespace Zalmetro.ConnectionServer.AgentServer
                 return ActionResult.NotOkError("Agent '{0}' does not belong to the institution!", agentId);
             }
 
-            var result = agent.SendMessage(action, location, parameters);
-            return result;
+            return agent.SendMessage(action, location, parameters);
         }
 
         public void Subscribe(IAgentCallback guest)
