@@ -311,18 +311,18 @@ namespace Zalmetro.ConnectionServer
 
         private ActionResult AccessScenesMessage(string sceneName, EiAgentState state)
         {
-            var result = new AccessScenesMessage(state);
-            var ameliRequest = SendMessage(result, state);
-            if (!ameliRequest.IsOk)
+            var message = new AccessScenesMessage(state);
+            var result = SendMessage(message, state);
+            if (!result.IsOk)
             {
-                return ameliRequest.InsertError("Could not say message! ");
+                return result.InsertError("Could not say message! ");
             }
 
-            if (result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/WayAttribute") != null)
+            if (message.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/WayAttribute") != null)
             {
                 // sceneName is inserted into the XPath literal as is, so a name containing a
                 // single quote breaks the query.
-                var newWay = result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/WayAttribute[SceneName = '" + sceneName + "']");
+                var newWay = message.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/WayAttribute[SceneName = '" + sceneName + "']");
                 if (newWay == null || newWay.SelectSingleNode("ConversationIds/Identifier") == null)
                 {
                     return ActionResult.NotOkWarn("Scene '{0}' is not accessible",sceneName);
@@ -338,17 +338,17 @@ namespace Zalmetro.ConnectionServer
                 state.EiState.AddSceneState(Int32.Parse(newWay.SelectSingleNode("ConversationIds/Identifier").InnerText), sceneName, attr.PsInstanceName, attr.PsInstanceId, null);
                 return ActionResult.OK;
             }
-            else if (result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/CreateNodeWay") != null)
+            else if (message.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/CreateNodeWay") != null)
             {
                 // This transition needs a conjunction of two participants which is not supported right now!
                 throw new NotImplementedException();
             }
-            else if (result.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/ConversationAttribute") != null)
+            else if (message.FirstResponse.SelectSingleNode("/CurrentAccessScenesEvent/ConversationAttribute") != null)
             {
                 return ActionResult.NotOkError("Unsupported response!: ConversationAttribute");
             }
 
-            throw new NotImplementedException("This response is not implemented!: " + result.FirstResponse.InnerXml);
+            throw new NotImplementedException("This response is not implemented!: " + message.FirstResponse.InnerXml);
         }
         public ActionResult MoveToTransition(string transitionName, EiAgentState state = null)
         {
