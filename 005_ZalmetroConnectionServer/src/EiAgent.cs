@@ -264,7 +264,7 @@ namespace Zalmetro.ConnectionServer
                 else if (arc.DestinationType.ToLower() == "one")
                 {
                     Scene dest = (Scene)arcs[i].To;
-                    int destContex = state.EiState.CountStates(dest.Name);
+                    int instanceCount = state.EiState.CountStates(dest.Name);
 
                     // Asking for the access scenes may register a new scene state. The count is
                     // therefore taken again afterwards.
@@ -273,8 +273,8 @@ namespace Zalmetro.ConnectionServer
                     {
                         return result;
                     }
-                    destContex = state.EiState.CountStates(dest.Name);                   
-                    if (destContex == 0)
+                    instanceCount = state.EiState.CountStates(dest.Name);                   
+                    if (instanceCount == 0)
                     {
                         return ActionResult.NotOkWarn("Cannot join scene '{0}' as it has not been launched", dest.Name);
                     }
