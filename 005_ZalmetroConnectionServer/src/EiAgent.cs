@@ -432,11 +432,11 @@ namespace Zalmetro.ConnectionServer
             {
                 // Takes the first output arc whose message definition has this function name.
                 // Returns on the first match.
-                var c = edge.Edges.Find(m => m is SceneArc.MessageDefinition && ((SceneArc.MessageDefinition)m).FunctionName == messageName);
+                var messageDefinition = edge.Edges.Find(m => m is SceneArc.MessageDefinition && ((SceneArc.MessageDefinition)m).FunctionName == messageName);
 
-                if (c != null)
+                if (messageDefinition != null)
                 {
-                    return MoveToSceneState((SceneArc.MessageDefinition)c, state);
+                    return MoveToSceneState((SceneArc.MessageDefinition)messageDefinition, state);
                 }
             }
             return ActionResult.NotOkWarn("Message '{0}' does not exist in state '{1}'", messageName, state.SceneState.CurrentState.Name);
