@@ -291,9 +291,9 @@ namespace Zalmetro.ConnectionServer
             return MoveToScenes(arcs, sceneStates, state);
         }
 
-        public ActionResult MoveToScene(AgentConjunction arcs, SceneState sceneStates, EiAgentState state = null)
+        public ActionResult MoveToScene(AgentConjunction arc, SceneState sceneState, EiAgentState state = null)
         {
-            return MoveToScenes(new AgentConjunction[] { arcs }, new SceneState[] { sceneStates }, state);
+            return MoveToScenes(new AgentConjunction[] { arc }, new SceneState[] { sceneState }, state);
         }
 
         public ActionResult MoveToScenes(AgentConjunction[] arcs, SceneState[] sceneStates, EiAgentState state = null)
