@@ -183,25 +183,25 @@ namespace Zalmetro.ConnectionServer
 
                 foreach (SceneNode sceneNode in sceneProtocol.States)
                 {
-                    foreach (IEdge inputArc in sceneNode.OutputArcs)
+                    foreach (IEdge outputArc in sceneNode.OutputArcs)
                     {
-                        if (inputArc.Edges == null)
+                        if (outputArc.Edges == null)
                             continue;
 
-                        foreach (IConstrainedEdge e in inputArc.Edges)
+                        foreach (IConstrainedEdge e in outputArc.Edges)
                         {
                             if(e is SceneArc.MessageDefinition)
                             {
-                                SceneArc.MessageDefinition argument = (SceneArc.MessageDefinition)e;
-                                if (argument.FunctionArguments != null)
+                                SceneArc.MessageDefinition message = (SceneArc.MessageDefinition)e;
+                                if (message.FunctionArguments != null)
                                 {
                                     // First throws if no ontology function has this name;
                                     // arguments pair with the function's arguments by index, so a
                                     // longer argument list throws.
-                                    OntologyFunction ontologyFunction = agentState.ElectronicInstitution.OntologyFunctions.First(w => w.Name == argument.FunctionName);
-                                    for (int i = 0; i < argument.FunctionArguments.Count; i++)
+                                    OntologyFunction ontologyFunction = agentState.ElectronicInstitution.OntologyFunctions.First(w => w.Name == message.FunctionName);
+                                    for (int i = 0; i < message.FunctionArguments.Count; i++)
                                     {
-                                        SetFunctionProperty(argument.FunctionArguments[i], ontologyFunction.Arguments[i].Value);
+                                        SetFunctionProperty(message.FunctionArguments[i], ontologyFunction.Arguments[i].Value);
                                     }
                                 }
                             }
