@@ -27,7 +27,7 @@ namespace Zalmetro.ConnectionServer {
 
         protected void ReadFromStream(NetworkStream clientStream)
         {
-            var message = new byte[4096];
+            var buffer = new byte[4096];
             // Any leftover partial message is dropped when a new read loop starts.
             restLine = String.Empty;
             int bytesRead;
@@ -36,7 +36,7 @@ namespace Zalmetro.ConnectionServer {
             {
                 try
                 {
-                    bytesRead = clientStream.Read(message, 0, 4096);
+                    bytesRead = clientStream.Read(buffer, 0, 4096);
                 }
 
                 catch (Exception)
@@ -50,7 +50,7 @@ namespace Zalmetro.ConnectionServer {
                 if (bytesRead == 0)
                     break;
 
-                var response = encoder.GetString(message, 0, bytesRead);
+                var response = encoder.GetString(buffer, 0, bytesRead);
                 OnReceivedBlock(response);
             }
         }
