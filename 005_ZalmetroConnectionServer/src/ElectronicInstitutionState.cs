@@ -118,14 +118,14 @@ namespace Zalmetro.ConnectionServer
             // state and get null without a warning.
             if (state.PsPosition == null || GetScene(state.PsPosition) == null || GetScene(state.PsPosition).IsInitial) return null;
 
-            SceneState iState = GetSceneState(state.PsPosition);
+            SceneState sceneState = GetSceneState(state.PsPosition);
 
-            if (iState == null)
+            if (sceneState == null)
             {
                 Log.Warn("Trying to obtain non existing scene state for: " + state.PsPosition);
             }
 
-            return iState;
+            return sceneState;
         }
 
         public Scene GetScene(ConversationAttribute convId)
