@@ -58,10 +58,10 @@ namespace Zalmetro.ConnectionServer.AmeliEvents
         /// </summary>
         public override bool Play()
         {
-            var xIns = CausalConnectionServer.Eis.First(w => w.Name == Institution);
-            xIns.Active = true;
+            var ei = CausalConnectionServer.Eis.First(w => w.Name == Institution);
+            ei.Active = true;
 
-            var eiState = new ElectronicInstitutionState(xIns);
+            var eiState = new ElectronicInstitutionState(ei);
             // The indexer replaces any earlier state for the same institution instead of failing
             // on a duplicate key.
             CausalConnectionServer.EiStates[Institution] = eiState;
