@@ -36,11 +36,11 @@ namespace Zalmetro.ConnectionServer.AmeliEvents
                 return false;
             }
             ElectronicInstitutionState eiState = CausalConnectionServer.EiStates[Institution];
-            SceneState pState = eiState.RemoveSceneState(ConvId);
+            SceneState sceneState = eiState.RemoveSceneState(ConvId);
 
             // Removing the same state object keeps RunningScenes consistent with the institution's
             // scene states.
-            CausalConnectionServer.RunningScenes.Remove(pState);
+            CausalConnectionServer.RunningScenes.Remove(sceneState);
 
             return true;
         }
