@@ -50,19 +50,19 @@ namespace Zalmetro.ConnectionServer.Plugins
         /// </summary>
         public void InitPlugins()
         {
-            foreach (var wObject in Plugins)
+            foreach (var plugin in Plugins)
             {
-                wObject.Value.Init();
+                plugin.Value.Init();
             }
         }
 
         public void ActivatePlugins()
         {
-            foreach (var wObject in Plugins)
+            foreach (var plugin in Plugins)
             {
                 // Logged before Activate, so the message appears even when Activate then throws.
-                Log.Info("Plugin '{0}' was activated.", wObject.Metadata["Name"].ToString());
-                wObject.Value.Activate();
+                Log.Info("Plugin '{0}' was activated.", plugin.Metadata["Name"].ToString());
+                plugin.Value.Activate();
             }
         }
 
