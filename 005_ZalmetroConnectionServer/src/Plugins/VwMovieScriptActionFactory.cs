@@ -48,11 +48,11 @@ namespace Zalmetro.ConnectionServer.Plugins
 			{
 				// Returns the first plugin whose "Name" metadata matches; duplicate names resolve
 				// by catalog order. Null when nothing matches.
-				foreach (var c in Messages)
+				foreach (var messageHandler in Messages)
 				{
 					// Accessing Value creates the plugin instance lazily on first request only.
-					if (((string)c.Metadata["Name"]) == messageName)
-						return c.Value;
+					if (((string)messageHandler.Metadata["Name"]) == messageName)
+						return messageHandler.Value;
 				}
 				return null;
 			}
