@@ -186,10 +186,10 @@ namespace Zalmetro.ConnectionServer.Plans
                 if (scene.SceneProtocol == null)
                     return false;
                 
-                foreach (var x in scene.SceneProtocol.States.Where(w => w.EnterRoles.Any(z => _state.Role.Is(z)))
+                foreach (var sceneNode in scene.SceneProtocol.States.Where(w => w.EnterRoles.Any(z => _state.Role.Is(z)))
 )
                 {
-                    Enqueue(node, null, x);
+                    Enqueue(node, null, sceneNode);
                 }
             }
             else
