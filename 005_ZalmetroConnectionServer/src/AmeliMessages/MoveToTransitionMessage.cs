@@ -38,7 +38,7 @@ namespace Zalmetro.ConnectionServer.AmeliMessages {
         }
 
         public override string PositiveResponse {
-            get { return "EnteredTransitionEvent"; }
+            get { return PositiveResponseValue; }
         }
 
         public override string NegativeResponse {
