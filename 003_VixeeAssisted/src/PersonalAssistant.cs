@@ -64,9 +64,7 @@ namespace VixeeAssisted
         {
             rtAg = agent;
 
-            string pa_name = "pA_" + agent.ThisAgent.Name;
-
-            this.Name = pa_name;
+            this.Name = "pA_" + agent.ThisAgent.Name;
             _foreignID = "5f418cf5-1bce-447f-9cda-c64c84b45da0";
             _foreignName = "Personal Assistant";
 
