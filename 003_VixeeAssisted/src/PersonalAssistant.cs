@@ -135,8 +135,8 @@ namespace VixeeAssisted
             EiAgentState assistance = GetStateByScene("Assistance");
 
             // Assign the value for variable $r$ in the predicate start = Instance = $rtAg$
-            SceneState ss = assistance.EiState.GetSceneState(assistance.PsPosition);
-            ss.Variables["r"] = new Instance(rtAg.ThisAgent.Name);
+            SceneState sceneState = assistance.EiState.GetSceneState(assistance.PsPosition);
+            sceneState.Variables["r"] = new Instance(rtAg.ThisAgent.Name);
 
             // Says it is ready to start the assistance
             return assistance.Agent.SayMessage("start", assistance);
