@@ -29,19 +29,19 @@ namespace Zalmetro.ConnectionServer.Expressions
         public MixedExpression(string expression)
         {
             _originalExpression = expression;
-            int i = expression.IndexOf('=');
+            int equalsIndex = expression.IndexOf('=');
             
             _variables = new List<AtomicExpression>();
-            if(i > -1)
+            if(equalsIndex > -1)
             {
-                if(expression.Length > i+1)
+                if(expression.Length > equalsIndex+1)
                 {
-                    if(expression[i+1] != '=' && "<>!".IndexOf(expression[i-1]) < 0)
+                    if(expression[equalsIndex+1] != '=' && "<>!".IndexOf(expression[equalsIndex-1]) < 0)
                     {
                         // A single "=" makes this an assignment; the text before it, trimmed, is
                         // the target. "==", "<=", ">=" and "!=" are left for comparison.
-                        _left = AtomicExpression.Parse(expression.Substring(0, i).Trim());
-                        expression = expression.Substring(i+1);
+                        _left = AtomicExpression.Parse(expression.Substring(0, equalsIndex).Trim());
+                        expression = expression.Substring(equalsIndex+1);
                     }
                     
                 }
@@ -68,9 +68,9 @@ namespace Zalmetro.ConnectionServer.Expressions
 
             // Replacement follows match order, so a variable whose text appears inside another's
             // can turn part of the longer one into a placeholder.
-            for (int i1 = 0; i1 < _variables.Count; i1++)
+            for (int i = 0; i < _variables.Count; i++)
             {
-                expression = expression.Replace(_variables[i1].FullValue, "{" + i1 + "}");
+                expression = expression.Replace(_variables[i].FullValue, "{" + i + "}");
             }
 
             _mask = expression.Trim();
