@@ -169,16 +169,14 @@ namespace Zalmetro.ConnectionServer
         {
             foreach (PropertyInstance property in agentState.Properties)
             {
-                PropertyInstance p = property;
-                SetAgentProperty(p.Name, p.Value);
+                SetAgentProperty(property.Name, property.Value);
             }
 
             foreach (SceneProtocol sceneProtocol in agentState.ElectronicInstitution.SceneProtocols)
             {
                 foreach (PropertyInstance property in sceneProtocol.Properties)
                 {
-                    PropertyInstance p = property;
-                    SetSceneProperty(p.Name, p.Value);
+                    SetSceneProperty(property.Name, property.Value);
                 }
 
                 foreach (SceneNode sceneNode in sceneProtocol.States)
@@ -216,8 +214,7 @@ namespace Zalmetro.ConnectionServer
                 {
                     foreach (PropertyInstance property in s.Properties)
                     {
-                        PropertyInstance p = property;
-                        SetSceneProperty(p.Name, p.Value);
+                        SetSceneProperty(property.Name, property.Value);
                     }
                 }
             }
