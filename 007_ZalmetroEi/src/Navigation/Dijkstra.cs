@@ -68,13 +68,13 @@ namespace Zalmetro.Ei.Navigation
 
         private int GetNextVertex()
         {
-            double dist = double.PositiveInfinity;
+            double minDist = double.PositiveInfinity;
             int toReturn = -1;
             foreach (int i in queue)
             {
-                if (this.dist[i] <= dist)
+                if (this.dist[i] <= minDist)
                 {
-                    dist = this.dist[i];
+                    minDist = this.dist[i];
                     toReturn = i;
                 }
             }
