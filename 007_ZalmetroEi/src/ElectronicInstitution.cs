@@ -301,15 +301,14 @@ namespace Zalmetro.Ei
 
 			foreach (XmlNode roleNode in roleNodes)
 			{
-				var nod = roleNode;
-				var parent = nod.SelectSingleNode("Parent/@idref");
+				var parent = roleNode.SelectSingleNode("Parent/@idref");
 				if (parent == null)
 				{
 					continue;
 				}
 
 				// First throws if no role matches. With duplicate ids, the first role wins.
-				Role role = Roles.Where(w => w.Name == nod.Attributes["id"].Value).First();
+				Role role = Roles.Where(w => w.Name == roleNode.Attributes["id"].Value).First();
 				Role roleParent = Roles.Where(w=> w.Name == parent.Value).First();
 				role.Parent = roleParent;
 				// The link is kept in both directions: the child's Parent and the parent's
