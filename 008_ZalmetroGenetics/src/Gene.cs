@@ -186,8 +186,7 @@ namespace Zalmetro.Genetics
       }
       else
       {
-        var r = (int)(Middle + Math.Round((100.0f - Middle) / MaxValue * val));
-        return r;
+        return (int)(Middle + Math.Round((100.0f - Middle) / MaxValue * val));
       }
     }
 
