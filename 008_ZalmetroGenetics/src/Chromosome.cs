@@ -54,7 +54,7 @@ namespace Zalmetro.Genetics
         // Gene 80 at value 0 maps to 1, any nonzero integer value maps to 0, so this matches
         // Generate's rule that gender 0 is male (value 100). Throws if the chromosome lacks gene
         // 80.
-        return (Genes.Find(w => w.Id == SexGeneId).IntegerValue != 0) ? 0 : 1;
+        return (Genes.Find(w => w.Id == SexGeneId).IntegerValue != 0) ? Sex.Male : Sex.Female;
       }
     }
 
@@ -139,7 +139,7 @@ namespace Zalmetro.Genetics
       Crossover(crossoverType, fatherMotherRatio, allowDeepInheritance);
       Mutation(mutationGroups, geneMutationPercentage);
 
-      Male = (gender == 0) ? true : false;
+      Male = (gender == Sex.Male) ? true : false;
 
 
       // Throws if no gene has the sex id after crossover. Set on the 0–100 scale, so the value is
