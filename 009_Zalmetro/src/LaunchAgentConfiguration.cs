@@ -107,13 +107,13 @@ namespace Zalmetro
         public System.Collections.Generic.List<Zalmetro.ViAgents.ViAgentRole> GetRoles()
         {
 
-            System.Collections.Generic.List<ViAgentRole> lViAgentRol = new System.Collections.Generic.List<ViAgentRole>();
-            foreach(EiAgentRole rol in AgentRoles)
+            System.Collections.Generic.List<ViAgentRole> roles = new System.Collections.Generic.List<ViAgentRole>();
+            foreach(EiAgentRole agentRole in AgentRoles)
             {
-                lViAgentRol.Add(ZalmetroProject.ActiveProject.Roles.First(w => w.ElectronicInstitutionId == rol.ElectronicInstitutionId && w.RoleId == rol.RoleId));
+                roles.Add(ZalmetroProject.ActiveProject.Roles.First(w => w.ElectronicInstitutionId == agentRole.ElectronicInstitutionId && w.RoleId == agentRole.RoleId));
             }
 
-            return lViAgentRol;
+            return roles;
         }
     }
 
