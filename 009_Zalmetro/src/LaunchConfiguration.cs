@@ -186,8 +186,8 @@ namespace Zalmetro
 
             // Avatar rules apply only to servers whose type is not Evt; Evt launches need no
             // avatars.
-            var servers = ZalmetroProject.ActiveProject.Servers.First(w => w.Name == ServerName);
-            if (servers.Type != ServerType.Evt)
+            var server = ZalmetroProject.ActiveProject.Servers.First(w => w.Name == ServerName);
+            if (server.Type != ServerType.Evt)
             {
 
                 // check if all agents have an avatar
