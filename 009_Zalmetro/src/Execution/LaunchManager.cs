@@ -99,13 +99,13 @@ namespace Zalmetro.Execution
                         var doc = new XmlDocument();
                         doc.Load(agentLauncherFile);
                         var os = System.Environment.OSVersion;
-                        var pid = os.Platform;
-                        var classPathNodes = doc.SelectSingleNode("//class-path");
-                        if (classPathNodes != null)
+                        var platform = os.Platform;
+                        var classPathNode = doc.SelectSingleNode("//class-path");
+                        if (classPathNode != null)
                         {
                             // Java classpath separator is ';' on Windows and ':' elsewhere.
-                            args += pid.Equals(PlatformID.Win32NT) || pid.Equals(PlatformID.Win32Windows) ? ";" : ":";
-                            args += classPathNodes.InnerText.Trim();
+                            args += platform.Equals(PlatformID.Win32NT) || platform.Equals(PlatformID.Win32Windows) ? ";" : ":";
+                            args += classPathNode.InnerText.Trim();
                         }
                     }
                 }
