@@ -7,13 +7,13 @@ namespace Zalmetro.Controllers
 {
     public class SimulationAgentLauncher : IAgentRunner
     {
-        private IControllerProvider _window;
+        private IControllerProvider _controllerProvider;
 
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
-        public SimulationAgentLauncher(IControllerProvider window)
+        public SimulationAgentLauncher(IControllerProvider controllerProvider)
         {
-            _window = window;
+            _controllerProvider = controllerProvider;
         }
             
 
@@ -33,7 +33,7 @@ namespace Zalmetro.Controllers
             // Suffix is in 0 to int.MaxValue - 1; uniqueness is not guaranteed.
             agent.Name = originalName + "_" + new Random().Next(int.MaxValue);
             
-            return _window.GetSimulationController(agent);
+            return _controllerProvider.GetSimulationController(agent);
 
         }
 

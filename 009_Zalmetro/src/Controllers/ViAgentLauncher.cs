@@ -9,13 +9,13 @@ namespace Zalmetro.Controllers
 {
     public class ViAgentLauncher : IAgentRunner
     {
-        private IControllerProvider _window;
+        private IControllerProvider _controllerProvider;
         
         private Logger Log = LogManager.GetCurrentClassLogger();
         
-        public ViAgentLauncher(IControllerProvider window)
+        public ViAgentLauncher(IControllerProvider controllerProvider)
         {
-            _window = window;
+            _controllerProvider = controllerProvider;
         }
 
         public AgentController CreateRunAgent(ViAgent agent, AvatarData avatarData)
@@ -28,7 +28,7 @@ namespace Zalmetro.Controllers
             }
             
 
-            var controller = _window.GetAvatarController(avatarData);
+            var controller = _controllerProvider.GetAvatarController(avatarData);
             // Only a connected avatar can be driven; otherwise null is returned.
             if (!controller.IsConnected)
             {
