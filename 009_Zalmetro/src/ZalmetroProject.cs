@@ -384,12 +384,12 @@ namespace Zalmetro
             DirectoryInfo agentsDir = this.GetProjectDirectory(ProjectDirectory.Agents);
             foreach (FileInfo file in agentsDir.GetFiles("*.xml"))
             {
-                var agd = this.LoadAgentFile(file.FullName);
+                var agent = this.LoadAgentFile(file.FullName);
                 // Agent changes are re-raised on the project as "Agent.<property>", so one
                 // listener on the project sees edits to any agent.
-                agd.PropertyChanged += (sender, e) => OnProjectPropertyChanged("Agent", e.PropertyName);
+                agent.PropertyChanged += (sender, e) => OnProjectPropertyChanged("Agent", e.PropertyName);
 
-                this.Agents.Add(agd);
+                this.Agents.Add(agent);
             }
 
             // Load test vVEs
