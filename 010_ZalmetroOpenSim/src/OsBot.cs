@@ -305,7 +305,7 @@ namespace Zalmetro.OpenSim
             try
             {
                 var filename = Path.Combine("Cache", FirstName + LastName + ".xml");
-                var inventory = Appearance.Attachments;
+                var attachments = Appearance.Attachments;
                 var wares = Appearance.Wearables;
                 if (File.Exists(filename))
                 {
@@ -313,22 +313,22 @@ namespace Zalmetro.OpenSim
                     doc.Load(filename);
                     Inventory.LoadCachedItems(doc);
 
-                    inventory.Clear();
+                    attachments.Clear();
                     var items = doc.SelectNodes("//attachment");
                     if (null != items)
                         foreach (XmlNode item in items)
                         {
                             var key = UUID.Parse(item.Attributes["uuid"].Value);
                             var attachment = new AttachmentInfo();
-                            var n1 = item.SelectSingleNode("attachmentPoint");
-                            if (null != n1 && !string.IsNullOrEmpty(n1.InnerText))
+                            var pointNode = item.SelectSingleNode("attachmentPoint");
+                            if (null != pointNode && !string.IsNullOrEmpty(pointNode.InnerText))
                             {
                                 attachment.InventoryID = key;
-                                attachment.Point = (AttachmentPoint)Enum.Parse(typeof(AttachmentPoint), n1.InnerText);
+                                attachment.Point = (AttachmentPoint)Enum.Parse(typeof(AttachmentPoint), pointNode.InnerText);
                                 if (item.SelectSingleNode("name") != null)
                                     attachment.PrimName = item.SelectSingleNode("name").InnerText;
                             }
-                            inventory.Add(key, attachment);
+                            attachments.Add(key, attachment);
                         }
 
                     wares.Clear();
