@@ -30,7 +30,7 @@ namespace Zalmetro.OpenSim
         /// </summary>
         private AutoResetEvent _outfitWaitSet = new AutoResetEvent(false);
         private OsBot _bot;
-        private AutoResetEvent ev = new AutoResetEvent(false);
+        private AutoResetEvent _itemCreated = new AutoResetEvent(false);
         private const string GenotypeId = "os";
         private static List<string> _wearableTypes;
         private static List<string> _attachmentPoints;
@@ -426,12 +426,12 @@ namespace Zalmetro.OpenSim
                 VisualParam p = param.Value;
                 if(p.Group != 0 || string.IsNullOrEmpty(p.Label) && string.IsNullOrEmpty(p.Name))
                     continue;
-                WearableType? _type =CreateType(p.Wearable);
-                if (_type == null)
+                WearableType? type =CreateType(p.Wearable);
+                if (type == null)
                     continue;
-                if(!IsWearing(_type.Value))
+                if(!IsWearing(type.Value))
                     continue;
-                string stype = _type.ToString().ToLower();
+                string stype = type.ToString().ToLower();
                 // One reference gene per worn category. Its ID is the one the genotype gave that
                 // category.
                 if (!list.Any(w => w.Descriptor.Category == stype))
@@ -444,7 +444,7 @@ namespace Zalmetro.OpenSim
                     list.Add(refGene);
                 }
                 
-                var data = Wearables[_type.Value];
+                var data = Wearables[type.Value];
                 if (data.Asset != null && data.Asset.Params.ContainsKey(p.ParamID))
                 {
                    
@@ -526,7 +526,7 @@ namespace Zalmetro.OpenSim
                 Log.Error("Error creating wearable item!");
                 return;
             }
-            // Waits up to 5 seconds for the new item. ev is set whether or not the item was found,
+            // Waits up to 5 seconds for the new item. _itemCreated is set whether or not the item was found,
             // but not when creation failed.
             InventoryItem item = Client.Inventory.FetchItem(itemID, Client.Self.AgentID, 5000);
             if (item != null)
@@ -539,7 +539,7 @@ namespace Zalmetro.OpenSim
             {
                 Log.Info("Item created, but could not find it in the inventory!");
             }
-            ev.Set();
+            _itemCreated.Set();
         }
 
         /// <summary>
@@ -779,19 +779,19 @@ namespace Zalmetro.OpenSim
 
         private void AttachmentUpdate(object sender, PrimEventArgs e)
         {
-            Primitive av = e.Prim;
+            Primitive prim = e.Prim;
             // Updates are ignored until the agent's local ID is known and the prim is attached to
             // it.
-            if (Client.Self.LocalID == 0 || av.ParentID != Client.Self.LocalID || av.NameValues == null)
+            if (Client.Self.LocalID == 0 || prim.ParentID != Client.Self.LocalID || prim.NameValues == null)
                 return;
 
-            for (int i = 0; i < av.NameValues.Length; i++)
+            for (int i = 0; i < prim.NameValues.Length; i++)
             {
-                if (av.NameValues[i].Name != "AttachItemID") continue;
+                if (prim.NameValues[i].Name != "AttachItemID") continue;
                 AttachmentInfo attachment = new AttachmentInfo();
-                attachment.Prim = av;
-                attachment.InventoryID = (UUID)av.NameValues[i].Value.ToString();
-                attachment.PrimID = av.ID;
+                attachment.Prim = prim;
+                attachment.InventoryID = (UUID)prim.NameValues[i].Value.ToString();
+                attachment.PrimID = prim.ID;
                 lock (Attachments)
                 {
                     // Check if there is already an attachment at the same point
@@ -799,7 +799,7 @@ namespace Zalmetro.OpenSim
                     UUID previousKey = UUID.Zero;                    
                     foreach (var attachmentPair in Attachments)
                     {
-                        if (attachmentPair.Value.Point == av.PrimData.AttachmentPoint)
+                        if (attachmentPair.Value.Point == prim.PrimData.AttachmentPoint)
                         {
                             previousInfo = attachmentPair.Value;
                             previousKey = attachmentPair.Key;
@@ -826,7 +826,7 @@ namespace Zalmetro.OpenSim
                         attachment = Attachments[attachment.InventoryID];
                         if (attachment.Prim == null)
                         {
-                            attachment.Prim = av;    
+                            attachment.Prim = prim;    
                         }                    
                     }
                     
@@ -917,8 +917,8 @@ namespace Zalmetro.OpenSim
 
             if (item is InventoryWearable)
             {
-                XmlNode WearableTypeNode = inventoryItemNode.AppendChild(doc.CreateElement("wearableType"));
-                WearableTypeNode.InnerText = ((InventoryWearable)item).WearableType.ToString();
+                XmlNode wearableTypeNode = inventoryItemNode.AppendChild(doc.CreateElement("wearableType"));
+                wearableTypeNode.InnerText = ((InventoryWearable)item).WearableType.ToString();
             }
         }
 
