@@ -315,19 +315,19 @@ namespace Zalmetro.OpenSim.Navigation
                 Vector3 fleePosition = currentPos;
                 int x = new Random().Next(fleeMaxX - fleeMinX);
                 int y = new Random().Next(fleeMaxY - fleeMinY);
-                int num = new Random().Next(3);
+                int side = new Random().Next(3);
                 if (!inFromPos.Equals(Vector3.Zero))
                 {
-                    if (num == 1) {
-                        num = 0;
+                    if (side == 1) {
+                        side = 0;
                     }
-                    if (num == 2) {
-                        num = 3;
+                    if (side == 2) {
+                        side = 3;
                     }
                 }
                 x += fleeMinX;
                 y += fleeMinY;
-                switch (num)
+                switch (side)
                 {
                     case 0:
                         fleePosition = new Vector3(fleeMinX, y, fleePosition.Z);
