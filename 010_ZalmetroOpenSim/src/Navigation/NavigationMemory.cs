@@ -180,25 +180,25 @@ namespace Zalmetro.OpenSim.Navigation
         /// </summary>
         protected void DrawParcelBoundry()
         {
-            Point xy = new Point(max.X - min.X, max.Y - min.Y);
-            Point XY = new Point(0, 0);
+            Point extent = new Point(max.X - min.X, max.Y - min.Y);
+            Point origin = new Point(0, 0);
 
-            for (int i = XY.X; i < xy.X; i++)
+            for (int i = origin.X; i < extent.X; i++)
             {
-                m_obstaclesMap.SetPixel(i, xy.Y, Color.Black);
+                m_obstaclesMap.SetPixel(i, extent.Y, Color.Black);
             }
 
-            for (int i = XY.X; i < xy.X; i++)
+            for (int i = origin.X; i < extent.X; i++)
             {
                 m_obstaclesMap.SetPixel(i, 0, Color.Black);
             }
 
-            for (int i = XY.Y; i <= xy.Y; i++)
+            for (int i = origin.Y; i <= extent.Y; i++)
             {
-                m_obstaclesMap.SetPixel(xy.X, i, Color.Black);
+                m_obstaclesMap.SetPixel(extent.X, i, Color.Black);
             }
 
-            for (int i = XY.Y; i <= xy.Y; i++)
+            for (int i = origin.Y; i <= extent.Y; i++)
             {
                 m_obstaclesMap.SetPixel(0, i, Color.Black);
             }
@@ -210,15 +210,15 @@ namespace Zalmetro.OpenSim.Navigation
         /// <param name="inBounds">bounds of the selected primitive</param>
         public void RemoveObstacle(Zalmetro.OpenSim.Utils.PrimBounds inBounds)
         {
-            Point pos = Pos2Point(inBounds.GetBoundsMax());
-            Point min = Pos2Point(inBounds.GetBoundsMin());
+            Point maxCorner = Pos2Point(inBounds.GetBoundsMax());
+            Point minCorner = Pos2Point(inBounds.GetBoundsMin());
 
             // Ordering the corners keeps the loops running when rotation makes the min corner come
             // out larger than the max corner.
-            int minX = Math.Min(min.X, pos.X);
-            int maxX = Math.Max(min.X, pos.X);
-            int minY = Math.Min(min.Y, pos.Y);
-            int maxY = Math.Max(min.Y, pos.Y);
+            int minX = Math.Min(minCorner.X, maxCorner.X);
+            int maxX = Math.Max(minCorner.X, maxCorner.X);
+            int minY = Math.Min(minCorner.Y, maxCorner.Y);
+            int maxY = Math.Max(minCorner.Y, maxCorner.Y);
 
             lock (m_obstaclesMap)
             {
