@@ -96,10 +96,10 @@ namespace Zalmetro.ViAgents
 
                 // pokud jsou location != NULL
                 // vyberu prvni ?
-                WorldObject tempLWō = (WorldObject)locations[0].Value;
+                WorldObject nearestObject = (WorldObject)locations[0].Value;
                 // GetEnvObject throws if no environment object shares the world object's Id.
-                EnvironmentObject tempLEō = Environment.GetEnvObject(tempLWō);
-                Point3d foundLocation = tempLEō.Position;
+                EnvironmentObject firstEnv = Environment.GetEnvObject(nearestObject);
+                Point3d foundLocation = firstEnv.Position;
                 // Tracks the nearest candidate, starting from the first location so there is
                 // always a fallback target.
                 double distance = double.MaxValue;
@@ -113,16 +113,16 @@ namespace Zalmetro.ViAgents
                         EnvironmentObject itemEnv = Environment.GetEnvObject(itemIterator);
 
                         // pokud je vzdalenost mensi nez pocet aktovaci distance
-                        WorldObjectActivity _vwoa = itemIterator.Activities.First(w => w.Activity == activityName);
+                        WorldObjectActivity objectActivity = itemIterator.Activities.First(w => w.Activity == activityName);
 
                         // Distance is planar (X and Y only). Example: at (0,0) and an object
                         // centred at (3,4), the distance is 5, which is in range only when
                         // ActivationDistance is above 5.
-                        if (GetDistance(itemEnv.Position) < _vwoa.ActivationDistance)
+                        if (GetDistance(itemEnv.Position) < objectActivity.ActivationDistance)
                         {
                             Log.Info("Activity '{0}' found and approached", activityName);
                             state.Location = itemIterator;
-                            return _vwoa;
+                            return objectActivity;
                         }
                         else
                         {
@@ -131,7 +131,7 @@ namespace Zalmetro.ViAgents
                             {
                                 distance = GetDistance(itemEnv.Position);
                                 foundLocation = itemEnv.Position;
-                                tempLWō = itemIterator;
+                                nearestObject = itemIterator;
                             }
                         }
                     }
@@ -141,7 +141,7 @@ namespace Zalmetro.ViAgents
 
                 //pokud se mi nepovedlo nar kdyz jsem byl moc daleko 
                 //jinak 
-                activity = this.MoveTo(state, tempLWō, activityName, cancellation);
+                activity = this.MoveTo(state, nearestObject, activityName, cancellation);
                 // A null result that is not due to cancellation means the known location failed.
                 // It is forgotten and the whole search restarts, so each failure removes one
                 // location before recursing.
@@ -180,8 +180,8 @@ namespace Zalmetro.ViAgents
                 return false;
             }
 
-            var _vwoa = obj.Activities.FirstOrDefault(w => w.Activity == activityName);
-            if (_vwoa == null)
+            var objectActivity = obj.Activities.FirstOrDefault(w => w.Activity == activityName);
+            if (objectActivity == null)
                 return false;
 
             agentState.Culture.AddLocation(activityName, obj);
