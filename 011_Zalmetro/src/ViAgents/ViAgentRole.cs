@@ -44,9 +44,9 @@ namespace Zalmetro.ViAgents
                 // the cast throws.
                 for ( var parent = Parent; parent != null; parent = parent.Parent )
                 {
-                    foreach ( var viAgentRole in ( (ViAgentRole)parent ).Goals )
+                    foreach ( var goal in ( (ViAgentRole)parent ).Goals )
                     {
-                        goals.Add( viAgentRole );
+                        goals.Add( goal );
                     }
                 }
 
