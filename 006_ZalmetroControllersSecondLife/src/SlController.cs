@@ -32,7 +32,7 @@ namespace Zalmetro.Controllers.SecondLife
 
         string _slId;
 
-        static Thread _subscriptionTherad;
+        static Thread _actionThread;
         static Queue<Action> _actionQueue;
         static AutoResetEvent _waitEvent;
 
@@ -61,7 +61,7 @@ namespace Zalmetro.Controllers.SecondLife
             _waitEvent = new AutoResetEvent(false);
             // One background worker serves every controller, so actions from all avatars run one
             // at a time in the order they were enqueued.
-            _subscriptionTherad = new Thread(() =>
+            _actionThread = new Thread(() =>
                                                  {
                                                      while (true)
                                                      {
@@ -94,8 +94,8 @@ namespace Zalmetro.Controllers.SecondLife
                                                  });
             // As a background thread it does not keep the process alive at shutdown, and actions
             // still queued then are never run.
-            _subscriptionTherad.IsBackground = true;
-            _subscriptionTherad.Start();
+            _actionThread.IsBackground = true;
+            _actionThread.Start();
         }
 
         public SlController(EiAgent agent, AvatarData avatar)
