@@ -157,7 +157,7 @@ namespace Zalmetro.Execution
                 var slServer = project.GetServer(project.ActiveLaunchConfiguration.ServerName);
                 // Type 1 is "Simulator" in ServerData.ServerTypes; the viewer needs a Second Life
                 // compatible server.
-                if (slServer == null || string.IsNullOrEmpty(slServer.Url) || slServer.Type == 1)
+                if (slServer == null || string.IsNullOrEmpty(slServer.Url) || slServer.Type == ServerType.Evt)
                 {
                     Log.Warn("Active launch configuration need to specify path to SL server!");
                     return;
