@@ -430,8 +430,7 @@ namespace Zalmetro
                         role.Role = role.ElectronicInstitution.Roles.First(w => w.Id == role.RoleId);
                     }
                 }
-            var roles2 = this.Roles;
-            foreach (var role in roles2)
+            foreach (var role in this.Roles)
             {
                 // Runs only after every role has been linked, so each parent is found among the
                 // project roles. First throws if a parent role has no matching project role.
