@@ -257,8 +257,7 @@ namespace Zalmetro.OpenSim
             }
             
             string sourceAsset = string.Format(HeaderMask, name, owner) + mask;
-            var sourceBytes = OpenMetaverse.Utils.StringToBytes(sourceAsset);
-            return sourceBytes;
+            return OpenMetaverse.Utils.StringToBytes(sourceAsset);
         }
     }
 }
