@@ -1007,8 +1007,7 @@ namespace Zalmetro.OpenSim
             float discX = (int)inPos.X;
             float discY = (int)inPos.Y;
             float discZ = (int)inPos.Z;
-            var retVal = new Vector3(discX, discY, discZ);
-            return retVal;
+            return new Vector3(discX, discY, discZ);
         }
 
         #endregion
