@@ -202,15 +202,13 @@ namespace Zalmetro.OpenSim
         public bool IsWearing(string stype)
         {
             // Gives false when the name is not a WearableType. CreateType ignores case.
-            bool isWearing = CreateType(stype) != null &&
+            return CreateType(stype) != null &&
                              Client.Appearance.GetWearables().ContainsKey((WearableType) CreateType(stype));
-            return isWearing;
         }
 
         public bool IsWearing(WearableType type)
         {
-            bool retval = Client.Appearance.GetWearables().ContainsKey(type);
-            return retval;
+            return Client.Appearance.GetWearables().ContainsKey(type);
         }
 
         private void LoadAttachments()
