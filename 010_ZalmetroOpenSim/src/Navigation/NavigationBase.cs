@@ -346,8 +346,7 @@ namespace Zalmetro.OpenSim.Navigation
                     return;
                 }, () =>
                 {
-                    var check = GetEulerRotation().Equals(rot);
-                    return check;
+                    return GetEulerRotation().Equals(rot);
 
                 }, 10000);
             }
