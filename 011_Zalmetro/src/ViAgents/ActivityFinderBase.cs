@@ -151,8 +151,7 @@ namespace Zalmetro.ViAgents
                     state.Culture.RemoveLocation(activityName, foundLocation);
                     if (!cancellation.IsCancellationRequested)
                     {
-                        var x = this.FindActivity(state, activityName, cancellation);
-                        return x;
+                        return this.FindActivity(state, activityName, cancellation);
                     }
                     return null;
                 }
