@@ -152,8 +152,7 @@ namespace java.lang
 
         internal static global::System.Exception unwrap(TargetInvocationException e)
         {
-            var inner = e.InnerException ?? e;
-            return inner;
+            return e.InnerException ?? e;
         }
 
         static Type[] types(Class[] ps)
