@@ -130,10 +130,10 @@ namespace java.lang
                     if (i + 1 >= javaRep.Length || !char.IsDigit(javaRep[i + 1])) throw new IllegalArgumentException("Illegal group reference");
                     int max = 0;
                     foreach (int g in re.GetGroupNumbers()) if (g > max) max = g;
-                    int num = javaRep[++i] - '0';
-                    while (i + 1 < javaRep.Length && char.IsDigit(javaRep[i + 1]) && num * 10 + (javaRep[i + 1] - '0') <= max) num = num * 10 + (javaRep[++i] - '0');
-                    if (num > max) throw new IndexOutOfBoundsException("No group " + num);
-                    sb.Append("${").Append(num.ToString(CultureInfo.InvariantCulture)).Append('}');
+                    int group = javaRep[++i] - '0';
+                    while (i + 1 < javaRep.Length && char.IsDigit(javaRep[i + 1]) && group * 10 + (javaRep[i + 1] - '0') <= max) group = group * 10 + (javaRep[++i] - '0');
+                    if (group > max) throw new IndexOutOfBoundsException("No group " + group);
+                    sb.Append("${").Append(group.ToString(CultureInfo.InvariantCulture)).Append('}');
                 }
                 else sb.Append(c);
             }
