@@ -61,7 +61,7 @@ namespace Zalmetro.Controllers.SecondLife
         }
         #endregion
 
-        #region Implementation of IActivityFinder
+        #region Moving to an activity
         /// <summary>
         /// Moves the agent to a position where it can perform the activity
         /// </summary>

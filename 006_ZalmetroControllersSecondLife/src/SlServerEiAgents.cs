@@ -41,7 +41,7 @@ namespace Zalmetro.Controllers.SecondLife
             return controller;
         }
 
-        #region IServer Members
+        #region ServerTypeBase Members
 
         public override string Name
         {
