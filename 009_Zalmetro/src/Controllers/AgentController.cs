@@ -141,8 +141,8 @@ namespace Zalmetro.Controllers
                 if (timer != null)
                 {
                     _timer = timer;
-                    // The -= / += pairs after these lines leave each handler attached exactly once
-                    // on this timer, whatever was attached before.
+                    // The -= in the pairs after these lines undoes one +=, so each call leaves each
+                    // handler attached once more than before: once on a timer that had none.
                     _timer.Started += TimerStarted;
                     _timer.Paused += TimerPaused;
                     timer.Paused -= TimerPaused;
