@@ -90,7 +90,7 @@ namespace Zalmetro.OpenSim.Utils
                     inFlag = true;
                 }
 
-                // <  -->  CCW turn
+                // Below zero is a clockwise turn (see Point.Area2).
                 double area2 = Point.Area2(a.val, a.Next.val, a.Next.Next.val);
 
                 // Only strict turns of one sign keep the middle point. Collinear points are
