@@ -30,7 +30,7 @@ namespace Zalmetro.OpenSim.Navigation
         /// </summary>
         public Point min = new Point(0, 0);
         /// <summary>
-        /// Top left position of the navigation memory
+        /// Top right position of the navigation memory
         /// </summary>
         public Point max = new Point(kMemoryUpperBound, kMemoryUpperBound);
         /// <summary>
