@@ -85,7 +85,7 @@ namespace Zalmetro.OpenSim
         /// </value>
         public GridClient Client { get; private set; }
         /// <summary>
-        /// Gets or sets the name of the first.
+        /// Gets or sets the first name.
         /// </summary>
         /// <value>
         /// The first name.
@@ -123,7 +123,7 @@ namespace Zalmetro.OpenSim
         /// Gets a value indicating whether this bots uses the teleport home function on login
         /// </summary>
         /// <value>
-        /// <c>true</c> if [enable teleport home]; otherwise, <c>false</c>.
+        /// <c>true</c> if the bot teleports home on login; otherwise, <c>false</c>.
         /// </value>
         public bool TeleportHome { get; set; }
         /// <summary>
@@ -175,17 +175,17 @@ namespace Zalmetro.OpenSim
             }
         }
         /// <summary>
-        /// Gets or sets the movement.
+        /// Gets or sets the navigation that moves the bot.
         /// </summary>
         /// <value>
-        /// The movement.
+        /// The navigation.
         /// </value>
         public Navigation.NavigationBase Navigation { get; set; }
         /// <summary>
-        /// Gets or sets a value indicating whether [follow avatar].
+        /// Gets or sets a value indicating whether the bot follows the last avatar that spoke to it.
         /// </summary>
         /// <value>
-        ///   <c>true</c> if [follow avatar]; otherwise, <c>false</c>.
+        ///   <c>true</c> if it follows that avatar; otherwise, <c>false</c>.
         /// </value>
         private bool FollowAvatar { get; set; }
 
@@ -195,7 +195,7 @@ namespace Zalmetro.OpenSim
         #region ActionMethods
 
         /// <summary>
-        /// Logins this instance.
+        /// Logs the bot in.
         /// </summary>
         public virtual void Login(List<Gene> appearance = null, List<AppearanceItem> wearables = null)
         {
@@ -265,7 +265,7 @@ namespace Zalmetro.OpenSim
             }
         }
         /// <summary>
-        /// Logouts this instance.
+        /// Logs the bot out.
         /// </summary>
         public void Logout()
         {
@@ -653,7 +653,7 @@ namespace Zalmetro.OpenSim
 
         #region Helpers
         /// <summary>
-        /// Requests the sit.
+        /// Asks to sit on the object.
         /// </summary>
         /// <param name="objectUUID">The object UUID.</param>
         public void RequestSit(string objectUUID)
@@ -670,9 +670,9 @@ namespace Zalmetro.OpenSim
             }
         }
         /// <summary>
-        /// Sends the im.
+        /// Sends an instant message.
         /// </summary>
-        /// <param name="UUIDtarget">The UUI dtarget.</param>
+        /// <param name="UUIDtarget">The target's UUID.</param>
         /// <param name="message">The message.</param>
         public void SendIM(string UUIDtarget, string message)
         {
@@ -688,7 +688,7 @@ namespace Zalmetro.OpenSim
             }
         }
         /// <summary>
-        /// Says the normal.
+        /// Says the message in normal chat.
         /// </summary>
         /// <param name="message">The message.</param>
         /// <param name="channel">The channel.</param>
@@ -698,7 +698,7 @@ namespace Zalmetro.OpenSim
             Log.Info("Avatar '{0}' chat in channel '{1}'", FullName, channel);
         }
         /// <summary>
-        /// Says the shout.
+        /// Shouts the message.
         /// </summary>
         /// <param name="message">The message.</param>
         /// <param name="channel">The channel.</param>
@@ -708,9 +708,9 @@ namespace Zalmetro.OpenSim
             Log.Info("Avatar '{0}' chat in channel '{1}'", FullName, channel);
         }
         /// <summary>
-        /// Plyes the gesture.
+        /// Plays the gesture.
         /// </summary>
-        /// <param name="UUIDgesture">The UUI dgesture.</param>
+        /// <param name="UUIDgesture">The gesture's UUID.</param>
         public void PlayGesture(string UUIDgesture)
         {
             UUID gesture;
@@ -726,14 +726,14 @@ namespace Zalmetro.OpenSim
 
         }
         /// <summary>
-        /// Gotoes the home.
+        /// Teleports the bot home.
         /// </summary>
         public void GoHome()
         {
             Client.Self.GoHome();
         }
         /// <summary>
-        /// Teleports the specified sim name.
+        /// Teleports the bot to the position in the named sim.
         /// </summary>
         /// <param name="simName">Name of the sim.</param>
         /// <param name="x">The x.</param>
@@ -773,8 +773,8 @@ namespace Zalmetro.OpenSim
         /// <summary>
         /// Performs the command.
         /// </summary>
-        /// <param name="inCommand">The in command.</param>
-        /// <param name="inAvatar">The in avatar.</param>
+        /// <param name="inCommand">The command, starting with '/'.</param>
+        /// <param name="inAvatar">The avatar the command came from, or null.</param>
         protected virtual void PerformCommand(string inCommand, Avatar inAvatar)
         {
             try
@@ -952,7 +952,7 @@ namespace Zalmetro.OpenSim
         /// <summary>
         /// Gets the nearest avatar.
         /// </summary>
-        /// <param name="inRadius">The in radius.</param>
+        /// <param name="inRadius">The search radius in metres.</param>
         /// <returns></returns>
         protected Avatar GetNearestAvatar(int inRadius)
         {
@@ -987,7 +987,7 @@ namespace Zalmetro.OpenSim
         }
 
         /// <summary>
-        /// Determines whether [is velocity decrease] [the specified start velocity].
+        /// Determines whether the end velocity is slower than the start velocity.
         /// </summary>
         /// <param name="startVelocity">The start velocity.</param>
         /// <param name="endVelocity">The end velocity.</param>
@@ -1000,7 +1000,7 @@ namespace Zalmetro.OpenSim
         /// <summary>
         /// Discretizes the position.
         /// </summary>
-        /// <param name="inPos">The in pos.</param>
+        /// <param name="inPos">The position to cut to whole metres.</param>
         /// <returns></returns>
         private static Vector3 DiscretizePosition(Vector3 inPos)
         {
