@@ -239,10 +239,6 @@ namespace Zalmetro.OpenSim
                                     appearance.Exists(z => w.Id == z.Id && w.Value != z.Value));
                         if (needChange)
                         {
-                            var w0 =
-                                current.FirstOrDefault(
-                                    w =>
-                                        appearance.Exists(z => w.Id == z.Id && w.Value != z.Value));
                             Log.Debug("Setting appearance '{0} {1}'", FirstName, LastName);
                             Appearance.SaveAppearance(appearance.ToArray(), false);
                         }
