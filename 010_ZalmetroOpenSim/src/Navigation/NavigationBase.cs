@@ -90,7 +90,6 @@ namespace Zalmetro.OpenSim.Navigation
         public bool MoveForward()
         {
             Vector3 oldPos = Position;
-            Vector3 lastPos = Vector3.Zero;
 
             // Each single step blocks the caller for SingleMoveDelay (1.5 s) so the server has
             // time to move the avatar before the collision check.
@@ -200,7 +199,6 @@ namespace Zalmetro.OpenSim.Navigation
             Vector3 oldPos = Position;
 
             _isMoving = false;
-            Vector3 lastPos = Vector3.Zero;
             Client.Self.Movement.SendManualUpdate(AgentManager.ControlFlags.AGENT_CONTROL_AT_NEG, Client.Self.Movement.Camera.Position,
                                                       Client.Self.Movement.Camera.AtAxis, Client.Self.Movement.Camera.LeftAxis, Client.Self.Movement.Camera.UpAxis,
                                                       Client.Self.Movement.BodyRotation, Client.Self.Movement.HeadRotation, Client.Self.Movement.Camera.Far, AgentFlags.None, AgentState.None, true);
@@ -220,7 +218,6 @@ namespace Zalmetro.OpenSim.Navigation
             Vector3 oldPos = Position;
 
             _isMoving = false;
-            Vector3 lastPos = Vector3.Zero;
             // LEFT_NEG is a move along the negative left axis, which is a strafe to the right.
             Client.Self.Movement.SendManualUpdate(AgentManager.ControlFlags.AGENT_CONTROL_LEFT_NEG, Client.Self.Movement.Camera.Position,
                                                       Client.Self.Movement.Camera.AtAxis, Client.Self.Movement.Camera.LeftAxis, Client.Self.Movement.Camera.UpAxis,
@@ -242,7 +239,6 @@ namespace Zalmetro.OpenSim.Navigation
             Vector3 oldPos = Position;
 
             _isMoving = false;
-            Vector3 lastPos = Vector3.Zero;
             Client.Self.Movement.SendManualUpdate(AgentManager.ControlFlags.AGENT_CONTROL_LEFT_POS, Client.Self.Movement.Camera.Position,
                                                       Client.Self.Movement.Camera.AtAxis, Client.Self.Movement.Camera.LeftAxis, Client.Self.Movement.Camera.UpAxis,
                                                       Client.Self.Movement.BodyRotation, Client.Self.Movement.HeadRotation, Client.Self.Movement.Camera.Far, AgentFlags.None, AgentState.None, true);
@@ -470,7 +466,6 @@ namespace Zalmetro.OpenSim.Navigation
         /// </summary>
         protected bool ApproachSynchronized(Vector3 inPos, float inDistance, bool inStopOnCollision)
         {
-            bool hasSucceeded = false; ;
             DateTime startTime = DateTime.Now;
             Vector3 lastPosition = Position;
 
@@ -516,7 +511,6 @@ namespace Zalmetro.OpenSim.Navigation
 
             // Autopilot is cancelled and forward motion cleared whatever the outcome, so the bot
             // never keeps walking after a timeout.
-            hasSucceeded = true;
             _isMoving = false;
             Client.Self.AutoPilotCancel();
 
