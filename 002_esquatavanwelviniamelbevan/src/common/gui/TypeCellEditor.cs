@@ -262,7 +262,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 
 		
 		[HideFromJava]
-		protected TypeCellEditor(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected TypeCellEditor(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 

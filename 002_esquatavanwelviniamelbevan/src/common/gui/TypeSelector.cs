@@ -223,7 +223,7 @@ namespace es.quatavan.welvinia.melbevan.common.gui
 		}
 
 		[HideFromJava]
-		protected TypeSelector(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected TypeSelector(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 

@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.common.model
 		}
 
 		[HideFromJava]
-		protected TypeFormatException(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected TypeFormatException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected FileSaveAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected FileSaveAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected FileSaveAsAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected FileSaveAsAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -71,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected InsertDialogicalFrameworkAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected InsertDialogicalFrameworkAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -103,7 +103,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected InsertIllocutionSchemeAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected InsertIllocutionSchemeAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

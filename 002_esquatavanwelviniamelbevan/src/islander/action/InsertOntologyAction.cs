@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected InsertOntologyAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected InsertOntologyAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

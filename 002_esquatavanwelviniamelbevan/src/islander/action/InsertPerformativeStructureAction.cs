@@ -101,7 +101,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected InsertPerformativeStructureAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected InsertPerformativeStructureAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

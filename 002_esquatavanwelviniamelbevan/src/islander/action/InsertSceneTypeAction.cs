@@ -71,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected InsertSceneTypeAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected InsertSceneTypeAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -162,7 +162,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected PDTExportAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected PDTExportAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -129,7 +129,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		}
 
 		[HideFromJava]
-		protected PDTImportAction(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+		protected PDTImportAction(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 
 
 		[HideFromJava]
-		protected SceneIOActionTypeComboBox(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected SceneIOActionTypeComboBox(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.gui
 		}
 
 		[HideFromJava]
-		protected SceneIOActionTypeListCellRenderer(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected SceneIOActionTypeListCellRenderer(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

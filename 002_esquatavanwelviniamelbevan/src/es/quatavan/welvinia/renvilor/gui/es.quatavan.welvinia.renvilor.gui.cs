@@ -404,7 +404,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		protected AbstractComboBoxTableCellEditor(global::System.Runtime.Serialization.SerializationInfo a, global::System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		protected AbstractComboBoxTableCellEditor(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 	}
