@@ -54,12 +54,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		{
 			// Both the wizard and its panel may be absent, for example before the dialog is built,
 			// so each level is checked before use.
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(1, true);
 				}
@@ -69,12 +67,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void invisiblePrevious()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(1, false);
 				}
@@ -84,12 +80,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void enabledPrevious()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(1, true);
 				}
@@ -99,12 +93,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void disabledPrevious()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(1, false);
 				}
@@ -117,12 +109,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isPreviousEnabled()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isEnabled(1);
 				}
@@ -135,12 +125,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isPreviousVisible()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isVisible(1);
 				}
@@ -151,12 +139,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void visibleNext()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(2, true);
 				}
@@ -166,12 +152,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void invisibleNext()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(2, false);
 				}
@@ -181,12 +165,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void enabledNext()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(2, true);
 				}
@@ -196,12 +178,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void disabledNext()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(2, false);
 				}
@@ -212,12 +192,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isNextEnabled()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isEnabled(2);
 				}
@@ -229,12 +207,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isNextVisible()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isVisible(2);
 				}
@@ -245,12 +221,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void visibleFinish()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(3, true);
 				}
@@ -260,12 +234,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void invisibleFinish()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(3, false);
 				}
@@ -275,12 +247,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void enabledFinish()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(3, true);
 				}
@@ -290,12 +260,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void disabledFinish()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(3, false);
 				}
@@ -306,12 +274,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isFinishEnabled()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isEnabled(3);
 				}
@@ -323,12 +289,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isFinishVisible()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isVisible(3);
 				}
@@ -339,12 +303,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void visibleCancel()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(4, true);
 				}
@@ -354,12 +316,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void invisibleCancel()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setVisible(4, false);
 				}
@@ -369,12 +329,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void enabledCancel()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(4, true);
 				}
@@ -384,12 +342,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void disabledCancel()
 		{
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					wizardPanel.setEnabled(4, false);
 				}
@@ -400,12 +356,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isCancelEnabled()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isEnabled(4);
 				}
@@ -417,12 +371,10 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		protected internal virtual bool isCancelVisible()
 		{
 			bool result = false;
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
-				bool flag2 = wizardPanel != null;
-				if (flag2)
+				if (wizardPanel != null)
 				{
 					result = wizardPanel.isVisible(4);
 				}

@@ -62,15 +62,13 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		public virtual bool equalsPreviousStep(WizardStep step)
 		{
 			bool result;
-			bool flag = step == null;
-			if (flag)
+			if (step == null)
 			{
 				result = false;
 			}
 			else
 			{
-				bool flag2 = this.previousStep == null;
-				if (flag2)
+				if (this.previousStep == null)
 				{
 					result = (step.getPreviousStep() == null);
 				}
@@ -90,15 +88,13 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		public virtual bool equalsStepTitle(WizardStep step)
 		{
 			bool result;
-			bool flag = step == null;
-			if (flag)
+			if (step == null)
 			{
 				result = false;
 			}
 			else
 			{
-				bool flag2 = this.stepTitle == null;
-				if (flag2)
+				if (this.stepTitle == null)
 				{
 					result = (step.getStepTitle() == null);
 				}
@@ -117,15 +113,13 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		public virtual bool equalsNextStep(WizardStep step)
 		{
 			bool result;
-			bool flag = step == null;
-			if (flag)
+			if (step == null)
 			{
 				result = false;
 			}
 			else
 			{
-				bool flag2 = this.nextStep == null;
-				if (flag2)
+				if (this.nextStep == null)
 				{
 					result = (step.getNextStep() == null);
 				}
@@ -204,11 +198,9 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		public override Component getWizardStepEditor(Wizard wizard)
 		{
 			this.setWizard(wizard);
-			bool flag = this.wizard != null;
-			if (flag)
+			if (this.wizard != null)
 			{
-				bool flag2 = this.previousStep == null;
-				if (flag2)
+				if (this.previousStep == null)
 				{
 					this.invisiblePrevious();
 				}
@@ -218,8 +210,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				}
 				// Next and finish are mutually exclusive: the last step, which has no next step,
 				// offers finish instead of next.
-				bool flag3 = this.nextStep == null;
-				if (flag3)
+				if (this.nextStep == null)
 				{
 					this.invisibleNext();
 					this.visibleFinish();
@@ -243,16 +234,14 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		public override bool Equals(object @object)
 		{
 			bool result;
-			bool flag = this == @object;
-			if (flag)
+			if (this == @object)
 			{
 				result = true;
 			}
 			else
 			{
 				// A null argument fails this type test, so Equals(null) returns false.
-				bool flag2 = @object is WizardStep;
-				if (flag2)
+				if (@object is WizardStep)
 				{
 					WizardStep step = (WizardStep) @object;
 					result = (this.equalsPreviousStep(step) && this.equalsStepTitle(step) && this.equalsNextStep(step));
@@ -276,20 +265,17 @@ namespace es.quatavan.welvinia.renvilor.wizard
 		{
 			int result = 1;
 			result *= 31;
-			bool flag = this.previousStep != null;
-			if (flag)
+			if (this.previousStep != null)
 			{
 				result += 1;
 			}
 			result *= 31;
-			bool flag2 = this.stepTitle != null;
-			if (flag2)
+			if (this.stepTitle != null)
 			{
 				result += java.lang.String.instancehelper_hashCode(this.stepTitle);
 			}
 			result *= 31;
-			bool flag3 = this.nextStep != null;
-			if (flag3)
+			if (this.nextStep != null)
 			{
 				result += 1;
 			}
