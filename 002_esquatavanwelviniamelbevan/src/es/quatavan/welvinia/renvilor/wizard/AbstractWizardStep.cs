@@ -47,8 +47,8 @@ namespace es.quatavan.welvinia.renvilor.wizard
 			this.wizard = wizard;
 		}
 
-		// The helpers below address panel buttons by number: 1 for previous, 2 for next, 3 for
-		// finish and 4 for cancel. Changing a number here moves the effect to a different button.
+		// The helpers below address panel buttons by their WizardPanel index: PREVIOUS_BUTTON,
+		// NEXT_BUTTON, FINISH_BUTTON or CANCEL_BUTTON. Another index moves the effect to another button.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void visiblePrevious()
 		{
@@ -59,7 +59,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(1, true);
+					wizardPanel.setVisible(WizardPanel.PREVIOUS_BUTTON, true);
 				}
 			}
 		}
@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(1, false);
+					wizardPanel.setVisible(WizardPanel.PREVIOUS_BUTTON, false);
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(1, true);
+					wizardPanel.setEnabled(WizardPanel.PREVIOUS_BUTTON, true);
 				}
 			}
 		}
@@ -98,7 +98,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(1, false);
+					wizardPanel.setEnabled(WizardPanel.PREVIOUS_BUTTON, false);
 				}
 			}
 		}
@@ -114,7 +114,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isEnabled(1);
+					result = wizardPanel.isEnabled(WizardPanel.PREVIOUS_BUTTON);
 				}
 			}
 			return result;
@@ -130,7 +130,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isVisible(1);
+					result = wizardPanel.isVisible(WizardPanel.PREVIOUS_BUTTON);
 				}
 			}
 			return result;
@@ -144,7 +144,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(2, true);
+					wizardPanel.setVisible(WizardPanel.NEXT_BUTTON, true);
 				}
 			}
 		}
@@ -157,7 +157,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(2, false);
+					wizardPanel.setVisible(WizardPanel.NEXT_BUTTON, false);
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(2, true);
+					wizardPanel.setEnabled(WizardPanel.NEXT_BUTTON, true);
 				}
 			}
 		}
@@ -183,7 +183,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(2, false);
+					wizardPanel.setEnabled(WizardPanel.NEXT_BUTTON, false);
 				}
 			}
 		}
@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isEnabled(2);
+					result = wizardPanel.isEnabled(WizardPanel.NEXT_BUTTON);
 				}
 			}
 			return result;
@@ -212,7 +212,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isVisible(2);
+					result = wizardPanel.isVisible(WizardPanel.NEXT_BUTTON);
 				}
 			}
 			return result;
@@ -226,7 +226,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(3, true);
+					wizardPanel.setVisible(WizardPanel.FINISH_BUTTON, true);
 				}
 			}
 		}
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(3, false);
+					wizardPanel.setVisible(WizardPanel.FINISH_BUTTON, false);
 				}
 			}
 		}
@@ -252,7 +252,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(3, true);
+					wizardPanel.setEnabled(WizardPanel.FINISH_BUTTON, true);
 				}
 			}
 		}
@@ -265,7 +265,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(3, false);
+					wizardPanel.setEnabled(WizardPanel.FINISH_BUTTON, false);
 				}
 			}
 		}
@@ -279,7 +279,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isEnabled(3);
+					result = wizardPanel.isEnabled(WizardPanel.FINISH_BUTTON);
 				}
 			}
 			return result;
@@ -294,7 +294,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isVisible(3);
+					result = wizardPanel.isVisible(WizardPanel.FINISH_BUTTON);
 				}
 			}
 			return result;
@@ -308,7 +308,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(4, true);
+					wizardPanel.setVisible(WizardPanel.CANCEL_BUTTON, true);
 				}
 			}
 		}
@@ -321,7 +321,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setVisible(4, false);
+					wizardPanel.setVisible(WizardPanel.CANCEL_BUTTON, false);
 				}
 			}
 		}
@@ -334,7 +334,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(4, true);
+					wizardPanel.setEnabled(WizardPanel.CANCEL_BUTTON, true);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					wizardPanel.setEnabled(4, false);
+					wizardPanel.setEnabled(WizardPanel.CANCEL_BUTTON, false);
 				}
 			}
 		}
@@ -361,7 +361,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isEnabled(4);
+					result = wizardPanel.isEnabled(WizardPanel.CANCEL_BUTTON);
 				}
 			}
 			return result;
@@ -376,7 +376,7 @@ namespace es.quatavan.welvinia.renvilor.wizard
 				WizardPanel wizardPanel = this.wizard.getWizardPanel();
 				if (wizardPanel != null)
 				{
-					result = wizardPanel.isVisible(4);
+					result = wizardPanel.isVisible(WizardPanel.CANCEL_BUTTON);
 				}
 			}
 			return result;
