@@ -62,8 +62,7 @@ public class OMSPlayer
             {
                 // An unreadable or null file leaves the current experiment untouched and only
                 // shows an error.
-                bool flag = file == null || !file.canRead();
-                if (flag)
+                if (file == null || !file.canRead())
                 {
                     JOptionPane.showMessageDialog(omsPlayerView.getFrame(), properties.getValue("NO_OMS_FILE_MESSAGE"), properties.getValue("ERROR_MESSAGE_CAPTION"), JOptionPane.ERROR_MESSAGE);
                 }
@@ -148,8 +147,7 @@ public class OMSPlayer
             {
                 startOMSExperiment();
             }
-            bool flag = omsSystem != null;
-            if (flag)
+            if (omsSystem != null)
             {
                 omsSystem.getTimerController().step();
             }

@@ -150,13 +150,11 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			// Clearing any other value is not reported.
 			if (flag)
 			{
-				bool flag2 = @object is global::java.lang.Number;
-				if (flag2)
+				if (@object is global::java.lang.Number)
 				{
 					global::java.lang.Number number = (global::java.lang.Number)@object;
 					double num = number.doubleValue();
-					bool flag3 = num != 0f;
-					if (flag3)
+					if (num != 0f)
 					{
 						omsWorldService.propertyValueChanged(key, new global::java.lang.Double(0f));
 						return @object;
@@ -168,13 +166,11 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			{
 				// Numbers are compared by their double value, so Integer 1 replacing Double 1.0
 				// raises no event.
-				bool flag4 = value is global::java.lang.Number && @object is global::java.lang.Number;
-				if (flag4)
+				if (value is global::java.lang.Number && @object is global::java.lang.Number)
 				{
 					double num = (double)((global::java.lang.Number)@object).doubleValue();
 					double num2 = (double)((global::java.lang.Number)value).doubleValue();
-					bool flag5 = num != num2;
-					if (flag5)
+					if (num != num2)
 					{
 						omsWorldService.propertyValueChanged(key, value);
 						return @object;
@@ -184,11 +180,9 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				{
 					// Reported only if the values are neither the same reference nor equal by
 					// equals().
-					bool flag6 = @object != value;
-					if (flag6)
+					if (@object != value)
 					{
-						bool flag7 = @object == null || !global::java.lang.Object.instancehelper_equals(@object, value);
-						if (flag7)
+						if (@object == null || !global::java.lang.Object.instancehelper_equals(@object, value))
 						{
 							omsWorldService.propertyValueChanged(key, value);
 							return @object;
@@ -232,13 +226,11 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				// registers new ones.
 				stepables.clear();
 				PlatformProperties platformProperties = new PlatformProperties();
-				bool flag = platformProperties.load(ameliConfigurationPath);
-				if (flag)
+				if (platformProperties.load(ameliConfigurationPath))
 				{
 					OMSEventConfigurator oMSEventConfigurator = new OMSEventConfigurator(this, omsWorldService);
 					platform = oMSEventConfigurator.build(platformProperties);
-					bool flag2 = platform == null;
-					if (flag2)
+					if (platform == null)
 					{
 						// With no platform built, shutdown() only prints its error and returns
 						// false.
@@ -295,11 +287,9 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		public override void step()
 		{
-			bool flag = platform != null;
-			if (flag)
+			if (platform != null)
 			{
-				bool flag2 = !platform.isRunning();
-				if (flag2)
+				if (!platform.isRunning())
 				{
 					// The step that starts the platform advances nothing else. Stepping begins on
 					// the following step.

@@ -100,8 +100,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		protected internal virtual void launchAgentPopulations()
 		{
 			global::java.util.List generators = experiment.getGenerators();
-			bool flag = generators == null || generators.isEmpty();
-			if (flag)
+			if (generators == null || generators.isEmpty())
 			{
 				warningLog("EXPERIMENT_WITHOUT_GENERATORS");
 			}
@@ -119,8 +118,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				{
 					AgentPopulationGenerator agentPopulationGenerator = (AgentPopulationGenerator)generators.get(i);
 					ABuilderAgentType agentType = agentPopulationGenerator.getAgentType();
-					bool flag2 = agentType == null;
-					if (flag2)
+					if (agentType == null)
 					{
 						errorLog("GENERATOR_WITHOUT_AGENT_TYPE");
 					}
@@ -130,8 +128,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 						EInstitutionProperties eInstitutionProperties = agentType.getEInstitutionProperties();
 						// Generators whose agent type belongs to another institution, or to none,
 						// are skipped with a warning.
-						bool flag3 = eInstitutionProperties != null && global::java.lang.String.instancehelper_equals(fullName, eInstitutionProperties.getFullName());
-						if (flag3)
+						if (eInstitutionProperties != null && global::java.lang.String.instancehelper_equals(fullName, eInstitutionProperties.getFullName()))
 						{
 							global::java.util.List list = agentPopulationGenerator.nextAgentPopulation();
 							int size2 = list.size();
@@ -147,8 +144,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 								{
 									// Each agent gets its own helper from the profile.
 									EInstitutionHelper eInstitutionHelper = profile.buildHelper();
-									bool flag4 = agentType.launchAgentInstance(agentInstanceConfiguration, eInstitutionHelper);
-									if (flag4)
+									if (agentType.launchAgentInstance(agentInstanceConfiguration, eInstitutionHelper))
 									{
 										infoLog("LAUNCHED_AGENT", name, agentInstanceConfiguration);
 									}
@@ -195,8 +191,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			// Messages go to the experiment logger when one was given. Otherwise they go to the
 			// log4j logger for this class, and the localized text is only built if that level is
 			// enabled.
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -205,8 +200,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.ERROR);
-				if (flag2)
+				if (logger.isEnabledFor(Level.ERROR))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.error(localization2.getValue(key));
@@ -230,8 +224,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void errorLog(string key, object arg)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -240,8 +233,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.ERROR);
-				if (flag2)
+				if (logger.isEnabledFor(Level.ERROR))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.error(localization2.getValue(key, arg));
@@ -287,8 +279,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void warningLog(string key)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -297,8 +288,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.WARN);
-				if (flag2)
+				if (logger.isEnabledFor(Level.WARN))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.warn(localization2.getValue(key));
@@ -322,8 +312,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void infoLog(string key, object arg1, object arg2)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -332,8 +321,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.INFO);
-				if (flag2)
+				if (logger.isEnabledFor(Level.INFO))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.info(localization2.getValue(key, arg1, arg2));
@@ -363,8 +351,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			// three agents named "a" become "a", "a_0" and "a_1". Suffixed names go into the set
 			// too: a later agent that is itself named "a_0" becomes "a_0_0".
 			string text = configuration.getAgentName();
-			bool flag = !names.add(text);
-			if (flag)
+			if (!names.add(text))
 			{
 				int num = 0;
 				string text2 = text;
@@ -396,8 +383,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void errorLog(string key, object arg1, object arg2)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -406,8 +392,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.ERROR);
-				if (flag2)
+				if (logger.isEnabledFor(Level.ERROR))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.error(localization2.getValue(key, arg1, arg2));
@@ -431,8 +416,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void errorLog(string key, object arg1, object arg2, object arg3)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -441,8 +425,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.ERROR);
-				if (flag2)
+				if (logger.isEnabledFor(Level.ERROR))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.error(localization2.getValue(key, arg1, arg2, arg3));
@@ -466,8 +449,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void infoLog(string key, object arg1)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -476,8 +458,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.INFO);
-				if (flag2)
+				if (logger.isEnabledFor(Level.INFO))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.info(localization2.getValue(key, arg1));
@@ -501,8 +482,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		protected internal virtual void warningLog(string key, object arg1)
 		{
-			bool flag = this.launcherLogger != null;
-			if (flag)
+			if (this.launcherLogger != null)
 			{
 				ABuilderExperimentLauncherLogger experimentLogger = this.launcherLogger;
 				DoubleResourceBundle localization = this.getLocalization();
@@ -511,8 +491,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			else
 			{
 				Logger logger = Logger.getLogger(global::java.lang.Object.instancehelper_getClass(this));
-				bool flag2 = logger.isEnabledFor(Level.WARN);
-				if (flag2)
+				if (logger.isEnabledFor(Level.WARN))
 				{
 					DoubleResourceBundle localization2 = this.getLocalization();
 					logger.warn(localization2.getValue(key, arg1));
@@ -540,8 +519,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		public virtual ServiceProfile start()
 		{
-			bool flag = experiment != null;
-			if (flag)
+			if (experiment != null)
 			{
 				launchAgentPopulations();
 			}
@@ -629,12 +607,10 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 					ABuilderProject aBuilderProject = xMLABuilderProjectFormatter.toABuilderProject(document.getRootElement(), file.getParentFile());
 					// args[1], if present, names the experiment. If it names no experiment,
 					// configuration fails. Without it, the project's first experiment is used.
-					bool flag = args.Length > 1;
-					if (flag)
+					if (args.Length > 1)
 					{
 						this.experiment = aBuilderProject.getExperiment(args[1]);
-						bool flag2 = this.experiment == null;
-						if (flag2)
+						if (this.experiment == null)
 						{
 							this.errorLog("UNDEFINED_EXPERIMENT_IN_PROJECT", args[1]);
 							return false;
@@ -644,8 +620,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 					else
 					{
 						global::java.util.List experiments = aBuilderProject.getExperiments();
-						bool flag3 = experiments != null && !experiments.isEmpty();
-						if (flag3)
+						if (experiments != null && !experiments.isEmpty())
 						{
 							this.experiment = (ABuilderExperiment)experiments.get(0);
 							return true;
