@@ -83,8 +83,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			// A null model clears both text and tool tip, so a reused label shows nothing left
 			// over from before.
-			bool flag = model == null;
-			if (flag)
+			if (model == null)
 			{
 				label.setText("");
 				label.setToolTipText("");

@@ -74,11 +74,9 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			// Same instance means nothing changes; the equals check below also covers an equal but
 			// distinct locale.
-			bool flag = this.properties.getLocale() == locale;
-			if (!flag)
+			if (this.properties.getLocale() != locale)
 			{
-				bool flag2 = this.properties.getLocale() == null || !this.properties.getLocale().equals(locale);
-				if (flag2)
+				if (this.properties.getLocale() == null || !this.properties.getLocale().equals(locale))
 				{
 					try
 					{
@@ -87,8 +85,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 					catch (MissingResourceException)
 					{
 						// An English locale that fails falls back to the root locale.
-						bool flag3 = "en".Equals(locale.getLanguage());
-						if (flag3)
+						if ("en".Equals(locale.getLanguage()))
 						{
 							this.setLocale(new Locale(""));
 						}
@@ -96,8 +93,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 						{
 							// With no country left to drop, there is nothing more to try and the
 							// failure is passed on.
-							bool flag4 = locale.getCountry() == null || "".Equals(locale.getCountry());
-							if (flag4)
+							if (locale.getCountry() == null || "".Equals(locale.getCountry()))
 							{
 								throw;
 							}
@@ -230,8 +226,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		protected internal virtual void checkRow(int row)
 		{
 			// Valid rows are 0 to ROW_COUNT - 1; with a count of zero every row is rejected.
-			bool flag = 0 > row || this.getRowCount() <= row;
-			if (flag)
+			if (0 > row || this.getRowCount() <= row)
 			{
 				string value = this.properties.getValue("ROW_OUT_OF_RANGE", new object[]
 				{
@@ -254,8 +249,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		protected internal virtual void checkColumn(int column)
 		{
 			// Valid columns are 0 to COLUMN_COUNT - 1.
-			bool flag = 0 > column || this.getColumnCount() <= column;
-			if (flag)
+			if (0 > column || this.getColumnCount() <= column)
 			{
 				string value = this.properties.getValue("COLUMN_OUT_OF_RANGE", new object[]
 				{

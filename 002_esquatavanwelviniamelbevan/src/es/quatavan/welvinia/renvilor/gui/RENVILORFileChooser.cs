@@ -65,22 +65,18 @@ namespace es.quatavan.welvinia.renvilor.gui
 			for (;;)
 			{
 				int num = this.showSaveDialog(component);
-				bool flag = num != JFileChooser.APPROVE_OPTION;
-				if (flag)
+				if (num != JFileChooser.APPROVE_OPTION)
 				{
 					break;
 				}
 				// May add the filter's extension, so the existence checks see the name that will
 				// really be used.
 				File selectedFile = this.getSelectedFile();
-				bool flag2 = selectedFile.exists();
-				if (flag2)
+				if (selectedFile.exists())
 				{
-					bool flag3 = selectedFile.canWrite();
-					if (flag3)
+					if (selectedFile.canWrite())
 					{
-						bool flag4 = localization == null;
-						if (flag4)
+						if (localization == null)
 						{
 							localization = this.getLocalization();
 						}
@@ -88,8 +84,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 						{
 							selectedFile
 						}), localization.getValue("CONFIRM_OVERWRITE_FILE_TITLE"), JOptionPane.YES_NO_OPTION);
-						bool flag5 = num2 == JOptionPane.YES_OPTION;
-						if (flag5)
+						if (num2 == JOptionPane.YES_OPTION)
 						{
 							// Declining the overwrite reopens the dialog and does not return.
 							return selectedFile;
@@ -97,8 +92,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 					}
 					else
 					{
-						bool flag6 = localization == null;
-						if (flag6)
+						if (localization == null)
 						{
 							localization = this.getLocalization();
 						}
@@ -114,8 +108,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 					{
 						// Creating the file tests that it can be written; a false result or any
 						// exception falls through to the error message.
-						bool flag7 = selectedFile.createNewFile();
-						if (flag7)
+						if (selectedFile.createNewFile())
 						{
 							File file = selectedFile;
 							return file;
@@ -124,8 +117,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 					catch (System.Exception)
 					{
 					}
-					bool flag8 = localization == null;
-					if (flag8)
+					if (localization == null)
 					{
 						localization = this.getLocalization();
 					}
@@ -163,20 +155,17 @@ namespace es.quatavan.welvinia.renvilor.gui
 			for (;;)
 			{
 				int num = this.showOpenDialog(component);
-				bool flag = num != JFileChooser.APPROVE_OPTION;
-				if (flag)
+				if (num != JFileChooser.APPROVE_OPTION)
 				{
 					break;
 				}
 				File selectedFile = this.getSelectedFile();
 				// A missing file also fails canRead and gets the same message.
-				bool flag2 = selectedFile.canRead();
-				if (flag2)
+				if (selectedFile.canRead())
 				{
 					return selectedFile;
 				}
-				bool flag3 = localization == null;
-				if (flag3)
+				if (localization == null)
 				{
 					localization = this.getLocalization();
 				}
@@ -324,14 +313,12 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			File selectedFile = base.getSelectedFile();
 			javax.swing.filechooser.FileFilter fileFilter = this.getFileFilter();
-			bool flag = fileFilter is FileFilterByExtension;
-			if (flag)
+			if (fileFilter is FileFilterByExtension)
 			{
 				FileFilterByExtension fileFilterByExtension = (FileFilterByExtension)fileFilter;
 				// A name that the selected extension filter rejects gets that extension added,
 				// e.g. "data" may become "data.xml".
-				bool flag2 = !fileFilterByExtension.accept(selectedFile);
-				if (flag2)
+				if (!fileFilterByExtension.accept(selectedFile))
 				{
 					selectedFile = fileFilterByExtension.appendExtension(selectedFile);
 				}

@@ -59,8 +59,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void showHelp()
 		{
-			bool flag = this.browserFrame != null;
-			if (flag)
+			if (this.browserFrame != null)
 			{
 				this.browserFrame.setExtendedState(Frame.MAXIMIZED_BOTH);
 				this.browserFrame.setVisible(true);
@@ -105,8 +104,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			// With no frame there is nothing to relocalize; a new frame is built on the next
 			// showHelp.
-			bool flag = this.browserFrame != null;
-			if (flag)
+			if (this.browserFrame != null)
 			{
 				this.browserFrame.changeLocale(locale);
 			}
