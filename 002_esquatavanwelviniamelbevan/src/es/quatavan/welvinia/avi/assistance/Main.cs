@@ -108,8 +108,7 @@ namespace es.quatavan.welvinia.avi.assistance
 		public static void main(params string[] argv)
 		{
 			string text = null;
-			bool flag = argv != null && argv.Length > 0;
-			if (flag)
+			if (argv != null && argv.Length > 0)
 			{
 				text = argv[0];
 			}
@@ -125,8 +124,7 @@ namespace es.quatavan.welvinia.avi.assistance
 				}, "islander");
 				// Cancel or closing the dialog yields no string, which ends the program with
 				// status 0.
-				bool flag2 = obj is string;
-				if (flag2)
+				if (obj is string)
 				{
 					text = (string)obj;
 				}
@@ -137,22 +135,19 @@ namespace es.quatavan.welvinia.avi.assistance
 			}
 			// Comparison is case-sensitive and the constant comes first, so a null name just falls
 			// through to the error branch.
-			bool flag3 = java.lang.String.instancehelper_equals("ameli", text);
-			if (flag3)
+			if (java.lang.String.instancehelper_equals("ameli", text))
 			{
 				Main.launchAMELI();
 			}
 			else
 			{
-				bool flag4 = java.lang.String.instancehelper_equals("islander", text);
-				if (flag4)
+				if (java.lang.String.instancehelper_equals("islander", text))
 				{
 					Main.launchIslander();
 				}
 				else
 				{
-					bool flag5 = java.lang.String.instancehelper_equals("abuilder", text);
-					if (flag5)
+					if (java.lang.String.instancehelper_equals("abuilder", text))
 					{
 						Main.launchABuilder();
 					}

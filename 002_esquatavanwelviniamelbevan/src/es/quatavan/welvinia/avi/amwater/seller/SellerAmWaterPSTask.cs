@@ -50,8 +50,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			// After the initial scene the seller goes to registration normally, or to
 			// wait-and-info first when WaitVW.isWaitVW is set.
 			int num = 2;
-			bool flag = es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW;
-			if (flag)
+			if (es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW)
 			{
 				num = 3;
 			}
@@ -227,8 +226,7 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			// is set, which together with the exit after the initial scene forms the repeating
 			// registration cycle.
 			int num = 1;
-			bool flag = es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW;
-			if (flag)
+			if (es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW)
 			{
 				num = 2;
 			}

@@ -122,8 +122,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 			}
 			RtAgPsAssistanceTask eInstitution = new RtAgPsAssistanceTask();
 			// A failed entry is only logged at FATAL; init still returns normally.
-			bool flag = this.enterEInstitution("RtAg", eInstitution);
-			if (!flag)
+			if (!this.enterEInstitution("RtAg", eInstitution))
 			{
 				Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 				if (logger.isEnabledFor(Level.FATAL))
