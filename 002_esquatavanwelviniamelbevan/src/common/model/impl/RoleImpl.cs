@@ -10,7 +10,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 	[global::IKVM.Attributes.Implements(new string[] { "es.quatavan.welvinia.melbevan.common.model.Role" })]
 	public  class RoleImpl : es.quatavan.welvinia.melbevan.common.model.impl.DefaultNamedDescribableAndPropertyable, es.quatavan.welvinia.melbevan.common.model.Role
 	{
-		protected internal bool baf;
+		protected internal bool external;
 
 		protected internal global::java.util.List parents;
 
@@ -33,8 +33,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		public RoleImpl(string name, string textDescription, bool isExternal)
 			: base(name, textDescription)
 		{
-			bool flag = isExternal;
-			this.baf = flag;
+			this.external = isExternal;
 			// Both lists are synchronized wrappers. Iterating over them needs the list's monitor,
 			// which is why equalsParents, hashCode and toString lock them.
 			this.parents = global::java.util.Collections.synchronizedList(new global::java.util.ArrayList(0));
@@ -193,13 +192,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 
 		public virtual bool isExternal()
 		{
-			return this.baf;
+			return this.external;
 		}
 
 		public virtual void setExternal(bool isExternal)
 		{
-			bool flag = isExternal;
-			this.baf = flag;
+			this.external = isExternal;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -258,7 +256,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				es.quatavan.welvinia.melbevan.common.model.Role role = (es.quatavan.welvinia.melbevan.common.model.Role)@object;
 				// Equality needs the base-class fields, the external flag, parents in order and
 				// children as a set.
-				return (this.baf == role.isExternal() && this.equalsParents(role) && this.equalsChildren(role) ? 1 : 0) != 0;
+				return (this.external == role.isExternal() && this.equalsParents(role) && this.equalsChildren(role) ? 1 : 0) != 0;
 			}
 			return false;
 		}
@@ -276,7 +274,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			// down the hierarchy.
 			int num = base.hashCode();
 			num *= 31;
-			num += new global::java.lang.Boolean(this.baf).hashCode();
+			num += new global::java.lang.Boolean(this.external).hashCode();
 			global::java.util.List obj;
 			global::System.Threading.Monitor.Enter(obj = this.parents);
 			int num2;
