@@ -50,8 +50,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {160, 128, 141, 108, 147, 114, 186, 103, 252, 57, 244, 76, 181, 148})]
 		public virtual void  setElementValue(String key, object value) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementInstance element = (ElementInstance)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						element.value = value;
@@ -67,9 +67,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {160, 66, 98, 141, 108, 103, 134, 115, 234, 61, 230, 71, 143})]
 		public virtual String[] getElementKeys() {
 			lock(elements) {
-				int num = elements.size();
-				String[] keys = new String[num];
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				String[] keys = new String[size];
+				for (int i = 0; i < size; i++) {
 					ElementInstance element = (ElementInstance)elements.get(i);
 					keys[i] = element.getName();
 				}
@@ -80,8 +80,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {101, 141, 108, 147, 114, 186, 255, 9, 58, 244, 75, 181})]
 		public virtual object getElementValue(String key) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementInstance element = (ElementInstance)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						return element.value;
@@ -119,8 +119,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {160, 95, 141, 108, 147, 114, 186, 109, 255, 9, 57, 244, 76, 181})]
 		public virtual object removeElement(String key) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementInstance element = (ElementInstance)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						elements.remove(i);

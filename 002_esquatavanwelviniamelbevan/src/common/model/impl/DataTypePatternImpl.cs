@@ -47,9 +47,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {127, 98, 141, 108, 103, 134, 115, 234, 61, 230, 71, 143})]
 		public virtual String[] getElementKeys() {
 			lock(elements) {
-				int num = elements.size();
-				String[] keys = new String[num];
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				String[] keys = new String[size];
+				for (int i = 0; i < size; i++) {
 					ElementPattern element = (ElementPattern)elements.get(i);
 					keys[i] = element.getName();
 				}
@@ -60,8 +60,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {97, 141, 108, 147, 114, 218, 255, 9, 57, 244, 76, 181})]
 		public virtual es.quatavan.welvinia.melbevan.common.model.TypePattern getElementPattern(String key) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementPattern element = (ElementPattern)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						return element.pattern;
@@ -86,8 +86,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {160, 91, 141, 108, 147, 114, 218, 109, 255, 9, 56, 244, 77, 181})]
 		public virtual es.quatavan.welvinia.melbevan.common.model.TypePattern removeElement(String key) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementPattern element = (ElementPattern)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						elements.remove(i);
@@ -101,8 +101,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 		[LineNumberTable(new byte[] {160, 123, 141, 108, 147, 114, 218, 103, 252, 56, 244, 77, 181, 148})]
 		public virtual void  setElementPattern(String key, es.quatavan.welvinia.melbevan.common.model.TypePattern pattern) {
 			lock(elements) {
-				int num = elements.size();
-				for (int i = 0; i < num; i++) {
+				int size = elements.size();
+				for (int i = 0; i < size; i++) {
 					ElementPattern element = (ElementPattern)elements.get(i);
 					if (key == element.getName() || (key != null && java.lang.String.instancehelper_equals(key, element.getName()))) {
 						element.pattern = pattern;
@@ -153,8 +153,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 			result *= 31;
 			if (elements != null) {
 				lock(elements) {
-					int num = elements.size();
-					for (int i = 0; i < num; i++) {
+					int size = elements.size();
+					for (int i = 0; i < size; i++) {
 						result += Object.instancehelper_hashCode(elements.get(i));
 					}
 				}

@@ -92,13 +92,13 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Folds in the description with the 31 multiplier; with no description the result is
             // the name hash times 31, e.g. hash 7 gives 217.
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if (this.textDescription != null)
             {
-                num += global::java.lang.String.instancehelper_hashCode((string)(object)this.textDescription);
+                hash += global::java.lang.String.instancehelper_hashCode((string)(object)this.textDescription);
             }
-            return num;
+            return hash;
         }
     }
 }

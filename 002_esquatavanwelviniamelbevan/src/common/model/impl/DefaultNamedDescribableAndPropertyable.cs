@@ -59,18 +59,18 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual global::es.quatavan.welvinia.melbevan.common.model.Property getProperty(string name)
         {
-            global::java.util.List expr_07 = this.properties;
+            global::java.util.List list = this.properties;
             // Locks the synchronized wrapper so that the size read and the indexed reads see one
             // consistent list while other threads add or remove.
-            global::System.Threading.Monitor.Enter(expr_07);
+            global::System.Threading.Monitor.Enter(list);
             global::es.quatavan.welvinia.melbevan.common.model.Property result;
             try
             {
-                int num = this.properties.size();
-                int num2 = 0;
-                while (num2 < num)
+                int size = this.properties.size();
+                int i = 0;
+                while (i < size)
                 {
-                    global::es.quatavan.welvinia.melbevan.common.model.Property property = (global::es.quatavan.welvinia.melbevan.common.model.Property)this.properties.@get(num2);
+                    global::es.quatavan.welvinia.melbevan.common.model.Property property = (global::es.quatavan.welvinia.melbevan.common.model.Property)this.properties.@get(i);
                     string name2 = property.getName();
                     // The reference check matches two nulls or the same string instance, and the
                     // equals call covers equal text; the first match in list order wins.
@@ -79,12 +79,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         result = property;
                         return result;
                     }
-                    num2++;
+                    i++;
                 }
             }
             finally
             {
-                global::System.Threading.Monitor.Exit(expr_07);
+                global::System.Threading.Monitor.Exit(list);
             }
             result = null;
             return result;
@@ -125,17 +125,17 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override int hashCode()
         {
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if (this.properties != null)
             {
                 global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.properties);
                 // Sorting first makes the hash independent of list order, in line with equals. It
                 // needs every property to be Comparable, or sort throws.
                 global::java.util.Collections.sort(arrayList);
-                num += global::java.lang.Object.instancehelper_hashCode(arrayList);
+                hash += global::java.lang.Object.instancehelper_hashCode(arrayList);
             }
-            return num;
+            return hash;
         }
     }
 }

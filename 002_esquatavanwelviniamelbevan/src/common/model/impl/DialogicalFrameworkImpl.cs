@@ -105,18 +105,18 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             if (this.roles != null)
             {
-                global::java.util.List expr_15 = this.roles;
+                global::java.util.List list = this.roles;
                 // Holds the list's own lock so that other threads cannot change the list during
                 // the indexed scan.
-                global::System.Threading.Monitor.Enter(expr_15);
+                global::System.Threading.Monitor.Enter(list);
                 global::es.quatavan.welvinia.melbevan.common.model.Role result;
                 try
                 {
-                    int num = this.roles.size();
-                    int num2 = 0;
-                    while (num2 < num)
+                    int size = this.roles.size();
+                    int i = 0;
+                    while (i < size)
                     {
-                        global::es.quatavan.welvinia.melbevan.common.model.Role role = (global::es.quatavan.welvinia.melbevan.common.model.Role)this.roles.@get(num2);
+                        global::es.quatavan.welvinia.melbevan.common.model.Role role = (global::es.quatavan.welvinia.melbevan.common.model.Role)this.roles.@get(i);
                         // Null entries are skipped; a null name matches only a role with a null
                         // name. The first match in list order wins.
                         if (role != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, role.getName())) || (name == null && role.getName() == null)))
@@ -124,12 +124,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                             result = role;
                             return result;
                         }
-                        num2++;
+                        i++;
                     }
                 }
                 finally
                 {
-                    global::System.Threading.Monitor.Exit(expr_15);
+                    global::System.Threading.Monitor.Exit(list);
                 }
             }
             return null;
@@ -140,16 +140,16 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             if (this.roleRelations != null)
             {
-                global::java.util.List expr_15 = this.roleRelations;
-                global::System.Threading.Monitor.Enter(expr_15);
+                global::java.util.List list = this.roleRelations;
+                global::System.Threading.Monitor.Enter(list);
                 global::es.quatavan.welvinia.melbevan.common.model.RoleRelation result;
                 try
                 {
-                    int num = this.roleRelations.size();
-                    int num2 = 0;
-                    while (num2 < num)
+                    int size = this.roleRelations.size();
+                    int i = 0;
+                    while (i < size)
                     {
-                        global::es.quatavan.welvinia.melbevan.common.model.RoleRelation roleRelation = (global::es.quatavan.welvinia.melbevan.common.model.RoleRelation)this.roleRelations.@get(num2);
+                        global::es.quatavan.welvinia.melbevan.common.model.RoleRelation roleRelation = (global::es.quatavan.welvinia.melbevan.common.model.RoleRelation)this.roleRelations.@get(i);
                         // Same matching rules as getRole: null entries are skipped, a null name
                         // matches only a null name, and the first match wins.
                         if (roleRelation != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, roleRelation.getName())) || (name == null && roleRelation.getName() == null)))
@@ -157,12 +157,12 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                             result = roleRelation;
                             return result;
                         }
-                        num2++;
+                        i++;
                     }
                 }
                 finally
                 {
-                    global::System.Threading.Monitor.Exit(expr_15);
+                    global::System.Threading.Monitor.Exit(list);
                 }
             }
             return null;
@@ -251,38 +251,38 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Each field is folded in after a multiply by 31. A field that is null adds nothing
             // but still moves the running value by 31.
-            int num = base.hashCode();
-            num *= 31;
-            num += this.language;
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
+            hash += this.language;
+            hash *= 31;
             if (this.ontology != null)
             {
-                num += global::java.lang.Object.instancehelper_hashCode(this.ontology);
+                hash += global::java.lang.Object.instancehelper_hashCode(this.ontology);
             }
-            num *= 31;
+            hash *= 31;
             if (this.particles != null)
             {
-                global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.particles);
+                global::java.util.ArrayList sortedParticles = new global::java.util.ArrayList(this.particles);
                 // Sorted copies keep the hash independent of order, matching the unordered
                 // equality. Particles, roles and relations must be Comparable, or sort throws.
-                global::java.util.Collections.sort(arrayList);
-                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList));
+                global::java.util.Collections.sort(sortedParticles);
+                hash += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(sortedParticles));
             }
-            num *= 31;
+            hash *= 31;
             if (this.roles != null)
             {
-                global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(this.roles);
-                global::java.util.Collections.sort(arrayList2);
-                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList2));
+                global::java.util.ArrayList sortedRoles = new global::java.util.ArrayList(this.roles);
+                global::java.util.Collections.sort(sortedRoles);
+                hash += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(sortedRoles));
             }
-            num *= 31;
+            hash *= 31;
             if (this.roleRelations != null)
             {
-                global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList(this.roleRelations);
-                global::java.util.Collections.sort(arrayList3);
-                num += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(arrayList3));
+                global::java.util.ArrayList sortedRelations = new global::java.util.ArrayList(this.roleRelations);
+                global::java.util.Collections.sort(sortedRelations);
+                hash += global::java.lang.Object.instancehelper_hashCode(new global::java.util.HashSet(sortedRelations));
             }
-            return num;
+            return hash;
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -98,16 +98,16 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			// Mirrors equals: role, minimum and maximum each feed the hash, with a null role
 			// adding nothing. With a null role and bounds 0 and 1 the result is 31*31*31 + 0*31 +
 			// 1 = 29792.
-			int num = 31;
+			int hash = 31;
 			if (this.role != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode(this.role);
+				hash += global::java.lang.Object.instancehelper_hashCode(this.role);
 			}
-			num *= 31;
-			num += new global::java.lang.Integer(this.minimum).hashCode();
-			num *= 31;
-			num += new global::java.lang.Integer(this.maximum).hashCode();
-			return num;
+			hash *= 31;
+			hash += new global::java.lang.Integer(this.minimum).hashCode();
+			hash *= 31;
+			hash += new global::java.lang.Integer(this.maximum).hashCode();
+			return hash;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

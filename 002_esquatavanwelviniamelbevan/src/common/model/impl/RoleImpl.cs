@@ -114,11 +114,11 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				global::System.Threading.Monitor.Enter(list);
 				try
 				{
-					int num = this.parents.size();
-					for (int num2 = 0; num2 < num; num2++)
+					int size = this.parents.size();
+					for (int i = 0; i < size; i++)
 					{
-						es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(num2);
-						es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)parents.get(num2);
+						es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(i);
+						es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)parents.get(i);
 						if (global::java.lang.Comparable.__Helper.compareTo(role2, role3) != 0)
 						{
 							return false;
@@ -147,21 +147,21 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			{
 				return false;
 			}
-			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.children);
-			global::java.util.Collections.sort(arrayList);
-			global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(role.getChildren());
-			global::java.util.Collections.sort(arrayList2);
-			int num = arrayList.size();
-			int num2 = 0;
-			while (num2 < num)
+			global::java.util.ArrayList sortedChildren = new global::java.util.ArrayList(this.children);
+			global::java.util.Collections.sort(sortedChildren);
+			global::java.util.ArrayList otherChildren = new global::java.util.ArrayList(role.getChildren());
+			global::java.util.Collections.sort(otherChildren);
+			int size = sortedChildren.size();
+			int i = 0;
+			while (i < size)
 			{
-				es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)arrayList.get(num2);
-				es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)arrayList2.get(num2);
+				es.quatavan.welvinia.melbevan.common.model.Role role2 = (es.quatavan.welvinia.melbevan.common.model.Role)sortedChildren.get(i);
+				es.quatavan.welvinia.melbevan.common.model.Role role3 = (es.quatavan.welvinia.melbevan.common.model.Role)otherChildren.get(i);
 				if (global::java.lang.Comparable.__Helper.compareTo(role2, role3) != 0)
 				{
 					return false;
 				}
-				num2++;
+				i++;
 			}
 			return true;
 		}
@@ -173,16 +173,16 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			// Matches this role's own name, or any ancestor's name through parents, so a role
 			// counts as each of its ancestors. The loop keeps walking after a match, and a cycle
 			// in the hierarchy would never end.
-			int num = 0;
+			int found = 0;
 			if (global::java.lang.String.instancehelper_equals(this.name, role))
 			{
 				return true;
 			}
 			for (int i = 0; i < this.getParents().size(); i++)
 			{
-                num = ((num == 0 && !((es.quatavan.welvinia.melbevan.common.model.Role)this.getParents().get(i)).isRole(role)) ? 0 : 1);
+                found = ((found == 0 && !((es.quatavan.welvinia.melbevan.common.model.Role)this.getParents().get(i)).isRole(role)) ? 0 : 1);
 			}
-			return num != 0;
+			return found != 0;
 		}
 
 		public virtual global::java.util.List getParents()
@@ -272,26 +272,26 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			// Parents are hashed in list order and children in sorted order, to match equals.
 			// Names alone are hashed, not whole roles, so the hash does not walk further up or
 			// down the hierarchy.
-			int num = base.hashCode();
-			num *= 31;
-			num += new global::java.lang.Boolean(this.external).hashCode();
+			int hash = base.hashCode();
+			hash *= 31;
+			hash += new global::java.lang.Boolean(this.external).hashCode();
 			global::java.util.List obj;
 			global::System.Threading.Monitor.Enter(obj = this.parents);
-			int num2;
-			int num3;
+			int size;
+			int i;
 			try
 			{
-				num2 = this.parents.size();
-				num3 = 0;
-				while (num3 < num2)
+				size = this.parents.size();
+				i = 0;
+				while (i < size)
 				{
-					es.quatavan.welvinia.melbevan.common.model.Named named = (es.quatavan.welvinia.melbevan.common.model.Named)this.parents.get(num3);
-					num *= 31;
+					es.quatavan.welvinia.melbevan.common.model.Named named = (es.quatavan.welvinia.melbevan.common.model.Named)this.parents.get(i);
+					hash *= 31;
 					if (named.getName() != null)
 					{
-						num += global::java.lang.String.instancehelper_hashCode(named.getName());
+						hash += global::java.lang.String.instancehelper_hashCode(named.getName());
 					}
-					num3++;
+					i++;
 				}
 			}
 			finally
@@ -300,19 +300,19 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			}
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.children);
 			global::java.util.Collections.sort(arrayList);
-			num2 = arrayList.size();
-			num3 = 0;
-			while (num3 < num2)
+			size = arrayList.size();
+			i = 0;
+			while (i < size)
 			{
-				es.quatavan.welvinia.melbevan.common.model.Named named2 = (es.quatavan.welvinia.melbevan.common.model.Named)arrayList.get(num3);
-				num *= 31;
+				es.quatavan.welvinia.melbevan.common.model.Named named2 = (es.quatavan.welvinia.melbevan.common.model.Named)arrayList.get(i);
+				hash *= 31;
 				if (named2.getName() != null)
 				{
-					num += global::java.lang.String.instancehelper_hashCode(named2.getName());
+					hash += global::java.lang.String.instancehelper_hashCode(named2.getName());
 				}
-				num3++;
+				i++;
 			}
-			return num;
+			return hash;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,14 +331,14 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 				{
 					es.quatavan.welvinia.melbevan.common.model.Role role = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(0);
 					stringBuffer.append(role.getName());
-					int num = this.parents.size();
-					int num2 = 1;
-					while (num2 < num)
+					int size = this.parents.size();
+					int i = 1;
+					while (i < size)
 					{
-						role = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(num2);
+						role = (es.quatavan.welvinia.melbevan.common.model.Role)this.parents.get(i);
 						stringBuffer.append(", ");
 						stringBuffer.append(role.getName());
-						num2++;
+						i++;
 					}
 				}
 				finally

@@ -119,20 +119,20 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 		{
 			// Uses type, source and target, with a null end adding nothing. With type 2 and both
 			// ends null the result is ((31+2)*31)*31 = 31713.
-			int num = 1;
-			num *= 31;
-			num += this.type;
-			num *= 31;
+			int hash = 1;
+			hash *= 31;
+			hash += this.type;
+			hash *= 31;
 			if (this.source != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode(this.source);
+				hash += global::java.lang.Object.instancehelper_hashCode(this.source);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.target != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode(this.target);
+				hash += global::java.lang.Object.instancehelper_hashCode(this.target);
 			}
-			return num;
+			return hash;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
