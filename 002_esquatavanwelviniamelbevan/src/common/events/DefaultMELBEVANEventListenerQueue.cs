@@ -92,10 +92,9 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			}
 			else
 			{
-				List obj;
 				// The lock keeps the list from changing between the size check and the pairwise
 				// walk.
-				lock (obj = this.filteredListeners)
+				lock (this.filteredListeners)
 				{
 					object[][] array = queue.getFilteredMELBEVANEventListeners();
 					int num = array.Length;
@@ -174,10 +173,9 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			num *= 31;
 			num += Object.instancehelper_hashCode(this.listeners);
 			num *= 31;
-			List obj;
 			// Each pair adds its listener and filter hash in order, so this stays consistent with
 			// equalsFilteredListeners, which compares pairs by position.
-			lock (obj = this.filteredListeners)
+			lock (this.filteredListeners)
 			{
 				int num2=this.filteredListeners.size();
 				for (int i = 0; i < num2; i++)
@@ -230,9 +228,8 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		    else
 		    {
 		        bool result2 = false;
-		        List obj;
 		        ArrayList arrayList;
-				lock (obj = this.listeners)
+				lock (this.listeners)
 				{
 		            // The snapshot is taken under the list's own monitor so listeners can be added
 		            // or removed while events are delivered, and a listener that edits the list
@@ -312,9 +309,8 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		    else
 		    {
 		        bool result2 = false;
-		        List obj;
 		        ArrayList arrayList;
-				lock (obj = this.filteredListeners)
+				lock (this.filteredListeners)
 				{
 		            // Same snapshot rule as for plain listeners: iteration runs on a copy so the
 		            // lock is not held while user filters and listeners run.
@@ -377,10 +373,9 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			if (listener != null)
 			{
 				this.listeners.add(listener);
-				List obj;
 				// Wakes any thread waiting on the events monitor, since a new listener may change
 				// whether stored events still need to be kept.
-				lock (obj = this.events)
+				lock (this.events)
 				{
 					Object.instancehelper_notifyAll(this.events);
 				}
@@ -408,8 +403,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 					listener,
 					filter
 				});
-				List obj;
-				lock (obj = this.events)
+				lock (this.events)
 				{
 					Object.instancehelper_notifyAll(this.events);
 				}
@@ -452,8 +446,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		{
 			if (listener != null && filter != null)
 			{
-				List obj;
-				lock (obj = this.filteredListeners)
+				lock (this.filteredListeners)
 				{
 				int num = this.filteredListeners.size();
 				for (int i = 0; i < num; i++)
@@ -482,8 +475,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		public virtual MELBEVANEventListener[] getMELBEVANEventListeners()
 		{
 			MELBEVANEventListener[] result;
-			List obj;
-			lock (obj = this.listeners)
+			lock (this.listeners)
 			{
 				int num = this.listeners.size();
 				MELBEVANEventListener[] array = new MELBEVANEventListener[num];
@@ -526,8 +518,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			}
 			else
 			{
-				List obj;
-				lock (obj = this.filteredListeners)
+				lock (this.filteredListeners)
 				{
 					int num = this.filteredListeners.size();
 					object[][] array = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, new int[] { num, 2 });

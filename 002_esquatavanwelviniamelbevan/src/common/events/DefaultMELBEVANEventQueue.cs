@@ -55,8 +55,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			{
 				return false;
 			}
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				// Size check and add happen under one lock, so concurrent offers can never push
 				// the size past maxCapacity.
@@ -126,8 +125,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			num *= 31;
 			num += global::java.lang.Object.instancehelper_hashCode(events);
 			num *= 31;
-			int num1 = num;
-			num = num1 + new global::java.lang.Integer(maxCapacity).hashCode();
+			num += new global::java.lang.Integer(maxCapacity).hashCode();
 			return num;
 		}
 		
@@ -178,8 +176,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual void clear()
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				events.clear();
 				// Emptying the queue frees space, so blocked producers in addMELBEVANEvent must be
@@ -211,8 +208,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent peek()
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				int num = events.size();
 				// Returns the head without removing it; no notify is needed since nothing changed.
@@ -248,8 +244,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent peek(global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventFilter filter)
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				int num = events.size();
 				// A null filter matches nothing and yields null instead of failing.
@@ -285,8 +280,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent poll()
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				int num = events.size();
 				if (num > 0)
@@ -326,8 +320,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent poll(global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventFilter filter)
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				int num = events.size();
 				if (num > 0 && filter != null)
@@ -375,8 +368,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent nextMELBEVANEvent()
 		{
-			object obj;
-			lock ((obj = events))
+			lock (events)
 			{
 				int num = events.size();
 				// Loop, not a single wait, because notifyAll also wakes this thread for clear or

@@ -106,10 +106,9 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 				return false;
 			}
 			bool flag = true;
-			object obj;
 			// Locks filters so the size read and the indexed gets stay consistent while other
 			// threads change the list.
-			lock ((obj = filters))
+			lock (filters)
 			{
 				int num = this.filters.size();
 				// Stops at the first rejection, so later filters are not run; for example with
