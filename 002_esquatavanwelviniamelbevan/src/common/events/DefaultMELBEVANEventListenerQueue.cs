@@ -96,21 +96,21 @@ namespace es.quatavan.welvinia.melbevan.common.events
 				// walk.
 				lock (this.filteredListeners)
 				{
-					object[][] array = queue.getFilteredMELBEVANEventListeners();
-					int num = array.Length;
-					if (num != this.filteredListeners.size())
+					object[][] other = queue.getFilteredMELBEVANEventListeners();
+					int size = other.Length;
+					if (size != this.filteredListeners.size())
 					{
 						result = false;
 					}
 					else
 					{
 						result = true;
-						for (int i = 0; i < num; i++)
+						for (int i = 0; i < size; i++)
 						{
-							object[] array2 = (object[])this.filteredListeners.@get(i);
+							object[] pair = (object[])this.filteredListeners.@get(i);
 							// Pairs must match in the same order; a list with the same pairs in
 							// another order is not equal.
-							if (!Object.instancehelper_equals(array2[0], array[i][0]) || !Object.instancehelper_equals(array2[1], array[i][1]))
+							if (!Object.instancehelper_equals(pair[0], other[i][0]) || !Object.instancehelper_equals(pair[1], other[i][1]))
 							{
 								result = false;
 								break;
@@ -169,25 +169,25 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
-			num += Object.instancehelper_hashCode(this.listeners);
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
+			hash += Object.instancehelper_hashCode(this.listeners);
+			hash *= 31;
 			// Each pair adds its listener and filter hash in order, so this stays consistent with
 			// equalsFilteredListeners, which compares pairs by position.
 			lock (this.filteredListeners)
 			{
-				int num2=this.filteredListeners.size();
-				for (int i = 0; i < num2; i++)
+				int size=this.filteredListeners.size();
+				for (int i = 0; i < size; i++)
 				{
-					object[] array = (object[])this.filteredListeners.@get(i);
-					num *= 31;
-					num += Object.instancehelper_hashCode(array[0]);
-					num *= 31;
-					num += Object.instancehelper_hashCode(array[1]);
+					object[] pair = (object[])this.filteredListeners.@get(i);
+					hash *= 31;
+					hash += Object.instancehelper_hashCode(pair[0]);
+					hash *= 31;
+					hash += Object.instancehelper_hashCode(pair[1]);
 				}
 			}
-			return num;
+			return hash;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[]
 		{
@@ -227,7 +227,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		    }
 		    else
 		    {
-		        bool result2 = false;
+		        bool taken = false;
 		        ArrayList arrayList;
 				lock (this.listeners)
 				{
@@ -245,7 +245,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		                melbeVanEventListener.eventInformed(@event);
 		                // The event counts as taken once any one listener returns normally; a
 		                // listener that throws does not count, and the rest are still informed.
-		                result2 = true;
+		                taken = true;
 		            }
 		            catch (System.Exception t)
 		            {
@@ -258,7 +258,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
                         }
 		            }
 		        }
-		        result = result2;
+		        result = taken;
 		    }
 		    return result;
 		}
@@ -308,7 +308,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		    }
 		    else
 		    {
-		        bool result2 = false;
+		        bool taken = false;
 		        ArrayList arrayList;
 				lock (this.filteredListeners)
 				{
@@ -319,8 +319,8 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		        int size = arrayList.size();
                 for (int i = 0; i < size; i++)
                 {
-                    object[] array = (object[])arrayList.@get(i);
-                    MELBEVANEventFilter melbeVanEventFilter = (MELBEVANEventFilter)array[1];
+                    object[] pair = (object[])arrayList.@get(i);
+                    MELBEVANEventFilter melbeVanEventFilter = (MELBEVANEventFilter)pair[1];
                     // Stays null until the filter has accepted the event, so the catch below can
                     // tell a failing filter from a failing listener.
                     MELBEVANEventListener melbeVanEventListener = null;
@@ -328,11 +328,11 @@ namespace es.quatavan.welvinia.melbevan.common.events
                     {
                         if (melbeVanEventFilter.apply(@event))
                         {
-                            melbeVanEventListener = (MELBEVANEventListener)array[0];
+                            melbeVanEventListener = (MELBEVANEventListener)pair[0];
                             melbeVanEventListener.eventInformed(@event);
                             // Only listeners whose filter accepted the event mark it as taken; an
                             // event every filter rejects is left for the base queue.
-                            result2 = true;
+                            taken = true;
                         }
                     }
                     catch (System.Exception t)
@@ -354,7 +354,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
                         }
                     }
                 }
-                result = result2;
+                result = taken;
 		    }
 		    return result;
 		}
@@ -448,13 +448,13 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				lock (this.filteredListeners)
 				{
-				int num = this.filteredListeners.size();
-				for (int i = 0; i < num; i++)
+				int size = this.filteredListeners.size();
+				for (int i = 0; i < size; i++)
 				{
-					object[] array = (object[])this.filteredListeners.@get(i);
+					object[] pair = (object[])this.filteredListeners.@get(i);
 					// Only the first matching pair is removed; a pair added twice needs two calls
 					// to go.
-					if (Object.instancehelper_equals(listener, array[0]) && Object.instancehelper_equals(filter, array[1]))
+					if (Object.instancehelper_equals(listener, pair[0]) && Object.instancehelper_equals(filter, pair[1]))
 					{
 						this.filteredListeners.remove(i);
 						break;
@@ -477,8 +477,8 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			MELBEVANEventListener[] result;
 			lock (this.listeners)
 			{
-				int num = this.listeners.size();
-				MELBEVANEventListener[] array = new MELBEVANEventListener[num];
+				int size = this.listeners.size();
+				MELBEVANEventListener[] array = new MELBEVANEventListener[size];
 				// toArray runs under the lock so the array size and content come from the same
 				// moment.
 				result = (MELBEVANEventListener[])this.listeners.toArray(array);
@@ -520,17 +520,17 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				lock (this.filteredListeners)
 				{
-					int num = this.filteredListeners.size();
-					object[][] array = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, new int[] { num, 2 });
-					for (int i = 0; i < num; i++)
+					int size = this.filteredListeners.size();
+					object[][] copy = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, new int[] { size, 2 });
+					for (int i = 0; i < size; i++)
 					{
-						object[] array2 = (object[])this.filteredListeners.@get(i);
+						object[] pair = (object[])this.filteredListeners.@get(i);
 						// Copies the pairs into new rows so callers cannot change the stored pair
 						// arrays through the result.
-						array[i][0] = array2[0];
-						array[i][1] = array2[1];
+						copy[i][0] = pair[0];
+						copy[i][1] = pair[1];
 					}
-					result = array;
+					result = copy;
 				}
 			}
 			return result;

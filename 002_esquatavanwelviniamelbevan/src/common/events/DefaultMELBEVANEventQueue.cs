@@ -121,12 +121,12 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			// Same 31-based scheme as java.util.Arrays.hashCode: 31 * (31 + events hash) +
 			// capacity; the hash changes whenever events are added or removed.
-			int num = 1;
-			num *= 31;
-			num += global::java.lang.Object.instancehelper_hashCode(events);
-			num *= 31;
-			num += new global::java.lang.Integer(maxCapacity).hashCode();
-			return num;
+			int hash = 1;
+			hash *= 31;
+			hash += global::java.lang.Object.instancehelper_hashCode(events);
+			hash *= 31;
+			hash += new global::java.lang.Integer(maxCapacity).hashCode();
+			return hash;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -141,11 +141,11 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public virtual void setMaxCapacity(int maxCapacity)
 		{
-			int num = this.maxCapacity;
+			int oldCapacity = this.maxCapacity;
 			this.maxCapacity = maxCapacity;
 			// Only a larger capacity can unblock producers, so only growth notifies; shrinking
 			// below the current size keeps existing events and just makes offer fail.
-			if (num < this.maxCapacity)
+			if (oldCapacity < this.maxCapacity)
 			{
 				lock (events)
 				{
@@ -210,9 +210,9 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			lock (events)
 			{
-				int num = events.size();
+				int size = events.size();
 				// Returns the head without removing it; no notify is needed since nothing changed.
-				if (num > 0)
+				if (size > 0)
 				{
 					return (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.get(0);
 				}
@@ -246,11 +246,11 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			lock (events)
 			{
-				int num = events.size();
+				int size = events.size();
 				// A null filter matches nothing and yields null instead of failing.
-				if (num > 0 && filter != null)
+				if (size > 0 && filter != null)
 				{
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < size; i++)
 					{
 						global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent eidevent = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.get(i);
 						if (filter.apply(eidevent))
@@ -282,8 +282,8 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			lock (events)
 			{
-				int num = events.size();
-				if (num > 0)
+				int size = events.size();
+				if (size > 0)
 				{
 					global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent result = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.remove(0);
 					// Removing the head frees a slot for producers waiting on a full queue.
@@ -322,10 +322,10 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			lock (events)
 			{
-				int num = events.size();
-				if (num > 0 && filter != null)
+				int size = events.size();
+				if (size > 0 && filter != null)
 				{
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < size; i++)
 					{
 						global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent eidevent = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.get(i);
 						if (filter.apply(eidevent))
@@ -370,10 +370,10 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 		{
 			lock (events)
 			{
-				int num = events.size();
+				int size = events.size();
 				// Loop, not a single wait, because notifyAll also wakes this thread for clear or
 				// other consumers taking the element first.
-				while (num <= 0)
+				while (size <= 0)
 				{
 					try
 					{
@@ -384,7 +384,7 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 					catch (global::java.lang.InterruptedException)
 					{
 					}
-					num = events.size();
+					size = events.size();
 				}
 				global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent result = (global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEvent) events.remove(0);
 				global::java.lang.Object.instancehelper_notifyAll(events);

@@ -105,20 +105,20 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			{
 				return false;
 			}
-			bool flag = true;
+			bool accepted = true;
 			// Locks filters so the size read and the indexed gets stay consistent while other
 			// threads change the list.
 			lock (filters)
 			{
-				int num = this.filters.size();
+				int size = this.filters.size();
 				// Stops at the first rejection, so later filters are not run; for example with
 				// three filters where the second fails, the third is never applied.
-				for (int i = 0; i < num && flag; i++)
+				for (int i = 0; i < size && accepted; i++)
 				{
-					flag &= ((global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventFilter) this.filters.get(i)).apply(@event);
+					accepted &= ((global::es.quatavan.welvinia.melbevan.common.events.MELBEVANEventFilter) this.filters.get(i)).apply(@event);
 				}
 			}
-			return flag;
+			return accepted;
 		}
 	}
 }

@@ -96,14 +96,14 @@ namespace es.quatavan.welvinia.melbevan.common.events {
 			})]
 		public override int hashCode()
 		{
-			int num = 1;
-			num *= 31;
+			int hash = 1;
+			hash *= 31;
 			// A null class hashes to 31, matching equal null-class filters.
 			if (clazz != null)
 			{
-				num += global::java.lang.Object.instancehelper_hashCode(clazz);
+				hash += global::java.lang.Object.instancehelper_hashCode(clazz);
 			}
-			return num;
+			return hash;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -76,15 +76,15 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			if (filters != null)
 			{
 				int length = filters.Length;
-				int num = 0;
+				int i = 0;
 				while (true)
 				{
-					if (num >= length)
+					if (i >= length)
 					{
 						break;
 					}
-					this.add(filters[num]);
-					num++;
+					this.add(filters[i]);
+					i++;
 				}
 			}
 		}
@@ -135,13 +135,13 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = 1;
-			num *= 31;
+			int hash = 1;
+			hash *= 31;
 			if (this.filters != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(this.filters);
+				hash += java.lang.Object.instancehelper_hashCode(this.filters);
 			}
-			return num;
+			return hash;
 		}
 	}
 }

@@ -65,32 +65,32 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				return false;
 			}
-			int num = 0;
+			int accepted = 0;
 			java.util.List list;
 			// Locks the list so size and get stay consistent while other threads add or remove
 			// filters.
 			Monitor.Enter(list = this.filters);
 			try
 			{
-				int num2 = this.filters.size();
-				int num3 = 0;
+				int size = this.filters.size();
+				int i = 0;
 				while (true)
 				{
 					// Stops at the first filter that accepts, so later filters are not evaluated
 					// for a passing event.
-					if (num3 >= num2 || num != 0)
+					if (i >= size || accepted != 0)
 					{
 						break;
 					}
-					num |= (((MELBEVANEventFilter)this.filters.get(num3)).apply(@event) ? 1 : 0);
-					num3++;
+					accepted |= (((MELBEVANEventFilter)this.filters.get(i)).apply(@event) ? 1 : 0);
+					i++;
 				}
 			}
 			finally
 			{
 				Monitor.Exit(list);
 			}
-			return num != 0;
+			return accepted != 0;
 		}
 	}
 }

@@ -60,8 +60,8 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = 31;
-			return num + new java.lang.Boolean(this.constant).hashCode();
+			int hash = 31;
+			return hash + new java.lang.Boolean(this.constant).hashCode();
 		}
 
 		public override string toString()
