@@ -71,8 +71,7 @@ namespace es.quatavan.welvinia.renvilor
 				try
 				{
 					// Unparsable text falls through to the default, just like an absent key.
-					int value2 = java.lang.Integer.parseInt(propertyValue);
-					return (value2);
+					return java.lang.Integer.parseInt(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex)
 				{
@@ -105,8 +104,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				try {
-					int value2 = java.lang.Integer.parseInt(propertyValue);
-					return value2;
+					return java.lang.Integer.parseInt(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -132,8 +130,7 @@ namespace es.quatavan.welvinia.renvilor
 					propertyValue = result.ToString();
 				}
 				try {
-					var value2 = java.lang.Double.parseDouble(propertyValue);
-					return value2;
+					return java.lang.Double.parseDouble(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -309,8 +306,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				try {
-					var value2 = java.lang.Long.parseLong(propertyValue);
-					return value2;
+					return java.lang.Long.parseLong(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -342,8 +338,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				
 				try {
-					var value2 = java.lang.Float.parseFloat(propertyValue);
-					return value2;
+					return java.lang.Float.parseFloat(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -375,8 +370,7 @@ namespace es.quatavan.welvinia.renvilor
 				
 				try {
 					
-					var value2 = java.lang.Double.parseDouble(propertyValue);
-					return value2;
+					return java.lang.Double.parseDouble(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -498,8 +492,7 @@ namespace es.quatavan.welvinia.renvilor
 				}
 				if (value is System.String) {
 					try {
-						var value2 = java.lang.Class.forName((System.String) value);
-						return value2;
+						return java.lang.Class.forName((System.String) value);
 					}
 					catch (System.Exception ex) {
 						
@@ -625,8 +618,7 @@ namespace es.quatavan.welvinia.renvilor
 					propertyValue = result.ToString();
 				}
 				try {
-					var value2 = java.lang.Long.parseLong(propertyValue);
-					return value2;
+					return java.lang.Long.parseLong(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					
@@ -656,8 +648,7 @@ namespace es.quatavan.welvinia.renvilor
 					propertyValue = result.ToString();
 				}
 				try {
-					var value2 = java.lang.Float.parseFloat(propertyValue);
-					return value2;
+					return java.lang.Float.parseFloat(propertyValue);
 				}
 				catch (java.lang.NumberFormatException nfex) {
 					

@@ -910,8 +910,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 		})]
 		protected internal override object buildRuntimeInstance()
 		{
-			object obj = base.buildRuntimeInstance();
-			return obj;
+			return base.buildRuntimeInstance();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -71,8 +71,7 @@ namespace es.quatavan.welvinia.renvilor.gui
         java.lang.Number number = (java.lang.Number) value;
 				render(number, table, column);
 			}
-			java.awt.Component component = this;
-			return component;
+			return this;
 		}
 	}
 }

@@ -110,8 +110,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 						// exception falls through to the error message.
 						if (selectedFile.createNewFile())
 						{
-							File file = selectedFile;
-							return file;
+							return selectedFile;
 						}
 					}
 					catch (System.Exception)
