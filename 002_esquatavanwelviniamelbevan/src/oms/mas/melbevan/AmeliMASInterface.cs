@@ -324,8 +324,7 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 		})]
 		public virtual OMSSceneTimeoutTimer buildSceneTimeoutTimer()
 		{
-			OMSSceneTimeoutTimer oMSSceneTimeoutTimer = new OMSSceneTimeoutTimer(this);
-			return oMSSceneTimeoutTimer;
+			return new OMSSceneTimeoutTimer(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
