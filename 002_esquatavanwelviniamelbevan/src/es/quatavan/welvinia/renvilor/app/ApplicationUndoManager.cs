@@ -280,8 +280,8 @@ namespace es.quatavan.welvinia.renvilor.app
 			global::java.util.List list = new global::java.util.ArrayList();
 			if (this.editAddedListenersByFilter != null)
 			{
-				int num = this.editAddedListenersByFilter.size();
-				for (int i = 0; i < num; i++)
+				int count = this.editAddedListenersByFilter.size();
+				for (int i = 0; i < count; i++)
 				{
 					ApplicationUndoManager.FilteredListener filteredListener = (ApplicationUndoManager.FilteredListener)this.editAddedListenersByFilter.get(i);
 					// A null result means the filter rejected the edit or threw an exception while
@@ -438,12 +438,12 @@ namespace es.quatavan.welvinia.renvilor.app
 			// only the exact instance matches. Trimming from the match to the last index removes
 			// that edit and every edit added after it. For example, with five edits and a match at
 			// index 2, the edits at indexes 2 to 4 are dropped.
-			int num = this.edits.size() - 1;
-			for (int num2 = num; num2 >= 0; num2--)
+			int last = this.edits.size() - 1;
+			for (int i = last; i >= 0; i--)
 			{
-				if (edit == this.edits.elementAt(num2))
+				if (edit == this.edits.elementAt(i))
 				{
-					this.trimEdits(num2, num);
+					this.trimEdits(i, last);
 					// Listeners are told only about the edit that was asked for, not about the
 					// later edits trimmed along with it.
 					this.fireEditRemoved(edit);
@@ -708,8 +708,8 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				return false;
 			}
-			int num = this.editAddedListenersByFilter.size();
-			for (int i = 0; i < num; i++)
+			int count = this.editAddedListenersByFilter.size();
+			for (int i = 0; i < count; i++)
 			{
 				ApplicationUndoManager.FilteredListener filteredListener = (ApplicationUndoManager.FilteredListener)this.editAddedListenersByFilter.get(i);
 				// Only the first matching pair is removed. The list is set back to null only when
@@ -717,7 +717,7 @@ namespace es.quatavan.welvinia.renvilor.app
 				if (filteredListener.sameAs(filter, listener))
 				{
 					this.editAddedListenersByFilter.remove(i);
-					if (num - 1 == 0)
+					if (count - 1 == 0)
 					{
 						this.editAddedListenersByFilter = null;
 					}

@@ -624,12 +624,12 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			int num = this.mergeTemplate(file, l10n, "CRON_SH") ? 1 : 0;
+			int ok = this.mergeTemplate(file, l10n, "CRON_SH") ? 1 : 0;
 			// The results are combined after each call, so every template in the directory is
 			// merged even after one fails; the method reports true only if all of them succeeded.
-			num = ((!this.mergeTemplate(file, l10n, "MAKE_DISTRIBUTION_SH") || num == 0) ? 0 : 1);
-			num = ((!this.mergeTemplate(file, l10n, "MAKE_WWW_SH") || num == 0) ? 0 : 1);
-			return num != 0;
+			ok = ((!this.mergeTemplate(file, l10n, "MAKE_DISTRIBUTION_SH") || ok == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file, l10n, "MAKE_WWW_SH") || ok == 0) ? 0 : 1);
+			return ok != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -680,12 +680,12 @@ namespace es.quatavan.welvinia.renvilor.generator
 				{
 					return false;
 				}
-				int num = this.mergeTemplate(file2, l10n, "INDEX_XML") ? 1 : 0;
+				int ok = this.mergeTemplate(file2, l10n, "INDEX_XML") ? 1 : 0;
 				// The merge call comes first in the condition, so a failure earlier in this
 				// directory does not stop the later files from being generated.
-				num = ((!this.mergeTemplate(file2, l10n, "DOC_INSTALLATION_XML") || num == 0) ? 0 : 1);
-				num = ((!this.mergeTemplate(file2, l10n, "GLOSSARY_XML") || num == 0) ? 0 : 1);
-				num = ((!this.mergeTemplate(file2, l10n, "BIBLIOGRAPHY_XML") || num == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "DOC_INSTALLATION_XML") || ok == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "GLOSSARY_XML") || ok == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "BIBLIOGRAPHY_XML") || ok == 0) ? 0 : 1);
 				global::java.io.File file3 = mkdir(file, l10n, "DOC_RESOURCES_DIRECTORY_NAME");
 				if (file3 == null)
 				{
@@ -696,11 +696,11 @@ namespace es.quatavan.welvinia.renvilor.generator
 				// marker, and a failed copy sets the overall result to false.
 				if (global::java.lang.String.instancehelper_indexOf(@string, "RENVILOR-IA") != -1)
 				{
-					num = ((this.cp(file3, l10n, "RENVILOR_ICO") == null || num == 0) ? 0 : 1);
-					num = ((this.cp(file3, l10n, "RENVILOR_LOGO_PNG") == null || num == 0) ? 0 : 1);
-					num = ((this.cp(file3, l10n, "WELVINIA_LOGO_PNG") == null || num == 0) ? 0 : 1);
+					ok = ((this.cp(file3, l10n, "RENVILOR_ICO") == null || ok == 0) ? 0 : 1);
+					ok = ((this.cp(file3, l10n, "RENVILOR_LOGO_PNG") == null || ok == 0) ? 0 : 1);
+					ok = ((this.cp(file3, l10n, "WELVINIA_LOGO_PNG") == null || ok == 0) ? 0 : 1);
 				}
-				return num != 0;
+				return ok != 0;
 			}
 			return true;
 		}
@@ -746,15 +746,15 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			int num = this.mergeTemplate(file, l10n, "BUILD_XML") ? 1 : 0;
-			num = ((!this.mergeTemplate(file, l10n, "PROJECT_PROPERTIES") || num == 0) ? 0 : 1);
+			int ok = this.mergeTemplate(file, l10n, "BUILD_XML") ? 1 : 0;
+			ok = ((!this.mergeTemplate(file, l10n, "PROJECT_PROPERTIES") || ok == 0) ? 0 : 1);
 			global::es.quatavan.welvinia.renvilor.generator.ProjectInformation project = getProject();
 			global::java.util.List list = project.getList("libraries");
 			// The log4j configuration is merged only when Log4j is selected, so a project without
 			// it gets no logging properties file.
 			if (list.contains(ProjectGenerator.LOG4J))
 			{
-				num = ((!this.mergeTemplate(file, l10n, "LOG4J_PROPERTIES") || num == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file, l10n, "LOG4J_PROPERTIES") || ok == 0) ? 0 : 1);
 			}
 			// A failure to create the modules directory returns false at once, and the result of
 			// the templates already merged above is dropped.
@@ -763,27 +763,27 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			num = ((!this.mergeTemplate(file2, l10n, "CLASSPATH_XML") || num == 0) ? 0 : 1);
-			num = ((!this.mergeTemplate(file2, l10n, "COMPILATION_XML") || num == 0) ? 0 : 1);
-			num = ((!this.mergeTemplate(file2, l10n, "COMPILATION_PROPERTIES") || num == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file2, l10n, "CLASSPATH_XML") || ok == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file2, l10n, "COMPILATION_XML") || ok == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file2, l10n, "COMPILATION_PROPERTIES") || ok == 0) ? 0 : 1);
 			// The DocBook build files depend on the same library check that generateDoc uses, so
 			// the build modules match the documentation folders.
 			if (list.contains(ProjectGenerator.DOCBOOK))
 			{
-				num = ((!this.mergeTemplate(file2, l10n, "DOCBOOK_HTML_XSL_TXT") || num == 0) ? 0 : 1);
-				num = ((!this.mergeTemplate(file2, l10n, "DOCUMENTATION_XML") || num == 0) ? 0 : 1);
-				num = ((!this.mergeTemplate(file2, l10n, "DOCUMENTATION_PROPERTIES") || num == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "DOCBOOK_HTML_XSL_TXT") || ok == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "DOCUMENTATION_XML") || ok == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "DOCUMENTATION_PROPERTIES") || ok == 0) ? 0 : 1);
 			}
-			num = ((!this.mergeTemplate(file2, l10n, "INSTALLATION_XML") || num == 0) ? 0 : 1);
-			num = ((!this.mergeTemplate(file2, l10n, "INSTALLATION_PROPERTIES") || num == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file2, l10n, "INSTALLATION_XML") || ok == 0) ? 0 : 1);
+			ok = ((!this.mergeTemplate(file2, l10n, "INSTALLATION_PROPERTIES") || ok == 0) ? 0 : 1);
 			// Test build files are generated only when JUnit is among the libraries.
 			if (list.contains(ProjectGenerator.JUNIT))
 			{
-				num = ((!this.mergeTemplate(file2, l10n, "TEST_XML") || num == 0) ? 0 : 1);
-				num = ((!this.mergeTemplate(file2, l10n, "TEST_PROPERTIES") || num == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "TEST_XML") || ok == 0) ? 0 : 1);
+				ok = ((!this.mergeTemplate(file2, l10n, "TEST_PROPERTIES") || ok == 0) ? 0 : 1);
 			}
-			num = ((!this.mergeTemplate(file2, l10n, "WELCOME_TXT") || num == 0) ? 0 : 1);
-			return num != 0;
+			ok = ((!this.mergeTemplate(file2, l10n, "WELCOME_TXT") || ok == 0) ? 0 : 1);
+			return ok != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -825,9 +825,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 			global::org.apache.velocity.context.Context velocityContext = (global::org.apache.velocity.context.Context) context;
 			velocityContext.put(ProjectGenerator.PACKAGE_NAME, @string);
 			velocityContext.put(ProjectGenerator.PACKAGE_DESCRIPTION, project.getString("description", ""));
-			int num = this.mergeTemplate(file3, l10n, "PACKAGE_HTML") ? 1 : 0;
-			num = ((!this.mergeTemplate(file3, l10n, "MAIN_JAVA") || num == 0) ? 0 : 1);
-			return num != 0;
+			int ok = this.mergeTemplate(file3, l10n, "PACKAGE_HTML") ? 1 : 0;
+			ok = ((!this.mergeTemplate(file3, l10n, "MAIN_JAVA") || ok == 0) ? 0 : 1);
+			return ok != 0;
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(956)]
@@ -1017,11 +1017,11 @@ namespace es.quatavan.welvinia.renvilor.generator
 			{
 				return false;
 			}
-			int num = this.generateBin(mainDir, localization) ? 1 : 0;
-			num = ((!this.generateDoc(mainDir, localization) || num == 0) ? 0 : 1);
-			num = ((!this.generateEtc(mainDir, localization) || num == 0) ? 0 : 1);
-			num = ((!this.generateSrc(mainDir, localization) || num == 0) ? 0 : 1);
-			return num != 0;
+			int ok = this.generateBin(mainDir, localization) ? 1 : 0;
+			ok = ((!this.generateDoc(mainDir, localization) || ok == 0) ? 0 : 1);
+			ok = ((!this.generateEtc(mainDir, localization) || ok == 0) ? 0 : 1);
+			ok = ((!this.generateSrc(mainDir, localization) || ok == 0) ? 0 : 1);
+			return ok != 0;
 		}
 
 		public const string PROJECT = "project";

@@ -15,18 +15,18 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> a graph with the transitive closure of the current graph</returns>
 		public virtual Graph transitiveClosure()
 		{
-			int num = vertices.size();
-			bool[][] transitiveClosure = new bool[num][];
-			for (int i = 0; i < num; i++)
+			int size = vertices.size();
+			bool[][] transitiveClosure = new bool[size][];
+			for (int i = 0; i < size; i++)
 			{
-				transitiveClosure[i] = new bool[num];
+				transitiveClosure[i] = new bool[size];
 			}
 			// The result starts as a copy of this graph, so every direct edge is kept and only the
 			// missing indirect ones are added to it.
 			Graph graph = new Graph(this);
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < size; i++)
 			{
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < size; j++)
 				{
 					Vertex vertex = (Vertex) vertices.get(i);
 					Vertex vertex2 = (Vertex) vertices.get(j);
@@ -38,11 +38,11 @@ namespace es.quatavan.welvinia.renvilor.graph
 			// Warshall pass: i is the intermediate vertex and must stay the outer loop, so that
 			// paths through vertices 0..i are closed before i+1 is tried. Moving it inward leaves
 			// some indirect pairs unmarked.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < size; i++)
 			{
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < size; j++)
 				{
-					for (int index = 0; index < num; index++)
+					for (int index = 0; index < size; index++)
 					{
 						bool wasConnected = transitiveClosure[j][index];
 						transitiveClosure[j][index] = transitiveClosure[j][index] || (transitiveClosure[j][i] && transitiveClosure[i][index]);
@@ -479,20 +479,20 @@ namespace es.quatavan.welvinia.renvilor.graph
 		/// <returns> the bolean array as described. </returns>
 		public virtual bool[][] toBooleanArray()
 		{
-			int num = vertices.size();
-			bool[][] array2 = new bool[num][];
-			for (int i = 0; i < num; i++)
+			int size = vertices.size();
+			bool[][] matrix = new bool[size][];
+			for (int i = 0; i < size; i++)
 			{
-				array2[i] = new bool[num];
+				matrix[i] = new bool[size];
 			}
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < size; i++)
 			{
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < size; j++)
 				{
-					array2[i][j] = connected((Vertex) vertices.get(i), (Vertex) vertices.get(j));
+					matrix[i][j] = connected((Vertex) vertices.get(i), (Vertex) vertices.get(j));
 				}
 			}
-			return array2;
+			return matrix;
 		}
 
 		/// <summary>

@@ -181,10 +181,10 @@ namespace es.quatavan.welvinia.renvilor.gui
                     // just before "renvilor.jar". If "renvilor.jar" is absent, indexOf gives -1 and
                     // no URL is built here, so the result stays null.
                     string text = this.properties.getResource("BROWSER_FRAME_ICON").getPath();
-                    int num = java.lang.String.instancehelper_indexOf(text, "renvilor.jar");
-                    if (num != -1)
+                    int index = java.lang.String.instancehelper_indexOf(text, "renvilor.jar");
+                    if (index != -1)
                     {
-                        text = java.lang.String.instancehelper_substring(text, 0, num);
+                        text = java.lang.String.instancehelper_substring(text, 0, index);
                         try
                         {
                             // The prefix keeps any trailing separator before "renvilor.jar", so the path is

@@ -222,21 +222,21 @@ namespace es.quatavan.welvinia.renvilor.gui
 				buttonedTableHeader.setColumnModel(this.table.getColumnModel());
 			}
 			int columnCount = this.getModel().getColumnCount();
-			int num = 0;
+			int width = 0;
 			for (int i = 0; i < columnCount; i++)
 			{
 				int columnSize = this.getModel().getColumnSize(i);
-				num += columnSize;
+				width += columnSize;
 			}
-			int num2 = 160;
+			int height = 160;
 			if (!this.model.areRowsEditable())
 			{
 				// Tables whose rows can't be edited get a viewport fitted to their rows, about 30
 				// px per row plus 10, capped at 160. Example: 3 rows give 100 px and 6 rows give
 				// 160 px.
-				num2 = Math.min(10 + 30 * this.model.getRowCount(), num2);
+				height = Math.min(10 + 30 * this.model.getRowCount(), height);
 			}
-			this.table.setPreferredScrollableViewportSize(new Dimension(num, num2));
+			this.table.setPreferredScrollableViewportSize(new Dimension(width, height));
 			JScrollPane jscrollPane = new JScrollPane(this.table);
 			constraints.gridy++;
 			constraints.gridwidth = 1;
@@ -382,7 +382,7 @@ namespace es.quatavan.welvinia.renvilor.gui
 			this.getTableModel().fireTableStructureChanged();
 			TableColumnModel columnModel = this.table.getColumnModel();
 			int columnCount = this.getModel().getColumnCount();
-			int num = 0;
+			int width = 0;
 			for (int i = 0; i < columnCount; i++)
 			{
 				TableColumn column = columnModel.getColumn(i);
@@ -394,12 +394,12 @@ namespace es.quatavan.welvinia.renvilor.gui
 				}
 				int columnSize = this.getModel().getColumnSize(i);
 				column.setPreferredWidth(columnSize);
-				num += columnSize;
+				width += columnSize;
 			}
 			// The panel's minimum width leaves 125 px beyond the summed column widths for the
 			// button column.
-			this.table.setMinimumSize(new Dimension(num, 125));
-			this.setMinimumSize(new Dimension(num + 125, 130));
+			this.table.setMinimumSize(new Dimension(width, 125));
+			this.setMinimumSize(new Dimension(width + 125, 130));
 		}
 
 		protected internal virtual void upDateButtonsProperties(DoubleResourceBundle properties)
@@ -454,21 +454,21 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			if (this.name != null && this.model.isNamedEditable())
 			{
-				string text = this.model.getName();
-				string text2 = String.instancehelper_trim(((JTextField)this.name.getLabelFor()).getText());
+				string oldName = this.model.getName();
+				string newName = String.instancehelper_trim(((JTextField)this.name.getLabelFor()).getText());
 				// Blank or whitespace-only input is stored as a null name, not an empty string.
-				if (String.instancehelper_equals(text2, ""))
+				if (String.instancehelper_equals(newName, ""))
 				{
-					text2 = null;
+					newName = null;
 				}
 				// Reference inequality alone would treat equal strings as a change. The equals
 				// test covers that case, and the null check covers a null name changing to
 				// non-null text.
-				if (text != text2)
+				if (oldName != newName)
 				{
-					if (text == null || !String.instancehelper_equals(text, text2))
+					if (oldName == null || !String.instancehelper_equals(oldName, newName))
 					{
-						this.model.setName(text2);
+						this.model.setName(newName);
 						this.fireModelChange();
 					}
 				}
@@ -485,8 +485,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 		{
 			if (this.listeners != null)
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int size = this.listeners.size();
+				for (int i = 0; i < size; i++)
 				{
 					ButtonedTablePanelChangeListener buttonedTablePanelChangeListener = (ButtonedTablePanelChangeListener)this.listeners.get(i);
 					buttonedTablePanelChangeListener.modelChange();

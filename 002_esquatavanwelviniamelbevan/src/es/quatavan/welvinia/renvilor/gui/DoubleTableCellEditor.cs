@@ -44,23 +44,23 @@ namespace es.quatavan.welvinia.renvilor.gui
 			jComboBox.removeAllItems();
 			// A null or non-numeric value leaves the base at zero, so every scaled choice
 			// collapses to 0.0.
-			double num = 0.0;
+			double baseValue = 0.0;
 			if (value is java.lang.Number)
 			{
-				num = ((java.lang.Number) value).doubleValue();
+				baseValue = ((java.lang.Number) value).doubleValue();
 			}
 			// A TreeSet sorts the choices ascending and drops duplicates, so scaled values that
 			// coincide after rounding appear once.
 			java.util.TreeSet treeSet = new java.util.TreeSet();
 			double[] factorArray = DoubleTableCellEditor.factorValues;
-			int num3 = factorArray.Length;
-			for (int i = 0; i < num3; i++)
+			int count = factorArray.Length;
+			for (int i = 0; i < count; i++)
 			{
-				double num2 = factorArray[i];
-				double num4 = num * num2;
+				double factor = factorArray[i];
+				double scaled = baseValue * factor;
 				// Rounds to three decimals, e.g. 3.0 * 1.1 = 3.3000000000000003 becomes 3.3.
-				double value2 = java.lang.Math.round(num4 * 1000.0) / 1000.0;
-				treeSet.add(java.lang.Double.valueOf(value2));
+				double rounded = java.lang.Math.round(scaled * 1000.0) / 1000.0;
+				treeSet.add(java.lang.Double.valueOf(rounded));
 			}
 			int rowCount = table.getRowCount();
 			// Values already in the same column are offered only when the table has more than one

@@ -90,11 +90,11 @@ namespace es.quatavan.welvinia.renvilor.gui
 			}
 			else
 			{
-				string text2 = model.ToString();
-				text2 = ObjectLabelRenderer.toHTML(text2);
-				label.setText(text2);
+				string html = model.ToString();
+				html = ObjectLabelRenderer.toHTML(html);
+				label.setText(html);
 				// The tool tip carries the same HTML text as the label.
-				label.setToolTipText(text2);
+				label.setToolTipText(html);
 			}
 		}
 

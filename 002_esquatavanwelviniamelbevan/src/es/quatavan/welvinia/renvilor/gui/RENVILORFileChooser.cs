@@ -64,8 +64,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// returns null.
 			for (;;)
 			{
-				int num = this.showSaveDialog(component);
-				if (num != JFileChooser.APPROVE_OPTION)
+				int option = this.showSaveDialog(component);
+				if (option != JFileChooser.APPROVE_OPTION)
 				{
 					break;
 				}
@@ -80,11 +80,11 @@ namespace es.quatavan.welvinia.renvilor.gui
 						{
 							localization = this.getLocalization();
 						}
-						int num2 = JOptionPane.showConfirmDialog(component, localization.getValue("CONFIRM_OVERWRITE_FILE", new object[]
+						int answer = JOptionPane.showConfirmDialog(component, localization.getValue("CONFIRM_OVERWRITE_FILE", new object[]
 						{
 							selectedFile
 						}), localization.getValue("CONFIRM_OVERWRITE_FILE_TITLE"), JOptionPane.YES_NO_OPTION);
-						if (num2 == JOptionPane.YES_OPTION)
+						if (answer == JOptionPane.YES_OPTION)
 						{
 							// Declining the overwrite reopens the dialog and does not return.
 							return selectedFile;
@@ -153,8 +153,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 			this.setFileSelectionMode(JFileChooser.FILES_ONLY);
 			for (;;)
 			{
-				int num = this.showOpenDialog(component);
-				if (num != JFileChooser.APPROVE_OPTION)
+				int option = this.showOpenDialog(component);
+				if (option != JFileChooser.APPROVE_OPTION)
 				{
 					break;
 				}
@@ -195,10 +195,10 @@ namespace es.quatavan.welvinia.renvilor.gui
 			// changed.
 			this.setDialogTitle(localization.getValue("SELECT_DIRECTORY_DIALOG_TITLE"));
 			this.setFileSelectionMode(JFileChooser.DIRECTORIES_ONLY);
-			int num = this.showOpenDialog(component);
-			bool flag = num == JFileChooser.APPROVE_OPTION;
+			int option = this.showOpenDialog(component);
+			bool approved = option == JFileChooser.APPROVE_OPTION;
 			File result;
-			if (flag)
+			if (approved)
 			{
 				result = this.getSelectedFile();
 			}
