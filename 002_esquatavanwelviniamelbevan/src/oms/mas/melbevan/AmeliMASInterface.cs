@@ -168,8 +168,8 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				// raises no event.
 				if (value is global::java.lang.Number && @object is global::java.lang.Number)
 				{
-					double num = (double)((global::java.lang.Number)@object).doubleValue();
-					double num2 = (double)((global::java.lang.Number)value).doubleValue();
+					double num = ((global::java.lang.Number)@object).doubleValue();
+					double num2 = ((global::java.lang.Number)value).doubleValue();
 					if (num != num2)
 					{
 						omsWorldService.propertyValueChanged(key, value);
