@@ -145,10 +145,9 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			base.setProperty(key, value);
 			object @object = worldProperties.put(key, value);
 			object result;
-			bool flag = value == null;
 			// Clearing a property that held a non-zero number is reported as a change to 0.0.
 			// Clearing any other value is not reported.
-			if (flag)
+			if (value == null)
 			{
 				if (@object is global::java.lang.Number)
 				{
