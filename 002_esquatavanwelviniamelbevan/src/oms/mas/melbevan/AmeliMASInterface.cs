@@ -152,8 +152,8 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				if (@object is global::java.lang.Number)
 				{
 					global::java.lang.Number number = (global::java.lang.Number)@object;
-					double num = number.doubleValue();
-					if (num != 0f)
+					double previous = number.doubleValue();
+					if (previous != 0f)
 					{
 						omsWorldService.propertyValueChanged(key, new global::java.lang.Double(0f));
 						return @object;
@@ -167,9 +167,9 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 				// raises no event.
 				if (value is global::java.lang.Number && @object is global::java.lang.Number)
 				{
-					double num = ((global::java.lang.Number)@object).doubleValue();
-					double num2 = ((global::java.lang.Number)value).doubleValue();
-					if (num != num2)
+					double previous = ((global::java.lang.Number)@object).doubleValue();
+					double current = ((global::java.lang.Number)value).doubleValue();
+					if (previous != current)
 					{
 						omsWorldService.propertyValueChanged(key, value);
 						return @object;

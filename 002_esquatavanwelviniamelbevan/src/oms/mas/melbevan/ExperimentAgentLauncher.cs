@@ -350,20 +350,20 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
 			// The first use of a name keeps it unchanged. Repeats get "_0", "_1" and so on, so
 			// three agents named "a" become "a", "a_0" and "a_1". Suffixed names go into the set
 			// too: a later agent that is itself named "a_0" becomes "a_0_0".
-			string text = configuration.getAgentName();
-			if (!names.add(text))
+			string name = configuration.getAgentName();
+			if (!names.add(name))
 			{
-				int num = 0;
-				string text2 = text;
-				text = new global::java.lang.StringBuilder().append(text2).append("_").append(num).toString();
-				num++;
-				while (!names.add(text))
+				int suffix = 0;
+				string baseName = name;
+				name = new global::java.lang.StringBuilder().append(baseName).append("_").append(suffix).toString();
+				suffix++;
+				while (!names.add(name))
 				{
-					text = new global::java.lang.StringBuilder().append(text2).append("_").append(num).toString();
-					num++;
+					name = new global::java.lang.StringBuilder().append(baseName).append("_").append(suffix).toString();
+					suffix++;
 				}
 				// The configuration is rewritten only when the name collided.
-				configuration.put("AgentName", text);
+				configuration.put("AgentName", name);
 			}
 		}
 

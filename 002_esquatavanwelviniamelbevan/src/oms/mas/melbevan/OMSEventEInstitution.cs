@@ -106,15 +106,15 @@ namespace es.quatavan.welvinia.melbevan.oms.mas.melbevan
             }
             // The replacement timer is what gets registered, not the argument. A later remove of
             // the original TimerService will therefore not find it.
-            bool result2 = base.add(((EInstitutionService)result));
+            bool added = base.add(((EInstitutionService)result));
             // Undo the earlier setUp so a rejected service does not keep a reference to the world
             // profile.
-            if (!result2 && result is OMSEInstitutionService)
+            if (!added && result is OMSEInstitutionService)
             {
                 OMSEInstitutionService service3 = (OMSEInstitutionService)result;
                 service3.setUp(null);
             }
-            return result2;
+            return added;
         }
 
         /// <summary>
