@@ -526,8 +526,8 @@ namespace es.quatavan.welvinia.melbevan.islander
 		public static java.util.List showImportDialog(Islander islander, IslanderProject project)
 		{
 			ImportPane importPane = new ImportPane(islander, project);
-			// Option type 2 is OK/Cancel; the call blocks until the dialog closes.
-			int num = javax.swing.JOptionPane.showConfirmDialog(null, importPane, "Select the items to import.", 2, -1, null);
+			// The call blocks until the dialog closes.
+			int num = javax.swing.JOptionPane.showConfirmDialog(null, importPane, "Select the items to import.", javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
 			// Commits an edit still in progress so a typed name or a checkbox change is not lost
 			// when the dialog closes.
 			javax.swing.table.TableCellEditor cellEditor = importPane.getTable().getCellEditor();
@@ -535,9 +535,9 @@ namespace es.quatavan.welvinia.melbevan.islander
 			{
 				cellEditor.stopCellEditing();
 			}
-			// 0 is OK. Cancel or closing the window returns null, unlike an empty selection, which
+			// Cancel or closing the window returns null, unlike an empty selection, which
 			// returns an empty list.
-			if (0 == num)
+			if (javax.swing.JOptionPane.OK_OPTION == num)
 			{
 				ImportPane.ImportTableModel tableModel = importPane.getTableModel();
 				return tableModel.getSelectedElements();

@@ -51,9 +51,8 @@ namespace es.quatavan.welvinia.melbevan.islander
                     var value = this.islander.properties.getValue("CONFIRM_OPEN_BACKUP",
                         new Date(file2.lastModified()));
                     var num = JOptionPane.showConfirmDialog(this.islander, value,
-                        this.islander.properties.getValue("CONFIRM_OPEN_BACKUP_TITLE"), 0);
-                    // A result of 0 is the Yes choice of the option dialog.
-                    if (num == 0)
+                        this.islander.properties.getValue("CONFIRM_OPEN_BACKUP_TITLE"), JOptionPane.YES_NO_OPTION);
+                    if (num == JOptionPane.YES_OPTION)
                     {
                         // Opening the backup changes the work directory, so it is kept here and
                         // restored afterwards.

@@ -49,12 +49,11 @@ namespace es.quatavan.welvinia.melbevan.islander.action
             if (this.islander.isModified())
             {
                 DoubleResourceBundle bundle = this.getLocalization();
-                // Option type 1 is yes/no/cancel; 0 is yes, 1 is no, anything else (cancel or
-                // dialog closed) aborts the close.
-                int options = javax.swing.JOptionPane.showConfirmDialog(this.getComponentFrom(@event), bundle.getValue("CONFIRM_SAVE_BEFORE_CLOSE"), bundle.getValue("CONFIRM_SAVE_BEFORE_CLOSE_TITLE"), 1);
+                // Anything other than yes or no (cancel or dialog closed) aborts the close.
+                int options = javax.swing.JOptionPane.showConfirmDialog(this.getComponentFrom(@event), bundle.getValue("CONFIRM_SAVE_BEFORE_CLOSE"), bundle.getValue("CONFIRM_SAVE_BEFORE_CLOSE_TITLE"), javax.swing.JOptionPane.YES_NO_CANCEL_OPTION);
                 switch (options)
                 {
-                    case 0:
+                    case javax.swing.JOptionPane.YES_OPTION:
                         // A project never saved to a file has no path, so it goes through save-as
                         // instead.
                         if (this.islander.getCurrentProjectFile() != null)
@@ -72,7 +71,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
                         if (!this.islander.isModified())
                             break;
                         return;
-                    case 1:
+                    case javax.swing.JOptionPane.NO_OPTION:
                         break;
                     default:
                         return;

@@ -88,10 +88,9 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 				main.add(javax.swing.Box.createRigidArea(new global::java.awt.Dimension(0, 5)));
 				combobox.setAlignmentX(0.5f);
 				main.add(combobox);
-				// Option type 2 is OK/cancel and message type -1 shows no icon; only OK (0)
-				// returns the selection.
-				int option = global::javax.swing.JOptionPane.showConfirmDialog(this.getComponentFrom(@event), main, localization.getValue("SELECT_SCENE_TYPE_DIALOG_TITLE"), 2, -1, null);
-				if (option == 0)
+				// The plain message type shows no icon; only OK returns the selection.
+				int option = global::javax.swing.JOptionPane.showConfirmDialog(this.getComponentFrom(@event), main, localization.getValue("SELECT_SCENE_TYPE_DIALOG_TITLE"), global::javax.swing.JOptionPane.OK_CANCEL_OPTION, global::javax.swing.JOptionPane.PLAIN_MESSAGE, null);
+				if (option == global::javax.swing.JOptionPane.OK_OPTION)
 				{
 					return (es.quatavan.welvinia.melbevan.common.model.SceneType)combobox.getSelectedItem();
 				}

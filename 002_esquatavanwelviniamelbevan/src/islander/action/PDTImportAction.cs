@@ -98,9 +98,9 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		{
 			ElectronicInstitution currentEInstitution = this.islander.getCurrentEInstitution();
 			DoubleResourceBundle localization = this.getLocalization();
-			// Existing work is overwritten, so a current institution requires a confirmed Yes
-			// (option 0); any other answer aborts.
-			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)action.getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), 0) != 0)
+			// Existing work is overwritten, so a current institution requires a confirmed Yes;
+			// any other answer aborts.
+			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)(action).getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), JOptionPane.YES_NO_OPTION) != JOptionPane.YES_OPTION)
 			{
 				return;
 			}

@@ -251,10 +251,9 @@ public class ConstraintsCellEditor : AbstractCellEditor, javax.swing.table.Table
       textArea.setToolTipText(this.l10nResources.getValue("CONSTRAINTS_TEXT_AREA_HELP"));
       JScrollPane scrollPane = new JScrollPane(textArea);
       scrollPane.setPreferredSize(new java.awt.Dimension(this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_WIDTH"), this.l10nResources.getIntValue("CONSTRAINTS_TEXT_AREA_HEIHT")));
-      // Option type 2 gives OK and Cancel buttons; a return of 0 means OK. Cancel or closing keeps
-      // the constraints as they were.
-      int returnValue = JOptionPane.showConfirmDialog(this.button, scrollPane, this.l10nResources.getValue("CONSTRAINTS_DIALOG_TITLE"), 2, -1, null);
-      if (returnValue == 0)
+      // Cancel or closing keeps the constraints as they were.
+      int returnValue = JOptionPane.showConfirmDialog(this.button, scrollPane, this.l10nResources.getValue("CONSTRAINTS_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+      if (returnValue == JOptionPane.OK_OPTION)
       {
         this.unformatConstraints(textArea.getText());
       }
