@@ -270,8 +270,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					string message = new java.lang.StringBuilder().append("The table doesn't contains the row '").append(row).append("'.").toString();
 					throw new java.lang.IllegalArgumentException(message);
 				}
-				int num = column;
-				if (num == 0)
+				if (column == 0)
 				{
 					if (!(value is java.lang.Boolean))
 					{
@@ -283,7 +282,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 					this.selected.remove(row);
 					this.selected.add(row, value);
 				}
-				else if (num == 2)
+				else if (column == 2)
 				{
 					if (!(value is string))
 					{

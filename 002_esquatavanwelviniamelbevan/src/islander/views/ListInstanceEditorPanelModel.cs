@@ -126,8 +126,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			checkCell(row, column);
 			// Only columns 0 and 1 exist; any other column gets a localized
 			// IllegalArgumentException.
-			int num = column;
-			switch (num)
+			switch (column)
 			{
 			case 0:
 				return new Integer(row);
