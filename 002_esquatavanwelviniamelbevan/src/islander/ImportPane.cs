@@ -526,7 +526,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		{
 			ImportPane importPane = new ImportPane(islander, project);
 			// The call blocks until the dialog closes.
-			int num = javax.swing.JOptionPane.showConfirmDialog(null, importPane, "Select the items to import.", javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
+			int answer = javax.swing.JOptionPane.showConfirmDialog(null, importPane, "Select the items to import.", javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
 			// Commits an edit still in progress so a typed name or a checkbox change is not lost
 			// when the dialog closes.
 			javax.swing.table.TableCellEditor cellEditor = importPane.getTable().getCellEditor();
@@ -536,7 +536,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			}
 			// Cancel or closing the window returns null, unlike an empty selection, which
 			// returns an empty list.
-			if (javax.swing.JOptionPane.OK_OPTION == num)
+			if (javax.swing.JOptionPane.OK_OPTION == answer)
 			{
 				ImportPane.ImportTableModel tableModel = importPane.getTableModel();
 				return tableModel.getSelectedElements();

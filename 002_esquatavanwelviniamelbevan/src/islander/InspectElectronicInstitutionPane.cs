@@ -160,16 +160,16 @@ namespace es.quatavan.welvinia.melbevan.islander
                     eInstitution.setName(text);
                 }
                 JComboBox jComboBox = (JComboBox)this.getComponent(3);
-                string text2 = (string)jComboBox.getSelectedItem();
+                string selectedName = (string)jComboBox.getSelectedItem();
                 // Both a null selection and a blank one clear the main performative structure.
-                if (text2 == null)
+                if (selectedName == null)
                 {
                     eInstitution.setMainPerformativeStructure(null);
                 }
                 else
                 {
-                    text2 = java.lang.String.instancehelper_trim(text2);
-                    if ("".Equals((object)text2))
+                    selectedName = java.lang.String.instancehelper_trim(selectedName);
+                    if ("".Equals((object)selectedName))
                     {
                         eInstitution.setMainPerformativeStructure(null);
                     }
@@ -177,7 +177,7 @@ namespace es.quatavan.welvinia.melbevan.islander
                     {
                         // Look up an existing structure by its trimmed name first. A new one is
                         // created only when no structure has that name.
-                        PerformativeStructure performativeStructure = eInstitution.getPerformativeStructure(text2);
+                        PerformativeStructure performativeStructure = eInstitution.getPerformativeStructure(selectedName);
                         if (performativeStructure != null)
                         {
                             eInstitution.setMainPerformativeStructure(performativeStructure);
@@ -185,11 +185,11 @@ namespace es.quatavan.welvinia.melbevan.islander
                         else
                         {
                             eInstitution.setMainPerformativeStructure(this.islander.getIslanderProject()
-                                .addNewPerformativeStructure(text2));
+                                .addNewPerformativeStructure(selectedName));
                             // Add the new name to the list and select it, so it stays offered in
                             // the combo box without reloading the pane.
-                            jComboBox.addItem(text2);
-                            jComboBox.setSelectedItem(text2);
+                            jComboBox.addItem(selectedName);
+                            jComboBox.setSelectedItem(selectedName);
                         }
                     }
                 }
@@ -282,12 +282,12 @@ namespace es.quatavan.welvinia.melbevan.islander
                     List performativeStructures = eInstitution.getPerformativeStructures();
                     if (performativeStructures != null)
                     {
-                        int num = performativeStructures.size();
+                        int size = performativeStructures.size();
                         // The TreeSet sorts the names and removes duplicates. For example,
                         // structures named "b", "a" and "a" give the items "a" and "b". Structures
                         // with a null name are left out.
                         TreeSet treeSet = new TreeSet();
-                        for (var i = 0; i < num; i++)
+                        for (var i = 0; i < size; i++)
                         {
                             PerformativeStructure performativeStructure =
                                 (PerformativeStructure)performativeStructures.get(i);

@@ -50,9 +50,9 @@ namespace es.quatavan.welvinia.melbevan.islander
                 {
                     var value = this.islander.properties.getValue("CONFIRM_OPEN_BACKUP",
                         new Date(file2.lastModified()));
-                    var num = JOptionPane.showConfirmDialog(this.islander, value,
+                    var answer = JOptionPane.showConfirmDialog(this.islander, value,
                         this.islander.properties.getValue("CONFIRM_OPEN_BACKUP_TITLE"), JOptionPane.YES_NO_OPTION);
-                    if (num == JOptionPane.YES_OPTION)
+                    if (answer == JOptionPane.YES_OPTION)
                     {
                         // Opening the backup changes the work directory, so it is kept here and
                         // restored afterwards.

@@ -55,8 +55,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public override void propertyChange(PropertyChangeEvent @event)
 		{
-			object obj = @event.getPropertyName();
-			if ("islanderProject".Equals(obj))
+			object propertyName = @event.getPropertyName();
+			if ("islanderProject".Equals(propertyName))
 			{
 				// The project type is read from the window rather than the event, since this event
 				// only carries the project.
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 					this.setEnabled(false);
 				}
 			}
-			else if ("eInstitutionProjectType".Equals(obj))
+			else if ("eInstitutionProjectType".Equals(propertyName))
 			{
 				// The project is read from the window here because this event only carries the
 				// type change.

@@ -54,8 +54,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public override void propertyChange(PropertyChangeEvent @event)
 		{
-			object obj = @event.getPropertyName();
-			if ("islanderProject".Equals(obj))
+			object propertyName = @event.getPropertyName();
+			if ("islanderProject".Equals(propertyName))
 			{
 				// The type comes from the window because this event only carries the project.
 				if (@event.getNewValue() != null && this.islander.isEInstitutionProjectType())
@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 					this.setEnabled(false);
 				}
 			}
-			else if ("eInstitutionProjectType".Equals(obj))
+			else if ("eInstitutionProjectType".Equals(propertyName))
 			{
 				// The project comes from the window because this event only carries the type
 				// change.

@@ -44,8 +44,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public override void propertyChange(PropertyChangeEvent @event)
 		{
-			object obj = @event.getPropertyName();
-			if (!"islanderProject".Equals(obj))
+			object propertyName = @event.getPropertyName();
+			if (!"islanderProject".Equals(propertyName))
 			{
 				base.propertyChange(@event);
 			}

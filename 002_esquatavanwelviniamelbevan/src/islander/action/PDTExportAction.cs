@@ -64,8 +64,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public override void propertyChange(PropertyChangeEvent @event)
 		{
-			object obj = @event.getPropertyName();
-			if ("islanderProject".Equals(obj))
+			object propertyName = @event.getPropertyName();
+			if ("islanderProject".Equals(propertyName))
 			{
 				// The type is read from the window because this event only carries the project.
 				if (@event.getNewValue() != null && this.islander.isEInstitutionProjectType())
@@ -77,7 +77,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 					this.setEnabled(false);
 				}
 			}
-			else if ("eInstitutionProjectType".Equals(obj))
+			else if ("eInstitutionProjectType".Equals(propertyName))
 			{
 				// The project is read from the window because this event only carries the type
 				// change.
@@ -137,21 +137,21 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 				File file = prometheusFileChooser.showStoreDialog((Component)action.getSource());
 				if (file != null)
 				{
-					object obj = prometheusFileChooser.getSelectedPrometheusProject();
+					object project = prometheusFileChooser.getSelectedPrometheusProject();
 					ElectronicInstitutionToPrometheusProject electronicInstitutionToPrometheusProject = new ElectronicInstitutionToPrometheusProject();
 					// A project picked in the chooser is updated in place; otherwise a fresh
 					// project is built from the institution.
-					if (obj != null)
+					if (project != null)
 					{
-						electronicInstitutionToPrometheusProject.transform(currentEInstitution, obj);
+						electronicInstitutionToPrometheusProject.transform(currentEInstitution, project);
 					}
 					else
 					{
-						obj = electronicInstitutionToPrometheusProject.toProject(currentEInstitution);
+						project = electronicInstitutionToPrometheusProject.toProject(currentEInstitution);
 					}
 					// Both branches end here, so the merged or new project is always written
 					// through the chooser's selection.
-					if (!prometheusFileChooser.saveToSelected(obj))
+					if (!prometheusFileChooser.saveToSelected(project))
 					{
 						// The chosen file is passed to the message so the user sees which target
 						// failed.

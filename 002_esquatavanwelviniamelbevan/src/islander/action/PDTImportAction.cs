@@ -54,8 +54,8 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 		})]
 		public override void propertyChange(PropertyChangeEvent @event)
 		{
-			object obj = @event.getPropertyName();
-			if (!"eInstitutionProjectType".Equals(obj))
+			object propertyName = @event.getPropertyName();
+			if (!"eInstitutionProjectType".Equals(propertyName))
 			{
 				base.propertyChange(@event);
 			}
@@ -104,21 +104,21 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			{
 				return;
 			}
-			PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser(this.islander.getLocale());
-			object obj = prometheusFileChooser.showLoadPrometheusProject((Component)action.getSource());
+			PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser((this.islander).getLocale());
+			object project = prometheusFileChooser.showLoadPrometheusProject((Component)(action).getSource());
 			// A null result means the user cancelled or nothing was loaded.
-			if (obj != null)
+			if (project != null)
 			{
 				PrometheusProjectToElectronicInstitution prometheusProjectToElectronicInstitution = new PrometheusProjectToElectronicInstitution(this.islander.getMELBEVANModelFactories());
 				// With a current institution the import merges into it; otherwise a new
 				// institution is built.
 				if (currentEInstitution != null)
 				{
-					prometheusProjectToElectronicInstitution.transform(obj, currentEInstitution);
+					prometheusProjectToElectronicInstitution.transform(project, currentEInstitution);
 				}
 				else
 				{
-					currentEInstitution = prometheusProjectToElectronicInstitution.toEInstitution(obj);
+					currentEInstitution = prometheusProjectToElectronicInstitution.toEInstitution(project);
 				}
 				// A new project wrapper is installed so the "islanderProject" change refreshes
 				// every listening action and view.

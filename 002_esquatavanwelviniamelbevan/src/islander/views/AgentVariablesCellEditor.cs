@@ -41,8 +41,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
 			AgentVariable agentVariable = (AgentVariable)agentVariables.get(0);
 			stringBuffer.append(formatAgentVariable(agentVariable));
-			int num = agentVariables.size();
-			for (int i = 1; i < num; i++)
+			int size = agentVariables.size();
+			for (int i = 1; i < size; i++)
 			{
 				stringBuffer.append(", ");
 				agentVariable = (AgentVariable)agentVariables.get(i);
@@ -61,15 +61,15 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			{
 				return new ArrayList(0);
 			}
-			int num = editingAgentVariables.size();
-			ArrayList arrayList = new ArrayList(num);
-			for (int i = 0; i < num; i++)
+			int size = editingAgentVariables.size();
+			ArrayList copy = new ArrayList(size);
+			for (int i = 0; i < size; i++)
 			{
 				AgentVariable agentVariable = (AgentVariable)editingAgentVariables.get(i);
 				AgentVariableImpl @object = new AgentVariableImpl(agentVariable.getName(), agentVariable.getRole());
-				((List)arrayList).add(@object);
+				((List)copy).add(@object);
 			}
-			return arrayList;
+			return copy;
 		}
 
 		public virtual string formatAgentVariable(AgentVariable agentVariable)
@@ -148,11 +148,11 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel buttonedTablePanel2 = buttonedTablePanel;
 				java.awt.Dimension dimension = new java.awt.Dimension(l10nResources.getIntValue("AGENT_VARIABLES_TEXT_AREA_WIDTH"), l10nResources.getIntValue("AGENT_VARIABLES_TEXT_AREA_HEIHT"));
 				buttonedTablePanel2.setPreferredSize(dimension);
-				int num = JOptionPane.showConfirmDialog(button, buttonedTablePanel, l10nResources.getValue("AGENT_VARIABLES_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+				int answer = JOptionPane.showConfirmDialog(button, buttonedTablePanel, l10nResources.getValue("AGENT_VARIABLES_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 				// Commits any cell still being edited in the dialog table so its value is in the
 				// copy before it is kept.
 				buttonedTablePanel.stopEditing();
-				if (num == JOptionPane.OK_OPTION)
+				if (answer == JOptionPane.OK_OPTION)
 				{
 					// Only OK swaps in the edited copy; either way editing stops and the table
 					// reads getCellEditorValue.

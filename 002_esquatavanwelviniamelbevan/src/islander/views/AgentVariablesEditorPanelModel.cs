@@ -55,8 +55,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 						// The tree set drops duplicate and null names and sorts the rest, so the
 						// list shows each role once in order.
 						java.util.TreeSet treeSet = new java.util.TreeSet();
-						int num = roles.size();
-						for (int i = 0; i < num; i++)
+						int size = roles.size();
+						for (int i = 0; i < size; i++)
 						{
 							Role role = (Role)roles.get(i);
 							if (role != null)

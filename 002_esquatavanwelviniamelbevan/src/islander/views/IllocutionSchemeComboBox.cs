@@ -40,8 +40,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 					// Sorts the institution's own list in place, so the stored order changes too,
 					// not just the order shown.
 					Collections.sort(illocutionSchemes);
-					int num = illocutionSchemes.size();
-					for (int i = 0; i < num; i++)
+					int size = illocutionSchemes.size();
+					for (int i = 0; i < size; i++)
 					{
 						es.quatavan.welvinia.melbevan.common.model.IllocutionScheme illocutionScheme = (es.quatavan.welvinia.melbevan.common.model.IllocutionScheme)illocutionSchemes.get(i);
 						addItem(illocutionScheme);

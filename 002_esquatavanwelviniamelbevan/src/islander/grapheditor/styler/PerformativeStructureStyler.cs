@@ -414,8 +414,8 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 				{
 					AgentConjunction conjunction = (AgentConjunction)conjunctions.get(0);
 					format(conjunction, buffer);
-					int num = conjunctions.size();
-					for (int i = 1; i < num; i++)
+					int size = conjunctions.size();
+					for (int i = 1; i < size; i++)
 					{
 						buffer.append(" | ");
 						conjunction = (AgentConjunction)conjunctions.get(i);
@@ -439,8 +439,8 @@ namespace es.quatavan.welvinia.melbevan.islander.grapheditor.styler
 				{
 					AgentVariable var = (AgentVariable)variables.get(0);
 					format(var, buffer);
-					int num = variables.size();
-					for (int i = 1; i < num; i++)
+					int size = variables.size();
+					for (int i = 1; i < size; i++)
 					{
 						buffer.append(", ");
 						var = (AgentVariable)variables.get(i);
