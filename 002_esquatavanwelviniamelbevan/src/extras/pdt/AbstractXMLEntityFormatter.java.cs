@@ -26,8 +26,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		[LineNumberTable(new byte[] { 160, 85, 109, 103, 131, 119, 131, 159, 2, 194, 226, 72, 123, 248, 72, 129 })]
 		protected internal virtual object getOrBuildEntity(Class entityType, Element element, Map entities)
 		{
-			int num = getIntAttribute(element, UNIQUE_ID);
-			Integer integer = new Integer(num);
+			int id = getIntAttribute(element, UNIQUE_ID);
+			Integer integer = new Integer(id);
 			object entity;
 			// A null map means there is nothing to look up, so a new instance is always attempted.
 			if (entities != null)
@@ -47,7 +47,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			try
 			{
 				entity = entityType.newInstance();
-				((Entity)entity).setUniqueId(num);
+				((Entity)entity).setUniqueId(id);
 				if (entities != null)
 				{
 					entities.put(integer, entity);
@@ -73,8 +73,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		})]
 		protected internal virtual object getOrBuildEntity(Element element, Map entities)
 		{
-			int num = getIntAttribute(element, UNIQUE_ID);
-			Integer integer = new Integer(num);
+			int id = getIntAttribute(element, UNIQUE_ID);
+			Integer integer = new Integer(id);
 			object entity;
 			if (entities != null)
 			{
@@ -107,7 +107,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return null;
 			}
-			((Entity)entity).setUniqueId(num);
+			((Entity)entity).setUniqueId(id);
 			if (entities != null)
 			{
 				entities.put(integer, entity);
@@ -174,8 +174,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual bool getOrBuildEntitiesAndAdd(Class entityType, Element parent, string childName, Map entities, object list)
 		{
 			List children = parent.getChildren(childName);
-			int num = children.size();
-			for (int i = 0; i < num; i++)
+			int size = children.size();
+			for (int i = 0; i < size; i++)
 			{
 				Element element = (Element)children.get(i);
 				object orBuildEntity = getOrBuildEntity(entityType, element, entities);
@@ -226,16 +226,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual bool buildEntitiesFromAndAdd(Element parent, string childName, Class entityType, Map entities, object list)
 		{
 			List children = parent.getChildren(childName);
-			int num = children.size();
-			for (int i = 0; i < num; i++)
+			int size = children.size();
+			for (int i = 0; i < size; i++)
 			{
 				Element element = (Element)children.get(i);
-				object obj = buildEntityFrom(element, entityType, entities);
-				if (obj == null)
+				object entity = buildEntityFrom(element, entityType, entities);
+				if (entity == null)
 				{
 					return false;
 				}
-				((BaseList)list).add(obj);
+				((BaseList)list).add(entity);
 			}
 			return true;
 		}

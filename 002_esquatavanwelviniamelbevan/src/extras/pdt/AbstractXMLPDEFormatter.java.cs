@@ -60,16 +60,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			{
 				return 0;
 			}
-			int num;
+			int value;
 			try
 			{
-				num = java.lang.Integer.parseInt(text);
+				value = java.lang.Integer.parseInt(text);
 			}
 			catch (java.lang.NumberFormatException)
 			{
 				return 0;
 			}
-			return num;
+			return value;
 		}
 
 		/// <summary>

@@ -97,9 +97,9 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			List performativeStructures = eInstitution.getPerformativeStructures();
 			if (performativeStructures != null)
 			{
-				int num = performativeStructures.size();
+				int size = performativeStructures.size();
 				int i = 0;
-				for (; i < num; i++)
+				for (; i < size; i++)
 				{
 					PerformativeStructure performativeStructure = (PerformativeStructure)performativeStructures.get(i);
 					// One scenario per performative structure; its steps follow the scenes from
@@ -137,9 +137,9 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual void buildGoals()
 		{
 			List norms = eInstitution.getNorms();
-			int num = norms.size();
+			int size = norms.size();
 			int i = 0;
-			for (; i < num; i++)
+			for (; i < size; i++)
 			{
 				Norm norm = (Norm)norms.get(i);
 				// A norm becomes a goal whose description carries the norm's language and code.
@@ -169,28 +169,28 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual void buildData()
 		{
 			List ontologies = eInstitution.getOntologies();
-			int num = ontologies.size();
+			int size = ontologies.size();
 			int i;
-			for (i = 0; i < num; i++)
+			for (i = 0; i < size; i++)
 			{
 				Ontology ontology = (Ontology)ontologies.get(i);
 				List types = ontology.getTypes();
-				int num2 = types.size();
+				int typeCount = types.size();
 				int j;
-				for (j = 0; j < num2; j++)
+				for (j = 0; j < typeCount; j++)
 				{
-					object obj = types.get(j);
-					if (obj is DataType)
+					object type = types.get(j);
+					if (type is DataType)
 					{
-						DataType dataType = (DataType)obj;
+						DataType dataType = (DataType)type;
 						getOrBuidData(dataType);
 						List children = dataType.getChildren();
 						if (!children.isEmpty())
 						{
 							getOrBuidDataConnection(dataType);
-							int num3 = children.size();
+							int childCount = children.size();
 							int k;
-							for (k = 0; k < num3; k++)
+							for (k = 0; k < childCount; k++)
 							{
 								DataType dataType2 = (DataType)children.get(k);
 								object orBuidDataConnection = getOrBuidDataConnection(dataType2);
@@ -234,16 +234,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 					buildAndAddStepsFor(mpn, performativeStructure, scenario);
 				}
 				List arcsBySource = performativeStructure.getArcsBySource(source);
-				int num = arcsBySource.size();
+				int size = arcsBySource.size();
 				int i;
-				for (i = 0; i < num; i++)
+				for (i = 0; i < size; i++)
 				{
 					ProtocolToTransitionArc protocolToTransitionArc = (ProtocolToTransitionArc)arcsBySource.get(i);
 					TransitionNode targetTransition = protocolToTransitionArc.getTargetTransition();
 					List arcsBySource2 = performativeStructure.getArcsBySource(targetTransition);
-					int num2 = arcsBySource2.size();
+					int targetCount = arcsBySource2.size();
 					int j;
-					for (j = 0; j < num2; j++)
+					for (j = 0; j < targetCount; j++)
 					{
 						TransitionToProtocolArc transitionToProtocolArc = (TransitionToProtocolArc)arcsBySource2.get(j);
 						ProtocolNode targetProtocol = transitionToProtocolArc.getTargetProtocol();
@@ -254,7 +254,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		}
 
 		/// <summary>
-		/// Builds steps from the agent conjunctions on each arc entering the node. num counts the
+		/// Builds steps from the agent conjunctions on each arc entering the node. stepCount counts the
 		/// steps built and is checked after the loop.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -265,17 +265,17 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		})]
 		private void buildAndAddStepsFor(MultipleProtocolNode mpn, PerformativeStructure performativeStructure, object scenario)
 		{
-			long num = 0L;
+			long stepCount = 0L;
 			List arcsByTarget = performativeStructure.getArcsByTarget(mpn);
-			int num2 = arcsByTarget.size();
+			int size = arcsByTarget.size();
 			int i = 0;
-			while (i < num2)
+			while (i < size)
 			{
 				PerformativeStructureArc performativeStructureArc = (PerformativeStructureArc)arcsByTarget.get(i);
 				List agentConjunctions = performativeStructureArc.getAgentConjunctions();
-				int num3 = agentConjunctions.size();
+				int conjunctionCount = agentConjunctions.size();
 				int j = 0;
-				for (; j < num3; j++)
+				for (; j < conjunctionCount; j++)
 				{
 					// One step per group of agents that enters the scene, with their roles.
 					AgentConjunction agentConjunction = (AgentConjunction)agentConjunctions.get(j);
@@ -289,12 +289,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 							step.addRole(role);
 						}
 					}
-					num++;
+					stepCount++;
 				}
 				i++;
 			}
 			// A scene that no agents enter still gets one step, without roles.
-			if (num == 0)
+			if (stepCount == 0)
 			{
 				buildStep(mpn, scenario);
 			}

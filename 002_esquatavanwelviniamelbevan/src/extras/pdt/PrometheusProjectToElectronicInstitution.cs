@@ -147,26 +147,26 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// A first character that can't start an identifier gets '_' put in front. It is kept
 			// if it is valid later in a name, so "9lives" becomes "_9lives". A space inside the
 			// text becomes '_', so "a b" becomes "a_b".
-			int num = java.lang.String.instancehelper_charAt(name, 0);
-			if (Character.isJavaIdentifierStart((char)num))
+			int ch = java.lang.String.instancehelper_charAt(name, 0);
+			if (Character.isJavaIdentifierStart((char)ch))
 			{
-				stringBuffer.append((char)num);
+				stringBuffer.append((char)ch);
 			}
 			else
 			{
 				stringBuffer.append(PrometheusProjectToElectronicInstitution.IDENTIFIER_REPLACE);
-				if (Character.isJavaIdentifierPart((char)num))
+				if (Character.isJavaIdentifierPart((char)ch))
 				{
-					stringBuffer.append((char)num);
+					stringBuffer.append((char)ch);
 				}
 			}
-			int num2 = java.lang.String.instancehelper_length(name);
-			for (int i = 1; i < num2; i++)
+			int length = java.lang.String.instancehelper_length(name);
+			for (int i = 1; i < length; i++)
 			{
-				num = java.lang.String.instancehelper_charAt(name, i);
-				if (Character.isJavaIdentifierPart((char)num))
+				ch = java.lang.String.instancehelper_charAt(name, i);
+				if (Character.isJavaIdentifierPart((char)ch))
 				{
-					stringBuffer.append((char)num);
+					stringBuffer.append((char)ch);
 				}
 				else
 				{
@@ -485,44 +485,44 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			ByteCodeHelper.DynamicCast(step, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "au.edu.rmit.cs.prometheus.datamodel.jacob.Step");
 			AgentConjunction agentConjunction = this.buildAgentConjunction(step);
 			List agentVariables = agentConjunction.getAgentVariables();
-			int num = agentVariables.size();
-			if (num > 0)
+			int size = agentVariables.size();
+			if (size > 0)
 			{
 				AgentVariable agentVariable = (AgentVariable)agentVariables.get(0);
-				object obj = (ProtocolNode)protocols.get(agentVariable.getRole());
-				if (obj == null)
+				object node = (ProtocolNode)protocols.get(agentVariable.getRole());
+				if (node == null)
 				{
-					obj = this.getOrBuildInitialNodeFor(ps);
+					node = this.getOrBuildInitialNodeFor(ps);
 				}
 				TransitionNode transitionNode = this.buildAndAddTransitionNodeFor(ps);
-				ProtocolToTransitionArc protocolToTransitionArc = this.buildAndAddProtocolToTransitionArc(ps, (ProtocolNode)obj, transitionNode);
+				ProtocolToTransitionArc protocolToTransitionArc = this.buildAndAddProtocolToTransitionArc(ps, (ProtocolNode)node, transitionNode);
 				PSComponentFactory pscomponentFactory = this.factories.getPSComponentFactory();
 				AgentConjunction agentConjunction2 = pscomponentFactory.buildAgentConjunction();
 				agentConjunction2.getAgentVariables().add(agentVariable);
 				protocolToTransitionArc.getAgentConjunctions().add(agentConjunction2);
 				HashMap hashMap = new HashMap();
-				hashMap.put(obj, agentConjunction2);
+				hashMap.put(node, agentConjunction2);
 				// Variables whose roles share a source node are grouped into one conjunction on
 				// one arc. So roles A and B both at protocol P give a single arc P-transition
 				// carrying {A, B}, while a role at Q gets its own arc. The first variable seeds
 				// the map before the loop, which is why the loop starts at 1.
-				for (int i = 1; i < num; i++)
+				for (int i = 1; i < size; i++)
 				{
 					agentVariable = (AgentVariable)agentVariables.get(i);
-					obj = (ProtocolNode)protocols.get(agentVariable.getRole());
-					if (obj == null)
+					node = (ProtocolNode)protocols.get(agentVariable.getRole());
+					if (node == null)
 					{
-						obj = this.getOrBuildInitialNodeFor(ps);
+						node = this.getOrBuildInitialNodeFor(ps);
 					}
 					// The map is keyed by source node, not by role, so a second role coming from
 					// the same node reuses that node's arc.
-					agentConjunction2 = (AgentConjunction)hashMap.get(obj);
+					agentConjunction2 = (AgentConjunction)hashMap.get(node);
 					if (agentConjunction2 == null)
 					{
-						protocolToTransitionArc = this.buildAndAddProtocolToTransitionArc(ps, (ProtocolNode)obj, transitionNode);
+						protocolToTransitionArc = this.buildAndAddProtocolToTransitionArc(ps, (ProtocolNode)node, transitionNode);
 						agentConjunction2 = pscomponentFactory.buildAgentConjunction();
 						protocolToTransitionArc.getAgentConjunctions().add(agentConjunction2);
-						hashMap.put(obj, agentConjunction2);
+						hashMap.put(node, agentConjunction2);
 					}
 					agentConjunction2.getAgentVariables().add(agentVariable);
 				}
@@ -567,11 +567,11 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 				AgentConjunction agentConjunction = this.buildAgentConjunction(step);
 				transitionToProtocolArc.getAgentConjunctions().add(agentConjunction);
 				List agentVariables = agentConjunction.getAgentVariables();
-				int num = agentVariables.size();
+				int size = agentVariables.size();
 				// Every role in the step now sits in this protocol node. Later steps read this map
 				// to find where each role comes from. A role seen again is moved rather than added
 				// twice, because put overwrites.
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < size; i++)
 				{
 					AgentVariable agentVariable = (AgentVariable)agentVariables.get(i);
 					role_protocol.put(agentVariable.getRole(), orBuildMultipleProtocolNodeFor);
@@ -709,9 +709,9 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			InitialNode initialNode = null;
 			List nodes = ps.getNodes();
 			int size = nodes.size();
-			for (int num = 0; num < size; num++)
+			for (int i = 0; i < size; i++)
 			{
-				PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(num);
+				PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(i);
 				if (performativeStructureNode is InitialNode)
 				{
 					initialNode = (InitialNode)performativeStructureNode;
@@ -764,12 +764,12 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// kind has the candidate name, that name is still used.
 			string text = PrometheusProjectToElectronicInstitution.TRANSITION_PREFIX;
 			PerformativeStructureNode node = ps.getNode(text);
-			long num = 2L;
+			long suffix = 2L;
 			while (node is TransitionNode)
 			{
-				text = PrometheusProjectToElectronicInstitution.TRANSITION_PREFIX + num;
+				text = PrometheusProjectToElectronicInstitution.TRANSITION_PREFIX + suffix;
 				node = ps.getNode(text);
-				num += 1L;
+				suffix += 1L;
 			}
 			PSComponentFactory pscomponentFactory = this.factories.getPSComponentFactory();
 			TransitionNode transitionNode = pscomponentFactory.buildTransitionNode(text);
@@ -928,9 +928,9 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			FinalNode finalNode = null;
 			List nodes = ps.getNodes();
 			int size = nodes.size();
-			for (int num = 0; num < size; num++)
+			for (int i = 0; i < size; i++)
 			{
-				PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(num);
+				PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(i);
 				if (performativeStructureNode is FinalNode)
 				{
 					finalNode = (FinalNode)performativeStructureNode;
