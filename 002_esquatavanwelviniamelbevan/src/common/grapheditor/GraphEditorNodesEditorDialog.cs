@@ -53,8 +53,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			// holds off other access to it during the restore loop.
 			lock (nodesTableModel.nodes)
 			{
-				int num = nodesTableModel.nodes.size();
-				for (int i = 0; i < num; i++)
+				int size = nodesTableModel.nodes.size();
+				for (int i = 0; i < size; i++)
 				{
 					GraphNode graphNode = (GraphNode)nodesTableModel.nodes.get(i);
 					GraphNode graphNode2 = (GraphNode)nodesTableModel.originalNodes.get(i);
@@ -64,20 +64,20 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					graphNode.setRotation(graphNode2.getRotation());
 				}
 			}
-			int num2 = 0;
+			int edgeIndex = 0;
 			Hashtable edgeTable = nodesTableModel.graphEditor.getGraphData().getEdgeTable();
 			Enumeration enumeration = edgeTable.elements();
 			while (enumeration.hasMoreElements())
 			{
 				GraphEdge graphEdge = (GraphEdge)enumeration.nextElement();
-				GraphEdge graphEdge2 = (GraphEdge)nodesTableModel.originalEdges.get(num2);
+				GraphEdge graphEdge2 = (GraphEdge)nodesTableModel.originalEdges.get(edgeIndex);
 				graphEdge.setSourceX(graphEdge2.getSourceX());
 				graphEdge.setSourceY(graphEdge2.getSourceY());
 				graphEdge.setSourcePortIndex(graphEdge2.getSourcePortIndex());
 				graphEdge.setTargetX(graphEdge2.getTargetX());
 				graphEdge.setTargetY(graphEdge2.getTargetY());
 				graphEdge.setTargetPortIndex(graphEdge2.getTargetPortIndex());
-				num2++;
+				edgeIndex++;
 			}
 			// Coordinates were written directly, so the bounding boxes are rebuilt before
 			// repainting to match the restored positions.
@@ -315,17 +315,17 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
 			public virtual int compare(object first, object second)
 			{
-				string text = ((GraphNode)first).getText();
-				if (text == null)
+				string firstText = ((GraphNode)first).getText();
+				if (firstText == null)
 				{
-					text = "";
+					firstText = "";
 				}
-				string text2 = ((GraphNode)second).getText();
-				if (text2 == null)
+				string secondText = ((GraphNode)second).getText();
+				if (secondText == null)
 				{
-					text2 = "";
+					secondText = "";
 				}
-				return java.lang.String.instancehelper_compareTo(text, text2);
+				return java.lang.String.instancehelper_compareTo(firstText, secondText);
 			}
 		}
 
@@ -478,9 +478,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// Rotation is stored in radians and shown as whole degrees. For example, 7π/2
 					// rad is 630°, which becomes 270. A negative angle keeps its sign: -450°
 					// becomes -90. d2i truncates toward zero, so 45.9° is shown as 45.
-					double num = java.lang.Math.toDegrees((double)graphNode.getRotation());
-					num %= 360.0;
-					result = new Integer(IKVM.Runtime.ByteCodeHelper.d2i(num));
+					double degrees = java.lang.Math.toDegrees((double)graphNode.getRotation());
+					degrees %= 360.0;
+					result = new Integer(IKVM.Runtime.ByteCodeHelper.d2i(degrees));
 					break;
 				}
 				default:
@@ -515,10 +515,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					break;
 				case 1:
 				{
-					float num = ((Number)value).floatValue();
-					if (graphNode.getX() != num)
+					float x = ((Number)value).floatValue();
+					if (graphNode.getX() != x)
 					{
-						graphNode.setX(num);
+						graphNode.setX(x);
 						// Moving a node re-picks its edge ports by least distance. A rotation
 						// change instead uses upDatePortsToTheNearest.
 						graphEditor.upDatePortsToTheLessDistance(graphNode);
@@ -528,10 +528,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				}
 				case 2:
 				{
-					float num2 = ((Number)value).floatValue();
-					if (graphNode.getY() != num2)
+					float y = ((Number)value).floatValue();
+					if (graphNode.getY() != y)
 					{
-						graphNode.setY(num2);
+						graphNode.setY(y);
 						graphEditor.upDatePortsToTheLessDistance(graphNode);
 						graphEditor.repaint();
 					}
@@ -541,12 +541,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					// Degrees are reduced modulo 360 before conversion, so 360 is stored as 0 rad
 					// and -370 as the radians of -10.
-					double num3 = ((Number)value).doubleValue();
-					num3 %= 360.0;
-					float num4 = (float)java.lang.Math.toRadians(num3);
-					if (graphNode.getRotation() != num4)
+					double degrees = ((Number)value).doubleValue();
+					degrees %= 360.0;
+					float radians = (float)java.lang.Math.toRadians(degrees);
+					if (graphNode.getRotation() != radians)
 					{
-						graphNode.setRotation(num4);
+						graphNode.setRotation(radians);
 						graphEditor.upDatePortsToTheNearest(graphNode);
 						graphEditor.repaint();
 					}
@@ -630,16 +630,16 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				object source = @event.getSource();
 				if (source == spinner)
 				{
-					double num = ((Number)spinner.getValue()).doubleValue();
-					num %= 360.0;
-					float num2 = (float)java.lang.Math.toRadians(num);
+					double degrees = ((Number)spinner.getValue()).doubleValue();
+					degrees %= 360.0;
+					float radians = (float)java.lang.Math.toRadians(degrees);
 					GraphEditorNodesEditorDialog.NodesTableModel nodesTableModel = this.dialog.getNodesTableModel();
 					GraphNode graphNode = (GraphNode)nodesTableModel.nodes.get(row);
 					// The comparison stops the change fired when the editor loads a row's current
 					// value from causing a port update and repaint.
-					if (graphNode.getRotation() != num2)
+					if (graphNode.getRotation() != radians)
 					{
-						graphNode.setRotation(num2);
+						graphNode.setRotation(radians);
 						nodesTableModel.graphEditor.upDatePortsToTheNearest(graphNode);
 						nodesTableModel.graphEditor.repaint();
 					}
