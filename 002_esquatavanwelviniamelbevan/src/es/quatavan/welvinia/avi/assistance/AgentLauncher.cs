@@ -58,7 +58,7 @@ namespace es.quatavan.welvinia.avi.assistance
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool configure(string[] args)
 		{
-			int num = 0;
+			int configured = 0;
 			if (args.Length < 1)
 			{
 				if (this.logger.isEnabledFor(Level.FATAL))
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.avi.assistance
 					this.logger.fatal("Too many parameters.");
 			}else
 			{
-				num = 1;
+				configured = 1;
 				this.logger.info("PassLookup initialised");
 				if (args[0].Contains("aLauncherAVIConfig"))
 				{
@@ -83,7 +83,7 @@ namespace es.quatavan.welvinia.avi.assistance
 				this.institutionConfigFilePath = new File(args[0]);
 			}
 			// Returns false for zero or several arguments, leaving the config path unset.
-			return num != 0;
+			return configured != 0;
 		}
 		
 		public virtual void setUp(FederationProfile profile)

@@ -74,16 +74,16 @@ namespace es.quatavan.welvinia.avi.assistance
 			// Splits the Java class path on the platform path separator; the install location is
 			// inferred from the entry that names Assistance.jar.
 			java.util.StringTokenizer stringTokenizer = new java.util.StringTokenizer(java.lang.System.getProperty("java.class.path"), java.lang.System.getProperty("path.separator"), false);
-			string text = new java.lang.StringBuilder().append(java.io.File.separator).append("Assistance.jar").toString();
+			string jarName = new java.lang.StringBuilder().append(java.io.File.separator).append("Assistance.jar").toString();
 			while (stringTokenizer.hasMoreTokens())
 			{
-				string text2 = stringTokenizer.nextToken();
-				if (java.lang.String.instancehelper_endsWith(text2, text))
+				string entry = stringTokenizer.nextToken();
+				if (java.lang.String.instancehelper_endsWith(entry, jarName))
 				{
 					// Two levels up from the jar file, e.g. /opt/tool/lib/Assistance.jar gives
 					// /opt/tool, so the configuration folder is /opt/tool/etc. The first matching
 					// entry wins.
-					java.io.File installDirectory = new java.io.File(text2).getParentFile().getParentFile();
+					java.io.File installDirectory = new java.io.File(entry).getParentFile().getParentFile();
 					return new java.io.File(installDirectory, "etc");
 				}
 			}

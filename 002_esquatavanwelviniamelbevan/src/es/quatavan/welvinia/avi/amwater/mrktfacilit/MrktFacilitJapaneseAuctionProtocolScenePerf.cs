@@ -75,14 +75,14 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				this.finalPrice = java.lang.Double.valueOf(0.0);
 				this.currentTWRRegister = twrRegister;
 				TWRights twRights = this.currentTWRRegister.getTwr();
-				java.lang.Double num = twrRegister.getPrice();
-				this.currentPrice = num;
+				java.lang.Double startPrice = twrRegister.getPrice();
+				this.currentPrice = startPrice;
 				if (((MrktFacilitAgent)this.myAgent).increment.doubleValue() <= 0.0)
 				{
 					// With no positive configured increment, the increment is 5% of the starting
 					// price, rounded to cents. For example, a price of 123.45 gives 6.1725, which
 					// becomes 6.17.
-					this.increment = java.lang.Double.valueOf(java.lang.Math.round(0.05 * num.doubleValue() * 100.0) / 100.0);
+					this.increment = java.lang.Double.valueOf(java.lang.Math.round(0.05 * startPrice.doubleValue() * 100.0) / 100.0);
 				}
 				else
 				{
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				global::System.Console.WriteLine("Current: " + this.currentPrice.toString());
 				global::System.Console.WriteLine("Increment: " + this.increment.toString());
 				java.lang.Long timeOut = WaitVW.TIME_OUT;
-				java.lang.Double num2 = this.minQuantity;
+				java.lang.Double quantity = this.minQuantity;
 				// The buyer lists and this round's agreements are cleared before the round begins,
 				// so nothing from the previous round carries over.
 				this.bidBuyers.clear();
@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				symbols.setDecimalSeparator('.');
 				decimalFormat.setDecimalFormatSymbols(symbols);
 				// The fields are id;quantity;owner;price;1, matching Summary.wrightsHeadTitles.
-				string wrightsLine = "\n" + twRights.getWr().getId() + ";" + decimalFormat.format(twRights.getQuantity()) + ";" + twRights.getWr().getOwner() + ";" + decimalFormat.format(num) + ";1";
+				string wrightsLine = "\n" + twRights.getWr().getId() + ";" + decimalFormat.format(twRights.getQuantity()) + ";" + twRights.getWr().getOwner() + ";" + decimalFormat.format(startPrice) + ";1";
 				global::System.Console.WriteLine("Auctioning Water Rights\n" + Summary.wrightsHeadTitles + wrightsLine);
 				string text = Summary.wrightsSummary;
 				Summary.wrightsSummary = text + wrightsLine;
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				this.numIteration = java.lang.Integer.valueOf(1);
 				this.numStep = java.lang.Integer.valueOf(1);
 				this.marketRevenue = 0.0;
-				FunctionInstance functionInstance2 = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildStartRound(twRights, num, this.increment, timeOut, num2);
+				FunctionInstance functionInstance2 = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildStartRound(twRights, startPrice, this.increment, timeOut, quantity);
 				this.say("inform", functionInstance2);
 				break;
 			}
