@@ -188,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.islander
         private void buildStrokes()
         {
             // Gives the dashed strokes a pattern of 10-unit dashes with 10-unit gaps.
-            float[] array = new float[]
+            float[] dashPattern = new float[]
             {
                 10f
             };
@@ -196,8 +196,8 @@ namespace es.quatavan.welvinia.melbevan.islander
             // The two zeros pick butt caps and miter joins. For the dashed strokes, 10 is the
             // miter limit.
             IslanderGraphConstants.thikStroke = new BasicStroke(2.5f, 0, 0);
-            IslanderGraphConstants.thinDashedStroke = new BasicStroke(1f, 0, 0, 10f, array, 0f);
-            IslanderGraphConstants.thikDashedStroke = new BasicStroke(2.5f, 0, 0, 10f, array, 0f);
+            IslanderGraphConstants.thinDashedStroke = new BasicStroke(1f, 0, 0, 10f, dashPattern, 0f);
+            IslanderGraphConstants.thikDashedStroke = new BasicStroke(2.5f, 0, 0, 10f, dashPattern, 0f);
         }
 
         [LineNumberTable(new byte[]
@@ -225,148 +225,148 @@ namespace es.quatavan.welvinia.melbevan.islander
             // Scale for every shape: coordinates are written in grid units and multiplied by this.
             // For example, the scene box is 14 by 8 units, which makes it 70 by 40 pixels, centred
             // on 0,0.
-            float num = 5f;
-            GeneralPath generalPath = new GeneralPath(new RoundRectangle2D.Double(-7.0 * num, -4.0 * num, 14.0 * num,
-                8.0 * num, 4.0 * num, 4.0 * num));
+            float scale = 5f;
+            GeneralPath generalPath = new GeneralPath(new RoundRectangle2D.Double(-7.0 * scale, -4.0 * scale, 14.0 * scale,
+                8.0 * scale, 4.0 * scale, 4.0 * scale));
             IslanderGraphConstants.sceneShape = new NodeShape("ProtocolNode", generalPath, 0f, 0f, 0f, 0f);
             // Ports sit at the middle of each side and at three points along the top and bottom
             // edges. The same points are used for both input and output.
-            IslanderGraphConstants.sceneShape.addInputPort(7f * num, 0f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(3f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(0f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(-7f * num, 0f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(0f * num, -4f * num);
-            IslanderGraphConstants.sceneShape.addInputPort(3f * num, -4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(7f * num, 0f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(3f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(0f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(-7f * num, 0f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(0f * num, -4f * num);
-            IslanderGraphConstants.sceneShape.addOutputPort(3f * num, -4f * num);
+            IslanderGraphConstants.sceneShape.addInputPort(7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(-7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.sceneShape.addInputPort(3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(-7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.sceneShape.addOutputPort(3f * scale, -4f * scale);
             // A second copy of the box, offset by half a unit, is clipped to the part outside the
             // first box. That part is appended to give a stacked look for lists.
-            generalPath = new GeneralPath(new RoundRectangle2D.Float(-7f * num, -4f * num, 14f * num, 8f * num, 4f * num,
-                4f * num));
-            GeneralPath shape = new GeneralPath(new RoundRectangle2D.Float(-6.5f * num, -3.5f * num, 14f * num,
-                8f * num, 4f * num, 4f * num));
+            generalPath = new GeneralPath(new RoundRectangle2D.Float(-7f * scale, -4f * scale, 14f * scale, 8f * scale, 4f * scale,
+                4f * scale));
+            GeneralPath shape = new GeneralPath(new RoundRectangle2D.Float(-6.5f * scale, -3.5f * scale, 14f * scale,
+                8f * scale, 4f * scale, 4f * scale));
             var area = new Area(shape);
             area.subtract(new Area(generalPath));
             generalPath.append(area, false);
             IslanderGraphConstants.sceneListShape = new NodeShape("ProtocolNodeList", generalPath, 0f, 0f, 0f, 0f);
-            IslanderGraphConstants.sceneListShape.addInputPort(7f * num, 0f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(3f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(0f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(-7f * num, 0f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(0f * num, -4f * num);
-            IslanderGraphConstants.sceneListShape.addInputPort(3f * num, -4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(7f * num, 0f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(3f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(0f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(-7f * num, 0f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(0f * num, -4f * num);
-            IslanderGraphConstants.sceneListShape.addOutputPort(3f * num, -4f * num);
+            IslanderGraphConstants.sceneListShape.addInputPort(7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(-7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.sceneListShape.addInputPort(3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(-7f * scale, 0f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.sceneListShape.addOutputPort(3f * scale, -4f * scale);
             // The first moveTo is overridden by the second, so the outline starts at the top-left.
             // One curve then bulges right to the bottom-left, and closePath draws the flat left
             // edge.
             generalPath = new GeneralPath();
-            generalPath.moveTo(-1f * num, 2.5f * num);
-            generalPath.moveTo(-1f * num, -2.5f * num);
-            generalPath.curveTo(3f * num, -2.5f * num, 3f * num, 2.5f * num, -1f * num, 2.5f * num);
+            generalPath.moveTo(-1f * scale, 2.5f * scale);
+            generalPath.moveTo(-1f * scale, -2.5f * scale);
+            generalPath.curveTo(3f * scale, -2.5f * scale, 3f * scale, 2.5f * scale, -1f * scale, 2.5f * scale);
             generalPath.closePath();
             IslanderGraphConstants.andShape = new NodeShape("AndTransitionNode", generalPath, 0f, 0f, 0f, 0f);
             // The input port is on the flat left side and the output at the right tip of the
             // curve.
-            IslanderGraphConstants.andShape.addInputPort(-1f * num, 0f * num);
-            IslanderGraphConstants.andShape.addOutputPort(2f * num, 0f * num);
+            IslanderGraphConstants.andShape.addInputPort(-1f * scale, 0f * scale);
+            IslanderGraphConstants.andShape.addOutputPort(2f * scale, 0f * scale);
             generalPath = new GeneralPath();
-            generalPath.moveTo(-1.25f * num, 1.75f * num);
-            generalPath.curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
-                -1.75f * num);
-            generalPath.curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
-            generalPath.curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
-                1.75f * num);
+            generalPath.moveTo(-1.25f * scale, 1.75f * scale);
+            generalPath.curveTo(-0.75f * scale, 1f * scale, -0.75f * scale, -1f * scale, -1.25f * scale,
+                -1.75f * scale);
+            generalPath.curveTo(1f * scale, -1.75f * scale, 2.5f * scale, 0f * scale, 2.5f * scale, 0f * scale);
+            generalPath.curveTo(2.5f * scale, 0f * scale, 1f * scale, 1.75f * scale, -1.25f * scale,
+                1.75f * scale);
             generalPath.closePath();
             IslanderGraphConstants.orShape = new NodeShape("OrTransitionNode", generalPath, 0f, 0f, 0f, 0f);
-            IslanderGraphConstants.orShape.addInputPort(-1f * num, 0f * num);
-            IslanderGraphConstants.orShape.addOutputPort(2.5f * num, 0f * num);
+            IslanderGraphConstants.orShape.addInputPort(-1f * scale, 0f * scale);
+            IslanderGraphConstants.orShape.addOutputPort(2.5f * scale, 0f * scale);
             // Same outline as the or shape. A small X is appended inside it to mark the exclusive
             // variant.
             generalPath = new GeneralPath();
-            generalPath.moveTo(-1.25f * num, 1.75f * num);
-            generalPath.curveTo(-0.75f * num, 1f * num, -0.75f * num, -1f * num, -1.25f * num,
-                -1.75f * num);
-            generalPath.curveTo(1f * num, -1.75f * num, 2.5f * num, 0f * num, 2.5f * num, 0f * num);
-            generalPath.curveTo(2.5f * num, 0f * num, 1f * num, 1.75f * num, -1.25f * num,
-                1.75f * num);
+            generalPath.moveTo(-1.25f * scale, 1.75f * scale);
+            generalPath.curveTo(-0.75f * scale, 1f * scale, -0.75f * scale, -1f * scale, -1.25f * scale,
+                -1.75f * scale);
+            generalPath.curveTo(1f * scale, -1.75f * scale, 2.5f * scale, 0f * scale, 2.5f * scale, 0f * scale);
+            generalPath.curveTo(2.5f * scale, 0f * scale, 1f * scale, 1.75f * scale, -1.25f * scale,
+                1.75f * scale);
             generalPath.closePath();
             var shape2 = new GeneralPath();
-            shape2.moveTo(-0.5f * num, -0.75f * num);
-            shape2.lineTo(0.5f * num, 0.75f * num);
-            shape2.moveTo(0.5f * num, -0.75f * num);
-            shape2.lineTo(-0.5f * num, 0.75f * num);
+            shape2.moveTo(-0.5f * scale, -0.75f * scale);
+            shape2.lineTo(0.5f * scale, 0.75f * scale);
+            shape2.moveTo(0.5f * scale, -0.75f * scale);
+            shape2.lineTo(-0.5f * scale, 0.75f * scale);
             generalPath.append(shape2, false);
             IslanderGraphConstants.orxShape = new NodeShape("OrxTransitionNode", generalPath, 0f, 0f, 0f, 0f);
-            IslanderGraphConstants.orxShape.addInputPort(-1f * num, 0f * num);
-            IslanderGraphConstants.orxShape.addOutputPort(2.5f * num, 0f * num);
+            IslanderGraphConstants.orxShape.addInputPort(-1f * scale, 0f * scale);
+            IslanderGraphConstants.orxShape.addOutputPort(2.5f * scale, 0f * scale);
             // Arc size equal to the box size makes this a circle of radius 4 units. The last
             // constructor argument, -4 units, matches the top of the circle.
-            generalPath = new GeneralPath(new RoundRectangle2D.Float(-4f * num, -4f * num, 8f * num, 8f * num,
-                8f * num, 8f * num));
-            IslanderGraphConstants.stateShape = new NodeShape("stateShape", generalPath, 0f, 0f, 0f, -4f * num);
-            IslanderGraphConstants.stateShape.addInputPort(4f * num, 0f * num);
-            IslanderGraphConstants.stateShape.addInputPort(0f * num, 4f * num);
-            IslanderGraphConstants.stateShape.addInputPort(-4f * num, 0f * num);
-            IslanderGraphConstants.stateShape.addInputPort(0f * num, -4f * num);
-            IslanderGraphConstants.stateShape.addOutputPort(4f * num, 0f * num);
-            IslanderGraphConstants.stateShape.addOutputPort(0f * num, 4f * num);
-            IslanderGraphConstants.stateShape.addOutputPort(-4f * num, 0f * num);
-            IslanderGraphConstants.stateShape.addOutputPort(0f * num, -4f * num);
+            generalPath = new GeneralPath(new RoundRectangle2D.Float(-4f * scale, -4f * scale, 8f * scale, 8f * scale,
+                8f * scale, 8f * scale));
+            IslanderGraphConstants.stateShape = new NodeShape("stateShape", generalPath, 0f, 0f, 0f, -4f * scale);
+            IslanderGraphConstants.stateShape.addInputPort(4f * scale, 0f * scale);
+            IslanderGraphConstants.stateShape.addInputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.stateShape.addInputPort(-4f * scale, 0f * scale);
+            IslanderGraphConstants.stateShape.addInputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.stateShape.addOutputPort(4f * scale, 0f * scale);
+            IslanderGraphConstants.stateShape.addOutputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.stateShape.addOutputPort(-4f * scale, 0f * scale);
+            IslanderGraphConstants.stateShape.addOutputPort(0f * scale, -4f * scale);
             // Adds a small spike above the top of the circle. The last constructor argument moves
             // to -6 units, which matches the spike's tip.
-            generalPath = new GeneralPath(new RoundRectangle2D.Float(-4f * num, -4f * num, 8f * num, 8f * num,
-                8f * num, 8f * num));
-            generalPath.moveTo(0.5f * num, -4f * num);
-            generalPath.lineTo(0f * num, -6f * num);
-            generalPath.lineTo(-0.5f * num, -4f * num);
+            generalPath = new GeneralPath(new RoundRectangle2D.Float(-4f * scale, -4f * scale, 8f * scale, 8f * scale,
+                8f * scale, 8f * scale));
+            generalPath.moveTo(0.5f * scale, -4f * scale);
+            generalPath.lineTo(0f * scale, -6f * scale);
+            generalPath.lineTo(-0.5f * scale, -4f * scale);
             IslanderGraphConstants.stateInOutShape = new NodeShape("stateInOutShape", generalPath, 0f, 0f, 0f,
-                -6f * num);
-            IslanderGraphConstants.stateInOutShape.addInputPort(4f * num, 0f * num);
-            IslanderGraphConstants.stateInOutShape.addInputPort(0f * num, 4f * num);
-            IslanderGraphConstants.stateInOutShape.addInputPort(-4f * num, 0f * num);
-            IslanderGraphConstants.stateInOutShape.addInputPort(0f * num, -4f * num);
-            IslanderGraphConstants.stateInOutShape.addOutputPort(4f * num, 0f * num);
-            IslanderGraphConstants.stateInOutShape.addOutputPort(0f * num, 4f * num);
-            IslanderGraphConstants.stateInOutShape.addOutputPort(-4f * num, 0f * num);
-            IslanderGraphConstants.stateInOutShape.addOutputPort(0f * num, -4f * num);
+                -6f * scale);
+            IslanderGraphConstants.stateInOutShape.addInputPort(4f * scale, 0f * scale);
+            IslanderGraphConstants.stateInOutShape.addInputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.stateInOutShape.addInputPort(-4f * scale, 0f * scale);
+            IslanderGraphConstants.stateInOutShape.addInputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.stateInOutShape.addOutputPort(4f * scale, 0f * scale);
+            IslanderGraphConstants.stateInOutShape.addOutputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.stateInOutShape.addOutputPort(-4f * scale, 0f * scale);
+            IslanderGraphConstants.stateInOutShape.addOutputPort(0f * scale, -4f * scale);
             // A role box is narrower than a scene box, at 10 by 8 units, so its side ports are at
             // plus or minus 5.
-            generalPath = new GeneralPath(new RoundRectangle2D.Float(-5f * num, -4f * num, 10f * num, 8f * num,
-                4f * num, 4f * num));
+            generalPath = new GeneralPath(new RoundRectangle2D.Float(-5f * scale, -4f * scale, 10f * scale, 8f * scale,
+                4f * scale, 4f * scale));
             IslanderGraphConstants.roleShape = new NodeShape("roleShape", generalPath, 0f, 0f, 0f, 0f);
-            IslanderGraphConstants.roleShape.addInputPort(5f * num, 0f * num);
-            IslanderGraphConstants.roleShape.addInputPort(3f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addInputPort(0f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addInputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addInputPort(-5f * num, 0f * num);
-            IslanderGraphConstants.roleShape.addInputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.roleShape.addInputPort(0f * num, -4f * num);
-            IslanderGraphConstants.roleShape.addInputPort(3f * num, -4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(5f * num, 0f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(3f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(0f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(-3f * num, 4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(-5f * num, 0f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(-3f * num, -4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(0f * num, -4f * num);
-            IslanderGraphConstants.roleShape.addOutputPort(3f * num, -4f * num);
+            IslanderGraphConstants.roleShape.addInputPort(5f * scale, 0f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(-5f * scale, 0f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.roleShape.addInputPort(3f * scale, -4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(5f * scale, 0f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(3f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(0f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(-3f * scale, 4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(-5f * scale, 0f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(-3f * scale, -4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(0f * scale, -4f * scale);
+            IslanderGraphConstants.roleShape.addOutputPort(3f * scale, -4f * scale);
         }
 
         [LineNumberTable(new byte[]
