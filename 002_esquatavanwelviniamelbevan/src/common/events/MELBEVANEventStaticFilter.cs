@@ -13,8 +13,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 
 		public MELBEVANEventStaticFilter(bool constant)
 		{
-			bool flag = constant;
-			this.constant = flag;
+			this.constant = constant;
 		}
 
 		public virtual bool getConstant()
@@ -24,8 +23,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 
 		public virtual void setConstant(bool constant)
 		{
-			bool flag = constant;
-			this.constant = flag;
+			this.constant = constant;
 		}
 
 		/// <summary>

@@ -67,8 +67,7 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 
 		protected internal virtual org.jdom.Element setAttributeValue(org.jdom.Element element, string key, bool value)
 		{
-			bool flag = value;
-			return element.setAttribute(this.properties.getValue(key), java.lang.String.valueOf(flag));
+			return element.setAttribute(this.properties.getValue(key), java.lang.String.valueOf(value));
 		}
 
 		protected internal virtual org.jdom.Element setAttributeValue(org.jdom.Element element, string key, int value)
