@@ -367,9 +367,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 			this.checkColumn(column);
 			string value = this.properties.getValue("CLASS_OF_COLUMN_" + column);
 			// An empty class name means the column holds plain objects.
-			bool flag = "".Equals(value);
 			Class result;
-			if (flag)
+			if ("".Equals(value))
 			{
 				result = ClassLiteral<java.lang.Object>.Value;
 			}

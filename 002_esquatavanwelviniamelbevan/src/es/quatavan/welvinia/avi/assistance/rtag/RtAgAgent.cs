@@ -143,8 +143,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 			if (this.launchAgent)
 			{
 				RtAgPsAssistanceTask eInstitution = new RtAgPsAssistanceTask();
-				bool flag = this.enterEInstitution("RtAg", eInstitution);
-				if (!flag)
+				if (!this.enterEInstitution("RtAg", eInstitution))
 				{
 					Logger logger = Logger.getLogger(Object.instancehelper_getClass(this));
 					if (logger.isEnabledFor(Level.FATAL))
