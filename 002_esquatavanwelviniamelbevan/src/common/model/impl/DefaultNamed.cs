@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         {
             // Goes through the virtual setter, so a subclass override of setName also runs during
             // construction.
-            this.setName((string)(object)name);
+            this.setName(name);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             // A null source gives an element with a null name instead of throwing.
             if (named != null)
             {
-                this.setName((string)(object)named.getName());
+                this.setName(named.getName());
             }
             else
             {
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 if (named != null && named.getName() != null)
                 {
-                    return global::java.lang.String.instancehelper_compareTo((string)(object)this.name, named.getName());
+                    return global::java.lang.String.instancehelper_compareTo(this.name, named.getName());
                 }
                 // The other side has no name, so this one sorts after it.
                 return 1;
@@ -113,7 +113,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 return named.getName() == null;
             }
-            return global::java.lang.String.instancehelper_equals((string)(object)this.name, named.getName());
+            return global::java.lang.String.instancehelper_equals(this.name, named.getName());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                 // Fixed hash for a null name, so every nameless element lands in the same bucket.
                 return 1;
             }
-            return global::java.lang.String.instancehelper_hashCode((string)(object)this.name);
+            return global::java.lang.String.instancehelper_hashCode(this.name);
         }
 
         [HideFromJava]

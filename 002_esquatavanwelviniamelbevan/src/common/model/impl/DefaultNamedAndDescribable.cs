@@ -29,7 +29,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
         public DefaultNamedAndDescribable(string name, string textDescription) : base(name)
         {
             // Virtual setter, so a subclass override also runs during construction.
-            this.setTextDescription((string)(object)textDescription);
+            this.setTextDescription(textDescription);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             // null description.
             if (named is global::es.quatavan.welvinia.melbevan.common.model.Describable)
             {
-                this.setTextDescription((string)(object)((global::es.quatavan.welvinia.melbevan.common.model.Describable)named).getTextDescription());
+                this.setTextDescription(((global::es.quatavan.welvinia.melbevan.common.model.Describable)named).getTextDescription());
             }
             else
             {
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             {
                 return describable.getTextDescription() == null;
             }
-            return global::java.lang.String.instancehelper_equals((string)(object)this.textDescription, describable.getTextDescription());
+            return global::java.lang.String.instancehelper_equals(this.textDescription, describable.getTextDescription());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             hash *= 31;
             if (this.textDescription != null)
             {
-                hash += global::java.lang.String.instancehelper_hashCode((string)(object)this.textDescription);
+                hash += global::java.lang.String.instancehelper_hashCode(this.textDescription);
             }
             return hash;
         }

@@ -74,7 +74,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                     string name2 = property.getName();
                     // The reference check matches two nulls or the same string instance, and the
                     // equals call covers equal text; the first match in list order wins.
-                    if (!(name != name2) || (name2 != null && global::java.lang.String.instancehelper_equals((string)(object)name2, name)))
+                    if (!(name != name2) || (name2 != null && global::java.lang.String.instancehelper_equals(name2, name)))
                     {
                         result = property;
                         return result;

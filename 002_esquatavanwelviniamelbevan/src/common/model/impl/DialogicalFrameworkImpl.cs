@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         global::es.quatavan.welvinia.melbevan.common.model.Role role = (global::es.quatavan.welvinia.melbevan.common.model.Role)this.roles.@get(i);
                         // Null entries are skipped; a null name matches only a role with a null
                         // name. The first match in list order wins.
-                        if (role != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, role.getName())) || (name == null && role.getName() == null)))
+                        if (role != null && ((name != null && global::java.lang.String.instancehelper_equals(name, role.getName())) || (name == null && role.getName() == null)))
                         {
                             result = role;
                             return result;
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
                         global::es.quatavan.welvinia.melbevan.common.model.RoleRelation roleRelation = (global::es.quatavan.welvinia.melbevan.common.model.RoleRelation)this.roleRelations.@get(i);
                         // Same matching rules as getRole: null entries are skipped, a null name
                         // matches only a null name, and the first match wins.
-                        if (roleRelation != null && ((name != null && global::java.lang.String.instancehelper_equals((string)(object)name, roleRelation.getName())) || (name == null && roleRelation.getName() == null)))
+                        if (roleRelation != null && ((name != null && global::java.lang.String.instancehelper_equals(name, roleRelation.getName())) || (name == null && roleRelation.getName() == null)))
                         {
                             result = roleRelation;
                             return result;
