@@ -247,14 +247,14 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				global::System.String text;
 				text = global::java.lang.String.instancehelper_substring(value, 1);
 				global::System.String nextType = null;
-				int num;
+				int colon;
 				// The type is split at the first ':' only. For "?a.b:T" the name is "a.b" and the
 				// type is "T". A second ':' stays in the type and then fails the identifier check.
-				num = global::java.lang.String.instancehelper_indexOf(text, VARIABLE_TYPE_START);
-				if (num != -1)
+				colon = global::java.lang.String.instancehelper_indexOf(text, VARIABLE_TYPE_START);
+				if (colon != -1)
 				{
-					nextType = global::java.lang.String.instancehelper_substring(text, num + 1);
-					text = global::java.lang.String.instancehelper_substring(text, 0, num);
+					nextType = global::java.lang.String.instancehelper_substring(text, colon + 1);
+					text = global::java.lang.String.instancehelper_substring(text, 0, colon);
 				}
 				if (isNullPattern(text))
 				{
@@ -444,23 +444,23 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			{
 				return false;
 			}
-			int num;
+			int dot;
 			// A variable name is one or more identifiers joined by '.', e.g. "a.b.c" checks "a",
 			// "b" and "c" in turn. Leading, trailing or doubled dots leave an empty segment, and
 			// that segment fails the identifier check.
-			num = global::java.lang.String.instancehelper_indexOf(name, VARIABLE_NAME_SEPARATOR);
+			dot = global::java.lang.String.instancehelper_indexOf(name, VARIABLE_NAME_SEPARATOR);
 			while (true)
 			{
-				if (num == -1)
+				if (dot == -1)
 				{
 					break;
 				}
-				if (!instanceFormatter.isIdentifier(global::java.lang.String.instancehelper_substring(name, 0, num)))
+				if (!instanceFormatter.isIdentifier(global::java.lang.String.instancehelper_substring(name, 0, dot)))
 				{
 					return false;
 				}
-				name = global::java.lang.String.instancehelper_substring(name, num + 1);
-				num = global::java.lang.String.instancehelper_indexOf(name, VARIABLE_NAME_SEPARATOR);
+				name = global::java.lang.String.instancehelper_substring(name, dot + 1);
+				dot = global::java.lang.String.instancehelper_indexOf(name, VARIABLE_NAME_SEPARATOR);
 			}
 			// The last segment, or the whole name when there is no dot, must also be an
 			// identifier.
@@ -508,13 +508,13 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			{
 				return 0;
 			}
-			int num;
-			num = global::java.lang.String.instancehelper_length(value);
+			int length;
+			length = global::java.lang.String.instancehelper_length(value);
 			int i = 1;
 			// This loop scans Java identifier-part characters. For "abc(x)" it stops at i = 3.
 			while (true)
 			{
-				if (i < num)
+				if (i < length)
 				{
 					if (!global::java.lang.Character.isJavaIdentifierPart(global::java.lang.String.instancehelper_charAt(value, i)))
 					{
