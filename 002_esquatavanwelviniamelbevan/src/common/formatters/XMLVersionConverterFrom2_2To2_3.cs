@@ -22,36 +22,36 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			int count = children.size();
 			for (int i = 0; i < count; i++)
 			{
-				Element element2 = (Element)children.get(i);
-				convertPerformativeStructureFrom2_2To2_3(element2);
+				Element performativeStructure = (Element)children.get(i);
+				convertPerformativeStructureFrom2_2To2_3(performativeStructure);
 			}
 			List children2 = element.getChildren("DialogicFramework");
 			int count2 = children2.size();
 			for (int j = 0; j < count2; j++)
 			{
-				Element element3 = (Element)children2.get(0);
-				convertDialogicFrameworkToDialogicalFrameworkFrom2_2To2_3(element3);
+				Element dialogicFramework = (Element)children2.get(0);
+				convertDialogicFrameworkToDialogicalFrameworkFrom2_2To2_3(dialogicFramework);
 			}
 			List children3 = element.getChildren("scenetype");
 			int count3 = children3.size();
 			for (int k = 0; k < count3; k++)
 			{
-				Element element4 = (Element)children3.get(0);
-				convertSceneTypeFrom2_2To2_3(element4);
+				Element sceneType = (Element)children3.get(0);
+				convertSceneTypeFrom2_2To2_3(sceneType);
 			}
 			List children4 = element.getChildren("IllocutionPattern");
 			int count4 = children4.size();
 			for (int l = 0; l < count4; l++)
 			{
-				Element element5 = (Element)children4.get(0);
-				convertIllocutionPatternToIllocutionSchemeFrom2_2To2_3(element5);
+				Element illocutionPattern = (Element)children4.get(0);
+				convertIllocutionPatternToIllocutionSchemeFrom2_2To2_3(illocutionPattern);
 			}
 			List children5 = element.getChildren("norm");
 			int count5 = children5.size();
 			for (int i2 = 0; i2 < count5; i2++)
 			{
-				Element element6 = (Element)children5.get(0);
-				convertNormFrom2_2To2_3(element6);
+				Element norm = (Element)children5.get(0);
+				convertNormFrom2_2To2_3(norm);
 			}
 		}
 
@@ -72,15 +72,15 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			int count = children.size();
 			for (int i = 0; i < count; i++)
 			{
-				Element element2 = (Element)children.get(i);
-				string name = element2.getName();
+				Element child = (Element)children.get(i);
+				string name = child.getName();
 				if ("ProtocolToTransitionArc".Equals(name) || "TransitionToProtocolArc".Equals(name))
 				{
-					convertPerformativeStructureArcFrom2_2To2_3(element2);
+					convertPerformativeStructureArcFrom2_2To2_3(child);
 				}
 				else if ("MultipleProtocolNode".Equals(name))
 				{
-					convertMultipleProtocolNodeFrom2_2To2_3(element2);
+					convertMultipleProtocolNodeFrom2_2To2_3(child);
 				}
 			}
 		}
@@ -123,9 +123,9 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			stringBuffer.append("\nConsequent:");
 			stringBuffer.append(element.getChildText("consequent"));
 			element.removeChildren("consequent");
-			Element element2 = new Element("Code");
-			element2.setText(stringBuffer.toString());
-			element.addContent(element2);
+			Element code = new Element("Code");
+			code.setText(stringBuffer.toString());
+			element.addContent(code);
 		}
 
 		/// <summary>
@@ -140,10 +140,10 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 
 		protected internal virtual void convertIllocutionPatternFrom2_2To2_3(Element element)
 		{
-			Element element2 = element.getChild("Time");
-			if (element2 != null)
+			Element time = element.getChild("Time");
+			if (time != null)
 			{
-				element2.setName("TimeVariable");
+				time.setName("TimeVariable");
 			}
 		}
 
@@ -198,8 +198,8 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 				int count = arrayList.size();
 				for (int i = 0; i < count; i++)
 				{
-					Element element2 = (Element)arrayList.get(i);
-					convert2_2To2_3(element2);
+					Element child = (Element)arrayList.get(i);
+					convert2_2To2_3(child);
 				}
 			}
 		}
@@ -245,90 +245,90 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			for (int i = 0; i < count; i++)
 			{
 				Element element = (Element)children.get(i);
-				string attributeValue = element.getAttributeValue("name");
+				string roleName = element.getAttributeValue("name");
 				List children2 = element.getChildren("accessstate");
 				int count2 = children2.size();
 				for (int j = 0; j < count2; j++)
 				{
-					Element element2 = (Element)children2.get(j);
-					string attributeValue2 = element2.getAttributeValue("name");
-					Element element3 = (Element)statesById.get(attributeValue2);
-					if (element3 == null)
+					Element accessState = (Element)children2.get(j);
+					string stateId = accessState.getAttributeValue("name");
+					Element state = (Element)statesById.get(stateId);
+					if (state == null)
 					{
-						element3 = new Element("SceneState");
-						element3.setAttribute("id", attributeValue2);
-						statesById.put(attributeValue2, element3);
-						sceneType.addContent(element3);
+						state = new Element("SceneState");
+						state.setAttribute("id", stateId);
+						statesById.put(stateId, state);
+						sceneType.addContent(state);
 					}
-					Element element4 = new Element("SceneIOAction");
-					element4.setAttribute("type", "EnterScene");
-					Element element5 = new Element("AgentVariable");
-					element5.setAttribute("roleref", attributeValue);
-					element4.addContent(element5);
-					element3.addContent(element4);
+					Element action = new Element("SceneIOAction");
+					action.setAttribute("type", "EnterScene");
+					Element agentVariable = new Element("AgentVariable");
+					agentVariable.setAttribute("roleref", roleName);
+					action.addContent(agentVariable);
+					state.addContent(action);
 				}
 				List children3 = element.getChildren("exitstate");
 				int count3 = children3.size();
 				for (int k = 0; k < count3; k++)
 				{
-					Element element6 = (Element)children3.get(k);
-					string attributeValue3 = element6.getAttributeValue("name");
-					Element element7 = (Element)statesById.get(attributeValue3);
-					if (element7 == null)
+					Element exitState = (Element)children3.get(k);
+					string stateId = exitState.getAttributeValue("name");
+					Element state = (Element)statesById.get(stateId);
+					if (state == null)
 					{
-						element7 = new Element("SceneState");
-						element7.setAttribute("id", attributeValue3);
-						statesById.put(attributeValue3, element7);
-						sceneType.addContent(element7);
+						state = new Element("SceneState");
+						state.setAttribute("id", stateId);
+						statesById.put(stateId, state);
+						sceneType.addContent(state);
 					}
-					Element element8 = new Element("SceneIOAction");
-					element8.setAttribute("type", "ExitScene");
-					Element element9 = new Element("AgentVariable");
-					element9.setAttribute("roleref", attributeValue);
-					element8.addContent(element9);
-					element7.addContent(element8);
+					Element action = new Element("SceneIOAction");
+					action.setAttribute("type", "ExitScene");
+					Element agentVariable = new Element("AgentVariable");
+					agentVariable.setAttribute("roleref", roleName);
+					action.addContent(agentVariable);
+					state.addContent(action);
 				}
 				List children4 = element.getChildren("StayAndGoState");
 				int count4 = children4.size();
 				for (int l = 0; l < count4; l++)
 				{
-					Element element10 = (Element)children4.get(l);
-					string attributeValue4 = element10.getAttributeValue("name");
-					Element element11 = (Element)statesById.get(attributeValue4);
-					if (element11 == null)
+					Element stayAndGoState = (Element)children4.get(l);
+					string stateId = stayAndGoState.getAttributeValue("name");
+					Element state = (Element)statesById.get(stateId);
+					if (state == null)
 					{
-						element11 = new Element("SceneState");
-						element11.setAttribute("id", attributeValue4);
-						statesById.put(attributeValue4, element11);
-						sceneType.addContent(element11);
+						state = new Element("SceneState");
+						state.setAttribute("id", stateId);
+						statesById.put(stateId, state);
+						sceneType.addContent(state);
 					}
-					Element element12 = new Element("SceneIOAction");
-					element12.setAttribute("type", "StayAndGo");
-					Element element13 = new Element("AgentVariable");
-					element13.setAttribute("roleref", attributeValue);
-					element12.addContent(element13);
-					element11.addContent(element12);
+					Element action = new Element("SceneIOAction");
+					action.setAttribute("type", "StayAndGo");
+					Element agentVariable = new Element("AgentVariable");
+					agentVariable.setAttribute("roleref", roleName);
+					action.addContent(agentVariable);
+					state.addContent(action);
 				}
 				// A RoleConstraint is written only if at least one bound exists. A missing minimum
 				// defaults to "0" and a missing maximum to "-1". For example, minimum 2 with no
 				// maximum gives minAgents 2 and maxAgents -1.
-				string attributeValue5 = element.getAttributeValue("minimum");
-				string attributeValue6 = element.getAttributeValue("maximum");
-				if (attributeValue5 != null || attributeValue6 != null)
+				string minimum = element.getAttributeValue("minimum");
+				string maximum = element.getAttributeValue("maximum");
+				if (minimum != null || maximum != null)
 				{
-					Element element14 = new Element("RoleConstraint");
-					element14.setAttribute("roleref", attributeValue);
-					if (attributeValue5 == null)
+					Element roleConstraint = new Element("RoleConstraint");
+					roleConstraint.setAttribute("roleref", roleName);
+					if (minimum == null)
 					{
-						attributeValue5 = "0";
+						minimum = "0";
 					}
-					if (attributeValue6 == null)
+					if (maximum == null)
 					{
-						attributeValue6 = "-1";
+						maximum = "-1";
 					}
-					element14.setAttribute("minAgents", attributeValue5);
-					element14.setAttribute("maxAgents", attributeValue6);
-					sceneType.addContent(element14);
+					roleConstraint.setAttribute("minAgents", minimum);
+					roleConstraint.setAttribute("maxAgents", maximum);
+					sceneType.addContent(roleConstraint);
 				}
 			}
 			sceneType.removeChildren("scenerole");
@@ -343,27 +343,27 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 		{
 			List children = sceneType.getChildren("stateedge");
 			int count = children.size();
-			HashMap hashMap = new HashMap(count);
+			HashMap arcsById = new HashMap(count);
 			for (int i = 0; i < count; i++)
 			{
 				Element element = (Element)children.get(0);
 				element.setName("SceneArc");
-				string attributeValue = element.getAttributeValue("source");
-				if (attributeValue != null)
+				string source = element.getAttributeValue("source");
+				if (source != null)
 				{
 					element.removeAttribute("source");
-					element.setAttribute("sourceref", attributeValue);
+					element.setAttribute("sourceref", source);
 				}
-				string attributeValue2 = element.getAttributeValue("target");
-				if (attributeValue2 != null)
+				string target = element.getAttributeValue("target");
+				if (target != null)
 				{
 					element.removeAttribute("target");
-					element.setAttribute("targetref", attributeValue2);
+					element.setAttribute("targetref", target);
 				}
-				string text = new StringBuilder().append(attributeValue).append("#").append(attributeValue2).toString();
-				hashMap.put(text, element);
+				string key = new StringBuilder().append(source).append("#").append(target).toString();
+				arcsById.put(key, element);
 			}
-			return hashMap;
+			return arcsById;
 		}
 
 		/// <summary>
@@ -379,37 +379,37 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			for (int i = 0; i < count; i++)
 			{
 				Element element = (Element)children.get(0);
-				string attributeValue = element.getAttributeValue("source");
-				string attributeValue2 = element.getAttributeValue("target");
-				string key = new StringBuilder().append(attributeValue).append("#").append(attributeValue2).toString();
-				Element element2 = (Element)arcsById.get(key);
-				if (element2 == null)
+				string source = element.getAttributeValue("source");
+				string target = element.getAttributeValue("target");
+				string key = new StringBuilder().append(source).append("#").append(target).toString();
+				Element arc = (Element)arcsById.get(key);
+				if (arc == null)
 				{
-					element2 = new Element("SceneArc");
-					element2.setAttribute("sourceref", attributeValue);
-					element2.setAttribute("targetref", attributeValue2);
-					arcsById.put(key, element2);
-					sceneType.addContent(element2);
+					arc = new Element("SceneArc");
+					arc.setAttribute("sourceref", source);
+					arc.setAttribute("targetref", target);
+					arcsById.put(key, arc);
+					sceneType.addContent(arc);
 				}
-				Element element3 = element.getChild("timeout");
-				if (element3 != null)
+				Element timeout = element.getChild("timeout");
+				if (timeout != null)
 				{
-					element3.setName("TimeExpression");
+					timeout.setName("TimeExpression");
 					element.setName("SceneTimeOutAction");
 				}
 				else
 				{
 					element.setName("SceneMessageAction");
-					Element element4 = element.getChild("IllocutionPattern");
-					if (element4 != null)
+					Element illocutionPattern = element.getChild("IllocutionPattern");
+					if (illocutionPattern != null)
 					{
-						convertIllocutionPatternFrom2_2To2_3(element4);
+						convertIllocutionPatternFrom2_2To2_3(illocutionPattern);
 					}
 				}
 				// The element must be detached before it is added under the arc. A JDOM element
 				// can have only one parent.
 				sceneType.removeContent(element);
-				element2.addContent(element);
+				arc.addContent(element);
 			}
 		}
 
@@ -424,33 +424,33 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			if (!children.isEmpty())
 			{
 				int count = children.size();
-				List children2 = element.getChildren("AgentConjunction");
-				if (!children2.isEmpty())
+				List conjunctions = element.getChildren("AgentConjunction");
+				if (!conjunctions.isEmpty())
 				{
-					int count2 = children2.size();
-					for (int i = 0; i < count2; i++)
+					int conjunctionCount = conjunctions.size();
+					for (int i = 0; i < conjunctionCount; i++)
 					{
-						Element element2 = (Element)children2.get(i);
+						Element conjunction = (Element)conjunctions.get(i);
 						for (int j = 0; j < count; j++)
 						{
-							Element element3 = (Element)children.get(j);
-							Element element4 = new Element("Constraint");
-							element4.setText(element3.getText());
-							element2.addContent(element4);
+							Element constraint = (Element)children.get(j);
+							Element copy = new Element("Constraint");
+							copy.setText(constraint.getText());
+							conjunction.addContent(copy);
 						}
 					}
 				}
 				else
 				{
-					Element element5 = new Element("AgentConjunction");
+					Element conjunction = new Element("AgentConjunction");
 					for (int k = 0; k < count; k++)
 					{
-						Element element6 = (Element)children.get(k);
-						Element element7 = new Element("Constraint");
-						element7.setText(element6.getText());
-						element5.addContent(element7);
+						Element constraint = (Element)children.get(k);
+						Element copy = new Element("Constraint");
+						copy.setText(constraint.getText());
+						conjunction.addContent(copy);
 					}
-					element.addContent(element5);
+					element.addContent(conjunction);
 				}
 				element.removeChildren("Constraint");
 			}
@@ -458,10 +458,10 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 
 		protected internal virtual void convertMultipleProtocolNodeFrom2_2To2_3(Element element)
 		{
-			Element element2 = element.getChild("Time");
-			if (element2 != null)
+			Element time = element.getChild("Time");
+			if (time != null)
 			{
-				element2.setName("TimeExpression");
+				time.setName("TimeExpression");
 			}
 		}
 
