@@ -558,10 +558,10 @@ namespace es.quatavan.welvinia.melbevan.common.events
 			{
 				// Both groups are always informed, so filtered listeners hear the event even when
 				// a plain listener already took it.
-				bool flag = this.informListeners(@event);
-				bool flag2 = this.informFilteredListeners(@event);
-				flag = (flag || flag2);
-				if (flag)
+				bool taken = this.informListeners(@event);
+				bool filteredTaken = this.informFilteredListeners(@event);
+				taken = (taken || filteredTaken);
+				if (taken)
 				{
 					result = true;
 				}
