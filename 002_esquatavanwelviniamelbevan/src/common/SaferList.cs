@@ -27,27 +27,27 @@ namespace es.quatavan.welvinia.melbevan.common {
             // before its first check.
             var value = new Value(this, element);
             lock (values) {
-                var flag = 0;
+                var unique = 0;
                 // Regenerates the key until it matches no key already stored; the lock keeps the
                 // check and add together.
                 while (true) {
-                    if (flag != 0) {
+                    if (unique != 0) {
                         break;
                     }
-                    flag = 1;
+                    unique = 1;
                     value.generateKey();
-                    var num = values.size();
-                    var num1 = 0;
+                    var size = values.size();
+                    var i = 0;
                     while (true) {
-                        if (num1 >= num) {
+                        if (i >= size) {
                             break;
                         }
-                        var value2 = (Value) values.get(num1);
-                        if (java.lang.String.instancehelper_equals(value.key, value2.key)) {
-                            flag = 0;
+                        var stored = (Value) values.get(i);
+                        if (java.lang.String.instancehelper_equals(value.key, stored.key)) {
+                            unique = 0;
                             break;
                         }
-                        num1++;
+                        i++;
                     }
                 }
                 values.add(value);

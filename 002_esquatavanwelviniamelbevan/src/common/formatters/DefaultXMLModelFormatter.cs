@@ -123,10 +123,10 @@ namespace es.quatavan.welvinia.melbevan.common.formatters
 			// consistent size.
 			lock (components)
 			{
-				int num = components.size();
-				for (int num2 = 0; num2 < num; num2++)
+				int size = components.size();
+				for (int i = 0; i < size; i++)
 				{
-					es.quatavan.welvinia.melbevan.common.model.Named named = (es.quatavan.welvinia.melbevan.common.model.Named)components.get(num2);
+					es.quatavan.welvinia.melbevan.common.model.Named named = (es.quatavan.welvinia.melbevan.common.model.Named)components.get(i);
 					if (clazz.isInstance(named) && ((name != null && java.lang.String.instancehelper_equals(name, named.getName())) || (name == null && named.getName() == null)))
 					{
 						return named;

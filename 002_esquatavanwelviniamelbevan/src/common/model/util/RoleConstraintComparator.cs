@@ -35,19 +35,19 @@ namespace es.quatavan.welvinia.melbevan.common.model.util
 			}
 			else
 			{
-				int num = this.compareRolesOf(constraint1, constraint2);
-				if (num != 0)
+				int roleOrder = this.compareRolesOf(constraint1, constraint2);
+				if (roleOrder != 0)
 				{
-					result = num;
+					result = roleOrder;
 				}
 				else
 				{
 					// Plain subtraction: for example, 3 minus 5 gives -2. This is correct only
 					// while the difference fits in an int.
-					num = constraint1.getMinimumAgents() - constraint2.getMinimumAgents();
-					if (num != 0)
+					roleOrder = constraint1.getMinimumAgents() - constraint2.getMinimumAgents();
+					if (roleOrder != 0)
 					{
-						result = num;
+						result = roleOrder;
 					}
 					else
 					{
