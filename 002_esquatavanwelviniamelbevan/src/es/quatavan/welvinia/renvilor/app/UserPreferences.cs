@@ -24,21 +24,21 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				return false;
 			}
-			object obj;
+			object keyListeners;
 			if (userPreferenceListeners == null)
 			{
 				userPreferenceListeners = java.util.Collections.synchronizedMap(new java.util.HashMap());
-				obj = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
-				userPreferenceListeners.put(key, (java.util.List)obj);
-				return ((java.util.List)obj).add(listener);
+				keyListeners = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
+				userPreferenceListeners.put(key, ((java.util.List)keyListeners));
+				return ((java.util.List)keyListeners).add(listener);
 			}
-			obj = userPreferenceListeners.get(key);
-			if (obj == null)
+			keyListeners = userPreferenceListeners.get(key);
+			if (keyListeners == null)
 			{
-				obj = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
-				userPreferenceListeners.put(key, (java.util.List)obj);
+				keyListeners = java.util.Collections.synchronizedList(new java.util.ArrayList(1));
+				userPreferenceListeners.put(key, ((java.util.List)keyListeners));
 			}
-			return ((java.util.List)obj).add(listener);
+			return ((java.util.List)keyListeners).add(listener);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -49,28 +49,28 @@ namespace es.quatavan.welvinia.renvilor.app
 			})]
 		protected internal virtual void fireUserPreferenceChanged(string key, object oldValue, object newValue)
 		{
-			object obj = new java.util.ArrayList();
+			object targets = new java.util.ArrayList();
 			if (listeners != null)
 			{
-				((java.util.List)obj).addAll(listeners);
+				((java.util.List)targets).addAll(listeners);
 			}
 			if (userPreferenceListeners != null)
 			{
 				java.util.List list = (java.util.List)userPreferenceListeners.get(key);
 				if (list != null)
 				{
-					((java.util.List)obj).addAll(list);
+					((java.util.List)targets).addAll(list);
 				}
 			}
-			int num = ((java.util.List)obj).size();
-			if (0 >= num)
+			int size = ((java.util.List)targets).size();
+			if (0 >= size)
 			{
 				return;
 			}
 			UserPreferenceChangedEvent e = new UserPreferenceChangedEvent(this, key, oldValue, newValue);
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < size; i++)
 			{
-				UserPreferenceChangedListener l = (UserPreferenceChangedListener)((java.util.List)obj).get(i);
+				UserPreferenceChangedListener l = (UserPreferenceChangedListener)((java.util.List)targets).get(i);
 				try
 				{
 					l.userPreferenceChanged(e);
@@ -93,15 +93,15 @@ namespace es.quatavan.welvinia.renvilor.app
 		[LineNumberTable(new byte[] {161, 18, 105, 208, 137})]
 		public override object put(string key, object value)
 		{
-			object obj = base.put(key, value);
-			if (obj != value)
+			object previous = base.put(key, value);
+			if (previous != value)
 			{
-				if (obj == null || !java.lang.Object.instancehelper_equals(obj, value))
+				if (previous == null || !java.lang.Object.instancehelper_equals(previous, value))
 				{
-					fireUserPreferenceChanged(key, obj, value);
+					fireUserPreferenceChanged(key, previous, value);
 				}
 			}
-			return obj;
+			return previous;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
