@@ -50,8 +50,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
             var buffer = new StringBuffer();
             List list = operation.getActions();
             if (list != null && !list.isEmpty()) {
-                var obj = list;
-                lock (obj) {
+                lock (list) {
                     int count = list.size();
                     for (int index = 0; index < count; index++) {
                         var text = (string) list.get(index);

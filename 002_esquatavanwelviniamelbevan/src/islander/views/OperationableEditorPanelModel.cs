@@ -102,8 +102,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
                 List list = ((Extendible) child).getParents();
                 if (list != null && !list.isEmpty())
                 {
-                    var obj = list;
-                    lock (obj)
+                    lock (list)
                     {
                         int count = list.size();
                         for (int i = 0; i < count; i++)
