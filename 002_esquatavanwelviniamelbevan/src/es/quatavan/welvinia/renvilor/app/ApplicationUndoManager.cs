@@ -296,12 +296,11 @@ namespace es.quatavan.welvinia.renvilor.app
 			if (this.listeners != null)
 			{
 				EditAddedListener[] array = (EditAddedListener[])this.listeners.getListeners(ClassLiteral<EditAddedListener>.Value);
-				EditAddedListener[] array2 = array;
-				int length = array2.Length;
+				int length = array.Length;
 				int j = 0;
 				while (j < length)
 				{
-					EditAddedListener obj = array2[j];
+					EditAddedListener obj = array[j];
 					list.add(obj);
 					j++;
 				}
