@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.avi.assistance
 			{
 				// A dialog appears only when no argument is given; the list offers the three known
 				// tool names with "islander" preselected.
-				object obj = javax.swing.JOptionPane.showInputDialog(null, "Choose the MELBEVAN tool to launch", "Select tool", -1, null, new object[]
+				object obj = javax.swing.JOptionPane.showInputDialog(null, "Choose the MELBEVAN tool to launch", "Select tool", javax.swing.JOptionPane.PLAIN_MESSAGE, null, new object[]
 				{
 					"islander",
 					"abuilder",
