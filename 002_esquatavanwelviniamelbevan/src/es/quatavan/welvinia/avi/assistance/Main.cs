@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.avi.assistance
 			{
 				// A dialog appears only when no argument is given; the list offers the three known
 				// tool names with "islander" preselected.
-				object obj = javax.swing.JOptionPane.showInputDialog(null, "Choose the MELBEVAN tool to launch", "Select tool", javax.swing.JOptionPane.PLAIN_MESSAGE, null, new object[]
+				object choice = javax.swing.JOptionPane.showInputDialog(null, "Choose the MELBEVAN tool to launch", "Select tool", javax.swing.JOptionPane.PLAIN_MESSAGE, null, new object[]
 				{
 					"islander",
 					"abuilder",
@@ -124,9 +124,9 @@ namespace es.quatavan.welvinia.avi.assistance
 				}, "islander");
 				// Cancel or closing the dialog yields no string, which ends the program with
 				// status 0.
-				if (obj is string)
+				if (choice is string)
 				{
-					text = (string)obj;
+					text = (string)choice;
 				}
 				else
 				{

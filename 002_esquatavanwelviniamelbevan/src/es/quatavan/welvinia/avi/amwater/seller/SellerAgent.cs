@@ -91,34 +91,34 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			{
 				es.quatavan.welvinia.avi.amwater.performance.Area area = new es.quatavan.welvinia.avi.amwater.performance.Area();
 				area.setId((string)this._parameters.get("area"));
-				string text = (string)this._parameters.get("owner");
-				if (text == null)
+				string owner = (string)this._parameters.get("owner");
+				if (owner == null)
 				{
 					// Without an "owner" parameter the agent's own name becomes the owner.
-					text = this.getName();
+					owner = this.getName();
 				}
-				string text2 = (string)this._parameters.get("id");
+				string id = (string)this._parameters.get("id");
 				es.quatavan.welvinia.avi.amwater.performance.Area area2 = area;
 				java.lang.Long value = java.lang.Long.valueOf(0L);
-				es.quatavan.welvinia.avi.amwater.performance.WRights value2 = new es.quatavan.welvinia.avi.amwater.performance.WRights(text2, area2, value, new java.lang.Double((string)this._parameters.get("quantity")), text);
-				this.wrList.add(value2);
+				es.quatavan.welvinia.avi.amwater.performance.WRights waterRights = new es.quatavan.welvinia.avi.amwater.performance.WRights(id, area2, value, new java.lang.Double((string)this._parameters.get("quantity")), owner);
+				this.wrList.add(waterRights);
 				string text3 = "-";
 				// The tradable right carries the full "quantity" of the underlying right.
-				es.quatavan.welvinia.avi.amwater.performance.TWRights value3 = new es.quatavan.welvinia.avi.amwater.performance.TWRights(text3, new java.lang.Double((string)this._parameters.get("quantity")), value2);
-				string text4 = (string)this._parameters.get("price");
-				java.lang.Double value4 = java.lang.Double.valueOf(-1.0);
+				es.quatavan.welvinia.avi.amwater.performance.TWRights tradableRights = new es.quatavan.welvinia.avi.amwater.performance.TWRights(text3, new java.lang.Double((string)this._parameters.get("quantity")), waterRights);
+				string priceText = (string)this._parameters.get("price");
+				java.lang.Double price = java.lang.Double.valueOf(-1.0);
 				try
 				{
-					value4 = java.lang.Double.valueOf(java.lang.Double.parseDouble(text4));
+					price = java.lang.Double.valueOf(java.lang.Double.parseDouble(priceText));
 				}
 				catch (java.lang.NumberFormatException)
 				{
 					// A non-numeric price such as "service,arg1,arg2" is split on commas into the
 					// price service and its arguments, and the price stays at -1.
-					this.paramInfoPriceService = java.lang.String.instancehelper_split(text4, ",");
+					this.paramInfoPriceService = java.lang.String.instancehelper_split(priceText, ",");
 				}
-				es.quatavan.welvinia.avi.amwater.performance.TWRRegister value6 = new es.quatavan.welvinia.avi.amwater.performance.TWRRegister("1", value4, value3);
-				this.twrrList.add(value6);
+				es.quatavan.welvinia.avi.amwater.performance.TWRRegister register = new es.quatavan.welvinia.avi.amwater.performance.TWRRegister("1", price, tradableRights);
+				this.twrrList.add(register);
 			}
 		}
 
