@@ -138,15 +138,15 @@ namespace es.quatavan.welvinia.renvilor.app
 			}
 			// getListeners returns a copy, so a listener that registers or removes listeners
 			// during the callback does not affect this pass.
-			object[] array = this.listeners.getListeners(ClassLiteral<UndoActionListener>.Value);
-			int count = array.Length;
+			object[] undoListeners = this.listeners.getListeners(ClassLiteral<UndoActionListener>.Value);
+			int count = undoListeners.Length;
 			if (count > 0)
 			{
 				ApplicationUndoManagerEvent applicationUndoManagerEvent = new ApplicationUndoManagerEvent(this, edit);
 				int i = 0;
 				while (i < count)
 				{
-					UndoActionListener undoActionListener = (UndoActionListener)array[i];
+					UndoActionListener undoActionListener = (UndoActionListener)undoListeners[i];
 					// An exception from one listener is logged and the loop continues, so the
 					// remaining listeners are still notified. The return value counts all
 					// listeners, including those that failed.
@@ -200,15 +200,15 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				return 0;
 			}
-			object[] array = this.listeners.getListeners(ClassLiteral<RedoActionListener>.Value);
-			int count = array.Length;
+			object[] redoListeners = this.listeners.getListeners(ClassLiteral<RedoActionListener>.Value);
+			int count = redoListeners.Length;
 			if (count > 0)
 			{
 				ApplicationUndoManagerEvent applicationUndoManagerEvent = new ApplicationUndoManagerEvent(this, edit);
 				int i = 0;
 				while (i < count)
 				{
-					RedoActionListener redoActionListener = (RedoActionListener)array[i];
+					RedoActionListener redoActionListener = (RedoActionListener)redoListeners[i];
 					try
 					{
 						redoActionListener.redoActionDone(applicationUndoManagerEvent);
@@ -295,13 +295,13 @@ namespace es.quatavan.welvinia.renvilor.app
 			}
 			if (this.listeners != null)
 			{
-				EditAddedListener[] array = (EditAddedListener[])this.listeners.getListeners(ClassLiteral<EditAddedListener>.Value);
-				int length = array.Length;
+				EditAddedListener[] addedListeners = (EditAddedListener[])this.listeners.getListeners(ClassLiteral<EditAddedListener>.Value);
+				int length = addedListeners.Length;
 				int j = 0;
 				while (j < length)
 				{
-					EditAddedListener obj = array[j];
-					list.add(obj);
+					EditAddedListener listener = addedListeners[j];
+					list.add(listener);
 					j++;
 				}
 			}
@@ -365,15 +365,15 @@ namespace es.quatavan.welvinia.renvilor.app
 			{
 				return 0;
 			}
-			object[] array = this.listeners.getListeners(ClassLiteral<EditRemovedListener>.Value);
-			int count = array.Length;
+			object[] removedListeners = this.listeners.getListeners(ClassLiteral<EditRemovedListener>.Value);
+			int count = removedListeners.Length;
 			if (count > 0)
 			{
 				ApplicationUndoManagerEvent applicationUndoManagerEvent = new ApplicationUndoManagerEvent(this, edit);
 				int i = 0;
 				while (i < count)
 				{
-					EditRemovedListener editRemovedListener = (EditRemovedListener)array[i];
+					EditRemovedListener editRemovedListener = (EditRemovedListener)removedListeners[i];
 					try
 					{
 						editRemovedListener.editRemoved(applicationUndoManagerEvent);
