@@ -99,15 +99,15 @@ namespace es.quatavan.welvinia.melbevan.islander
                 if(row != -1 && me.getClickCount() >= 2 && path != null){
                     DefaultMutableTreeNode node = (DefaultMutableTreeNode)lp.logTree.getLastSelectedPathComponent();
 
-                    object obj = ((LogMessage)node.getUserObject()).islanderElement;
+                    object element = ((LogMessage)node.getUserObject()).islanderElement;
 
-                    if (obj != null) {
+                    if (element != null) {
                         // A message carrying a subelement selects it inside the element; otherwise
                         // only the element is selected.
                         if (((LogMessage)node.getUserObject()).subelement != null) {
-                            lp.islander.setSelectedElement(obj, ((LogMessage)node.getUserObject()).subelement);
+                            lp.islander.setSelectedElement(element, ((LogMessage)node.getUserObject()).subelement);
                         } else {
-                            lp.islander.setSelectedElement(obj);
+                            lp.islander.setSelectedElement(element);
                         }
                     }
                 } else if ((me.getModifiers() & MouseEvent.BUTTON3_MASK) == MouseEvent.BUTTON3_MASK) {

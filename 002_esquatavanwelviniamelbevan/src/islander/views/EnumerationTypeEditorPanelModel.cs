@@ -136,21 +136,21 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				}
 				else if (column == VALUE_COLUMN)
 				{
-                    object obj = enumerationType.getElements().get(row);
-                    if (obj != null)
+                    object element = enumerationType.getElements().get(row);
+                    if (element != null)
                     {
                         Type objType = enumerationType.getType();
                         // Reading a cell also cleans it: a value that no longer fits the element
                         // type, or any value once the type is cleared, is replaced by null in the
                         // list, so the list is modified during rendering.
-                        if (objType == null || !objType.isValidValue(obj))
+                        if (objType == null || !objType.isValidValue(element))
                         {
                             enumerationType.getElements().remove(row);
                             enumerationType.getElements().add(row, null);
-                            obj = null;
+                            element = null;
                         }
                     }
-                    return obj;
+                    return element;
 				}
 				else
 				{

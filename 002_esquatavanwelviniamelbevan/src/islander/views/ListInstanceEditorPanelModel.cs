@@ -165,13 +165,13 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 		public override string getCellText(int row, int column)
 		{
 			checkRow(row);
-			object obj = listInstance.get(row);
+			object element = listInstance.get(row);
 			// Plain string values are shown in double quotes, while identifiers and null cells
 			// fall back to the default text.
-			if (1 == column && type is es.quatavan.welvinia.melbevan.common.model.StringType && !(type is es.quatavan.welvinia.melbevan.common.model.IdentifierType) && obj != null)
+			if (1 == column && type is es.quatavan.welvinia.melbevan.common.model.StringType && !(type is es.quatavan.welvinia.melbevan.common.model.IdentifierType) && element != null)
 			{
 				StringBuilder stringBuilder = new StringBuilder().append("\"");
-				string text = (string)obj;
+				string text = (string)element;
 				string str = stringBuilder.append(text).append("\"").toString();
 				return str;
 			}

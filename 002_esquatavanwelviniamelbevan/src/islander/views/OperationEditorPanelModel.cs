@@ -319,8 +319,8 @@ namespace es.quatavan.welvinia.melbevan.islander.views
         {
             checkRow(sourceRow);
             checkRow(targetRow);
-            object obj = operation.getArguments().remove(sourceRow);
-            operation.getArguments().add(targetRow, obj);
+            object argument = operation.getArguments().remove(sourceRow);
+            operation.getArguments().add(targetRow, argument);
         }
 
         /// <summary>

@@ -54,10 +54,10 @@ namespace es.quatavan.welvinia.melbevan.islander.views
                 this.parentOperations = new ArrayList();
                 for (int i = 0; i < parents.size(); i++)
                 {
-                    object obj = parents.get(i);
-                    if (obj is Operationable)
+                    object parent = parents.get(i);
+                    if (parent is Operationable)
                     {
-                        var operationable = (Operationable) obj;
+                        var operationable = (Operationable) parent;
                         this.parentOperations.addAll(operationable.getOperations());
                     }
                 }
@@ -247,14 +247,14 @@ namespace es.quatavan.welvinia.melbevan.islander.views
                 targetRow -= this.parentOperations.size();
                 if ((sourceRow >= 0) && (targetRow >= 0))
                 {
-                    object obj = this.operationable.getOperations().remove(sourceRow);
-                    this.operationable.getOperations().add(targetRow, obj);
+                    object moved = this.operationable.getOperations().remove(sourceRow);
+                    this.operationable.getOperations().add(targetRow, moved);
                 }
             }
             else
             {
-                object obj = this.operationable.getOperations().remove(sourceRow);
-                this.operationable.getOperations().add(targetRow, obj);
+                object moved = this.operationable.getOperations().remove(sourceRow);
+                this.operationable.getOperations().add(targetRow, moved);
             }
         }
 
