@@ -20,7 +20,7 @@ using es.quatavan.welvinia.renvilor.i18n;
     public class ListableTypeImpl : DefaultLocalable, ListableType {
       // True when the value is required. A null value is then valid only if the type itself
       // accepts null.
-      protected internal bool bad;
+      protected internal bool required;
       public virtual object getDefaultValue() {
         return defaultValue;
       }
@@ -28,7 +28,7 @@ using es.quatavan.welvinia.renvilor.i18n;
         defaultValue = value;
       }
       // True when the value is a collection whose elements each belong to the type.
-      protected internal bool bae;
+      protected internal bool list;
       protected internal Type type;
       protected internal object defaultValue;
       
@@ -44,11 +44,11 @@ using es.quatavan.welvinia.renvilor.i18n;
       }
       
       public virtual void setRequired(bool isRequired) {
-        bad = isRequired;
+        required = isRequired;
       }
       
       public virtual void setList(bool isList) {
-        bae = isList;
+        list = isList;
       }
       
       public virtual void setType(Type type) {
@@ -104,11 +104,11 @@ using es.quatavan.welvinia.renvilor.i18n;
       }
       
       public virtual bool isRequired() {
-        return bad;
+        return required;
       }
       
       public virtual bool isList() {
-        return bae;
+        return list;
       }
       
       public virtual Type getType() {
@@ -125,7 +125,7 @@ using es.quatavan.welvinia.renvilor.i18n;
       public virtual object valueOf(string @string) {
         // Parsing is supported only for single values. For list slots it always throws, so callers
         // must check isList first.
-        if (bae) {
+        if (list) {
           string message = "This method isn't implemented yet.";
           throw new IllegalStateException(message);
         } else {
@@ -144,8 +144,8 @@ using es.quatavan.welvinia.renvilor.i18n;
         // An optional slot accepts null without consulting the type. A required slot passes the
         // null to the type, which also throws if no type is set.
         if (value == null) {
-          return !bad || type.isValidValue(value);
-        } else if (bae) {
+          return !required || type.isValidValue(value);
+        } else if (list) {
           if (!(value is Collection)) {
             return false;
           } else {
@@ -153,7 +153,7 @@ using es.quatavan.welvinia.renvilor.i18n;
             // required.
             object[] value_collection = ((Collection) value).toArray();
             if (value_collection == null) {
-              return !bad;
+              return !required;
             } else {
               for (int i = 0; i < value_collection.Length; i++) {
                 if (!type.isValidValue(value_collection[i])) {
@@ -180,7 +180,7 @@ using es.quatavan.welvinia.renvilor.i18n;
           ListableType _element_ = (ListableType) @object;
           // The flags are compared first because they are cheap. The type and default comparisons
           // then run against the other object's getters.
-          return bad == _element_.isRequired() && bae == _element_.isList() && equalsType(_element_) && equalsDefaultValue(_element_);
+          return required == _element_.isRequired() && list == _element_.isList() && equalsType(_element_) && equalsDefaultValue(_element_);
         } else {
           return false;
         }
@@ -197,9 +197,9 @@ using es.quatavan.welvinia.renvilor.i18n;
         // default, each Boolean hash is 1237, and the result is ((31+1237)*31+1237)*31*31.
         int value = 1;
         value *= 31;
-        value += new Boolean(bad).hashCode();
+        value += new Boolean(required).hashCode();
         value *= 31;
-        value += new Boolean(bae).hashCode();
+        value += new Boolean(list).hashCode();
         value *= 31;
         // Named types hash by name, which keeps equal hashes for named types whose comparison
         // returns zero only when that comparison agrees with the name.
@@ -228,7 +228,7 @@ using es.quatavan.welvinia.renvilor.i18n;
         StringBuffer buffer = new StringBuffer();
         // A leading "@" marks a required slot, e.g. "@Integer[] = null" for a required list of a
         // type whose class is Integer.
-        if (bad) {
+        if (required) {
           buffer.append("@");
         }
         string type_name;
@@ -244,7 +244,7 @@ using es.quatavan.welvinia.renvilor.i18n;
           // With no type, a localised placeholder text is used in its place.
           buffer.append(properties.getValue("DEFAULT_TYPE"));
         }
-        if (bae) {
+        if (list) {
           buffer.append("[]");
         }
         buffer.append(" = ");
