@@ -86,8 +86,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             {
                 // Write errors are printed and passed on to the caller, since the stream may hold
                 // only part of the node.
-                java.io.IOException ioe = exc;
-                java.lang.System.err.println(ioe);
+                java.lang.System.err.println(exc);
                 throw;
             }
         }
@@ -133,8 +132,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
             }
             catch (java.io.IOException exc)
             {
-                java.io.IOException ioe = exc;
-                java.lang.System.err.println(ioe);
+                java.lang.System.err.println(exc);
             }
             catch (java.lang.ClassNotFoundException exc)
             {

@@ -237,8 +237,7 @@ namespace es.quatavan.welvinia.renvilor.log
 				}
 				catch (IOException value)
 				{
-					IOException value2 = value;
-					this.errorHappened(value2);
+					this.errorHappened(value);
 				}
 			}
 		}
