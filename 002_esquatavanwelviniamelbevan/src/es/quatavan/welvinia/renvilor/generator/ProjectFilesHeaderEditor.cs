@@ -112,25 +112,25 @@ namespace es.quatavan.welvinia.renvilor.generator
 				}
 				jScrollPane.setVisible(true);
 				jTextArea.setEditable(true);
-				string @string = this.model.getString("authorHeader", null);
-				if (@string == null)
+				string authorHeader = this.model.getString("authorHeader", null);
+				if (authorHeader == (null))
 				{
 					jTextArea.setText("");
 				}
 				else
 				{
-					jTextArea.setText(@string);
+					jTextArea.setText(authorHeader);
 				}
 				jScrollPane2.setVisible(true);
 				jTextArea2.setEditable(true);
-				string string2 = this.model.getString("licenseHeader", null);
-				if (string2 == null)
+				string licenseHeader = this.model.getString("licenseHeader", null);
+				if (licenseHeader == (null))
 				{
 					jTextArea2.setText("");
 				}
 				else
 				{
-					jTextArea2.setText(string2);
+					jTextArea2.setText(licenseHeader);
 				}
 				addPropertyChangesListener();
 			}

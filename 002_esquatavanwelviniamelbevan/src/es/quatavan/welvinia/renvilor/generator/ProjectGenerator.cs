@@ -600,9 +600,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 			catch (global::System.Exception)
 			{
 			}
-			string value2 = l10n.getValue(keyPrefix + ProjectGenerator._TEMPLATE);
+			string templateName = l10n.getValue(keyPrefix + ProjectGenerator._TEMPLATE);
 			((global::org.apache.velocity.context.Context) context).put(ProjectGenerator.FILE, file);
-			return this.generateTemplate(value2, file);
+			return this.generateTemplate(templateName, file);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
