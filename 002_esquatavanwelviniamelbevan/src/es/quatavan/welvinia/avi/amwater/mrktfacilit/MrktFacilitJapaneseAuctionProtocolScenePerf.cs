@@ -369,8 +369,8 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				arrayList.add("1");
 				arrayList.add(allRoundAgreementList);
 				((MrktFacilitAgent)myAgent).getWaitingPerformance().toSay("roundFinished", arrayList);
-				string text2 = "Steps\n" + numStep.toString();
-				Console.WriteLine(text2);
+				string steps = "Steps\n" + numStep.toString();
+				Console.WriteLine(steps);
 				if (!WaitVW.isWaitVW)
 				{
 					startRoundOrClose();
@@ -388,7 +388,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				{
 					currentPrice = twrRegister.getPrice();
 				}
-				java.lang.Double num = currentPrice;
+				java.lang.Double iterationPrice = currentPrice;
 				TWRights twRights = twrRegister.getTwr();
 				twRights.setQuantity(remainQuantity);
 				twrRegister.setTwr(twRights);
@@ -400,7 +400,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 				// The pause comes before the new iteration is announced, giving participants time
 				// before bidding resumes.
 				WaitVW.waitInterval(WaitVW.TIME_BEFORE_START_ITERATION.longValue(), WaitVW.WAIT_TIME_INTERVAL);
-				functionInstance = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildNewIteration(twRights, num, timeOut);
+				functionInstance = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildNewIteration(twRights, iterationPrice, timeOut);
 				say("inform", functionInstance);
 			}
 		}

@@ -106,23 +106,23 @@ namespace es.quatavan.welvinia.avi.assistance.pa
 			// The response always goes to the first RtAg player, not necessarily the sender.
 			var subparte3 = getStatus().getPlayers("RtAg") [0];
 			var value = argument0;
-			object value2 = new ArrayList();
+			object reply = new ArrayList();
 
 			// InfoRt reads the first three list entries, so the request list must hold at least
 			// three items.
 			if (argument0.Equals("InfoRt")) {
-				value2 = ((PAAgent)(object)myAgent).infoRt((string)argument1.get(0), (string)argument1.get(1), (string)argument1.get(2));
+				reply = ((PAAgent)(object)myAgent).infoRt((string)argument1.get(0), (string)argument1.get(1), (string)argument1.get(2));
 			} else if (argument0.Equals("Estimation")) {
-				value2 = ((PAAgent)(object)myAgent).Estimation(argument1);
+				reply = ((PAAgent)(object)myAgent).Estimation(argument1);
 			} else {
-				((List)value2).add("ERROR: Request not implemented");
+				((List)reply).add("ERROR: Request not implemented");
 			}
 
 			// The reply echoes the request name, so the receiver can match the answer to what it
 			// asked for.
 			var tipo = value;
 
-			var subparte2 = (List)value2;
+			var subparte2 = (List)reply;
 
 			var functionInstance = Ontology.buildVal(tipo, subparte2);
 
