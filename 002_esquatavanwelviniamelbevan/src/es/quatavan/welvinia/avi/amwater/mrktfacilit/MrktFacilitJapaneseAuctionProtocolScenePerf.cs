@@ -295,8 +295,7 @@ namespace es.quatavan.welvinia.avi.amwater.mrktfacilit
 						lastBidBuyers.addAll(bidBuyers);
 						bidBuyers.clear();
 						currentPrice = java.lang.Double.valueOf(currentPrice.doubleValue() + increment.doubleValue());
-						java.lang.Double num = currentPrice;
-						functionInstance = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildOffer(num);
+						functionInstance = es.quatavan.welvinia.avi.amwater.performance.Ontology.buildOffer(currentPrice);
 						say("inform", functionInstance);
 						numStep = java.lang.Integer.valueOf(numStep.intValue() + 1);
 						return;
