@@ -271,32 +271,32 @@ namespace es.quatavan.welvinia.melbevan.abuilder
         /// </summary>
         public override int hashCode()
         {
-            int num = base.hashCode();
+            int hash = base.hashCode();
             // Multiplying by 31 before each part makes the result depend on which list contributes
             // which hash; a null list adds nothing.
-            num *= 31;
+            hash *= 31;
             ArrayList arrayList;
             if (agentTypes != null)
             {
                 arrayList = new ArrayList(agentTypes);
                 Collections.sort(arrayList);
-                num += java.lang.Object.instancehelper_hashCode(arrayList);
+                hash += java.lang.Object.instancehelper_hashCode(arrayList);
             }
-            num *= 31;
+            hash *= 31;
             if (experiments != null)
             {
                 arrayList = new ArrayList(experiments);
                 Collections.sort(arrayList);
-                num += java.lang.Object.instancehelper_hashCode(arrayList);
+                hash += java.lang.Object.instancehelper_hashCode(arrayList);
             }
-            num *= 31;
+            hash *= 31;
             if (platforms != null)
             {
                 arrayList = new ArrayList(platforms);
                 Collections.sort(arrayList);
-                num += java.lang.Object.instancehelper_hashCode(arrayList);
+                hash += java.lang.Object.instancehelper_hashCode(arrayList);
             }
-            return num;
+            return hash;
 
         }
     }

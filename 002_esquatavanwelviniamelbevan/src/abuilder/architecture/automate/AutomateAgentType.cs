@@ -265,18 +265,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.eInstitutionProperties != null)
 			{
-				num += this.eInstitutionProperties.hashCode();
+				hash += this.eInstitutionProperties.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.project != null)
 			{
-				num += this.project.hashCode();
+				hash += this.project.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		public virtual bool launchAgentInstance(AgentInstanceConfiguration agent, EInstitutionHelper eInstitutionHelper)

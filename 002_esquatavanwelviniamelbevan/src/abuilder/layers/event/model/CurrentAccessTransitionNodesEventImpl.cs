@@ -140,13 +140,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		[LineNumberTable(new byte[]{160, 202, 135, 101, 136, 174, 101, 136, 113, 102, 169})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.protocolNode != null)
 			{
-				num += this.protocolNode.hashCode();
+				hash += this.protocolNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (transitions != null)
 			{
 				ArrayList arrayList = new ArrayList((Collection)Arrays.asList((object[])transitions));
@@ -154,9 +154,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 				// different order hash alike, as equals requires. The elements must be mutually
 				// comparable for the sort to succeed.
 				Collections.sort((List)arrayList);
-				num += arrayList.GetHashCode();
+				hash += arrayList.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]{160, 228, 98, 136, 177})]

@@ -84,13 +84,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		[LineNumberTable(new byte[]{160, 115, 135, 101, 136, 174})]
 		public override int hashCode()
 		{
-            int num = base.hashCode();
-			num *= 31;
+            int hash = base.hashCode();
+			hash *= 31;
 			if (this.electronicInstitution != null)
 			{
-				num += this.electronicInstitution.GetHashCode();
+				hash += this.electronicInstitution.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(247)]

@@ -98,15 +98,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		[LineNumberTable(new byte[]{160, 133, 135, 101, 136, 113, 102, 169})]
 		public override int hashCode()
 		{
-            int num = base.hashCode();
-			num *= 31;
+            int hash = base.hashCode();
+			hash *= 31;
 			if (eInstitutions != null)
 			{
 				ArrayList arrayList = new ArrayList((Collection)Arrays.asList((object[])eInstitutions));
 				Collections.sort((List)arrayList);
-				num += arrayList.GetHashCode();
+				hash += arrayList.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]{160, 153, 98, 136, 177})]

@@ -136,22 +136,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		[LineNumberTable(new byte[]{160, 200, 135, 101, 136, 174, 101, 136, 113, 102, 169})]
 		public override int hashCode()
 		{
-            int num = base.hashCode();
-			num *= 31;
+            int hash = base.hashCode();
+			hash *= 31;
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (messages != null)
 			{
 				ArrayList arrayList = new ArrayList((Collection)Arrays.asList((object[])messages));
 				// The sort makes the hash independent of message order. The message type must be
 				// comparable, or the sort fails at run time.
 				Collections.sort((List)arrayList);
-				num += arrayList.GetHashCode();
+				hash += arrayList.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]{160, 226, 98, 136, 177})]

@@ -106,15 +106,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (federations != null)
 			{
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList(global::java.util.Arrays.asList(federations));
 				global::java.util.Collections.sort(arrayList);
-				num += arrayList.hashCode();
+				hash += arrayList.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[] { 160, 152, 98, 136, 177 })]

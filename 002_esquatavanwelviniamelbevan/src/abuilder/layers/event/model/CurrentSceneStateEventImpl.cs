@@ -98,20 +98,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// 31 is added even when the field is null, so a null node still shifts the sum. Equal
 			// fields always give equal sums, which keeps hashCode in line with equals.
-			num += 31;
+			hash += 31;
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num += 31;
+			hash += 31;
 			if (this.state != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.state);
+				hash += java.lang.String.instancehelper_hashCode(this.state);
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

@@ -69,14 +69,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// 31 is added even when the agent is null, so equal events always hash alike.
-			num += 31;
+			hash += 31;
 			if (this.agent != null)
 			{
-				num += this.agent.hashCode();
+				hash += this.agent.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

@@ -108,10 +108,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     {
       // Example: a base hash of 7 and an agent hash of 5 give 7 * 31 + 5 = 222, and a null agent
       // leaves 217. Int overflow wraps in an unchecked context.
-      int num = base.hashCode() * 31;
+      int hash = base.hashCode() * 31;
       if ((object) this.agent != null)
-        num += this.agent.hashCode();
-      return num;
+        hash += this.agent.hashCode();
+      return hash;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -108,10 +108,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     {
       // Example: a base hash of 3 and a role hash of 10 give 3 * 31 + 10 = 103. A null role adds
       // nothing, leaving 93.
-      int num = base.hashCode() * 31;
+      int hash = base.hashCode() * 31;
       if (this.role != null)
-        num += java.lang.String.instancehelper_hashCode(this.role);
-      return num;
+        hash += java.lang.String.instancehelper_hashCode(this.role);
+      return hash;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -106,10 +106,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     public override int hashCode()
     {
       // Example: a base hash of 2 and a role hash of 4 give 2 * 31 + 4 = 66.
-      int num = base.hashCode() * 31;
+      int hash = base.hashCode() * 31;
       if (this.role != null)
-        num += java.lang.String.instancehelper_hashCode(this.role);
-      return num;
+        hash += java.lang.String.instancehelper_hashCode(this.role);
+      return hash;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -105,10 +105,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     public override int hashCode()
     {
       // Example: a base hash of 4 and an agent hash of 9 give 4 * 31 + 9 = 133.
-      int num = base.hashCode() * 31;
+      int hash = base.hashCode() * 31;
       if (this.agent != null)
-        num += java.lang.String.instancehelper_hashCode(this.agent);
-      return num;
+        hash += java.lang.String.instancehelper_hashCode(this.agent);
+      return hash;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -110,10 +110,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
     {
       // Example: a base hash of 6 and a role hash of 2 give 6 * 31 + 2 = 188. A null role leaves
       // 186.
-      int num = base.hashCode() * 31;
+      int hash = base.hashCode() * 31;
       if (this.role != null)
-        num += java.lang.String.instancehelper_hashCode(this.role);
-      return num;
+        hash += java.lang.String.instancehelper_hashCode(this.role);
+      return hash;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -116,24 +116,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		}
 
 		/// <summary>
-		/// Each field is folded in as num * 31 + fieldHash, with a null field adding 0. For
+		/// Each field is folded in as hash * 31 + fieldHash, with a null field adding 0. For
 		/// example, base 1, sceneNode hash 2 and null agent give (1*31+2)*31 = 1023. Overflow wraps
 		/// silently.
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.agent != null)
 			{
-				num += this.agent.hashCode();
+				hash += this.agent.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		/// <summary>

@@ -213,39 +213,39 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		}
 
 		/// <summary>
-		/// Fields are folded in the same order as equals, as num * 31 + hash with 0 for null. Since
+		/// Fields are folded in the same order as equals, as hash * 31 + fieldHash with 0 for null. Since
 		/// a null field and a field hashing to 0 give the same result, such events may collide, but
 		/// equals still tells them apart.
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.agent != null)
 			{
-				num += this.agent.hashCode();
+				hash += this.agent.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.initialNode != null)
 			{
-				num += this.initialNode.hashCode();
+				hash += this.initialNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.platform != null)
 			{
-				num += String.instancehelper_hashCode(this.platform);
+				hash += String.instancehelper_hashCode(this.platform);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.federation != null)
 			{
-				num += String.instancehelper_hashCode(this.federation);
+				hash += String.instancehelper_hashCode(this.federation);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.eInstitution != null)
 			{
-				num += String.instancehelper_hashCode(this.eInstitution);
+				hash += String.instancehelper_hashCode(this.eInstitution);
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

@@ -117,22 +117,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 
 		/// <summary>
 		/// Starts from the base hash, so the institution name and timestamp count as the base
-		/// defines them; then node and role are folded in as num * 31 + hash, with 0 for null.
+		/// defines them; then node and role are folded in as hash * 31 + fieldHash, with 0 for null.
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.initialNode != null)
 			{
-				num += this.initialNode.hashCode();
+				hash += this.initialNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.role != null)
 			{
-				num += String.instancehelper_hashCode(this.role);
+				hash += String.instancehelper_hashCode(this.role);
 			}
-			return num;
+			return hash;
 		}
 
 		/// <summary>

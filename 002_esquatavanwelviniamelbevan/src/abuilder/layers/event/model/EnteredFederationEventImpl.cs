@@ -119,18 +119,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		/// </summary>
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.platform != null)
 			{
-				num += String.instancehelper_hashCode(this.platform);
+				hash += String.instancehelper_hashCode(this.platform);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.federation != null)
 			{
-				num += String.instancehelper_hashCode(this.federation);
+				hash += String.instancehelper_hashCode(this.federation);
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

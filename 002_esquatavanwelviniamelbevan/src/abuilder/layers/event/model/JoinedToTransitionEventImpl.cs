@@ -180,29 +180,29 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			// Each field is added as num * 31 + fieldHash, null adding 0; base 7 and protocol hash
+			int hash = base.hashCode();
+			// Each field is added as hash * 31 + fieldHash, null adding 0; base 7 and protocol hash
 			// 2 give 219. Overflow wraps silently.
-			num *= 31;
+			hash *= 31;
 			if (((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.protocolNode) != null)
 			{
-				num += this.protocolNode.hashCode();
+				hash += this.protocolNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (((es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute)this.transitionNode) != null)
 			{
-				num += this.transitionNode.hashCode();
+				hash += this.transitionNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.agents != null)
 			{
 				// The sorted copy makes the hash order-independent, consistent with equalsAgents;
 				// the agents must be mutually comparable, or the sort throws.
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)global::java.util.Arrays.asList((global::System.Object[])this.agents));
 				global::java.util.Collections.sort(arrayList);
-				num += global::java.lang.Object.instancehelper_hashCode(arrayList);
+				hash += global::java.lang.Object.instancehelper_hashCode(arrayList);
 			}
-			return num;
+			return hash;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -275,38 +275,38 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
         {
             // A null field adds nothing, but the multiply still runs, so each field keeps its own
             // position in the hash.
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if ((object)protocolNode != null) {
-                num += protocolNode.hashCode();
+                hash += protocolNode.hashCode();
             }
-            num *= 31;
+            hash *= 31;
             if ((object)transitionNode != null) {
-                num += transitionNode.hashCode();
+                hash += transitionNode.hashCode();
             }
-            num *= 31;
+            hash *= 31;
             global::java.util.ArrayList objList;
             if (agents != null) {
                 objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])agents));
                 // The sort needs the elements to be mutually comparable, and it fails on a null
                 // element or one that is not comparable.
                 global::java.util.Collections.sort(objList);
-                num += global::java.lang.Object.instancehelper_hashCode(objList);
+                hash += global::java.lang.Object.instancehelper_hashCode(objList);
             }
-            num *= 31;
+            hash *= 31;
             if (destinations != null) {
                 objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])destinations));
                 global::java.util.Collections.sort(objList);
-                num += global::java.lang.Object.instancehelper_hashCode(objList);
+                hash += global::java.lang.Object.instancehelper_hashCode(objList);
             }
             // Integer and Long are boxed only to reuse their standard hash codes.
-            num *= 31;
-            int num2 = num;
-            num = num2 + new global::java.lang.Integer(tries).hashCode();
-            num *= 31;
-            int num3 = num;
-            num = num3 + new global::java.lang.Long(timeBetweenTries).hashCode();
-            return num;
+            hash *= 31;
+            int num2 = hash;
+            hash = num2 + new global::java.lang.Integer(tries).hashCode();
+            hash *= 31;
+            int num3 = hash;
+            hash = num3 + new global::java.lang.Long(timeBetweenTries).hashCode();
+            return hash;
         }
 
         // Prints the arrays as lists in their stored order and prints null arrays as "null". The

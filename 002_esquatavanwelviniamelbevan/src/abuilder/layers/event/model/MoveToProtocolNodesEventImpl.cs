@@ -149,20 +149,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override int hashCode()
         {
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if ((object)transitionNode != null) {
-                num += transitionNode.hashCode();
+                hash += transitionNode.hashCode();
             }
-            num *= 31;
+            hash *= 31;
             if (ways != null) {
                 global::java.util.ArrayList objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])ways));
                 // Sorting requires comparable, non-null elements, and an element that fails this
                 // makes hashCode fail.
                 global::java.util.Collections.sort(objList);
-                num += global::java.lang.Object.instancehelper_hashCode(objList);
+                hash += global::java.lang.Object.instancehelper_hashCode(objList);
             }
-            return num;
+            return hash;
         }
 
         // The ways print in stored order, or as "null" when absent.

@@ -176,24 +176,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override int hashCode()
         {
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if ((object)transitionNode != null) {
-                num += transitionNode.hashCode();
+                hash += transitionNode.hashCode();
             }
-            num *= 31;
+            hash *= 31;
             if (ways != null) {
                 // The copy is sorted so that any order of the same ways gives one hash, in line
                 // with equals. The sort needs non-null, mutually comparable elements.
                 global::java.util.ArrayList objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])ways));
                 global::java.util.Collections.sort(objList);
-                num += global::java.lang.Object.instancehelper_hashCode(objList);
+                hash += global::java.lang.Object.instancehelper_hashCode(objList);
             }
-            num *= 31;
+            hash *= 31;
             if ((object)reason != null) {
-                num += reason.hashCode();
+                hash += reason.hashCode();
             }
-            return num;
+            return hash;
         }
 
         // The ways print in stored order, or as "null", so events that compare equal may print

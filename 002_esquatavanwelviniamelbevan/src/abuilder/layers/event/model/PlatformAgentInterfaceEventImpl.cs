@@ -117,13 +117,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.@event != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(this.@event);
+				hash += java.lang.Object.instancehelper_hashCode(this.@event);
 			}
-			return num;
+			return hash;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

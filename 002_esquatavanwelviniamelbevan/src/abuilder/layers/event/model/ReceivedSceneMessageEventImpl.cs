@@ -273,33 +273,33 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		})]
 		public override int hashCode()
 		{
-			// Each field is folded in as num * 31 + field hash, with a null field adding 0.
+			// Each field is folded in as hash * 31 + field hash, with a null field adding 0.
 			// Example: base 1 with all fields null gives 1 * 31^4 = 923521. Overflow wraps
 			// silently.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			// Fields must be folded in the same order as in equals; a null field adds nothing but
 			// the multiply still happens, so its position still matters.
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.message != null)
 			{
-				num += this.message.hashCode();
+				hash += this.message.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.sourceState != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.sourceState);
+				hash += java.lang.String.instancehelper_hashCode(this.sourceState);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.targetState != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.targetState);
+				hash += java.lang.String.instancehelper_hashCode(this.targetState);
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -131,13 +131,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		{
 			// Example: base hash h with a null federation gives h * 31. A non-null name adds its
 			// Java string hash, with overflow wrapping.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.federation != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.federation);
+				hash += java.lang.String.instancehelper_hashCode(this.federation);
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -272,28 +272,28 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		{
 			// Same 31-multiplier fold as equals' field order. Example: base 1 with all fields null
 			// gives 923521.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.message != null)
 			{
-				num += this.message.hashCode();
+				hash += this.message.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.sourceState != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.sourceState);
+				hash += java.lang.String.instancehelper_hashCode(this.sourceState);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.targetState != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.targetState);
+				hash += java.lang.String.instancehelper_hashCode(this.targetState);
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

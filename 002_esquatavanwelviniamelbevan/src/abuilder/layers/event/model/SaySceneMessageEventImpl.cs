@@ -180,18 +180,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 		{
 			// The hash folds in two fields. Example: base 1 with both fields null gives 1 * 31 *
 			// 31 = 961.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.sceneNode != null)
 			{
-				num += this.sceneNode.hashCode();
+				hash += this.sceneNode.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.message != null)
 			{
-				num += this.message.hashCode();
+				hash += this.message.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

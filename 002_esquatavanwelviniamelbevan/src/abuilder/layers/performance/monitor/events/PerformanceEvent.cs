@@ -64,12 +64,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 		{
 			// Adds 0 for a null performance, so an event with no performance hashes as base hash
 			// times 31.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (this.performance != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(this.performance);
+				hash += java.lang.Object.instancehelper_hashCode(this.performance);
 			}
-			return num;
+			return hash;
 		}
 
 		protected internal override void appendProperties(java.lang.StringBuffer buffer)

@@ -82,12 +82,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 		public override int hashCode()
 		{
 			// Example: base hash 5 and reason hash 7 give 5*31+7 = 162; a null reason gives 155.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (this.reason != null)
 			{
-				num += this.reason.hashCode();
+				hash += this.reason.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		protected internal override void appendProperties(java.lang.StringBuffer buffer)

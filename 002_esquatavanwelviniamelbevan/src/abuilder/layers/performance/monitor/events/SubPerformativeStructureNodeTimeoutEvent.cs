@@ -75,12 +75,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 		public override int hashCode()
 		{
 			// Example: base hash 2 and role hash 3 give 2*31+3 = 65; a null role adds nothing.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (this.role != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.role);
+				hash += java.lang.String.instancehelper_hashCode(this.role);
 			}
-			return num;
+			return hash;
 		}
 
 		protected internal override void appendProperties(java.lang.StringBuffer buffer)

@@ -88,17 +88,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.even
 			// Each field is folded in with a factor of 31, so swapping description and value
 			// usually changes the hash. Example: base 1, description 2, value 3 give (1*31+2)*31+3
 			// = 1026.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (this.description != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.description);
+				hash += java.lang.String.instancehelper_hashCode(this.description);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.value != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.value);
+				hash += java.lang.String.instancehelper_hashCode(this.value);
 			}
-			return num;
+			return hash;
 		}
 
 		protected internal override void appendProperties(java.lang.StringBuffer buffer)
