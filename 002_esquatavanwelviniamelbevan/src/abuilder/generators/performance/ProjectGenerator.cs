@@ -383,8 +383,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				var file2 = new File(file, properties.getValue("PACKAGE_FILE"));
 				// A non-null result from Files.write is an error message. On failure, null is
 				// returned even though the directory itself was created.
-				var text2 = Files.write(file2, new StringBuffer(text));
-				if (text2 != null)
+				var failure = Files.write(file2, new StringBuffer(text));
+				if (failure != null)
 				{
 					warning("NO_DESCRIPTION", new StringBuilder().append(" ").append(packageId).append(".").toString());
 					return null;
@@ -546,20 +546,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				return false;
 			}
 
-			// Each file is written even if an earlier one failed; num stays 1 only while every
+			// Each file is written even if an earlier one failed; ok stays 1 only while every
 			// step succeeds.
-			var num = writeContent(directories.getBin(), "BUILD_SH_NAME", "BUILD_SH") ? 1 : 0;
-			num = (!writeContent(directories.getBin(), "BUILD_BAT_NAME", "BUILD_BAT") || num == 0) ? 0 : 1;
-			num = (!writeContent(directories.getEtc(), "ANT_BUILD_NAME", "ANT_BUILD") || num == 0) ? 0 : 1;
-			num = (!generateConfiguration() || num == 0) ? 0 : 1;
-			num = (!writeContent(directories.getEtc(), "JADE_NAME", "JADE") || num == 0) ? 0 : 1;
-			num = (!writeContent(directories.getEtc(), "LOG4J_NAME", "LOG4J") || num == 0) ? 0 : 1;
-			if (num != 0)
+			var ok = writeContent(directories.getBin(), "BUILD_SH_NAME", "BUILD_SH") ? 1 : 0;
+			ok = (!writeContent(directories.getBin(), "BUILD_BAT_NAME", "BUILD_BAT") || ok == 0) ? 0 : 1;
+			ok = (!writeContent(directories.getEtc(), "ANT_BUILD_NAME", "ANT_BUILD") || ok == 0) ? 0 : 1;
+			ok = (!generateConfiguration() || ok == 0) ? 0 : 1;
+			ok = (!writeContent(directories.getEtc(), "JADE_NAME", "JADE") || ok == 0) ? 0 : 1;
+			ok = (!writeContent(directories.getEtc(), "LOG4J_NAME", "LOG4J") || ok == 0) ? 0 : 1;
+			if (ok != 0)
 			{
 				inform("GENERATED_BUILD_SYSTEM");
 			}
 
-			return num != 0;
+			return ok != 0;
 		}
 
 		[LineNumberTable(new byte[]
@@ -590,17 +590,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 			// As in generateBuildSystem, every document is attempted and any single failure makes
 			// the whole result false.
-			var num = copyEInstitution() ? 1 : 0;
-			num = (!copyLicense() || num == 0) ? 0 : 1;
-			num = (!copyLicenseHeader() || num == 0) ? 0 : 1;
-			num = (!writeContent(directories.getRoot(), "README_NAME", "README") || num == 0) ? 0 : 1;
-			num = (!generateProjectXML() || num == 0) ? 0 : 1;
-			if (num != 0)
+			var ok = copyEInstitution() ? 1 : 0;
+			ok = (!copyLicense() || ok == 0) ? 0 : 1;
+			ok = (!copyLicenseHeader() || ok == 0) ? 0 : 1;
+			ok = (!writeContent(directories.getRoot(), "README_NAME", "README") || ok == 0) ? 0 : 1;
+			ok = (!generateProjectXML() || ok == 0) ? 0 : 1;
+			if (ok != 0)
 			{
 				inform("GENERATED_DOCUMENTS");
 			}
 
-			return num != 0;
+			return ok != 0;
 		}
 
 		[LineNumberTable(new byte[]
@@ -684,17 +684,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 				// Each step runs even after an earlier failure, so every generator reports its own
 				// problems; the result is true only if all of them succeed.
-				var num = constantClass.generate(listener) ? 1 : 0;
-				num = (!generateSourceCode(agents) || num == 0) ? 0 : 1;
-				num = (!generateSourceCode(tasks) || num == 0) ? 0 : 1;
-				num = (!generateSourceCode(scenes) || num == 0) ? 0 : 1;
-				num = (!generateSourceCode(transitions) || num == 0) ? 0 : 1;
-				if (num != 0)
+				var ok = constantClass.generate(listener) ? 1 : 0;
+				ok = (!generateSourceCode(agents) || ok == 0) ? 0 : 1;
+				ok = (!generateSourceCode(tasks) || ok == 0) ? 0 : 1;
+				ok = (!generateSourceCode(scenes) || ok == 0) ? 0 : 1;
+				ok = (!generateSourceCode(transitions) || ok == 0) ? 0 : 1;
+				if (ok != 0)
 				{
 					inform("GENERATED_SOURCE_CODE");
 				}
 
-				return num != 0;
+				return ok != 0;
 			}
 
 			// With nothing else to generate, the constant class alone decides the result. With no
@@ -802,12 +802,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 						}
 						else
 						{
-							var text2 = properties.getValue("AGENT_CONFIGURATION_CODE");
-							text2 = java.lang.String.instancehelper_replaceAll(text2, "@className@", eIAgentGenerator.generateClassName());
-							text2 = java.lang.String.instancehelper_replaceAll(text2, "@constantName@",
+							var code = properties.getValue("AGENT_CONFIGURATION_CODE");
+							code = java.lang.String.instancehelper_replaceAll(code, "@className@", eIAgentGenerator.generateClassName());
+							code = java.lang.String.instancehelper_replaceAll(code, "@constantName@",
 								new StringBuilder().append(properties.getValue("AGENT_NAME")).append(Integer.toString(i))
 									.toString());
-							text = new StringBuilder().append(text).append(text2).toString();
+							text = new StringBuilder().append(text).append(code).toString();
 						}
 					}
 				}
@@ -848,12 +848,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual bool write(File file, string content)
 		{
-			var num = 0;
+			var existed = 0;
 			try
 			{
 				// Existence is checked only to produce a warning about overwriting; if the check
 				// fails, the file is treated as new.
-				num = (file.exists() ? 1 : 0);
+				existed = (file.exists() ? 1 : 0);
 			}
 			catch (System.Exception)
 			{
@@ -866,7 +866,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				error("CAN_NOT_WRITE", file.getAbsolutePath(), text);
 			}
-			else if (num != 0)
+			else if (existed != 0)
 			{
 				warning("FILE_EXIST", file.getAbsolutePath());
 			}
@@ -906,10 +906,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 
 			var file = new File(directories.getDoc(), new StringBuilder().append(name).append(".xml").toString());
-			var num = 0;
+			var existed = 0;
 			try
 			{
-				num = (file.exists() ? 1 : 0);
+				existed = (file.exists() ? 1 : 0);
 			}
 			catch (System.Exception)
 			{
@@ -923,7 +923,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				return false;
 			}
 
-			if (num != 0)
+			if (existed != 0)
 			{
 				warning("FILE_EXIST", file.getAbsolutePath());
 			}
@@ -959,10 +959,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal virtual bool copyLicense()
 		{
 			var file = new File(directories.getRoot(), properties.getValue("LICENSE_NAME"));
-			var num = 0;
+			var existed = 0;
 			try
 			{
-				num = (file.exists() ? 1 : 0);
+				existed = (file.exists() ? 1 : 0);
 			}
 			catch (System.Exception)
 			{
@@ -978,7 +978,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 					return false;
 				}
 
-				if (num != 0)
+				if (existed != 0)
 				{
 					warning("FILE_EXIST", file.getAbsolutePath());
 				}
@@ -1082,10 +1082,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 
 			var file = new File(directories.getEtc(), properties.getValue("GENERATED_SPECIFICATION_NAME"));
-			var num = 0;
+			var existed = 0;
 			try
 			{
-				num = (file.exists() ? 1 : 0);
+				existed = (file.exists() ? 1 : 0);
 			}
 			catch (System.Exception)
 			{
@@ -1096,7 +1096,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				error("CAN_NOT_WRITE", file.getAbsolutePath(), text);
 			}
-			else if (num != 0)
+			else if (existed != 0)
 			{
 				warning("FILE_EXIST", file.getAbsolutePath());
 			}
@@ -1123,15 +1123,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal virtual bool generateSourceCode(List generators)
 		{
 			// Every generator runs regardless of earlier failures; an empty list yields true.
-			var num = 1;
-			var num2 = generators.size();
-			for (var i = 0; i < num2; i++)
+			var ok = 1;
+			var size = generators.size();
+			for (var i = 0; i < size; i++)
 			{
 				var generator = (Generator) generators.get(i);
-				num = (!generator.generate(listener) || num == 0) ? 0 : 1;
+				ok = (!generator.generate(listener) || ok == 0) ? 0 : 1;
 			}
 
-			return num != 0;
+			return ok != 0;
 		}
 
 		[LineNumberTable(new byte[] {160, 86, 104, 135})]
@@ -1193,15 +1193,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			// All three phases always run, so a failure in one does not prevent output from the
 			// others.
-			var num = generateBuildSystem() ? 1 : 0;
-			num = (!generateDocuments() || num == 0) ? 0 : 1;
-			num = (!generateSourceCode() || num == 0) ? 0 : 1;
-			if (num != 0)
+			var ok = generateBuildSystem() ? 1 : 0;
+			ok = (!generateDocuments() || ok == 0) ? 0 : 1;
+			ok = (!generateSourceCode() || ok == 0) ? 0 : 1;
+			if (ok != 0)
 			{
 				inform("GENERATED_PROJECT");
 			}
 
-			return num != 0;
+			return ok != 0;
 		}
 	}
 }
