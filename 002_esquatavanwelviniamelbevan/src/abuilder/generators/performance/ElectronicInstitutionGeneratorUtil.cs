@@ -234,12 +234,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             Iterator iterator = nodes.iterator();
             while (iterator.hasNext())
             {
-                object obj = iterator.next();
+                object node = iterator.next();
                 // The first initial node in list order is returned; any further initial nodes are
                 // ignored. Null means there is none.
-                if (obj is InitialNode)
+                if (node is InitialNode)
                 {
-                    return (InitialNode)obj;
+                    return (InitialNode)node;
                 }
             }
             return null;
@@ -263,16 +263,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = arcsBySource.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
+                    object arc = iterator.next();
                     // Arcs leaving a protocol node are assumed to be protocol-to-transition arcs;
                     // any other arc type would fail this cast.
-                    ProtocolToTransitionArc protocolToTransitionArc = (ProtocolToTransitionArc)obj;
+                    ProtocolToTransitionArc protocolToTransitionArc = (ProtocolToTransitionArc)arc;
                     List agentConjunctions = protocolToTransitionArc.getAgentConjunctions();
                     Iterator iterator2 = agentConjunctions.iterator();
                     while (iterator2.hasNext())
                     {
-                        object obj2 = iterator2.next();
-                        AgentConjunction agentConjunction = (AgentConjunction)obj2;
+                        object conjunction = iterator2.next();
+                        AgentConjunction agentConjunction = (AgentConjunction)conjunction;
                         AgentVariable agentVariableByRoleName = agentConjunction.getAgentVariableByRoleName(role.getName());
                         if (agentVariableByRoleName != null)
                         {
@@ -312,16 +312,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             Iterator iterator = arcsBySource.iterator();
             while (iterator.hasNext())
             {
-                object obj = iterator.next();
+                object arc = iterator.next();
                 // Arcs leaving a transition are assumed to be transition-to-protocol arcs; any
                 // other arc type would fail this cast.
-                TransitionToProtocolArc transitionToProtocolArc = (TransitionToProtocolArc)obj;
+                TransitionToProtocolArc transitionToProtocolArc = (TransitionToProtocolArc)arc;
                 List agentConjunctions = transitionToProtocolArc.getAgentConjunctions();
                 Iterator iterator2 = agentConjunctions.iterator();
                 while (iterator2.hasNext())
                 {
-                    object obj2 = iterator2.next();
-                    AgentConjunction agentConjunction = (AgentConjunction)obj2;
+                    object conjunction = iterator2.next();
+                    AgentConjunction agentConjunction = (AgentConjunction)conjunction;
                     AgentVariable agentVariable = agentConjunction.getAgentVariable(variableName);
                     if (agentVariable != null)
                     {
@@ -370,17 +370,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = elements.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    set.add(((DataTypeElement)obj).getName());
+                    object element = iterator.next();
+                    set.add((((DataTypeElement)element)).getName());
                 }
                 List parents = dataType.getParents();
                 Iterator iterator2 = parents.iterator();
                 while (iterator2.hasNext())
                 {
-                    object obj2 = iterator2.next();
+                    object parent = iterator2.next();
                     // Inherited element names are merged into the same set; a name declared both
                     // locally and in a parent appears once.
-                    this.dataTypeElementNames(set, (DataType)obj2, set2);
+                    this.dataTypeElementNames(set, (DataType)parent, set2);
                 }
             }
         }
@@ -561,11 +561,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = types.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
+                    object type = iterator.next();
                     // Only function types are listed, by name, sorted and without duplicates.
-                    if (obj is FunctionType)
+                    if (type is FunctionType)
                     {
-                        FunctionType functionType = (FunctionType)obj;
+                        FunctionType functionType = (FunctionType)type;
                         treeSet.add(functionType.getName());
                     }
                 }
@@ -629,14 +629,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = states.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    SceneState sceneState = (SceneState)obj;
+                    object state = iterator.next();
+                    SceneState sceneState = (SceneState)state;
                     List ioactions = sceneState.getIOActions();
                     Iterator iterator2 = ioactions.iterator();
                     while (iterator2.hasNext())
                     {
-                        object obj2 = iterator2.next();
-                        SceneIOAction sceneIOAction = (SceneIOAction)obj2;
+                        object ioAction = iterator2.next();
+                        SceneIOAction sceneIOAction = (SceneIOAction)ioAction;
                         // Only IO actions of type 1 are taken as entering the scene. Actions
                         // without a variable or a role are skipped, and the TreeSet removes
                         // duplicate roles.
@@ -732,14 +732,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = arcs.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    SceneArc sceneArc = (SceneArc)obj;
+                    object arc = iterator.next();
+                    SceneArc sceneArc = (SceneArc)arc;
                     List arcActions = sceneArc.getArcActions();
                     Iterator iterator2 = arcActions.iterator();
                     while (iterator2.hasNext())
                     {
-                        object obj2 = iterator2.next();
-                        SceneArcAction sceneArcAction = (SceneArcAction)obj2;
+                        object action = iterator2.next();
+                        SceneArcAction sceneArcAction = (SceneArcAction)action;
                         if (sceneArcAction is SceneMessageAction)
                         {
                             IllocutionPattern messagePattern = ((SceneMessageAction)sceneArcAction).getMessagePattern();
@@ -749,16 +749,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                 if (illocutionParticle != null)
                                 {
                                     TypePattern content = messagePattern.getContent();
-                                    object obj3 = null;
+                                    object contentType = null;
                                     if (content is FunctionTypePattern)
                                     {
-                                        obj3 = ontology.getTypeByName(((FunctionTypePattern)content).getFunctionName());
+                                        contentType = ontology.getTypeByName(((FunctionTypePattern)content).getFunctionName());
                                     }
                                     else
                                     {
                                         if (content is VariablePattern)
                                         {
-                                            obj3 = ontology.getTypeByName(((VariablePattern)content).getTypeName());
+                                            contentType = ontology.getTypeByName(((VariablePattern)content).getTypeName());
                                         }
                                         else if (content is BoundPattern)
                                         {
@@ -772,15 +772,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                             }
                                             // A variable missing from the table gives null, which
                                             // fails the FunctionType test below and so is skipped.
-                                            obj3 = (Type)map.get(((BoundPattern)content).getVariableName());
+                                            contentType = (Type)map.get(((BoundPattern)content).getVariableName());
                                         }
                                     }
                                     // Content that resolves to anything other than a function
                                     // type, or to nothing, is ignored. Only function types become
                                     // keys.
-                                    if (obj3 is FunctionType)
+                                    if (contentType is FunctionType)
                                     {
-                                        FunctionType functionType = (FunctionType)obj3;
+                                        FunctionType functionType = (FunctionType)contentType;
                                         java.util.Set set = (java.util.Set)treeMap.get(functionType);
                                         if (set == null)
                                         {
@@ -833,14 +833,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = arcs.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    SceneArc sceneArc = (SceneArc)obj;
+                    object arc = iterator.next();
+                    SceneArc sceneArc = (SceneArc)arc;
                     List arcActions = sceneArc.getArcActions();
                     Iterator iterator2 = arcActions.iterator();
                     while (iterator2.hasNext())
                     {
-                        object obj2 = iterator2.next();
-                        SceneArcAction sceneArcAction = (SceneArcAction)obj2;
+                        object action = iterator2.next();
+                        SceneArcAction sceneArcAction = (SceneArcAction)action;
                         if (sceneArcAction is SceneMessageAction)
                         {
                             IllocutionPattern messagePattern = ((SceneMessageAction)sceneArcAction).getMessagePattern();
@@ -863,10 +863,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                             Iterator iterator3 = types.iterator();
                                             while (iterator3.hasNext())
                                             {
-                                                object obj3 = iterator3.next();
-                                                if (obj3 is DataType)
+                                                object candidate = iterator3.next();
+                                                if (candidate is DataType)
                                                 {
-                                                    DataType dataType2 = (DataType)obj3;
+                                                    DataType dataType2 = (DataType)candidate;
                                                     if (java.lang.String.instancehelper_equals(constructor, dataType2.getConstructor()))
                                                     {
                                                         dataType = dataType2;
@@ -881,11 +881,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                         if (content is VariablePattern)
                                         {
                                             string typeName = ((VariablePattern)content).getTypeName();
-                                            object obj4 = ontology.getTypeByName(typeName);
+                                            object variableType = ontology.getTypeByName(typeName);
                                             // The declared type name is tried in the ontology
                                             // first. Only when it names no type is the variable's
                                             // type taken from the scene's variable table.
-                                            if (obj4 == null)
+                                            if (variableType == null)
                                             {
                                                 if (map == null)
                                                 {
@@ -893,11 +893,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                                                 }
                                                 // This lookup uses the pattern's variable name, not
                                                 // its type name.
-                                                obj4 = (Type)map.get(((VariablePattern)content).getVariableName());
+                                                variableType = (Type)map.get(((VariablePattern)content).getVariableName());
                                             }
-                                            if (obj4 is DataType)
+                                            if (variableType is DataType)
                                             {
-                                                dataType = (DataType)obj4;
+                                                dataType = (DataType)variableType;
                                             }
                                         }
                                         else if (content is BoundPattern)
@@ -965,10 +965,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = nodeTypes.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    if (obj is PerformativeStructure)
+                    object nodeType = iterator.next();
+                    if (nodeType is PerformativeStructure)
                     {
-                        treeSet.add((PerformativeStructure)obj);
+                        treeSet.add((PerformativeStructure)nodeType);
                     }
                 }
             }
@@ -998,10 +998,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 Iterator iterator = nodeTypes.iterator();
                 while (iterator.hasNext())
                 {
-                    object obj = iterator.next();
-                    if (obj is SceneType)
+                    object nodeType = iterator.next();
+                    if (nodeType is SceneType)
                     {
-                        treeSet.add((SceneType)obj);
+                        treeSet.add((SceneType)nodeType);
                     }
                 }
             }
