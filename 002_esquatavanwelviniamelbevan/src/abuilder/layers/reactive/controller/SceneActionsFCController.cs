@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -100,7 +100,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                                 {
                                     // Records that an edge was taken, so that the default edge is
                                     // not followed as well.
-                                    num = 1;
+                                    taken = 1;
                                     this.nextNode(eventConstraintsEdge.getTarget());
                                     break;
                                 }
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -133,7 +133,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -146,14 +146,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SceneTimeoutConstraint || constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.TimerTimeoutConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -174,7 +174,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -187,14 +187,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ReadyToSayConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -220,7 +220,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -236,7 +236,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SaidMsgConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SaidMsgConstraint)eventConstraint;
                                 if (this.satisfied(constraint, message))
                                 {
-                                    num = 1;
+                                    taken = 1;
                                     this.nextNode(eventConstraintsEdge.getTarget());
                                     break;
                                 }
@@ -244,7 +244,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -271,7 +271,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SayFailedMsgConstraint constraint = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.SayFailedMsgConstraint)eventConstraint;
                                 if (this.satisfied(constraint, message))
                                 {
-                                    num = 1;
+                                    taken = 1;
                                     this.nextNode(constraintsEdge.getTarget());
                                     break;
                                 }
@@ -295,7 +295,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -316,7 +316,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -329,14 +329,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StayedAndGoneConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -357,7 +357,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -370,14 +370,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StayAndGoFailedConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -398,7 +398,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -411,14 +411,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EnteredAgentConstraint && this.satisfied((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)constraint, player))
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -439,7 +439,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -452,14 +452,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExitedAgentConstraint && this.satisfied((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)constraint, player))
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -480,7 +480,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -493,14 +493,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExitedConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -521,7 +521,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.currentNode is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)
             {
                 es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode currentNode = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventDecisionNode)this.currentNode;
-                int num = 0;
+                int taken = 0;
                 java.util.List outEdges = currentNode.getOutEdges();
                 if (outEdges != null && !outEdges.isEmpty())
                 {
@@ -534,14 +534,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                             es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.EventConstraint constraint = constraintsEdge.getEventConstraint();
                             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.ExitFailedConstraint)
                             {
-                                num = 1;
+                                taken = 1;
                                 this.nextNode(constraintsEdge.getTarget());
                                 break;
                             }
                         }
                     }
                 }
-                if (num == 0 && currentNode.getDefaultEdge() != null)
+                if (taken == 0 && currentNode.getDefaultEdge() != null)
                     this.nextNode(currentNode.getDefaultEdge().getTarget());
                 return;
             }
@@ -661,8 +661,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.PropertyConstraint)
             {
                 string expression = ((es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.PropertyConstraint)constraint).getExpression();
-                object obj = this.scenePerf.evaluateExpression(expression);
-                return (obj is java.lang.Boolean && ((java.lang.Boolean)obj).booleanValue());
+                object result = this.scenePerf.evaluateExpression(expression);
+                return (result is java.lang.Boolean && ((java.lang.Boolean)result).booleanValue());
             }
             if (!(constraint is es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.StateConstraint))
                 return false;
@@ -673,9 +673,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             if (this.scenePerf.getStatus() == null)
                 return currentState == null && previousState == null;
             ReactiveSceneData status = (ReactiveSceneData)this.scenePerf.getStatus();
-            int num1 = currentState == null || (java.lang.String.instancehelper_equals(currentState, status.getState())) ? 1 : 0;
-            int num2 = previousState == null || (java.lang.String.instancehelper_equals(previousState, status.getPreviousState())) ? 1 : 0;
-            return num1 != 0 && num2 != 0;
+            int stateMatches = currentState == null || (java.lang.String.instancehelper_equals(currentState, status.getState())) ? 1 : 0;
+            int previousStateMatches = previousState == null || (java.lang.String.instancehelper_equals(previousState, status.getPreviousState())) ? 1 : 0;
+            return stateMatches != 0 && previousStateMatches != 0;
         }
 
         /// <summary>
@@ -730,16 +730,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
             }
             try
             {
-                int num1 = bindings.size();
-                for (int num2 = 0; num2 < num1; ++num2)
+                int bindingCount = bindings.size();
+                for (int i = 0; i < bindingCount; ++i)
                 {
-                    es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding binding = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding)bindings.get(num2);
+                    es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding binding = (es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.Binding)bindings.get(i);
                     es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult matchResult = null;
                     // Looks for a match result that names this binding's variable, either as a
                     // bound name or as a variable. The first hit ends the search. If the loop
                     // finishes without a hit, the result is reset to null so the binding fails.
-                    int num3 = matchings.size();
-                    for (int index = 0; index < num3; ++index)
+                    int matchingCount = matchings.size();
+                    for (int index = 0; index < matchingCount; ++index)
                     {
                         matchResult = (es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchResult)matchings.get(index);
                         if (matchResult is es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound && java.lang.String.instancehelper_equals(((es.quatavan.welvinia.melbevan.ameli.kernel.scene.MatchBound)matchResult).getBound(), binding.getVarName()))
@@ -757,8 +757,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     java.util.ArrayList arrayList = new java.util.ArrayList(1);
                     ((java.util.List)arrayList).add(new es.quatavan.welvinia.melbevan.ameli.kernel.scene.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
                     string str = new java.lang.StringBuilder().append("?").append(binding.getVarName()).append(" == ").append(binding.getExpression()).toString();
-                    object obj = this.scenePerf.evaluateExpression(str, arrayList);
-                    if (!(obj is java.lang.Boolean) || !((java.lang.Boolean)obj).booleanValue())
+                    object result = this.scenePerf.evaluateExpression(str, arrayList);
+                    if (!(result is java.lang.Boolean) || !((java.lang.Boolean)result).booleanValue())
                         return false;
                 }
             }
@@ -785,28 +785,28 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
           es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint constraint,
           es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute player)
         {
-            int num1 = 1;
+            int nameMatches = 1;
             string name = constraint.getName();
             if (name != null)
             {
                 string expression = new java.lang.StringBuilder().append("\"").append(player.getName()).append("\" == ").append(name).toString();
-                object obj = this.scenePerf.evaluateExpression(expression);
-                if (!(obj is java.lang.Boolean) || !((java.lang.Boolean)obj).booleanValue())
-                    num1 = 0;
+                object result = this.scenePerf.evaluateExpression(expression);
+                if (!(result is java.lang.Boolean) || !((java.lang.Boolean)result).booleanValue())
+                    nameMatches = 0;
             }
-            int num2 = 1;
+            int roleMatches = 1;
             string role = constraint.getRole();
             if (role != null)
             {
                 string expression = new java.lang.StringBuilder().append("\"").append(player.getRole()).append("\" == ").append(role).toString();
-                object obj = this.scenePerf.evaluateExpression(expression);
-                if (!(obj is java.lang.Boolean) || !((java.lang.Boolean)obj).booleanValue())
-                    num2 = 0;
+                object result = this.scenePerf.evaluateExpression(expression);
+                if (!(result is java.lang.Boolean) || !((java.lang.Boolean)result).booleanValue())
+                    roleMatches = 0;
             }
             // Both the name check and the role check must pass. They are evaluated separately, so
             // both expressions always run when both are set.
-            if (num1 != 0)
-                return num2 != 0;
+            if (nameMatches != 0)
+                return roleMatches != 0;
             return false;
         }
     }
