@@ -17,7 +17,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
         public static ElectronicInstitutionGeneratorUtil getElectronicInstitutionGeneratorUtilInstance()
         {
             java.lang.Class c = ClassLiteral<ElectronicInstitutionGeneratorUtil>.Value;
-            object obj = c;
             // Locks on the class object, the same monitor a synchronized static method would use,
             // so the lazy creation below runs once even with concurrent callers.
             Monitor.Enter(c);
@@ -32,7 +31,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
             }
             finally
             {
-                Monitor.Exit(obj);
+                Monitor.Exit(c);
             }
         }
         
