@@ -62,19 +62,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             else
             {
                 List list =project.getAgentTypes() ;
-                bool flag;
+                bool equal;
                 if (list != null && agentTypes.size() == list.size())
                 {
                     // Works on a copy so removeAll leaves this project's list untouched.
                     ArrayList arrayList = new ArrayList(agentTypes);
                     arrayList.removeAll(list);
-                    flag = arrayList.isEmpty();
+                    equal = arrayList.isEmpty();
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                return flag;
+                return equal;
             }
         }
 
@@ -94,18 +94,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             else
             {
                 List list = project.getExperiments();
-                bool flag;
+                bool equal;
                 if (list != null && experiments.size() == list.size())
                 {
                     ArrayList arrayList = new ArrayList(experiments);
                     arrayList.removeAll(list);
-                    flag = arrayList.isEmpty();
+                    equal = arrayList.isEmpty();
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                return flag;
+                return equal;
             }
         }
 
@@ -125,18 +125,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             else
             {
                 List list = project.getPlatforms();
-                bool flag;
+                bool equal;
                 if (list != null && platforms.size() == list.size())
                 {
                     ArrayList arrayList = new ArrayList(platforms);
                     arrayList.removeAll(list);
-                    flag = arrayList.isEmpty();
+                    equal = arrayList.isEmpty();
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                return flag;
+                return equal;
             }
         }
 
