@@ -302,19 +302,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                     text = null;
                 }
 
-                string obj = generator.getClassName();
+                string oldName = generator.getClassName();
                 // Skips the edit when nothing changed. The reference test covers both-null; the
                 // Equals test covers equal non-null text.
-                if (text != (object)obj)
+                if (text != oldName)
                 {
-                    if (text == null || !text.Equals(obj))
+                    if (text == null || !text.Equals(oldName))
                     {
                         global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeClassNameUndoableEdit changeClassNameUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeClassNameUndoableEdit(generator, text);
                         // The edit is applied before being registered, so the undo history only
                         // holds edits already in effect, then listeners get old and new values.
                         changeClassNameUndoableEdit.doEdit();
                         addEdit(changeClassNameUndoableEdit);
-                        fireModelChanged("className", obj, text);
+                        fireModelChanged("className", oldName, text);
                     }
                 }
             }
@@ -332,15 +332,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                     text = null;
                 }
 
-                string obj = generator.getClassPackage();
-                if (text != (object)obj)
+                string oldPackage = generator.getClassPackage();
+                if (text != oldPackage)
                 {
-                    if (text == null || !text.Equals(obj))
+                    if (text == null || !text.Equals(oldPackage))
                     {
                         global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeClassPackageUndoableEdit changeClassPackageUndoableEdit = new global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo.ChangeClassPackageUndoableEdit(generator, text);
                         changeClassPackageUndoableEdit.doEdit();
                         addEdit(changeClassPackageUndoableEdit);
-                        fireModelChanged("classPackage", obj, text);
+                        fireModelChanged("classPackage", oldPackage, text);
                     }
                 }
             }

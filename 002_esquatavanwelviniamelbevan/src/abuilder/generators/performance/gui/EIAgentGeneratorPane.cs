@@ -115,15 +115,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			java.util.List agentConjunctions = arc.getAgentConjunctions();
 			if (null != agentConjunctions)
 			{
-				int num = agentConjunctions.size();
-				for (int i = 0; i < num; i++)
+				int conjunctionCount = agentConjunctions.size();
+				for (int i = 0; i < conjunctionCount; i++)
 				{
 					AgentConjunction agentConjunction = (AgentConjunction)agentConjunctions.get(i);
 					java.util.List agentVariables = agentConjunction.getAgentVariables();
 					if (null != agentVariables)
 					{
-						int num2 = agentVariables.size();
-						for (int j = 0; j < num2; j++)
+						int variableCount = agentVariables.size();
+						for (int j = 0; j < variableCount; j++)
 						{
 							AgentVariable agentVariable = (AgentVariable)agentVariables.get(j);
 							Role role = agentVariable.getRole();
@@ -181,14 +181,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						{
 							// A class name is suggested only when the field is empty after
 							// trimming, so a name the user typed is never replaced.
-							string text2 = this.className.getText().Trim();
-							if ("".Equals(text2))
+							string classNameText = this.className.getText().Trim();
+							if ("".Equals(classNameText))
 							{
 								// Builds the suggestion from the role, e.g. role "buyer" gives
 								// "buyerAgent", then the next line makes it "BuyerAgent".
-								text2 = new java.lang.StringBuilder().append(text).append("Agent").toString();
-								text2 = new java.lang.StringBuilder().append(java.lang.Character.toUpperCase(text2[0])).append(text2.Substring(1)).toString();
-								this.className.setText(text2);
+								classNameText = new java.lang.StringBuilder().append(text).append("Agent").toString();
+								classNameText = new java.lang.StringBuilder().append(java.lang.Character.toUpperCase(classNameText[0])).append(classNameText.Substring(1)).toString();
+								this.className.setText(classNameText);
 								// Records the suggested name through the same path as a typed one,
 								// so it becomes its own undoable edit and change event.
 								this.stopEditingClassName();
@@ -281,15 +281,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// arcs or conjunctions appears once.
 				java.util.TreeSet treeSet = new java.util.TreeSet();
 				java.util.List nodes = performativeStructure.getNodes();
-				int num = nodes.size();
-				for (int i = 0; i < num; i++)
+				int nodeCount = nodes.size();
+				for (int i = 0; i < nodeCount; i++)
 				{
 					PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(i);
 					if (performativeStructureNode is InitialNode)
 					{
 						java.util.List arcsBySource = performativeStructure.getArcsBySource(performativeStructureNode);
-						int num2 = arcsBySource.size();
-						for (int j = 0; j < num2; j++)
+						int arcCount = arcsBySource.size();
+						for (int j = 0; j < arcCount; j++)
 						{
 							PerformativeStructureArc arc = (PerformativeStructureArc)arcsBySource.get(j);
 							this.extractRoleNamesFrom(arc, treeSet);

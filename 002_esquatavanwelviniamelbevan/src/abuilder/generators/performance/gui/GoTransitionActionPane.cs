@@ -52,15 +52,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// generators share a target's name, each one is added.
 						lock (obj)
 						{
-							int num = arcsBySource.size();
-							for (int i = 0; i < num; i++)
+							int arcCount = arcsBySource.size();
+							for (int i = 0; i < arcCount; i++)
 							{
 								ProtocolToTransitionArc protocolToTransitionArc = (ProtocolToTransitionArc)arcsBySource.get(i);
 								string name = protocolToTransitionArc.getTargetTransition().getName();
 								if (name != null)
 								{
-									int num2 = transitions.size();
-									for (int j = 0; j < num2; j++)
+									int transitionCount = transitions.size();
+									for (int j = 0; j < transitionCount; j++)
 									{
 										TransitionGenerator transitionGenerator = (TransitionGenerator)transitions.get(j);
 										if (java.lang.String.instancehelper_equals(name, transitionGenerator.getName()))
@@ -206,8 +206,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					List nodes = mainPerformativeStructure.getNodes();
 					if (nodes != null)
 					{
-						int num = nodes.size();
-						for (int i = 0; i < num; i++)
+						int nodeCount = nodes.size();
+						for (int i = 0; i < nodeCount; i++)
 						{
 							PerformativeStructureNode performativeStructureNode = (PerformativeStructureNode)nodes.get(i);
 							if (performativeStructureNode is FinalNode)

@@ -46,8 +46,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						List nodeTypes = multipleProtocolNode.getNodeTypes();
 						if (nodeTypes != null)
 						{
-							int num = nodeTypes.size();
-							for (int i = 0; i < num; i++)
+							int nodeTypeCount = nodeTypes.size();
+							for (int i = 0; i < nodeTypeCount; i++)
 							{
 								ProtocolNodeType protocolNodeType = (ProtocolNodeType)nodeTypes.get(i);
 								if (protocolNodeType is SceneType)
@@ -59,8 +59,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 										List obj = scenes;
 										lock (obj)
 										{
-											int num2 = scenes.size();
-											for (int j = 0; j < num2; j++)
+											int sceneCount = scenes.size();
+											for (int j = 0; j < sceneCount; j++)
 											{
 												SceneGenerator sceneGenerator = (SceneGenerator)scenes.get(j);
 												if (java.lang.String.instancehelper_equals(name, sceneGenerator.getName()))
@@ -122,8 +122,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					List obj = scenes;
 					lock (obj)
 					{
-						int num = scenes.size();
-						for (int i = 0; i < num; i++)
+						int sceneCount = scenes.size();
+						for (int i = 0; i < sceneCount; i++)
 						{
 							SceneGenerator sceneGenerator2 = (SceneGenerator)scenes.get(i);
 							if (java.lang.String.instancehelper_equals(text, sceneGenerator2.getClassName()))
@@ -153,9 +153,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 								List nodeTypes = multipleProtocolNode.getNodeTypes();
 								if (nodeTypes != null)
 								{
-									int num2 = nodeTypes.size();
+									int nodeTypeCount = nodeTypes.size();
 									int j = 0;
-									while (j < num2)
+									while (j < nodeTypeCount)
 									{
 										ProtocolNodeType protocolNodeType = (ProtocolNodeType)nodeTypes.get(j);
 										if (protocolNodeType is SceneType)

@@ -31,8 +31,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// consistent while it is copied into the combo box.
 				lock (tasks)
 				{
-					int num = tasks.size();
-					for (int i = 0; i < num; i++)
+					int taskCount = tasks.size();
+					for (int i = 0; i < taskCount; i++)
 					{
 						TaskGenerator item = (TaskGenerator)tasks.get(i);
 						this.taskActions.addItem(item);

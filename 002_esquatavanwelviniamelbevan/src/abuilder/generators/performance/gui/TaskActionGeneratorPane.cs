@@ -210,10 +210,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					int size = nodes.size();
 					for (int i = 0; i < size; i++)
 					{
-						object obj = nodes.get(i);
-						if (obj is ProtocolNode)
+						object node = nodes.get(i);
+						if (node is ProtocolNode)
 						{
-							this.sceneNames.addItem(((ProtocolNode)obj).getName());
+							this.sceneNames.addItem(((ProtocolNode)node).getName());
 						}
 					}
 					// size counts every node, not only protocol nodes. If nodes exist but none is
@@ -311,10 +311,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				{
 					text = null;
 				}
-				string text2 = this.generator.getScene();
+				string oldScene = this.generator.getScene();
 				// This is a null-aware compare that treats an empty selection as null. An edit is
 				// recorded only on a real change, so repeated events add no extra undo steps.
-				if (text != (object)text2 && (text == null || !text.Equals(text2)))
+				if (text != oldScene && (text == null || !text.Equals(oldScene)))
 				{
 					// Each edit is applied at once and also kept, so undoAllEdits can roll it back
 					// or addAllEdits can hand it to a manager.
@@ -334,8 +334,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				{
 					text = null;
 				}
-				string text2 = this.generator.getLocation();
-				if (text != (object)text2 && (text == null || !text.Equals(text2)))
+				string oldLocation = this.generator.getLocation();
+				if (text != oldLocation && (text == null || !text.Equals(oldLocation)))
 				{
 					ChangeTaskActionLocationUndoableEdit changeTaskActionLocationUndoableEdit = new ChangeTaskActionLocationUndoableEdit(this.generator, text);
 					changeTaskActionLocationUndoableEdit.doEdit();
@@ -369,27 +369,27 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			// Lines are split at '\n'. A line ending with "||" or "&&", or a next line starting
 			// with one, is joined to its neighbour with a space, so a constraint can wrap. For
 			// example "a &&\nb\nc" gives ["a && b", "c"]. Blank lines are dropped.
-			int num = text.IndexOf("\n", StringComparison.Ordinal);
-			while (num != -1)
+			int newline = text.IndexOf("\n", StringComparison.Ordinal);
+			while (newline != -1)
 			{
-				string text2 = text.Substring(0, num).Trim();
-				string text3 = text.Substring(num + 1).Trim();
-				if (text2.EndsWith("||", StringComparison.Ordinal) || text2.EndsWith("&&", StringComparison.Ordinal) || text3.StartsWith("||", StringComparison.Ordinal) || text3.StartsWith("&&", StringComparison.Ordinal))
+				string line = text.Substring(0, newline).Trim();
+				string rest = text.Substring(newline + 1).Trim();
+				if (line.EndsWith("||", StringComparison.Ordinal) || line.EndsWith("&&", StringComparison.Ordinal) || rest.StartsWith("||", StringComparison.Ordinal) || rest.StartsWith("&&", StringComparison.Ordinal))
 				{
-					text = text2 + " " + text3;
+					text = line + " " + rest;
 					// The search resumes after the joined prefix, so the next break is looked for
 					// in the rest of the merged text. Without this the loop would keep finding the
 					// same join point.
-					num = text.IndexOf("\n", text2.Length + 1, StringComparison.Ordinal);
+					newline = text.IndexOf("\n", line.Length + 1, StringComparison.Ordinal);
 				}
 				else
 				{
-					text = text3;
-					if (!"".Equals(text2))
+					text = rest;
+					if (!"".Equals(line))
 					{
-						arrayList.add(text2);
+						arrayList.add(line);
 					}
-					num = text.IndexOf("\n", StringComparison.Ordinal);
+					newline = text.IndexOf("\n", StringComparison.Ordinal);
 				}
 			}
 			// The text after the last newline still has to be added. It is already trimmed

@@ -92,15 +92,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// put the action.
 						pane.actions.dataModel.actionPanels.add(taskActionGeneratorPane);
 						// The index of the appended row, e.g. 3 rows after the add gives row 2.
-						int num = pane.actions.dataModel.actionPanels.size() - 1;
-						pane.actions.dataModel.fireTableRowsInserted(num, num);
-						pane.removeAction.setEnabled(true);
-						pane.modifyAction.setEnabled(true);
+						int row = pane.actions.dataModel.actionPanels.size() - 1;
+						pane.actions.dataModel.fireTableRowsInserted(row, row);
+						(pane.removeAction).setEnabled(true);
+						(pane.modifyAction).setEnabled(true);
 						// Reordering needs at least two rows, so the move buttons come on only
 						// when the size is 2 or more; remove and modify need just one.
-						int num2 = (pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0;
-						pane.moveUpAction.setEnabled(0u != (uint)num2);
-						pane.moveDownAction.setEnabled(0u != (uint)num2);
+						int canMove = (pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0;
+						(pane.moveUpAction).setEnabled(0u != (uint)canMove);
+						(pane.moveDownAction).setEnabled(0u != (uint)canMove);
 						// Listeners are told only after the model, the row list and the undo
 						// history have all been updated.
 						pane.informListenersDataChanged(pane.generator);
@@ -155,11 +155,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// The panel's edit list is cleared first, so that after the dialog it holds only
 				// the edits made in this session, whether they are kept or rolled back.
 				taskActionGeneratorPane.clearEdits();
-				int num = showModifyDialog(taskActionGeneratorPane);
+				int answer = showModifyDialog(taskActionGeneratorPane);
 				// Editing is stopped on both paths, so a half-typed cell is committed before the
 				// edits are either kept or undone.
 				taskActionGeneratorPane.stopEditing();
-				switch (num)
+				switch (answer)
 				{
 				case 0:
 					// On OK the panel's edits go into the shared undo manager; the panel is reused
@@ -299,12 +299,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				pane.actions.dataModel.fireTableRowsDeleted(selectedRow, selectedRow);
 				// After removal, remove and modify stay on only while at least one row is left,
 				// and the move buttons only while at least two are left.
-				int num = (!pane.actions.dataModel.actionPanels.isEmpty()) ? 1 : 0;
-				pane.removeAction.setEnabled(0u != (uint)num);
-				pane.modifyAction.setEnabled(0u != (uint)num);
-				num = ((pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0);
-				pane.moveUpAction.setEnabled(0u != (uint)num);
-				pane.moveDownAction.setEnabled(0u != (uint)num);
+				int allowed = (!pane.actions.dataModel.actionPanels.isEmpty()) ? 1 : 0;
+				(pane.removeAction).setEnabled(0u != (uint)allowed);
+				(pane.modifyAction).setEnabled(0u != (uint)allowed);
+				allowed = ((pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0);
+				(pane.moveUpAction).setEnabled(0u != (uint)allowed);
+				(pane.moveDownAction).setEnabled(0u != (uint)allowed);
 				pane.informListenersDataChanged(pane.generator);
 			}
 		}
@@ -860,9 +860,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			updatePropertiesTable(generator);
 			// This assumes generator is not null; unlike the add and remove listeners, it does not
 			// change the move buttons.
-			int num = (!generator.getTaskActions().isEmpty()) ? 1 : 0;
-			removeAction.setEnabled(0u != (uint)num);
-			modifyAction.setEnabled(0u != (uint)num);
+			int hasActions = (!generator.getTaskActions().isEmpty()) ? 1 : 0;
+			removeAction.setEnabled(0u != (uint)hasActions);
+			modifyAction.setEnabled(0u != (uint)hasActions);
 		}
 
 		[HideFromJava]

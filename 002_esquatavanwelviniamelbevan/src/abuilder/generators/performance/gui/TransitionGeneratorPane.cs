@@ -83,10 +83,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					int nodeCount = nodes.size();
 					for (int i = 0; i < nodeCount; i++)
 					{
-						System.Object obj = nodes.get(i);
-						if (obj is TransitionNode)
+						System.Object node = nodes.get(i);
+						if (node is TransitionNode)
 						{
-							TransitionNode transNode = (TransitionNode) obj;
+							TransitionNode transNode = (TransitionNode) node;
 							transitionNames.addItem(transNode.getName());
 						}
 					}
