@@ -522,9 +522,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			// A transition performance is finished here and its key is removed. After that, the
 			// notice falls through to the transition's parent task, so the task is also told the
 			// transition was left.
-			object obj = performances.get(from);
-			if (obj is TransitionPerf) {
-				TransitionPerf transition = (TransitionPerf)obj;
+			object performance = performances.get(from);
+			if (performance is TransitionPerf) {
+				TransitionPerf transition = (TransitionPerf)performance;
 				
 				if (isMonitoring()) {
 					PerformanceModel m = getMonitor().informNewEvent(
@@ -547,11 +547,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				}
 							
 				// mirar si es de una transición a transición en l-law.
-				obj = transition.getParent();
+				performance = transition.getParent();
 			}
 			
-			if (obj is Task) {
-				Task task = (Task)obj;
+			if (performance is Task) {
+				Task task = (Task)performance;
 				
 				task.playingNodes.remove(from);
 				
@@ -658,7 +658,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			Task task = getTask(from);
 			// This is read before the task is notified, so a transition performance registered for
 			// 'to' is told about the join after the task.
-			object obj = performances.get(to);
+			object performance = performances.get(to);
 			if (task != null) {
 				// new instance
 				task.playingNodes.remove(from);
@@ -677,8 +677,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					
 					// The same event is reported twice: first for the task, then for the
 					// transition.
-					if (obj is TransitionPerf) {
-						TransitionPerf transition = (TransitionPerf)obj;
+					if (performance is TransitionPerf) {
+						TransitionPerf transition = (TransitionPerf)performance;
 					
 						m = getMonitor().informNewEvent(evn, transition, this);
 
@@ -690,8 +690,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					// modelo
 					task.joinedTransition(from, to, agents);
 			
-					if (obj is TransitionPerf) {
-						TransitionPerf transition = (TransitionPerf)obj;
+					if (performance is TransitionPerf) {
+						TransitionPerf transition = (TransitionPerf)performance;
 						
 						transition.joined(from, agents);
 					}
@@ -749,7 +749,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		public virtual void movedToScene(ConversationAttribute from, ConversationAttribute to,
 		                         string role, string state, AgentAttribute[] players)
 		{
-			object obj = performances.get(from);
+			object performance = performances.get(from);
 			
 			Task task = null;
 			
@@ -761,9 +761,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				                      agentController.agent.getName(), from, to, role);
 			}
 			
-			if (obj is TransitionPerf) {
+			if (performance is TransitionPerf) {
 				// model.
-				TransitionPerf transition = (TransitionPerf)obj;
+				TransitionPerf transition = (TransitionPerf)performance;
 				
 				// monitor
 				if (entered != null) {
@@ -779,8 +779,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				// TASK
 				task = transition.getParent();
 				
-			} else if (obj is Task) {
-				task = (Task)obj;
+			} else if (performance is Task) {
+				task = (Task)performance;
 			}
 			
 			if (task != null) {
@@ -820,10 +820,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		 */
 		public virtual void moveToScenesFailed(ConversationAttribute from, WayAttribute[] to, Reason reason)
 		{
-			object obj = performances.get(from);
+			object performance = performances.get(from);
 			
-			if (obj is TransitionPerf) {
-				TransitionPerf transition = (TransitionPerf)obj;
+			if (performance is TransitionPerf) {
+				TransitionPerf transition = (TransitionPerf)performance;
 				
 				if (isMonitoring()) {					
 					PerformanceModel m = getMonitor().informNewEvent(
@@ -837,8 +837,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				} else {					
 					transition.goScenesFailed(to, reason);
 				}				
-			} else if (obj is Task) {
-				Task task = (Task)obj;
+			} else if (performance is Task) {
+				Task task = (Task)performance;
 				
 				if (isMonitoring()) {					
 					PerformanceModel m = getMonitor().informNewEvent(
@@ -938,9 +938,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 
 			}
 			
-			object obj = performances.get(from);
-			if (obj is ScenePerf) {
-				ScenePerf perf = (ScenePerf)obj;
+			object performance = performances.get(from);
+			if (performance is ScenePerf) {
+				ScenePerf perf = (ScenePerf)performance;
 				
 				if (exited != null) {
 					PerformanceModel m = getMonitor().informNewEvent(exited, perf, this);
@@ -980,8 +980,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					}
 				}
 				
-			} else if (obj is Task) {
-				Task task = (Task)obj;
+			} else if (performance is Task) {
+				Task task = (Task)performance;
 				
 				// A notice about a task-owned conversation removes it from playingNodes, but its
 				// map entry is left in place.
@@ -1460,9 +1460,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				                           agentController.agent.getName(), from);
 			}
 			
-			object obj = performances.get(from);
-			if (obj is ScenePerf) {
-				ScenePerf perf = (ScenePerf)obj;
+			object performance = performances.get(from);
+			if (performance is ScenePerf) {
+				ScenePerf perf = (ScenePerf)performance;
 				
 				if (exited != null) {
 					PerformanceModel m = getMonitor().informNewEvent(exited, perf, this);
@@ -1502,8 +1502,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					}
 				}
 				
-			} else if (obj is Task) {
-				Task task = (Task)obj;
+			} else if (performance is Task) {
+				Task task = (Task)performance;
 				
 				task.playingNodes.remove(from);
 				

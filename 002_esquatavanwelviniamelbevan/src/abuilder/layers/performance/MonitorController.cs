@@ -229,39 +229,39 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 			// The parent task must already have a model; otherwise nothing is created and null is
 			// returned.
-			object obj = this.searchModel(controller, task);
-			if (obj != null)
+			object performanceModel = this.searchModel(controller, task);
+			if (performanceModel != null)
 			{
-				ParentPerformanceModel parentPerformanceModel = (ParentPerformanceModel)obj;
+				ParentPerformanceModel parentPerformanceModel = (ParentPerformanceModel)performanceModel;
 				// An existing model for the performance is returned as is, so adding the same
 				// performance twice never duplicates it.
-				if ((obj = this.searchModel(controller, performance)) != null)
+				if ((performanceModel = this.searchModel(controller, performance)) != null)
 				{
-					return (Model)obj;
+					return (Model)performanceModel;
 				}
 				// Only tasks, scene performances and transition performances get models; any other
-				// type leaves obj null and is just logged.
+				// type leaves performanceModel null and is just logged.
 				if (performance is Task)
 				{
-					obj = new TaskModel((Task)performance);
+					performanceModel = new TaskModel((Task)performance);
 				}
 				else if (performance is ScenePerf)
 				{
-					obj = new ScenePerfModel((ScenePerf)performance);
+					performanceModel = new ScenePerfModel((ScenePerf)performance);
 				}
 				else if (performance is TransitionPerf)
 				{
-					obj = new TransitionPerfModel((TransitionPerf)performance);
+					performanceModel = new TransitionPerfModel((TransitionPerf)performance);
 				}
-				if (obj != null)
+				if (performanceModel != null)
 				{
 					// The performance's parent is linked before the model is attached so later
 					// lookups through getParent reach the same task.
 					performance.setParent(task);
-					ChildPerformanceModel childPerformanceModel = (ChildPerformanceModel)obj;
+					ChildPerformanceModel childPerformanceModel = (ChildPerformanceModel)performanceModel;
 					childPerformanceModel.setParent(parentPerformanceModel);
 					parentPerformanceModel.add(childPerformanceModel);
-					this.addModel((Model)obj);
+					this.addModel((Model)performanceModel);
 				}
 				else if (logger.isEnabledFor(Level.bnt))
 				{
@@ -272,7 +272,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				logger.warn(new java.lang.StringBuilder().append("Can't obtain the parent model of '").append(task).append("' to add the performance model of '").append(performance).append("'.").toString());
 			}
-			return (Model)obj;
+			return (Model)performanceModel;
 		}
 		[LineNumberTable(539), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual PerformanceModel informNewEvent(MonitorEvent @event, Performance performance, EInstitutionController controller)
@@ -314,10 +314,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		protected internal virtual void addEvent(Model model, MonitorEvent @event)
 		{
 			// Stays false for a null model or a refused event, so both cases are logged.
-			bool flag = false;
+			bool added = false;
 			if (model != null)
 			{
-				if (flag = model.addEvent(@event))
+				if (added = model.addEvent(@event))
 				{
 					// A user property event also creates or updates the property of the same
 					// description on the model; the event is added first either way.
@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 						UserProperty userProperty = model.getUserProperty(userPropertyEvent.getDescription());
 						if (userProperty == null)
 						{
-							flag = model.add(new UserProperty(userPropertyEvent.getDescription(), userPropertyEvent.getValue()));
+							added = model.add(new UserProperty(userPropertyEvent.getDescription(), userPropertyEvent.getValue()));
 						}
 						else
 						{
@@ -336,7 +336,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					}
 				}
 			}
-			if (!flag)
+			if (!added)
 			{
 				if (this.logger.isEnabledFor(Level.bnt))
 				{

@@ -54,12 +54,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] getAllServices()
 		{
-			es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] array = helper.getPlatformServices();
+			es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] platformServices = helper.getPlatformServices();
 			// A null platform list makes the whole result null, even if federations offer
 			// services.
-			if (array != null)
+			if (platformServices != null)
 			{
-				java.util.ArrayList arrayList = new java.util.ArrayList(java.util.Arrays.asList(array));
+				java.util.ArrayList arrayList = new java.util.ArrayList(java.util.Arrays.asList(platformServices));
 				string[] federations = helper.getFederations();
 				if (federations != null && federations.Length != 0)
 				{
@@ -88,8 +88,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				}
 				// The array is presized so toArray fills it and the returned value has the
 				// ServiceProfile element type.
-				es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] array2 = new es.quatavan.welvinia.melbevan.ameli.ServiceProfile[arrayList.size()];
-				return (es.quatavan.welvinia.melbevan.ameli.ServiceProfile[])arrayList.toArray(array2);
+				es.quatavan.welvinia.melbevan.ameli.ServiceProfile[] result = new es.quatavan.welvinia.melbevan.ameli.ServiceProfile[arrayList.size()];
+				return (es.quatavan.welvinia.melbevan.ameli.ServiceProfile[])arrayList.toArray(result);
 			}
 			return null;
 		}
@@ -106,8 +106,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool enter()
 		{
-			bool flag = helper.enterPlatform(agent.getName());
-			if (flag)
+			bool entered = helper.enterPlatform(agent.getName());
+			if (entered)
 			{
 				// Events are recorded only while monitoring, and only after entry succeeded, so a
 				// failed entry leaves the model unchanged.
@@ -118,7 +118,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					monitorController.informChanged();
 				}
 			}
-			return flag;
+			return entered;
 		}
 
 		[LineNumberTable(new byte[] { 160, 88, 108, 108, 112, 113, byte.MaxValue, 12, 70, 139 })]
@@ -128,8 +128,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			// The returned name is discarded; the event further down reads the platform name again
 			// after exitPlatform has run.
 			helper.getPlatform();
-			bool flag = helper.exitPlatform();
-			if (flag)
+			bool exited = helper.exitPlatform();
+			if (exited)
 			{
 				if (monitorController.isMonitoring)
 				{
@@ -138,7 +138,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					monitorController.informChanged();
 				}
 			}
-			return flag;
+			return exited;
 		}
 
 		[LineNumberTable(221)]
@@ -152,28 +152,28 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool enter(string federationName)
 		{
-			bool flag = helper.enterFederation(federationName);
+			bool entered = helper.enterFederation(federationName);
 			// Federation events do not change the model's active flag; only entering or leaving
 			// the platform does.
-			if (flag && monitorController.isMonitoring)
+			if (entered && monitorController.isMonitoring)
 			{
 				monitorController.addEvent(new es.quatavan.welvinia.melbevan.ameli.monitors.events.EnteredAgentFederationEvent(java.lang.System.currentTimeMillis(), helper.getPlatform(), federationName, agent.getName()));
 				monitorController.informChanged();
 			}
-			return flag;
+			return entered;
 		}
 
 		[LineNumberTable(new byte[] { 160, 145, 109, 112, byte.MaxValue, 13, 70, 139 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool exit(string federationName)
 		{
-			bool flag = helper.exitFederation(federationName);
-			if (flag && monitorController.isMonitoring)
+			bool exited = helper.exitFederation(federationName);
+			if (exited && monitorController.isMonitoring)
 			{
 				monitorController.addEvent(new es.quatavan.welvinia.melbevan.ameli.monitors.events.ExitedAgentFederationEvent(java.lang.System.currentTimeMillis(), helper.getPlatform(), federationName, agent.getName()));
 				monitorController.informChanged();
 			}
-			return flag;
+			return exited;
 		}
 
 		/// <summary>
