@@ -124,8 +124,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			}
 			lock (this.properties) 
 			{
-				int num = this.properties.size();
-				for (int i = 0; i < num; i++) 
+				int count = this.properties.size();
+				for (int i = 0; i < count; i++) 
 				{
 					OneValueVariable oneValueVariable;
 					if (string.Equals(name, (oneValueVariable = (OneValueVariable)this.properties.@get(i)).getName())) 
@@ -165,13 +165,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			sceneType = ((ReactiveEIAgent) myAgent).getSceneType(scene);
 			messagePatterns = new ArrayList();
 			var arcs = this.sceneType.getArcs();
-			var num = arcs.size();
-			for (int i = 0; i < num; i++) 
+			var arcCount = arcs.size();
+			for (int i = 0; i < arcCount; i++) 
 			{
 				SceneArc sceneArc = (SceneArc)arcs.@get(i);
 				var arcActions = sceneArc.getArcActions();
-				var num2 = arcActions.size();
-				for (int j = 0; j < num2; j++) 
+				var actionCount = arcActions.size();
+				for (int j = 0; j < actionCount; j++) 
 				{
 					SceneArcAction sceneArcAction = (SceneArcAction)arcActions.@get(j);
 					if (sceneArcAction is SceneMessageAction) 
@@ -357,11 +357,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 						this.informToMonitor(LAST_ACTION, "" + action);
 						// A dotted target reports its root property. "offer.price" reports the
 						// property "offer".
-						int num = action.getProperty().IndexOf('.');
+						int dot = action.getProperty().IndexOf('.');
 						string name = action.getProperty();
-						if (num >= 0) 
+						if (dot >= 0) 
 						{
-							name = name.Substring(0, num);
+							name = name.Substring(0, dot);
 						}
 						OneValueVariable property = this.getProperty(name);
 						this.informModified(property);
@@ -457,7 +457,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			} 
 			else 
 			{
-				int num = 0;
+				int informed = 0;
 				var parent = this.myParent;
 				while (parent is ReactiveTask) 
 				{
@@ -465,12 +465,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 					if (reactiveTask.properties.contains(property)) 
 					{
 						reactiveTask.informToMonitor(property.getName(), java.lang.String.valueOf(property.getValue()));
-						num = 1;
+						informed = 1;
 						break;
 					}
 					parent = reactiveTask.getParent();
 				}
-				if (num == 0 && this.myAgent is ReactiveEIAgent) 
+				if (informed == 0 && this.myAgent is ReactiveEIAgent) 
 				{
 					ReactiveEIAgent reactiveEIAgent = (ReactiveEIAgent) this.myAgent;
 					reactiveEIAgent.informToMonitor(property.getName(), java.lang.String.valueOf(property.getValue()));
@@ -521,8 +521,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		/// </summary>
 		protected internal virtual List getMessageVariables(SceneMessage message)
 		{
-			var num = this.messagePatterns.size();
-			for (int i = 0; i < num; i++) 
+			var count = this.messagePatterns.size();
+			for (int i = 0; i < count; i++) 
 			{
 				SceneMessagePattern sceneMessagePattern = (SceneMessagePattern)this.messagePatterns.@get(i);
 				List result;
@@ -586,20 +586,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		/// </summary>
 		public virtual void executeActions(List actions)
 		{
-			var num = actions.size();
-			for (int i = 0; i < num; i++) 
+			var count = actions.size();
+			for (int i = 0; i < count; i++) 
 			{
 				var a = (ReactiveAction)actions.@get(i);
-				bool flag = true;
+				bool allowed = true;
 				string precondition = a.getPrecondition();
 				if (precondition != null) 
 				{
-					var obj = this.evaluateExpression(precondition);
+					var result = this.evaluateExpression(precondition);
 					// Only a java.lang.Boolean true lets the action run. A null result, a failed
 					// evaluation or any non-boolean value skips the action.
-					flag = (obj is java.lang.Boolean && ((java.lang.Boolean)obj).booleanValue());
+					allowed = (result is java.lang.Boolean && ((java.lang.Boolean)result).booleanValue());
 				}
-				if (flag) 
+				if (allowed) 
 				{
 					if (a is SayMessageAction) 
 					{
@@ -649,12 +649,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 					else if (a is TimerAction) 
 					{
 						var ta = (TimerAction)a;
-						var obj2 = this.evaluateExpression(ta.getTimeExpression());
+						var delay = this.evaluateExpression(ta.getTimeExpression());
 						// If the time expression does not give a number, no timer is started and
 						// nothing is reported.
-						if (obj2 is java.lang.Number) 
+						if (delay is java.lang.Number) 
 						{
-							new Timer(this, ((java.lang.Number)obj2).longValue(), this).start();
+							new Timer(this, ((java.lang.Number)delay).longValue(), this).start();
 							if (this.isMonitoring()) 
 							{
 								this.informToMonitor(LAST_ACTION, "" + a);
@@ -691,8 +691,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 		/// </summary>
 		public virtual SceneMessagePattern getMatchingPattern(Pattern pattern) 
 		{
-			var num = messagePatterns.size();
-			if (num > 0) 
+			var count = messagePatterns.size();
+			if (count > 0) 
 			{
 				SceneMessagePattern sceneMessagePattern = (SceneMessagePattern)messagePatterns.@get(0);
 				var illocutionPatternMatcher = new IllocutionPatternMatcher(sceneMessagePattern);
@@ -701,7 +701,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 					return sceneMessagePattern;
 				}
 				int i = 1;
-				while (i < num) 
+				while (i < count) 
 				{
 					sceneMessagePattern = (SceneMessagePattern)this.messagePatterns.@get(i);
 					illocutionPatternMatcher.setPattern(sceneMessagePattern.getPattern());
