@@ -36,10 +36,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             if ((this.model != null))
             {
                 JTextField field = (JTextField) this.getComponent(1);
-                double num;
+                double mean;
                 try
                 {
-                    num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                    mean = java.lang.Double.valueOf(field.getText()).doubleValue();
                 }
                 catch (java.lang.NumberFormatException)
                 {
@@ -48,13 +48,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 double meanValue = this.model.getMeanValue();
                 // Exact double comparison. Retyping "1" over 1.0 parses to an equal value, so no
                 // edit is recorded.
-                if ((meanValue != num))
+                if ((meanValue != mean))
                 {
-                    MeanNormalRandomUndoableEdit edit = new MeanNormalRandomUndoableEdit(this.model, num);
+                    MeanNormalRandomUndoableEdit edit = new MeanNormalRandomUndoableEdit(this.model, mean);
                     edit.doEdit();
                     this.addEdit(edit);
                     // Old and new values are boxed, since the listeners take objects.
-                    this.fireModelChanged("mean", new java.lang.Double(meanValue), new java.lang.Double(num));
+                    this.fireModelChanged("mean", new java.lang.Double(meanValue), new java.lang.Double(mean));
                     return true;
                 }
                 return false;
@@ -69,22 +69,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             if ((this.model != null))
             {
                 JTextField field = (JTextField) this.getComponent(3);
-                double num;
+                double deviation;
                 try
                 {
-                    num = java.lang.Double.valueOf(field.getText()).doubleValue();
+                    deviation = java.lang.Double.valueOf(field.getText()).doubleValue();
                 }
                 catch (java.lang.NumberFormatException)
                 {
                     return false;
                 }
                 double deviationValue = this.model.getDeviationValue();
-                if ((deviationValue != num))
+                if ((deviationValue != deviation))
                 {
-                    DeviationNormalUndoableEdit edit = new DeviationNormalUndoableEdit(this.model, num);
+                    DeviationNormalUndoableEdit edit = new DeviationNormalUndoableEdit(this.model, deviation);
                     edit.doEdit();
                     this.addEdit(edit);
-                    this.fireModelChanged("deviation", new java.lang.Double(deviationValue), new java.lang.Double(num));
+                    this.fireModelChanged("deviation", new java.lang.Double(deviationValue), new java.lang.Double(deviation));
                     return true;
                 }
                 return false;

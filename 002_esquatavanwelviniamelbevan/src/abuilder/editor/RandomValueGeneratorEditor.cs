@@ -168,10 +168,10 @@ public override bool stopEditing(){
 // Enter in either text field commits only that field; events from any other source are only
 // logged.
 public virtual void actionPerformed(java.awt.@event.ActionEvent @event){
-    object obj = @event.getSource();
-    if(obj == this.getComponent(1)){
+    object source = @event.getSource();
+    if(source == this.getComponent(1)){
         this.stopEditingLowerValue();
-    }else if(obj == this.getComponent(3)){
+    }else if(source == this.getComponent(3)){
         this.stopEditingUpperValue();
     }else{
         org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
@@ -185,10 +185,10 @@ public virtual void focusGained(java.awt.@event.FocusEvent @event){
 // Losing focus commits the value the same way Enter does, so typed text is not lost when the user
 // clicks elsewhere.
 public virtual void focusLost(java.awt.@event.FocusEvent @event){
-    object obj = @event.getSource();
-    if(obj == this.getComponent(1)){
+    object source = @event.getSource();
+    if(source == this.getComponent(1)){
         this.stopEditingLowerValue();
-    }else if(obj == this.getComponent(3)){
+    }else if(source == this.getComponent(3)){
         this.stopEditingUpperValue();
     }else{
         org.apache.log4j.Logger logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
