@@ -31,10 +31,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			jFileChooser.addChoosableFileFilter(new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension("jpg", doubleResourceBundle.getValue("JPG_FILE_FORMAT_HELP")));
 			jFileChooser.addChoosableFileFilter(new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension("png", doubleResourceBundle.getValue("PNG_FILE_FORMAT_HELP")));
 			jFileChooser.addChoosableFileFilter(new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension("svg", doubleResourceBundle.getValue("SVG_FILE_FORMAT_HELP")));
-			int num = jFileChooser.showSaveDialog(controller.getView());
+			int answer = jFileChooser.showSaveDialog(controller.getView());
 			// Zero is JFileChooser.APPROVE_OPTION; cancelling or closing the chooser saves
 			// nothing.
-			if (num == 0)
+			if (answer == 0)
 			{
 				File file = jFileChooser.getSelectedFile();
 				// The cast holds because the all-files filter is switched off, so only the three
@@ -82,11 +82,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; only a
 				// result of 0 (OK) stores the edited list.
-				int num = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("STATUS_CONSTRAINTS_EDITOR_TITLE"), 2, -1);
+				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("STATUS_CONSTRAINTS_EDITOR_TITLE"), 2, -1);
 				// Commits any table cell still being edited, so a value typed but not confirmed
 				// with Enter still reaches the list before it is stored.
 				buttonedTablePanel.stopEditing();
-				if (num == 0)
+				if (answer == 0)
 				{
 					edge.setConstraints(list);
 				}
@@ -134,11 +134,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Same OK/Cancel dialog as for status constraints: the edited copy is stored only
 				// when the result is 0 (OK).
-				int num = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("ACTION_SEQUENCE_EDITOR_TITLE"), 2, -1);
+				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("ACTION_SEQUENCE_EDITOR_TITLE"), 2, -1);
 				// Commits any cell still being edited before the result is checked, so the last
 				// typed value is not lost.
 				buttonedTablePanel.stopEditing();
-				if (num == 0)
+				if (answer == 0)
 				{
 					node.setSceneActions(list);
 				}

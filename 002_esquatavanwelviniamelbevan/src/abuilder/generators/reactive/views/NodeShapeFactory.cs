@@ -37,17 +37,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			global::java.awt.geom.GeneralPath path = new global::java.awt.geom.GeneralPath(new global::java.awt.geom.RoundRectangle2D.Double(-15.0, -15.0, 30.0, 30.0, 30.0, 30.0));
 			// Output ports only: edges can leave the initial node but never enter it.
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("InitialNode", path, 0f, 0f, 0f, 0f);
-			// 15 divided by the square root of 2 is about 10.61, so (num, num) lies on the
+			// 15 divided by the square root of 2 is about 10.61, so (offset, offset) lies on the
 			// radius-15 circle at 45 degrees. Each circle gets eight ports, every 45 degrees.
-			float num = 15f / (float)global::java.lang.Math.sqrt(2.0);
+			float offset = 15f / (float)global::java.lang.Math.sqrt(2.0);
 			result.addOutputPort(15f, 0f);
-			result.addOutputPort(num, num);
+			result.addOutputPort(offset, offset);
 			result.addOutputPort(0f, 15f);
-			result.addOutputPort(0f - num, num);
+			result.addOutputPort(0f - offset, offset);
 			result.addOutputPort(-15f, 0f);
-			result.addOutputPort(0f - num, 0f - num);
+			result.addOutputPort(0f - offset, 0f - offset);
 			result.addOutputPort(0f, -15f);
-			result.addOutputPort(num, 0f - num);
+			result.addOutputPort(offset, 0f - offset);
 			return result;
 		}
 
@@ -59,15 +59,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			generalPath.append(new global::java.awt.geom.RoundRectangle2D.Double(-12.5, -12.5, 25.0, 25.0, 25.0, 25.0), false);
 			// Input ports only: the final node accepts edges but never emits them.
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("FinalNode", generalPath, 0f, 0f, 0f, 0f);
-			float num = 15f / (float)global::java.lang.Math.sqrt(2.0);
+			float offset = 15f / (float)global::java.lang.Math.sqrt(2.0);
 			result.addInputPort(15f, 0f);
-			result.addInputPort(num, num);
+			result.addInputPort(offset, offset);
 			result.addInputPort(0f, 15f);
-			result.addInputPort(0f - num, num);
+			result.addInputPort(0f - offset, offset);
 			result.addInputPort(-15f, 0f);
-			result.addInputPort(0f - num, 0f - num);
+			result.addInputPort(0f - offset, 0f - offset);
 			result.addInputPort(0f, -15f);
-			result.addInputPort(num, 0f - num);
+			result.addInputPort(offset, 0f - offset);
 			return result;
 		}
 
@@ -175,17 +175,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape result = new global::es.quatavan.welvinia.melbevan.common.grapheditor.NodeShape("ExceptionNode", path, 0f, 0f, 0f, 0f);
 			// 20 divided by the square root of 2 is about 14.14, which places the diagonal ports
 			// at 45 degrees on the rounded ends, for example (29.14, -14.14).
-			float num = 20f / (float)global::java.lang.Math.sqrt(2.0);
+			float offset = 20f / (float)global::java.lang.Math.sqrt(2.0);
 			// Only input ports are added, so edges can enter this node but not leave it.
-			result.addInputPort(15f + num, 0f - num);
+			result.addInputPort(15f + offset, 0f - offset);
 			result.addInputPort(35f, 0f);
-			result.addInputPort(15f + num, num);
+			result.addInputPort(15f + offset, offset);
 			result.addInputPort(15f, 20f);
 			result.addInputPort(0f, 20f);
 			result.addInputPort(-15f, 20f);
-			result.addInputPort(-15f - num, num);
+			result.addInputPort(-15f - offset, offset);
 			result.addInputPort(-35f, 0f);
-			result.addInputPort(-15f - num, 0f - num);
+			result.addInputPort(-15f - offset, 0f - offset);
 			result.addInputPort(-15f, -20f);
 			result.addInputPort(0f, -20f);
 			result.addInputPort(15f, -20f);
