@@ -194,17 +194,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		{
 			// Each null field adds zero and the result is scaled by 31 after every field;
 			// accessScenes is not included, matching equals.
-			int num = 31;
+			int hash = 31;
 			if (this.outRole != null)
 			{
-				num += this.outRole.hashCode();
+				hash += this.outRole.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.through != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.through);
+				hash += java.lang.String.instancehelper_hashCode(this.through);
 			}
-			num *= 31;
+			hash *= 31;
 			if (this.wayPatterns != null)
 			{
 				// Element hashes are summed so the result does not depend on order, matching equals.
@@ -212,11 +212,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				{
 					if (this.wayPatterns[i] != null)
 					{
-						num += java.lang.Object.instancehelper_hashCode(this.wayPatterns[i]);
+						hash += java.lang.Object.instancehelper_hashCode(this.wayPatterns[i]);
 					}
 				}
 			}
-			return num * 31;
+			return hash * 31;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
