@@ -140,18 +140,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		public virtual int showWizardForProject()
 		{
 			SelectABuilderProjectTypeWizardStep projectTypeStep = new SelectABuilderProjectTypeWizardStep(this.agentBuilder);
-			int num = this.showWizardWith(projectTypeStep);
+			int result = this.showWizardWith(projectTypeStep);
 			// Only a finished wizard (1) with a performance project chosen opens a project file;
 			// if opening fails, the result becomes 2.
-			if (num == 1 && projectTypeStep.isPerformanceProjectSelected())
+			if (result == 1 && projectTypeStep.isPerformanceProjectSelected())
 			{
 				OpenABuilderProjectAction openABuilderProjectAction = (OpenABuilderProjectAction)this.agentBuilder.getABuilderAction((ikvm.@internal.ClassLiteral<OpenABuilderProjectAction>.Value));
 				if (!openABuilderProjectAction.openProject(projectTypeStep.getABuilderProjectFile()))
 				{
-					num = 2;
+					result = 2;
 				}
 			}
-			return num;
+			return result;
 		}
 
 		[LineNumberTable(new byte[]
@@ -165,14 +165,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		{
 			this.steps.clear();
 			this.steps.add(firstStep);
-			int num = this.showWizard();
+			int result = this.showWizard();
 			// Any result other than 1 undoes every edit made by the first step, so a cancelled
 			// wizard leaves the model unchanged.
-			if (num != 1)
+			if (result != 1)
 			{
 				firstStep.undoAllEdits();
 			}
-			return num;
+			return result;
 		}
 
 		[Modifiers(Modifiers.Public)]

@@ -78,8 +78,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					this.gui = new global::es.quatavan.welvinia.melbevan.abuilder.layers.performance.DefaultEIAgentLauncherGUI(this);
 					continue;
 				}
-				int num = global::java.lang.String.instancehelper_indexOf(arg, "=");
-				if (num == -1)
+				int equalsSign = global::java.lang.String.instancehelper_indexOf(arg, "=");
+				if (equalsSign == -1)
 				{
 					if (this.logger.isEnabledFor(global::org.apache.log4j.Level.FATAL))
 					{
@@ -87,9 +87,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					}
 					return false;
 				}
-				string text = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, 0, num));
-				string text2 = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, num + 1));
-				this.agents.put(text, text2);
+				string agentName = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, 0, equalsSign));
+				string agentClass = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(arg, equalsSign + 1));
+				this.agents.put(agentName, agentClass);
 			}
 			return true;
 		}
@@ -122,12 +122,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					global::java.util.Iterator iterator = this.agents.keySet().iterator();
 					while (iterator.hasNext())
 					{
-						string text = (string)iterator.next();
-						string text2 = (string)this.agents.get(text);
-						global::System.Exception ex = this.enterAgent(text, text2);
+						string agentName = (string)iterator.next();
+						string agentClass = (string)this.agents.get(agentName);
+						global::System.Exception ex = this.enterAgent(agentName, agentClass);
 						if (ex != null && this.logger.isEnabledFor(global::org.apache.log4j.Level.FATAL))
 						{
-							this.logger.fatal(new global::java.lang.StringBuilder().append("Can't start the agent: ").append(text).toString(), ex);
+							this.logger.fatal(new global::java.lang.StringBuilder().append("Can't start the agent: ").append(agentName).toString(), ex);
 						}
 					}
 				}

@@ -104,8 +104,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 			// Monitoring only happens after a successful entry, so a refused agent leaves the
 			// model untouched.
-			int num = helper.enterFederation(agent.getName()) ? 1 : 0;
-			if (num != 0)
+			int entered = helper.enterFederation(agent.getName()) ? 1 : 0;
+			if (entered != 0)
 			{
 				// Events are recorded only while the monitor is visible; the active flag is
 				// likewise left alone when it is hidden.
@@ -116,7 +116,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					monitorController.informChanged();
 				}
 			}
-			return num != 0;
+			return entered != 0;
 		}
 		[LineNumberTable(new byte[]
 		{
@@ -130,8 +130,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			// no longer report them and the event still needs both.
 			string platform = helper.getPlatform();
 			string federation = helper.getFederation();
-			int num = helper.exitFederation() ? 1 : 0;
-			if (num != 0)
+			int exited = helper.exitFederation() ? 1 : 0;
+			if (exited != 0)
 			{
 				if (monitorController.isMonitoring)
 				{
@@ -140,7 +140,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					monitorController.informChanged();
 				}
 			}
-			return num != 0;
+			return exited != 0;
 		}
 		[LineNumberTable(new byte[]
 		{

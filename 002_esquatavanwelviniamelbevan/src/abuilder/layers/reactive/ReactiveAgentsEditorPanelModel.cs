@@ -38,9 +38,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 					// across the loop.
 					lock (editingProperties)
 					{
-						int num = editingProperties.size();
-						ArrayList arrayList = new ArrayList(num);
-						for (int i = 0; i < num; i++)
+						int count = editingProperties.size();
+						ArrayList arrayList = new ArrayList(count);
+						for (int i = 0; i < count; i++)
 						{
 							es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)editingProperties.get(i);
 							arrayList.add(new es.quatavan.welvinia.melbevan.common.model.impl.PropertyImpl(property));
@@ -93,8 +93,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 						panel.setModel(reactiveAgentPropertiesEditorPanelModel);
 					}
 					panel.setLocale(model.getLocale());
-					int num = JOptionPane.showConfirmDialog(button, panel, model.properties.getValue("VALUE_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
-					if (num == JOptionPane.OK_OPTION)
+					int answer = JOptionPane.showConfirmDialog(button, panel, model.properties.getValue("VALUE_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
+					if (answer == JOptionPane.OK_OPTION)
 					{
 						editingProperties = list;
 					}
@@ -178,24 +178,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 				break;
 			case 1:
 			{
-				string text2 = (string)value;
+				string roleName = (string)value;
 				string initialRoleName = reactiveEIAgentProperties.getInitialRoleName();
 				// A changed role makes the old role's properties meaningless, so they are cleared
 				// and reloaded from the launcher; setting the same role again keeps any edited
 				// values.
-				if (initialRoleName == null || !string.Equals(initialRoleName, text2))
+				if (initialRoleName == null || !string.Equals(initialRoleName, roleName))
 				{
 					reactiveEIAgentProperties.getProperties().clear();
 					if (launcher != null)
 					{
-						List agentProperties = launcher.getAgentProperties(text2);
+						List agentProperties = launcher.getAgentProperties(roleName);
 						if (agentProperties != null)
 						{
 							reactiveEIAgentProperties.getProperties().addAll(agentProperties);
 						}
 					}
 				}
-				reactiveEIAgentProperties.setInitialRoleName(text2);
+				reactiveEIAgentProperties.setInitialRoleName(roleName);
 				break;
 			}
 			case 2:
@@ -297,8 +297,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
 			checkRow(targetRow);
 			// Removing first shifts later rows up by one, so targetRow is read against the
 			// shortened list: moving row 1 to 3 in five rows ends with the agent at index 3.
-			object obj = agents.remove(sourceRow);
-			agents.add(targetRow, obj);
+			object agent = agents.remove(sourceRow);
+			agents.add(targetRow, agent);
 		}
 
 		public override void sortRows()

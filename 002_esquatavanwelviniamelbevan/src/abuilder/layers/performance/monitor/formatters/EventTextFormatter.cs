@@ -91,24 +91,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor.form
 				// type prints as Outer.Inner.
 				text = java.lang.String.instancehelper_substring(text, java.lang.String.instancehelper_lastIndexOf(text, ".") + 1);
 				text = java.lang.String.instancehelper_replace(text, '$', '.');
-				string text2 = "";
+				string location = "";
 				Performance performance = @event.getPerformance();
 				if (performance is ScenePerf)
 				{
 					// Scene and transition performances get a LOCATION suffix naming their scene
 					// or transition; other performance types get an empty suffix.
-					text2 = new java.lang.StringBuilder().append(" ").append(this.properties.getValue("LOCATION")).toString();
-					text2 = this.replace(text2, "#CONVERSATION#", ((ScenePerf)performance).getScene());
+					location = new java.lang.StringBuilder().append(" ").append(this.properties.getValue("LOCATION")).toString();
+					location = this.replace(location, "#CONVERSATION#", ((ScenePerf)performance).getScene());
 				}
 				else if (performance is TransitionPerf)
 				{
-					text2 = new java.lang.StringBuilder().append(" ").append(this.properties.getValue("LOCATION")).toString();
-					text2 = this.replace(text2, "#CONVERSATION#", ((TransitionPerf)performance).getTransition());
+					location = new java.lang.StringBuilder().append(" ").append(this.properties.getValue("LOCATION")).toString();
+					location = this.replace(location, "#CONVERSATION#", ((TransitionPerf)performance).getTransition());
 				}
 				// The suffix is added after a space and begins with its own space, so two spaces
 				// come between the template and the location; with a null performance nothing is
 				// added and the text shows NULL_PERFORMANCE.
-				pattern = new java.lang.StringBuilder().append(pattern).append(" ").append(text2).toString();
+				pattern = new java.lang.StringBuilder().append(pattern).append(" ").append(location).toString();
 			}
 			return this.replace(pattern, "#PERFORMANCE#", text);
 		}
