@@ -202,8 +202,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			{
 				// Option type 1 gives Yes, No and Cancel: 0 saves first, 1 goes on without saving,
 				// and anything else, including closing the dialog, aborts the open.
-				int res = JOptionPane.showConfirmDialog((java.awt.Component)@event.getSource(), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_MESSAGE"), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_TITLE"), 1, -1, null);
-				if (res == 0)
+				int res = JOptionPane.showConfirmDialog((java.awt.Component)@event.getSource(), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_MESSAGE"), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_TITLE"), JOptionPane.YES_NO_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+				if (res == JOptionPane.YES_OPTION)
 				{
 					SaveABuilderProjectAction action = (SaveABuilderProjectAction)this.agentBuilder.getABuilderAction(ClassLiteral<SaveABuilderProjectAction>.Value);
 					// The save action runs in the same thread, but its outcome is not checked; the
@@ -281,13 +281,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			{
 				// Same Yes, No and Cancel prompt as the open action: 0 saves first, 1 goes on,
 				// anything else aborts.
-				int res = JOptionPane.showConfirmDialog((java.awt.Component)@event.getSource(), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_MESSAGE"), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_TITLE"), 1, -1, null);
-				if (res == 0)
+				int res = JOptionPane.showConfirmDialog((java.awt.Component)@event.getSource(), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_MESSAGE"), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_TITLE"), JOptionPane.YES_NO_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+				if (res == JOptionPane.YES_OPTION)
 				{
 					SaveABuilderProjectAction action = (SaveABuilderProjectAction)this.agentBuilder.getABuilderAction(ClassLiteral<SaveABuilderProjectAction>.Value);
 					action.actionPerformed(@event);
 				}
-				else if (res != 1)
+				else if (res != JOptionPane.NO_OPTION)
 				{
 					return;
 				}

@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				{
 					javax.swing.JOptionPane.showMessageDialog(parent,
 						localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_MESSAGE"),
-						localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_TITLE"), -1);
+						localizedResources.getValue("EXPERIMENT_WITHOUT_GENERATOR_DIALOG_TITLE"), javax.swing.JOptionPane.PLAIN_MESSAGE);
 					setABuilderExperiment(null);
 					setAgentPopulationGenerator(null);
 					return false;
@@ -104,10 +104,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					// 0 only for OK.
 					int num = javax.swing.JOptionPane.showConfirmDialog(parent,
 						jPanel, localizedResources.getValue("SELECT_GENERATOR_DIALOG_TITLE"),
-						2, -1, null);
+						javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
 					switch (num)
 					{
-					case 0:
+					case javax.swing.JOptionPane.OK_OPTION:
 					{
 						// Needs no null check: the list is non-empty here, so the combo box always
 						// has a selected item.

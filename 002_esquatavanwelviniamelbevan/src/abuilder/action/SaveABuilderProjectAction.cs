@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 						{
 							projectFile,
 							ex
-						}), localizedResources.getValue("SAVE_ERROR_TITLE"), 0);
+						}), localizedResources.getValue("SAVE_ERROR_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
 					}
 				}
 			}

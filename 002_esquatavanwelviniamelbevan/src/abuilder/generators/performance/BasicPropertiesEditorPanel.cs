@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 						c.setText(properties.getString("BaseDir"));
 						DoubleResourceBundle d = getLocalization();
 						// Message type 0 is JOptionPane.ERROR_MESSAGE.
-						JOptionPane.showMessageDialog(this, d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_MESSAGE", a), d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_TITLE"), 0);
+						JOptionPane.showMessageDialog(this, d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_MESSAGE", a), d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 						c.addActionListener(this);
 						c.addFocusListener(this);
 						return;
@@ -202,7 +202,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				if (properties.getEInstitution() == null)
 				{
 					DoubleResourceBundle e = getLocalization();
-					JOptionPane.showMessageDialog(this, e.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), e.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), 0);
+					JOptionPane.showMessageDialog(this, e.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), e.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 					// On a failed load the previous file, possibly null, is put back before the
 					// dialog reopens.
 					properties.put("EInstitutionFile", a);
@@ -237,7 +237,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				if (properties.getEInstitution() == null)
 				{
 					DoubleResourceBundle c = getLocalization();
-					JOptionPane.showMessageDialog(this, c.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), c.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), 0);
+					JOptionPane.showMessageDialog(this, c.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), c.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 					properties.put("EInstitutionFile", b);
 					if (b == null)
 					{
@@ -286,8 +286,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 				DoubleResourceBundle d = getLocalization();
 				// Option type 0 is YES_NO_OPTION and message type 3 is QUESTION_MESSAGE. The
 				// answer 0 is YES.
-				int e = JOptionPane.showConfirmDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_MESSAGE"), d.getValue("LOAD_PREVIOUS_PROPERTIES_TITLE"), 0, 3);
-				if (e == 0)
+				int e = JOptionPane.showConfirmDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_MESSAGE"), d.getValue("LOAD_PREVIOUS_PROPERTIES_TITLE"), JOptionPane.YES_NO_OPTION, JOptionPane.QUESTION_MESSAGE);
+				if (e == JOptionPane.YES_OPTION)
 				{
 					try
 					{
@@ -298,7 +298,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 					}
 					catch (System.Exception exp)
 					{
-						JOptionPane.showMessageDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_MESSAGE", Throwable.instancehelper_getMessage(exp)), d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_TITLE"), 0);
+						JOptionPane.showMessageDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_MESSAGE", Throwable.instancehelper_getMessage(exp)), d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 					}
 				}
 			}

@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
             panel.add(jComboBox, gridBagConstraints);
             // Option type 2 gives OK and Cancel buttons, and -1 shows no icon; only a return of 0
             // (OK) counts as a choice, so closing the window counts as a cancel.
-            if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_EIAGENT_DIALOG_TITLE"), 2, -1) == 0)
+            if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_EIAGENT_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE) == JOptionPane.OK_OPTION)
             {
                 this.setEIAgentGenerator((EIAgentGenerator)jComboBox.getSelectedItem());
                 return true;
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
                     return false;
                 }
                 DoubleResourceBundle localizedResources = this.getLocalizedResources();
-                JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_EIAGENTS_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_EIAGENTS_DIALOG_TITLE"), -1);
+                JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_EIAGENTS_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_EIAGENTS_DIALOG_TITLE"), JOptionPane.PLAIN_MESSAGE);
                 this.setEIAgentGenerator(null);
                 base.setAutomateAgentType(null);
                 return false;

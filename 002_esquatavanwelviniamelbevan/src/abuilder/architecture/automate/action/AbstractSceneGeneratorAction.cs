@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
             panel.add(jComboBox, gridBagConstraints);
             // OK/Cancel dialog (2) with no icon (-1); only a return of 0 (OK) takes the selected
             // item, while closing the window counts as a cancel.
-            if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), 2, -1) == 0)
+            if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE) == JOptionPane.OK_OPTION)
             {
                 this.setSceneGenerator((SceneGenerator)jComboBox.getSelectedItem());
                 return true;
@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
                     return false;
                 }
                 DoubleResourceBundle localizedResources = this.getLocalizedResources();
-                JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), -1);
+                JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), JOptionPane.PLAIN_MESSAGE);
                 this.setSceneGenerator(null);
                 base.setAutomateAgentType(null);
                 return false;

@@ -396,7 +396,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 				if (!stopEditingEInstitution())
 				{
 					es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localization = getLocalization();
-					JOptionPane.showMessageDialog((java.awt.Component)source, localization.getValue("BAD_EINSTITUTION_SPECIFICATION_MESSAGE"), localization.getValue("BAD_EINSTITUTION_SPECIFICATION_TITLE"), 0);
+					JOptionPane.showMessageDialog((java.awt.Component)source, localization.getValue("BAD_EINSTITUTION_SPECIFICATION_MESSAGE"), localization.getValue("BAD_EINSTITUTION_SPECIFICATION_TITLE"), JOptionPane.ERROR_MESSAGE);
 				}
 			}
 		}

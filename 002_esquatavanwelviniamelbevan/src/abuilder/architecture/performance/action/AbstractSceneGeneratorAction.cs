@@ -49,8 +49,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 			jPanel.add(jComboBox, gridBagConstraints);
 			// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; a return of
 			// 0 means OK, while Cancel or closing the dialog gives other values.
-			int num2 = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), 2, -1, null);
-			if (num2 == 0)
+			int num2 = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+			if (num2 == JOptionPane.OK_OPTION)
 			{
 				SceneGenerator sceneGenerator = (SceneGenerator)jComboBox.getSelectedItem();
 				setSceneGenerator(sceneGenerator);
@@ -84,7 +84,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 				else
 				{
 					DoubleResourceBundle localizedResources = this.getLocalizedResources();
-					JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), -1, null);
+					JOptionPane.showMessageDialog(parent, localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_MESSAGE"), localizedResources.getValue("AGENT_WITHOUT_SCENES_DIALOG_TITLE"), JOptionPane.PLAIN_MESSAGE, null);
 					this.setSceneGenerator(null);
 					this.setPerformanceAgentType(null);
 					return false;

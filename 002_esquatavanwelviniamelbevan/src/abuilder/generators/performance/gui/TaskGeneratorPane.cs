@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					}
 					// The error dialog is parented to the button that fired the event, so the
 					// source has to be a JButton or the cast fails.
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 			}
 		}
@@ -131,12 +131,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			protected internal virtual int showModifyDialog(global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane panel)
 			{
 				panel.showPanel();
-				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, -1, 2, null);
+				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, global::javax.swing.JOptionPane.PLAIN_MESSAGE, global::javax.swing.JOptionPane.OK_CANCEL_OPTION, null);
 				global::javax.swing.JDialog dialog = jOptionPane.createDialog(pane.modifyAction, panel.properties.getValue("MODIFY_TITLE"));
 				dialog.setResizable(true);
 				dialog.pack();
 				dialog.setVisible(true);
-				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : 2;
+				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : global::javax.swing.JOptionPane.CANCEL_OPTION;
 			}
 
 			[LineNumberTable(new byte[] { 163, 213, 113, 132, byte.MaxValue, 33, 73, 159, 2, 102, 104, 103, 131, 113, 216, 198 })]
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 					return;
 				}
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.get(selectedRow);
@@ -161,7 +161,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				taskActionGeneratorPane.stopEditing();
 				switch (answer)
 				{
-				case 0:
+				case global::javax.swing.JOptionPane.OK_OPTION:
 					// On OK the panel's edits go into the shared undo manager; the panel is reused
 					// in place, so its row needs no table event.
 					taskActionGeneratorPane.addAllEdits(pane.undoManager);
@@ -198,11 +198,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else if (selectedRow == pane.actions.dataModel.actionPanels.size() - 1)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else
 				{
@@ -244,11 +244,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else if (selectedRow == 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else
 				{
@@ -288,7 +288,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), 0);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 					return;
 				}
 				// The panel is taken out of the row list first, and its model then goes into the

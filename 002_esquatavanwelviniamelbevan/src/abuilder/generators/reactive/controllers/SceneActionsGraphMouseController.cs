@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			int answer = jFileChooser.showSaveDialog(controller.getView());
 			// Zero is JFileChooser.APPROVE_OPTION; cancelling or closing the chooser saves
 			// nothing.
-			if (answer == 0)
+			if (answer == JFileChooser.APPROVE_OPTION)
 			{
 				File file = jFileChooser.getSelectedFile();
 				// The cast holds because the all-files filter is switched off, so only the three
@@ -54,7 +54,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				catch (System.Exception ex)
 				{
 					java.lang.Throwable.instancehelper_printStackTrace(ex);
-					JOptionPane.showMessageDialog(controller.getView(), java.lang.Throwable.instancehelper_getMessage(ex), doubleResourceBundle.getValue("SAVE_IMAGE_ERROR_TITLE"), 0);
+					JOptionPane.showMessageDialog(controller.getView(), java.lang.Throwable.instancehelper_getMessage(ex), doubleResourceBundle.getValue("SAVE_IMAGE_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 				}
 			}
 		}
@@ -82,11 +82,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; only a
 				// result of 0 (OK) stores the edited list.
-				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("STATUS_CONSTRAINTS_EDITOR_TITLE"), 2, -1);
+				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("STATUS_CONSTRAINTS_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
 				// Commits any table cell still being edited, so a value typed but not confirmed
 				// with Enter still reaches the list before it is stored.
 				buttonedTablePanel.stopEditing();
-				if (answer == 0)
+				if (answer == JOptionPane.OK_OPTION)
 				{
 					edge.setConstraints(list);
 				}
@@ -134,11 +134,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Same OK/Cancel dialog as for status constraints: the edited copy is stored only
 				// when the result is 0 (OK).
-				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("ACTION_SEQUENCE_EDITOR_TITLE"), 2, -1);
+				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("ACTION_SEQUENCE_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
 				// Commits any cell still being edited before the result is checked, so the last
 				// typed value is not lost.
 				buttonedTablePanel.stopEditing();
-				if (answer == 0)
+				if (answer == JOptionPane.OK_OPTION)
 				{
 					node.setSceneActions(list);
 				}
