@@ -32,8 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             // of failing the cast.
             if ((project = get("aBuilder.project")) is ABuilderProject)
             {
-                ABuilderProject aBuilderProject = (ABuilderProject)project;
-                return aBuilderProject;
+                return (ABuilderProject)project;
             }
             return null;
         }
@@ -43,8 +42,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             object file;
             if ((file = get("aBuilder.project.file")) is File)
             {
-                File file2 = (File)file;
-                return file2;
+                return (File)file;
             }
             return null;
         }
@@ -86,8 +84,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder
             object treeModel;
             if ((treeModel = this.get("aBuilder.tree.model")) is DefaultTreeModel)
             {
-                DefaultTreeModel defaultTreeModel = (DefaultTreeModel)treeModel;
-                return defaultTreeModel;
+                return (DefaultTreeModel)treeModel;
             }
             return null;
         }

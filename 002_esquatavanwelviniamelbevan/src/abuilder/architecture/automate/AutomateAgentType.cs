@@ -132,8 +132,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 					return null;
 				}
 			}
-			ReactiveAgentConfig result = new ReactiveAgentConfig(initRole, agentProperties, className, eInstitutionHelper.getElectronicInstitution(), taskProperties, taskActions, sceneProperties, sceneFlowCharts, sceneTypes);
-			return result;
+			return new ReactiveAgentConfig(initRole, agentProperties, className, eInstitutionHelper.getElectronicInstitution(), taskProperties, taskActions, sceneProperties, sceneFlowCharts, sceneTypes);
 		}
 
 		public virtual void startAgent(AgentInstanceConfiguration agent, ReactiveAgentConfig config, EInstitutionHelper eInstitutionHelper)

@@ -218,8 +218,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
         protected internal override bool canGenerate()
         {
-            bool flag = base.canGenerate();
-            return flag;
+            return base.canGenerate();
         }
     }
 }

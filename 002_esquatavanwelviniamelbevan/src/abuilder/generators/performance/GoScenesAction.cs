@@ -163,8 +163,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 		public virtual void setAccessScenes(bool accessScenes)
 		{
-			int num = accessScenes ? 1 : 0;
-			this.accessScenes = (num != 0);
+			this.accessScenes = accessScenes;
 		}
 
 		public virtual void setWayPatterns(WayAttributePattern[] wayPatterns)

@@ -47,8 +47,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		public override int hashCode()
 
 		{
-			int result = 31;
-			return result;
+			return 31;
 		}
 	}
 }

@@ -79,8 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event
 		{
 			EInstitutionHelperEventToAgentInterface agentWrapper = new EInstitutionHelperEventToAgentInterface(agentInterface, this);
 			eventQueue.addMELBEVANEventListener(agentWrapper, agentWrapper.getFilter());
-			EInstitutionInterfaceToMELBEVANEvent res = new EInstitutionInterfaceToMELBEVANEvent(this.listener, EInstitutionInterfaceEventFactoryImpl.getEInstitutionInterfaceEventFactory());
-			return res;
+			return new EInstitutionInterfaceToMELBEVANEvent(this.listener, EInstitutionInterfaceEventFactoryImpl.getEInstitutionInterfaceEventFactory());
 		}
 		
 		/// <summary> Constructor with the default settings.</summary>

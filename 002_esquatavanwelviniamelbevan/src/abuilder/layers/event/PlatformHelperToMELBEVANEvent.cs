@@ -120,8 +120,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event
             string key = this.buildKey(@event.getFederation(), @event.getEInstitution());
             this.playingEInstitutions.put(key, listener);
             this.eventQueue.addMELBEVANEventListener(((MELBEVANEventListener)(listener)), listener.getFilter());
-            EInstitutionInterfaceToPlatformEInstitutionEvent einstitution = new EInstitutionInterfaceToPlatformEInstitutionEvent(this.listener, EInstitutionInterfaceEventFactoryImpl.getEInstitutionInterfaceEventFactory(), this.factory, @event.getFederation(), @event.getEInstitution());
-            return einstitution;
+            return new EInstitutionInterfaceToPlatformEInstitutionEvent(this.listener, EInstitutionInterfaceEventFactoryImpl.getEInstitutionInterfaceEventFactory(), this.factory, @event.getFederation(), @event.getEInstitution());
         }
         
         [LineNumberTable(new byte[] {

@@ -205,8 +205,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
           return null;
         }
       }
-      ReactiveAgentConfig reactiveAgentConfig = new ReactiveAgentConfig(initRole, properties1, className1, this.eInstitution, hashtable1, hashtable2, hashtable3, hashtable4, hashtable5);
-      return reactiveAgentConfig;
+      return new ReactiveAgentConfig(initRole, properties1, className1, this.eInstitution, hashtable1, hashtable2, hashtable3, hashtable4, hashtable5);
     }
     
     public virtual java.util.List buildCopyOfProperties(java.util.List properties)

@@ -326,8 +326,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal virtual global::javax.swing.JScrollPane buildScroll()
 			{
-				global::javax.swing.JScrollPane result = new global::javax.swing.JScrollPane(this);
-				return result;
+				return new global::javax.swing.JScrollPane(this);
 			}
 
 			[LineNumberTable(new byte[] { 161, 241, 155, 139 })]
@@ -626,16 +625,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			// The flag only takes effect for panels built afterwards; buildTaskActionPane copies
 			// it into each new panel.
-			int num = constraintsAreVisible ? 1 : 0;
-			this.constraintsAreVisible = 0u != (uint)num;
+			this.constraintsAreVisible = constraintsAreVisible;
 		}
 
 		[LineNumberTable(new byte[] { 159, 13, 67, 140 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setTaskPropertiesVisible(bool isVisible)
 		{
-			int num = isVisible ? 1 : 0;
-			propertiesTable.setVisible(0u != (uint)num);
+			propertiesTable.setVisible(isVisible);
 		}
 
 		[LineNumberTable(new byte[]
