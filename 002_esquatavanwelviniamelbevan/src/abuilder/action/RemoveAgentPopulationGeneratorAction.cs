@@ -102,10 +102,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					jPanel.add(jComboBox, gridBagConstraints);
 					// Option type 2 is OK_CANCEL and message type -1 is PLAIN. The dialog returns
 					// 0 only for OK.
-					int num = javax.swing.JOptionPane.showConfirmDialog(parent,
+					int answer = javax.swing.JOptionPane.showConfirmDialog(parent,
 						jPanel, localizedResources.getValue("SELECT_GENERATOR_DIALOG_TITLE"),
 						javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
-					switch (num)
+					switch (answer)
 					{
 					case javax.swing.JOptionPane.OK_OPTION:
 					{

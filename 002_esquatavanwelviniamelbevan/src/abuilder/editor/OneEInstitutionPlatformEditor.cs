@@ -500,12 +500,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     EInstitutionProperties institution = federation.getEInstitution(0);
                     this.setTextTo(5, institution);
                     JTextField component1 = (JTextField)this.getComponent(7);
-                    object obj = institution.getSpecification();
+                    object specification = institution.getSpecification();
                     // A null specification is shown as an empty field.
-                    if (obj == null)
+                    if (specification == null)
                         component1.setText("");
                     else
-                        component1.setText(obj.ToString());
+                        component1.setText(specification.ToString());
                     ServiceProperties service = institution.getService(ClassLiteral<SimpleEInstitutionMonitor>.Value);
                     // Boxes are only ever ticked here, because clearEditorComponents already
                     // unticked them.

@@ -120,14 +120,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void synchronizeWizardButtonsWithEditorStatus()
 		{
-			int num;
+			int complete;
 			PlatformProperties platformProperties;
 			FederationProperties federation;
 			EInstitutionProperties eInstitution;
 
-			// num stays 0 unless every required name and the specification are present; a platform
+			// complete stays 0 unless every required name and the specification are present; a platform
 			// without federations, or a federation without institutions, counts as incomplete.
-			num=0;
+			complete=0;
 			platformProperties=(PlatformProperties)this.editorComponent.getModel();
 			if (platformProperties.getName()!=null && platformProperties.hasFederations())
 			{
@@ -135,12 +135,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 				if (federation.getName()!=null && federation.hasEInstitutions())
 				{
 					eInstitution=federation.getEInstitution(0);
-					num = ((eInstitution.getName()==null || eInstitution.getSpecification()==null) ? 0 : 1);
+					complete = ((eInstitution.getName()==null || eInstitution.getSpecification()==null) ? 0 : 1);
 				}
 			}
 			// Same button rules as the other platform steps: Finish is hidden when a next step
 			// exists, otherwise it is enabled or disabled.
-			if (num==0)
+			if (complete==0)
 			{
 				if (this.nextStep!=null)
 				{

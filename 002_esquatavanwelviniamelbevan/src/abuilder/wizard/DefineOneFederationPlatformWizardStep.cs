@@ -95,21 +95,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void synchronizeWizardButtonsWithEditorStatus()
 		{
-			int num;
+			int complete;
 			PlatformProperties platformProperties;
 			FederationProperties federation;
 
-			num=0;
+			complete=0;
 			platformProperties=(PlatformProperties)this.editorComponent.getModel();
 			if (platformProperties.getName()!=null && platformProperties.hasFederations())
 			{
 				federation=platformProperties.getFederation(0);
-				// A platform with no federations leaves num at 0, so it counts as incomplete.
-				num = ((federation.getName()==null) ? 0 : 1);
+				// A platform with no federations leaves complete at 0, so it counts as incomplete.
+				complete = ((federation.getName()==null) ? 0 : 1);
 			}
 			// With a following step, Finish is hidden and Next used; otherwise Finish is enabled
 			// only when complete.
-			if (num==0)
+			if (complete==0)
 			{
 				if (this.nextStep!=null)
 				{

@@ -303,15 +303,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
 		protected internal override bool canGenerate()
 		{
-			bool flag = base.canGenerate();
+			bool allowed = base.canGenerate();
 			// A project without a specification blocks generation. A null project is left to the
 			// base check.
 			if ((myProject != null) && (myProject.getEInstitution() == null))
 			{
 				error("NO_SPECIFICATION");
-				flag = false;
+				allowed = false;
 			}
-			return flag;
+			return allowed;
 		}
 
 		protected internal override bool generateClassBody(StringBuffer buffer)

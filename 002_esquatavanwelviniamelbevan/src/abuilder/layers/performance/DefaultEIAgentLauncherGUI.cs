@@ -150,12 +150,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			Iterator iterator = this.launcher.agents.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
-				string text2 = (string)this.launcher.agents.get(text);
+				string agentName = (string)iterator.next();
+				string agentClass = (string)this.launcher.agents.get(agentName);
 				this.agentData.addRow(new object[]
 				{
-					text,
-					text2
+					agentName,
+					agentClass
 				});
 			}
 		}

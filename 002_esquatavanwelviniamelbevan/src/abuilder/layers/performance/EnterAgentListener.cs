@@ -27,16 +27,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 179, 113, 103, 106, 122, 122, 116, 100, 242, 59, 235, 73, 144 })]
 		public void actionPerformed(java.awt.@event.ActionEvent actionEvent)
 		{
-			int[] array = this.gui.agentTable.getSelectedRows();
-			if (array.Length != 0)
+			int[] rows = this.gui.agentTable.getSelectedRows();
+			if (rows.Length != 0)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < rows.Length; i++)
 				{
-					string text = (string)this.gui.agentData.getValueAt(array[i], 0);
-					string text2 = (string)this.gui.agentData.getValueAt(array[i], 1);
+					string agentName = (string)this.gui.agentData.getValueAt(rows[i], 0);
+					string agentClass = (string)this.gui.agentData.getValueAt(rows[i], 1);
 					// One error dialog per failing row. The remaining selected rows are still
 					// entered.
-					global::System.Exception ex = this.gui.launcher.enterAgent(text, text2);
+					global::System.Exception ex = this.gui.launcher.enterAgent(agentName, agentClass);
 					if (ex != null)
 					{
 						this.gui.showErrorDialog("CAN_NOT_ENTER", ex);

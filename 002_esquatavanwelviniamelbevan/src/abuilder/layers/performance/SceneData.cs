@@ -90,22 +90,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 					players.clear();
 				}
 				es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute[] array = agents;
-				int num = array.Length;
-				int num2 = 0;
+				int count = array.Length;
+				int i = 0;
 				while (true)
 				{
-					if (num2 >= num)
+					if (i >= count)
 					{
 						break;
 					}
-					es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute player = array[num2];
+					es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute player = array[i];
 					// The agent is kept out of its own player list; with no agent set, every entry
 					// is added.
 					if (agent == null || !agent.equals(player))
 					{
 						add(player);
 					}
-					num2++;
+					i++;
 				}
 			}
 		}

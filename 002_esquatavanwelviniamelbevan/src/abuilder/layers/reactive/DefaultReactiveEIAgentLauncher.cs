@@ -102,10 +102,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
             java.util.ListIterator iterator = agentProperties1.listIterator();
             while (iterator.hasNext())
             {
-              Property obj = (Property) iterator.next();
+              Property configProperty = (Property) iterator.next();
               // Each supplied property replaces every config property of the same name in place,
               // keeping its list position; supplied names with no match are dropped, not appended.
-              if (property.getName().Equals((object) obj.getName()))
+              if (property.getName().Equals((object) configProperty.getName()))
               {
                 iterator.remove();
                 iterator.add(property);

@@ -59,9 +59,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
             JComboBox jComboBox = new JComboBox();
             jComboBox.setRenderer(new ClassGeneratorListCellRenderer());
             int size = tasks.size();
-            for (int num = 0; num < size; num++)
+            for (int i = 0; i < size; i++)
             {
-                jComboBox.addItem(tasks.@get(num));
+                jComboBox.addItem(tasks.@get(i));
             }
             gridBagConstraints.gridy++;
             panel.add(jComboBox, gridBagConstraints);

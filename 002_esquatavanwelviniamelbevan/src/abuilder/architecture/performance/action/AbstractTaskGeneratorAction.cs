@@ -40,8 +40,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 			jComboBox.setRenderer(new ClassGeneratorListCellRenderer());
 			// Every task in the list becomes a combo entry, in list order; the first one is
 			// preselected, so OK with no change picks it.
-			int num = tasks.size();
-			for (int i = 0; i < num; i++)
+			int count = tasks.size();
+			for (int i = 0; i < count; i++)
 			{
 				jComboBox.addItem(tasks.get(i));
 			}
@@ -49,8 +49,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 			jPanel.add(jComboBox, gridBagConstraints);
 			// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; a return of
 			// 0 means OK, while Cancel or closing the dialog gives other values.
-			int num2 = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_TASK_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
-			if (num2 == JOptionPane.OK_OPTION)
+			int answer = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_TASK_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+			if (answer == JOptionPane.OK_OPTION)
 			{
 				TaskGenerator tasksGenerator = (TaskGenerator)jComboBox.getSelectedItem();
 				setTaskGenerator(tasksGenerator);

@@ -42,18 +42,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		})]
 		public override string toString()
 		{
-			string text = base.toString();
+			string label = base.toString();
 			// With no model the base label is returned unchanged, so a node built with null still
 			// renders.
 			if (this.model == null)
 			{
-				return text;
+				return label;
 			}
-			string text2 = "";
-			text2 = new StringBuilder().append(text2).append(this.model.getPlatform()).toString();
-			text2 = new StringBuilder().append(text2).append(":").append(this.model.getFederation()).toString();
-			text2 = new StringBuilder().append(text2).append(":").append(this.model.getEInstitution()).toString();
-			return new StringBuilder().append(text).append(":").append(text2).toString();
+			string location = "";
+			location = new StringBuilder().append(location).append(this.model.getPlatform()).toString();
+			location = new StringBuilder().append(location).append(":").append(this.model.getFederation()).toString();
+			location = new StringBuilder().append(location).append(":").append(this.model.getEInstitution()).toString();
+			return new StringBuilder().append(label).append(":").append(location).toString();
 		}
 
 		[HideFromJava]
