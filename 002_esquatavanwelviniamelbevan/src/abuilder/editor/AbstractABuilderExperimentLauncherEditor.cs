@@ -277,7 +277,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		}
 		
 		[HideFromJava]
-		protected AbstractABuilderExperimentLauncherEditor(System.Runtime.Serialization.SerializationInfo A_0, System.Runtime.Serialization.StreamingContext A_1) : base(A_0, A_1)
+		protected AbstractABuilderExperimentLauncherEditor(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -161,7 +161,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		protected internal abstract void  doModifyAction();
 		
 		[HideFromJava]
-		protected AbstractABuilderListModelPanelEditor(System.Runtime.Serialization.SerializationInfo A_0, System.Runtime.Serialization.StreamingContext A_1) : base(A_0, A_1)
+		protected AbstractABuilderListModelPanelEditor(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 	}

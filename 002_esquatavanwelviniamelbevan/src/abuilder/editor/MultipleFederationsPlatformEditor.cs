@@ -383,7 +383,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         protected internal const int DUMMY_CHECK_BOX = 4;
 
         [HideFromJava]
-        protected MultipleFederationsPlatformEditor(global::System.Runtime.Serialization.SerializationInfo A_0, global::System.Runtime.Serialization.StreamingContext A_1) : base(A_0, A_1)
+        protected MultipleFederationsPlatformEditor(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
         {
         }
 

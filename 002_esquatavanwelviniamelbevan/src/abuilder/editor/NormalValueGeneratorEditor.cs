@@ -246,7 +246,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         protected internal const int DEVIATION_TEXT_FIELD = 3;
 
         [HideFromJava]
-        protected NormalValueGeneratorEditor(global::System.Runtime.Serialization.SerializationInfo A_0, global::System.Runtime.Serialization.StreamingContext A_1) : base(A_0, A_1)
+        protected NormalValueGeneratorEditor(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
         {
         }
 

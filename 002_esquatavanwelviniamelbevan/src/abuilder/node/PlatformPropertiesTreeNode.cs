@@ -197,7 +197,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.node
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		protected PlatformPropertiesTreeNode(global::System.Runtime.Serialization.SerializationInfo a, global::System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		protected PlatformPropertiesTreeNode(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 		

@@ -105,7 +105,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		protected ChangeServiceArgumentsUndoableEdit(global::System.Runtime.Serialization.SerializationInfo a, global::System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		protected ChangeServiceArgumentsUndoableEdit(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 		

@@ -103,7 +103,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		protected ChangeServiceClassUndoableEdit(global::System.Runtime.Serialization.SerializationInfo a, global::System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		protected ChangeServiceClassUndoableEdit(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 		

@@ -431,8 +431,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		}
 
 		[HideFromJava]
-		protected AutomateAgentTypeEditor(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected AutomateAgentTypeEditor(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 	}

@@ -398,7 +398,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		}
 
 		[HideFromJava]
-		protected AutomateAgentTypeTreeNode(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected AutomateAgentTypeTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

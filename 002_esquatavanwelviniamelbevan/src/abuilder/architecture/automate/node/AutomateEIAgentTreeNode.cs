@@ -87,7 +87,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		}
 
 		[HideFromJava]
-		protected AutomateEIAgentTreeNode(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected AutomateEIAgentTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		}
 
 		[HideFromJava]
-		protected AutomateSceneTreeNode(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected AutomateSceneTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

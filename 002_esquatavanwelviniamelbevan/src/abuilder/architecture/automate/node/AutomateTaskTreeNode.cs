@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.node
 		}
 
 		[HideFromJava]
-		protected AutomateTaskTreeNode(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected AutomateTaskTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -76,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.node
 		}
 
 		[HideFromJava]
-		protected EIAgentGeneratorTreeNode(SerializationInfo a, StreamingContext b) : base(a, b)
+		protected EIAgentGeneratorTreeNode(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 	}

@@ -89,8 +89,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.undo
 		}
 
 		[HideFromJava]
-		protected AddTaskGeneratorUndoableEdit(global::System.Runtime.Serialization.SerializationInfo A_1, global::System.Runtime.Serialization.StreamingContext A_2)
-			: base(A_1, A_2)
+		protected AddTaskGeneratorUndoableEdit(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
 		{
 		}
 	}

@@ -57,8 +57,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		}
 
 		[HideFromJava]
-		protected MainTaskTreeNode(SerializationInfo A_0, StreamingContext A_1)
-			: base(A_0, A_1)
+		protected MainTaskTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 	}

@@ -131,8 +131,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		}
 
 		[HideFromJava]
-		protected MessagesProperty(SerializationInfo A_0, StreamingContext A_1)
-			: base(A_0, A_1)
+		protected MessagesProperty(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 	}

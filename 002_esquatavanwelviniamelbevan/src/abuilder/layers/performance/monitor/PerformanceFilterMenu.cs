@@ -200,8 +200,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		}
 
 		[HideFromJava]
-		protected PerformanceFilterMenu(SerializationInfo A_0, StreamingContext A_1)
-			: base(A_0, A_1)
+		protected PerformanceFilterMenu(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 	}
