@@ -460,15 +460,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			a.setText(l10n.getValue("BASE_DIR_LABEL_TEXT"));
 			a.setToolTipText(l10n.getValue("BASE_DIR_LABEL_TOOL_TIP_TEXT"));
 			JButton b = (JButton)getComponent(2);
-			JButton j = b;
-			j.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
+			b.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
 			b.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
 			JLabel c = (JLabel)getComponent(3);
 			c.setText(l10n.getValue("EINSTITUTION_FILE_LABEL_TEXT"));
 			c.setToolTipText(l10n.getValue("EINSTITUTION_FILE_LABEL_TOOL_TIP_TEXT"));
 			JButton d = (JButton)getComponent(5);
-			JButton l = d;
-			l.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
+			d.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
 			d.setToolTipText(l10n.getValue("EINSTITUTION_FILE_BUTTON_TOOL_TIP_TEXT"));
 			JLabel e = (JLabel)getComponent(6);
 			e.setText(l10n.getValue("PROJECT_NAME_LABEL_TEXT"));
