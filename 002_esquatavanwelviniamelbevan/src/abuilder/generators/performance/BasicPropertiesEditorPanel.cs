@@ -42,133 +42,133 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal const int GENERATE_AGENT_SKELETONS_CHECK_BOX = 2;
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 34, 141, 103, 103, 103, 103, 135 })]
-		private void setBaseDirText(string a) {
-			JTextField b = (JTextField)getComponent(1);
-			b.removeActionListener(this);
-			b.removeFocusListener(this);
-			b.setText(a);
-			b.addActionListener(this);
-			b.addFocusListener(this);
+		private void setBaseDirText(string text) {
+			JTextField field = (JTextField)getComponent(1);
+			field.removeActionListener(this);
+			field.removeFocusListener(this);
+			field.setText(text);
+			field.addActionListener(this);
+			field.addFocusListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 51, 141, 103, 103, 103, 103, 135 })]
-		private void setEInstitutionFileText(string a) {
-			JTextField b = (JTextField)getComponent(4);
-			b.removeActionListener(this);
-			b.removeFocusListener(this);
-			b.setText(a);
-			b.addActionListener(this);
-			b.addFocusListener(this);
+		private void setEInstitutionFileText(string text) {
+			JTextField field = (JTextField)getComponent(4);
+			field.removeActionListener(this);
+			field.removeFocusListener(this);
+			field.setText(text);
+			field.addActionListener(this);
+			field.addFocusListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 68, 141, 103, 103, 103, 103, 135 })]
-		private void setProjectNameText(string a) {
-			JTextField b = (JTextField)getComponent(7);
-			b.removeActionListener(this);
-			b.removeFocusListener(this);
-			b.setText(a);
-			b.addActionListener(this);
-			b.addFocusListener(this);
+		private void setProjectNameText(string text) {
+			JTextField field = (JTextField)getComponent(7);
+			field.removeActionListener(this);
+			field.removeFocusListener(this);
+			field.setText(text);
+			field.addActionListener(this);
+			field.addFocusListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 28, 99, 109, 173, 103, 103, 135 })]
-		private void setSelectedProjectSkeleton(bool a) {
-			int b = (a ? 1 : 0);
-			JPanel c = (JPanel)getComponent(8);
-			JCheckBox d = (JCheckBox)c.getComponent(0);
-			d.removeActionListener(this);
-			d.setSelected(((b) != 0));
-			d.addActionListener(this);
+		private void setSelectedProjectSkeleton(bool selected) {
+			int state = (selected ? 1 : 0);
+			JPanel panel = (JPanel)getComponent(8);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(0);
+			checkBox.removeActionListener(this);
+			checkBox.setSelected(((state) != 0));
+			checkBox.addActionListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 23, 67, 109, 173, 103, 103, 135 })]
-		private void setSelectedPerformancePackage(bool a) {
-			int b = (a ? 1 : 0);
-			JPanel c = (JPanel)getComponent(8);
-			JCheckBox d = (JCheckBox)c.getComponent(1);
-			d.removeActionListener(this);
-			d.setSelected(((b) != 0));
-			d.addActionListener(this);
+		private void setSelectedPerformancePackage(bool selected) {
+			int state = (selected ? 1 : 0);
+			JPanel panel = (JPanel)getComponent(8);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(1);
+			checkBox.removeActionListener(this);
+			checkBox.setSelected(((state) != 0));
+			checkBox.addActionListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 19, 163, 109, 173, 103, 103, 135 })]
-		private void setSelectedAgentSkeletons(bool a) {
-			int b = (a ? 1 : 0);
-			JPanel c = (JPanel)getComponent(8);
-			JCheckBox d = (JCheckBox)c.getComponent(2);
-			d.removeActionListener(this);
-			d.setSelected(((b) != 0));
-			d.addActionListener(this);
+		private void setSelectedAgentSkeletons(bool selected) {
+			int state = (selected ? 1 : 0);
+			JPanel panel = (JPanel)getComponent(8);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(2);
+			checkBox.removeActionListener(this);
+			checkBox.setSelected(((state) != 0));
+			checkBox.addActionListener(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 91, 210, 98, 131, 201, 181, 114, 131, 135, 104, 140, 210, 140, 134, 198 })]
 		private void selectBaseDir() {
-			File a = properties.getFile("BaseDir", null);
-			File b;
-			if (a != null)
+			File current = properties.getFile("BaseDir", null);
+			File folder;
+			if (current != null)
 			{
-				b = a.getParentFile();
+				folder = current.getParentFile();
 			}
 			else
 			{
-				b = new File(java.lang.System.getProperty("user.dir"));
+				folder = new File(java.lang.System.getProperty("user.dir"));
 			}
-			RENVILORFileChooser c = new RENVILORFileChooser(b, getLocale());
-			if (a != null)
+			RENVILORFileChooser chooser = new RENVILORFileChooser(folder, getLocale());
+			if (current != null)
 			{
-				c.setSelectedFile(a);
+				chooser.setSelectedFile(current);
 			}
-			File d = c.showDirectoryDialog(this);
-			if (d != null && !d.equals(a))
+			File chosen = chooser.showDirectoryDialog(this);
+			if (chosen != null && !chosen.equals(current))
 			{
-				properties.put("BaseDir", d);
-				setBaseDirText(d.getAbsolutePath());
+				properties.put("BaseDir", chosen);
+				setBaseDirText(chosen.getAbsolutePath());
 				checkExistPreviousProperties();
 				firePropertiesChange();
 			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 205, 144, 113, 235, 70, 103, 150, 141, 103, 103, 246, 69, 103, 254, 70, 103, 124, 161, 163, 177, 145, 210, 102, 198 })]
-		private void changedBaseDirText(string a) {
-			if (a == null || String.instancehelper_length(String.instancehelper_trim(a)) == 0)
+		private void changedBaseDirText(string text) {
+			if (text == null || String.instancehelper_length(String.instancehelper_trim(text)) == 0)
 			{
 				properties.remove("BaseDir");
 				firePropertiesChange();
 			}
 			else
 			{
-				File b;
+				File file;
 				try
 				{
-					b = new File(a);
+					file = new File(text);
 					// Only an existing path that is not a directory is rejected. A path that does
 					// not exist yet is accepted and stored.
-					if (b.exists() && !b.isDirectory())
+					if (file.exists() && !file.isDirectory())
 					{
 						// The listeners stay detached while the error dialog is open. The modal
 						// dialog takes focus away from the field, and focusLost would otherwise
 						// run this check again. The field is first reverted to the stored folder.
-						JTextField c = (JTextField)getComponent(1);
-						c.removeActionListener(this);
-						c.removeFocusListener(this);
-						c.setText(properties.getString("BaseDir"));
-						DoubleResourceBundle d = getLocalization();
+						JTextField field = (JTextField)getComponent(1);
+						field.removeActionListener(this);
+						field.removeFocusListener(this);
+						field.setText(properties.getString("BaseDir"));
+						DoubleResourceBundle localization = getLocalization();
 						// Message type 0 is JOptionPane.ERROR_MESSAGE.
-						JOptionPane.showMessageDialog(this, d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_MESSAGE", a), d.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
-						c.addActionListener(this);
-						c.addFocusListener(this);
+						JOptionPane.showMessageDialog(this, localization.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_MESSAGE", text), localization.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
+						field.addActionListener(this);
+						field.addFocusListener(this);
 						return;
 					}
 				}
 				catch (System.Exception)
 				{
 				}
-				b = properties.getFile("BaseDir");
+				file = properties.getFile("BaseDir");
 				// Storing and the previous-settings prompt happen only when the folder actually
 				// changes. Repeated focus loss on the same text does nothing.
-				if (b == null || !b.equals(new File(a)))
+				if (file == null || !file.equals(new File(text)))
 				{
-					properties.put("BaseDir", a);
+					properties.put("BaseDir", text);
 					checkExistPreviousProperties();
 					firePropertiesChange();
 				}
@@ -177,75 +177,75 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 163, 6, 210, 98, 131, 201, 181, 114, 131, 135, 104, 166, 177, 210, 141, 104, 255, 0, 70, 242, 69, 136, 133, 108, 102, 226, 69 })]
 		private void selectEInstitutionFile() {
-			File a = properties.getFile("EInstitutionFile", null);
-			File b;
-			if (a != null)
+			File current = properties.getFile("EInstitutionFile", null);
+			File folder;
+			if (current != null)
 			{
-				b = a.getParentFile();
+				folder = current.getParentFile();
 			}
 			else
 			{
-				b = new File(java.lang.System.getProperty("user.dir"));
+				folder = new File(java.lang.System.getProperty("user.dir"));
 			}
-			RENVILORFileChooser c = new RENVILORFileChooser(b, getLocale());
-			if (a != null)
+			RENVILORFileChooser chooser = new RENVILORFileChooser(folder, getLocale());
+			if (current != null)
 			{
-				c.setSelectedFile(a);
+				chooser.setSelectedFile(current);
 			}
-			File d = c.showLoadDialog(this);
-			while (d != null)
+			File chosen = chooser.showLoadDialog(this);
+			while (chosen != null)
 			{
 				// The loaded organisation is removed first, so getEInstitution reads the newly
 				// chosen file instead of returning the old one.
 				properties.remove("EInstitution");
-				properties.put("EInstitutionFile", d);
+				properties.put("EInstitutionFile", chosen);
 				if (properties.getEInstitution() == null)
 				{
-					DoubleResourceBundle e = getLocalization();
-					JOptionPane.showMessageDialog(this, e.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), e.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
+					DoubleResourceBundle localization = getLocalization();
+					JOptionPane.showMessageDialog(this, localization.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), localization.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 					// On a failed load the previous file, possibly null, is put back before the
 					// dialog reopens.
-					properties.put("EInstitutionFile", a);
-					d = c.showLoadDialog(this);
+					properties.put("EInstitutionFile", current);
+					chosen = chooser.showLoadDialog(this);
 					continue;
 				}
-				setEInstitutionFileText(d.getAbsolutePath());
+				setEInstitutionFileText(chosen.getAbsolutePath());
 				firePropertiesChange();
 				break;
 			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 163, 71, 131, 136, 139, 177, 177, 193, 177, 212, 177, 210, 141, 103, 253, 70, 210, 131, 205, 172, 130, 198 })]
-		private void changedEInstitutionFileText(string a) {
-			if (a != null)
+		private void changedEInstitutionFileText(string text) {
+			if (text != null)
 			{
-				a = String.instancehelper_trim(a);
+				text = String.instancehelper_trim(text);
 			}
-			if (a == null || String.instancehelper_length(a) == 0)
+			if (text == null || String.instancehelper_length(text) == 0)
 			{
 				properties.remove("EInstitution");
 				properties.remove("EInstitutionFile");
 				return;
 			}
-			File b = properties.getFile("EInstitutionFile");
-			if (b == null || !b.equals(new File(a)))
+			File previous = properties.getFile("EInstitutionFile");
+			if (previous == null || !previous.equals(new File(text)))
 			{
 				// Same load check as the file chooser. On failure the previous file and its path,
 				// or an empty field, are restored. A change is fired only after a successful load.
 				properties.remove("EInstitution");
-				properties.put("EInstitutionFile", a);
+				properties.put("EInstitutionFile", text);
 				if (properties.getEInstitution() == null)
 				{
-					DoubleResourceBundle c = getLocalization();
-					JOptionPane.showMessageDialog(this, c.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), c.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
-					properties.put("EInstitutionFile", b);
-					if (b == null)
+					DoubleResourceBundle localization = getLocalization();
+					JOptionPane.showMessageDialog(this, localization.getValue("LOAD_EINSTITUTION_ERROR_MESSAGE"), localization.getValue("LOAD_EINSTITUTION_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
+					properties.put("EInstitutionFile", previous);
+					if (previous == null)
 					{
 						setEInstitutionFileText("");
 					}
 					else
 					{
-						setEInstitutionFileText(b.getAbsolutePath());
+						setEInstitutionFileText(previous.getAbsolutePath());
 					}
 				}
 				else
@@ -256,85 +256,85 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 163, 139, 104, 136, 131, 210, 134 })]
-		private void changedProjectNameText(string a) {
+		private void changedProjectNameText(string name) {
 			// Blank names are stored as null, so the name counts as unset. The folder-based
 			// default in checkExistPreviousProperties relies on that.
-			a = String.instancehelper_trim(a);
-			if (String.instancehelper_length(a) == 0)
+			name = String.instancehelper_trim(name);
+			if (String.instancehelper_length(name) == 0)
 			{
-				a = null;
+				name = null;
 			}
-			properties.put("ProjectName", a);
+			properties.put("ProjectName", name);
 			firePropertiesChange();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 132, 98, 177, 236, 70, 152, 131, 134, 103, 255, 1, 71, 196, 108, 250, 78, 226, 52, 130, 255, 5, 77, 130, 211, 132, 104, 211, 200 })]
 		private void checkExistPreviousProperties() {
-			int a = 0;
-			File b = properties.getFile("BaseDir");
-			File c = new File(b, ".PerformanceProjectGeneratorProperties.xml");
+			int readable = 0;
+			File baseDir = properties.getFile("BaseDir");
+			File file = new File(baseDir, ".PerformanceProjectGeneratorProperties.xml");
 			try
 			{
 				// An exception from canRead counts as no saved settings.
-				a = (c.canRead() ? 1 : 0);
+				readable = (file.canRead() ? 1 : 0);
 			}
 			catch (System.Exception)
 			{
 			}
-			if (a != 0)
+			if (readable != 0)
 			{
-				DoubleResourceBundle d = getLocalization();
+				DoubleResourceBundle localization = getLocalization();
 				// Option type 0 is YES_NO_OPTION and message type 3 is QUESTION_MESSAGE. The
 				// answer 0 is YES.
-				int e = JOptionPane.showConfirmDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_MESSAGE"), d.getValue("LOAD_PREVIOUS_PROPERTIES_TITLE"), JOptionPane.YES_NO_OPTION, JOptionPane.QUESTION_MESSAGE);
-				if (e == JOptionPane.YES_OPTION)
+				int answer = JOptionPane.showConfirmDialog(this, localization.getValue("LOAD_PREVIOUS_PROPERTIES_MESSAGE"), localization.getValue("LOAD_PREVIOUS_PROPERTIES_TITLE"), JOptionPane.YES_NO_OPTION, JOptionPane.QUESTION_MESSAGE);
+				if (answer == JOptionPane.YES_OPTION)
 				{
 					try
 					{
-						properties.loadFromXML(c);
+						properties.loadFromXML(file);
 						// Loaded settings replace the stored values, so every component is
 						// refreshed from them.
 						synchonizeEditorComponents();
 					}
 					catch (System.Exception exp)
 					{
-						JOptionPane.showMessageDialog(this, d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_MESSAGE", Throwable.instancehelper_getMessage(exp)), d.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
+						JOptionPane.showMessageDialog(this, localization.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_MESSAGE", Throwable.instancehelper_getMessage(exp)), localization.getValue("LOAD_PREVIOUS_PROPERTIES_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 					}
 				}
 			}
 			else
 			{
-				string f = properties.getString("ProjectName", null);
-				if (f == null)
+				string projectName = properties.getString("ProjectName", null);
+				if (projectName == null)
 				{
 					// For example, the folder /work/demo gives the project name "demo". An
 					// existing name is never overwritten.
-					f = b.getName();
-					properties.put("ProjectName", f);
-					setProjectNameText(f);
+					projectName = baseDir.getName();
+					properties.put("ProjectName", projectName);
+					setProjectNameText(projectName);
 				}
 			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 141, 177, 131, 205, 172, 177, 131, 205, 172, 246, 70, 246, 70, 246, 70, 246, 70 })]
 		public override void synchonizeEditorComponents() {
-			File a = properties.getFile("BaseDir");
-			if (a == null)
+			File baseDir = properties.getFile("BaseDir");
+			if (baseDir == null)
 			{
 				setBaseDirText("");
 			}
 			else
 			{
-				setBaseDirText(a.getAbsolutePath());
+				setBaseDirText(baseDir.getAbsolutePath());
 			}
-			File b = properties.getFile("EInstitutionFile");
-			if (b == null)
+			File eInstitutionFile = properties.getFile("EInstitutionFile");
+			if (eInstitutionFile == null)
 			{
 				setEInstitutionFileText("");
 			}
 			else
 			{
-				setEInstitutionFileText(b.getAbsolutePath());
+				setEInstitutionFileText(eInstitutionFile.getAbsolutePath());
 			}
 			setProjectNameText(properties.getString("ProjectName"));
 			setSelectedProjectSkeleton(properties.getBoolean("doProjectSkeleton"));
@@ -349,106 +349,106 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 160, 90, 102, 111, 136, 102, 103, 103, 103, 108, 108, 103, 137, 102, 103, 103, 110, 108, 103, 103, 137, 102, 103, 110, 108, 103, 103, 137, 103, 103, 110, 103, 108, 108, 103, 138, 103, 104, 104, 110, 108, 103, 103, 138, 103, 104, 110, 108, 103, 103, 138, 103, 103, 110, 103, 108, 108, 103, 138, 103, 104, 104, 110, 108, 103, 103, 138, 113, 241, 69, 103, 110, 103, 108, 108, 103, 103, 103, 103, 138, 102, 111, 104, 103, 108, 108, 103, 103, 144, 103, 104, 240, 60, 240, 72 })]
 		protected internal override void buildEditorComponents() {
-			GridBagConstraints a = new GridBagConstraints();
-			a.insets = new Insets(5, 5, 5, 5);
+			GridBagConstraints constraints = new GridBagConstraints();
+			constraints.insets = new Insets(5, 5, 5, 5);
 			// Anchor 17 is WEST. Fill 0 is NONE, 2 is HORIZONTAL and 1 is BOTH.
-			a.anchor = 17;
-			JLabel b = new JLabel();
-			a.fill = 0;
-			a.gridy = 0;
-			a.gridx = 0;
-			a.weightx = 0;
-			a.weighty = 0;
-			a.gridwidth = 1;
-			add(b, a, 0);
-			JTextField c = new JTextField();
-			c.addActionListener(this);
-			c.addFocusListener(this);
-			a.gridx = a.gridx + 1;
-			a.weightx = 1;
-			a.fill = 2;
+			constraints.anchor = 17;
+			JLabel baseDirLabel = new JLabel();
+			constraints.fill = 0;
+			constraints.gridy = 0;
+			constraints.gridx = 0;
+			constraints.weightx = 0;
+			constraints.weighty = 0;
+			constraints.gridwidth = 1;
+			add(baseDirLabel, constraints, 0);
+			JTextField baseDirField = new JTextField();
+			baseDirField.addActionListener(this);
+			baseDirField.addFocusListener(this);
+			constraints.gridx = constraints.gridx + 1;
+			constraints.weightx = 1;
+			constraints.fill = 2;
 			// Gridwidth -1 is RELATIVE, so the field takes all but the last cell of the row and
 			// the button (gridwidth 0, REMAINDER) ends the row.
-			a.gridwidth = -1;
-			add(c, a, 1);
-			JButton d = new JButton();
-			d.addActionListener(this);
-			a.gridx = a.gridx + 1;
-			a.weightx = 0;
-			a.fill = 0;
-			a.gridwidth = 0;
-			add(d, a, 2);
-			JLabel e = new JLabel();
-			a.fill = 0;
-			a.gridy = a.gridy + 1;
-			a.gridx = 0;
-			a.weightx = 0;
-			a.weighty = 0;
-			a.gridwidth = 1;
-			add(e, a, 3);
-			JTextField f = new JTextField();
-			f.addActionListener(this);
-			f.addFocusListener(this);
-			a.gridx = a.gridx + 1;
-			a.weightx = 1;
-			a.fill = 2;
-			a.gridwidth = -1;
-			add(f, a, 4);
-			JButton g = new JButton();
-			g.addActionListener(this);
-			a.gridx = a.gridx + 1;
-			a.weightx = 0;
-			a.fill = 0;
-			a.gridwidth = 0;
-			add(g, a, 5);
-			JLabel h = new JLabel();
-			a.fill = 0;
-			a.gridy = a.gridy + 1;
-			a.gridx = 0;
-			a.weightx = 0;
-			a.weighty = 0;
-			a.gridwidth = 1;
-			add(h, a, 6);
-			JTextField i = new JTextField();
-			i.addActionListener(this);
-			i.addFocusListener(this);
-			a.gridx = a.gridx + 1;
-			a.weightx = 1;
-			a.fill = 2;
+			constraints.gridwidth = -1;
+			add(baseDirField, constraints, 1);
+			JButton baseDirButton = new JButton();
+			baseDirButton.addActionListener(this);
+			constraints.gridx = constraints.gridx + 1;
+			constraints.weightx = 0;
+			constraints.fill = 0;
+			constraints.gridwidth = 0;
+			add(baseDirButton, constraints, 2);
+			JLabel eInstitutionFileLabel = new JLabel();
+			constraints.fill = 0;
+			constraints.gridy = constraints.gridy + 1;
+			constraints.gridx = 0;
+			constraints.weightx = 0;
+			constraints.weighty = 0;
+			constraints.gridwidth = 1;
+			add(eInstitutionFileLabel, constraints, 3);
+			JTextField eInstitutionFileField = new JTextField();
+			eInstitutionFileField.addActionListener(this);
+			eInstitutionFileField.addFocusListener(this);
+			constraints.gridx = constraints.gridx + 1;
+			constraints.weightx = 1;
+			constraints.fill = 2;
+			constraints.gridwidth = -1;
+			add(eInstitutionFileField, constraints, 4);
+			JButton eInstitutionFileButton = new JButton();
+			eInstitutionFileButton.addActionListener(this);
+			constraints.gridx = constraints.gridx + 1;
+			constraints.weightx = 0;
+			constraints.fill = 0;
+			constraints.gridwidth = 0;
+			add(eInstitutionFileButton, constraints, 5);
+			JLabel projectNameLabel = new JLabel();
+			constraints.fill = 0;
+			constraints.gridy = constraints.gridy + 1;
+			constraints.gridx = 0;
+			constraints.weightx = 0;
+			constraints.weighty = 0;
+			constraints.gridwidth = 1;
+			add(projectNameLabel, constraints, 6);
+			JTextField projectNameField = new JTextField();
+			projectNameField.addActionListener(this);
+			projectNameField.addFocusListener(this);
+			constraints.gridx = constraints.gridx + 1;
+			constraints.weightx = 1;
+			constraints.fill = 2;
 			// The project name row has no button, so its field ends the row itself.
-			a.gridwidth = 0;
-			add(i, a, 7);
-			JPanel j = new JPanel(new GridBagLayout());
-			j.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
-			a.fill = 0;
-			a.gridy = a.gridy + 1;
-			a.gridx = 0;
-			a.weightx = 1;
-			a.weighty = 1;
-			a.gridwidth = 1;
+			constraints.gridwidth = 0;
+			add(projectNameField, constraints, 7);
+			JPanel processPanel = new JPanel(new GridBagLayout());
+			processPanel.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
+			constraints.fill = 0;
+			constraints.gridy = constraints.gridy + 1;
+			constraints.gridx = 0;
+			constraints.weightx = 1;
+			constraints.weighty = 1;
+			constraints.gridwidth = 1;
 			// The process panel spans the rest of the width and height and takes all spare
 			// vertical space.
-			a.fill = 1;
-			a.gridwidth = 0;
-			a.gridheight = 0;
-			add(j, a, 8);
-			a = new GridBagConstraints();
-			a.insets = new Insets(5, 5, 5, 5);
-			a.anchor = 17;
-			a.gridx = 0;
-			a.weightx = 0;
-			a.weightx = 1;
-			a.gridwidth = 1;
-			a.fill = 2;
-			a.gridy = 0;
+			constraints.fill = 1;
+			constraints.gridwidth = 0;
+			constraints.gridheight = 0;
+			add(processPanel, constraints, 8);
+			constraints = new GridBagConstraints();
+			constraints.insets = new Insets(5, 5, 5, 5);
+			constraints.anchor = 17;
+			constraints.gridx = 0;
+			constraints.weightx = 0;
+			constraints.weightx = 1;
+			constraints.gridwidth = 1;
+			constraints.fill = 2;
+			constraints.gridy = 0;
 			// Three check boxes, one per row. The add index equals gridy, which yields indices 0
 			// to 2 inside the sub-panel.
-			while (a.gridy < 3)
+			while (constraints.gridy < 3)
 			{
-				JCheckBox k = new JCheckBox();
-				k.addActionListener(this);
-				j.add(k, a, a.gridy);
-				a.gridy += 1;
+				JCheckBox checkBox = new JCheckBox();
+				checkBox.addActionListener(this);
+				processPanel.add(checkBox, constraints, constraints.gridy);
+				constraints.gridy += 1;
 			}
 		}
 		
@@ -456,104 +456,104 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal override void localizeEditorComponents(DoubleResourceBundle l10n) {
 			// Sets only texts, tooltips, icons and the border title. The text fields get their
 			// values in synchonizeEditorComponents.
-			JLabel a = (JLabel)getComponent(0);
-			a.setText(l10n.getValue("BASE_DIR_LABEL_TEXT"));
-			a.setToolTipText(l10n.getValue("BASE_DIR_LABEL_TOOL_TIP_TEXT"));
-			JButton b = (JButton)getComponent(2);
-			b.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
-			b.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
-			JLabel c = (JLabel)getComponent(3);
-			c.setText(l10n.getValue("EINSTITUTION_FILE_LABEL_TEXT"));
-			c.setToolTipText(l10n.getValue("EINSTITUTION_FILE_LABEL_TOOL_TIP_TEXT"));
-			JButton d = (JButton)getComponent(5);
-			d.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
-			d.setToolTipText(l10n.getValue("EINSTITUTION_FILE_BUTTON_TOOL_TIP_TEXT"));
-			JLabel e = (JLabel)getComponent(6);
-			e.setText(l10n.getValue("PROJECT_NAME_LABEL_TEXT"));
-			e.setToolTipText(l10n.getValue("PROJECT_NAME_LABEL_TOOL_TIP_TEXT"));
-			JPanel f = (JPanel)getComponent(8);
-			((TitledBorder)f.getBorder()).setTitle(l10n.getValue("GENERATOR_PROCESS_PANEL_TITLED_BORDER"));
-			JCheckBox g = (JCheckBox)f.getComponent(0);
-			g.setText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TEXT"));
-			g.setToolTipText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TOOL_TIP_TEXT"));
-			JCheckBox h = (JCheckBox)f.getComponent(1);
-			h.setText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TEXT"));
-			h.setToolTipText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TOOL_TIP_TEXT"));
-			JCheckBox i = (JCheckBox)f.getComponent(2);
-			i.setText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TEXT"));
-			i.setToolTipText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TOOL_TIP_TEXT"));
+			JLabel baseDirLabel = (JLabel)getComponent(0);
+			baseDirLabel.setText(l10n.getValue("BASE_DIR_LABEL_TEXT"));
+			baseDirLabel.setToolTipText(l10n.getValue("BASE_DIR_LABEL_TOOL_TIP_TEXT"));
+			JButton baseDirButton = (JButton)getComponent(2);
+			baseDirButton.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
+			baseDirButton.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
+			JLabel eInstitutionFileLabel = (JLabel)getComponent(3);
+			eInstitutionFileLabel.setText(l10n.getValue("EINSTITUTION_FILE_LABEL_TEXT"));
+			eInstitutionFileLabel.setToolTipText(l10n.getValue("EINSTITUTION_FILE_LABEL_TOOL_TIP_TEXT"));
+			JButton eInstitutionFileButton = (JButton)getComponent(5);
+			eInstitutionFileButton.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
+			eInstitutionFileButton.setToolTipText(l10n.getValue("EINSTITUTION_FILE_BUTTON_TOOL_TIP_TEXT"));
+			JLabel projectNameLabel = (JLabel)getComponent(6);
+			projectNameLabel.setText(l10n.getValue("PROJECT_NAME_LABEL_TEXT"));
+			projectNameLabel.setToolTipText(l10n.getValue("PROJECT_NAME_LABEL_TOOL_TIP_TEXT"));
+			JPanel processPanel = (JPanel)getComponent(8);
+			((TitledBorder)processPanel.getBorder()).setTitle(l10n.getValue("GENERATOR_PROCESS_PANEL_TITLED_BORDER"));
+			JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(0);
+			projectSkeletonBox.setText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TEXT"));
+			projectSkeletonBox.setToolTipText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TOOL_TIP_TEXT"));
+			JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(1);
+			performancePackageBox.setText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TEXT"));
+			performancePackageBox.setToolTipText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TOOL_TIP_TEXT"));
+			JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(2);
+			agentSkeletonsBox.setText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TEXT"));
+			agentSkeletonsBox.setToolTipText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TOOL_TIP_TEXT"));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 198, 103, 109, 132, 102, 131, 141, 132, 108, 163, 141, 132, 102, 131, 142, 133, 109, 163, 142, 133, 109, 163, 142, 175, 133, 216, 102, 163, 175, 133, 216, 102, 163, 175, 133, 216, 102, 163, 109, 142, 191, 2 })]
 		public virtual void actionPerformed(ActionEvent action) {
-			object a = action.getSource();
-			JButton b = (JButton)getComponent(2);
-			if (a == b)
+			object source = action.getSource();
+			JButton baseDirButton = (JButton)getComponent(2);
+			if (source == baseDirButton)
 			{
 				selectBaseDir();
 			}
 			else
 			{
-				JTextField c = (JTextField)getComponent(1);
-				if (a == c)
+				JTextField baseDirField = (JTextField)getComponent(1);
+				if (source == baseDirField)
 				{
-					changedBaseDirText(c.getText());
+					changedBaseDirText(baseDirField.getText());
 				}
 				else
 				{
-					JButton d = (JButton)getComponent(5);
-					if (a == d)
+					JButton eInstitutionFileButton = (JButton)getComponent(5);
+					if (source == eInstitutionFileButton)
 					{
 						selectEInstitutionFile();
 					}
 					else
 					{
-						JTextField e = (JTextField)getComponent(4);
-						if (a == e)
+						JTextField eInstitutionFileField = (JTextField)getComponent(4);
+						if (source == eInstitutionFileField)
 						{
-							changedEInstitutionFileText(e.getText());
+							changedEInstitutionFileText(eInstitutionFileField.getText());
 						}
 						else
 						{
-							JTextField f = (JTextField)getComponent(7);
-							if (a == f)
+							JTextField projectNameField = (JTextField)getComponent(7);
+							if (source == projectNameField)
 							{
-								changedProjectNameText(f.getText());
+								changedProjectNameText(projectNameField.getText());
 							}
 							else
 							{
-								JPanel g = (JPanel)getComponent(8);
-								JCheckBox h = (JCheckBox)g.getComponent(0);
-								if (a == h)
+								JPanel processPanel = (JPanel)getComponent(8);
+								JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(0);
+								if (source == projectSkeletonBox)
 								{
 									// A check box change is stored at once with no validation.
-									properties.put("doProjectSkeleton", h.isSelected());
+									properties.put("doProjectSkeleton", projectSkeletonBox.isSelected());
 									firePropertiesChange();
 								}
 								else
 								{
-									JCheckBox i = (JCheckBox)g.getComponent(1);
-									if (a == i)
+									JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(1);
+									if (source == performancePackageBox)
 									{
-										properties.put("doPerformancePackage", i.isSelected());
+										properties.put("doPerformancePackage", performancePackageBox.isSelected());
 										firePropertiesChange();
 									}
 									else
 									{
-										JCheckBox j = (JCheckBox)g.getComponent(2);
-										if (a == j)
+										JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(2);
+										if (source == agentSkeletonsBox)
 										{
-											properties.put("doAgentSkeletons", j.isSelected());
+											properties.put("doAgentSkeletons", agentSkeletonsBox.isSelected());
 											firePropertiesChange();
 										}
 										else
 										{
 											// An event from any other source is logged and
 											// otherwise ignored.
-											Logger k = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
-											if (k.isEnabledFor(Level.WARN))
+											Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
+											if (logger.isEnabledFor(Level.WARN))
 											{
-												k.warn("The next action event is unexpected.\n" + action);
+												logger.warn("The next action event is unexpected.\n" + action);
 											}
 										}
 									}
@@ -570,29 +570,29 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 53, 103, 141, 132, 108, 163, 141, 132, 108, 163, 141, 132, 108, 163, 109, 142, 191, 2 })]
 		public virtual void focusLost(FocusEvent focus) {
-			object a = focus.getSource();
-			JTextField b = (JTextField)getComponent(1);
-			if (a == b)
+			object source = focus.getSource();
+			JTextField baseDirField = (JTextField)getComponent(1);
+			if (source == baseDirField)
 			{
-				changedBaseDirText(b.getText());
+				changedBaseDirText(baseDirField.getText());
 				return;
 			}
-			JTextField c = (JTextField)getComponent(4);
-			if (a == c)
+			JTextField eInstitutionFileField = (JTextField)getComponent(4);
+			if (source == eInstitutionFileField)
 			{
-				changedEInstitutionFileText(c.getText());
+				changedEInstitutionFileText(eInstitutionFileField.getText());
 				return;
 			}
-			JTextField d = (JTextField)getComponent(7);
-			if (a == d)
+			JTextField projectNameField = (JTextField)getComponent(7);
+			if (source == projectNameField)
 			{
-				changedProjectNameText(d.getText());
+				changedProjectNameText(projectNameField.getText());
 				return;
 			}
-			Logger e = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
-			if (e.isEnabledFor(Level.WARN))
+			Logger logger = Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
+			if (logger.isEnabledFor(Level.WARN))
 			{
-				e.warn("The next focus event is unexpected.\n" + focus);
+				logger.warn("The next focus event is unexpected.\n" + focus);
 			}
 		}
 	}
