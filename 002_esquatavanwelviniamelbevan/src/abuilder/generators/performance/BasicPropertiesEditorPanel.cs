@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 34, 141, 103, 103, 103, 103, 135 })]
 		private void setBaseDirText(string text) {
-			JTextField field = (JTextField)getComponent(1);
+			JTextField field = (JTextField)getComponent(BASE_DIR_TEXT_FIELD);
 			field.removeActionListener(this);
 			field.removeFocusListener(this);
 			field.setText(text);
@@ -53,7 +53,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 51, 141, 103, 103, 103, 103, 135 })]
 		private void setEInstitutionFileText(string text) {
-			JTextField field = (JTextField)getComponent(4);
+			JTextField field = (JTextField)getComponent(EINSTITUTION_FILE_TEXT_FIELD);
 			field.removeActionListener(this);
 			field.removeFocusListener(this);
 			field.setText(text);
@@ -63,7 +63,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 68, 141, 103, 103, 103, 103, 135 })]
 		private void setProjectNameText(string text) {
-			JTextField field = (JTextField)getComponent(7);
+			JTextField field = (JTextField)getComponent(PROJECT_NAME_TEXT_FIELD);
 			field.removeActionListener(this);
 			field.removeFocusListener(this);
 			field.setText(text);
@@ -74,8 +74,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 28, 99, 109, 173, 103, 103, 135 })]
 		private void setSelectedProjectSkeleton(bool selected) {
 			int state = (selected ? 1 : 0);
-			JPanel panel = (JPanel)getComponent(8);
-			JCheckBox checkBox = (JCheckBox)panel.getComponent(0);
+			JPanel panel = (JPanel)getComponent(GENERATOR_PROCESS_PANEL);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(GENERATE_PROJECT_SKELETON_CHECK_BOX);
 			checkBox.removeActionListener(this);
 			checkBox.setSelected(((state) != 0));
 			checkBox.addActionListener(this);
@@ -84,8 +84,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 23, 67, 109, 173, 103, 103, 135 })]
 		private void setSelectedPerformancePackage(bool selected) {
 			int state = (selected ? 1 : 0);
-			JPanel panel = (JPanel)getComponent(8);
-			JCheckBox checkBox = (JCheckBox)panel.getComponent(1);
+			JPanel panel = (JPanel)getComponent(GENERATOR_PROCESS_PANEL);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX);
 			checkBox.removeActionListener(this);
 			checkBox.setSelected(((state) != 0));
 			checkBox.addActionListener(this);
@@ -94,8 +94,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 19, 163, 109, 173, 103, 103, 135 })]
 		private void setSelectedAgentSkeletons(bool selected) {
 			int state = (selected ? 1 : 0);
-			JPanel panel = (JPanel)getComponent(8);
-			JCheckBox checkBox = (JCheckBox)panel.getComponent(2);
+			JPanel panel = (JPanel)getComponent(GENERATOR_PROCESS_PANEL);
+			JCheckBox checkBox = (JCheckBox)panel.getComponent(GENERATE_AGENT_SKELETONS_CHECK_BOX);
 			checkBox.removeActionListener(this);
 			checkBox.setSelected(((state) != 0));
 			checkBox.addActionListener(this);
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 						// The listeners stay detached while the error dialog is open. The modal
 						// dialog takes focus away from the field, and focusLost would otherwise
 						// run this check again. The field is first reverted to the stored folder.
-						JTextField field = (JTextField)getComponent(1);
+						JTextField field = (JTextField)getComponent(BASE_DIR_TEXT_FIELD);
 						field.removeActionListener(this);
 						field.removeFocusListener(this);
 						field.setText(properties.getString("BaseDir"));
@@ -352,75 +352,75 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			GridBagConstraints constraints = new GridBagConstraints();
 			constraints.insets = new Insets(5, 5, 5, 5);
 			// Anchor 17 is WEST. Fill 0 is NONE, 2 is HORIZONTAL and 1 is BOTH.
-			constraints.anchor = 17;
+			constraints.anchor = GridBagConstraints.WEST;
 			JLabel baseDirLabel = new JLabel();
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridy = 0;
 			constraints.gridx = 0;
 			constraints.weightx = 0;
 			constraints.weighty = 0;
 			constraints.gridwidth = 1;
-			add(baseDirLabel, constraints, 0);
+			add(baseDirLabel, constraints, BASE_DIR_LABEL);
 			JTextField baseDirField = new JTextField();
 			baseDirField.addActionListener(this);
 			baseDirField.addFocusListener(this);
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 1;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			// Gridwidth -1 is RELATIVE, so the field takes all but the last cell of the row and
 			// the button (gridwidth 0, REMAINDER) ends the row.
-			constraints.gridwidth = -1;
-			add(baseDirField, constraints, 1);
+			constraints.gridwidth = GridBagConstraints.RELATIVE;
+			add(baseDirField, constraints, BASE_DIR_TEXT_FIELD);
 			JButton baseDirButton = new JButton();
 			baseDirButton.addActionListener(this);
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 0;
-			constraints.fill = 0;
-			constraints.gridwidth = 0;
-			add(baseDirButton, constraints, 2);
+			constraints.fill = GridBagConstraints.NONE;
+			constraints.gridwidth = GridBagConstraints.REMAINDER;
+			add(baseDirButton, constraints, BASE_DIR_BUTTON);
 			JLabel eInstitutionFileLabel = new JLabel();
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridy = constraints.gridy + 1;
 			constraints.gridx = 0;
 			constraints.weightx = 0;
 			constraints.weighty = 0;
 			constraints.gridwidth = 1;
-			add(eInstitutionFileLabel, constraints, 3);
+			add(eInstitutionFileLabel, constraints, EINSTITUTION_FILE_LABEL);
 			JTextField eInstitutionFileField = new JTextField();
 			eInstitutionFileField.addActionListener(this);
 			eInstitutionFileField.addFocusListener(this);
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 1;
-			constraints.fill = 2;
-			constraints.gridwidth = -1;
-			add(eInstitutionFileField, constraints, 4);
+			constraints.fill = GridBagConstraints.HORIZONTAL;
+			constraints.gridwidth = GridBagConstraints.RELATIVE;
+			add(eInstitutionFileField, constraints, EINSTITUTION_FILE_TEXT_FIELD);
 			JButton eInstitutionFileButton = new JButton();
 			eInstitutionFileButton.addActionListener(this);
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 0;
-			constraints.fill = 0;
-			constraints.gridwidth = 0;
-			add(eInstitutionFileButton, constraints, 5);
+			constraints.fill = GridBagConstraints.NONE;
+			constraints.gridwidth = GridBagConstraints.REMAINDER;
+			add(eInstitutionFileButton, constraints, EINSTITUTION_FILE_BUTTON);
 			JLabel projectNameLabel = new JLabel();
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridy = constraints.gridy + 1;
 			constraints.gridx = 0;
 			constraints.weightx = 0;
 			constraints.weighty = 0;
 			constraints.gridwidth = 1;
-			add(projectNameLabel, constraints, 6);
+			add(projectNameLabel, constraints, PROJECT_NAME_LABEL);
 			JTextField projectNameField = new JTextField();
 			projectNameField.addActionListener(this);
 			projectNameField.addFocusListener(this);
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 1;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			// The project name row has no button, so its field ends the row itself.
-			constraints.gridwidth = 0;
-			add(projectNameField, constraints, 7);
+			constraints.gridwidth = GridBagConstraints.REMAINDER;
+			add(projectNameField, constraints, PROJECT_NAME_TEXT_FIELD);
 			JPanel processPanel = new JPanel(new GridBagLayout());
 			processPanel.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridy = constraints.gridy + 1;
 			constraints.gridx = 0;
 			constraints.weightx = 1;
@@ -428,18 +428,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			constraints.gridwidth = 1;
 			// The process panel spans the rest of the width and height and takes all spare
 			// vertical space.
-			constraints.fill = 1;
-			constraints.gridwidth = 0;
-			constraints.gridheight = 0;
-			add(processPanel, constraints, 8);
+			constraints.fill = GridBagConstraints.BOTH;
+			constraints.gridwidth = GridBagConstraints.REMAINDER;
+			constraints.gridheight = GridBagConstraints.REMAINDER;
+			add(processPanel, constraints, GENERATOR_PROCESS_PANEL);
 			constraints = new GridBagConstraints();
 			constraints.insets = new Insets(5, 5, 5, 5);
-			constraints.anchor = 17;
+			constraints.anchor = GridBagConstraints.WEST;
 			constraints.gridx = 0;
 			constraints.weightx = 0;
 			constraints.weightx = 1;
 			constraints.gridwidth = 1;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			constraints.gridy = 0;
 			// Three check boxes, one per row. The add index equals gridy, which yields indices 0
 			// to 2 inside the sub-panel.
@@ -456,30 +456,30 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal override void localizeEditorComponents(DoubleResourceBundle l10n) {
 			// Sets only texts, tooltips, icons and the border title. The text fields get their
 			// values in synchonizeEditorComponents.
-			JLabel baseDirLabel = (JLabel)getComponent(0);
+			JLabel baseDirLabel = (JLabel)getComponent(BASE_DIR_LABEL);
 			baseDirLabel.setText(l10n.getValue("BASE_DIR_LABEL_TEXT"));
 			baseDirLabel.setToolTipText(l10n.getValue("BASE_DIR_LABEL_TOOL_TIP_TEXT"));
-			JButton baseDirButton = (JButton)getComponent(2);
+			JButton baseDirButton = (JButton)getComponent(BASE_DIR_BUTTON);
 			baseDirButton.setIcon(new ImageIcon(l10n.getResource("BASE_DIR_BUTTON_ICON")));
 			baseDirButton.setToolTipText(l10n.getValue("BASE_DIR_BUTTON_TOOL_TIP_TEXT"));
-			JLabel eInstitutionFileLabel = (JLabel)getComponent(3);
+			JLabel eInstitutionFileLabel = (JLabel)getComponent(EINSTITUTION_FILE_LABEL);
 			eInstitutionFileLabel.setText(l10n.getValue("EINSTITUTION_FILE_LABEL_TEXT"));
 			eInstitutionFileLabel.setToolTipText(l10n.getValue("EINSTITUTION_FILE_LABEL_TOOL_TIP_TEXT"));
-			JButton eInstitutionFileButton = (JButton)getComponent(5);
+			JButton eInstitutionFileButton = (JButton)getComponent(EINSTITUTION_FILE_BUTTON);
 			eInstitutionFileButton.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_FILE_BUTTON_ICON")));
 			eInstitutionFileButton.setToolTipText(l10n.getValue("EINSTITUTION_FILE_BUTTON_TOOL_TIP_TEXT"));
-			JLabel projectNameLabel = (JLabel)getComponent(6);
+			JLabel projectNameLabel = (JLabel)getComponent(PROJECT_NAME_LABEL);
 			projectNameLabel.setText(l10n.getValue("PROJECT_NAME_LABEL_TEXT"));
 			projectNameLabel.setToolTipText(l10n.getValue("PROJECT_NAME_LABEL_TOOL_TIP_TEXT"));
-			JPanel processPanel = (JPanel)getComponent(8);
+			JPanel processPanel = (JPanel)getComponent(GENERATOR_PROCESS_PANEL);
 			((TitledBorder)processPanel.getBorder()).setTitle(l10n.getValue("GENERATOR_PROCESS_PANEL_TITLED_BORDER"));
-			JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(0);
+			JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(GENERATE_PROJECT_SKELETON_CHECK_BOX);
 			projectSkeletonBox.setText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TEXT"));
 			projectSkeletonBox.setToolTipText(l10n.getValue("GENERATE_PROJECT_SKELETON_CHECK_BOX_TOOL_TIP_TEXT"));
-			JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(1);
+			JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX);
 			performancePackageBox.setText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TEXT"));
 			performancePackageBox.setToolTipText(l10n.getValue("GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX_TOOL_TIP_TEXT"));
-			JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(2);
+			JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(GENERATE_AGENT_SKELETONS_CHECK_BOX);
 			agentSkeletonsBox.setText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TEXT"));
 			agentSkeletonsBox.setToolTipText(l10n.getValue("GENERATE_AGENT_SKELETONS_CHECK_BOX_TOOL_TIP_TEXT"));
 		}
@@ -487,43 +487,43 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 161, 198, 103, 109, 132, 102, 131, 141, 132, 108, 163, 141, 132, 102, 131, 142, 133, 109, 163, 142, 133, 109, 163, 142, 175, 133, 216, 102, 163, 175, 133, 216, 102, 163, 175, 133, 216, 102, 163, 109, 142, 191, 2 })]
 		public virtual void actionPerformed(ActionEvent action) {
 			object source = action.getSource();
-			JButton baseDirButton = (JButton)getComponent(2);
+			JButton baseDirButton = (JButton)getComponent(BASE_DIR_BUTTON);
 			if (source == baseDirButton)
 			{
 				selectBaseDir();
 			}
 			else
 			{
-				JTextField baseDirField = (JTextField)getComponent(1);
+				JTextField baseDirField = (JTextField)getComponent(BASE_DIR_TEXT_FIELD);
 				if (source == baseDirField)
 				{
 					changedBaseDirText(baseDirField.getText());
 				}
 				else
 				{
-					JButton eInstitutionFileButton = (JButton)getComponent(5);
+					JButton eInstitutionFileButton = (JButton)getComponent(EINSTITUTION_FILE_BUTTON);
 					if (source == eInstitutionFileButton)
 					{
 						selectEInstitutionFile();
 					}
 					else
 					{
-						JTextField eInstitutionFileField = (JTextField)getComponent(4);
+						JTextField eInstitutionFileField = (JTextField)getComponent(EINSTITUTION_FILE_TEXT_FIELD);
 						if (source == eInstitutionFileField)
 						{
 							changedEInstitutionFileText(eInstitutionFileField.getText());
 						}
 						else
 						{
-							JTextField projectNameField = (JTextField)getComponent(7);
+							JTextField projectNameField = (JTextField)getComponent(PROJECT_NAME_TEXT_FIELD);
 							if (source == projectNameField)
 							{
 								changedProjectNameText(projectNameField.getText());
 							}
 							else
 							{
-								JPanel processPanel = (JPanel)getComponent(8);
-								JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(0);
+								JPanel processPanel = (JPanel)getComponent(GENERATOR_PROCESS_PANEL);
+								JCheckBox projectSkeletonBox = (JCheckBox)processPanel.getComponent(GENERATE_PROJECT_SKELETON_CHECK_BOX);
 								if (source == projectSkeletonBox)
 								{
 									// A check box change is stored at once with no validation.
@@ -532,7 +532,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 								}
 								else
 								{
-									JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(1);
+									JCheckBox performancePackageBox = (JCheckBox)processPanel.getComponent(GENERATE_PERFORMANCE_PACKAGE_CHECK_BOX);
 									if (source == performancePackageBox)
 									{
 										properties.put("doPerformancePackage", performancePackageBox.isSelected());
@@ -540,7 +540,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 									}
 									else
 									{
-										JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(2);
+										JCheckBox agentSkeletonsBox = (JCheckBox)processPanel.getComponent(GENERATE_AGENT_SKELETONS_CHECK_BOX);
 										if (source == agentSkeletonsBox)
 										{
 											properties.put("doAgentSkeletons", agentSkeletonsBox.isSelected());
@@ -571,19 +571,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 162, 53, 103, 141, 132, 108, 163, 141, 132, 108, 163, 141, 132, 108, 163, 109, 142, 191, 2 })]
 		public virtual void focusLost(FocusEvent focus) {
 			object source = focus.getSource();
-			JTextField baseDirField = (JTextField)getComponent(1);
+			JTextField baseDirField = (JTextField)getComponent(BASE_DIR_TEXT_FIELD);
 			if (source == baseDirField)
 			{
 				changedBaseDirText(baseDirField.getText());
 				return;
 			}
-			JTextField eInstitutionFileField = (JTextField)getComponent(4);
+			JTextField eInstitutionFileField = (JTextField)getComponent(EINSTITUTION_FILE_TEXT_FIELD);
 			if (source == eInstitutionFileField)
 			{
 				changedEInstitutionFileText(eInstitutionFileField.getText());
 				return;
 			}
-			JTextField projectNameField = (JTextField)getComponent(7);
+			JTextField projectNameField = (JTextField)getComponent(PROJECT_NAME_TEXT_FIELD);
 			if (source == projectNameField)
 			{
 				changedProjectNameText(projectNameField.getText());
