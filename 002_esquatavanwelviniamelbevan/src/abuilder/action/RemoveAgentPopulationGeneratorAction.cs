@@ -79,8 +79,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 					gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 					// Swing constant values: fill 2 is HORIZONTAL and anchor 17 is WEST.
-					gridBagConstraints.fill = 2;
-					gridBagConstraints.anchor = 17;
+					gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+					gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 					gridBagConstraints.gridy = 0;
 					gridBagConstraints.gridx = 0;
 					gridBagConstraints.weightx = 1.0f;

@@ -157,15 +157,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			// Fill 2 is horizontal and anchor 17 is west: the label stays left and only stretches
 			// sideways.
-			gridBagConstraints.fill = 2;
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
+			gridBagConstraints.anchor = GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
 			// Width -1 makes the label next-to-last in its row, leaving the rest of the row to the
 			// name field.
-			gridBagConstraints.gridwidth = -1;
+			gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
 			add(new JLabel(), gridBagConstraints, 0);
 			JTextField jTextField = new JTextField();
 			// Enter in the name field commits the name through actionPerformed.
@@ -174,7 +174,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
 			// Width 0 ends the row, so the next component starts a new row.
-			gridBagConstraints.gridwidth = 0;
+			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			add(jTextField, gridBagConstraints, 1);
 			JTextArea jTextArea = new JTextArea();
 			jTextArea.addFocusListener(this);
@@ -183,9 +183,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.gridx = 0;
 			// Weighty 1 and fill 1 (both) let the description take all spare height and width.
 			gridBagConstraints.weighty = 1f;
-			gridBagConstraints.fill = 1;
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = 0;
+			gridBagConstraints.fill = GridBagConstraints.BOTH;
+			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = GridBagConstraints.REMAINDER;
 			add(jScrollPane, gridBagConstraints, 2);
 		}
 

@@ -165,15 +165,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-			gridBagConstraints.fill = 2;
+			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			// Anchor 17 is west and fill 2 horizontal; gridwidth -1 below makes the label
 			// next-to-last in row 0.
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
-			gridBagConstraints.gridwidth = -1;
+			gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
 			add(new JLabel(), gridBagConstraints, 0);
 			JTextField jTextField = new JTextField();
 			jTextField.addActionListener(this);
@@ -181,7 +181,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
 			// Width 0 makes the name field last in its row so the description starts on a new one.
-			gridBagConstraints.gridwidth = 0;
+			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			add(jTextField, gridBagConstraints, 1);
 			JTextArea jTextArea = new JTextArea();
 			jTextArea.addFocusListener(this);
@@ -190,9 +190,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.gridx = 0;
 			// Only this row has vertical weight, so the description absorbs all extra height.
 			gridBagConstraints.weighty = 1f;
-			gridBagConstraints.fill = 1;
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = 0;
+			gridBagConstraints.fill = GridBagConstraints.BOTH;
+			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = GridBagConstraints.REMAINDER;
 			add(jScrollPane, gridBagConstraints, 2);
 		}
 

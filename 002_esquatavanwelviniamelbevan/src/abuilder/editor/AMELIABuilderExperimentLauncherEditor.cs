@@ -74,8 +74,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			GridBagConstraints c = new GridBagConstraints();
 			c.insets = new java.awt.Insets(5, 5, 5, 5);
-			c.anchor = 17;
-			c.fill = 0;
+			c.anchor = GridBagConstraints.WEST;
+			c.fill = GridBagConstraints.NONE;
 			c.gridy = 0;
 			c.gridx = 0;
 			c.weightx = 0.0F;
@@ -86,13 +86,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			layerComboBox.addActionListener(this);
 			c.gridx += 1;
 			c.weightx = 1;
-			c.fill = 2;
-			c.gridwidth = 0;
+			c.fill = GridBagConstraints.HORIZONTAL;
+			c.gridwidth = GridBagConstraints.REMAINDER;
 			add(layerComboBox, c, LAYER_COMBO_BOX);
 			c.gridy += 1;
 			c.gridx = 0;
 			c.weightx = 0.0F;
-			c.fill = 0;
+			c.fill = GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			add(new JLabel(), c, LOG4J_CONFIGURATION_LABEL);
 			JTextField log4jTextField = new JTextField();
@@ -100,23 +100,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			log4jTextField.addFocusListener(this);
 			c.gridx += 1;
 			c.weightx = 1;
-			c.fill = 2;
-			c.gridwidth = -1;
+			c.fill = GridBagConstraints.HORIZONTAL;
+			c.gridwidth = GridBagConstraints.RELATIVE;
 			add(log4jTextField, c, LOG4J_CONFIGURATION_TEXT_FIELD);
 			JButton log4jButton = new JButton();
 			log4jButton.addActionListener(this);
 			c.gridx += 1;
 			c.weightx = 0.0F;
-			c.fill = 0;
+			c.fill = GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			add(log4jButton, c, LOG4J_CONFIGURATION_BUTTON);
 			c.gridy += 1;
 			c.gridx = 0;
 			c.weightx = 1;
 			c.weighty = 1;
-			c.fill = 1;
-			c.gridwidth = 0;
-			c.gridheight = 0;
+			c.fill = GridBagConstraints.BOTH;
+			c.gridwidth = GridBagConstraints.REMAINDER;
+			c.gridheight = GridBagConstraints.REMAINDER;
 			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, PROCESS_EDITOR);
 		}
 

@@ -163,7 +163,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// 17 is GridBagConstraints.WEST. A fill of 0 is NONE, 2 is HORIZONTAL and 1 is BOTH. A
 			// gridwidth of 0 is REMAINDER and -1 is RELATIVE, which leaves the last cell of the
 			// row for the button.
-			constraints.anchor = 17;
+			constraints.anchor = java.awt.GridBagConstraints.WEST;
 			// NAME_LABEL is reused here only for its value 0.
 			constraints.fill = NAME_LABEL;
 			constraints.gridy = NAME_LABEL;
@@ -177,8 +177,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			rightComponent.addFocusListener(this);
 			constraints.gridx += 1;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
-			constraints.gridwidth = 0;
+			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			this.add(rightComponent, constraints, NAME_TEXT_FIELD);
 			constraints.gridy += 1;
 			constraints.gridx = NAME_LABEL;
@@ -191,8 +191,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			textField.addFocusListener(this);
 			constraints.gridx += 1;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
-			constraints.gridwidth = -1;
+			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+			constraints.gridwidth = java.awt.GridBagConstraints.RELATIVE;
 			this.add(textField, constraints, SPECIFICATION_TEXT_FIELD);
 			javax.swing.JButton button = new javax.swing.JButton();
 			button.addActionListener(this);
@@ -208,8 +208,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			constraints.gridx = NAME_LABEL;
 			constraints.weightx = 1f;
 			constraints.weighty = 1f;
-			constraints.fill = 1;
-			constraints.gridwidth = 0;
+			constraints.fill = java.awt.GridBagConstraints.BOTH;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			this.add(panel, constraints, SERVICES_TABLE);
 		}
 		

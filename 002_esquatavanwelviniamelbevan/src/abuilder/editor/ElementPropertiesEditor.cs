@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			java.awt.GridBagConstraints constraints = new java.awt.GridBagConstraints();
 			constraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			constraints.anchor = 17;
+			constraints.anchor = java.awt.GridBagConstraints.WEST;
 			constraints.fill = NAME_LABEL;
 			constraints.gridy = NAME_LABEL;
 			constraints.gridx = NAME_LABEL;
@@ -95,8 +95,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			rightComponent.addFocusListener(this);
 			constraints.gridx += 1;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
-			constraints.gridwidth = 0;
+			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			this.add(rightComponent, constraints, NAME_TEXT_FIELD);
 			// Built from the model field as it stands at this point. setModel replaces the table
 			// model with a new one.
@@ -105,8 +105,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			constraints.gridx = NAME_LABEL;
 			constraints.weightx = 1f;
 			constraints.weighty = 1f;
-			constraints.fill = 1;
-			constraints.gridwidth = 0;
+			constraints.fill = java.awt.GridBagConstraints.BOTH;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			this.add(panel, constraints, SERVICES_TABLE);
 		}
 		

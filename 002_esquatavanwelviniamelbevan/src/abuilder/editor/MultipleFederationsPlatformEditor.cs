@@ -202,7 +202,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             // 0x11 is GridBagConstraints.WEST. Fill 0 is NONE, 2 is HORIZONTAL and 1 is BOTH. A
             // gridwidth of 0 is REMAINDER, which ends the row.
             constraints.anchor = 0x11;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridy = 0;
             constraints.gridx = 0;
             constraints.weightx = 0f;
@@ -215,8 +215,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component.addFocusListener(this);
             constraints.gridx++;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component, constraints, 1);
             PlatformFederationsEditor editor2 = new PlatformFederationsEditor(this.agentBuilder);
             editor2.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
@@ -226,8 +226,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             // Only the federations row takes vertical weight, so it soaks up any extra height in
             // the panel.
             constraints.weighty = 1f;
-            constraints.fill = 1;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.BOTH;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(editor2, constraints, 2);
             JCheckBox box = new JCheckBox();
             box.addActionListener(this);
@@ -235,8 +235,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.gridx = 0;
             constraints.weightx = 0f;
             constraints.weighty = 0f;
-            constraints.fill = 0;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.NONE;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(box, constraints, 3);
             JCheckBox box2 = new JCheckBox();
             box2.addActionListener(this);

@@ -104,7 +104,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             GridBagConstraints constraints = new GridBagConstraints();
             constraints.insets = new Insets(5, 5, 5, 5);
             constraints.anchor = 0x11;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridy = 0;
             constraints.gridx = 0;
             constraints.weightx = 0f;
@@ -116,13 +116,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component.addFocusListener(this);
             constraints.gridx++;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component, constraints, 1);
             constraints.gridy++;
             constraints.gridx = 0;
             constraints.weightx = 0f;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             // gridwidth goes back to 1 here, because the field before it left it at REMAINDER.
             this.add(new JLabel(), constraints, 2);
@@ -131,8 +131,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             field2.addFocusListener(this);
             constraints.gridx++;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(field2, constraints, 3);
         }
 

@@ -84,8 +84,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.insets = new java.awt.Insets(5, 5, 5, 5);
 			// 17 is GridBagConstraints.WEST and fill 0 is NONE, so the label keeps its natural
 			// size at the left.
-			c.anchor = 17;
-			c.fill = 0;
+			c.anchor = GridBagConstraints.WEST;
+			c.fill = GridBagConstraints.NONE;
 			
 
 			c.gridy = 0;
@@ -102,14 +102,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.weightx = 1;
 			// Fill 2 (HORIZONTAL) with weightx 1 lets only the text field absorb extra width.
 			// Gridwidth -1 (RELATIVE) makes it the next-to-last cell in the row.
-			c.fill = 2;
-			c.gridwidth = -1;
+			c.fill = GridBagConstraints.HORIZONTAL;
+			c.gridwidth = GridBagConstraints.RELATIVE;
 			add(omsConfigurationTextField, c, 1);
 			JButton omsConfigurationButton = new JButton();
 			omsConfigurationButton.addActionListener(this);
 			c.gridx += 1;
 			c.weightx = 0.0F;
-			c.fill = 0;
+			c.fill = GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			add(omsConfigurationButton, c, 2);
 
@@ -122,9 +122,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.weighty = 1;
 			// Fill 1 (BOTH) with gridwidth and gridheight 0 (REMAINDER) lets the nested editor
 			// take all remaining space below the first row.
-			c.fill = 1;
-			c.gridwidth = 0;
-			c.gridheight = 0;
+			c.fill = GridBagConstraints.BOTH;
+			c.gridwidth = GridBagConstraints.REMAINDER;
+			c.gridheight = GridBagConstraints.REMAINDER;
 			// The nested editor starts without a model. setModel later hands it the same launcher.
 			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, 3);
 		}

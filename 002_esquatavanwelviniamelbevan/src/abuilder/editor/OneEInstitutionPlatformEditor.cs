@@ -340,8 +340,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             GridBagConstraints constraints = new GridBagConstraints();
             constraints.insets = new Insets(5, 5, 5, 5);
-            constraints.anchor = 17;
-            constraints.fill = 0;
+            constraints.anchor = GridBagConstraints.WEST;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridy = 0;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
@@ -357,13 +357,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             // Only the text fields take weightx 1 and so absorb extra width. Labels and the button
             // keep their preferred size.
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component1, constraints, 1);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             this.add(new JLabel(), constraints, 2);
             JTextField component2 = new JTextField();
@@ -371,13 +371,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component2.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component2, constraints, 3);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             this.add(new JLabel(), constraints, 4);
             JTextField component3 = new JTextField();
@@ -385,13 +385,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component3.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = 0;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component3, constraints, 5);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             this.add(new JLabel(), constraints, 6);
             JTextField component4 = new JTextField();
@@ -399,14 +399,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             component4.addFocusListener(this);
             ++constraints.gridx;
             constraints.weightx = 1f;
-            constraints.fill = 2;
-            constraints.gridwidth = -1;
+            constraints.fill = GridBagConstraints.HORIZONTAL;
+            constraints.gridwidth = GridBagConstraints.RELATIVE;
             this.add(component4, constraints, 7);
             JButton component5 = new JButton();
             component5.addActionListener(this);
             ++constraints.gridx;
             constraints.weightx = 0.0f;
-            constraints.fill = 0;
+            constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             this.add(component5, constraints, 8);
             // Check boxes and the button listen only for actions, not focus. So focusLost sees
@@ -416,14 +416,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
-            constraints.gridwidth = 0;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component6, constraints, 9);
             JCheckBox component7 = new JCheckBox();
             component7.addActionListener(this);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
-            constraints.gridwidth = 0;
+            constraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(component7, constraints, OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
         }
 

@@ -99,8 +99,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 	    gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 	    // 2 is GridBagConstraints.HORIZONTAL and 17 is WEST, so rows stretch across and sit on the
 	    // left.
-	    gridBagConstraints.fill = 2;
-	    gridBagConstraints.anchor = 17;
+	    gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
+	    gridBagConstraints.anchor = GridBagConstraints.WEST;
 	    gridBagConstraints.gridy = 0;
 	    gridBagConstraints.gridx = 0;
 	    gridBagConstraints.weightx = 0.0f;

@@ -241,7 +241,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			constraints.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
 			// A gridheight of 0 is REMAINDER, making the role list the last row and letting it
 			// take the remaining vertical space.
-			constraints.gridheight = 0;
+			constraints.gridheight = global::java.awt.GridBagConstraints.REMAINDER;
 			add(roleListScrollPane, constraints, AGENT_ROLES_SCROLL);
 		}
 		

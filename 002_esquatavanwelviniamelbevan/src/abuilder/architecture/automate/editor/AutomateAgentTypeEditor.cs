@@ -232,13 +232,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			// 2 is GridBagConstraints.HORIZONTAL, 17 is WEST; gridwidth -1 is RELATIVE, so the
 			// label sits next to the last cell of the row.
-			gridBagConstraints.fill = 2;
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
-			gridBagConstraints.gridwidth = -1;
+			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.RELATIVE;
 			add(new JLabel(), gridBagConstraints, 0);
 			JTextField component = new JTextField();
 			component.addActionListener(this);
@@ -246,13 +246,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
 			// 0 is REMAINDER, making the field fill the rest of the row.
-			gridBagConstraints.gridwidth = 0;
+			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			add(component, gridBagConstraints, 1);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			// 0 is NONE, so the label keeps its natural size.
-			gridBagConstraints.fill = 0;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.NONE;
 			gridBagConstraints.gridwidth = 1;
 			add(new JLabel(), gridBagConstraints, 2);
 			JComboBox component2 = new JComboBox();
@@ -261,8 +261,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			component2.setRenderer(new es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionListCellRenderer());
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
-			gridBagConstraints.fill = 2;
-			gridBagConstraints.gridwidth = 0;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
+			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			add(component2, gridBagConstraints, 3);
 			JTextArea textArea = new JTextArea();
 			textArea.addFocusListener(this);
@@ -272,9 +272,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weighty = 1f;
 			// 1 is BOTH with weighty 1, so the description area takes all leftover space;
 			// gridheight REMAINDER puts it on the last row.
-			gridBagConstraints.fill = 1;
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = 0;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
+			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
 			add(component3, gridBagConstraints, 4);
 		}
 

@@ -46,8 +46,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
             JPanel panel = new JPanel(new GridBagLayout());
             GridBagConstraints gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-            gridBagConstraints.fill = 2;
-            gridBagConstraints.anchor = 17;
+            gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
+            gridBagConstraints.anchor = GridBagConstraints.WEST;
             gridBagConstraints.gridy = 0;
             gridBagConstraints.gridx = 0;
             gridBagConstraints.weightx = 1.0;

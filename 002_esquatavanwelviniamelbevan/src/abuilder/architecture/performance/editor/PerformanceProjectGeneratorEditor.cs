@@ -322,13 +322,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			// means relative (up to the last cell) and 0 means remainder of the row.
 			global::java.awt.GridBagConstraints c = new global::java.awt.GridBagConstraints();
 			c.insets = new global::java.awt.Insets(5, 5, 5, 5);
-			c.fill = 2;
-			c.anchor = 17;
+			c.fill = global::java.awt.GridBagConstraints.HORIZONTAL;
+			c.anchor = global::java.awt.GridBagConstraints.WEST;
 			c.gridy = 0;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.weighty = 0.0f;
-			c.gridwidth = -1;
+			c.gridwidth = global::java.awt.GridBagConstraints.RELATIVE;
 			// Components are added in ascending index order; inserting out of order would shift
 			// earlier components and break the index lookups.
 			@add(new global::javax.swing.JLabel(), c, NAME_LABEL);
@@ -339,25 +339,25 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			c.weightx = 1.0f;
 			// Name and package fields take the rest of their row, as those rows have no chooser
 			// button.
-			c.gridwidth = 0;
+			c.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
 			@add(nameTextField, c, NAME_TEXT_FIELD);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
 			c.weighty = 0.0f;
-			c.gridwidth = -1;
+			c.gridwidth = global::java.awt.GridBagConstraints.RELATIVE;
 			@add(new global::javax.swing.JLabel(), c, PACKAGE_LABEL);
 			global::javax.swing.JTextField packageTextField = new global::javax.swing.JTextField();
 			packageTextField.addActionListener(this);
 			packageTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
-			c.gridwidth = 0;
+			c.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
 			@add(packageTextField, c, PACKAGE_TEXT_FIELD);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(new global::javax.swing.JLabel(), c, BASE_DIR_LABEL);
 			global::javax.swing.JTextField baseDirTextField = new global::javax.swing.JTextField();
@@ -365,21 +365,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			baseDirTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
-			c.fill = 2;
+			c.fill = global::java.awt.GridBagConstraints.HORIZONTAL;
 			// Relative width leaves the last cell of the row free for the chooser button.
-			c.gridwidth = -1;
+			c.gridwidth = global::java.awt.GridBagConstraints.RELATIVE;
 			@add(baseDirTextField, c, BASE_DIR_TEXT_FIELD);
 			global::javax.swing.JButton baseDirButton = new global::javax.swing.JButton();
 			baseDirButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(baseDirButton, c, BASE_DIR_BUTTON);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(new global::javax.swing.JLabel(), c, LICENSE_LABEL);
 			global::javax.swing.JTextField licenseTextField = new global::javax.swing.JTextField();
@@ -387,20 +387,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			licenseTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
-			c.fill = 2;
-			c.gridwidth = -1;
+			c.fill = global::java.awt.GridBagConstraints.HORIZONTAL;
+			c.gridwidth = global::java.awt.GridBagConstraints.RELATIVE;
 			@add(licenseTextField, c, LICENSE_TEXT_FIELD);
 			global::javax.swing.JButton licenseButton = new global::javax.swing.JButton();
 			licenseButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(licenseButton, c, LICENSE_BUTTON);
 			c.gridy++;
 			c.gridx = 0;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(new global::javax.swing.JLabel(), c, LICENSE_HEADER_LABEL);
 			global::javax.swing.JTextField licenseHeaderTextField = new global::javax.swing.JTextField();
@@ -408,14 +408,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 			licenseHeaderTextField.addFocusListener(this);
 			c.gridx++;
 			c.weightx = 1.0f;
-			c.fill = 2;
-			c.gridwidth = -1;
+			c.fill = global::java.awt.GridBagConstraints.HORIZONTAL;
+			c.gridwidth = global::java.awt.GridBagConstraints.RELATIVE;
 			@add(licenseHeaderTextField, c, LICENSE_HEADER_TEXT_FIELD);
 			global::javax.swing.JButton licenseHeaderButton = new global::javax.swing.JButton();
 			licenseHeaderButton.addActionListener(this);
 			c.gridx++;
 			c.weightx = 0.0f;
-			c.fill = 0;
+			c.fill = global::java.awt.GridBagConstraints.NONE;
 			c.gridwidth = 1;
 			@add(licenseHeaderButton, c, LICENSE_HEADER_BUTTON);
 		}

@@ -192,26 +192,26 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             gridBagConstraints.gridx = 0;
             gridBagConstraints.gridy = 0;
             // 17 is GridBagConstraints.WEST, so labels are left-aligned.
-            gridBagConstraints.anchor = 17;
+            gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
             gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
             add(classPackageLabel, gridBagConstraints);
             gridBagConstraints = new java.awt.GridBagConstraints();
             gridBagConstraints.gridx = 1;
             gridBagConstraints.gridy = 0;
             // 1 is GridBagConstraints.BOTH.
-            gridBagConstraints.fill = 1;
+            gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
             gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
             add(classPackage, gridBagConstraints);
             gridBagConstraints = new java.awt.GridBagConstraints();
             gridBagConstraints.gridx = 0;
             gridBagConstraints.gridy = 1;
-            gridBagConstraints.anchor = 17;
+            gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
             gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
             add(classNameLabel, gridBagConstraints);
             gridBagConstraints = new java.awt.GridBagConstraints();
             gridBagConstraints.gridx = 1;
             gridBagConstraints.gridy = 1;
-            gridBagConstraints.fill = 1;
+            gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
             // Only the class name column takes extra width; the package field in the same column
             // widens with it.
             gridBagConstraints.weightx = 1.0;

@@ -340,27 +340,27 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 2;
 			// 17 is GridBagConstraints.WEST. Rows 0 and 1 are left to the base layout.
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.agentRolesLabel, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 2;
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			// 3 is GridBagConstraints.VERTICAL.
-			gridBagConstraints.fill = 3;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.VERTICAL;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.agentRoles, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 3;
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.mainTasksLabel, gridBagConstraints);
 			gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 3;
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.mainTasks, gridBagConstraints);
 			// The constraints object is reused, so the monitor inherits the west anchor and insets
@@ -375,9 +375,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.weighty = 1f;
 			// 1 is BOTH, and a gridwidth and gridheight of 0 are REMAINDER, so the table takes all
 			// leftover space.
-			gridBagConstraints.fill = 1;
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = 0;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
+			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.propertiesTable, gridBagConstraints);
 		}

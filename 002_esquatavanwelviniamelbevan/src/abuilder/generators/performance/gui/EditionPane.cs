@@ -81,7 +81,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			GridBagConstraints constraints = new GridBagConstraints();
 			constraints.gridx = 0;
 			constraints.gridy = 1;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			add(new JSeparator(), constraints);
 			applyButton = new JButton(paneProperties.getValue("APPLY_BUTTON.LABEL"));
 			// Disabled until a form reports a change.
@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridx = 0;
 			constraints.gridy = 2;
 			constraints.weightx = 1.0;
-			constraints.anchor = 13;
+			constraints.anchor = GridBagConstraints.EAST;
 			constraints.insets = new Insets(5, 5, 5, 5);
 			add(applyButton, constraints);
 			setBorder(new TitledBorder(""));
@@ -118,8 +118,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridy = 0;
 			constraints.weightx = 1.0;
 			constraints.weighty = 1.0;
-			constraints.anchor = 10;
-			constraints.fill = 1;
+			constraints.anchor = GridBagConstraints.CENTER;
+			constraints.fill = GridBagConstraints.BOTH;
 			constraints.insets = new Insets(5, 5, 5, 5);
 			add(tabbedSceneEditor, constraints);
 			validate();
@@ -231,8 +231,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridy = 0;
 			constraints.weightx = 1.0;
 			constraints.weighty = 1.0;
-			constraints.anchor = 10;
-			constraints.fill = 1;
+			constraints.anchor = GridBagConstraints.CENTER;
+			constraints.fill = GridBagConstraints.BOTH;
 			constraints.insets = new Insets(5, 5, 5, 5);
 			add(currentEditPane, constraints);
 			validate();

@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			base.setLayout();
 			GridBagConstraints c = new GridBagConstraints();
-			c.fill = 2;
+			c.fill = GridBagConstraints.HORIZONTAL;
 			c.insets = new Insets(5, 5, 5, 5);
 			c.gridx = 0;
 			c.gridy = 5;
@@ -82,7 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			this.add(waysLabel, c);
 			c.gridx = 1;
 			c.gridwidth = 3;
-			c.fill = 1;
+			c.fill = GridBagConstraints.BOTH;
 			this.add(new JScrollPane(waysArea), c);
 		}
 

@@ -223,7 +223,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			base.setLayout();
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
-			gridBagConstraints.fill = 2;
+			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 5;

@@ -85,15 +85,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.weighty = 0f;
 			// A gridheight of -1 is GridBagConstraints.RELATIVE and fill 2 is HORIZONTAL, so the
 			// label stays one line high.
-			constraints.gridheight = -1;
-			constraints.fill = 2;
+			constraints.gridheight = java.awt.GridBagConstraints.RELATIVE;
+			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			base.add(this.propertyName, constraints);
 			constraints.gridx++;
 			constraints.weightx = 1f;
 			// A gridwidth of 0 is REMAINDER, so the text field ends the row and takes the
 			// remaining width.
-			constraints.gridwidth = 0;
-			constraints.fill = 2;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
+			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			base.add(textField, constraints);
 		}
 
@@ -111,11 +111,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridx = 0;
 			constraints.weightx = 1f;
 			constraints.weighty = 1f;
-			constraints.gridwidth = 0;
+			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			// REMAINDER in both directions with fill 1 (BOTH) lets the expression area take all
 			// space left over.
-			constraints.gridheight = 0;
-			constraints.fill = 1;
+			constraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
+			constraints.fill = java.awt.GridBagConstraints.BOTH;
 			base.add(this.expression, constraints);
 		}
 

@@ -135,7 +135,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.weighty = 1f;
 			// 2 is GridBagConstraints.HORIZONTAL: components stretch in width only.
-			gridBagConstraints.fill = 2;
+			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;

@@ -778,11 +778,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			global::java.awt.GridBagConstraints gridBagConstraints = new global::java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 2;
-			gridBagConstraints.fill = 1;
+			gridBagConstraints.fill = global::java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.weightx = 1.0;
 			gridBagConstraints.weighty = 1.0;
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = -1;
+			gridBagConstraints.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = global::java.awt.GridBagConstraints.RELATIVE;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
 			this.add(propertiesTable, gridBagConstraints);
 			global::javax.swing.JPanel jPanel = new global::javax.swing.JPanel();
@@ -794,7 +794,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.weightx = 1.0;
 			gridBagConstraints.weighty = 1.0;
-			gridBagConstraints.fill = 1;
+			gridBagConstraints.fill = global::java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = 6;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
 			jPanel.add(actions.buildScroll(), gridBagConstraints);
@@ -818,10 +818,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridy = 3;
 			gridBagConstraints.weightx = 1.0;
 			gridBagConstraints.weighty = 1.0;
-			gridBagConstraints.fill = 1;
+			gridBagConstraints.fill = global::java.awt.GridBagConstraints.BOTH;
 			// Gridheight 0 (REMAINDER) makes the action list take the last row.
-			gridBagConstraints.gridwidth = 0;
-			gridBagConstraints.gridheight = 0;
+			gridBagConstraints.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
+			gridBagConstraints.gridheight = global::java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
 			this.add(jPanel, gridBagConstraints);
 		}
