@@ -302,7 +302,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			{
 				// The first recent file is preselected; the dialog returns null on cancel, so only
 				// a File result is opened.
-				object res = JOptionPane.showInputDialog((java.awt.Component)@event.getSource(), l10n.getValue("REOPEN_PROJECT_MESSAGE"), l10n.getValue("REOPEN_PROJECT_TITLE"), -1, null, openedFiles.toArray(), openedFiles.get(0));
+				object res = JOptionPane.showInputDialog((java.awt.Component)@event.getSource(), l10n.getValue("REOPEN_PROJECT_MESSAGE"), l10n.getValue("REOPEN_PROJECT_TITLE"), JOptionPane.PLAIN_MESSAGE, null, openedFiles.toArray(), openedFiles.get(0));
 				if (res is File)
 				{
 					OpenABuilderProjectAction action2 = (OpenABuilderProjectAction)this.agentBuilder.getABuilderAction(ClassLiteral<OpenABuilderProjectAction>.Value);

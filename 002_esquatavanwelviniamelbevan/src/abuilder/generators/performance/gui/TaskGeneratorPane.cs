@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				panel.showPanel();
 				// Message type -1 is PLAIN_MESSAGE (no icon) and option type 2 is
 				// OK_CANCEL_OPTION, so getValue() yields 0 for OK and 2 for Cancel.
-				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, -1, 2, null);
+				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, global::javax.swing.JOptionPane.PLAIN_MESSAGE, global::javax.swing.JOptionPane.OK_CANCEL_OPTION, null);
 				// The dialog is parented to the add button so that it opens centred over it, and
 				// its title comes from the panel's own properties, not the pane's.
 				global::javax.swing.JDialog dialog = jOptionPane.createDialog(pane.addAction, panel.properties.getValue("ADD_TITLE"));
@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// Swing leaves getValue() null when the dialog is closed without pressing a
 				// button; that case is mapped to 2, the CANCEL_OPTION value of JOptionPane, so
 				// callers treat a closed window as a cancel.
-				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : 2;
+				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : global::javax.swing.JOptionPane.CANCEL_OPTION;
 			}
 
 			[LineNumberTable(new byte[] { 162, 252, 141 })]
@@ -57,7 +57,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				{
 					// Any result other than 0 (OK) ends the loop, so Cancel and closing the window
 					// both drop the whole addition.
-					if (0 != showAddDialog(createTaskActionGeneratorPane))
+					if (global::javax.swing.JOptionPane.OK_OPTION != showAddDialog(createTaskActionGeneratorPane))
 					{
 						break;
 					}
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// The second dialog uses the pane built for the concrete action type
 						// chosen in the first one, and it edits that same model.
 						global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = pane.buildTaskActionPane(taskActionGenerator);
-						if (0 != showAddDialog(taskActionGeneratorPane))
+						if (global::javax.swing.JOptionPane.OK_OPTION != showAddDialog(taskActionGeneratorPane))
 						{
 							break;
 						}

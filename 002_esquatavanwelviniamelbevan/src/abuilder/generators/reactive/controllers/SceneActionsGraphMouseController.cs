@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Message type 3 is QUESTION_MESSAGE; the current message is offered as the
 				// starting text.
-				string text = (string)JOptionPane.showInputDialog(controller.getView(), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION"), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION_TITLE"), 3, null, null, node.getMessage());
+				string text = (string)JOptionPane.showInputDialog(controller.getView(), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION"), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION_TITLE"), JOptionPane.QUESTION_MESSAGE, null, null, node.getMessage());
 				// A null result means the dialog was cancelled, and the message is left unchanged.
 				if (text != null)
 				{
