@@ -93,8 +93,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 			Monitor.Enter(obj);
 			try
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int count = this.listeners.size();
+				for (int i = 0; i < count; i++)
 				{
 					ProtocolNodeListener protocolNodeListener = (ProtocolNodeListener)this.listeners.get(i);
 					protocolNodeListener.accessTransitionsAvailable(this);
@@ -133,8 +133,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 			Monitor.Enter(obj);
 			try
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int count = this.listeners.size();
+				for (int i = 0; i < count; i++)
 				{
 					ProtocolNodeListener protocolNodeListener = (ProtocolNodeListener)this.listeners.get(i);
 					protocolNodeListener.movedToTransition(this, tNode);
@@ -153,8 +153,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 			Monitor.Enter(obj);
 			try
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int count = this.listeners.size();
+				for (int i = 0; i < count; i++)
 				{
 					ProtocolNodeListener protocolNodeListener = (ProtocolNodeListener)this.listeners.get(i);
 					protocolNodeListener.moveToTransitionFailed(this, to, agents, reason);
@@ -211,8 +211,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 			Monitor.Enter(obj);
 			try
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int count = this.listeners.size();
+				for (int i = 0; i < count; i++)
 				{
 					ProtocolNodeListener protocolNodeListener = (ProtocolNodeListener)this.listeners.get(i);
 					protocolNodeListener.joinedToTransition(this, tNode);
@@ -231,8 +231,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel
 			Monitor.Enter(obj);
 			try
 			{
-				int num = this.listeners.size();
-				for (int i = 0; i < num; i++)
+				int count = this.listeners.size();
+				for (int i = 0; i < count; i++)
 				{
 					ProtocolNodeListener protocolNodeListener = (ProtocolNodeListener)this.listeners.get(i);
 					protocolNodeListener.joinToTransitionFailed(this, to, agents, reason);

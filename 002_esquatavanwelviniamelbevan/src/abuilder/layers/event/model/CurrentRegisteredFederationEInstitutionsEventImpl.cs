@@ -47,18 +47,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			{
 				return false;
 			}
-			int num = otherEInstitutions.Length;
-			if (num != eInstitutions.Length)
+			int count = otherEInstitutions.Length;
+			if (count != eInstitutions.Length)
 			{
 				return false;
 			}
 			// Copies into a list because the array-backed view from asList cannot remove elements.
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(global::java.util.Arrays.asList(eInstitutions));
-			for (int num2 = 0; num2 < num; num2++)
+			for (int i = 0; i < count; i++)
 			{
 				// remove takes out one matching occurrence, so each duplicate must be matched
 				// separately.
-				if (!arrayList.remove(otherEInstitutions[num2]))
+				if (!arrayList.remove(otherEInstitutions[i]))
 				{
 					return false;
 				}

@@ -45,18 +45,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			{
 				return false;
 			}
-			int num = otherFederations.Length;
-			if (num != federations.Length)
+			int count = otherFederations.Length;
+			if (count != federations.Length)
 			{
 				return false;
 			}
 			// A copy is required because the fixed-size asList view rejects remove.
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(global::java.util.Arrays.asList(federations));
-			for (int num2 = 0; num2 < num; num2++)
+			for (int i = 0; i < count; i++)
 			{
 				// Each call removes a single occurrence, so duplicate counts must match on both
 				// sides.
-				if (!arrayList.remove(otherFederations[num2]))
+				if (!arrayList.remove(otherFederations[i]))
 				{
 					return false;
 				}

@@ -105,10 +105,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			{
 				return false;
 			}
-			int num = agents.Length;
+			int count = agents.Length;
 			// Different lengths can never be the same multiset, so this returns before any list is
 			// built.
-			if (num != this.agents.Length)
+			if (count != this.agents.Length)
 			{
 				return false;
 			}
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			// For [a, a, b] against [a, b, b] the second b finds nothing left and the result is
 			// false.
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)global::java.util.Arrays.asList((global::System.Object[])this.agents));
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				if (!arrayList.remove(agents[i]))
 				{

@@ -104,9 +104,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			{
 				return false;
 			}
-			int num = agents.Length;
+			int count = agents.Length;
 			// Different lengths cannot form the same multiset, so this returns early.
-			if (num != this.agents.Length)
+			if (count != this.agents.Length)
 			{
 				return false;
 			}
@@ -114,7 +114,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
 			// from a copy of this array, so duplicates must match in count. For [a, a, b] against
 			// [a, b, b] the second b finds nothing and the result is false.
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList((global::java.util.Collection)global::java.util.Arrays.asList((global::System.Object[])this.agents));
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				if (!arrayList.remove(agents[i]))
 				{

@@ -127,21 +127,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
                 }
                 // The length check comes first, so the removal loop can only empty the copy when
                 // both arrays hold exactly the same elements.
-                int num = otherAgents.Length;
-                if (num != agents.Length)
+                int count = otherAgents.Length;
+                if (count != agents.Length)
                 {
                     return false;
                 }
                 // The removals work on a copy, so the stored array is left unchanged.
                 global::java.util.ArrayList objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])agents));
-                int num2 = 0;
+                int i = 0;
                 while (true)
                 {
-                    if (num2 < num)
+                    if (i < count)
                     {
-                        if (((global::java.util.List)objList).remove((object)otherAgents[num2]))
+                        if (((global::java.util.List)objList).remove((object)otherAgents[i]))
                         {
-                            num2++;
+                            i++;
                             continue;
                         }
                         // The first element with no match ends the loop and the method returns
@@ -177,20 +177,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
                 {
                     return false;
                 }
-                int num = otherDestinations.Length;
-                if (num != destinations.Length)
+                int count = otherDestinations.Length;
+                if (count != destinations.Length)
                 {
                     return false;
                 }
                 global::java.util.ArrayList objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])destinations));
-                int num2 = 0;
+                int i = 0;
                 while (true)
                 {
-                    if (num2 < num)
+                    if (i < count)
                     {
-                        if (((global::java.util.List)objList).remove((object)otherDestinations[num2]))
+                        if (((global::java.util.List)objList).remove((object)otherDestinations[i]))
                         {
-                            num2++;
+                            i++;
                             continue;
                         }
                         break;
@@ -301,11 +301,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
             }
             // Integer and Long are boxed only to reuse their standard hash codes.
             hash *= 31;
-            int num2 = hash;
-            hash = num2 + new global::java.lang.Integer(tries).hashCode();
+            hash += new global::java.lang.Integer(tries).hashCode();
             hash *= 31;
-            int num3 = hash;
-            hash = num3 + new global::java.lang.Long(timeBetweenTries).hashCode();
+            hash += new global::java.lang.Long(timeBetweenTries).hashCode();
             return hash;
         }
 

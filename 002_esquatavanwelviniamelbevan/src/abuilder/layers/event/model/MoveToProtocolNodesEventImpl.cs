@@ -80,21 +80,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.@event.model
                 {
                     return false;
                 }
-                int num = otherWays.Length;
-                if (num != ways.Length)
+                int count = otherWays.Length;
+                if (count != ways.Length)
                 {
                     return false;
                 }
                 // The copy means the removals never touch the stored array.
                 global::java.util.ArrayList objList = new global::java.util.ArrayList(global::java.util.Arrays.asList((object[])ways));
-                int num2 = 0;
+                int i = 0;
                 while (true)
                 {
-                    if (num2 < num)
+                    if (i < count)
                     {
-                        if (((global::java.util.List)objList).remove((object)otherWays[num2]))
+                        if (((global::java.util.List)objList).remove((object)otherWays[i]))
                         {
-                            num2++;
+                            i++;
                             continue;
                         }
                         // An unmatched element stops the loop, and false is returned.
