@@ -76,24 +76,24 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             if (this.model != null)
             {
                 JTextField field = (JTextField) this.getComponent(1);
-                string str = java.lang.String.instancehelper_trim(field.getText());
+                string newName = java.lang.String.instancehelper_trim(field.getText());
                 // Comparing with == against the literal relies on C# string equality by value, so
                 // "   " trimmed to "" becomes null here.
-                if ("" == str)
+                if ("" == newName)
                 {
-                    str = null;
+                    newName = null;
                 }
                 string name = this.model.getName();
                 // Both null means no change. A null old name against a new text counts as changed
                 // without calling Equals on null.
-                if ((name != str) && ((name == null) || !name.Equals(str)))
+                if ((name != newName) && ((name == null) || !name.Equals(newName)))
                 {
-                    ChangeNameUndoableEdit edit = new ChangeNameUndoableEdit(this.model, str);
+                    ChangeNameUndoableEdit edit = new ChangeNameUndoableEdit(this.model, newName);
                     // The edit is applied before it is recorded, so the undo stack only ever holds
                     // edits that have already taken effect.
                     edit.doEdit();
                     this.addEdit(edit);
-                    this.fireModelChanged("name", name, str);
+                    this.fireModelChanged("name", name, newName);
                     return true;
                 }
                 return false;

@@ -115,22 +115,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 JTextField text = (JTextField)getComponent(1);
                 // Surrounding blanks are dropped, and a blank field means "no name". For example,
                 // "  " is stored as null, not as an empty string.
-                string str = text.getText().Trim();
-                if (str == "")
-                    str = null;
+                string newName = text.getText().Trim();
+                if (newName == "")
+                    newName = null;
                 string name = model.getName();
                 // Compares null-safely. Null against null (same reference) and equal strings are
                 // both no change, so focus moves and Enter presses that change nothing leave no
                 // undo entries.
-                if (!object.ReferenceEquals(name, str) && (name == null || !name.Equals(str)))
+                if (!object.ReferenceEquals(name, newName) && (name == null || !name.Equals(newName)))
                 {
                     // Order matters: the edit is applied first, then queued for undo, then
                     // listeners are told. Listeners thus see the model already updated. The old
                     // name was read before doEdit so it can be reported.
-                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(model, str);
+                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(model, newName);
                     nameUndoableEdit.doEdit();
                     addEdit(nameUndoableEdit);
-                    fireModelChanged("name", name, str);
+                    fireModelChanged("name", name, newName);
                     return true;
                 }
                 return false;
@@ -148,16 +148,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             {
                 FederationProperties federation = this.model.getFederation(0);
                 JTextField textEditor = this.getFederationTextEditor();
-                string str = textEditor.getText().Trim();
-                if (str == "")
-                    str = null;
+                string newName = textEditor.getText().Trim();
+                if (newName == "")
+                    newName = null;
                 string name = federation.getName();
-                if (!object.ReferenceEquals(name, str) && (name == null || !name.Equals(str)))
+                if (!object.ReferenceEquals(name, newName) && (name == null || !name.Equals(newName)))
                 {
-                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(federation, str);
+                    ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(federation, newName);
                     nameUndoableEdit.doEdit();
                     this.addEdit(nameUndoableEdit);
-                    this.listeners.fireModelChanged(federation, "name", name, str);
+                    this.listeners.fireModelChanged(federation, "name", name, newName);
                     return true;
                 }
                 return false;
@@ -178,16 +178,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 {
                     EInstitutionProperties institution = federation.getEInstitution(0);
                     JTextField textEditor = this.getEInstitutionTextEditor();
-                    string str = textEditor.getText().Trim();
-                    if (str == "")
-                        str = null;
+                    string newName = textEditor.getText().Trim();
+                    if (newName == "")
+                        newName = null;
                     string name = institution.getName();
-                    if (!object.ReferenceEquals(name, str) && (name == null || !name.Equals(str)))
+                    if (!object.ReferenceEquals(name, newName) && (name == null || !name.Equals(newName)))
                     {
-                        ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(institution, str);
+                        ChangeNameUndoableEdit nameUndoableEdit = new ChangeNameUndoableEdit(institution, newName);
                         nameUndoableEdit.doEdit();
                         this.addEdit(nameUndoableEdit);
-                        this.listeners.fireModelChanged(institution, "name", name, str);
+                        this.listeners.fireModelChanged(institution, "name", name, newName);
                         return true;
                     }
                     return false;
@@ -212,13 +212,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     EInstitutionProperties institution = federation.getEInstitution(0);
                     JTextField textEditor = this.getEInstitutionSpecificationTextEditor();
                     string specification = institution.getSpecification();
-                    string str = textEditor.getText().Trim();
-                    if (!object.ReferenceEquals(specification, str) && (specification == null || !specification.Equals(str)))
+                    string newSpecification = textEditor.getText().Trim();
+                    if (!object.ReferenceEquals(specification, newSpecification) && (specification == null || !specification.Equals(newSpecification)))
                     {
-                        ChangeEInstitutionSpecificationUndoableEdit specificationUndoableEdit = new ChangeEInstitutionSpecificationUndoableEdit(institution, str);
+                        ChangeEInstitutionSpecificationUndoableEdit specificationUndoableEdit = new ChangeEInstitutionSpecificationUndoableEdit(institution, newSpecification);
                         specificationUndoableEdit.doEdit();
                         this.addEdit(specificationUndoableEdit);
-                        this.listeners.fireModelChanged(institution, "specification", specification, str);
+                        this.listeners.fireModelChanged(institution, "specification", specification, newSpecification);
                         return true;
                     }
                     return false;

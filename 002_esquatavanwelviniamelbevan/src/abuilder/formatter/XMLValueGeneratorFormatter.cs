@@ -51,8 +51,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			// Null is rejected with an explicit message instead of producing an empty element.
 			if (generator == null)
 			{
-				string str = "Could not format a 'null' generator";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "Could not format a 'null' generator";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			Element element = new Element(AGENT_POPULATION_GENERATOR);
@@ -65,8 +65,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				string name = agentType.getName();
 				if (name == null)
 				{
-					string str = (new java.lang.StringBuilder()).append("Could not format an AgentPopulationGenerator (").append(generator).append(") with an unnamed ").append("agent type.").toString();
-					throw new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("Could not format an AgentPopulationGenerator (").append(generator).append(") with an unnamed ").append("agent type.").toString();
+					throw new java.lang.IllegalArgumentException(message);
 				}
 
                 element.setAttribute(AGENT_TYPE_NAME_ATTRIBUTE, name);
@@ -104,8 +104,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			// element still reaches the message as "null".
 			if (element == null || AGENT_POPULATION_GENERATOR.Equals(element.getName()) == false)
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("AgentPopulationGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("AgentPopulationGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator();
@@ -118,16 +118,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			{
 				if (project == null)
 				{
-					string str = (new java.lang.StringBuilder()).append("The formatter does not have a ").append("project to obtain the agent type '").append(agentTypeName).append("'.").toString();
-					throw new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The formatter does not have a ").append("project to obtain the agent type '").append(agentTypeName).append("'.").toString();
+					throw new java.lang.IllegalArgumentException(message);
 				}
 				else
 				{
 					es.quatavan.welvinia.melbevan.abuilder.ABuilderAgentType agentType = project.getAgentType(agentTypeName);
 					if (agentType == null)
 					{
-						string str = (new java.lang.StringBuilder()).append("The agent type '").append(agentTypeName).append("' is not defined in ").append("the project.").toString();
-						throw new java.lang.IllegalArgumentException(str);
+						string message = (new java.lang.StringBuilder()).append("The agent type '").append(agentTypeName).append("' is not defined in ").append("the project.").toString();
+						throw new java.lang.IllegalArgumentException(message);
 					}
 					else
 					{
@@ -160,8 +160,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				}
 				else
 				{
-					string str = (new java.lang.StringBuilder()).append("The value generator '").append(generatorChild).append("' ").append("could not be set in an agent population.").toString();
-					throw new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The value generator '").append(generatorChild).append("' ").append("could not be set in an agent population.").toString();
+					throw new java.lang.IllegalArgumentException(message);
 				}
 			}
 			
@@ -172,8 +172,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (generator == null)
 			{
-				string str = "Could not format a 'null' generator";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "Could not format a 'null' generator";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			else
 			{
@@ -189,8 +189,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (generator == null)
 			{
-				string str = "Could not format a 'null' generator";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "Could not format a 'null' generator";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			Element element = new Element(DEFAULT_PROPERTY_VALUE_GENERATOR);
@@ -217,8 +217,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (generator == null)
 			{
-				string str = "Could not format a 'null' generator";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "Could not format a 'null' generator";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			Element element = new Element(NORMAL_NUMERIC_VALUE_GENERATOR);
@@ -233,8 +233,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (generator == null)
 			{
-				string str = "Could not format a 'null' generator";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "Could not format a 'null' generator";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			Element element = new Element(RANDOM_NUMERIC_VALUE_GENERATOR);
@@ -249,8 +249,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (element == null || CONSTANT_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("ConstantNumericValueGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("ConstantNumericValueGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.ConstantNumericValueGenerator();
@@ -267,8 +267,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					string str = (new java.lang.StringBuilder()).append("The '").append(constantValue).append("' is not a valid constant ").append("value representaton.").toString();
-					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The '").append(constantValue).append("' is not a valid constant ").append("value representaton.").toString();
+					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(message);
 					// The parse failure is kept as the cause so the original message survives the
 					// rethrow as IllegalArgumentException.
 					iaex.initCause(nfe);
@@ -283,8 +283,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (element == null || DEFAULT_PROPERTY_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("DefaultPropertyValueGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("DefaultPropertyValueGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.DefaultPropertyValueGenerator();
@@ -310,8 +310,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (element == null || NORMAL_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("NormalNumericValueGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("NormalNumericValueGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.NormalNumericValueGenerator();
@@ -328,8 +328,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					string str = (new java.lang.StringBuilder()).append("The '").append(deviationValue).append("' is not a valid deviation ").append("value representaton.").toString();
-					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The '").append(deviationValue).append("' is not a valid deviation ").append("value representaton.").toString();
+					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(message);
 					iaex.initCause(nfe);
 					throw iaex;
 				}
@@ -347,8 +347,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					string str = (new java.lang.StringBuilder()).append("The '").append(meanValue).append("' is not a valid mean ").append("value representaton.").toString();
-					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The '").append(meanValue).append("' is not a valid mean ").append("value representaton.").toString();
+					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(message);
 					iaex.initCause(nfe);
 					throw iaex;
 				}
@@ -361,8 +361,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (element == null || RANDOM_NUMERIC_VALUE_GENERATOR.Equals(element.getName()) == false)
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("RandomNumericValueGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent a ").append("RandomNumericValueGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator generator = new es.quatavan.welvinia.melbevan.abuilder.RandomNumericValueGenerator();
@@ -379,8 +379,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					string str = (new java.lang.StringBuilder()).append("The '").append(lowerValue).append("' is not a valid lower ").append("value representaton.").toString();
-					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The '").append(lowerValue).append("' is not a valid lower ").append("value representaton.").toString();
+					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(message);
 					iaex.initCause(nfe);
 					throw iaex;
 				}
@@ -396,8 +396,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 				catch (java.lang.NumberFormatException ex)
 				{
 					java.lang.NumberFormatException nfe = ex;
-					string str = (new java.lang.StringBuilder()).append("The '").append(upperValue).append("' is not a valid upper ").append("value representaton.").toString();
-					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(str);
+					string message = (new java.lang.StringBuilder()).append("The '").append(upperValue).append("' is not a valid upper ").append("value representaton.").toString();
+					java.lang.IllegalArgumentException iaex = new java.lang.IllegalArgumentException(message);
 					iaex.initCause(nfe);
 					throw iaex;
 				}
@@ -434,8 +434,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			}
 			else
 			{
-				string str = (new java.lang.StringBuilder()).append("The formatter does not known how to convert the value generator '").append(generator).append("' to XML.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The formatter does not known how to convert the value generator '").append(generator).append("' to XML.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 		}
 
@@ -447,8 +447,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 		{
 			if (element == null)
 			{
-				string str = "A 'null' element does not represent a ValueGenerator.";
-				throw new java.lang.IllegalArgumentException(str);
+				string message = "A 'null' element does not represent a ValueGenerator.";
+				throw new java.lang.IllegalArgumentException(message);
 			}
 			
 			string name = element.getName();
@@ -474,8 +474,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.formatter
 			}
 			else
 			{
-				string str = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("ValueGenerator.").toString();
-				throw new java.lang.IllegalArgumentException(str);
+				string message = (new java.lang.StringBuilder()).append("The element '").append(element).append("' does not represent an ").append("ValueGenerator.").toString();
+				throw new java.lang.IllegalArgumentException(message);
 			}
 		}
 

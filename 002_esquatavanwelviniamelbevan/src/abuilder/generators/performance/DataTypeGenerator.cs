@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 
         protected internal virtual string generateAttributeDeclarations()
         {
-            string str = "";
+            string declarations = "";
             string comment = properties.getValue("ATTRIBUTE_COMMENT");
             string pattern = properties.getResourceValue("ATTRIBUTE_DECLARATION_PATTERN");
             Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
@@ -54,14 +54,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 // ATTRIBUTE_KEY.
                 declaration = replace(declaration, ATTRIBUTE_KEY, key.ToUpper());
                 declaration = replace(declaration, ATTRIBUTE_NAME, key);
-                str = "" + str + declaration + "\n";
+                declarations = "" + declarations + declaration + "\n";
             }
-            return str;
+            return declarations;
         }
 
         protected internal virtual string generateAttributeInitializations()
         {
-            string str = "";
+            string initializations = "";
             string pattern = properties.getResourceValue("ATTRIBUTE_INITIALIZATION_PATTERN");
             Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
             while (iterator.hasNext())
@@ -69,14 +69,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 string key = (string)iterator.next();
                 string initialization = pattern;
                 initialization = replace(initialization, ATTRIBUTE_KEY, key.ToUpper());
-                str += initialization;
+                initializations += initialization;
             }
-            return str;
+            return initializations;
         }
 
         protected internal virtual string generateAttributeSetsAndGets()
         {
-            string str = "";
+            string result = "";
             string pattern = properties.getResourceValue("SET_AND_GET_PATTERN");
             Iterator iterator = Arrays.asList(dataType.getKeys()).iterator();
             while (iterator.hasNext())
@@ -103,9 +103,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
                 accessors = replace(accessors, ATTRIBUTE_NAME, key);
                 accessors = replace(accessors, ATTRIBUTE_TYPE, correctJavaType);
                 accessors = replace(accessors, ATTRIBUTE_NAME_UPPER_FIRST, upperFirst);
-                str = "" + str + accessors + "\n";
+                result = "" + result + accessors + "\n";
             }
-            return str;
+            return result;
         }
 
         /// <summary>

@@ -336,11 +336,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
               // monitoring defaults to "false".
               string[] fields = java.lang.String.instancehelper_split(args[index1].Substring(DefaultReactiveEIAgentLauncher.AGENT.Length).Trim(), "\\s+");
               string key = fields[0];
-              string str1 = fields.Length > 1 ? fields[1] : null;
-              string str2 = fields.Length > 2 ? fields[2] : "false";
+              string initialRole = fields.Length > 1 ? fields[1] : null;
+              string monitoringText = fields.Length > 2 ? fields[2] : "false";
               // Element 0 is the initial role and element 1 the monitoring text; start() reads
               // them in this order. A repeated agent name replaces the earlier entry.
-              string[] strArray = new string[2]{ str1, str2 };
+              string[] strArray = new string[2]{ initialRole, monitoringText };
               ((java.util.Map) this.agents).put(key, strArray);
             }
           }
@@ -421,15 +421,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive
         java.util.Iterator iterator = this.agents.keySet().iterator();
         while (iterator.hasNext())
         {
-          string str1 = (string) iterator.next();
-          string[] strArray = (string[]) this.agents.get(str1);
+          string agentName = (string) iterator.next();
+          string[] strArray = (string[]) this.agents.get(agentName);
           string initialRoleName = strArray[0];
-          string str2 = strArray[1];
+          string monitoringText = strArray[1];
           // java.lang.Boolean parses case-insensitively and yields false for anything but "true".
-          bool monitoring = new java.lang.Boolean(str2).booleanValue();
-          Exception result = this.enterAgent(str1, initialRoleName, monitoring);
+          bool monitoring = new java.lang.Boolean(monitoringText).booleanValue();
+          Exception result = this.enterAgent(agentName, initialRoleName, monitoring);
           if (result != null && this.logger.isEnabledFor(Level.FATAL))
-            this.logger.fatal("Can't start the agent: " + str1, result);
+            this.logger.fatal(("Can't start the agent: " + agentName), result);
         }
       }
       return null;

@@ -247,12 +247,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
                 goScenes(scene, through, way);
                 if (isMonitoring())
                 {
-                    System.String str2 = null;
+                    System.String wayText = null;
                     // calculateWays returns an empty array rather than null for missing patterns,
-                    // so str2 is normally the list text, such as "[]".
+                    // so wayText is normally the list text, such as "[]".
                     if (way != null)
-                        str2 = java.util.Arrays.asList(way).ToString();
-                    informToMonitor(LAST_ACTION, "Exit of '" + scene + "' and 'GoScenesAction(" + through + "," + str2 + ")");
+                        wayText = java.util.Arrays.asList(way).ToString();
+                    informToMonitor(LAST_ACTION, "Exit of '" + scene + "' and 'GoScenesAction(" + through + "," + wayText + ")");
                 }
             }
             else
@@ -260,10 +260,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive{
                 goAccessScenes(scene, through, way);
                 if (isMonitoring())
                 {
-                    System.String str2 = null;
+                    System.String wayText = null;
                     if (way != null)
-                        str2 = java.util.Arrays.asList(way).ToString();
-                    informToMonitor(LAST_ACTION, "Exit of '" + scene + "' and 'GoAccessScenesAction(" + through + "," + str2 + ")");
+                        wayText = java.util.Arrays.asList(way).ToString();
+                    informToMonitor(LAST_ACTION, "Exit of '" + scene + "' and 'GoAccessScenesAction(" + through + "," + wayText + ")");
                 }
             }
         }

@@ -771,18 +771,18 @@ root.getChild(EDGE_LIST_TAG);
                                 if (PROPERTY_CONSTRAINT_TAG.Equals(constraintTag))
                                 {
                                     constraint = new PropertyConstraint();
-                                    string str = constraintElement.getAttributeValue(EXPRESSION);
-                                    ((PropertyConstraint) constraint).setExpression(str);
+                                    string expression = constraintElement.getAttributeValue(EXPRESSION);
+                                    ((PropertyConstraint) constraint).setExpression(expression);
                                 }
                                 else if (STATE_CONSTRAINT_TAG.Equals(constraintTag))
                                 {
                                     constraint = new StateConstraint();
-                                    string str = constraintElement.getAttributeValue(
+                                    string previousState = constraintElement.getAttributeValue(
                                         PREVIOUS_STATE);
-                                    ((StateConstraint) constraint).setPreviousState(str);
-                                    string str2 = constraintElement.getAttributeValue(
+                                    ((StateConstraint) constraint).setPreviousState(previousState);
+                                    string currentState = constraintElement.getAttributeValue(
                                         CURRENT_STATE);
-                                    ((StateConstraint) constraint).setCurrentState(str2);
+                                    ((StateConstraint) constraint).setCurrentState(currentState);
                                 }
 
                                 ((StatusConstraintsEdge) edge).getConstraints().add(constraint);

@@ -589,8 +589,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     this.nextNode(statusConstraints.getTarget());
                     return;
                 }
-                string str = new java.lang.StringBuilder().append("Unexpected node type:").append(node).toString();
-                throw new java.lang.IllegalArgumentException(str);
+                string message = new java.lang.StringBuilder().append("Unexpected node type:").append(node).toString();
+                throw new java.lang.IllegalArgumentException(message);
             }
         }
 
@@ -756,8 +756,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.controller
                     // result lets the loop go on.
                     java.util.ArrayList arrayList = new java.util.ArrayList(1);
                     ((java.util.List)arrayList).add(new es.quatavan.welvinia.melbevan.ameli.kernel.scene.Binding(this.scenePerf.getVariable(binding.getVarName()), matchResult.getValue()));
-                    string str = new java.lang.StringBuilder().append("?").append(binding.getVarName()).append(" == ").append(binding.getExpression()).toString();
-                    object result = this.scenePerf.evaluateExpression(str, arrayList);
+                    string test = new java.lang.StringBuilder().append("?").append(binding.getVarName()).append(" == ").append(binding.getExpression()).toString();
+                    object result = this.scenePerf.evaluateExpression(test, arrayList);
                     if (!(result is java.lang.Boolean) || !((java.lang.Boolean)result).booleanValue())
                         return false;
                 }
