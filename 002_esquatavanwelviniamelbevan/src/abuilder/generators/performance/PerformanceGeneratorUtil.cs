@@ -30,9 +30,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		public static PerformanceGeneratorUtil getPerformanceGeneratorUtilInstance()
 		{
 			Class c = ClassLiteral<es.quatavan.welvinia.melbevan.abuilder.generators.performance.PerformanceGeneratorUtil>.Value;
-			object obj = c;
-			object obj2;
-			Monitor.Enter(obj2 = obj);
+			Monitor.Enter(c);
 			try
 			{
 				if (PerformanceGeneratorUtil.instance == null)
@@ -44,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			finally
 			{
 				// Released in finally so the monitor is freed even if the constructor throws.
-				Monitor.Exit(obj2);
+				Monitor.Exit(c);
 			}
 		}
 
