@@ -49,8 +49,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			Monitor.Enter(obj = this.waitTransitionPerfs);
 			try
 			{
-				int num = this.waitTransitionPerfs.size();
-				for (int i = 0; i < num; i++)
+				int count = this.waitTransitionPerfs.size();
+				for (int i = 0; i < count; i++)
 				{
 					TransitionPerf transitionPerf = (TransitionPerf)this.waitTransitionPerfs.get(i);
 					// Only the first entry with the same scene and transition name is removed;
