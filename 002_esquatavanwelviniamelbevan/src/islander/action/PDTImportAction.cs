@@ -100,12 +100,12 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			DoubleResourceBundle localization = this.getLocalization();
 			// Existing work is overwritten, so a current institution requires a confirmed Yes;
 			// any other answer aborts.
-			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)(action).getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), JOptionPane.YES_NO_OPTION) != JOptionPane.YES_OPTION)
+			if (currentEInstitution != null && JOptionPane.showConfirmDialog((Component)action.getSource(), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_MESSAGE"), localization.getValue("OVERWRITE_EINSTITUTION_CONFIRM_TITLE"), JOptionPane.YES_NO_OPTION) != JOptionPane.YES_OPTION)
 			{
 				return;
 			}
 			PrometheusFileChooser prometheusFileChooser = new PrometheusFileChooser((this.islander).getLocale());
-			object project = prometheusFileChooser.showLoadPrometheusProject((Component)(action).getSource());
+			object project = prometheusFileChooser.showLoadPrometheusProject((Component)action.getSource());
 			// A null result means the user cancelled or nothing was loaded.
 			if (project != null)
 			{

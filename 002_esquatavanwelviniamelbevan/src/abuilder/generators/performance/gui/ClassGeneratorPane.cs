@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 string oldName = generator.getClassName();
                 // Skips the edit when nothing changed. The reference test covers both-null; the
                 // Equals test covers equal non-null text.
-                if (text != oldName)
+                if (text != (object)oldName)
                 {
                     if (text == null || !text.Equals(oldName))
                     {
@@ -333,7 +333,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 }
 
                 string oldPackage = generator.getClassPackage();
-                if (text != oldPackage)
+                if (text != (object)oldPackage)
                 {
                     if (text == null || !text.Equals(oldPackage))
                     {

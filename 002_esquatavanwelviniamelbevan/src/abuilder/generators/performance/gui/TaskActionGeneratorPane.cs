@@ -314,7 +314,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				string oldScene = this.generator.getScene();
 				// This is a null-aware compare that treats an empty selection as null. An edit is
 				// recorded only on a real change, so repeated events add no extra undo steps.
-				if (text != oldScene && (text == null || !text.Equals(oldScene)))
+				if (text != (object)oldScene && (text == null || !text.Equals(oldScene)))
 				{
 					// Each edit is applied at once and also kept, so undoAllEdits can roll it back
 					// or addAllEdits can hand it to a manager.
@@ -335,7 +335,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					text = null;
 				}
 				string oldLocation = this.generator.getLocation();
-				if (text != oldLocation && (text == null || !text.Equals(oldLocation)))
+				if (text != (object)oldLocation && (text == null || !text.Equals(oldLocation)))
 				{
 					ChangeTaskActionLocationUndoableEdit changeTaskActionLocationUndoableEdit = new ChangeTaskActionLocationUndoableEdit(this.generator, text);
 					changeTaskActionLocationUndoableEdit.doEdit();

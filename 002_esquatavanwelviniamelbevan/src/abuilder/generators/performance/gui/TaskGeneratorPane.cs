@@ -94,13 +94,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 						// The index of the appended row, e.g. 3 rows after the add gives row 2.
 						int row = pane.actions.dataModel.actionPanels.size() - 1;
 						pane.actions.dataModel.fireTableRowsInserted(row, row);
-						(pane.removeAction).setEnabled(true);
-						(pane.modifyAction).setEnabled(true);
+						pane.removeAction.setEnabled(true);
+						pane.modifyAction.setEnabled(true);
 						// Reordering needs at least two rows, so the move buttons come on only
 						// when the size is 2 or more; remove and modify need just one.
 						int canMove = (pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0;
-						(pane.moveUpAction).setEnabled(0u != (uint)canMove);
-						(pane.moveDownAction).setEnabled(0u != (uint)canMove);
+						pane.moveUpAction.setEnabled(0u != (uint)canMove);
+						pane.moveDownAction.setEnabled(0u != (uint)canMove);
 						// Listeners are told only after the model, the row list and the undo
 						// history have all been updated.
 						pane.informListenersDataChanged(pane.generator);
@@ -108,7 +108,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					}
 					// The error dialog is parented to the button that fired the event, so the
 					// source has to be a JButton or the cast fails.
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("TASK_ACTION_WITH_SOME_EMPTY_FIELDS"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 			}
 		}
@@ -148,7 +148,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MODIFY"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 					return;
 				}
 				global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane taskActionGeneratorPane = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui.TaskActionGeneratorPane)pane.actions.dataModel.actionPanels.get(selectedRow);
@@ -198,11 +198,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else if (selectedRow == pane.actions.dataModel.actionPanels.size() - 1)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_DOWN"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else
 				{
@@ -244,11 +244,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else if (selectedRow == 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("CAN_NOT_MOVE_UP"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				}
 				else
 				{
@@ -288,7 +288,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				int selectedRow = pane.actions.getSelectedRow();
 				if (selectedRow < 0)
 				{
-					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)(@event).getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
+					global::javax.swing.JOptionPane.showMessageDialog((global::javax.swing.JButton)@event.getSource(), pane.paneProperties.getValue("NO_SELECTED_WHEN_REMOVE"), pane.paneProperties.getValue("ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 					return;
 				}
 				// The panel is taken out of the row list first, and its model then goes into the
@@ -300,11 +300,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// After removal, remove and modify stay on only while at least one row is left,
 				// and the move buttons only while at least two are left.
 				int allowed = (!pane.actions.dataModel.actionPanels.isEmpty()) ? 1 : 0;
-				(pane.removeAction).setEnabled(0u != (uint)allowed);
-				(pane.modifyAction).setEnabled(0u != (uint)allowed);
+				pane.removeAction.setEnabled(0u != (uint)allowed);
+				pane.modifyAction.setEnabled(0u != (uint)allowed);
 				allowed = ((pane.actions.dataModel.actionPanels.size() > 1) ? 1 : 0);
-				(pane.moveUpAction).setEnabled(0u != (uint)allowed);
-				(pane.moveDownAction).setEnabled(0u != (uint)allowed);
+				pane.moveUpAction.setEnabled(0u != (uint)allowed);
+				pane.moveDownAction.setEnabled(0u != (uint)allowed);
 				pane.informListenersDataChanged(pane.generator);
 			}
 		}
