@@ -530,8 +530,8 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		[LineNumberTable(new byte[] { 174, 26, 108, 107 })]
 		public virtual void startRelaxGraphData() 
 		{
-			this.axz = new RelaxThread(this);
-			this.axz.start();
+			this.currentRelaxThread = new RelaxThread(this);
+			this.currentRelaxThread.start();
 		}
 
 	////////////////////////////////////////////////////////////////
@@ -542,9 +542,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		public virtual void stopRelaxGraphData() 
 		{
 			// This does nothing if relaxing was never started.
-			if (this.axz != null) 
+			if (this.currentRelaxThread != null) 
 			{
-				this.axz.stopThread();
+				this.currentRelaxThread.stopThread();
 			}
 		}
 

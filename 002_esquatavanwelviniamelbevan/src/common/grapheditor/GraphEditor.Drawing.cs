@@ -567,7 +567,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 							}
 						}
 					}
-					g2.setColor(GraphEditor.axy);
+					g2.setColor(GraphEditor.labelColorValue);
 					g2.fillRect(labelBox.x, labelBox.y, labelBox.width, labelBox.height);
 					g2.setColor(Color.black);
 					g2.setStroke((Stroke)this.strokeTable.get("thinStroke"));

@@ -28,74 +28,74 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			[HideFromJava]
 			get
 			{
-				return GraphEditor.axy;
+				return GraphEditor.labelColorValue;
 			}
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static Rectangle ayn(GraphEditor editor, Rectangle rect)
+		internal static Rectangle accessSetCtrlRect(GraphEditor editor, Rectangle rect)
 		{
 			editor.ctrlRect = rect;
 			return rect;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static bool ayo(GraphEditor editor, bool pressOut)
+		internal static bool accessSetCtrlPressOut(GraphEditor editor, bool pressOut)
 		{
 			editor.ctrlPressOut = pressOut;
 			return pressOut;
 		}
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		[LineNumberTable(131)]
-		internal static Rectangle ayp(GraphEditor editor)
+		internal static Rectangle accessRect2(GraphEditor editor)
 		{
 			return editor.rect2;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static Rectangle ayq(GraphEditor editor)
+		internal static Rectangle accessRect3(GraphEditor editor)
 		{
 			return editor.rect3;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static Rectangle ayr(GraphEditor editor)
+		internal static Rectangle accessRect4(GraphEditor editor)
 		{
 			return editor.rect4;
 		}
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		[LineNumberTable(131)]
-		internal static bool ays(GraphEditor editor)
+		internal static bool accessCtrlPressOut(GraphEditor editor)
 		{
 			return editor.ctrlPressOut;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static Rectangle ayt(GraphEditor editor)
+		internal static Rectangle accessCtrlRect(GraphEditor editor)
 		{
 			return editor.ctrlRect;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static Point2D[] ayu(GraphEditor editor)
+		internal static Point2D[] accessOutPorts(GraphEditor editor)
 		{
 			return editor.outPorts;
 		}
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		[LineNumberTable(131)]
-		internal static Point2D[] ayv(GraphEditor editor)
+		internal static Point2D[] accessInPorts(GraphEditor editor)
 		{
 			return editor.inPorts;
 		}
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		[LineNumberTable(131)]
-		internal static GraphData ayw(GraphEditor editor)
+		internal static GraphData accessGraphData(GraphEditor editor)
 		{
 			return editor.graphData;
 		}
 		[LineNumberTable(131)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static HashMap ayx(GraphEditor editor)
+		internal static HashMap accessNodeShapeTable(GraphEditor editor)
 		{
 			return editor.nodeShapeTable;
 		}
@@ -105,19 +105,19 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			[HideFromJava]
 			get
 			{
-				return this.axz;
+				return this.currentRelaxThread;
 			}
 			[HideFromJava]
 			set
 			{
-				this.axz = (GraphEditor.RelaxThread)value;
+				this.currentRelaxThread = (GraphEditor.RelaxThread)value;
 			}
 		}
 		[LineNumberTable(150)]
 		static GraphEditor()
 		{
 			// This color is exposed as labelColor.
-			GraphEditor.axy = new Color(246, 230, 139);
+			GraphEditor.labelColorValue = new Color(246, 230, 139);
 		}
 		[SourceFile("GraphEditor.java")]
 		[InnerClass(null, 0)]
@@ -141,7 +141,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				this.graphOrganizer = new GraphOrganizer();
 				// The organizer works on the editor's graph data and node shape table as they are
 				// at construction, so the thread must be built after both exist.
-				this.graphOrganizer.setGraphDataInfo(GraphEditor.ayw(graphEditor), GraphEditor.ayx(graphEditor));
+				this.graphOrganizer.setGraphDataInfo(GraphEditor.accessGraphData(graphEditor), GraphEditor.accessNodeShapeTable(graphEditor));
 			}
 			[LineNumberTable(new byte[]
 			{
@@ -340,25 +340,25 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// The current point is first copied into the previous point, and then the new
 					// mouse position is stored. The same order is used in every handler, so the
 					// previous point always holds the last event's position.
-					GraphEditor.ayc(this.azd, GraphEditor.ayb(this.azd));
-					GraphEditor.aye(this.azd, GraphEditor.ayd(this.azd));
-					GraphEditor.ayf(this.azd, mouseEvent.getX());
-					GraphEditor.ayg(this.azd, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.azd, GraphEditor.accessCurrentX(this.azd));
+					GraphEditor.accessSetOldY(this.azd, GraphEditor.accessCurrentY(this.azd));
+					GraphEditor.accessSetCurrentX(this.azd, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.azd, mouseEvent.getY());
 					if (this.azd.selectedNode != null)
 					{
 						// A press counts as hitting the handle rectangle when a 12 pixel
 						// horizontal or vertical line centered on the mouse crosses it. For a
 						// press at (100, 50), the lines run from (94, 50) to (106, 50) and from
 						// (100, 44) to (100, 56).
-						if (GraphEditor.aym(this.azd).intersectsLine(GraphEditor.ayb(this.azd) - 6, GraphEditor.ayd(this.azd), GraphEditor.ayb(this.azd) + 6, GraphEditor.ayd(this.azd)) || GraphEditor.aym(this.azd).intersectsLine(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) - 6, GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) + 6))
+						if (GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
 						{
-							this.firstXRot = GraphEditor.ayb(this.azd);
-							this.firstYRot = GraphEditor.ayd(this.azd);
+							this.firstXRot = GraphEditor.accessCurrentX(this.azd);
+							this.firstYRot = GraphEditor.accessCurrentY(this.azd);
 							// The handle that was hit is stored as the active control rectangle,
 							// and the out flag is cleared. The method returns early, so the
 							// current selection stays as it is.
-							GraphEditor.ayn(this.azd, GraphEditor.aym(this.azd));
-							GraphEditor.ayo(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect1(this.azd));
+							GraphEditor.accessSetCtrlPressOut(this.azd, false);
 							return;
 						}
 					}
@@ -367,53 +367,53 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						// An edge exposes four handle rectangles. They are tested in a fixed
 						// order, and the first one that is hit becomes the active control
 						// rectangle.
-						if (GraphEditor.aym(this.azd).intersectsLine(GraphEditor.ayb(this.azd) - 6, GraphEditor.ayd(this.azd), GraphEditor.ayb(this.azd) + 6, GraphEditor.ayd(this.azd)) || GraphEditor.aym(this.azd).intersectsLine(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) - 6, GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) + 6))
+						if (GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
 						{
-							GraphEditor.ayn(this.azd, GraphEditor.aym(this.azd));
-							GraphEditor.ayo(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect1(this.azd));
+							GraphEditor.accessSetCtrlPressOut(this.azd, false);
 							return;
 						}
-						if (GraphEditor.ayp(this.azd).intersectsLine(GraphEditor.ayb(this.azd) - 6, GraphEditor.ayd(this.azd), GraphEditor.ayb(this.azd) + 6, GraphEditor.ayd(this.azd)) || GraphEditor.ayp(this.azd).intersectsLine(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) - 6, GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) + 6))
+						if (GraphEditor.accessRect2(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect2(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
 						{
-							GraphEditor.ayn(this.azd, GraphEditor.ayp(this.azd));
-							GraphEditor.ayo(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect2(this.azd));
+							GraphEditor.accessSetCtrlPressOut(this.azd, false);
 							return;
 						}
-						if (GraphEditor.ayq(this.azd).intersectsLine(GraphEditor.ayb(this.azd) - 6, GraphEditor.ayd(this.azd), GraphEditor.ayb(this.azd) + 6, GraphEditor.ayd(this.azd)) || GraphEditor.ayq(this.azd).intersectsLine(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) - 6, GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) + 6))
+						if (GraphEditor.accessRect3(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect3(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
 						{
-							GraphEditor.ayn(this.azd, GraphEditor.ayq(this.azd));
-							GraphEditor.ayo(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect3(this.azd));
+							GraphEditor.accessSetCtrlPressOut(this.azd, false);
 							return;
 						}
-						if (GraphEditor.ayr(this.azd).intersectsLine(GraphEditor.ayb(this.azd) - 6, GraphEditor.ayd(this.azd), GraphEditor.ayb(this.azd) + 6, GraphEditor.ayd(this.azd)) || GraphEditor.ayr(this.azd).intersectsLine(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) - 6, GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd) + 6))
+						if (GraphEditor.accessRect4(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect4(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
 						{
-							GraphEditor.ayn(this.azd, GraphEditor.ayr(this.azd));
-							GraphEditor.ayo(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect4(this.azd));
+							GraphEditor.accessSetCtrlPressOut(this.azd, false);
 							return;
 						}
 					}
 					// This point is reached only when no handle was hit. The control flag is set
 					// to out, and the selection is rebuilt from what lies under the mouse.
-					GraphEditor.ayo(this.azd, true);
+					GraphEditor.accessSetCtrlPressOut(this.azd, true);
 					this.prevSelectedNode = this.azd.selectedNode;
 					this.prevSelectedEdge = this.azd.selectedEdge;
 					// Both fields are cleared before the lookups, so at most one of node or edge
 					// is selected afterwards, and nodes take priority over edges.
 					this.azd.selectedNode = null;
 					this.azd.selectedEdge = null;
-					this.azd.selectedNode = this.azd.getFirstNodeAt(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd));
+					this.azd.selectedNode = this.azd.getFirstNodeAt(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd));
 					if (this.azd.selectedNode != null)
 					{
 						this.clipRect = new Rectangle(this.azd.getNodeBoundingBox(this.azd.selectedNode.getId()));
 						this.azd.repaint(this.clipRect);
-						if (GraphEditor.ayl(this.azd) != null)
+						if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
 						{
-							GraphEditor.ayl(this.azd).selectedGraphNode(this.gEditor, this.azd.selectedNode);
+							GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedGraphNode(this.gEditor, this.azd.selectedNode);
 						}
 					}
 					else
 					{
-						this.azd.selectedEdge = this.azd.getFirstEdgeAt(GraphEditor.ayb(this.azd), GraphEditor.ayd(this.azd));
+						this.azd.selectedEdge = this.azd.getFirstEdgeAt(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd));
 						if (this.azd.selectedEdge != null)
 						{
 							this.clipRect = new Rectangle(this.azd.getEdgeBoundingBox(this.azd.selectedEdge.getId()));
@@ -423,14 +423,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 							this.clipRect.grow(10, 10);
 							this.azd.repaint(this.clipRect);
 							this.azd.computeInOutPortsEdge(this.azd.selectedEdge);
-							if (GraphEditor.ayl(this.azd) != null)
+							if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
 							{
-								GraphEditor.ayl(this.azd).selectedGraphEdge(this.gEditor, this.azd.selectedEdge);
+								GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedGraphEdge(this.gEditor, this.azd.selectedEdge);
 							}
 						}
-						else if (GraphEditor.ayl(this.azd) != null)
+						else if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
 						{
-							GraphEditor.ayl(this.azd).selectedNothing(this.gEditor);
+							GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedNothing(this.gEditor);
 						}
 					}
 					// The previous selection is repainted after the new one so that its highlight
@@ -520,17 +520,17 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				case 4:
 					break;
 				case 16:
-					GraphEditor.ayc(this.editor, GraphEditor.ayb(this.editor));
-					GraphEditor.aye(this.editor, GraphEditor.ayd(this.editor));
-					GraphEditor.ayf(this.editor, mouseEvent.getX());
-					GraphEditor.ayg(this.editor, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
 					if (this.editor.selectedNode != null)
 					{
 						this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.editor.selectedNode.getId()));
 						// The repaint area covers the node, the previous point and the current
 						// point, so the rubber band line drawn on the last drag is erased as well.
-						this.clipRect.add(GraphEditor.ayh(this.editor), GraphEditor.ayi(this.editor));
-						this.clipRect.add(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
+						this.clipRect.add(GraphEditor.accessOldX(this.editor), GraphEditor.accessOldY(this.editor));
+						this.clipRect.add(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
 						this.clipRect.grow(10, 10);
 						// The node is cleared before the repaint so that the old line is not drawn
 						// again. A node under the new press, if any, is then looked up and kept as
@@ -538,7 +538,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						this.editor.selectedNode = null;
 						this.editor.repaint(this.clipRect);
 					}
-					this.editor.selectedNode = this.editor.getFirstNodeAt(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
+					this.editor.selectedNode = this.editor.getFirstNodeAt(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
 					break;
 				}
 			}
@@ -567,16 +567,16 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			{
 				if (mouseEvent.getModifiers() == 16)
 				{
-					GraphEditor.ayc(this.editor, GraphEditor.ayb(this.editor));
-					GraphEditor.aye(this.editor, GraphEditor.ayd(this.editor));
-					GraphEditor.ayf(this.editor, mouseEvent.getX());
-					GraphEditor.ayg(this.editor, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
 					this.editor.isDragging = true;
 					if (this.editor.selectedNode != null)
 					{
 						this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.editor.selectedNode.getId()));
-						this.clipRect.add(GraphEditor.ayh(this.editor), GraphEditor.ayi(this.editor));
-						this.clipRect.add(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
+						this.clipRect.add(GraphEditor.accessOldX(this.editor), GraphEditor.accessOldY(this.editor));
+						this.clipRect.add(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
 						this.clipRect.grow(10, 10);
 						this.editor.repaint(this.clipRect);
 					}
@@ -612,31 +612,31 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			{
 				if (mouseEvent.getModifiers() == 16)
 				{
-					GraphEditor.ayc(this.editor, GraphEditor.ayb(this.editor));
-					GraphEditor.aye(this.editor, GraphEditor.ayd(this.editor));
-					GraphEditor.ayf(this.editor, mouseEvent.getX());
-					GraphEditor.ayg(this.editor, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
 					this.editor.isDragging = false;
 					if (this.editor.selectedNode != null)
 					{
 						// On release the node under the mouse becomes the target node. addEdge is
 						// called only when both a start node and a target node exist.
-						GraphEditor.ayj(this.editor, this.editor.getFirstNodeAt(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor)));
-						if (GraphEditor.ayk(this.editor) != null)
+						GraphEditor.accessSetSecondNode(this.editor, this.editor.getFirstNodeAt(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor)));
+						if (GraphEditor.accessSecondNode(this.editor) != null)
 						{
 							this.editor.addEdge();
 						}
 						if (this.editor.selectedNode != null)
 						{
 							this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.editor.selectedNode.getId()));
-							this.clipRect.add(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
+							this.clipRect.add(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
 							this.clipRect.grow(10, 10);
 							this.editor.repaint(this.clipRect);
 						}
 						// The start and target nodes are always cleared after a release, whether
 						// or not an edge was added, so the next press starts a new edge.
 						this.editor.selectedNode = null;
-						GraphEditor.ayj(this.editor, null);
+						GraphEditor.accessSetSecondNode(this.editor, null);
 					}
 				}
 			}
@@ -687,14 +687,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				// at the same spot.
 				if (mouseEvent.getModifiers() == 16 && mouseEvent.getClickCount() == 1)
 				{
-					GraphEditor.ayc(this.editor, GraphEditor.ayb(this.editor));
-					GraphEditor.aye(this.editor, GraphEditor.ayd(this.editor));
-					GraphEditor.ayf(this.editor, mouseEvent.getX());
-					GraphEditor.ayg(this.editor, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
 					this.editor.selectedNode = this.editor.addNode();
-					if (GraphEditor.ayl(this.editor) != null && this.editor.selectedNode != null)
+					if (GraphEditor.accessGraphEditorUpdateListener(this.editor) != null && this.editor.selectedNode != null)
 					{
-						GraphEditor.ayl(this.editor).selectedGraphNode(this.gEditor, this.editor.selectedNode);
+						GraphEditor.accessGraphEditorUpdateListener(this.editor).selectedGraphNode(this.gEditor, this.editor.selectedNode);
 					}
 				}
 			}
@@ -722,10 +722,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			{
 				if (mouseEvent.getModifiers() == 16 && mouseEvent.getClickCount() == 1)
 				{
-					GraphEditor.ayc(this.editor, GraphEditor.ayb(this.editor));
-					GraphEditor.aye(this.editor, GraphEditor.ayd(this.editor));
-					GraphEditor.ayf(this.editor, mouseEvent.getX());
-					GraphEditor.ayg(this.editor, mouseEvent.getY());
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
 					if (this.editor.selectedNode != null)
 					{
 						this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.editor.selectedNode.getId()));
@@ -733,7 +733,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						// move, and a new entry is added after it. The repaint area is the union
 						// of the old and new boxes, so the place the node left is redrawn too.
 						this.editor.removeNodeInBoundingBoxNodeTable(this.editor.selectedNode.getId());
-						this.editor.selectedNode.setLocation(GraphEditor.ayb(this.editor), GraphEditor.ayd(this.editor));
+						this.editor.selectedNode.setLocation(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
 						this.clipRect = this.clipRect.union(this.editor.addNodeToBoundingBoxNodeTable(this.editor.selectedNode.getId()));
 						// The union of the rectangle with itself gives the same rectangle back.
 						this.editor.repaint(this.clipRect.union(this.clipRect));

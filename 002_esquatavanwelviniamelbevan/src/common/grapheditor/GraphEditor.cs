@@ -105,24 +105,24 @@ private GraphData graphData;
 			public  java.awt.Font reallyBigFont   = null;
 			public  java.awt.Font reallyBigBoldFont = null;
     
-			internal GraphEditor.RelaxThread axz;
+			internal GraphEditor.RelaxThread currentRelaxThread;
 
 			// Label colour, set in the static constructor and read through labelColor.
-			internal static java.awt.Color axy;
+			internal static java.awt.Color labelColorValue;
 
 			// Accessors the inner classes of GraphEditor.6.cs use; each setter returns the value.
-			internal static int ayb(GraphEditor e) { return e.currentX; }
-			internal static int ayd(GraphEditor e) { return e.currentY; }
-			internal static int ayf(GraphEditor e, int v) { return e.currentX = v; }
-			internal static int ayg(GraphEditor e, int v) { return e.currentY = v; }
-			internal static int ayc(GraphEditor e, int v) { return e.oldX = v; }
-			internal static int aye(GraphEditor e, int v) { return e.oldY = v; }
-			internal static int ayh(GraphEditor e) { return e.oldX; }
-			internal static int ayi(GraphEditor e) { return e.oldY; }
-			internal static GraphNode ayj(GraphEditor e, GraphNode n) { return e.secondNode = n; }
-			internal static GraphNode ayk(GraphEditor e) { return e.secondNode; }
-			internal static GraphEditorUpdateListener ayl(GraphEditor e) { return e.graphEditorUpdateListener; }
-			internal static java.awt.Rectangle aym(GraphEditor e) { return e.rect1; }
+			internal static int accessCurrentX(GraphEditor e) { return e.currentX; }
+			internal static int accessCurrentY(GraphEditor e) { return e.currentY; }
+			internal static int accessSetCurrentX(GraphEditor e, int v) { return e.currentX = v; }
+			internal static int accessSetCurrentY(GraphEditor e, int v) { return e.currentY = v; }
+			internal static int accessSetOldX(GraphEditor e, int v) { return e.oldX = v; }
+			internal static int accessSetOldY(GraphEditor e, int v) { return e.oldY = v; }
+			internal static int accessOldX(GraphEditor e) { return e.oldX; }
+			internal static int accessOldY(GraphEditor e) { return e.oldY; }
+			internal static GraphNode accessSetSecondNode(GraphEditor e, GraphNode n) { return e.secondNode = n; }
+			internal static GraphNode accessSecondNode(GraphEditor e) { return e.secondNode; }
+			internal static GraphEditorUpdateListener accessGraphEditorUpdateListener(GraphEditor e) { return e.graphEditorUpdateListener; }
+			internal static java.awt.Rectangle accessRect1(GraphEditor e) { return e.rect1; }
 
 			// The names GraphEditor.7.cs uses for the same fields (handles in the order source,
 			// first control point, second control point, target).
