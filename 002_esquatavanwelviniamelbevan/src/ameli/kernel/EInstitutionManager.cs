@@ -305,7 +305,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		}
 
 		/// <summary>
-		/// The environments of the execution engine, built in EInstitutionManager.2.cs.
+		/// The environments of the execution engine, built in EInstitutionManager.Environments.cs.
 		/// </summary>
 		partial void buildTransitionManager(ConversationAttribute transition, PerformativeStructure ps, ref TransitionManager manager);
 

@@ -110,7 +110,7 @@ private GraphData graphData;
 			// Label colour, set in the static constructor and read through labelColor.
 			internal static java.awt.Color labelColorValue;
 
-			// Accessors the inner classes of GraphEditor.6.cs use; each setter returns the value.
+			// Accessors the inner classes of GraphEditor.NestedClasses.cs use; each setter returns the value.
 			internal static int accessCurrentX(GraphEditor e) { return e.currentX; }
 			internal static int accessCurrentY(GraphEditor e) { return e.currentY; }
 			internal static int accessSetCurrentX(GraphEditor e, int v) { return e.currentX = v; }
@@ -124,7 +124,7 @@ private GraphData graphData;
 			internal static GraphEditorUpdateListener accessGraphEditorUpdateListener(GraphEditor e) { return e.graphEditorUpdateListener; }
 			internal static java.awt.Rectangle accessRect1(GraphEditor e) { return e.rect1; }
 
-			// The names GraphEditor.7.cs uses for the same fields (handles in the order source,
+			// The names GraphEditor.SelectAndModifyMouseListener.cs uses for the same fields (handles in the order source,
 			// first control point, second control point, target).
 			internal int mouseX { get { return currentX; } set { currentX = value; } }
 			internal int mouseY { get { return currentY; } set { currentY = value; } }
