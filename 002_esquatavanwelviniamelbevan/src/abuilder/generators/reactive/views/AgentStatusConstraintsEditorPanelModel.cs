@@ -142,16 +142,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 		{
 			if (constraints != null)
 			{
-				string[] array = new string[]
+				string[] typeNames = new string[]
 				{
 					properties.getValue("PROPERTY_CONSTRAINT_TYPE_NAME"),
 					properties.getValue("STATE_CONSTRAINT_TYPE_NAME")
 				};
-				string text = (string)JOptionPane.showInputDialog(null, properties.getValue("SELECT_AGENT_CONSTRAINT_MESSAGE"), properties.getValue("SELECT_AGENT_CONSTRAINT_TITLE"), -1, null, array, array[0]);
+				string choice = (string)JOptionPane.showInputDialog(null, properties.getValue("SELECT_AGENT_CONSTRAINT_MESSAGE"), properties.getValue("SELECT_AGENT_CONSTRAINT_TITLE"), -1, null, typeNames, typeNames[0]);
 				// The choice is matched against the localized type names. A cancelled dialog
 				// returns null, which matches neither, so no row is added. A new constraint is
 				// added only if its editor dialog is confirmed.
-				if (array[0].Equals(text))
+				if (typeNames[0].Equals(choice))
 				{
 					PropertyConstraint propertyConstraint = new PropertyConstraint();
 					if (showEditorDialogFor(propertyConstraint))
@@ -159,7 +159,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 						constraints.add(propertyConstraint);
 					}
 				}
-				else if (array[1].Equals(text))
+				else if (typeNames[1].Equals(choice))
 				{
 					StateConstraint stateConstraint = new StateConstraint();
 					if (showEditorDialogFor(stateConstraint))
@@ -200,8 +200,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			PropertyConstraintEditor propertyConstraintEditor = new PropertyConstraintEditor(this, constraint);
 			// Option type 2 is OK/Cancel and message type -1 is plain; 0 means OK. The constraint
 			// is changed only on OK, and a cancel leaves it as it was.
-			int num = JOptionPane.showConfirmDialog(null, propertyConstraintEditor, properties.getValue("PROPERTY_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (num == 0)
+			int answer = JOptionPane.showConfirmDialog(null, propertyConstraintEditor, properties.getValue("PROPERTY_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
+			if (answer == 0)
 			{
 				constraint.setExpression(propertyConstraintEditor.getExpression());
 				return true;
@@ -214,8 +214,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			StateConstraintEditor stateConstraintEditor = new StateConstraintEditor(this, constraint);
 			// Same dialog contract as for property constraints; both states are written only on
 			// OK.
-			int num = JOptionPane.showConfirmDialog(null, stateConstraintEditor, properties.getValue("STATE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (num == 0)
+			int answer = JOptionPane.showConfirmDialog(null, stateConstraintEditor, properties.getValue("STATE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
+			if (answer == 0)
 			{
 				constraint.setPreviousState(stateConstraintEditor.getPreviousState());
 				constraint.setCurrentState(stateConstraintEditor.getCurrentState());
@@ -349,8 +349,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 					{
 						// This sorts the scene type's own state list in place, not a copy.
 						Collections.sort(states);
-						int num = states.size();
-						for (int i = 0; i < num; i++)
+						int count = states.size();
+						for (int i = 0; i < count; i++)
+
 						{
 							SceneState sceneState = (SceneState)states.get(i);
 							// State names are shown wrapped in double quotes.
