@@ -29,8 +29,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 					{
 						global::es.quatavan.welvinia.melbevan.common.model.SceneState sceneState = (global::es.quatavan.welvinia.melbevan.common.model.SceneState)states.get(i);
 						global::java.util.List iOActions = sceneState.getIOActions();
-						int size2 = iOActions.size();
-						for (int j = 0; j < size2; j++)
+						int actionCount = iOActions.size();
+						for (int j = 0; j < actionCount; j++)
 						{
 							global::es.quatavan.welvinia.melbevan.common.model.SceneIOAction sceneIOAction = (global::es.quatavan.welvinia.melbevan.common.model.SceneIOAction)iOActions.get(j);
 							global::es.quatavan.welvinia.melbevan.common.model.AgentVariable agentVariable = sceneIOAction.getAgentVariable();
@@ -124,9 +124,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				// The display label is looked up by the simple class name, for example
 				// "ReceivedMsgConstraint" from its full name; the properties must hold a key for
 				// each listed class.
-				string text = global::java.lang.Object.instancehelper_getClass(constraint).getName();
-				text = global::java.lang.String.instancehelper_substring(text, global::java.lang.String.instancehelper_lastIndexOf(text, ".") + 1);
-				currentLabel = properties.getValue(text);
+				string className = global::java.lang.Object.instancehelper_getClass(constraint).getName();
+				className = global::java.lang.String.instancehelper_substring(className, global::java.lang.String.instancehelper_lastIndexOf(className, ".") + 1);
+				currentLabel = properties.getValue(className);
 			}
 			// The order of this array is the order of the choices shown in the dialog.
 			global::java.lang.Class[] constraintClasses = new global::java.lang.Class[12]
@@ -195,9 +195,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				if (constraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint && eventConstraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)
 				{
 					global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint agentConstraint = (global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)constraint;
-					global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint agentConstraint2 = (global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)eventConstraint;
-					agentConstraint2.setName(agentConstraint.getName());
-					agentConstraint2.setRole(agentConstraint.getRole());
+					global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint newAgentConstraint = (global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.AgentConstraint)eventConstraint;
+					newAgentConstraint.setName(agentConstraint.getName());
+					newAgentConstraint.setRole(agentConstraint.getRole());
 				}
 				else if (constraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.MessageConstraint && eventConstraint is global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.flowchart.MessageConstraint)
 				{
@@ -224,8 +224,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			AgentConstraintEditor agentConstraintEditor = new AgentConstraintEditor(this, constraint);
 			// Option type 2 gives OK and Cancel buttons; 0 is OK. Any other result, including
 			// closing the window, leaves the constraint as it was.
-			int num = global::javax.swing.JOptionPane.showConfirmDialog(null, agentConstraintEditor, properties.getValue("AGENT_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (num == 0)
+			int answer = global::javax.swing.JOptionPane.showConfirmDialog(null, agentConstraintEditor, properties.getValue("AGENT_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
+			if (answer == 0)
 			{
 				constraint.setName(agentConstraintEditor.getName());
 				constraint.setRole(agentConstraintEditor.getRole());
@@ -249,12 +249,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				reactiveMessagePatternEditorPanel.setLocale(new global::java.util.Locale(locale.getLanguage()));
 			}
 			reactiveMessagePatternEditorPanel.setPreferredSize(new global::java.awt.Dimension(properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_X"), properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_Y")));
-			int num = global::javax.swing.JOptionPane.showConfirmDialog(controller.getView(), reactiveMessagePatternEditorPanel, properties.getValue("MESSAGE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
+			int answer = global::javax.swing.JOptionPane.showConfirmDialog(controller.getView(), reactiveMessagePatternEditorPanel, properties.getValue("MESSAGE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
 			// Commits any table cell still being edited, so its value is read on OK and not lost.
 			reactiveMessagePatternEditorPanel.stopEditing();
-			if (num == 0)
+			if (answer == 0)
 			{
-				constraint.setIllocutionPattern(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getIllocutionPattern());
+				constraint.setIllocutionPattern(
+((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getIllocutionPattern());
 				constraint.setBindings(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getBindings());
 				return true;
 			}
