@@ -138,8 +138,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			DefaultListModel defaultListModel;
 			ABuilderProject currentProject;
 			java.util.List list;
-			int num;
-			int num2;
+			int count;
+			int i;
 			ABuilderAgentType type;
 
 			base.getWizardStepEditor(wizard);
@@ -154,13 +154,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			{
 				currentProject=this.agentBuilder.getCurrentProject();
 				list=currentProject.getAgentTypes();
-				num=list.size();
-				num2=0;
-				while (num2<num)
+				count=list.size();
+				i=0;
+				while (i<count)
 				{
-					type=(ABuilderAgentType)list.get(num2);
+					type=(ABuilderAgentType)list.get(i);
 					defaultListModel.addElement(type);
-					num2++;
+					i++;
 				}
 				// Next is only shown disabled, waiting for a selection, while no following step is
 				// set; with an empty project no listener is added, so Next stays disabled.
@@ -168,7 +168,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 				{
 					this.visibleNext();
 					this.disabledNext();
-					if (num>0)
+					if (count>0)
 					{
 						jList.addListSelectionListener(this);
 					}
@@ -183,70 +183,70 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			JScrollPane jScrollPane;
 			JList jList;
 			object[] selectedValues;
-			int num;
-			DefaultWizardStep defaultWizardStep;
-			DefaultWizardStep defaultWizardStep2;
+			int selectedCount;
+			DefaultWizardStep firstStep;
+			DefaultWizardStep lastStep;
 			DoubleResourceBundle localization;
-			int num2;
+			int i;
 			ABuilderAgentType aBuilderAgentType;
 			AgentPopulationGenerator agentPopulationGenerator;
-			DefaultWizardStep defaultWizardStep3;
+			DefaultWizardStep generatorStep;
 
 			jScrollPane=(JScrollPane)this.editorComponent.getComponent(1);
 			jList=(JList)jScrollPane.getViewport().getView();
 			selectedValues=jList.getSelectedValues();
-			num=selectedValues.Length;
+			selectedCount=selectedValues.Length;
 			// With nothing selected no edits are made and the base step's successor is used.
-			if (num==0)
+			if (selectedCount==0)
 			{
 				return base.getNextStep();
 			}
-			defaultWizardStep=null;
-			defaultWizardStep2=null;
+			firstStep=null;
+			lastStep=null;
 			localization=this.getLocalization();
 			// The experiment is created only once; calling this again reuses it and adds more
 			// generators to it.
 			if (this.experiment==null)
 			{
 				this.experiment=this.buildABuilderExperiment();
-				defaultWizardStep=new DefaultWizardStep();
-				defaultWizardStep.setPreviousStep(this);
-				defaultWizardStep.setEditorComponent(new ABuilderExperimentEditor(this.agentBuilder, this.experiment));
-				defaultWizardStep.setStepTitle(localization.getValue("EXPERIMENT_PROPERTIES_WIZARD_TITLE"));
-				defaultWizardStep2=defaultWizardStep;
+				firstStep=new DefaultWizardStep();
+				firstStep.setPreviousStep(this);
+				firstStep.setEditorComponent(new ABuilderExperimentEditor(this.agentBuilder, this.experiment));
+				firstStep.setStepTitle(localization.getValue("EXPERIMENT_PROPERTIES_WIZARD_TITLE"));
+				lastStep=firstStep;
 			}
-			num2=0;
-			while (num2<num)
+			i=0;
+			while (i<selectedCount)
 			{
-				aBuilderAgentType=(ABuilderAgentType)selectedValues[num2];
+				aBuilderAgentType=(ABuilderAgentType)selectedValues[i];
 				agentPopulationGenerator=this.buildAgentPopulationGenerator(this.experiment, aBuilderAgentType);
-				defaultWizardStep3=new DefaultWizardStep();
-				defaultWizardStep3.setEditorComponent(new AgentPopulationGeneratorEditor(this.agentBuilder, agentPopulationGenerator));
-				defaultWizardStep3.setStepTitle(localization.getValue("AGENT_POPULATION_GENERATOR_WIZARD_TITLE", new object[]{aBuilderAgentType.getName()}));
+				generatorStep=new DefaultWizardStep();
+				generatorStep.setEditorComponent(new AgentPopulationGeneratorEditor(this.agentBuilder, agentPopulationGenerator));
+				generatorStep.setStepTitle(localization.getValue("AGENT_POPULATION_GENERATOR_WIZARD_TITLE", new object[]{aBuilderAgentType.getName()}));
 				// The first step in the chain becomes the one returned; when an experiment was
 				// just created, that is its properties step instead of the first generator step.
-				if (defaultWizardStep2==null)
+				if (lastStep==null)
 				{
-					defaultWizardStep2=defaultWizardStep3;
-					defaultWizardStep=defaultWizardStep3;
+					lastStep=generatorStep;
+					firstStep=generatorStep;
 				}
 				else
 				{
 					// Steps are linked in both directions so Back walks the chain in selection
 					// order.
-					defaultWizardStep2.setNextStep(defaultWizardStep3);
-					defaultWizardStep3.setPreviousStep(defaultWizardStep2);
-					defaultWizardStep2=defaultWizardStep3;
+					lastStep.setNextStep(generatorStep);
+					generatorStep.setPreviousStep(lastStep);
+					lastStep=generatorStep;
 				}
-				num2++;
+				i++;
 			}
 			// When this step has a predecessor, the last generated step leads back here, so the
 			// user can pick further agent types.
-			if (this.previousStep!=null && defaultWizardStep2!=null)
+			if (this.previousStep!=null && lastStep!=null)
 			{
-				defaultWizardStep2.setNextStep(this);
+				lastStep.setNextStep(this);
 			}
-			return defaultWizardStep;
+			return firstStep;
 		}
 
 		//
