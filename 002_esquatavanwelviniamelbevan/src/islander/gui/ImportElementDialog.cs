@@ -31,26 +31,26 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 		private Component buildBottomPane()
 		{
-			JPanel jPanel = new JPanel();
+			JPanel buttonRow = new JPanel();
 			// Axis 0 lays the buttons out left to right; the glue pushes them to the right edge.
-			jPanel.setLayout(new BoxLayout(jPanel, 0));
-			jPanel.setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
-			jPanel.add(Box.createHorizontalGlue());
+			buttonRow.setLayout(new BoxLayout(buttonRow, 0));
+			buttonRow.setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
+			buttonRow.add(Box.createHorizontalGlue());
 			JButton jButton = new JButton("Import");
 			jButton.setActionCommand("import");
 			jButton.addActionListener(this);
-			jPanel.add(jButton);
+			buttonRow.add(jButton);
 			jButton = new JButton("Cancel");
 			jButton.setActionCommand("cancel");
 			jButton.addActionListener(this);
-			jPanel.add(jButton);
-			JPanel jPanel2 = new JPanel();
+			buttonRow.add(jButton);
+			JPanel bottomPane = new JPanel();
 			// Axis 1 stacks the separator above the button row.
-			jPanel2.setLayout(new BoxLayout(jPanel2, 1));
-			jPanel2.setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
-			jPanel2.add(new JSeparator());
-			jPanel2.add(jPanel);
-			return jPanel2;
+			bottomPane.setLayout(new BoxLayout(bottomPane, 1));
+			bottomPane.setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
+			bottomPane.add(new JSeparator());
+			bottomPane.add(buttonRow);
+			return bottomPane;
 		}
 
 		/// <summary>
@@ -58,11 +58,11 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		/// </summary>
 		public virtual void actionPerformed(ActionEvent e)
 		{
-			string text = e.getActionCommand();
-			if (java.lang.String.instancehelper_equals(text, "import"))
+			string command = e.getActionCommand();
+			if (java.lang.String.instancehelper_equals(command, "import"))
 			{
 			}
-			else if (java.lang.String.instancehelper_equals(text, "cancel"))
+			else if (java.lang.String.instancehelper_equals(command, "cancel"))
 			{
 			}
 			this.dispose();
