@@ -60,14 +60,14 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			// objects themselves.
 			if (path != null)
 			{
-				object o1 = path.getLastPathComponent();
-				if (o1 is ProjectTreeNode)
+				object lastComponent = path.getLastPathComponent();
+				if (lastComponent is ProjectTreeNode)
 				{
-					cell = ((ProjectTreeNode)o1).getUserObject();
+					cell = ((ProjectTreeNode)lastComponent).getUserObject();
 				}
 				else
 				{
-					cell = o1;
+					cell = lastComponent;
 				}
 
 				// Climbs toward the root until it finds the nearest ancestor that is an
@@ -77,14 +77,14 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 				       !(parent is EIComponent))
 				{
 					path = path.getParentPath();
-					object o2 = path.getLastPathComponent();
-					if (o2 is ProjectTreeNode)
+					object ancestorComponent = path.getLastPathComponent();
+					if (ancestorComponent is ProjectTreeNode)
 					{
-						parent = ((ProjectTreeNode)o2).getUserObject();
+						parent = ((ProjectTreeNode)ancestorComponent).getUserObject();
 					}
 					else
 					{
-						parent = o2;
+						parent = ancestorComponent;
 					}
 				}
 			}
@@ -436,7 +436,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("HIDE_GRAPH"));
 			result.setToolTipText(this.properties.getValue("HIDE_GRAPH_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper(this, element));
+			result.addActionListener(new HideGraphItemListener(this, element));
 
 			return result;
 		}
@@ -445,13 +445,13 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		/// Each helper class holds what one menu item needs at click time, captured when the menu
 		/// is built.
 		/// </summary>
-		private class ActionListenerAnonymousInnerClassHelper : ActionListener
+		private class HideGraphItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private EIGraphComponent element;
 
-			public ActionListenerAnonymousInnerClassHelper(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
+			public HideGraphItemListener(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
 			{
 				this.outerInstance = outerInstance;
 				this.element = element;
@@ -470,18 +470,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("VIEW_GRAPH"));
 			result.setToolTipText(this.properties.getValue("VIEW_GRAPH_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper2(this, element));
+			result.addActionListener(new ViewGraphItemListener(this, element));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper2 : ActionListener
+		private class ViewGraphItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private EIGraphComponent element;
 
-			public ActionListenerAnonymousInnerClassHelper2(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
+			public ViewGraphItemListener(ProjectStructureTreeListener outerInstance, EIGraphComponent element)
 			{
 				this.outerInstance = outerInstance;
 				this.element = element;
@@ -508,18 +508,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_ROLE"));
 			result.setToolTipText(this.properties.getValue("ADD_ROLE_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper3(this, controller));
+			result.addActionListener(new AddNewRoleItemListener(this, controller));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper3 : ActionListener
+		private class AddNewRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private DialogicalFrameworkController controller;
 
-			public ActionListenerAnonymousInnerClassHelper3(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller)
+			public AddNewRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -544,18 +544,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_DATA_TYPE"));
 			result.setToolTipText(this.properties.getValue("ADD_DATA_TYPE_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper4(this, controller));
+			result.addActionListener(new AddNewDataTypeItemListener(this, controller));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper4 : ActionListener
+		private class AddNewDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private OntologyController controller;
 
-			public ActionListenerAnonymousInnerClassHelper4(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			public AddNewDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -577,18 +577,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_FUNCTION_TYPE"));
 			result.setToolTipText(this.properties.getValue("ADD_FUNCTION_TYPE_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper5(this, controller));
+			result.addActionListener(new AddNewFunctionTypeItemListener(this, controller));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper5 : ActionListener
+		private class AddNewFunctionTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private OntologyController controller;
 
-			public ActionListenerAnonymousInnerClassHelper5(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			public AddNewFunctionTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -607,18 +607,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		    JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_ENUMERATION_TYPE"));
 			result.setToolTipText(this.properties.getValue("ADD_ENUMERATION_TYPE_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper6(this, controller));
+			result.addActionListener(new AddNewEnumerationTypeItemListener(this, controller));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper6 : ActionListener
+		private class AddNewEnumerationTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private OntologyController controller;
 
-			public ActionListenerAnonymousInnerClassHelper6(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			public AddNewEnumerationTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -638,18 +638,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_EXTENDED_TYPE"));
 			result.setToolTipText(this.properties.getValue("ADD_EXTENDED_TYPE_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper7(this, controller));
+			result.addActionListener(new AddNewExtendedTypeItemListener(this, controller));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper7 : ActionListener
+		private class AddNewExtendedTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private OntologyController controller;
 
-			public ActionListenerAnonymousInnerClassHelper7(ProjectStructureTreeListener outerInstance, OntologyController controller)
+			public AddNewExtendedTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -669,12 +669,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		    JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_NEW_PARENT"));
 			result.setToolTipText(this.properties.getValue("ADD_NEW_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper8(this, controller, child));
+			result.addActionListener(new AddNewParentDataTypeItemListener(this, controller, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper8 : ActionListener
+		private class AddNewParentDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -682,7 +682,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			private DataType child;
 
-			public ActionListenerAnonymousInnerClassHelper8(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType child)
+			public AddNewParentDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -707,12 +707,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_PARENT"));
 			result.setToolTipText(this.properties.getValue("ADD_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper9(this, controller, result, child));
+			result.addActionListener(new AddParentDataTypeItemListener(this, controller, result, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper9 : ActionListener
+		private class AddParentDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -720,7 +720,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private DataType child;
 
-			public ActionListenerAnonymousInnerClassHelper9(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
+			public AddParentDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -753,12 +753,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("REMOVE_PARENT"));
 			result.setToolTipText(this.properties.getValue("REMOVE_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper10(this, controller, result, child));
+			result.addActionListener(new RemoveParentDataTypeItemListener(this, controller, result, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper10 : ActionListener
+		private class RemoveParentDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -766,7 +766,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private DataType child;
 
-			public ActionListenerAnonymousInnerClassHelper10(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
+			public RemoveParentDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -800,12 +800,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
             JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_NEW_CHILD"));
 			result.setToolTipText(this.properties.getValue("ADD_NEW_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper11(this, controller, parent));
+			result.addActionListener(new AddNewChildDataTypeItemListener(this, controller, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper11 : ActionListener
+		private class AddNewChildDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -813,7 +813,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			private DataType parent;
 
-			public ActionListenerAnonymousInnerClassHelper11(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType parent)
+			public AddNewChildDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, DataType parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -836,12 +836,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		    JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_CHILD"));
 			result.setToolTipText(this.properties.getValue("ADD_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper12(this, controller, result, parent));
+			result.addActionListener(new AddChildDataTypeItemListener(this, controller, result, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper12 : ActionListener
+		private class AddChildDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -849,7 +849,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private DataType parent;
 
-			public ActionListenerAnonymousInnerClassHelper12(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
+			public AddChildDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -879,12 +879,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("REMOVE_CHILD"));
 			result.setToolTipText(this.properties.getValue("REMOVE_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper13(this, controller, result, parent));
+			result.addActionListener(new RemoveChildDataTypeItemListener(this, controller, result, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper13 : ActionListener
+		private class RemoveChildDataTypeItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -892,7 +892,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private DataType parent;
 
-			public ActionListenerAnonymousInnerClassHelper13(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
+			public RemoveChildDataTypeItemListener(ProjectStructureTreeListener outerInstance, OntologyController controller, JMenuItem result, DataType parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -926,12 +926,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_NEW_ROLE_PARENT"));
 			result.setToolTipText(this.properties.getValue("ADD_NEW_ROLE_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper14(this, controller, child));
+			result.addActionListener(new AddNewParentRoleItemListener(this, controller, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper14 : ActionListener
+		private class AddNewParentRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -939,7 +939,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			private Role child;
 
-			public ActionListenerAnonymousInnerClassHelper14(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role child)
+			public AddNewParentRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -964,12 +964,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_ROLE_PARENT"));
 			result.setToolTipText(this.properties.getValue("ADD_ROLE_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper15(this, controller, result, child));
+			result.addActionListener(new AddParentRoleItemListener(this, controller, result, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper15 : ActionListener
+		private class AddParentRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -977,7 +977,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private Role child;
 
-			public ActionListenerAnonymousInnerClassHelper15(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
+			public AddParentRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -1011,12 +1011,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("REMOVE_ROLE_PARENT"));
 			result.setToolTipText(this.properties.getValue("REMOVE_ROLE_PARENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper16(this, controller, result, child));
+			result.addActionListener(new RemoveParentRoleItemListener(this, controller, result, child));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper16 : ActionListener
+		private class RemoveParentRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -1024,7 +1024,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private Role child;
 
-			public ActionListenerAnonymousInnerClassHelper16(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
+			public RemoveParentRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role child)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -1058,12 +1058,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_NEW_ROLE_CHILD"));
 			result.setToolTipText(this.properties.getValue("ADD_NEW_ROLE_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper17(this, controller, parent));
+			result.addActionListener(new AddNewChildRoleItemListener(this, controller, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper17 : ActionListener
+		private class AddNewChildRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -1071,7 +1071,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 
 			private Role parent;
 
-			public ActionListenerAnonymousInnerClassHelper17(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role parent)
+			public AddNewChildRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, Role parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -1096,12 +1096,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("ADD_ROLE_CHILD"));
 			result.setToolTipText(this.properties.getValue("ADD_ROLE_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper18(this, controller, result, parent));
+			result.addActionListener(new AddChildRoleItemListener(this, controller, result, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper18 : ActionListener
+		private class AddChildRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -1109,7 +1109,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private Role parent;
 
-			public ActionListenerAnonymousInnerClassHelper18(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
+			public AddChildRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -1143,12 +1143,12 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			JMenuItem result = new JMenuItem();
 			result.setText(this.properties.getValue("REMOVE_ROLE_CHILD"));
 			result.setToolTipText(this.properties.getValue("REMOVE_ROLE_CHILD_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper19(this, controller, result, parent));
+			result.addActionListener(new RemoveChildRoleItemListener(this, controller, result, parent));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper19 : ActionListener
+		private class RemoveChildRoleItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
@@ -1156,7 +1156,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			private JMenuItem result;
 			private Role parent;
 
-			public ActionListenerAnonymousInnerClassHelper19(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
+			public RemoveChildRoleItemListener(ProjectStructureTreeListener outerInstance, DialogicalFrameworkController controller, JMenuItem result, Role parent)
 			{
 				this.outerInstance = outerInstance;
 				this.controller = controller;
@@ -1194,18 +1194,18 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			}
 			result.setText(this.properties.getValue("REMOVE_ELEMENT", new object[]{name}));
 			result.setToolTipText(this.properties.getValue("REMOVE_ELEMENT_HELP"));
-			result.addActionListener(new ActionListenerAnonymousInnerClassHelper20(this, path));
+			result.addActionListener(new RemoveElementItemListener(this, path));
 
 			return result;
 		}
 
-		private class ActionListenerAnonymousInnerClassHelper20 : ActionListener
+		private class RemoveElementItemListener : ActionListener
 		{
 			private readonly ProjectStructureTreeListener outerInstance;
 
 			private TreePath path;
 
-			public ActionListenerAnonymousInnerClassHelper20(ProjectStructureTreeListener outerInstance, TreePath path)
+			public RemoveElementItemListener(ProjectStructureTreeListener outerInstance, TreePath path)
 			{
 				this.outerInstance = outerInstance;
 				this.path = path;
