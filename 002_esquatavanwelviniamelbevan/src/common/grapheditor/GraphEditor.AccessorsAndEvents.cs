@@ -73,11 +73,11 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				// moved to the node position. For example, port (10,0) with rotation π/2 on a node
 				// at (100,50) ends up at (100,60).
 				NodeShape nShape = getNodeShape(selectedNode.getShapeId());
-				int num = nShape.numOutputPorts;
-				Point2D.Float[] src = new Point2D.Float[num];
+				int portCount = nShape.numOutputPorts;
+				Point2D.Float[] src = new Point2D.Float[portCount];
 				// These fields are overwritten on every call.
-				outPorts = new Point2D.Float[num];
-				for (int i = 0; i < num; i++) 
+				outPorts = new Point2D.Float[portCount];
+				for (int i = 0; i < portCount; i++) 
 				{
 					src[i] = nShape.getOutputPort(i);
 				}
@@ -86,12 +86,12 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					this.aTransform.rotate((double)selectedNode.getRotation());
 				}
-				this.aTransform.transform(src, 0, this.outPorts, 0, num);
+				this.aTransform.transform(src, 0, this.outPorts, 0, portCount);
 				nShape = getNodeShape(secondNode.getShapeId());
-				num = nShape.numInputPorts;
-				src = new Point2D.Float[num];
-				inPorts = new Point2D.Float[num];
-				for (int i = 0; i < num; i++) 
+				portCount = nShape.numInputPorts;
+				src = new Point2D.Float[portCount];
+				inPorts = new Point2D.Float[portCount];
+				for (int i = 0; i < portCount; i++) 
 				{
 					src[i] = nShape.getInputPort(i);
 				}
@@ -100,61 +100,61 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					aTransform.rotate((double)secondNode.getRotation());
 				}
-				this.aTransform.transform(src, 0, this.inPorts, 0, num);
+				this.aTransform.transform(src, 0, this.inPorts, 0, portCount);
 				// The output port chosen is the one nearest the second node's position, not
 				// nearest to any of its input ports. Strict < keeps the lowest index on a tie.
 				// With no output ports the index stays 0 and reading outPorts[0] below fails, so
 				// the shape needs at least one.
-				double num2 = double.MaxValue;
-				int num3 = 0;
+				double minDistance = double.MaxValue;
+				int sourcePort = 0;
 				for (int i = 0; i < this.outPorts.Length; i++) 
 				{
-					double num4 = (double)this.outPorts[i].distance((double)secondNode.getX(), (double)secondNode.getY());
-					if (num4 < num2) 
+					double distance = (double)this.outPorts[i].distance((double)secondNode.getX(), (double)secondNode.getY());
+					if (distance < minDistance) 
 					{
-						num3 = i;
-						num2 = num4;
+						sourcePort = i;
+						minDistance = distance;
 					}
 				}
 				// The input port is chosen the same way, by distance to the first node's position.
 				// A shape with no input ports fails in the same way.
-				num2 = double.MaxValue;
-				int num5 = 0;
+				minDistance = double.MaxValue;
+				int targetPort = 0;
 				for (int i = 0; i < this.inPorts.Length; i++) 
 				{
-					double num4 = (double)this.inPorts[i].distance((double)selectedNode.getX(), (double)selectedNode.getY());
-					if (num4 < num2) 
+					double distance = (double)this.inPorts[i].distance((double)selectedNode.getX(), (double)selectedNode.getY());
+					if (distance < minDistance) 
 					{
-						num5 = i;
-						num2 = num4;
+						targetPort = i;
+						minDistance = distance;
 					}
 				}
-				edge.setSourceX((float)this.outPorts[num3].getX());
-				edge.setSourceY((float)this.outPorts[num3].getY());
-				edge.setTargetX((float)this.inPorts[num5].getX());
-				edge.setTargetY((float)this.inPorts[num5].getY());
-				edge.setSourcePortIndex(num3);
-				edge.setTargetPortIndex(num5);
+				edge.setSourceX((float)this.outPorts[sourcePort].getX());
+				edge.setSourceY((float)this.outPorts[sourcePort].getY());
+				edge.setTargetX((float)this.inPorts[targetPort].getX());
+				edge.setTargetY((float)this.inPorts[targetPort].getY());
+				edge.setSourcePortIndex(sourcePort);
+				edge.setTargetPortIndex(targetPort);
 				// A node linked to itself gets a curved loop instead of a degenerate straight
 				// edge. With out port (40,20) and in port (10,10), the control points are (70,50)
 				// and (40,-20). They are only set when both port x values are >= 0 and the source
 				// y is >= the target y; otherwise the corresponding values stay 0.
 				if (selectedNode.getId().Equals(secondNode.getId())) {
-					float num7 = 0f;
-					float num8 = 0f;
-					float num9 = 0f;
-					float num10 = 0f;
-					Point2D.Float float2 = (Point2D.Float)this.outPorts[edge.getSourcePortIndex()];
-					Point2D.Float float3 = (Point2D.Float)this.inPorts[edge.getTargetPortIndex()];
-					if (float2.x >= 0.0 && float3.x >= 0.0) {
-						num10 = (float)(float2.x + 30.0);
-						num9 = (float)(float3.x + 30.0);
-						if (float2.y >= (double)float3.y) {
-							num8 = (float)(float2.y + 30.0);
-							num7 = (float)(float3.y - 30.0);
+					float control2Y = 0f;
+					float control1Y = 0f;
+					float control2X = 0f;
+					float control1X = 0f;
+					Point2D.Float sourcePoint = (Point2D.Float)this.outPorts[edge.getSourcePortIndex()];
+					Point2D.Float targetPoint = (Point2D.Float)this.inPorts[edge.getTargetPortIndex()];
+					if (sourcePoint.x >= 0.0 && targetPoint.x >= 0.0) {
+						control1X = (float)(sourcePoint.x + 30.0);
+						control2X = (float)(targetPoint.x + 30.0);
+						if (sourcePoint.y >= targetPoint.y) {
+							control1Y = (float)(sourcePoint.y + 30.0);
+							control2Y = (float)(targetPoint.y - 30.0);
 						}
 					}
-					edge.setControlPoints(num10, num8, num9, num7);
+					edge.setControlPoints(control1X, control1Y, control2X, control2Y);
 					edge.setIsBezierCurve(true);
 				}
 				else 
