@@ -230,7 +230,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public SelectAndModifyMouseListener(GraphEditor graphEditor, GraphEditor graphEditor2)
 			{
-				this.azd = graphEditor;
+				this.editor = graphEditor;
 				this.gEditor = graphEditor2;
 				this.rotated = false;
 				this.moved = false;
@@ -340,120 +340,120 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// The current point is first copied into the previous point, and then the new
 					// mouse position is stored. The same order is used in every handler, so the
 					// previous point always holds the last event's position.
-					GraphEditor.accessSetOldX(this.azd, GraphEditor.accessCurrentX(this.azd));
-					GraphEditor.accessSetOldY(this.azd, GraphEditor.accessCurrentY(this.azd));
-					GraphEditor.accessSetCurrentX(this.azd, mouseEvent.getX());
-					GraphEditor.accessSetCurrentY(this.azd, mouseEvent.getY());
-					if (this.azd.selectedNode != null)
+					GraphEditor.accessSetOldX(this.editor, GraphEditor.accessCurrentX(this.editor));
+					GraphEditor.accessSetOldY(this.editor, GraphEditor.accessCurrentY(this.editor));
+					GraphEditor.accessSetCurrentX(this.editor, mouseEvent.getX());
+					GraphEditor.accessSetCurrentY(this.editor, mouseEvent.getY());
+					if (this.editor.selectedNode != null)
 					{
 						// A press counts as hitting the handle rectangle when a 12 pixel
 						// horizontal or vertical line centered on the mouse crosses it. For a
 						// press at (100, 50), the lines run from (94, 50) to (106, 50) and from
 						// (100, 44) to (100, 56).
-						if (GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
+						if (GraphEditor.accessRect1(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor) - 6, GraphEditor.accessCurrentY(this.editor), GraphEditor.accessCurrentX(this.editor) + 6, GraphEditor.accessCurrentY(this.editor)) || GraphEditor.accessRect1(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) - 6, GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) + 6))
 						{
-							this.firstXRot = GraphEditor.accessCurrentX(this.azd);
-							this.firstYRot = GraphEditor.accessCurrentY(this.azd);
+							this.firstXRot = GraphEditor.accessCurrentX(this.editor);
+							this.firstYRot = GraphEditor.accessCurrentY(this.editor);
 							// The handle that was hit is stored as the active control rectangle,
 							// and the out flag is cleared. The method returns early, so the
 							// current selection stays as it is.
-							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect1(this.azd));
-							GraphEditor.accessSetCtrlPressOut(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.editor, GraphEditor.accessRect1(this.editor));
+							GraphEditor.accessSetCtrlPressOut(this.editor, false);
 							return;
 						}
 					}
-					else if (this.azd.selectedEdge != null)
+					else if (this.editor.selectedEdge != null)
 					{
 						// An edge exposes four handle rectangles. They are tested in a fixed
 						// order, and the first one that is hit becomes the active control
 						// rectangle.
-						if (GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect1(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
+						if (GraphEditor.accessRect1(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor) - 6, GraphEditor.accessCurrentY(this.editor), GraphEditor.accessCurrentX(this.editor) + 6, GraphEditor.accessCurrentY(this.editor)) || GraphEditor.accessRect1(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) - 6, GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) + 6))
 						{
-							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect1(this.azd));
-							GraphEditor.accessSetCtrlPressOut(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.editor, GraphEditor.accessRect1(this.editor));
+							GraphEditor.accessSetCtrlPressOut(this.editor, false);
 							return;
 						}
-						if (GraphEditor.accessRect2(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect2(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
+						if (GraphEditor.accessRect2(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor) - 6, GraphEditor.accessCurrentY(this.editor), GraphEditor.accessCurrentX(this.editor) + 6, GraphEditor.accessCurrentY(this.editor)) || GraphEditor.accessRect2(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) - 6, GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) + 6))
 						{
-							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect2(this.azd));
-							GraphEditor.accessSetCtrlPressOut(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.editor, GraphEditor.accessRect2(this.editor));
+							GraphEditor.accessSetCtrlPressOut(this.editor, false);
 							return;
 						}
-						if (GraphEditor.accessRect3(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect3(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
+						if (GraphEditor.accessRect3(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor) - 6, GraphEditor.accessCurrentY(this.editor), GraphEditor.accessCurrentX(this.editor) + 6, GraphEditor.accessCurrentY(this.editor)) || GraphEditor.accessRect3(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) - 6, GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) + 6))
 						{
-							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect3(this.azd));
-							GraphEditor.accessSetCtrlPressOut(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.editor, GraphEditor.accessRect3(this.editor));
+							GraphEditor.accessSetCtrlPressOut(this.editor, false);
 							return;
 						}
-						if (GraphEditor.accessRect4(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd) - 6, GraphEditor.accessCurrentY(this.azd), GraphEditor.accessCurrentX(this.azd) + 6, GraphEditor.accessCurrentY(this.azd)) || GraphEditor.accessRect4(this.azd).intersectsLine(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) - 6, GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd) + 6))
+						if (GraphEditor.accessRect4(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor) - 6, GraphEditor.accessCurrentY(this.editor), GraphEditor.accessCurrentX(this.editor) + 6, GraphEditor.accessCurrentY(this.editor)) || GraphEditor.accessRect4(this.editor).intersectsLine(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) - 6, GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor) + 6))
 						{
-							GraphEditor.accessSetCtrlRect(this.azd, GraphEditor.accessRect4(this.azd));
-							GraphEditor.accessSetCtrlPressOut(this.azd, false);
+							GraphEditor.accessSetCtrlRect(this.editor, GraphEditor.accessRect4(this.editor));
+							GraphEditor.accessSetCtrlPressOut(this.editor, false);
 							return;
 						}
 					}
 					// This point is reached only when no handle was hit. The control flag is set
 					// to out, and the selection is rebuilt from what lies under the mouse.
-					GraphEditor.accessSetCtrlPressOut(this.azd, true);
-					this.prevSelectedNode = this.azd.selectedNode;
-					this.prevSelectedEdge = this.azd.selectedEdge;
+					GraphEditor.accessSetCtrlPressOut(this.editor, true);
+					this.prevSelectedNode = this.editor.selectedNode;
+					this.prevSelectedEdge = this.editor.selectedEdge;
 					// Both fields are cleared before the lookups, so at most one of node or edge
 					// is selected afterwards, and nodes take priority over edges.
-					this.azd.selectedNode = null;
-					this.azd.selectedEdge = null;
-					this.azd.selectedNode = this.azd.getFirstNodeAt(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd));
-					if (this.azd.selectedNode != null)
+					this.editor.selectedNode = null;
+					this.editor.selectedEdge = null;
+					this.editor.selectedNode = this.editor.getFirstNodeAt(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
+					if (this.editor.selectedNode != null)
 					{
-						this.clipRect = new Rectangle(this.azd.getNodeBoundingBox(this.azd.selectedNode.getId()));
-						this.azd.repaint(this.clipRect);
-						if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
+						this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.editor.selectedNode.getId()));
+						this.editor.repaint(this.clipRect);
+						if (GraphEditor.accessGraphEditorUpdateListener(this.editor) != null)
 						{
-							GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedGraphNode(this.gEditor, this.azd.selectedNode);
+							GraphEditor.accessGraphEditorUpdateListener(this.editor).selectedGraphNode(this.gEditor, this.editor.selectedNode);
 						}
 					}
 					else
 					{
-						this.azd.selectedEdge = this.azd.getFirstEdgeAt(GraphEditor.accessCurrentX(this.azd), GraphEditor.accessCurrentY(this.azd));
-						if (this.azd.selectedEdge != null)
+						this.editor.selectedEdge = this.editor.getFirstEdgeAt(GraphEditor.accessCurrentX(this.editor), GraphEditor.accessCurrentY(this.editor));
+						if (this.editor.selectedEdge != null)
 						{
-							this.clipRect = new Rectangle(this.azd.getEdgeBoundingBox(this.azd.selectedEdge.getId()));
+							this.clipRect = new Rectangle(this.editor.getEdgeBoundingBox(this.editor.selectedEdge.getId()));
 							// The edge area is grown by 10 pixels on each side so that handles
 							// drawn past the edge's box are repainted as well. The node area above
 							// is not grown.
 							this.clipRect.grow(10, 10);
-							this.azd.repaint(this.clipRect);
-							this.azd.computeInOutPortsEdge(this.azd.selectedEdge);
-							if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
+							this.editor.repaint(this.clipRect);
+							this.editor.computeInOutPortsEdge(this.editor.selectedEdge);
+							if (GraphEditor.accessGraphEditorUpdateListener(this.editor) != null)
 							{
-								GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedGraphEdge(this.gEditor, this.azd.selectedEdge);
+								GraphEditor.accessGraphEditorUpdateListener(this.editor).selectedGraphEdge(this.gEditor, this.editor.selectedEdge);
 							}
 						}
-						else if (GraphEditor.accessGraphEditorUpdateListener(this.azd) != null)
+						else if (GraphEditor.accessGraphEditorUpdateListener(this.editor) != null)
 						{
-							GraphEditor.accessGraphEditorUpdateListener(this.azd).selectedNothing(this.gEditor);
+							GraphEditor.accessGraphEditorUpdateListener(this.editor).selectedNothing(this.gEditor);
 						}
 					}
 					// The previous selection is repainted after the new one so that its highlight
 					// is cleared. If the same item is pressed again, its area is repainted twice.
 					if (this.prevSelectedNode != null)
 					{
-						this.clipRect = new Rectangle(this.azd.getNodeBoundingBox(this.prevSelectedNode.getId()));
+						this.clipRect = new Rectangle(this.editor.getNodeBoundingBox(this.prevSelectedNode.getId()));
 						this.clipRect.grow(10, 10);
-						this.azd.repaint(this.clipRect);
+						this.editor.repaint(this.clipRect);
 					}
 					else if (this.prevSelectedEdge != null)
 					{
-						this.clipRect = new Rectangle(this.azd.getEdgeBoundingBox(this.prevSelectedEdge.getId()));
+						this.clipRect = new Rectangle(this.editor.getEdgeBoundingBox(this.prevSelectedEdge.getId()));
 						this.clipRect.grow(10, 10);
-						this.azd.repaint(this.clipRect);
+						this.editor.repaint(this.clipRect);
 					}
 					break;
 				}
 				// Keyboard focus is requested only when something is selected, so that key events
 				// on this editor reach the selection.
-				if (this.azd.selectedEdge != null || this.azd.selectedNode != null)
+				if (this.editor.selectedEdge != null || this.editor.selectedNode != null)
 				{
-					this.azd.requestFocusInWindow();
+					this.editor.requestFocusInWindow();
 				}
 			}
 			internal GraphEditor gEditor;
@@ -468,7 +468,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			protected internal bool rotated;
 			protected internal bool moved;
 			[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
-			internal GraphEditor azd;
+			internal GraphEditor editor;
 		}
 		[SourceFile("GraphEditor.java")]
 		[InnerClass(null, 0)]

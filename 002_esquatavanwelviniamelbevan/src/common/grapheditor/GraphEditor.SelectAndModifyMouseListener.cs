@@ -30,31 +30,31 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				{
 					// The previous position is kept so the rotate branch can read the direction of
 					// this step.
-					azd.prevMouseX = azd.mouseX;
-					azd.prevMouseY = azd.mouseY;
-					azd.mouseX = aE.getX();
-					azd.mouseY = aE.getY();
-					azd.isDragging = true;
+					editor.prevMouseX = editor.mouseX;
+					editor.prevMouseY = editor.mouseY;
+					editor.mouseX = aE.getX();
+					editor.mouseY = aE.getY();
+					editor.isDragging = true;
 					
-					if (!azd.updatingNodes)
+					if (!editor.updatingNodes)
 					{
 						// Rotation is chosen when a node is selected and dragMode is the source
 						// connection-point handle. That handle object is the same one the edge
 						// branch below tests against.
-						if (azd.selectedNode != null && azd.dragMode == azd.selectedEdgeSrcNodeConnPointHandle)
+						if (editor.selectedNode != null && editor.dragMode == editor.selectedEdgeSrcNodeConnPointHandle)
 						{
-							clipRect = new Rectangle(azd.getNodeBoundingBox(azd.selectedNode.getId()));
+							clipRect = new Rectangle(editor.getNodeBoundingBox(editor.selectedNode.getId()));
 							// Moving right-or-still and up-or-still turns the node by -0.05; every
 							// other direction turns it by +0.05. A fixed step per event means the
 							// total turn follows how many events arrive, not how far the mouse
 							// travels.
-							if (((azd.prevMouseX <= azd.mouseX) && (azd.prevMouseY >= azd.mouseY)))
+							if (((editor.prevMouseX <= editor.mouseX) && (editor.prevMouseY >= editor.mouseY)))
 							{
-								azd.selectedNode.setRotation((float) (azd.selectedNode.getRotation() - 0.05f));
+								editor.selectedNode.setRotation((float) (editor.selectedNode.getRotation() - 0.05f));
 							}
 							else
 							{
-								azd.selectedNode.setRotation((float) (azd.selectedNode.getRotation() + 0.05f));
+								editor.selectedNode.setRotation((float) (editor.selectedNode.getRotation() + 0.05f));
 							}
 							// Read on release to pick upDatePortsToTheNearest over the other port
 							// updates.
@@ -62,14 +62,14 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 						
 							// The bounding box is taken before and after the change, so the
 							// repaint covers both the old and the new area.
-							clipRect.add(azd.addNodeToBoundingBoxNodeTable(azd.selectedNode.getId()));
-							azd.repaint(clipRect);
+							clipRect.add(editor.addNodeToBoundingBoxNodeTable(editor.selectedNode.getId()));
+							editor.repaint(clipRect);
 							return;
 						}
 						
-						if (azd.selectedEdge != null)
+						if (editor.selectedEdge != null)
 						{
-							if ((azd.dragMode == azd.selectedEdgeSrcNodeConnPointHandle))
+							if ((editor.dragMode == editor.selectedEdgeSrcNodeConnPointHandle))
 							{
 								// Finds the port nearest the cursor. On a tie the first port wins
 								// because the comparison is strict. With an empty array, index
@@ -77,9 +77,9 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 								best = double.MaxValue;
 								index = 0;
 								
-								for (int i = 0; i < azd.selectedEdgeSrcNodeConnectionPointsArray.Length; i++)
+								for (int i = 0; i < editor.selectedEdgeSrcNodeConnectionPointsArray.Length; i++)
 								{
-									dist = azd.selectedEdgeSrcNodeConnectionPointsArray[i].distance(azd.mouseX, azd.mouseY);
+									dist = editor.selectedEdgeSrcNodeConnectionPointsArray[i].distance(editor.mouseX, editor.mouseY);
 									if (dist < best)
 									{
 										index = i;
@@ -88,84 +88,84 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 								}
 								// When the nearest port has not changed, the edge and the handle
 								// stay as they are and nothing is repainted.
-								if (azd.selectedEdge.getSourcePortIndex() != index)
+								if (editor.selectedEdge.getSourcePortIndex() != index)
 								{
-									clipRect = new Rectangle(azd.getEdgeBoundingBox(azd.selectedEdge.getId()));
-									azd.selectedEdge.setSourcePortIndex(index);
-									azd.selectedEdge.setSourceX((float) (azd.selectedEdgeSrcNodeConnectionPointsArray[index].getX()));
-									azd.selectedEdge.setSourceY((float) (azd.selectedEdgeSrcNodeConnectionPointsArray[index].getY()));
+									clipRect = new Rectangle(editor.getEdgeBoundingBox(editor.selectedEdge.getId()));
+									editor.selectedEdge.setSourcePortIndex(index);
+									editor.selectedEdge.setSourceX((float) (editor.selectedEdgeSrcNodeConnectionPointsArray[index].getX()));
+									editor.selectedEdge.setSourceY((float) (editor.selectedEdgeSrcNodeConnectionPointsArray[index].getY()));
 								
-									clipRect.add(azd.addEdgeToBoundingBoxEdgeTable(azd.selectedEdge.getId()));
+									clipRect.add(editor.addEdgeToBoundingBoxEdgeTable(editor.selectedEdge.getId()));
 								
-									(azd.selectedEdgeSrcNodeConnPointHandle).setLocation(ByteCodeHelper.d2i(azd.selectedEdgeSrcNodeConnectionPointsArray[index].getX()) - 3, ByteCodeHelper.d2i(azd.selectedEdgeSrcNodeConnectionPointsArray[index].getY()) - 3);
-									clipRect.add(azd.selectedEdgeSrcNodeConnPointHandle);
+									(editor.selectedEdgeSrcNodeConnPointHandle).setLocation(ByteCodeHelper.d2i(editor.selectedEdgeSrcNodeConnectionPointsArray[index].getX()) - 3, ByteCodeHelper.d2i(editor.selectedEdgeSrcNodeConnectionPointsArray[index].getY()) - 3);
+									clipRect.add(editor.selectedEdgeSrcNodeConnPointHandle);
 									// Widens the area by 10 pixels on each side so handle squares
 									// and line edges are not left half drawn.
 									clipRect.grow(10, 10);
-									azd.repaint(clipRect);
+									editor.repaint(clipRect);
 								
 								}
 								return;
 							}
-							if ((azd.dragMode == azd.selectedEdgeTrgtNodeConnPointHandle))
+							if ((editor.dragMode == editor.selectedEdgeTrgtNodeConnPointHandle))
 							{
 								best = double.MaxValue;
 								index = 0;
-								for (int i = 0; i < azd.selectedEdgeTrgtNodeConnectionPointsArray.Length; i++)
+								for (int i = 0; i < editor.selectedEdgeTrgtNodeConnectionPointsArray.Length; i++)
 								{
-									dist = azd.selectedEdgeTrgtNodeConnectionPointsArray[i].distance(azd.mouseX, azd.mouseY);
+									dist = editor.selectedEdgeTrgtNodeConnectionPointsArray[i].distance(editor.mouseX, editor.mouseY);
 									if (dist < best)
 									{
 										index = i;
 										best = dist;
 									}
 								}
-								if (azd.selectedEdge.getTargetPortIndex() != index)
+								if (editor.selectedEdge.getTargetPortIndex() != index)
 								{
-									clipRect = new Rectangle(azd.getEdgeBoundingBox(azd.selectedEdge.getId()));
-									azd.selectedEdge.setTargetPortIndex(index);
-									azd.selectedEdge.setTargetX((float) (azd.selectedEdgeTrgtNodeConnectionPointsArray[index].getX()));
-									azd.selectedEdge.setTargetY((float) (azd.selectedEdgeTrgtNodeConnectionPointsArray[index].getY()));
+									clipRect = new Rectangle(editor.getEdgeBoundingBox(editor.selectedEdge.getId()));
+									editor.selectedEdge.setTargetPortIndex(index);
+									editor.selectedEdge.setTargetX((float) (editor.selectedEdgeTrgtNodeConnectionPointsArray[index].getX()));
+									editor.selectedEdge.setTargetY((float) (editor.selectedEdgeTrgtNodeConnectionPointsArray[index].getY()));
 								
-									clipRect.add(azd.addEdgeToBoundingBoxEdgeTable(azd.selectedEdge.getId()));
+									clipRect.add(editor.addEdgeToBoundingBoxEdgeTable(editor.selectedEdge.getId()));
 								
-									(azd.selectedEdgeTrgtNodeConnPointHandle).setLocation(ByteCodeHelper.d2i(azd.selectedEdgeTrgtNodeConnectionPointsArray[index].getX()) - 3, ByteCodeHelper.d2i(azd.selectedEdgeTrgtNodeConnectionPointsArray[index].getY()) - 3);
-									clipRect.add(azd.selectedEdgeTrgtNodeConnPointHandle);
+									(editor.selectedEdgeTrgtNodeConnPointHandle).setLocation(ByteCodeHelper.d2i(editor.selectedEdgeTrgtNodeConnectionPointsArray[index].getX()) - 3, ByteCodeHelper.d2i(editor.selectedEdgeTrgtNodeConnectionPointsArray[index].getY()) - 3);
+									clipRect.add(editor.selectedEdgeTrgtNodeConnPointHandle);
 									clipRect.grow(10, 10);
-									azd.repaint(clipRect);
+									editor.repaint(clipRect);
 								
 								}
 								return;
 							}
 							// Control points follow the mouse freely, with no snapping.
-							if ((azd.dragMode == azd.selectedEdgeSrcNodeControlPoint))
+							if ((editor.dragMode == editor.selectedEdgeSrcNodeControlPoint))
 							{
-								clipRect = new Rectangle(azd.getEdgeBoundingBox(azd.selectedEdge.getId()));
+								clipRect = new Rectangle(editor.getEdgeBoundingBox(editor.selectedEdge.getId()));
 							
-								azd.selectedEdge.setCtrlX1((azd.mouseX));
-								azd.selectedEdge.setCtrlY1((azd.mouseY));
+								editor.selectedEdge.setCtrlX1((editor.mouseX));
+								editor.selectedEdge.setCtrlY1((editor.mouseY));
 							
-								clipRect.add(azd.addEdgeToBoundingBoxEdgeTable(azd.selectedEdge.getId()));
+								clipRect.add(editor.addEdgeToBoundingBoxEdgeTable(editor.selectedEdge.getId()));
 							
-								(azd.selectedEdgeSrcNodeControlPoint).setLocation((azd.mouseX) - 3, (azd.mouseY) - 3);
-								clipRect.add(azd.selectedEdgeSrcNodeControlPoint);
+								(editor.selectedEdgeSrcNodeControlPoint).setLocation((editor.mouseX) - 3, (editor.mouseY) - 3);
+								clipRect.add(editor.selectedEdgeSrcNodeControlPoint);
 								clipRect.grow(10, 10);
-								azd.repaint(clipRect);
+								editor.repaint(clipRect);
 								return;
 							}
-							if ((azd.dragMode == azd.selectedEdgeTrgtNodeControlPoint))
+							if ((editor.dragMode == editor.selectedEdgeTrgtNodeControlPoint))
 							{
-								clipRect = new Rectangle(azd.getEdgeBoundingBox(azd.selectedEdge.getId()));
+								clipRect = new Rectangle(editor.getEdgeBoundingBox(editor.selectedEdge.getId()));
 							
-								azd.selectedEdge.setCtrlX2((azd.mouseX));
-								azd.selectedEdge.setCtrlY2((azd.mouseY));
+								editor.selectedEdge.setCtrlX2((editor.mouseX));
+								editor.selectedEdge.setCtrlY2((editor.mouseY));
 							
-								clipRect.add(azd.addEdgeToBoundingBoxEdgeTable(azd.selectedEdge.getId()));
+								clipRect.add(editor.addEdgeToBoundingBoxEdgeTable(editor.selectedEdge.getId()));
 							
-								(azd.selectedEdgeTrgtNodeControlPoint).setLocation((azd.mouseX) - 3, (azd.mouseY) - 3);
-								clipRect.add(azd.selectedEdgeTrgtNodeControlPoint);
+								(editor.selectedEdgeTrgtNodeControlPoint).setLocation((editor.mouseX) - 3, (editor.mouseY) - 3);
+								clipRect.add(editor.selectedEdgeTrgtNodeControlPoint);
 								clipRect.grow(10, 10);
-								azd.repaint(clipRect);
+								editor.repaint(clipRect);
 								return;
 							}
 						}
@@ -174,27 +174,27 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					// Also reached when a drag over a selected edge or node matches no mode, and
 					// while updatingNodes is set. The node is then moved to the cursor, which
 					// becomes its new x, y.
-					if (azd.selectedNode != null)
+					if (editor.selectedNode != null)
 					{
-						clipRect = new Rectangle(azd.getNodeBoundingBox(azd.selectedNode.getId()));
+						clipRect = new Rectangle(editor.getNodeBoundingBox(editor.selectedNode.getId()));
 						// Marks the node as moved only if the position actually changes; release
 						// uses this to pick the port update.
-						if (azd.selectedNode.getX() != azd.mouseX || azd.selectedNode.getY() != azd.mouseY)
+						if (editor.selectedNode.getX() != editor.mouseX || editor.selectedNode.getY() != editor.mouseY)
 						{
 							moved = true;
 						}
-						azd.selectedNode.setLocation(azd.mouseX, azd.mouseY);
+						editor.selectedNode.setLocation(editor.mouseX, editor.mouseY);
 					
-						clipRect.add(azd.addNodeToBoundingBoxNodeTable(azd.selectedNode.getId()));
-						azd.repaint(clipRect);
+						clipRect.add(editor.addNodeToBoundingBoxNodeTable(editor.selectedNode.getId()));
+						editor.repaint(clipRect);
 					}
 				}
 				
 				// Runs for any drag, not just left-button drags, so keyReleased can receive the
 				// Delete key.
-				if (azd.selectedEdge != null || azd.selectedNode != null)
+				if (editor.selectedEdge != null || editor.selectedNode != null)
 				{
-					this.azd.requestFocusInWindow();
+					this.editor.requestFocusInWindow();
 				}
 			}
 
@@ -208,52 +208,52 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			{
 				if (aE.getModifiers() == InputEvent.BUTTON1_MASK)
 				{
-					azd.prevMouseX = azd.mouseX;
-					azd.prevMouseY = azd.mouseY;
-					azd.mouseX = aE.getX();
-					azd.mouseY = aE.getY();
-					azd.isDragging = false;
+					editor.prevMouseX = editor.mouseX;
+					editor.prevMouseY = editor.mouseY;
+					editor.mouseX = aE.getX();
+					editor.mouseY = aE.getY();
+					editor.isDragging = false;
 					
-					if (azd.selectedNode != null)
+					if (editor.selectedNode != null)
 					{
-						clipRect = new Rectangle(azd.getNodeBoundingBox(azd.selectedNode.getId()));
-						clipRect.add(azd.getNodeEdgesBoundingBox(azd.selectedNode.getId()));
+						clipRect = new Rectangle(editor.getNodeBoundingBox(editor.selectedNode.getId()));
+						clipRect.add(editor.getNodeEdgesBoundingBox(editor.selectedNode.getId()));
 						
 						// The node's edges are measured again after its box is re-registered.
 						// Without this, edges that moved would not be repainted.
-						clipRect.add(azd.addNodeToBoundingBoxNodeTable(azd.selectedNode.getId()));
-						clipRect.add(azd.getNodeEdgesBoundingBox(azd.selectedNode.getId()));
+						clipRect.add(editor.addNodeToBoundingBoxNodeTable(editor.selectedNode.getId()));
+						clipRect.add(editor.getNodeEdgesBoundingBox(editor.selectedNode.getId()));
 						
 						// Only one port update runs, and rotation takes priority over moving. If
 						// neither happened, the edges are only refreshed from the node.
 						if (rotated)
 						{
-							azd.upDatePortsToTheNearest(azd.selectedNode);
+							editor.upDatePortsToTheNearest(editor.selectedNode);
 						}
 						else if (moved)
 						{
-							azd.upDatePortsToTheLessDistance(azd.selectedNode);
+							editor.upDatePortsToTheLessDistance(editor.selectedNode);
 						}
 						else
 						{
-							azd.updateEdgesFromNode(azd.selectedNode);
+							editor.updateEdgesFromNode(editor.selectedNode);
 						}
-						azd.repaint(clipRect);
-						if (azd.graphEditorUpdateListener != null)
+						editor.repaint(clipRect);
+						if (editor.graphEditorUpdateListener != null)
 						{
-							azd.graphEditorUpdateListener.selectedGraphNode(this.gEditor, azd.selectedNode);
+							editor.graphEditorUpdateListener.selectedGraphNode(this.gEditor, editor.selectedNode);
 						}
 					}
-					else if (azd.selectedEdge != null)
+					else if (editor.selectedEdge != null)
 					{
-						if (azd.graphEditorUpdateListener != null)
-							azd.graphEditorUpdateListener.selectedGraphEdge(this.gEditor, azd.selectedEdge);
+						if (editor.graphEditorUpdateListener != null)
+							editor.graphEditorUpdateListener.selectedGraphEdge(this.gEditor, editor.selectedEdge);
 					}
 				}
 				
-				if (azd.selectedEdge != null || azd.selectedNode != null)
+				if (editor.selectedEdge != null || editor.selectedNode != null)
 				{
-					this.azd.requestFocusInWindow();
+					this.editor.requestFocusInWindow();
 				}
 			}
 			
@@ -268,13 +268,13 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 				// a selected edge.
 				if (aE.getKeyCode() == 127)
 				{
-					if (azd.selectedNode != null)
+					if (editor.selectedNode != null)
 					{
-						azd.removeNode();
+						editor.removeNode();
 					}
-					else if (azd.selectedEdge != null)
+					else if (editor.selectedEdge != null)
 					{
-						azd.removeEdge();
+						editor.removeEdge();
 					}
 				}
 			}
