@@ -351,7 +351,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 						Collections.sort(states);
 						int count = states.size();
 						for (int i = 0; i < count; i++)
-
 						{
 							SceneState sceneState = (SceneState)states.get(i);
 							// State names are shown wrapped in double quotes.

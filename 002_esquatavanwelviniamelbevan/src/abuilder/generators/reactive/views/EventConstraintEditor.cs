@@ -254,8 +254,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			reactiveMessagePatternEditorPanel.stopEditing();
 			if (answer == 0)
 			{
-				constraint.setIllocutionPattern(
-((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getIllocutionPattern());
+				constraint.setIllocutionPattern(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getIllocutionPattern());
 				constraint.setBindings(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getBindings());
 				return true;
 			}
