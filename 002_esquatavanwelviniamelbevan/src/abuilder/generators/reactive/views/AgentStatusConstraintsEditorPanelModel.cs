@@ -23,13 +23,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 
 		public AgentStatusConstraintsEditorPanelModel(List constraints, SceneType sceneType, Locale locale)
 		{
-			AgentStatusConstraintsEditorPanelModel agentStatusConstraintsEditorPanelModel = this;
 			// A null locale or English uses the default bundles. Any other locale is reduced to
 			// its language alone.
 			if (locale == null || "en".Equals(locale.getLanguage()))
 			{
-				DoubleResourceBundle obj = properties;
-				obj.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel)));
+				properties.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel)));
 			}
 			else
 			{
@@ -37,20 +35,18 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				{
 					locale = new Locale(locale.getLanguage());
 					properties.setLocale(locale);
-					DoubleResourceBundle obj2 = properties;
-					obj2.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel), locale));
+					properties.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel), locale));
 				}
 				catch (MissingResourceException e)
 				{
 					global::java.lang.System.err.println("The language '" + locale.getLanguage() + "' isn't available.");
 
 					e.printStackTrace();
-					DoubleResourceBundle obj3 = properties;
-					obj3.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel)));
+					properties.setGrandParent(new DoubleResourceBundle(typeof(PropertiedButtonedTablePanelModel)));
 				}
 			}
-			agentStatusConstraintsEditorPanelModel.constraints = constraints;
-			agentStatusConstraintsEditorPanelModel.sceneType = sceneType;
+			this.constraints = constraints;
+			this.sceneType = sceneType;
 		}
 
 		public AgentStatusConstraintsEditorPanelModel(List constraints, SceneType sceneType)
