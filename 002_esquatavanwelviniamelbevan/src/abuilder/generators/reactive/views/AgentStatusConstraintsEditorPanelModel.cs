@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 					properties.getValue("PROPERTY_CONSTRAINT_TYPE_NAME"),
 					properties.getValue("STATE_CONSTRAINT_TYPE_NAME")
 				};
-				string choice = (string)JOptionPane.showInputDialog(null, properties.getValue("SELECT_AGENT_CONSTRAINT_MESSAGE"), properties.getValue("SELECT_AGENT_CONSTRAINT_TITLE"), -1, null, typeNames, typeNames[0]);
+				string choice = (string)JOptionPane.showInputDialog(null, properties.getValue("SELECT_AGENT_CONSTRAINT_MESSAGE"), properties.getValue("SELECT_AGENT_CONSTRAINT_TITLE"), JOptionPane.PLAIN_MESSAGE, null, typeNames, typeNames[0]);
 				// The choice is matched against the localized type names. A cancelled dialog
 				// returns null, which matches neither, so no row is added. A new constraint is
 				// added only if its editor dialog is confirmed.
@@ -196,8 +196,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			PropertyConstraintEditor propertyConstraintEditor = new PropertyConstraintEditor(this, constraint);
 			// Option type 2 is OK/Cancel and message type -1 is plain; 0 means OK. The constraint
 			// is changed only on OK, and a cancel leaves it as it was.
-			int answer = JOptionPane.showConfirmDialog(null, propertyConstraintEditor, properties.getValue("PROPERTY_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (answer == 0)
+			int answer = JOptionPane.showConfirmDialog(null, propertyConstraintEditor, properties.getValue("PROPERTY_CONSTRAINT_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+			if (answer == JOptionPane.OK_OPTION)
 			{
 				constraint.setExpression(propertyConstraintEditor.getExpression());
 				return true;
@@ -210,8 +210,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			StateConstraintEditor stateConstraintEditor = new StateConstraintEditor(this, constraint);
 			// Same dialog contract as for property constraints; both states are written only on
 			// OK.
-			int answer = JOptionPane.showConfirmDialog(null, stateConstraintEditor, properties.getValue("STATE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (answer == 0)
+			int answer = JOptionPane.showConfirmDialog(null, stateConstraintEditor, properties.getValue("STATE_CONSTRAINT_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+			if (answer == JOptionPane.OK_OPTION)
 			{
 				constraint.setPreviousState(stateConstraintEditor.getPreviousState());
 				constraint.setCurrentState(stateConstraintEditor.getCurrentState());
