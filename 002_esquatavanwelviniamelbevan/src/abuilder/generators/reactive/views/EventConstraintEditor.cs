@@ -154,7 +154,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				name = global::java.lang.String.instancehelper_substring(name, global::java.lang.String.instancehelper_lastIndexOf(name, ".") + 1);
 				labels[i] = properties.getValue(name);
 			}
-			string selected = (string)global::javax.swing.JOptionPane.showInputDialog(controller.getView(), properties.getValue("EVENT_CONSTRAINTS_EDITOR_MESSAGE"), properties.getValue("EVENT_CONSTRAINTS_EDITOR_TITLE"), -1, null, labels, currentLabel);
+			string selected = (string)global::javax.swing.JOptionPane.showInputDialog(controller.getView(), properties.getValue("EVENT_CONSTRAINTS_EDITOR_MESSAGE"), properties.getValue("EVENT_CONSTRAINTS_EDITOR_TITLE"), global::javax.swing.JOptionPane.PLAIN_MESSAGE, null, labels, currentLabel);
 			// A null result means the dialog was cancelled, so the input is returned unchanged.
 			if (selected == null)
 			{
@@ -224,8 +224,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 			AgentConstraintEditor agentConstraintEditor = new AgentConstraintEditor(this, constraint);
 			// Option type 2 gives OK and Cancel buttons; 0 is OK. Any other result, including
 			// closing the window, leaves the constraint as it was.
-			int answer = global::javax.swing.JOptionPane.showConfirmDialog(null, agentConstraintEditor, properties.getValue("AGENT_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
-			if (answer == 0)
+			int answer = global::javax.swing.JOptionPane.showConfirmDialog(null, agentConstraintEditor, properties.getValue("AGENT_CONSTRAINT_EDITOR_TITLE"), global::javax.swing.JOptionPane.OK_CANCEL_OPTION, global::javax.swing.JOptionPane.PLAIN_MESSAGE, null);
+			if (answer == global::javax.swing.JOptionPane.OK_OPTION)
 			{
 				constraint.setName(agentConstraintEditor.getName());
 				constraint.setRole(agentConstraintEditor.getRole());
@@ -249,10 +249,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 				reactiveMessagePatternEditorPanel.setLocale(new global::java.util.Locale(locale.getLanguage()));
 			}
 			reactiveMessagePatternEditorPanel.setPreferredSize(new global::java.awt.Dimension(properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_X"), properties.getIntValue("MESSAGE_CONSTRAINT_EDITOR_PREFERRED_Y")));
-			int answer = global::javax.swing.JOptionPane.showConfirmDialog(controller.getView(), reactiveMessagePatternEditorPanel, properties.getValue("MESSAGE_CONSTRAINT_EDITOR_TITLE"), 2, -1, null);
+			int answer = global::javax.swing.JOptionPane.showConfirmDialog(controller.getView(), reactiveMessagePatternEditorPanel, properties.getValue("MESSAGE_CONSTRAINT_EDITOR_TITLE"), global::javax.swing.JOptionPane.OK_CANCEL_OPTION, global::javax.swing.JOptionPane.PLAIN_MESSAGE, null);
 			// Commits any table cell still being edited, so its value is read on OK and not lost.
 			reactiveMessagePatternEditorPanel.stopEditing();
-			if (answer == 0)
+			if (answer == global::javax.swing.JOptionPane.OK_OPTION)
 			{
 				constraint.setIllocutionPattern(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getIllocutionPattern());
 				constraint.setBindings(((global::es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model.ReactiveMessagePattern)defaultReactiveMessagePattern).getBindings());
