@@ -51,10 +51,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			localization=this.getLocalization();
 			// Child 0 is the label and child 1 the scroll pane, matching the indices used in
 			// buildEditorComponent and the AGENT_TYPE_* constants.
-			jLabel=(JLabel)this.editorComponent.getComponent(0);
+			jLabel=(JLabel)this.editorComponent.getComponent(AGENT_TYPE_LABEL);
 			jLabel.setText(localization.getValue("AGENT_TYPE_LABEL_TEXT"));
 			jLabel.setToolTipText(localization.getValue("AGENT_TYPE_LABEL_TOOL_TIP_TEXT"));
-			jScrollPane=(JScrollPane)this.editorComponent.getComponent(1);
+			jScrollPane=(JScrollPane)this.editorComponent.getComponent(AGENT_TYPE_SCROLL);
 			jScrollPane.setToolTipText(localization.getValue("AGENT_TYPE_SCROLL_TOOL_TIP_TEXT"));
 		}
 
@@ -75,20 +75,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			gridBagConstraints.insets=new Insets(5, 5, 5, 5);
 			// In GridBagConstraints, fill 2 is HORIZONTAL and anchor 17 is WEST; the list row
 			// below switches to fill 1, BOTH, so it takes the spare space.
-			gridBagConstraints.fill=2;
-			gridBagConstraints.anchor=17;
+			gridBagConstraints.fill=GridBagConstraints.HORIZONTAL;
+			gridBagConstraints.anchor=GridBagConstraints.WEST;
 			gridBagConstraints.gridy=0;
 			gridBagConstraints.gridx=0;
 			gridBagConstraints.weightx=0.0f;
 			gridBagConstraints.weighty=0.0f;
-			editorPanel.add(new JLabel(), gridBagConstraints, 0);
+			editorPanel.add(new JLabel(), gridBagConstraints, AGENT_TYPE_LABEL);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.weightx=1.0f;
 			gridBagConstraints.weighty=1.0f;
-			gridBagConstraints.fill=1;
+			gridBagConstraints.fill=GridBagConstraints.BOTH;
 			jList=new JList(new DefaultListModel());
 			jList.setCellRenderer(new NamedListCellRenderer());
-			editorPanel.add(new JScrollPane(jList), gridBagConstraints, 1);
+			editorPanel.add(new JScrollPane(jList), gridBagConstraints, AGENT_TYPE_SCROLL);
 			return editorPanel;
 		}
 
@@ -143,7 +143,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			ABuilderAgentType type;
 
 			base.getWizardStepEditor(wizard);
-			jScrollPane=(JScrollPane)this.editorComponent.getComponent(1);
+			jScrollPane=(JScrollPane)this.editorComponent.getComponent(AGENT_TYPE_SCROLL);
 			jList=(JList)jScrollPane.getViewport().getView();
 			// The listener is removed before the model is cleared and refilled, so rebuilding the
 			// list does not enable Next on its own.
@@ -192,7 +192,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			AgentPopulationGenerator agentPopulationGenerator;
 			DefaultWizardStep generatorStep;
 
-			jScrollPane=(JScrollPane)this.editorComponent.getComponent(1);
+			jScrollPane=(JScrollPane)this.editorComponent.getComponent(AGENT_TYPE_SCROLL);
 			jList=(JList)jScrollPane.getViewport().getView();
 			selectedValues=jList.getSelectedValues();
 			selectedCount=selectedValues.Length;
