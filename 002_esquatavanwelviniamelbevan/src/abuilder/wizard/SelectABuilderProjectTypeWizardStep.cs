@@ -25,9 +25,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 		}
 
 		public virtual bool isPerformanceProjectSelected () {
-			// Uses the literal child index 2, which is PERFORMANCE_PROJECT_BUTTON; it must follow
-			// any change to those constants or to the add order.
-			JRadioButton performanceRadioButton = (JRadioButton) this.editorComponent.getComponent (2);
+			JRadioButton performanceRadioButton = (JRadioButton) this.editorComponent.getComponent (PERFORMANCE_PROJECT_BUTTON);
 			return performanceRadioButton.isSelected ();
 		}
 
