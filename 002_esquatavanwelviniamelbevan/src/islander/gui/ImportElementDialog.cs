@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		{
 			JPanel buttonRow = new JPanel();
 			// Axis 0 lays the buttons out left to right; the glue pushes them to the right edge.
-			buttonRow.setLayout(new BoxLayout(buttonRow, 0));
+			buttonRow.setLayout(new BoxLayout(buttonRow, BoxLayout.X_AXIS));
 			buttonRow.setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
 			buttonRow.add(Box.createHorizontalGlue());
 			JButton jButton = new JButton("Import");
@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			buttonRow.add(jButton);
 			JPanel bottomPane = new JPanel();
 			// Axis 1 stacks the separator above the button row.
-			bottomPane.setLayout(new BoxLayout(bottomPane, 1));
+			bottomPane.setLayout(new BoxLayout(bottomPane, BoxLayout.Y_AXIS));
 			bottomPane.setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
 			bottomPane.add(new JSeparator());
 			bottomPane.add(buttonRow);
