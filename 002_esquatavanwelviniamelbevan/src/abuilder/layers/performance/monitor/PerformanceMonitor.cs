@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance.monitor
 		})]
 		public virtual void  setVisible(bool visible)
 		{
-            this.gui.setVisible(visible ? true : false);
+            this.gui.setVisible(visible);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
