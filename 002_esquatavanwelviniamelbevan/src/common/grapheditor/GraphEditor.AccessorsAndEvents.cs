@@ -149,7 +149,7 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 					if (sourcePoint.x >= 0.0 && targetPoint.x >= 0.0) {
 						control1X = (float)(sourcePoint.x + 30.0);
 						control2X = (float)(targetPoint.x + 30.0);
-						if (sourcePoint.y >= targetPoint.y) {
+						if (sourcePoint.y >= (double)targetPoint.y) {
 							control1Y = (float)(sourcePoint.y + 30.0);
 							control2Y = (float)(targetPoint.y - 30.0);
 						}
