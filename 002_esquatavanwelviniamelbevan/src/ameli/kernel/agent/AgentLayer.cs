@@ -96,12 +96,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			scenes = this.removePlayingScenes(scenes);
 			// Stays 1 unless a pending move claims this reply. In that case the agent is not told
 			// about the access scenes, because the reply was only asked for to complete the move.
-			int flag = 1;
+			int informAgent = 1;
 			// The cheap emptiness check avoids taking the lock when nothing is pending.
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -117,7 +117,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						// loop then stops, which also makes removing by index safe.
 						if (moveToStatus.isMovedTransition(from))
 						{
-							flag = 0;
+							informAgent = 0;
 							es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] ways = moveToStatus.expandDestinations(scenes);
 							// The move is sent once the destinations are complete, or once the
 							// last try is used up. It then goes out with whatever is known.
@@ -138,10 +138,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
-			if (flag != 0)
+			if (informAgent != 0)
 			{
 				try
 				{
@@ -211,8 +211,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -240,7 +240,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
 		}
@@ -289,8 +289,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
 		}
@@ -358,8 +358,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// is told, so the agent's handler can queue a new one.
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -375,7 +375,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
 			try
@@ -431,8 +431,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -448,7 +448,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
 			try
@@ -492,8 +492,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// A failed move to scenes drops the first pending move tied to this transition.
 			if (!this.waitingMoveTo.isEmpty())
 			{
-				java.util.List obj;
-				global::System.Threading.Monitor.Enter(obj = this.waitingMoveTo);
+				java.util.List lockObject;
+				global::System.Threading.Monitor.Enter((lockObject = this.waitingMoveTo));
 				try
 				{
 					int size = this.waitingMoveTo.size();
@@ -509,7 +509,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit(obj);
+					global::System.Threading.Monitor.Exit(lockObject);
 				}
 			}
 			try
@@ -541,7 +541,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// agent has left everything. The result is worked out before the agent is told, so the
 			// agent cannot change it.
 			this.playing.remove(from);
-			int flag = (!this.exited.isEmpty() || !this.playing.isEmpty()) ? 0 : 1;
+			int leftAll = (!this.exited.isEmpty() || !this.playing.isEmpty()) ? 0 : 1;
 			try
 			{
 				if (this.logger.isDebugEnabled())
@@ -550,7 +550,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						.toString());
 				}
 				this.agent.exitedTransition(from);
-				return flag != 0;
+				return leftAll != 0;
 			}
 			catch (global::System.Exception ex)
 			{
@@ -561,7 +561,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				{
 					this.logger.fatal("When inform 'ExitedTransition' throws an exception.", ex4);
 				}
-				return flag != 0;
+				return leftAll != 0;
 			}
 		}
 
@@ -693,13 +693,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool informExitedScene(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute from)
 		{
-			int flag = 0;
+			int leftAll = 0;
 			this.playing.remove(from);
 			// Only leaving the final node can report a full exit, and only if no other node is
 			// left or played. Any other scene is kept as exited until a transition is entered.
 			if (this.finalNode.equals(from))
 			{
-				flag = ((!this.exited.isEmpty() || !this.playing.isEmpty()) ? 0 : 1);
+				leftAll = ((!this.exited.isEmpty() || !this.playing.isEmpty()) ? 0 : 1);
 			}
 			else
 			{
@@ -713,7 +713,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						.toString());
 				}
 				this.agent.exitedScene(from);
-				return flag != 0;
+				return leftAll != 0;
 			}
 			catch (global::System.Exception ex)
 			{
@@ -724,7 +724,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				{
 					this.logger.fatal("When inform 'ExitedScene' throws an exception.", ex4);
 				}
-				return flag != 0;
+				return leftAll != 0;
 			}
 		}
 
@@ -1209,8 +1209,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// A structure timeout first removes the structure itself, then every played node
 			// inside it.
 			this.playing.remove(from);
-			java.util.Set obj;
-			global::System.Threading.Monitor.Enter(obj = this.playing);
+			java.util.Set lockObject;
+			global::System.Threading.Monitor.Enter((lockObject = this.playing));
 			try
 			{
 				java.util.Iterator iterator = this.playing.iterator();
@@ -1229,13 +1229,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit(obj);
+				global::System.Threading.Monitor.Exit(lockObject);
 			}
 			// The structure is added to exited and then cleared along with its nodes if
 			// isPlayingInNodes reports it as inside itself. That depends on how
 			// isInPerformativeStructure is written and is not shown.
 			this.exited.add(from);
-			global::System.Threading.Monitor.Enter(obj = this.exited);
+			global::System.Threading.Monitor.Enter((lockObject = this.exited));
 			try
 			{
 				java.util.Iterator iterator2 = this.exited.iterator();
@@ -1254,7 +1254,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit(obj);
+				global::System.Threading.Monitor.Exit(lockObject);
 			}
 			try
 			{
@@ -1346,28 +1346,28 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		{
 			// The status resolves its pending destinations for the transition the agent has just
 			// reached.
-			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] array = status.movedToTransition(from);
-			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] array2 = this.verifyWays(array);
+			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] ways = status.movedToTransition(from);
+			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] verifiedWays = this.verifyWays(ways);
 			// A rejected way set is reported to the agent as a move-to-scenes failure with reason
 			// code 1, using the unverified ways. Returning false keeps the status in the waiting
 			// list.
-			if (array2 == null)
+			if (verifiedWays == null)
 			{
 				es.quatavan.welvinia.melbevan.ameli.content.Reason reason = new es.quatavan.welvinia.melbevan.ameli.content.Reason(1);
-				this.informMoveToScenesFailed(from, array, reason);
+				this.informMoveToScenesFailed(from, ways, reason);
 				return false;
 			}
 			// With complete destinations the move is sent at once. Returning true tells the caller
 			// to drop the status.
-			if (this.hasEnoughtInformation(array2))
+			if (this.hasEnoughtInformation(verifiedWays))
 			{
-				this.eInstitution.moveToScenes(from, array2);
+				this.eInstitution.moveToScenes(from, verifiedWays);
 				return true;
 			}
 			// Otherwise the verified ways are stored, and the scenes reachable from the transition
 			// are requested. The reply arrives in informCurrentAccessScenes, which finishes or
 			// retries the move.
-			status.setDestinations(array2);
+			status.setDestinations(verifiedWays);
 			this.eInstitution.accessScenes(from);
 			return false;
 		}
@@ -1390,18 +1390,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			{
 				return scenes;
 			}
-			int num = 0;
+			int removed = 0;
 			for (int i = 0; i < scenes.Length; i++)
 			{
 				// "NEW" ways ask for a scene instance that does not exist yet, so the agent cannot
 				// already be in one. They are left as they are.
 				if (!"NEW".Equals(scenes[i].getDestination()))
 				{
-					java.util.Set obj;
+					java.util.Set lockObject;
 					// A synchronized set still needs manual locking while it is iterated. Without
 					// the lock, a concurrent add or remove from another inform call could break
 					// the iteration.
-					global::System.Threading.Monitor.Enter(obj = this.playing);
+					global::System.Threading.Monitor.Enter((lockObject = this.playing));
 					try
 					{
 						java.util.Iterator iterator = this.playing.iterator();
@@ -1415,7 +1415,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 									// Once the way is nulled, the inner loop must stop at once.
 									// Going on would call getSceneName on null.
 									scenes[i] = null;
-									num++;
+									removed++;
 									break;
 								}
 								scenes[i].removeConversationId(conversationAttribute.getIdentifier());
@@ -1424,25 +1424,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					}
 					finally
 					{
-						global::System.Threading.Monitor.Exit(obj);
+						global::System.Threading.Monitor.Exit(lockObject);
 					}
 				}
 			}
 			// The array is compacted only when some way was dropped. For example, 4 ways with 1
 			// removed give a new array of length 3, in the original order.
-			if (num != 0)
+			if (removed != 0)
 			{
-				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] array = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[scenes.Length - num];
-				int num2 = 0;
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] remaining = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[scenes.Length - removed];
+				int count = 0;
 				for (int j = 0; j < scenes.Length; j++)
 				{
 					if (scenes[j] != null)
 					{
-						array[num2] = scenes[j];
-						num2++;
+						remaining[count] = scenes[j];
+						count++;
 					}
 				}
-				return array;
+				return remaining;
 			}
 			return scenes;
 		}
@@ -1458,8 +1458,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// retrying. Ways with a null scene name are skipped.
 			if (ways != null && ways.Length != 0)
 			{
-				int num = ways.Length;
-				for (int i = 0; i < num; i++)
+				int length = ways.Length;
+				for (int i = 0; i < length; i++)
 				{
 					string sceneName = ways[i].getSceneName();
 					if (sceneName != null)
@@ -1493,9 +1493,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			// rejected way set.
 			if (ways != null && ways.Length != 0)
 			{
-				int num = ways.Length;
-				java.util.ArrayList arrayList = new java.util.ArrayList(num);
-				for (int i = 0; i < num; i++)
+				int length = ways.Length;
+				java.util.ArrayList arrayList = new java.util.ArrayList(length);
+				for (int i = 0; i < length; i++)
 				{
 					// Null entries, such as those left behind by removePlayingScenes, are dropped
 					// here instead of being copied.
@@ -1531,8 +1531,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						arrayList.add(new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute(ways[i]));
 					}
 				}
-				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] array = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[arrayList.size()];
-				return (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[])arrayList.toArray(array);
+				es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[] result = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[arrayList.size()];
+				return (es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[])arrayList.toArray(result);
 			}
 			return new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute[0];
 		}
@@ -1554,8 +1554,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				{
 					if (ways[i] != null && !"NEW".Equals(ways[i].getDestination()))
 					{
-						java.util.Set obj;
-						global::System.Threading.Monitor.Enter(obj = this.playing);
+						java.util.Set lockObject;
+						global::System.Threading.Monitor.Enter((lockObject = this.playing));
 						try
 						{
 							java.util.Iterator iterator = this.playing.iterator();
@@ -1571,7 +1571,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						}
 						finally
 						{
-							global::System.Threading.Monitor.Exit(obj);
+							global::System.Threading.Monitor.Exit(lockObject);
 						}
 					}
 				}
@@ -1602,8 +1602,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 		{
 			// Registers a pending move. It is later completed or dropped by the transition and
 			// access-scenes callbacks, by the failure callbacks, or when its tries run out.
-			MoveToStatus obj = new MoveToStatus(source, transition, destinations, tries, timeBetweenTries);
-			this.waitingMoveTo.add(obj);
+			MoveToStatus status = new MoveToStatus(source, transition, destinations, tries, timeBetweenTries);
+			this.waitingMoveTo.add(status);
 		}
 	}
 }
