@@ -158,13 +158,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				catch (global::System.Exception ex)
 				{
-					Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-					global::System.Exception ex3 = ex2;
-					Exception ex4 = ex3;
+					Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 					// The agent's failure is logged only at this level and never passed on.
 					if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 					{
-						this.logger.fatal("When inform 'CurrentAccessScenes' throws an exception.", ex4);
+						this.logger.fatal("When inform 'CurrentAccessScenes' throws an exception.", e);
 					}
 				}
 			}
@@ -201,12 +199,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'JoinedTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'JoinedTransition' throws an exception.", e);
 				}
 			}
 			if (!this.waitingMoveTo.isEmpty())
@@ -279,12 +275,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'movedToTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'movedToTransition' throws an exception.", e);
 				}
 			}
 			if (!this.waitingMoveTo.isEmpty())
@@ -384,12 +378,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'JoinToTransitionFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'JoinToTransitionFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -457,12 +449,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'MoveToTransitionFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MoveToTransitionFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -518,12 +508,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'MoveToScenesFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MoveToScenesFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -554,12 +542,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitedTransition' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedTransition' throws an exception.", e);
 				}
 				return leftAll != 0;
 			}
@@ -599,12 +585,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'MovedToScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MovedToScene' throws an exception.", e);
 				}
 			}
 		}
@@ -643,12 +627,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'MovedToSubPerformativeStructure' throws an exception.", ex4);
+					this.logger.fatal("When inform 'MovedToSubPerformativeStructure' throws an exception.", e);
 				}
 			}
 		}
@@ -674,12 +656,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'EnteredAgent' throws an exception.", ex4);
+					this.logger.fatal("When inform 'EnteredAgent' throws an exception.", e);
 				}
 			}
 		}
@@ -717,12 +697,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitedScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedScene' throws an exception.", e);
 				}
 				return leftAll != 0;
 			}
@@ -760,12 +738,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitedSubPerformativeStructure' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedSubPerformativeStructure' throws an exception.", e);
 				}
 			}
 		}
@@ -797,12 +773,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'CurrentAccessTransitions' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentAccessTransitions' throws an exception.", e);
 				}
 			}
 		}
@@ -830,12 +804,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'SaySceneMessageFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SaySceneMessageFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -865,12 +837,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'saidSceneMessage' throws an exception.", ex4);
+					this.logger.fatal("When inform 'saidSceneMessage' throws an exception.", e);
 				}
 			}
 		}
@@ -900,12 +870,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ReceivedSceneMessage' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ReceivedSceneMessage' throws an exception.", e);
 				}
 			}
 		}
@@ -931,12 +899,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'CurrentSceneState' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentSceneState' throws an exception.", e);
 				}
 			}
 		}
@@ -962,12 +928,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'StayAndGoSceneFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'StayAndGoSceneFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -993,12 +957,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitSceneFailed' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitSceneFailed' throws an exception.", e);
 				}
 			}
 		}
@@ -1026,12 +988,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'StayedAndGoneScene' throws an exception.", ex4);
+					this.logger.fatal("When inform 'StayedAndGoneScene' throws an exception.", e);
 				}
 			}
 		}
@@ -1057,12 +1017,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitedAgent' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedAgent' throws an exception.", e);
 				}
 			}
 		}
@@ -1094,12 +1052,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'CurrentPossibleMessages' throws an exception.", ex4);
+					this.logger.fatal("When inform 'CurrentPossibleMessages' throws an exception.", e);
 				}
 			}
 		}
@@ -1126,12 +1082,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'SceneTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SceneTimeout' throws an exception.", e);
 				}
 			}
 		}
@@ -1154,12 +1108,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'ExitedEInstitution' throws an exception.", ex4);
+					this.logger.fatal("When inform 'ExitedEInstitution' throws an exception.", e);
 				}
 			}
 		}
@@ -1186,12 +1138,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'SceneNodeTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'SceneNodeTimeout' throws an exception.", e);
 				}
 			}
 		}
@@ -1267,12 +1217,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'subPerformativeStructureTimeout' throws an exception.", ex4);
+					this.logger.fatal("When inform 'subPerformativeStructureTimeout' throws an exception.", e);
 				}
 			}
 		}
@@ -1297,12 +1245,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'normativePositionAdded' throws an exception.", ex4);
+					this.logger.fatal("When inform 'normativePositionAdded' throws an exception.", e);
 				}
 			}
 		}
@@ -1327,12 +1273,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
-				global::System.Exception ex3 = ex2;
-				Exception ex4 = ex3;
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
-					this.logger.fatal("When inform 'normativePositionRemoved' throws an exception.", ex4);
+					this.logger.fatal("When inform 'normativePositionRemoved' throws an exception.", e);
 				}
 			}
 		}
