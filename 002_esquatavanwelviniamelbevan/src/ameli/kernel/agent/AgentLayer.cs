@@ -158,7 +158,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 				}
 				catch (global::System.Exception ex)
 				{
-					Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+					Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 					// The agent's failure is logged only at this level and never passed on.
 					if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 					{
@@ -199,7 +199,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'JoinedTransition' throws an exception.", e);
@@ -275,7 +275,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'movedToTransition' throws an exception.", e);
@@ -378,7 +378,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'JoinToTransitionFailed' throws an exception.", e);
@@ -449,7 +449,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'MoveToTransitionFailed' throws an exception.", e);
@@ -508,7 +508,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'MoveToScenesFailed' throws an exception.", e);
@@ -542,7 +542,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitedTransition' throws an exception.", e);
@@ -585,7 +585,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'MovedToScene' throws an exception.", e);
@@ -627,7 +627,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'MovedToSubPerformativeStructure' throws an exception.", e);
@@ -656,7 +656,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'EnteredAgent' throws an exception.", e);
@@ -697,7 +697,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitedScene' throws an exception.", e);
@@ -738,7 +738,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitedSubPerformativeStructure' throws an exception.", e);
@@ -773,7 +773,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'CurrentAccessTransitions' throws an exception.", e);
@@ -804,7 +804,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'SaySceneMessageFailed' throws an exception.", e);
@@ -837,7 +837,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'saidSceneMessage' throws an exception.", e);
@@ -870,7 +870,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ReceivedSceneMessage' throws an exception.", e);
@@ -899,7 +899,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'CurrentSceneState' throws an exception.", e);
@@ -928,7 +928,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'StayAndGoSceneFailed' throws an exception.", e);
@@ -957,7 +957,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitSceneFailed' throws an exception.", e);
@@ -988,7 +988,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'StayedAndGoneScene' throws an exception.", e);
@@ -1017,7 +1017,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitedAgent' throws an exception.", e);
@@ -1052,7 +1052,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'CurrentPossibleMessages' throws an exception.", e);
@@ -1082,7 +1082,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'SceneTimeout' throws an exception.", e);
@@ -1108,7 +1108,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'ExitedEInstitution' throws an exception.", e);
@@ -1138,7 +1138,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'SceneNodeTimeout' throws an exception.", e);
@@ -1217,7 +1217,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'subPerformativeStructureTimeout' throws an exception.", e);
@@ -1245,7 +1245,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'normativePositionAdded' throws an exception.", e);
@@ -1273,7 +1273,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			}
 			catch (global::System.Exception ex)
 			{
-				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, 0);
+				Exception e = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (this.logger.isEnabledFor(org.apache.log4j.Level.FATAL))
 				{
 					this.logger.fatal("When inform 'normativePositionRemoved' throws an exception.", e);
