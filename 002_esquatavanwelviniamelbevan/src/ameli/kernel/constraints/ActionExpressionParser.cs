@@ -179,8 +179,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					// with instruction 1, then store it into the argument property with
 					// instruction 42.
 					instructions = Collections.synchronizedList( new ArrayList(2) );
-					instructions.add( new ExpressioInstruccio(1, argument.getDefaultValue()) );
-					instructions.add( new ExpressioInstruccio(42, property) );
+					instructions.add( new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, argument.getDefaultValue()) );
+					instructions.add( new ExpressioInstruccio(ExpressioAvaluar.ASSIGNAR, property) );
 				}
 
 				int num = arguments.size();
@@ -215,8 +215,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 							throw e;
 						}
 
-						instructions.add( new ExpressioInstruccio(1, argument.getDefaultValue()) );
-						instructions.add( new ExpressioInstruccio(42, property) );
+						instructions.add( new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, argument.getDefaultValue()) );
+						instructions.add( new ExpressioInstruccio(ExpressioAvaluar.ASSIGNAR, property) );
 					}
 				}
 				}
@@ -328,7 +328,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					instructions = new ArrayList(1);
 				}
 
-				instructions.add( new ExpressioInstruccio(0) );
+				instructions.add( new ExpressioInstruccio(ExpressioAvaluar.NOP) );
 			}
 
 			return instructions;
@@ -397,7 +397,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 
 			// Instruction 42 is appended after the value instructions, so the value is computed
 			// first and then stored into the variable.
-			instructions.add(new ExpressioInstruccio(42, variable));
+			instructions.add(new ExpressioInstruccio(ExpressioAvaluar.ASSIGNAR, variable));
 			return instructions;
 		}
 

@@ -72,7 +72,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                 }
                 ju.List list = new ju.ArrayList(1);
                 // A single instruction of type 1 carrying the built value.
-                list.add(new ExpressioInstruccio(1, obj));
+                list.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, obj));
                 return list;
             }
             if (exceptionParser != null)
@@ -241,7 +241,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             ju.List constructorArguments = new ju.ArrayList(1);
             // The set of explicitly given keys goes along with the instance, which tells the
             // fields that were supplied apart from the defaults.
-            constructorArguments.add(new ExpressioInstruccio(47, new object[2]
+            constructorArguments.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTRUCTOR_DADES, new object[2]
             {
                 dataTypeInstance,
                 hashSet
@@ -309,7 +309,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                     }
                     expressioToken = tokens.nextToken();
                 }
-                expressionInstructionsFor.add(new ExpressioInstruccio(12, new j.Integer(num)));
+                expressionInstructionsFor.add(new ExpressioInstruccio(ExpressioAvaluar.COMPTADOR, new j.Integer(num)));
             }
             if (expressioToken.getType() != 41)
             {
@@ -319,7 +319,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             }
             // The final instruction names the extended type, so evaluation can build it from the
             // values before it.
-            expressionInstructionsFor.add(new ExpressioInstruccio(45, extendedType));
+            expressionInstructionsFor.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTRUCTOR_ESTES, extendedType));
             return expressionInstructionsFor;
         }
 
@@ -421,7 +421,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             {
                 // Integer types get an extra instruction of type 46 after the value's own
                 // instructions.
-                list.add(new ExpressioInstruccio(46));
+                list.add(new ExpressioInstruccio(ExpressioAvaluar.ENTER));
             }
             return list;
         }

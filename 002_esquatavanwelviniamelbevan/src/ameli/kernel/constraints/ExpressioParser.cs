@@ -399,7 +399,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 				
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
-			arrayList.add(new ExpressioInstruccio(3, variable));
+			arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.VARIABLE, variable));
 			return arrayList;
 		}
 		
@@ -439,7 +439,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					return null;
 				}
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList(2);
-				arrayList.add(new ExpressioInstruccio(27, variable));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.BOUND, variable));
 				return arrayList;
 			}
 			else
@@ -474,7 +474,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				// The token read for look-ahead is returned so the caller sees it next.
 				tokens.previousToken();
 				global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(1);
-				arrayList2.add(new ExpressioInstruccio(27, variable));
+				arrayList2.add(new ExpressioInstruccio(ExpressioAvaluar.BOUND, variable));
 				return arrayList2;
 			}
 		}
@@ -527,7 +527,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 											arrayList.add(new global::java.lang.Integer(codi));
 											arrayList.add(new global::java.lang.Integer(codisParametresPoliFuncio[i]));
 											arrayList.add(expressioFuncio);
-											list.add(new ExpressioInstruccio(41, arrayList));
+											list.add(new ExpressioInstruccio(ExpressioAvaluar.POLIFUNCIO, arrayList));
 											return list;
 										}
 									}
@@ -552,7 +552,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 									global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList();
 									arrayList2.add(new global::java.lang.Integer(codi));
 									arrayList2.add(expressioFuncio);
-									list2.add(new ExpressioInstruccio(26, arrayList2));
+									list2.add(new ExpressioInstruccio(ExpressioAvaluar.FUNCIO, arrayList2));
 									return list2;
 								}
 							}
@@ -583,7 +583,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					return null;
 				}
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
-				arrayList.add(new ExpressioInstruccio(43, variable));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.PROPIETAT, variable));
 				return arrayList;
 			}
 			// A null from nextPropertyVariable has already restored the stream, so no reset is
@@ -740,7 +740,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				tokens.previousToken();
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList(list.size() + 1);
-				arrayList.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
 				arrayList.addAll(list);
 				return arrayList;
 			}
@@ -778,7 +778,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			if (expressioToken.getTipus() == 42)
 			{
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList(1);
-				arrayList.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
 				return arrayList;
 			}
 			tokens.previousToken();
@@ -956,11 +956,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			// then 12 with 2. With no arguments an empty-list constant is appended instead.
 			if (parameters.Length != 0)
 			{
-				arrayList.add(new ExpressioInstruccio(12, new global::java.lang.Float(parameters.Length)));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.COMPTADOR, new global::java.lang.Float(parameters.Length)));
 			}
 			else
 			{
-				arrayList.add(new ExpressioInstruccio(1, new global::java.util.ArrayList()));
+				arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.util.ArrayList()));
 			}
 			return arrayList;
 		}
@@ -1090,7 +1090,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				if (!tokens.hasNextToken())
 				{
 					global::java.util.ArrayList arrayList = new global::java.util.ArrayList(1);
-					arrayList.add(new ExpressioInstruccio(28, list));
+					arrayList.add(new ExpressioInstruccio(ExpressioAvaluar.MULTIBOUND, list));
 					return arrayList;
 				}
 				expressioToken = tokens.nextToken();
@@ -1099,7 +1099,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				{
 					tokens.previousToken();
 					global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(1);
-					arrayList2.add(new ExpressioInstruccio(28, list));
+					arrayList2.add(new ExpressioInstruccio(ExpressioAvaluar.MULTIBOUND, list));
 					return arrayList2;
 				}
 			}
@@ -1246,8 +1246,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					{
 						list3 = new global::java.util.ArrayList(3);
 						// With no interval given, both limits default to the constant 1.
-						list3.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
-						list3.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
+						list3.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
+						list3.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
 						arrayList3 = new global::java.util.ArrayList(3);
 						arrayList3.add(estat);
 						arrayList3.add(estat2);
@@ -1432,8 +1432,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					else
 					{
 						list3 = new global::java.util.ArrayList(3);
-						list3.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
-						list3.add(new ExpressioInstruccio(1, new global::java.lang.Float(1f)));
+						list3.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
+						list3.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, new global::java.lang.Float(1f)));
 						arrayList3 = new global::java.util.ArrayList(4);
 						arrayList3.add(estat);
 						arrayList3.add(estat2);
