@@ -746,7 +746,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			// Token type 12 joins lower and upper: "2 to 5" gives the instructions for 2 followed
 			// by those for 5.
-			if (expressioToken.getTipus() == 12)
+			if (expressioToken.getTipus() == ExpressioToken.TO)
 			{
 				global::java.util.List list2 = NUMERIC();
 				if (list2 != null)
@@ -795,7 +795,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				return null;
 			}
 			expressioToken = tokens.nextToken();
-			if (expressioToken.getTipus() != 12)
+			if (expressioToken.getTipus() != ExpressioToken.TO)
 			{
 				tokens.reset(num);
 				return null;
