@@ -151,8 +151,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 170, 103, 171, 112, 140, 138, 108, 165, 127, 1, 99, 108, 133, 141, 255, 42, 70, 108, 137, 108, 108, 133, 150, 147, 108, 108, 165, 255, 111, 72, 252, 71, 229, 69})]
 		public virtual global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable nextPropertyVariable()
 		{
-			object obj = searchPropertyVariable();
-			if (obj != null)
+			object result = searchPropertyVariable();
+			if (result != null)
 			{
 				while (true)
 				{
@@ -169,7 +169,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 						tokens.previousToken();
 						break;
 					}
-					global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable propertyVariable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)obj;
+					global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable propertyVariable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)result;
 					global::es.quatavan.welvinia.melbevan.common.model.DataType dataType = isDataType(propertyVariable.getType());
 					if (dataType == null)
 					{
@@ -178,7 +178,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str = new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the property is '").append(obj).append("'").ToString();
+						string str = new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the property is '").append(result).append("'").ToString();
 						throw new ExceptionParser(str);
 					}
 					expressioToken = tokens.nextToken();
@@ -207,10 +207,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					}
 					// Wrapping nests field accesses: a.f.g becomes a DataTypeVariable for g around
 					// a DataTypeVariable for f around a.
-					obj = new global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DataTypeVariable((global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable)obj, (string)expressioToken.getValor());
+					result = new global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.DataTypeVariable((global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable)result, (string)expressioToken.getValor());
 				}
 			}
-			return (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)obj;
+			return (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)result;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -276,14 +276,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() == 4)
 			{
-				string b = (string)expressioToken.getValor();
-				int num = variables.size();
+				string identifier = (string)expressioToken.getValor();
+				int count = variables.size();
 				int i = 0;
-				while (i < num)
+				while (i < count)
 				{
 					global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable)variables.get(i);
 					string name = variable.getName();
-					if (global::java.lang.String.instancehelper_equals(b, name))
+					if (global::java.lang.String.instancehelper_equals(identifier, name))
 					{
 						return variable;
 					}
@@ -291,12 +291,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					// variable whose name starts with the first token is also tried joined with
 					// the next identifier. For example, tokens a . b match a variable named "a.b".
 					// Only one extra segment is ever joined.
-					if (global::java.lang.String.instancehelper_startsWith(name, b) && tokens.areNextTokens('.', '\u0004'))
+					if (global::java.lang.String.instancehelper_startsWith(name, identifier) && tokens.areNextTokens('.', '\u0004'))
 					{
 						tokens.nextToken();
 						expressioToken = tokens.nextToken();
-						string b2 = new global::java.lang.StringBuilder().append(b).append(".").append(expressioToken.getValor()).ToString();
-						if (global::java.lang.String.instancehelper_equals(b2, name))
+						string joined = new global::java.lang.StringBuilder().append(identifier).append(".").append(expressioToken.getValor()).ToString();
+						if (global::java.lang.String.instancehelper_equals(joined, name))
 						{
 							return variable;
 						}
@@ -340,7 +340,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			// Mark taken before the leading token of type 63, so a variable that turns out to have
 			// the wrong type rewinds the whole "?name" reference and lets the caller try the next
 			// alternative.
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 63)
 			{
@@ -369,7 +369,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					// Stepping back over the type-46 token and the variable name lets Property
 					// re-read the name as an agent property chain from its start.
 					tokens.previousToken();
-					int num2 = tokens.mark();
+					int innerMark = tokens.mark();
 					tokens.previousToken();
 					try
 					{
@@ -378,11 +378,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 						{
 							return list;
 						}
-						tokens.reset(num2);
+						tokens.reset(innerMark);
 					}
 					catch (global::System.Exception)
 					{
-						tokens.reset(num2);
+						tokens.reset(innerMark);
 					}
 				}
 				else
@@ -394,7 +394,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			// has the wanted type wins even when the agent variable itself does not.
 			if (!variable.isType(tipus))
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 				
@@ -412,7 +412,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return null;
 			}
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			// Type 33 opens a bound; the same token opens BoundParametric.
 			if (expressioToken.getTipus() != 33)
@@ -428,14 +428,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = nextVariable();
 			if (variable == null)
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			if (!tokens.hasNextToken())
 			{
 				if (!variable.isType(tipus))
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList(2);
@@ -449,7 +449,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				// rewound for BoundParametric to handle.
 				if (expressioToken.getTipus() == 40)
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				// As in Variable, an agent variable followed by a dot is read again as a property
@@ -461,14 +461,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					global::java.util.List list = Property(tipus);
 					if (list == null)
 					{
-						tokens.reset(num);
+						tokens.reset(mark);
 					}
 					return list;
 				}
 				// The null test cannot be true here; the real filter is the type check.
 				if (variable == null || !variable.isType(tipus))
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				// The token read for look-ahead is returned so the caller sees it next.
@@ -513,7 +513,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 									// A signature whose parameters fail to parse throws, and the
 									// stream is rewound to the '(' so the next signature can retry
 									// from the same place.
-									int num = tokens.mark();
+									int mark = tokens.mark();
 									try
 									{
 										global::java.util.List list = parametresFuncio(expressioFuncio.getTipusParametresPoliFuncio(codi, codisParametresPoliFuncio[i]));
@@ -533,7 +533,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 									}
 									catch (ExceptionParser)
 									{
-										tokens.reset(num);
+										tokens.reset(mark);
 									}
 								}
 								i++;
@@ -573,13 +573,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		{
 			// A property whose type differs from the one asked for is unread in full, field chain
 			// included.
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable)nextPropertyVariable();
 			if (variable != null)
 			{
 				if (!variable.isType(type))
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
@@ -662,7 +662,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return null;
 			}
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 40)
 			{
@@ -674,7 +674,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = nextVariable();
 			if (variable == null)
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
@@ -707,7 +707,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				{
 					// The reset puts the error position back at the opening '(' of the
 					// multi-bound.
-					tokens.reset(num);
+					tokens.reset(mark);
 					string str2 = new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", IDVariable no definit en l'escena.").ToString();
 					throw new ExceptionParser(str2);
 				}
@@ -722,7 +722,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{163, 81, 140, 103, 99, 130, 109, 191, 26, 108, 180, 108, 110, 156, 104, 98, 106, 104, 100, 117, 105, 106, 131, 130, 108, 194, 108})]
 		private global::java.util.List BoundInterval()
 		{
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			global::java.util.List list = NUMERIC();
 			if (list == null)
 			{
@@ -759,7 +759,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			// A number not followed by 'to', or 'to' without a second number, rewinds to before
 			// the first number.
-			tokens.reset(num);
+			tokens.reset(mark);
 			return null;
 		}
 
@@ -768,7 +768,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{163, 126, 140, 141, 130, 108, 106, 103, 156, 162, 108, 103, 131, 130, 141, 108, 130, 108, 138, 108, 130, 141, 108, 130, 108, 106, 162, 108})]
 		private global::java.util.List BoundIntervalFirst()
 		{
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			if (!tokens.hasNextToken())
 			{
 				return null;
@@ -791,18 +791,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (!tokens.hasNextToken())
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != ExpressioToken.TO)
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			if (!tokens.hasNextToken())
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			expressioToken = tokens.nextToken();
@@ -810,7 +810,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return list;
 			}
-			tokens.reset(num);
+			tokens.reset(mark);
 			return null;
 		}
 
@@ -824,9 +824,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return null;
 			}
-			int num = states.size();
+			int count = states.size();
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Estat estat = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Estat)states.get(i);
 				if (global::java.lang.String.instancehelper_equals(nom, estat.getNom()))
@@ -873,7 +873,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				string str = new global::java.lang.StringBuilder().append("Error als parametres de la funcio a: ").append(tokens.expandTokens()).append(" ,falta '('.").ToString();
 				throw new ExceptionParser(str);
 			}
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 40)
 			{
@@ -920,7 +920,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					// A parameter that does not parse rewinds to before the '(' and returns null,
 					// letting Funcio try another candidate; a missing separator or bracket throws
 					// instead.
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				if (i < parameters.Length - 1)
@@ -990,7 +990,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return null;
 			}
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 4)
 			{
@@ -1004,9 +1004,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			// past "pos".
 			while (propertyVariable == null)
 			{
-				int num2 = properties.size();
+				int count = properties.size();
 				int i = 0;
-				while (i < num2)
+				while (i < count)
 				{
 					propertyVariable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)properties.get(i);
 					string text2 = text;
@@ -1015,7 +1015,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					{
 						// The mark is moved past the matched name. The reset at the end only fires
 						// when nothing matched, so on success the consumed tokens stay consumed.
-						num = tokens.mark();
+						mark = tokens.mark();
 						break;
 					}
 					// Clearing on every miss keeps the outer loop going; only a name match leaves
@@ -1046,7 +1046,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (propertyVariable == null)
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 			}
 			return propertyVariable;
 		}
@@ -1068,11 +1068,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				return null;
 			}
-			int num = tokens.mark();
+			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 33)
 			{
-				tokens.reset(num);
+				tokens.reset(mark);
 				return null;
 			}
 			if (!tokens.hasNextToken())
@@ -1115,13 +1115,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				// boolean forms follow.
 				if (variable == null || !tokens.hasNextToken())
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 				expressioToken = tokens.nextToken();
 				if (expressioToken.getTipus() != 40)
 				{
-					tokens.reset(num);
+					tokens.reset(mark);
 					return null;
 				}
 			}
