@@ -1009,9 +1009,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				while (i < count)
 				{
 					propertyVariable = (global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.PropertyVariable)properties.get(i);
-					string text2 = text;
 					string name = propertyVariable.getName();
-					if (global::java.lang.String.instancehelper_equals(text2, name))
+					if (global::java.lang.String.instancehelper_equals(text, name))
 					{
 						// The mark is moved past the matched name. The reset at the end only fires
 						// when nothing matched, so on success the consumed tokens stay consumed.
