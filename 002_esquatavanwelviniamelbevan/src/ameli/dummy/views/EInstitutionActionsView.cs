@@ -68,8 +68,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				}
 				if (flag2)
 				{
-					bool flag3 = !((EInstitutionStatus)model).isPlaying();
-					if (flag3)
+					if (!((EInstitutionStatus)model).isPlaying())
 					{
 						popUpMenu.addSeparator();
 						// A copy is added so the original item stays in this view's menu.

@@ -52,19 +52,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			if (model is FederationStatus)
 			{
-				bool flag1 = ((FederationStatus)model).getPlatform().isPlaying();
-				if (flag1)
+				if (((FederationStatus)model).getPlatform().isPlaying())
 				{
 					javax.swing.JButton dummy;
 					dummy = (javax.swing.JButton)this.toolBar.getComponentAtIndex(0);
-					bool flag2 = ((FederationStatus)model).isPlaying();
-					dummy.setEnabled(!flag2);
+					dummy.setEnabled(!((FederationStatus)model).isPlaying());
 					dummy = (javax.swing.JButton)this.toolBar.getComponentAtIndex(1);
-					bool flag3 = ((FederationStatus)model).isPlaying();
-					dummy.setEnabled(flag3);
+					dummy.setEnabled(((FederationStatus)model).isPlaying());
 					dummy = (javax.swing.JButton)this.toolBar.getComponentAtIndex(2);
-					bool flag4 = ((FederationStatus)model).isPlaying();
-					dummy.setEnabled(flag4);
+					dummy.setEnabled(((FederationStatus)model).isPlaying());
 				}
 				else
 				{
@@ -81,14 +77,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			if (model is FederationStatus)
 			{
-				bool flag1 = ((FederationStatus)model).getPlatform().isPlaying();
-				if (flag1)
+				if (((FederationStatus)model).getPlatform().isPlaying())
 				{
 					// The separator is added even though exactly one branch below always adds
 					// items, so it is never left dangling.
 					popUpMenu.addSeparator();
-					bool flag2 = ((FederationStatus)model).isPlaying();
-					if (flag2)
+					if (((FederationStatus)model).isPlaying())
 					{
 						// While playing, exit and ask are offered; otherwise only enter.
 						popUpMenu.add(this.buildCopy(this.menu.getItem(1)));

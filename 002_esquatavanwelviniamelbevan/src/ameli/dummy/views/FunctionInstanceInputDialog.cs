@@ -62,8 +62,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			javax.swing.JTextField functionNameField = (javax.swing.JTextField) functionName.getLabelFor();
 			// A blank or whitespace-only name is stored as null rather than an empty string.
 			string text = functionNameField.getText().Trim();
-			bool flag1 = "".Equals(text);
-			if (flag1)
+			if ("".Equals(text))
 			{
 				function.setName(null);
 			}
@@ -103,8 +102,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			public override int getRowCount()
 			{
 				// No function set yet yields an empty table.
-				bool flag1 = dialog.function == null;
-				if (flag1)
+				if (dialog.function == null)
 				{
 					return 0;
 				}
@@ -134,15 +132,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				int argumentsCount = dialog.function.getArgumentsCount();
 				val = java.lang.Math.min(val, argumentsCount - 1);
 				val = java.lang.Math.max(0, val);
-				bool flag1 = val != row;
-				if (flag1)
+				if (val != row)
 				{
 					// Removing before inserting shifts the later arguments, so the clamped index
 					// refers to the list after removal.
 					object val2 = dialog.function.removeArgument(row);
 					dialog.function.addArgument(val, val2);
-					bool flag2 = val < row;
-					if (flag2)
+					if (val < row)
 					{
 						// Every row between the old and new positions changed, so the whole span
 						// is refreshed in ascending order.
@@ -159,25 +155,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			{
 				object val = dialog.function.getArgument(row);
 				// Reference comparison: an equal but distinct object is still written back.
-				bool flag1 = val != value;
-				if (flag1)
+				if (val != value)
 				{
 					dialog.function.removeArgument(row);
 					dialog.function.addArgument(row, value);
 					fireTableCellUpdated(row, 2);
-					bool flag2;
+					bool sameType;
 					// Column 1 is refreshed too when the value's type changes or either side is
 					// null.
 					if (value == null || val == null)
 					{
-						flag2 = false;
+						sameType = false;
 					}
 					else
 					{
-						flag2 = object.ReferenceEquals(value.GetType(), val.GetType());
+						sameType = object.ReferenceEquals(value.GetType(), val.GetType());
 					}
-					bool flag3 = flag2;
-					if (!flag3)
+					if (!sameType)
 					{
 						fireTableCellUpdated(row, 1);
 					}

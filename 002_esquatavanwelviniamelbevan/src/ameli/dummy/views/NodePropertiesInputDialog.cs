@@ -48,8 +48,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				// Rows are numbered 0..n-1 in the map's key iteration order, which may differ
 				// after keys change.
 				rowPropertyRelations.clear();
-				bool flag1 = dialog.nodeProperties != null;
-				if (flag1)
+				if (dialog.nodeProperties != null)
 				{
 					java.util.Iterator propertyIterator = dialog.nodeProperties.keySet().iterator();
 					int num = 0;
@@ -108,8 +107,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				{
 					tempBool2 = false;
 				}
-				bool flag1 = tempBool2;
-				if (flag1)
+				if (tempBool2)
 				{
 					// text2 must not be null here; equality is called on it.
 					object obj = dialog.nodeProperties.remove(text2);
@@ -129,22 +127,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			{
 				string val = (string) getIdentifier(row);
 				object obj = dialog.nodeProperties.get(val);
-				bool flag1 = obj != value;
-				if (flag1)
+				if (obj != value)
 				{
 					dialog.nodeProperties.put(val, value);
 					fireTableCellUpdated(row, 2);
-					bool flag2;
+					bool sameType;
 					if (value == null || obj == null)
 					{
-						flag2 = false;
+						sameType = false;
 					}
 					else
 					{
-						flag2 = object.ReferenceEquals(value.GetType(), obj.GetType());
+						sameType = object.ReferenceEquals(value.GetType(), obj.GetType());
 					}
-					bool flag3 = flag2;
-					if (!flag3)
+					if (!sameType)
 					{
 						fireTableCellUpdated(row, 1);
 					}
@@ -158,8 +154,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				string val2 = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(val) });
 				while (true)
 				{
-					bool flag1 = !dialog.nodeProperties.containsKey(val2);
-					if (flag1)
+					if (!dialog.nodeProperties.containsKey(val2))
 					{
 						break;
 					}

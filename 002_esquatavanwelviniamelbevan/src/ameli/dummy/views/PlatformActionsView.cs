@@ -53,19 +53,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			if (model is PlatformStatus)
 			{
 				var dummy = this.controller.getDummy();
-				bool flag1 = dummy.getProfile() != null;
-				if (flag1)
+				if (dummy.getProfile() != null)
 				{
 					javax.swing.JButton currentButton;
 					currentButton = (javax.swing.JButton)this.toolBar.getComponentAtIndex(0);
-					bool flag2 = ((PlatformStatus)model).isPlaying();
-					currentButton.setEnabled(!flag2);
+					currentButton.setEnabled(!((PlatformStatus)model).isPlaying());
 					currentButton = (javax.swing.JButton)this.toolBar.getComponentAtIndex(1);
-					bool flag3 = ((PlatformStatus)model).isPlaying();
-					currentButton.setEnabled(flag3);
+					currentButton.setEnabled(((PlatformStatus)model).isPlaying());
 					currentButton = (javax.swing.JButton)this.toolBar.getComponentAtIndex(2);
-					bool flag4 = ((PlatformStatus)model).isPlaying();
-					currentButton.setEnabled(flag4);
+					currentButton.setEnabled(((PlatformStatus)model).isPlaying());
 				}
 				else
 				{
@@ -85,12 +81,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			if (model is PlatformStatus)
 			{
 				var dummy = this.controller.getDummy();
-				bool flag1 = dummy.isActive();
-				if (flag1)
+				if (dummy.isActive())
 				{
 					popUpMenu.addSeparator();
-					bool flag2 = ((PlatformStatus)model).isPlaying();
-					if (flag2)
+					if (((PlatformStatus)model).isPlaying())
 					{
 						// While playing, exit and ask are offered; otherwise only enter.
 						popUpMenu.add(this.buildCopy(this.menu.getItem(1)));

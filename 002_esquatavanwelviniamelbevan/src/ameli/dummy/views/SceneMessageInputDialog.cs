@@ -80,13 +80,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				// "b" plus the current name "c" give a, b, c, and the "all" token.
 				TreeSet treeSet = new TreeSet();
 				((Set)treeSet).add(this.owner.properties.getValue("ALL_NAME_IDENTIFIER"));
-				bool flag = name != null;
-				if (flag)
+				if (name != null)
 				{
 					((Set)treeSet).add(name);
 				}
-				bool flag2 = this.owner.scene != null;
-				if (flag2)
+				if (this.owner.scene != null)
 				{
 					java.util.List players = this.owner.scene.getPlayers();
 					// The players list is a shared list from the scene; iterating under its own
@@ -98,8 +96,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						for (int i = 0; i < count; i++)
 						{
 							AgentAttribute agentAttribute = (AgentAttribute)players.get(i);
-							bool flag3 = agentAttribute.getName() != null;
-							if (flag3)
+							if (agentAttribute.getName() != null)
 							{
 								((Set)treeSet).add(agentAttribute.getName());
 							}
@@ -137,13 +134,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				// Same steps as the name editor, using roles and the "all roles" token.
 				TreeSet treeSet = new TreeSet();
 				((Set)treeSet).add(this.owner.properties.getValue("ALL_ROLE_IDENTIFIER"));
-				bool flag = role != null;
-				if (flag)
+				if (role != null)
 				{
 					((Set)treeSet).add(role);
 				}
-				bool flag2 = this.owner.scene != null;
-				if (flag2)
+				if (this.owner.scene != null)
 				{
 					java.util.List players = this.owner.scene.getPlayers();
 					global::System.Threading.Monitor.Enter(@players);
@@ -153,8 +148,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						for (int i = 0; i < count; i++)
 						{
 							AgentAttribute agentAttribute = (AgentAttribute)players.get(i);
-							bool flag3 = agentAttribute.getRole() != null;
-							if (flag3)
+							if (agentAttribute.getRole() != null)
 							{
 								((Set)treeSet).add(agentAttribute.getRole());
 							}
@@ -177,14 +171,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 
 			protected internal virtual Component getDialogEditor(object function)
 			{
-				bool flag = this.button == null;
-				if (flag)
+				if (this.button == null)
 				{
 					this.button = new JButton();
 					this.button.addActionListener(this);
 				}
-				bool flag2 = function != null;
-				if (flag2)
+				if (function != null)
 				{
 					this.button.setText(java.lang.Object.instancehelper_toString(function));
 				}
@@ -335,16 +327,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual void actionPerformed(ActionEvent @event)
 			{
-				bool flag = @event.getSource() == this.button;
-				if (flag)
+				if (@event.getSource() == this.button)
 				{
-					bool flag2 = this.dialogEditor == null;
-					if (flag2)
+					if (this.dialogEditor == null)
 					{
 						this.dialogEditor = new FunctionInstanceInputDialog();
 					}
-					bool flag3 = this.editingValue is FunctionInstance;
-					if (flag3)
+					if (this.editingValue is FunctionInstance)
 					{
 						// An existing function instance is passed for editing. Whatever the
 						// sub-dialog returns becomes the cell value.
@@ -357,8 +346,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						// null and no empty instance is stored.
 						FunctionInstanceImpl functionInstanceImpl = new FunctionInstanceImpl();
 						this.editingValue = this.dialogEditor.showDialog(this.owner.dialog, functionInstanceImpl);
-						bool flag4 = this.editingValue == functionInstanceImpl;
-						if (flag4)
+						if (this.editingValue == functionInstanceImpl)
 						{
 							this.editingValue = null;
 						}
@@ -434,14 +422,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual void add(es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message)
 			{
-				bool flag = message != null;
-				if (flag)
+				if (message != null)
 				{
 					// The sender is cleared before the contains check, so messages that differ
 					// only in sender count as duplicates and are not added.
 					message.setSender(null);
-					bool flag2 = !this.messages.contains(message);
-					if (flag2)
+					if (!this.messages.contains(message))
 					{
 						this.messages.add(message);
 						// The new row is always appended, so its index is size-1. Example: after
@@ -522,8 +508,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				// two rows.
 				es.quatavan.welvinia.melbevan.ameli.content.SceneMessage sceneMessage2 = new es.quatavan.welvinia.melbevan.ameli.content.SceneMessage();
 				sceneMessage2.setParticle(sceneMessage.getParticle());
-				bool flag = sceneMessage.getReceiver() != null;
-				if (flag)
+				if (sceneMessage.getReceiver() != null)
 				{
 					sceneMessage2.setReceiver(new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute(sceneMessage.getReceiver()));
 				}
@@ -563,8 +548,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			protected internal virtual void setReceiverName(string name, es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message, int index)
 			{
 				es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agentAttribute = message.getReceiver();
-				bool flag = agentAttribute == null;
-				if (flag)
+				if (agentAttribute == null)
 				{
 					// A receiver is created on demand, so a blank row can take a name or a role
 					// first.
@@ -575,8 +559,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				this.fireTableCellUpdated(index, 1);
 				// When the name matches a scene player, that player's role is filled in too; the
 				// first match wins. A name with no matching player leaves the role unchanged.
-				bool flag2 = this.owner.scene != null && name != null;
-				if (flag2)
+				if (this.owner.scene != null && name != null)
 				{
 					java.util.List players = this.owner.scene.getPlayers();
 					global::System.Threading.Monitor.Enter(@players);
@@ -586,8 +569,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						for (int i = 0; i < count; i++)
 						{
 							es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agentAttribute2 = (es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute)players.get(i);
-							bool flag3 = java.lang.String.instancehelper_equals(name, agentAttribute2.getName());
-							if (flag3)
+							if (java.lang.String.instancehelper_equals(name, agentAttribute2.getName()))
 							{
 								agentAttribute.setRole(agentAttribute2.getRole());
 								// The role cell is refreshed separately because it changed as a
@@ -654,8 +636,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				{
 					es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver = sceneMessage.getReceiver();
 					// A row with no receiver shows empty name and role cells instead of failing.
-					bool flag = receiver == null;
-					if (flag)
+					if (receiver == null)
 					{
 						result = null;
 						return result;
@@ -666,8 +647,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				case 2:
 				{
 					es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute receiver = sceneMessage.getReceiver();
-					bool flag2 = receiver == null;
-					if (flag2)
+					if (receiver == null)
 					{
 						result = null;
 						return result;
@@ -734,8 +714,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				case 2:
 				{
 					es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute agentAttribute = sceneMessage.getReceiver();
-					bool flag = agentAttribute == null;
-					if (flag)
+					if (agentAttribute == null)
 					{
 						agentAttribute = new es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute();
 						sceneMessage.setReceiver(agentAttribute);
@@ -943,8 +922,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			// The scene is stored before the editors run, since they read its players for the
 			// combo lists. A null scene leaves only the "all" token and the current value.
 			this.scene = scene;
-			bool flag = this.dialog == null;
-			if (flag)
+			if (this.dialog == null)
 			{
 				// Components are built once and reused on later calls, so rows entered before stay
 				// in the table.
@@ -968,21 +946,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				this.tableEditor.fireEditingStopped();
 				num = this.table.getSelectedRow();
 				value = this.optionPane.getValue();
-				bool flag2 = value == null;
-				if (flag2)
+				if (value == null)
 				{
 					es.quatavan.welvinia.melbevan.ameli.content.SceneMessage result = null;
 					return result;
 				}
 				// Option 0 is the OK choice of the option pane; every other choice cancels.
-				bool flag3 = ((Integer)value).intValue() != 0;
-				if (flag3)
+				if (((Integer)value).intValue() != 0)
 				{
 					es.quatavan.welvinia.melbevan.ameli.content.SceneMessage result = null;
 					return result;
 				}
-				bool flag4 = num < 0;
-				if (flag4)
+				if (num < 0)
 				{
 					JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_MESSAGE"), this.properties.getValue("UNSELECTED_MESSAGE_DIALOG_TITLE"), 0);
 				}
@@ -1121,22 +1096,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void actionPerformed(ActionEvent @event)
 		{
-			bool flag = @event.getSource() == this.addRow;
-			if (flag)
+			if (@event.getSource() == this.addRow)
 			{
 				SceneMessageInputDialog.SceneMessagesTableModel sceneMessagesTableModel = (SceneMessageInputDialog.SceneMessagesTableModel)this.table.getModel();
 				sceneMessagesTableModel.addRow();
 			}
 			else
 			{
-				bool flag2 = @event.getSource() == this.removeRow || @event.getSource() == this.copyRow;
-				if (flag2)
+				if (@event.getSource() == this.removeRow || @event.getSource() == this.copyRow)
 				{
 					int num = this.table.getSelectedRow();
 					// getSelectedRow gives -1 when nothing is selected; the user is told and the
 					// table is left unchanged.
-					bool flag3 = num == -1;
-					if (flag3)
+					if (num == -1)
 					{
 						JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_ROW_MESSAGE"), this.properties.getValue("UNSELECTED_ROW_DIALOG_TITLE"), 0);
 					}
@@ -1146,8 +1118,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						// written to the row it came from and not to a shifted or removed row.
 						this.tableEditor.fireEditingStopped();
 						SceneMessageInputDialog.SceneMessagesTableModel sceneMessagesTableModel = (SceneMessageInputDialog.SceneMessagesTableModel)this.table.getModel();
-						bool flag4 = @event.getSource() == this.removeRow;
-						if (flag4)
+						if (@event.getSource() == this.removeRow)
 						{
 							sceneMessagesTableModel.removeRow(num);
 						}
