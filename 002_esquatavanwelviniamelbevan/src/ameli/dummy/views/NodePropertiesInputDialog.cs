@@ -54,8 +54,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					int num = 0;
 					while (true)
 					{
-						bool flag2 = !propertyIterator.hasNext();
-						if (flag2)
+						if (!propertyIterator.hasNext())
 						{
 							break;
 						}
