@@ -128,34 +128,34 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			/// </summary>
 			protected internal override void  setIdentifier(object identifier, int row)
 			{
-				int val = ((java.lang.Number) identifier).intValue();
+				int target = ((java.lang.Number) identifier).intValue();
 				int argumentsCount = dialog.function.getArgumentsCount();
-				val = java.lang.Math.min(val, argumentsCount - 1);
-				val = java.lang.Math.max(0, val);
-				if (val != row)
+				target = java.lang.Math.min(target, argumentsCount - 1);
+				target = java.lang.Math.max(0, target);
+				if (target != row)
 				{
 					// Removing before inserting shifts the later arguments, so the clamped index
 					// refers to the list after removal.
-					object val2 = dialog.function.removeArgument(row);
-					dialog.function.addArgument(val, val2);
-					if (val < row)
+					object argument = dialog.function.removeArgument(row);
+					dialog.function.addArgument(target, argument);
+					if (target < row)
 					{
 						// Every row between the old and new positions changed, so the whole span
 						// is refreshed in ascending order.
-						fireTableRowsUpdated(val, row);
+						fireTableRowsUpdated(target, row);
 					}
 					else
 					{
-						fireTableRowsUpdated(row, val);
+						fireTableRowsUpdated(row, target);
 					}
 				}
 			}
 			
 			protected internal override void  setValue(object value, int row)
 			{
-				object val = dialog.function.getArgument(row);
+				object current = dialog.function.getArgument(row);
 				// Reference comparison: an equal but distinct object is still written back.
-				if (val != value)
+				if (current != value)
 				{
 					dialog.function.removeArgument(row);
 					dialog.function.addArgument(row, value);
@@ -163,13 +163,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					bool sameType;
 					// Column 1 is refreshed too when the value's type changes or either side is
 					// null.
-					if (value == null || val == null)
+					if (value == null || current == null)
 					{
 						sameType = false;
 					}
 					else
 					{
-						sameType = object.ReferenceEquals(value.GetType(), val.GetType());
+						sameType = object.ReferenceEquals(value.GetType(), current.GetType());
 					}
 					if (!sameType)
 					{

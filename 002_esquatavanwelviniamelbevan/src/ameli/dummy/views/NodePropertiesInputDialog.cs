@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				if (dialog.nodeProperties != null)
 				{
 					java.util.Iterator propertyIterator = dialog.nodeProperties.keySet().iterator();
-					int num = 0;
+					int index = 0;
 					while (true)
 					{
 						if (!propertyIterator.hasNext())
@@ -59,8 +59,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 							break;
 						}
 						string property = (string) propertyIterator.next();
-						rowPropertyRelations.put(new java.lang.Integer(num), property);
-						num++;
+						rowPropertyRelations.put(new java.lang.Integer(index), property);
+						index++;
 					}
 				}
 				
@@ -95,49 +95,49 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			/// </summary>
 			protected internal override void  setIdentifier(object identifier, int row)
 			{
-				string text = (string) identifier;
-				string text2 = (string) getIdentifier(row);
-				bool tempBool2;
-				if (!text2.Equals((object) text))
+				string newName = (string) identifier;
+				string oldName = (string) getIdentifier(row);
+				bool changed;
+				if (!oldName.Equals((object) newName))
 				{
-					tempBool2 = true;
+					changed = true;
 				}
 				else
 				{
-					tempBool2 = false;
+					changed = false;
 				}
-				if (tempBool2)
+				if (changed)
 				{
-					// text2 must not be null here; equality is called on it.
-					object obj = dialog.nodeProperties.remove(text2);
-					dialog.nodeProperties.put(text, obj);
+					// oldName must not be null here; equality is called on it.
+					object value = dialog.nodeProperties.remove(oldName);
+					dialog.nodeProperties.put(newName, value);
 					if (rowPropertyRelations.size() != dialog.nodeProperties.size())
 					{
 						upDateIndexes();
 						fireTableDataChanged();
 						return;
 					}
-					rowPropertyRelations.put(new java.lang.Integer(row), text);
+					rowPropertyRelations.put(new java.lang.Integer(row), newName);
 					fireTableCellUpdated(row, 0);
 				}
 			}
 			
 			protected internal override void  setValue(object value, int row)
 			{
-				string val = (string) getIdentifier(row);
-				object obj = dialog.nodeProperties.get(val);
-				if (obj != value)
+				string key = (string) getIdentifier(row);
+				object current = dialog.nodeProperties.get(key);
+				if (current != value)
 				{
-					dialog.nodeProperties.put(val, value);
+					dialog.nodeProperties.put(key, value);
 					fireTableCellUpdated(row, 2);
 					bool sameType;
-					if (value == null || obj == null)
+					if (value == null || current == null)
 					{
 						sameType = false;
 					}
 					else
 					{
-						sameType = object.ReferenceEquals(value.GetType(), obj.GetType());
+						sameType = object.ReferenceEquals(value.GetType(), current.GetType());
 					}
 					if (!sameType)
 					{
