@@ -68,8 +68,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		{
 		}
 		
-		protected MonitorEventFilterMenu(SerializationInfo A_1, StreamingContext A_2) : 
-				base(A_1, A_2)
+		protected MonitorEventFilterMenu(SerializationInfo info, StreamingContext context) : 
+				base(info, context)
 		{
 		}
 		

@@ -16,8 +16,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		private const long serialVersionUID = 1L;
 
 		[HideFromJava]
-		protected PlatformsTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected PlatformsTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -13,8 +13,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 	public class PropertiesTreeNode : PlatformViewTreeNode
 	{
 		[HideFromJava]
-		protected PropertiesTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected PropertiesTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -18,8 +18,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal object value;
 
 		[HideFromJava]
-		protected PropertyTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected PropertyTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 
@@ -68,9 +68,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		}
 
 		[HideFromJava]
-		global::javax.swing.tree.TreeNode javax.swing.tree.TreeNode.getChildAt(int A_1)
+		global::javax.swing.tree.TreeNode javax.swing.tree.TreeNode.getChildAt(int index)
 		{
-			return getChildAt(A_1);
+			return getChildAt(index);
 		}
 
 		[HideFromJava]
@@ -86,9 +86,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		}
 
 		[HideFromJava]
-		int javax.swing.tree.TreeNode.getIndex(global::javax.swing.tree.TreeNode A_1)
+		int javax.swing.tree.TreeNode.getIndex(global::javax.swing.tree.TreeNode node)
 		{
-			return getIndex(A_1);
+			return getIndex(node);
 		}
 
 		[HideFromJava]

@@ -13,8 +13,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 	public class PropertyableTreeNode : PlatformViewTreeNode
 	{
 		[HideFromJava]
-		protected PropertyableTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected PropertyableTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -22,8 +22,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal bool exited;
 
 		[HideFromJava]
-		protected SceneAgentTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected SceneAgentTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -15,8 +15,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal string state;
 
 		[HideFromJava]
-		protected SceneStateTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected SceneStateTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -18,8 +18,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal bool active;
 
 		[HideFromJava]
-		protected SceneTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected SceneTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -19,8 +19,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal bool active;
 
 		[HideFromJava]
-		protected TransitionAgentTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected TransitionAgentTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 

@@ -14,8 +14,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		protected internal string name;
 		protected internal string type;
 		[HideFromJava]
-		protected TransitionTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected TransitionTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 		public TransitionTreeNode(global::es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute instance)

@@ -11,8 +11,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 	public class WorldPropertiesTreeNode : PropertiesTreeNode
 	{
 		[HideFromJava]
-		protected WorldPropertiesTreeNode(SerializationInfo A_1, StreamingContext A_2)
-			: base(A_1, A_2)
+		protected WorldPropertiesTreeNode(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 		public WorldPropertiesTreeNode()
