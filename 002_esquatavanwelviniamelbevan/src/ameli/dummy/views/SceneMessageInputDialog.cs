@@ -364,15 +364,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			}
 
 			[HideFromJava]
-			void CellEditor.removeCellEditorListener(CellEditorListener A_1)
+			void CellEditor.removeCellEditorListener(CellEditorListener listener)
 			{
-				this.removeCellEditorListener(A_1);
+				this.removeCellEditorListener(listener);
 			}
 
 			[HideFromJava]
-			void CellEditor.addCellEditorListener(CellEditorListener A_1)
+			void CellEditor.addCellEditorListener(CellEditorListener listener)
 			{
-				this.addCellEditorListener(A_1);
+				this.addCellEditorListener(listener);
 			}
 
 			[HideFromJava]
@@ -382,19 +382,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			}
 
 			[HideFromJava]
-			bool CellEditor.isCellEditable(EventObject A_1)
+			bool CellEditor.isCellEditable(EventObject anEvent)
 			{
-				return this.isCellEditable(A_1);
+				return this.isCellEditable(anEvent);
 			}
 
 			[HideFromJava]
-			bool CellEditor.shouldSelectCell(EventObject A_1)
+			bool CellEditor.shouldSelectCell(EventObject anEvent)
 			{
-				return this.shouldSelectCell(A_1);
+				return this.shouldSelectCell(anEvent);
 			}
 
 			[HideFromJava]
-			protected ContentElementTableColumnEditor(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+			protected ContentElementTableColumnEditor(SerializationInfo info, StreamingContext context) : base(info, context)
 			{
 			}
 		}
@@ -432,8 +432,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						this.messages.add(message);
 						// The new row is always appended, so its index is size-1. Example: after
 						// the third message, rows 2..2 are reported as inserted.
-						int num = this.messages.size() - 1;
-						this.fireTableRowsInserted(num, num);
+						int row = this.messages.size() - 1;
+						this.fireTableRowsInserted(row, row);
 					}
 				}
 			}
@@ -466,8 +466,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			public virtual void addRow()
 			{
 				this.messages.add(new es.quatavan.welvinia.melbevan.ameli.content.SceneMessage());
-				int num = this.messages.size() - 1;
-				this.fireTableRowsInserted(num, num);
+				int row = this.messages.size() - 1;
+				this.fireTableRowsInserted(row, row);
 			}
 
 			[LineNumberTable(new byte[]
@@ -775,7 +775,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			}
 
 			[HideFromJava]
-			protected SceneMessagesTableModel(SerializationInfo A_1, StreamingContext A_2) : base(A_1, A_2)
+			protected SceneMessagesTableModel(SerializationInfo info, StreamingContext context) : base(info, context)
 			{
 			}
 		}
@@ -933,7 +933,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			this.setUpTableEditor();
 			this.dialog.setLocationRelativeTo(parent);
 			this.dialog.pack();
-			int num;
+			int selectedRow;
 			object value;
 			// The dialog is shown again until OK is pressed with a row selected. Closing the
 			// window gives a null value, and any option other than 0 returns null without checking
@@ -944,7 +944,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				// Flush any cell edit still open so the model holds what the user typed before the
 				// selected row is read; without it the last edited cell would be lost.
 				this.tableEditor.fireEditingStopped();
-				num = this.table.getSelectedRow();
+				selectedRow = this.table.getSelectedRow();
 				value = this.optionPane.getValue();
 				if (value == null)
 				{
@@ -957,16 +957,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					es.quatavan.welvinia.melbevan.ameli.content.SceneMessage result = null;
 					return result;
 				}
-				if (num < 0)
+				if (selectedRow < 0)
 				{
 					JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_MESSAGE"), this.properties.getValue("UNSELECTED_MESSAGE_DIALOG_TITLE"), 0);
 				}
 			}
-			while (num < 0);
+			while (selectedRow < 0);
 			SceneMessageInputDialog.SceneMessagesTableModel sceneMessagesTableModel = (SceneMessageInputDialog.SceneMessagesTableModel)this.table.getModel();
 			// The selected row index is used directly as a model index. This assumes the table is
 			// neither sorted nor filtered, so view and model rows match.
-			return (es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)sceneMessagesTableModel.messages.get(num);
+			return (es.quatavan.welvinia.melbevan.ameli.content.SceneMessage)sceneMessagesTableModel.messages.get(selectedRow);
 		}
 
 		[LineNumberTable(new byte[]
@@ -1105,10 +1105,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			{
 				if (@event.getSource() == this.removeRow || @event.getSource() == this.copyRow)
 				{
-					int num = this.table.getSelectedRow();
+					int selectedRow = this.table.getSelectedRow();
 					// getSelectedRow gives -1 when nothing is selected; the user is told and the
 					// table is left unchanged.
-					if (num == -1)
+					if (selectedRow == -1)
 					{
 						JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_ROW_MESSAGE"), this.properties.getValue("UNSELECTED_ROW_DIALOG_TITLE"), 0);
 					}
@@ -1120,11 +1120,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						SceneMessageInputDialog.SceneMessagesTableModel sceneMessagesTableModel = (SceneMessageInputDialog.SceneMessagesTableModel)this.table.getModel();
 						if (@event.getSource() == this.removeRow)
 						{
-							sceneMessagesTableModel.removeRow(num);
+							sceneMessagesTableModel.removeRow(selectedRow);
 						}
 						else
 						{
-							sceneMessagesTableModel.copyRow(num);
+							sceneMessagesTableModel.copyRow(selectedRow);
 						}
 					}
 				}
