@@ -59,14 +59,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		{
 			// Maps player name to role. Duplicate names keep the last role. No players yields
 			// null, not an empty map.
-			AgentAttribute[] array = this.scene.getPlayers();
-			if (array != null && array.Length > 0)
+			AgentAttribute[] players = this.scene.getPlayers();
+			if (players != null && players.Length > 0)
 			{
-				int num = array.Length;
-				HashMap hashMap = new HashMap(num);
-				for (int i = 0; i < num; i++)
+				int count = players.Length;
+				HashMap hashMap = new HashMap(count);
+				for (int i = 0; i < count; i++)
 				{
-					hashMap.put(array[i].getName(), array[i].getRole());
+					hashMap.put(players[i].getName(), players[i].getRole());
 				}
 				return hashMap;
 			}
@@ -110,22 +110,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 				this.scene.variables.add(0, oneValueVariable);
 			}
 			bool result = false;
-			int num;
+			int count;
 			int size;
-			int num2;
+			int i;
 			if (addConstraints(constraints, agentsRoles))
 			{
 				if (!addActions(actions, agentsRoles))
 				{
 					// If the actions fail, the constraints just appended (the last
 					// constraints.size() entries) are removed again so the two lists stay in step.
-					num = this.constraints.size();
-					size = num - constraints.size();
-					num2 = size;
-					while (num2 < num)
+					count = this.constraints.size();
+					size = count - constraints.size();
+					i = size;
+					while (i < count)
 					{
 						this.constraints.remove(size);
-						num2++;
+						i++;
 					}
 				}
 				else
@@ -137,38 +137,38 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 			// adding failed, as the tail then holds older entries.
 			if (text != null)
 			{
-				num = this.constraints.size();
-				size = num - constraints.size();
-				num2 = result ? size : num;
-				while (num2 < num)
+				count = this.constraints.size();
+				size = count - constraints.size();
+				i = result ? size : count;
+				while (i < count)
 				{
-					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.constraints.get(num2);
+					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.constraints.get(i);
 					if (expressioTokenizer.hasNextToken())
 					{
 						// Mark and reset leave the tokenizer where it was, so it can be evaluated
 						// later.
-						int num3 = expressioTokenizer.mark();
+						int mark = expressioTokenizer.mark();
 						replaceAgentReferenceWithValue(expressioTokenizer, text, agentName);
-						expressioTokenizer.reset(num3);
+						expressioTokenizer.reset(mark);
 					}
-					num2++;
+					i++;
 				}
-				num = this.actions.size();
-				size = num - actions.size();
-				num2 = result ? size : num;
-				while (num2 < num)
+				count = this.actions.size();
+				size = count - actions.size();
+				i = result ? size : count;
+				while (i < count)
 				{
-					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.actions.get(num2);
+					ExpressioTokenizer expressioTokenizer = (ExpressioTokenizer)this.actions.get(i);
 					if (expressioTokenizer.hasNextToken())
 					{
-						int num3 = expressioTokenizer.mark();
+						int mark = expressioTokenizer.mark();
 						// Skips the first token of an action before rewriting, so that token is
 						// never replaced.
 						expressioTokenizer.nextToken();
 						replaceAgentReferenceWithValue(expressioTokenizer, text, agentName);
-						expressioTokenizer.reset(num3);
+						expressioTokenizer.reset(mark);
 					}
-					num2++;
+					i++;
 				}
 				this.scene.variables.remove(0);
 			}
@@ -179,20 +179,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		public virtual void removeConstraintsAndActions(SceneIOAction sceneIOAction)
 		{
 			List constraints = sceneIOAction.getConstraints();
-			int num = this.constraints.size();
+			int count = this.constraints.size();
 			// Removes the trailing entries this action added, clamped at 0 when the list is
 			// shorter. This depends on them still being the last ones.
-			int num2 = java.lang.Math.max(0, num - constraints.size());
-			for (int i = num2; i < num; i++)
+			int start = java.lang.Math.max(0, count - constraints.size());
+			for (int i = start; i < count; i++)
 			{
-				this.constraints.remove(num2);
+				this.constraints.remove(start);
 			}
 			List actions = sceneIOAction.getActions();
-			num = this.actions.size();
-			num2 = java.lang.Math.max(num - actions.size(), 0);
-			for (int i = num2; i < num; i++)
+			count = this.actions.size();
+			start = java.lang.Math.max(count - actions.size(), 0);
+			for (int i = start; i < count; i++)
 			{
-				this.actions.remove(num2);
+				this.actions.remove(start);
 			}
 		}
 
@@ -203,15 +203,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		{
 			// Tracks the two previous token types to decide whether a name is a variable reference
 			// or part of a larger construct.
-			int num = 0;
-			int num2 = 0;
+			int typeBeforePrevious = 0;
+			int previousType = 0;
 			while (tokenizer.hasNextToken())
 			{
 				ExpressioToken expressioToken = tokenizer.nextToken();
 				int type = expressioToken.getType();
 				// Only identifier-type tokens that match the variable name are rewritten. They are
 				// skipped when the preceding token type is one of the listed excluded types.
-				if (4 == type && java.lang.String.instancehelper_equals(varName, expressioToken.getValue()) && 63 != num2 && 33 != num2 && 46 != num2)
+				if (4 == type && java.lang.String.instancehelper_equals(varName, expressioToken.getValue()) && 63 != previousType && 33 != previousType && 46 != previousType)
 				{
 					if (!tokenizer.hasNextToken())
 					{
@@ -224,23 +224,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 						int type2 = expressioToken2.getType();
 						// The name is left as is when followed by type 40 or 46. It is also left
 						// when followed by 41 or 44 while the prior two types are 40 then 33.
-						if (40 != type2 && 46 != type2 && ((41 != type2 && 44 != type2) || num2 != 40 || num != 33))
+						if (40 != type2 && 46 != type2 && ((41 != type2 && 44 != type2) || previousType != 40 || typeBeforePrevious != 33))
 						{
 							expressioToken.setType('\u0002');
 							expressioToken.setValue(agentName);
-							num2 = 2;
+							previousType = 2;
 						}
 						else
 						{
-							num2 = 4;
+							previousType = 4;
 						}
 						// The lookahead token was consumed, so its type becomes the next
 						// "previous" type.
 						type = type2;
 					}
 				}
-				num = num2;
-				num2 = type;
+				typeBeforePrevious = previousType;
+				previousType = type;
 			}
 		}
 
