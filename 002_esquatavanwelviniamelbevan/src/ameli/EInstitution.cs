@@ -105,16 +105,16 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			lock (monitors)
 			{
 				long timeStamp = getTimeStamp();
-				int num = monitors.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = monitors.size();
+				int i = 0;
+				while (i < count)
 				{
-					object obj = monitors.get(num2);
+					object element = monitors.get(i);
 					// Monitors that are not EInstitutionMonitor are skipped, since only that type
 					// has the institution callbacks.
-					if (obj is EInstitutionMonitor)
+					if (element is EInstitutionMonitor)
 					{
-						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)obj;
+						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)element;
 						// A failing monitor is logged and skipped, so the remaining monitors are
 						// still informed and the caller never sees the exception.
 						try
@@ -140,7 +140,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							}
 						}
 					}
-					num2++;
+					i++;
 				}
 			}
 		}
@@ -210,18 +210,18 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			// is reset last.
 			lock (services)
 			{
-				int num = services.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = services.size();
+				int i = 0;
+				while (i < count)
 				{
-					ServicePair servicePair = (ServicePair)services.get(num2);
+					ServicePair servicePair = (ServicePair)services.get(i);
 					// Only institution services hold a profile, so other services stored in the
 					// pair list are left alone.
 					if (servicePair.service is EInstitutionService)
 					{
 						((EInstitutionService)servicePair.service).setUp(null);
 					}
-					num2++;
+					i++;
 				}
 			}
 			base.reset();
@@ -260,14 +260,14 @@ namespace es.quatavan.welvinia.melbevan.ameli
 				ConversationAttribute initialNode = getInitialNode();
 				ConversationAttribute performativeStructure = initialNode.getPerformativeStructure();
 				long timeStamp = getTimeStamp();
-				int num = monitors.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = monitors.size();
+				int i = 0;
+				while (i < count)
 				{
-					object obj = monitors.get(num2);
-					if (obj is EInstitutionMonitor)
+					object element = monitors.get(i);
+					if (element is EInstitutionMonitor)
 					{
-						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)obj;
+						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)element;
 						try
 						{
 							eInstitutionMonitor.enteredPerformativeStructure(performativeStructure, agent, timeStamp);
@@ -285,7 +285,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							}
 						}
 					}
-					num2++;
+					i++;
 				}
 			}
 		}
@@ -299,14 +299,14 @@ namespace es.quatavan.welvinia.melbevan.ameli
 				ConversationAttribute initialNode = getInitialNode();
 				ConversationAttribute performativeStructure = initialNode.getPerformativeStructure();
 				long timeStamp = getTimeStamp();
-				int num = monitors.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = monitors.size();
+				int i = 0;
+				while (i < count)
 				{
-					object obj = monitors.get(num2);
-					if (obj is EInstitutionMonitor)
+					object element = monitors.get(i);
+					if (element is EInstitutionMonitor)
 					{
-						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)obj;
+						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)element;
 						try
 						{
 							// Only the agent name is known at exit time, so a new AgentAttribute
@@ -327,7 +327,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							}
 						}
 					}
-					num2++;
+					i++;
 				}
 			}
 			// The base class is updated only after the monitors have been told, the reverse of
@@ -373,14 +373,14 @@ namespace es.quatavan.welvinia.melbevan.ameli
 				ConversationAttribute finalNode = getFinalNode();
 				ConversationAttribute performativeStructure = initialNode.getPerformativeStructure();
 				long timeStamp = getTimeStamp();
-				int num = monitors.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = monitors.size();
+				int i = 0;
+				while (i < count)
 				{
-					object obj = monitors.get(num2);
-					if (obj is EInstitutionMonitor)
+					object element = monitors.get(i);
+					if (element is EInstitutionMonitor)
 					{
-						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)obj;
+						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)element;
 						try
 						{
 							if (logger.isDebugEnabled())
@@ -420,7 +420,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							}
 						}
 					}
-					num2++;
+					i++;
 				}
 			}
 		}
@@ -438,14 +438,14 @@ namespace es.quatavan.welvinia.melbevan.ameli
 				ConversationAttribute finalNode = getFinalNode();
 				ConversationAttribute performativeStructure = initialNode.getPerformativeStructure();
 				long timeStamp = getTimeStamp();
-				int num = monitors.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = monitors.size();
+				int i = 0;
+				while (i < count)
 				{
-					object obj = monitors.get(num2);
-					if (obj is EInstitutionMonitor)
+					object element = monitors.get(i);
+					if (element is EInstitutionMonitor)
 					{
-						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)obj;
+						EInstitutionMonitor eInstitutionMonitor = (EInstitutionMonitor)element;
 						try
 						{
 							if (logger.isDebugEnabled())
@@ -484,7 +484,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							}
 						}
 					}
-					num2++;
+					i++;
 				}
 			}
 			base.informFinished();
@@ -504,11 +504,11 @@ namespace es.quatavan.welvinia.melbevan.ameli
 			{
 				NormListener normListener = null;
 				NormEngine normEngine = null;
-				int num = services.size();
-				int num2 = 0;
-				while (num2 < num)
+				int count = services.size();
+				int i = 0;
+				while (i < count)
 				{
-					ServicePair servicePair = (ServicePair)services.get(num2);
+					ServicePair servicePair = (ServicePair)services.get(i);
 					if (servicePair.service is EInstitutionNormService)
 					{
 						EInstitutionNormService eInstitutionNormService = (EInstitutionNormService)servicePair.service;
@@ -534,7 +534,7 @@ namespace es.quatavan.welvinia.melbevan.ameli
 							normEngine = new MultipleNormEngine(normEngine, item);
 						}
 					}
-					num2++;
+					i++;
 				}
 				if (normEngine != null)
 				{
