@@ -43,49 +43,49 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			else
 			{
-				int num = names.Length;
+				int count = names.Length;
 
-				es.quatavan.welvinia.melbevan.common.model.Property[] array = new es.quatavan.welvinia.melbevan.common.model.Property[num];
+				es.quatavan.welvinia.melbevan.common.model.Property[] blocked = new es.quatavan.welvinia.melbevan.common.model.Property[count];
 
 				int i=0;
 				while (true)
 				{
-					if (i >= num)
+					if (i >= count)
 					{
 						break;
 					}
 					try
 					{
-						array[i] = blockProperty(names[i]);
+						blocked[i] = blockProperty(names[i]);
 
 					}
 					catch (IllegalArgumentException)
 					{
 						// Element i was never assigned on this path, so unwinding starts at i - 1.
-						int num2 = i - 1;
-						while (num2 >= 0)
+						int j = i - 1;
+						while (j >= 0)
 						{
 							// The copy's value equals the stored value unless it was changed in
 							// the meantime, so releasing it usually leaves the stored value as it
 							// is.
-							unblockProperty(array[num2]);
-							num2--;
+							unblockProperty(blocked[j]);
+							j--;
 						}
 						throw;
 					}
-					if (array[i] == null)
+					if (blocked[i] == null)
 					{
-						int num3 = i - 1;
-						while (num3 >= 0)
+						int j = i - 1;
+						while (j >= 0)
 						{
-							unblockProperty(array[num3]);
-							num3--;
+							unblockProperty(blocked[j]);
+							j--;
 						}
 						return null;
 					}
 					i++;
 				}
-				return array;
+				return blocked;
 			}
 		}
 
@@ -106,26 +106,26 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			else
 			{
-				int num = 1;
+				int allUnblocked = 1;
 
 				IllegalArgumentException ex = null;
 
-				int num2 = propertiesArray.Length;
+				int count = propertiesArray.Length;
 				int i=0;
 				while (true)
 				{
-					if (i >= num2)
+					if (i >= count)
 					{
 						break;
 					}
 					try
 					{
-						num = ((unblockProperty(propertiesArray[i]) && num != 0) ? 1 : 0);
+						allUnblocked = ((unblockProperty(propertiesArray[i]) && allUnblocked != 0) ? 1 : 0);
 					}
-					catch (IllegalArgumentException ex3)
+					catch (IllegalArgumentException e)
 					{
-						ex = ex3;
-						num = 0;
+						ex = e;
+						allUnblocked = 0;
 					}
 					i++;
 				}
@@ -133,7 +133,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				{
 					throw ex;
 				}
-				return (num != 0);
+				return (allUnblocked != 0);
 
 			}
 		}
@@ -209,13 +209,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 					{
 						return false;
 					}
-					object obj = property.getDefaultValue();
+					object newValue = property.getDefaultValue();
 					object defaultValue = property2.getDefaultValue();
 					// Compared with equals and written as the same instance, with no second copy
 					// made.
-					if (((obj == null && defaultValue != null) || (obj != null && !Object.instancehelper_equals(obj, defaultValue))))
+					if (((newValue == null && defaultValue != null) || (newValue != null && !Object.instancehelper_equals(newValue, defaultValue))))
 					{
-						property2.setDefaultValue(obj);
+						property2.setDefaultValue(newValue);
 						informChangedProperty(property);
 					}
 				}
@@ -239,12 +239,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			{
 				lock (properties)
 				{
-					int num = properties.size();
-					arrayList = new ArrayList(num);
+					int count = properties.size();
+					arrayList = new ArrayList(count);
 					int i=0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -302,13 +302,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			lock (properties)
 			{
-				int num = properties.size();
-				ArrayList arrayList = new ArrayList(num);
+				int count = properties.size();
+				ArrayList arrayList = new ArrayList(count);
 				
 				int i=0;
 				while (true)
 				{
-					if (i >= num)
+					if (i >= count)
 					{
 						break;
 					}
@@ -383,30 +383,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				{
 					lock (properties)
 					{
-						int num = properties.size();
+						int count = properties.size();
 						if (this.properties == null)
 						{
-							this.properties = new ArrayList(num);
+							this.properties = new ArrayList(count);
 						}
 						else
 						{
 							// Ensures capacity for the current size plus the incoming count, e.g.
 							// 3 stored + 2 new = 5.
-							this.properties.ensureCapacity(num + this.properties.size());
+							this.properties.ensureCapacity(count + this.properties.size());
 						}
-						int num2 = 0;
+						int i = 0;
 						while (true)
 						{
-							if (num2 >= num)
+							if (i >= count)
 							{
 								break;
 							}
-							es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(num2);
+							es.quatavan.welvinia.melbevan.common.model.Property property = (es.quatavan.welvinia.melbevan.common.model.Property)properties.get(i);
 
 							this.properties.add(buildCopyOf(property));
 							// Reports the source property, not the stored copy.
 							informChangedProperty(property);
-							num2++;
+							i++;
 						}
 					}
 				}
@@ -447,11 +447,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			}
 			lock (properties)
 			{
-				int num = properties.size();
+				int count = properties.size();
 				int i=0;
 				while (true)
 				{
-					if (i >= num)
+					if (i >= count)
 					{
 						break;
 					}
@@ -540,12 +540,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			lock (properties)
 			{
 				es.quatavan.welvinia.melbevan.common.model.InstanceFactory instanceFactory = es.quatavan.welvinia.melbevan.common.model.impl.InstanceFactoryImpl.getInstanceFactory();
-				int num = properties.size();
-				ArrayList arrayList = new ArrayList(num);
+				int count = properties.size();
+				ArrayList arrayList = new ArrayList(count);
 				int i=0;
 				while (true)
 				{
-					if (i >= num)
+					if (i >= count)
 					{
 						break;
 					}
@@ -561,9 +561,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 
 						throw new IllegalArgumentException(message);
 					}
-					object obj = instanceFactory.buildCopyOf(property2.getDefaultValue());
+					object copy = instanceFactory.buildCopyOf(property2.getDefaultValue());
 
-					arrayList.add(obj);
+					arrayList.add(copy);
 					i++;
 				}
 				return arrayList;
