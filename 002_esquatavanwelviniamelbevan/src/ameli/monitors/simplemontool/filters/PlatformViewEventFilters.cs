@@ -100,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.FederationMonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode node) {
-			string text = default(string);
+			string platformName = default(string);
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode;
 				// The platform is null if the federation is not directly under a platform node.
-				text = platformTreeNode.getPlatform();
+				platformName = platformTreeNode.getPlatform();
 			}
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.FederationMonitorEventFilter(text, node.getFederation());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.FederationMonitorEventFilter(platformName, node.getFederation());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -115,23 +115,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.EInstitutionMonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			// Only the direct parent and grandparent are examined. Any other layout leaves the
 			// federation and platform null.
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode;
-				text2 = federationTreeNode.getFederation();
+				federationName = federationTreeNode.getFederation();
 				javax.swing.tree.TreeNode treeNode2 = federationTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode2;
-					text = platformTreeNode.getPlatform();
+					platformName = platformTreeNode.getPlatform();
 				}
 			}
 			// The institution name always comes from the node, even when its ancestors are
 			// missing.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EInstitutionMonitorEventFilter(text, text2, node.getEInstitution());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.EInstitutionMonitorEventFilter(platformName, federationName, node.getEInstitution());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -198,9 +198,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.PerformativeStructureMonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PerformativeStructureTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
-			string text3 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
+			string eInstitutionName = default(string);
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			// Walks up past any platform view nodes, such as nested performative structures, until
 			// an institution node is found. The walk also stops at the first ancestor that is not
@@ -215,21 +215,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			// filter then gets only the values that were found.
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode eInstitutionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode)treeNode;
-				text3 = eInstitutionTreeNode.getEInstitution();
+				eInstitutionName = eInstitutionTreeNode.getEInstitution();
 				javax.swing.tree.TreeNode treeNode2 = eInstitutionTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode2;
-					text2 = federationTreeNode.getFederation();
+					federationName = federationTreeNode.getFederation();
 					javax.swing.tree.TreeNode treeNode3 = federationTreeNode.getParent();
 					if (treeNode3 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 						es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode3;
-						text = platformTreeNode.getPlatform();
+						platformName = platformTreeNode.getPlatform();
 					}
 				}
 			}
 			// Returns the typed filter, so callers such as the properties overload can adjust it
 			// before use.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.PerformativeStructureMonitorEventFilter(text, text2, text3, node.getPerformativeStructure());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.PerformativeStructureMonitorEventFilter(platformName, federationName, eInstitutionName, node.getPerformativeStructure());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -238,9 +238,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.ProtocolNameMonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.ProtocolTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
-			string text3 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
+			string eInstitutionName = default(string);
 			// Stays null unless the direct parent is a performative structure.
 			es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = null;
 			javax.swing.tree.TreeNode treeNode = node.getParent();
@@ -256,21 +256,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			}
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode eInstitutionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode)treeNode;
-				text3 = eInstitutionTreeNode.getEInstitution();
+				eInstitutionName = eInstitutionTreeNode.getEInstitution();
 				javax.swing.tree.TreeNode treeNode2 = eInstitutionTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode2;
-					text2 = federationTreeNode.getFederation();
+					federationName = federationTreeNode.getFederation();
 					javax.swing.tree.TreeNode treeNode3 = federationTreeNode.getParent();
 					if (treeNode3 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 						es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode3;
-						text = platformTreeNode.getPlatform();
+						platformName = platformTreeNode.getPlatform();
 					}
 				}
 			}
 			// The name of the protocol node narrows the match within the institution and the
 			// optional performative structure.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ProtocolNameMonitorEventFilter(text, text2, text3, conversationAttribute, node.getName());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ProtocolNameMonitorEventFilter(platformName, federationName, eInstitutionName, conversationAttribute, node.getName());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -279,9 +279,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.TransitionNameFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.TransitionTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
-			string text3 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
+			string eInstitutionName = default(string);
 			es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversationAttribute = null;
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PerformativeStructureTreeNode) {
@@ -296,21 +296,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			}
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode eInstitutionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode)treeNode;
-				text3 = eInstitutionTreeNode.getEInstitution();
+				eInstitutionName = eInstitutionTreeNode.getEInstitution();
 				javax.swing.tree.TreeNode treeNode2 = eInstitutionTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode2;
-					text2 = federationTreeNode.getFederation();
+					federationName = federationTreeNode.getFederation();
 					javax.swing.tree.TreeNode treeNode3 = federationTreeNode.getParent();
 					if (treeNode3 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 						es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode3;
-						text = platformTreeNode.getPlatform();
+						platformName = platformTreeNode.getPlatform();
 					}
 				}
 			}
 			// The same ancestor lookup as for protocols, but here the node's name is matched as a
 			// transition name.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.TransitionNameFilter(text, text2, text3, conversationAttribute, node.getName());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.TransitionNameFilter(platformName, federationName, eInstitutionName, conversationAttribute, node.getName());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -319,9 +319,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.filters.ANDFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.TransitionAgentTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
-			string text3 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
+			string eInstitutionName = default(string);
 			// The conversation attribute starts with only the agent's instance. Name, type and
 			// performative structure are filled in below, but only when the matching ancestors
 			// exist.
@@ -348,21 +348,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			}
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode eInstitutionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode)treeNode;
-				text3 = eInstitutionTreeNode.getEInstitution();
+				eInstitutionName = eInstitutionTreeNode.getEInstitution();
 				javax.swing.tree.TreeNode treeNode2 = eInstitutionTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode2;
-					text2 = federationTreeNode.getFederation();
+					federationName = federationTreeNode.getFederation();
 					javax.swing.tree.TreeNode treeNode3 = federationTreeNode.getParent();
 					if (treeNode3 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 						es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode3;
-						text = platformTreeNode.getPlatform();
+						platformName = platformTreeNode.getPlatform();
 					}
 				}
 			}
 			// Both conditions must hold: the event belongs to this transition, and it concerns the
 			// agent with this node's name.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ANDFilter(new es.quatavan.welvinia.melbevan.ameli.monitors.filters.TransitionFilter(text, text2, text3, conversationAttribute), new es.quatavan.welvinia.melbevan.ameli.monitors.filters.AgentEventFilter(node.getName()));
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ANDFilter(new es.quatavan.welvinia.melbevan.ameli.monitors.filters.TransitionFilter(platformName, federationName, eInstitutionName, conversationAttribute), new es.quatavan.welvinia.melbevan.ameli.monitors.filters.AgentEventFilter(node.getName()));
 		}
 
 		[LineNumberTable(new byte[] {
@@ -371,9 +371,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildFilterFor(es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.SceneTreeNode node) {
-			string text = default(string);
-			string text2 = default(string);
-			string text3 = default(string);
+			string platformName = default(string);
+			string federationName = default(string);
+			string eInstitutionName = default(string);
 			javax.swing.tree.TreeNode treeNode = node.getParent();
 			while (true) {
 				if (!(treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformViewTreeNode) || treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
@@ -383,21 +383,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.filters {
 			}
 			if (treeNode is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode) {
 				es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode eInstitutionTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.EInstitutionTreeNode)treeNode;
-				text3 = eInstitutionTreeNode.getEInstitution();
+				eInstitutionName = eInstitutionTreeNode.getEInstitution();
 				javax.swing.tree.TreeNode treeNode2 = eInstitutionTreeNode.getParent();
 				if (treeNode2 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode) {
 					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode federationTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.FederationTreeNode)treeNode2;
-					text2 = federationTreeNode.getFederation();
+					federationName = federationTreeNode.getFederation();
 					javax.swing.tree.TreeNode treeNode3 = federationTreeNode.getParent();
 					if (treeNode3 is es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode) {
 						es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode platformTreeNode = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platform.PlatformTreeNode)treeNode3;
-						text = platformTreeNode.getPlatform();
+						platformName = platformTreeNode.getPlatform();
 					}
 				}
 			}
 			// A scene filter is scoped by whichever of platform, federation and institution were
 			// found above it.
-			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.SceneFilter(text, text2, text3, node.getScene());
+			return new es.quatavan.welvinia.melbevan.ameli.monitors.filters.SceneFilter(platformName, federationName, eInstitutionName, node.getScene());
 		}
 
 		[LineNumberTable(new byte[] {
