@@ -38,19 +38,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			{
 				return;
 			}
-			int a = element.getServicesCount();
-			int num = 0;
+			int count = element.getServicesCount();
+			int i = 0;
 			while (true)
 			{
-				if (num >= a)
+				if (i >= count)
 				{
 					break;
 				}
-				ServiceProperties service = element.getService(num);
+				ServiceProperties service = element.getService(i);
 				// Adds the same service objects, not copies, and skips none, so a service already
 				// present is listed twice.
 				add(service);
-				num++;
+				i++;
 			}
 		}
 
@@ -221,10 +221,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			{
 				return null;
 			}
-			List obj;
+			List lockObject;
 			// Locking on the list itself is the monitor the synchronized wrapper uses, so size and
 			// get cannot change during the scan.
-			lock (obj = services)
+			lock (lockObject = services)
 			{
 				int size = services.size();
 				for (int i = 0; i < size; i++)
@@ -270,22 +270,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			{
 				return false;
 			}
-			int num = 1;
+			int ok = 1;
 			// Services are added to the existing list without clearing it, so reading twice
 			// repeats the services.
 			List children = element.getChildren("service");
 			if (children != null && !children.isEmpty())
 			{
 				int size = children.size();
-				int num2 = 0;
+				int i = 0;
 				while (true)
 				{
-					if (num2 >= size)
+					if (i >= size)
 					{
 						break;
 					}
 					ServiceProperties serviceProperties = new ServiceProperties();
-					if (serviceProperties.setProperties((Element)children.get(num2), directory))
+					if (serviceProperties.setProperties((Element)children.get(i), directory))
 					{
 						services.add(serviceProperties);
 					}
@@ -293,12 +293,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 					{
 						// A service that fails to parse is skipped and the result becomes false,
 						// but the remaining services are still read.
-						num = 0;
+						ok = 0;
 					}
-					num2++;
+					i++;
 				}
 			}
-			return num != 0;
+			return ok != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -328,18 +328,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 			{
 				return element;
 			}
-			int num = 1;
+			int ok = 1;
 			int size = services.size();
-			int num2 = 0;
+			int i = 0;
 			while (true)
 			{
-				if (num2 >= size)
+				if (i >= size)
 				{
 					break;
 				}
 				try
 				{
-					ServiceProperties serviceProperties = (ServiceProperties)services.get(num2);
+					ServiceProperties serviceProperties = (ServiceProperties)services.get(i);
 					Element element2 = serviceProperties.toElement();
 					if (element2 != null)
 					{
@@ -349,7 +349,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 					{
 						// A service that cannot be written makes the whole call return null,
 						// though the services already added stay in the element.
-						num = 0;
+						ok = 0;
 					}
 				}
 				catch (InvalidCastException e)
@@ -358,11 +358,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 					{
 						logger.error("Unexpected service properties class.", e);
 					}
-					num = 0;
+					ok = 0;
 				}
-				num2++;
+				i++;
 			}
-			if (num != 0)
+			if (ok != 0)
 			{
 				return element;
 			}
@@ -421,11 +421,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.configuration
 		})]
 		protected internal virtual bool read(Element element, File directory)
 		{
-			int num = readName(element) ? 1 : 0;
+			int ok = readName(element) ? 1 : 0;
 			// Both reads always run, even after one fails; the result is true only when both
 			// succeed.
-			num = ((!readServices(element, directory) || num == 0) ? 0 : 1);
-			return num != 0;
+			ok = ((!readServices(element, directory) || ok == 0) ? 0 : 1);
+			return ok != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
