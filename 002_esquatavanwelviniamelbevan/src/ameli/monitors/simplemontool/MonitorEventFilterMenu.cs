@@ -36,7 +36,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		{
 			// When true, the default event category submenus are added after the select-all,
 			// clear-all and separator items, so those two items stay at the top.
-			int text2 = addDefaultMonitorEventFilters ? 1 : 0;
+			int addDefaults = addDefaultMonitorEventFilters ? 1 : 0;
 			this.checkBoxMonitorEventFilterVector = new java.util.Vector();
 			this.actionItemListener = new es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenu.ActionItemListener(this);
 			this.listenerList = new java.util.LinkedList();
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			jMenuItem.addActionListener(this.actionItemListener);
 			this.add(jMenuItem);
 			this.addSeparator();
-			if (text2 == 1)
+			if (addDefaults == 1)
 			{
 				// The early return has no effect beyond ending the constructor; the defaults are
 				// added last because each submenu is copied into this menu's vector at the moment
@@ -149,25 +149,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		public virtual es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter buildMonitorEventFilter()
 		{
 			es.quatavan.welvinia.melbevan.ameli.monitors.filters.ORFilter oRFilter = new es.quatavan.welvinia.melbevan.ameli.monitors.filters.ORFilter();
-			int num = 0;
+			int anyUnticked = 0;
 			java.util.Iterator iterator = this.checkBoxMonitorEventFilterVector.iterator();
 			while (iterator.hasNext())
 			{
-				object[] array = (object[])iterator.next();
-				javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (javax.swing.JCheckBoxMenuItem)array[0];
+				object[] entry = (object[])iterator.next();
+				javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (javax.swing.JCheckBoxMenuItem)entry[0];
 				// An unticked box means its events are hidden, so only unticked filters go into
 				// the OR; the NOT around it then lets through every event that matches none of
 				// them.
 				if (!jCheckBoxMenuItem.getState())
 				{
-					oRFilter.add((es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter)array[1]);
-					num = 1;
+					oRFilter.add((es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter)entry[1]);
+					anyUnticked = 1;
 				}
 			}
 			// Null rather than an empty filter means nothing is hidden, which is the case when
 			// every box is ticked or the menu has no boxes at all. Callers must accept null as
 			// "show all".
-			if (num == 1)
+			if (anyUnticked == 1)
 			{
 				// With "Platform Events" ticked and only "SaidMessageEvent" unticked, the result
 				// is NOT(OR(SaidMessageEvent filter)): every event passes except SaidMessageEvent.
@@ -184,27 +184,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// The filter is built once before the loop and the same instance is handed to every
 			// listener.
 			es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEventFilter monitorEventFilter = this.buildMonitorEventFilter();
-			java.util.List list;
+			java.util.List lockObject;
 			// Listeners are called while the list's monitor is held, so the same lock should guard
 			// any change to the list; a listener that blocks on another thread holding this lock
 			// would stall the caller.
-			System.Threading.Monitor.Enter(list = this.listenerList);
+			System.Threading.Monitor.Enter((lockObject = this.listenerList));
 			try
 			{
 				// The size is read once, so the loop relies on no listener being added or removed
 				// during notification.
-				int arg_0C_0 = this.listenerList.size();
-				int num = 0;
-				while (num < arg_0C_0)
+				int size = this.listenerList.size();
+				int i = 0;
+				while (i < size)
 				{
-					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenuListener monitorEventFilterMenuListener = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenuListener)this.listenerList.get(num);
+					es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenuListener monitorEventFilterMenuListener = (es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorEventFilterMenuListener)this.listenerList.get(i);
 					monitorEventFilterMenuListener.filterChanged(this, monitorEventFilter);
-					num++;
+					i++;
 				}
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(list);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 		
@@ -311,17 +311,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
         159, 42, 163, 140, 136, 108, 105, 108, 103, 140, 130})]
 		public virtual void changeAllFilterCheckBoxesState(bool newState)
 		{
-			int num = newState ? 1 : 0;
+			int selected = newState ? 1 : 0;
 			java.util.Iterator iterator = this.checkBoxMonitorEventFilterVector.iterator();
 			while (iterator.hasNext())
 			{
-				object[] array = (object[])iterator.next();
-				javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (javax.swing.JCheckBoxMenuItem)array[0];
+				object[] entry = (object[])iterator.next();
+				javax.swing.JCheckBoxMenuItem jCheckBoxMenuItem = (javax.swing.JCheckBoxMenuItem)entry[0];
 				// The listener is detached while the state is set so that select-all or clear-all
 				// does not fire one itemStateChanged, and so one rebuild and broadcast, per box;
 				// the caller notifies once afterwards.
 				jCheckBoxMenuItem.removeItemListener(this.actionItemListener);
-				jCheckBoxMenuItem.setState(num != 0);
+				jCheckBoxMenuItem.setState(selected != 0);
 				// Reattaching here keeps the box reacting to later clicks by the user; leaving it
 				// off would silently stop single-box changes from reaching listeners.
 				jCheckBoxMenuItem.addItemListener(this.actionItemListener);
