@@ -41,38 +41,38 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             // Several types may share the constructor name. A missing default on one of them is
             // only reported if no later match succeeds.
             ExceptionParser exceptionParser = null;
-            int num = ties.size();
-            for (int i = 0; i < num; i++)
+            int count = ties.size();
+            for (int i = 0; i < count; i++)
             {
                 NamedType namedType = (NamedType)ties.get(i);
                 if (Variable.toTypeIdentifier(namedType) != typeId || !equalsConstructor(constructor, namedType))
                 {
                     continue;
                 }
-                object obj = null;
+                object value = null;
                 if (namedType is DataType)
                 {
                     DataType type2 = (DataType)namedType;
-                    obj = instanceFactory.buildDefaultInstanceOf(type2);
+                    value = instanceFactory.buildDefaultInstanceOf(type2);
                 }
                 else if (namedType is ExtendedType)
                 {
                     ExtendedType type3 = (ExtendedType)namedType;
-                    obj = type3.getDefaultValue();
+                    value = type3.getDefaultValue();
                     // The default is copied, so later changes to the built value don't alter the
                     // type's shared default.
-                    obj = instanceFactory.buildCopyOf(obj);
+                    value = instanceFactory.buildCopyOf(value);
                 }
                 // A type with no default value can't be built from "Name()". Remember the error
                 // and keep looking at the other candidates.
-                if (obj == null)
+                if (value == null)
                 {
                     exceptionParser = new ExceptionParser(new j.StringBuilder().append("The constructor of the type '").append(namedType.getName()).append("' need arguments because it doesn't exist a default value.").toString());
                     continue;
                 }
                 ju.List list = new ju.ArrayList(1);
                 // A single instruction of type 1 carrying the built value.
-                list.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, obj));
+                list.add(new ExpressioInstruccio(ExpressioAvaluar.CONSTANT, value));
                 return list;
             }
             if (exceptionParser != null)
@@ -104,8 +104,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             // before the next one.
             int position = tokens.mark();
             ExceptionParser exceptionParser = null;
-            int num = ties.size();
-            for (int i = 0; i < num; i++)
+            int count = ties.size();
+            for (int i = 0; i < count; i++)
             {
                 NamedType namedType = (NamedType)ties.get(i);
                 if (Variable.toTypeIdentifier(namedType) != typeId || !equalsConstructor(constructor, namedType))
@@ -138,9 +138,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                         {
                             return parseDataTypeConstructor(type2);
                         }
-                        catch (ExceptionParser ex3)
+                        catch (ExceptionParser ex)
                         {
-                            exceptionParser = ex3;
+                            exceptionParser = ex;
                         }
                     }
                     else
@@ -149,9 +149,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                         {
                             return parseExtendedTypeConstructor(extendedType);
                         }
-                        catch (ExceptionParser ex5)
+                        catch (ExceptionParser ex)
                         {
-                            exceptionParser = ex5;
+                            exceptionParser = ex;
                         }
                     }
                 }
@@ -296,11 +296,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             // example "a, b, c)" gives a count of 3, pushed as an instruction of type 12.
             if (extendedType.isList())
             {
-                int num = 1;
+                int count = 1;
                 while (expressioToken.getType() == 44)
                 {
                     expressionInstructionsFor.addAll(getExpressionInstructionsFor(type));
-                    num++;
+                    count++;
                     if (!tokens.hasNextToken())
                     {
                         // The input ran out after a comma, so the check for ")" below fails on the
@@ -309,7 +309,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
                     }
                     expressioToken = tokens.nextToken();
                 }
-                expressionInstructionsFor.add(new ExpressioInstruccio(ExpressioAvaluar.COMPTADOR, new j.Integer(num)));
+                expressionInstructionsFor.add(new ExpressioInstruccio(ExpressioAvaluar.COMPTADOR, new j.Integer(count)));
             }
             if (expressioToken.getType() != 41)
             {
