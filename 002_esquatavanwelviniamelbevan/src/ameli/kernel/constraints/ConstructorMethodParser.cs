@@ -347,11 +347,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
             if (isIntegerType(type) && value is j.Number)
             {
                 j.Long @long = new j.Long(((j.Number)value).longValue());
-                object obj = value;
                 // A whole-number Double such as 3.0 becomes Long 3 before validation, so integer
                 // types accept numeric literals. 3.5 doesn't equal 3.0, so it stays a Double and
                 // is checked as it is.
-                if (obj.Equals(new j.Double(@long.doubleValue())))
+                if (value.Equals(new j.Double(@long.doubleValue())))
                 {
                     value = @long;
                 }
