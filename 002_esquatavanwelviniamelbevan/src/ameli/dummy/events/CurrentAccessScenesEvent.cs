@@ -136,12 +136,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		{
 			// Multiplying by 31 before adding mixes the base hash with the scene list's hash; a
 			// null array adds nothing, so it hashes like the base alone.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (scenes != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(scenes));
+				hash += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(scenes));
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

@@ -135,12 +135,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		{
 			// Same 31-multiplier scheme as the base; with a null array the result is just the base
 			// hash times 31.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (transitions != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(transitions));
+				hash += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(transitions));
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

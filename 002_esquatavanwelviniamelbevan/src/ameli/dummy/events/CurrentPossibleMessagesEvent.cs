@@ -144,12 +144,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		public override int hashCode()
 		{
 			// A null message array contributes nothing beyond the base hash times 31.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (messages != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(messages));
+				hash += java.lang.Object.instancehelper_hashCode(java.util.Arrays.asList(messages));
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

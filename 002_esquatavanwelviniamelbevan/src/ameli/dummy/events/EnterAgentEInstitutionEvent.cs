@@ -119,12 +119,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		public override int hashCode()
 		{
 			// A null role adds nothing, leaving the base hash times 31.
-			int num = base.hashCode() * 31;
+			int hash = base.hashCode() * 31;
 			if (role != null)
 			{
-				num += String.instancehelper_hashCode(role);
+				hash += String.instancehelper_hashCode(role);
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]
