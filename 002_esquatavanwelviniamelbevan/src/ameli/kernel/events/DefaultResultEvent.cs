@@ -49,15 +49,15 @@ public class DefaultResultEvent : DefaultEInstitutionEvent, ResultEvent, EInstit
 
 	public override int hashCode()
 	{
-		int num = base.hashCode();
+		int hash = base.hashCode();
 		// A null action leaves just the base code times 31, which agrees with equals treating two
 		// null actions as a match.
-		num *= 31;
+		hash *= 31;
 		if (action != null)
 		{
-			num += java.lang.Object.instancehelper_hashCode(action);
+			hash += java.lang.Object.instancehelper_hashCode(action);
 		}
-		return num;
+		return hash;
 	}
 
 	public override string toString()

@@ -58,15 +58,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			if (this.conversation != null)
 			{
-				num += this.conversation.hashCode();
+				hash += this.conversation.hashCode();
 			}
 			// The conversation hash is added before the multiply by 31, so a null conversation
 			// gives base hash times 31.
-			num *= 31;
-			return num;
+			hash *= 31;
+			return hash;
 		}
 
 		public override string toString()

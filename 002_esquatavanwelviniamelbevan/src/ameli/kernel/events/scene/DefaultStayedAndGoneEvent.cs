@@ -58,15 +58,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// Unlike the timeout event, the multiply by 31 comes before goneScene is added, e.g.
 			// base 2 with scene hash 5 gives 67.
-			num *= 31;
+			hash *= 31;
 			if (this.goneScene != null)
 			{
-				return (num + this.goneScene.hashCode());
+				return (hash + this.goneScene.hashCode());
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

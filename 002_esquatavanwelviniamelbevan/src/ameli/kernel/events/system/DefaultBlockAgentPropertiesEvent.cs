@@ -86,8 +86,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.propertyNames != null)
 			{
 				// The sum of element hashes ignores order, so two events that equal each other hash
@@ -100,9 +100,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 						num2 += java.lang.Object.instancehelper_hashCode(name);
 					}
 				}
-				return (num + num2);
+				return (hash + num2);
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

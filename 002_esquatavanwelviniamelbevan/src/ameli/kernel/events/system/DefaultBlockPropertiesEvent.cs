@@ -84,18 +84,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if (this.propertyNames != null)
 			{
 				// Element hashes are summed, so the name order does not affect the result.
 				foreach (string name in this.propertyNames)
 				{
-					num += (name == null) ? 0 : java.lang.Object.instancehelper_hashCode(name);
+					hash += (name == null) ? 0 : java.lang.Object.instancehelper_hashCode(name);
 				}
-				return num;
+				return hash;
 			}
-			return num;
+			return hash;
 		}
 
 		public override string toString()

@@ -157,27 +157,27 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			// Seeds with the base hash, then folds in each field as num*31 plus the field hash. A
 			// null field adds 0 but the multiply still happens, so field positions stay distinct;
 			// overflow wraps silently.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if ((this.nodeName != null))
 			{
 				// Uses the Java string hash so that equal names give the same value that equals
 				// relies on.
-				num += java.lang.String.instancehelper_hashCode(this.nodeName);
+				hash += java.lang.String.instancehelper_hashCode(this.nodeName);
 			}
-			num *= 31;
+			hash *= 31;
 			if ((this.nodeTypeName != null))
 			{
-				num += java.lang.String.instancehelper_hashCode(this.nodeTypeName);
+				hash += java.lang.String.instancehelper_hashCode(this.nodeTypeName);
 			}
-			num *= 31;
+			hash *= 31;
 			if ((this.initialPropertyValues != null))
 			{
 				// Uses the map's GetHashCode while equals calls the map's Equals, so equal maps
 				// must hash alike for the contract to hold.
-				num += this.initialPropertyValues.GetHashCode();
+				hash += this.initialPropertyValues.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(386)]

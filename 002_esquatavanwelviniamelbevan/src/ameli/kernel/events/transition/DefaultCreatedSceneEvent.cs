@@ -100,18 +100,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			// Same num*31 plus field scheme as the request event, over state and then scene; a
 			// null field contributes 0.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if ((this.state != null))
 			{
-				num += this.state.GetHashCode();
+				hash += this.state.GetHashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if ((this.scene != null))
 			{
-				num += this.scene.GetHashCode();
+				hash += this.scene.GetHashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(238)]

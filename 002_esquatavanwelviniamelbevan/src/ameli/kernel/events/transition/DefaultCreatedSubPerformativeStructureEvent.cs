@@ -103,18 +103,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			// Extends the parent hash with the initial and then the final instance, using num*31
 			// plus the hash. Swapping the instances changes the result.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if ((this.initialNodeInstance != null))
 			{
-				num += this.initialNodeInstance.hashCode();
+				hash += this.initialNodeInstance.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if ((this.finalNodeInstance != null))
 			{
-				num += this.finalNodeInstance.hashCode();
+				hash += this.finalNodeInstance.hashCode();
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(283)]

@@ -91,7 +91,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			if (this.scenes != null)
 			{
 				// Element hashes are summed, so the result does not depend on the order of the scenes.
@@ -99,14 +99,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 				{
 					if (scene != null)
 					{
-						num += java.lang.Object.instancehelper_hashCode(scene);
+						hash += java.lang.Object.instancehelper_hashCode(scene);
 					}
 				}
 			}
 			// The result is multiplied by 31 even when scenes is null, so a null array and an
 			// empty one hash alike.
-			num *= 31;
-			return num;
+			hash *= 31;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -82,15 +82,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			if (this.scene != null)
 			{
 				// A null scene adds nothing before the multiply by 31, so it hashes the same as a
 				// scene whose hash is 0.
-				num += this.scene.hashCode();
+				hash += this.scene.hashCode();
 			}
-			num *= 31;
-			return num;
+			hash *= 31;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

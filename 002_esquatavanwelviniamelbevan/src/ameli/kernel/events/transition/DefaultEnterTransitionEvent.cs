@@ -240,17 +240,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			// Each field adds its hash, or nothing when it is null, and the total is then
 			// multiplied by 31, so the order of fields matters. With base 1 and every field null,
 			// the result is 1*31^4 = 923521.
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			if (this.agent != null)
 			{
-				num += this.agent.hashCode();
+				hash += this.agent.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (from != null)
 			{
-				num += from.hashCode();
+				hash += from.hashCode();
 			}
-			num *= 31;
+			hash *= 31;
 			if (agents != null)
 			{
 				// The agents hash is the sum of the element hashes, so it does not depend on
@@ -263,9 +263,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 						agentsHash += a.hashCode();
 					}
 				}
-				num += agentsHash;
+				hash += agentsHash;
 			}
-			num *= 31;
+			hash *= 31;
 			if (protocolProperties != null)
 			{
 				// Summed the same way, as the equality checks ignore the order of the properties.
@@ -273,12 +273,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 				{
 					if (p != null)
 					{
-						num += java.lang.Object.instancehelper_hashCode(p);
+						hash += java.lang.Object.instancehelper_hashCode(p);
 					}
 				}
 			}
-			num *= 31;
-			return num;
+			hash *= 31;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

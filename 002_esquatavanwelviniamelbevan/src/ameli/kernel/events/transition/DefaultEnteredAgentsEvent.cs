@@ -129,22 +129,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		})]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// The base hash is multiplied by 31 before the state is added, unlike the other
 			// events, which add first and multiply after.
-			num *= 31;
+			hash *= 31;
 			if (state != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(state);
+				hash += java.lang.String.instancehelper_hashCode(state);
 			}
-			num *= 31;
+			hash *= 31;
 			if (players != null)
 			{
 				// The set hash ignores order, matching equals, so two equal events whose players
 				// are in different orders hash the same.
-				num += java.lang.Object.instancehelper_hashCode(new java.util.HashSet(java.util.Arrays.asList(players)));
+				hash += java.lang.Object.instancehelper_hashCode(new java.util.HashSet(java.util.Arrays.asList(players)));
 			}
-			return num;
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
