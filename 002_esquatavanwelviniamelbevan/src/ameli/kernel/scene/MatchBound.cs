@@ -69,17 +69,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		{
 			// Java-style hash: starts at 31, adds the bound hash, multiplies by 31, adds the value
 			// hash. With both null it is 31 * 31 = 961.
-			int num = 31;
+			int hash = 31;
 			if (bound != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(bound);
+				hash += java.lang.String.instancehelper_hashCode(bound);
 			}
-			num *= 31;
+			hash *= 31;
 			if (value != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(value);
+				hash += java.lang.Object.instancehelper_hashCode(value);
 			}
-			return num;
+			return hash;
 		}
 
 		protected internal string bound;

@@ -69,17 +69,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.scene
 		{
 			// Hash starts at 31, adds the name hash, times 31, adds the value hash. Both fields
 			// null gives 961, so the result stays consistent with equals.
-			int num = 31;
+			int hash = 31;
 			if (variable != null)
 			{
-				num += java.lang.String.instancehelper_hashCode(variable);
+				hash += java.lang.String.instancehelper_hashCode(variable);
 			}
-			num *= 31;
+			hash *= 31;
 			if (value != null)
 			{
-				num += java.lang.Object.instancehelper_hashCode(value);
+				hash += java.lang.Object.instancehelper_hashCode(value);
 			}
-			return num;
+			return hash;
 		}
 
 		[LineNumberTable(200), MethodImpl(MethodImplOptions.NoInlining)]
