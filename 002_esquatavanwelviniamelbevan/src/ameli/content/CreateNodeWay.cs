@@ -262,17 +262,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.content
 			// The hash mixes the base hash with the node type and the properties, using a
 			// multiplier of 31. A null field adds nothing but keeps its slot, so this stays
 			// consistent with equals.
-			int num = base.hashCode();
-			num *= 31;
+			int hash = base.hashCode();
+			hash *= 31;
 			if(nodeType != null) {
-				num += java.lang.String.instancehelper_hashCode(nodeType);
+				hash += java.lang.String.instancehelper_hashCode(nodeType);
 			}
-			num *= 31;
+			hash *= 31;
 			if(nodeProperties == null) {
-				return num;
+				return hash;
 			}
-			num += java.lang.Object.instancehelper_hashCode(nodeProperties);
-			return num;
+			hash += java.lang.Object.instancehelper_hashCode(nodeProperties);
+			return hash;
 		}
 
 		[LineNumberTable(409)]
