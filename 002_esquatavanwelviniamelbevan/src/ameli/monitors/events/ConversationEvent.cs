@@ -73,13 +73,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
             // Folds the conversation into the base hash with the factor 31; a null conversation
             // adds nothing. For example, a base hash of 2 and a conversation hash of 5 give 2 * 31
             // + 5 = 67.
-            int num = base.hashCode();
-            int num2 = num * 31;
+            int hash = base.hashCode();
+            int result = hash * 31;
             if (conversation != null)
             {
-                num2 += conversation.hashCode();
+                result += conversation.hashCode();
             }
-            return num2;
+            return result;
         }
 
         [LineNumberTable(new byte[] {160, 123, 103, 108, 141})]

@@ -71,13 +71,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         {
             // Adds the name's hash to 31 times the base hash. For example, a base hash of 3 and a
             // name hash of 10 give 3 * 31 + 10 = 103.
-            int num = base.hashCode();
-            int num2 = num * 31;
+            int hash = base.hashCode();
+            int result = hash * 31;
             if (eInstitution != null)
             {
-                num2 += java.lang.String.instancehelper_hashCode(eInstitution);
+                result += java.lang.String.instancehelper_hashCode(eInstitution);
             }
-            return num2;
+            return result;
         }
 
         [LineNumberTable(new byte[] {160, 106, 103, 108, 141})]

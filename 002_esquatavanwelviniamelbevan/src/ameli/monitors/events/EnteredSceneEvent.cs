@@ -63,13 +63,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         public override int hashCode()
         {
             // Adds the role's hash to 31 times the base hash; a null role adds nothing.
-            int num = base.hashCode();
-            int num2 = num * 31;
+            int hash = base.hashCode();
+            int result = hash * 31;
             if (role != null)
             {
-                num2 += java.lang.String.instancehelper_hashCode(role);
+                result += java.lang.String.instancehelper_hashCode(role);
             }
-            return num2;
+            return result;
         }
 
         [LineNumberTable(new byte[] {160, 111, 103, 108, 141})]

@@ -140,13 +140,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
         {
             // A null reason adds 0 to base * 31. This matches equals, where a null reason is
             // treated as a value of its own.
-            int num = base.hashCode();
-            num *= 31;
+            int hash = base.hashCode();
+            hash *= 31;
             if (this.reason != null)
             {
-                num += this.reason.hashCode();
+                hash += this.reason.hashCode();
             }
-            return num;
+            return hash;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -127,16 +127,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// A missing message adds nothing after the multiply by 31, so it hashes the same as a
 			// message whose hash is zero.
-			num *= 31;
+			hash *= 31;
 			bool hasMessage = this.msg != null;
 			if (hasMessage)
 			{
-				num += this.msg.hashCode();
+				hash += this.msg.hashCode();
 			}
-			return num;
+			return hash;
 		}
 		[LineNumberTable(new byte[]
 		{

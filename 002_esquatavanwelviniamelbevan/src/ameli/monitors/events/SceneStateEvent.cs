@@ -125,16 +125,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// A null state adds nothing after the multiply by 31, so the hash equals the base hash
 			// times 31.
-			num *= 31;
+			hash *= 31;
 			bool hasState = this.state != null;
 			if (hasState)
 			{
-				num += java.lang.String.instancehelper_hashCode(this.state);
+				hash += java.lang.String.instancehelper_hashCode(this.state);
 			}
-			return num;
+			return hash;
 		}
 		[LineNumberTable(new byte[]
 		{

@@ -228,19 +228,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// The agent hashes are summed, so the result does not depend on element order, as
 			// equals ignores order too.
-			num *= 31;
+			hash *= 31;
 			bool hasAgents = this.agents != null;
 			if (hasAgents)
 			{
 				for (int i = 0; i < this.agents.Length; i++)
 				{
-					num += (this.agents[i] == null) ? 0 : java.lang.Object.instancehelper_hashCode(this.agents[i]);
+					hash += (this.agents[i] == null) ? 0 : java.lang.Object.instancehelper_hashCode(this.agents[i]);
 				}
 			}
-			return num;
+			return hash;
 		}
 		[LineNumberTable(new byte[]
 		{
