@@ -58,11 +58,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				{
 					// The size is read once. An engine added during the pass from the same thread,
 					// which the reentrant monitor allows, is not called until the next event.
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -93,11 +93,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -119,11 +119,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -145,11 +145,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -171,11 +171,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -197,11 +197,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -223,11 +223,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -249,11 +249,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
@@ -275,11 +275,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.norms
 				System.Threading.Monitor.Enter(list = this.normEngines);
 				try
 				{
-					int num = this.normEngines.size();
+					int count = this.normEngines.size();
 					int i = 0;
 					while (true)
 					{
-						if (i >= num)
+						if (i >= count)
 						{
 							break;
 						}
