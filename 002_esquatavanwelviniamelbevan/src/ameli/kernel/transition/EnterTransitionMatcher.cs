@@ -288,24 +288,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			{
 				return false;
 			}
-			string text = conversation.getName();
-			string text2 = node.getName();
+			string conversationName = conversation.getName();
+			string nodeName = node.getName();
 			// Names match if both are null or equal; a type written with a closing parenthesis is
 			// reduced to the text between the first colon and that parenthesis before lookup.
-			if (text == (object)text2 || text != null && String.instancehelper_equals(text, text2))
+			if (conversationName == nodeName || conversationName != null && String.instancehelper_equals(conversationName, nodeName))
 			{
-				string text3 = conversation.getType();
-				if (String.instancehelper_endsWith(text3, ")"))
+				string type = conversation.getType();
+				if (String.instancehelper_endsWith(type, ")"))
 				{
-					int length = String.instancehelper_length(text3);
-					int separator = String.instancehelper_indexOf(text3, ':');
-					text3 = String.instancehelper_substring(text3, separator + 1, length - 1);
+					int length = String.instancehelper_length(type);
+					int separator = String.instancehelper_indexOf(type, ':');
+					type = String.instancehelper_substring(type, separator + 1, length - 1);
 				}
 				// A node with several types accepts the conversation only when its type is one the
 				// node declares.
 				if (node is MultipleProtocolNode)
 				{
-					ProtocolNodeType nodeType = ((MultipleProtocolNode)node).getNodeType(text3);
+					ProtocolNodeType nodeType = ((MultipleProtocolNode)node).getNodeType(type);
 					if (nodeType != null)
 					{
 						return true;
@@ -322,8 +322,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			if (!freeVariables.isEmpty())
 			{
 				AgentVariable agentVariable = (AgentVariable)freeVariables.@get(0);
-				int num = events.size();
-				for (int i = 0; i < num; i++)
+				int count = events.size();
+				for (int i = 0; i < count; i++)
 				{
 					EnterTransitionEvent specialEvent = (EnterTransitionEvent)events.@get(i);
 					// A waiting event can fill the variable only if it came from the arc's source
@@ -392,8 +392,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			{
 				return true;
 			}
-			int num = enteredResults.size();
-			for (int i = 0; i < num; i++)
+			int count = enteredResults.size();
+			for (int i = 0; i < count; i++)
 			{
 				EnteredTransitionResult otherResult = (EnteredTransitionResult)enteredResults.@get(i);
 				if (!otherResult.hasCompatiblePlayers(result))
@@ -434,15 +434,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			// are allocated before verification and released afterwards whether or not it passes.
 			if (matchResult.upDateConstraints(conjunction.getConstraints()) && matchResult.upDateActions(conjunction.getActions()) && matchResult.allocateNecessaryProperties())
 			{
-				bool flag = matchResult.verifyConstraints();
-				if (flag)
+				bool verified = matchResult.verifyConstraints();
+				if (verified)
 				{
 					// Actions run only when every constraint holds, so a failed match leaves them
 					// unexecuted.
 					matchResult.doActions();
 				}
 				matchResult.deallocateNecessaryProperties();
-				return flag;
+				return verified;
 			}
 			return false;
 		}
