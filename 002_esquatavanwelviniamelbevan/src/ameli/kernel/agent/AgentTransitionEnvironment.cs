@@ -226,7 +226,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			List arcsBySource = performativeStructure.getArcsBySource(transitionNode);
 			if (arcsBySource != null && !arcsBySource.isEmpty())
 			{
-				int num = 0;
+				int matchedArcs = 0;
 				int size = arcsBySource.size();
 				int i = 0;
 				while (i < size)
@@ -235,32 +235,32 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					Set allRoles = this.getAllRoles(transitionToProtocolArc);
 					if (allRoles != null && !allRoles.isEmpty() && ways != null && ways.Length > 0)
 					{
-						int num2 = 0;
-						int num3 = 0;
-						while (num3 < ways.Length)
+						int matched = 0;
+						int j = 0;
+						while (j < ways.Length)
 						{
-							if (this.match(ways[num3], transitionToProtocolArc, allRoles))
+							if (this.match(ways[j], transitionToProtocolArc, allRoles))
 							{
-								num2 = 1;
+								matched = 1;
 								// Counts matched arcs, not ways: a single way that fits two arcs
 								// counts twice, while two ways fitting one arc count once.
-								num++;
+								matchedArcs++;
 								break;
 							}
-							num3++;
+							j++;
 						}
-						if (num2 == 0 && transitionNode.getTransitionType() == 2)
+						if (matched == 0 && transitionNode.getTransitionType() == 2)
 						{
 							return false;
 						}
 					}
 					i++;
 				}
-				if (transitionNode.getTransitionType() != 3 && num == 0)
+				if (transitionNode.getTransitionType() != 3 && matchedArcs == 0)
 				{
 					return false;
 				}
-				if (transitionNode.getTransitionType() == 3 && num > 1)
+				if (transitionNode.getTransitionType() == 3 && matchedArcs > 1)
 				{
 					return false;
 				}
@@ -478,8 +478,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 			Iterator iterator = nodeProperties.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
-				int num = 0;
+				string propertyName = (string)iterator.next();
+				int found = 0;
 				int i = 0;
 				while (i < size)
 				{
@@ -488,14 +488,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					// Name equality is by reference, or by equals when the declared name is
 					// non-null. A null key matches only a declared property whose name is also
 					// null.
-					if (text == (object)name || (name != null && java.lang.String.instancehelper_equals(name, text)))
+					if (propertyName == name || (name != null && java.lang.String.instancehelper_equals(name, propertyName)))
 					{
-						object o = nodeProperties.get(text);
+						object o = nodeProperties.get(propertyName);
 						if (!property.isValidValue(o))
 						{
 							return false;
 						}
-						num = 1;
+						found = 1;
 						break;
 					}
 					else
@@ -503,7 +503,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 						i++;
 					}
 				}
-				if (num == 0)
+				if (found == 0)
 				{
 					return false;
 				}
