@@ -291,18 +291,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			// Arrays that are null print as "null" rather than "[]", unlike the scenes in
 			// CurrentAccessScenesEvent.
-			string text = null;
+			string agentsText = null;
 			if (agents != null)
 			{
-				text = java.lang.Object.instancehelper_toString(java.util.Arrays.asList(agents));
+				agentsText = java.lang.Object.instancehelper_toString(java.util.Arrays.asList(agents));
 			}
-			string text2 = null;
+			string propertiesText = null;
 			if (protocolProperties != null)
 			{
 				java.util.List list = java.util.Arrays.asList(protocolProperties);
-				text2 = java.lang.Object.instancehelper_toString(list);
+				propertiesText = java.lang.Object.instancehelper_toString(list);
 			}
-			return new java.lang.StringBuilder().append("EnterTransitionEvent(from:").append(from).append(", to:").append(this.conversation).append(", agent: ").append(this.agent).append(", agents: ").append(text).append(", protocolProperties: ").append(text2).append(", timeStamp: ").append(this.timeStamp).append(")").toString();
+			return new java.lang.StringBuilder().append("EnterTransitionEvent(from:").append(from).append(", to:").append(this.conversation).append(", agent: ").append(this.agent).append(", agents: ").append(agentsText).append(", protocolProperties: ").append(propertiesText).append(", timeStamp: ").append(this.timeStamp).append(")").toString();
 		}
 
 		protected internal AgentAttribute agent;

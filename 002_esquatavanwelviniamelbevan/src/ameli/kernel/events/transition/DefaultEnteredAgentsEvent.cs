@@ -96,21 +96,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			{
 				return false;
 			}
-			AgentAttribute[] array = enteredAgentsEvent.getPlayers();
-			if (players == null && array == null)
+			AgentAttribute[] otherPlayers = enteredAgentsEvent.getPlayers();
+			if (players == null && otherPlayers == null)
 			{
 				return true;
 			}
 			// Once the earlier branch returns, at least one array is non-null, so a length
 			// mismatch or a single null returns false before any element is read.
-			if (players == null && array != null || (players != null && array == null) || players.Length != array.Length)
+			if (players == null && otherPlayers != null || (players != null && otherPlayers == null) || players.Length != otherPlayers.Length)
 			{
 				return false;
 			}
 			// A copy of the other array is taken, and each matched player is removed from it, so
 			// the comparison ignores order but respects duplicates: [a,a,b] does not equal
 			// [a,b,b]. Neither array is modified.
-			ArrayList arrayList = new ArrayList(java.util.Arrays.asList(array));
+			ArrayList arrayList = new ArrayList(java.util.Arrays.asList(otherPlayers));
 			for (int i = 0; i < players.Length; i++)
 			{
 				if (!arrayList.remove(players[i]))
