@@ -249,18 +249,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 							}
 							j++;
 						}
-						if (matched == 0 && transitionNode.getTransitionType() == 2)
+						if (matched == 0 && transitionNode.getTransitionType() == es.quatavan.welvinia.melbevan.common.model.TransitionNode.__Fields.AND)
 						{
 							return false;
 						}
 					}
 					i++;
 				}
-				if (transitionNode.getTransitionType() != 3 && matchedArcs == 0)
+				if (transitionNode.getTransitionType() != es.quatavan.welvinia.melbevan.common.model.TransitionNode.__Fields.ORX && matchedArcs == 0)
 				{
 					return false;
 				}
-				if (transitionNode.getTransitionType() == 3 && matchedArcs > 1)
+				if (transitionNode.getTransitionType() == es.quatavan.welvinia.melbevan.common.model.TransitionNode.__Fields.ORX && matchedArcs > 1)
 				{
 					return false;
 				}
