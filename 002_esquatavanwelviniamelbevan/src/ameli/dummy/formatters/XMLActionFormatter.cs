@@ -43,13 +43,13 @@ public class XMLActionFormatter : Object
 		// Sized to the child count because the result holds exactly one event per child, in
 		// document order.
 		List list = new ArrayList(children.size());
-		int num = 0;
-		int num2 = children.size();
-		while (num < num2)
+		int i = 0;
+		int count = children.size();
+		while (i < count)
 		{
-			Element element = (Element)children.get(num);
+			Element element = (Element)children.get(i);
 			list.add(toMELBEVANActionEvent(element));
-			num++;
+			i++;
 		}
 		return list;
 	}
@@ -70,16 +70,16 @@ public class XMLActionFormatter : Object
 		lock (actions)
 		{
 			int i = 0;
-			int num = actions.size();
-			while (i < num)
+			int count = actions.size();
+			while (i < count)
 			{
-				object obj = actions.get(i);
+				object item = actions.get(i);
 				// Entries that are not MELBEVANActionEvent are skipped without error. The document can
 				// therefore hold fewer children than the list has entries, and an empty list
 				// yields a root with no children.
-				if (obj is MELBEVANActionEvent)
+				if (item is MELBEVANActionEvent)
 				{
-					MELBEVANActionEvent action = (MELBEVANActionEvent)obj;
+					MELBEVANActionEvent action = (MELBEVANActionEvent)item;
 					element.addContent(toElement(action));
 				}
 				i++;
