@@ -44,9 +44,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			if (model is EInstitutionStatus)
 			{
 				javax.swing.JButton dummy = (javax.swing.JButton)this.toolBar.getComponentAtIndex(0);
-				bool flag1 = ((EInstitutionStatus)model).getFederation().isPlaying();
-				bool flag2 = ((EInstitutionStatus)model).isPlaying();
-				dummy.setEnabled(flag1 && !flag2);
+				bool federationPlaying = ((EInstitutionStatus)model).getFederation().isPlaying();
+				bool playing = ((EInstitutionStatus)model).isPlaying();
+				dummy.setEnabled(federationPlaying && !playing);
 			}
 		}
 		
@@ -56,17 +56,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			// button.
 			if (model is EInstitutionStatus)
 			{
-				bool flag1 = ((EInstitutionStatus)model).getFederation().isPlaying();
-				bool flag2;
-				if (flag1)
+				bool federationPlaying = ((EInstitutionStatus)model).getFederation().isPlaying();
+				bool showEnter;
+				if (federationPlaying)
 				{
-					flag2 = true;
+					showEnter = true;
 				}
 				else
 				{
-					flag2 = false;
+					showEnter = false;
 				}
-				if (flag2)
+				if (showEnter)
 				{
 					if (!((EInstitutionStatus)model).isPlaying())
 					{

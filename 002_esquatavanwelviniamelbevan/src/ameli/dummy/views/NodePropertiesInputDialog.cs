@@ -149,29 +149,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 			public override void  addRow()
 			{
 				// Picks the first default name not already a key, trying 0, 1, 2 and so on.
-				int val = 0;
-				string val2 = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(val) });
+				int number = 0;
+				string name = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(number) });
 				while (true)
 				{
-					if (!dialog.nodeProperties.containsKey(val2))
+					if (!dialog.nodeProperties.containsKey(name))
 					{
 						break;
 					}
-					val++;
-					val2 = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(val) });
+					number++;
+					name = dialog.properties.getValue("DEFAULT_PROPERTYNAME_ID", new object[] { new java.lang.Integer(number) });
 				}
 				
 				// The new row goes after the existing ones, at index size before insertion.
-				int val3 = dialog.nodeProperties.size();
-				rowPropertyRelations.put(new java.lang.Integer(val3), val2);
-				dialog.nodeProperties.put(val2, null);
-				fireTableRowsInserted(val3, val3);
+				int newRow = dialog.nodeProperties.size();
+				rowPropertyRelations.put(new java.lang.Integer(newRow), name);
+				dialog.nodeProperties.put(name, null);
+				fireTableRowsInserted(newRow, newRow);
 			}
 			
 			public override void  removeRow(int row)
 			{
-				string val = (string) rowPropertyRelations.remove(new java.lang.Integer(row));
-				dialog.nodeProperties.remove(val);
+				string name = (string) rowPropertyRelations.remove(new java.lang.Integer(row));
+				dialog.nodeProperties.remove(name);
 				// Indexes are rebuilt after removal so rows stay contiguous, and the whole table
 				// is refreshed.
 				upDateIndexes();
