@@ -67,23 +67,23 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.model
 		{
 			// Extends the base hash with the agent fields, using the same 37 multiplier; a null
 			// field is skipped rather than folded in as zero.
-			int num = base.calculateHashCode();
+			int result = base.calculateHashCode();
 			if (this.binaryAgentPath != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.binaryAgentPath);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.binaryAgentPath);
 			}
 			if (this.sourceAgentPath != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.sourceAgentPath);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.sourceAgentPath);
 			}
 			if (this.agentMainClassName != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.agentMainClassName);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.agentMainClassName);
 			}
 			// Caches the result in the shared hash field, overwriting any value set through
 			// setHash.
-			this.hash = num;
-			return num;
+			this.hash = result;
+			return result;
 		}
 	}
 }

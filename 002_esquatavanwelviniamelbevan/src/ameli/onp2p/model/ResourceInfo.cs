@@ -143,29 +143,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.model
 		{
 			// Standard 17/37 accumulation with int overflow wrapping silently; for example, name
 			// alone with hash h gives 37*17 + h = 629 + h.
-			int num = 17;
+			int result = 17;
 			if (this.name != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.name);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.name);
 			}
 			if (this.description != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.description);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.description);
 			}
 			// The tag set is always folded in, even when empty, because it is never null after
 			// construction; tag order does not matter for a set hash.
-			num = 37 * num + global::java.lang.Object.instancehelper_hashCode(this.tagSet);
+			result = 37 * result + global::java.lang.Object.instancehelper_hashCode(this.tagSet);
 			if (this.version != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.version);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.version);
 			}
 			if (this.author != null)
 			{
-				num = 37 * num + global::java.lang.String.instancehelper_hashCode(this.author);
+				result = 37 * result + global::java.lang.String.instancehelper_hashCode(this.author);
 			}
 			// Stores the result as well as returning it, so getHash reflects the last calculation.
-			this.hash = num;
-			return num;
+			this.hash = result;
+			return result;
 		}
 	}
 }
