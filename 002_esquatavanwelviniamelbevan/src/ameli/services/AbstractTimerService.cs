@@ -114,13 +114,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
         // was still repeating; the entry is removed either way.
         [LineNumberTable(112)]
         public virtual bool cancelTask(TimerListener listener, string taskName) {
-            var flag = false;
+            var cancelled = false;
             var task = listenersTasks.getTask(listener, taskName);
             if (task != null) {
-                flag = task.cancel();
+                cancelled = task.cancel();
                 listenersTasks.removeTask(listener, taskName);
             }
-            return flag;
+            return cancelled;
         }
 
 
@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
         // if any single cancel succeeded.
         [LineNumberTable(135)]
         protected internal virtual bool cancelTasks(TimerListener listener) {
-            var flag = false;
+            var anyCancelled = false;
             var map = (HashMap) listenersTasks.getMap().get(listener);
             if (map != null) {
                 // Locks the inner map so a concurrent put for the same listener cannot invalidate
@@ -140,12 +140,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
                             break;
                         }
                         var task = (AbstractTimerServiceTask) iterator.next();
-                        var flag1 = task.cancel();
-                        flag = flag ? true : flag1;
+                        var taskCancelled = task.cancel();
+                        anyCancelled = anyCancelled ? true : taskCancelled;
                     }
                 }
             }
-            return flag;
+            return anyCancelled;
         }
 
         // Timer task that calls back the listener with its task name each time it fires.
