@@ -180,21 +180,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void updateFilter()
 		{
-			TreePath[] array = null;
+			TreePath[] paths = null;
 			if (this.viewMode == PLATFORM_VIEW_MODE)
 			{
-				array = this.platformTree.getSelectionPaths();
+				paths = this.platformTree.getSelectionPaths();
 			}
 			else if (this.viewMode == AGENT_VIEW_MODE)
 			{
-				array = this.agentTree.getSelectionPaths();
+				paths = this.agentTree.getSelectionPaths();
 			}
-			if (array != null && array.Length != 0)
+			if (paths != null && paths.Length != 0)
 			{
 				ORFilter oRFilter = new ORFilter();
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < paths.Length; i++)
 				{
-					object lastPathComponent = array[i].getLastPathComponent();
+					object lastPathComponent = paths[i].getLastPathComponent();
 					if (lastPathComponent is PlatformViewTreeNode)
 					{
 						PlatformViewTreeNode node = (PlatformViewTreeNode)lastPathComponent;
@@ -279,8 +279,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		private void saveMonitorEventsToXMLFile()
 		{
 			JFileChooser jFileChooser = new JFileChooser();
-			int num = jFileChooser.showSaveDialog(this);
-			if (num == JFileChooser.APPROVE_OPTION)
+			int answer = jFileChooser.showSaveDialog(this);
+			if (answer == JFileChooser.APPROVE_OPTION)
 			{
 				File selectedFile = jFileChooser.getSelectedFile();
 				this.saveMonitorEventsToXMLFile(selectedFile);
@@ -291,8 +291,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 		private void loadMonitorEventsFromXMLFile()
 		{
 			JFileChooser jFileChooser = new JFileChooser();
-			int num = jFileChooser.showOpenDialog(this);
-			if (num == JFileChooser.APPROVE_OPTION)
+			int answer = jFileChooser.showOpenDialog(this);
+			if (answer == JFileChooser.APPROVE_OPTION)
 			{
 				File selectedFile = jFileChooser.getSelectedFile();
 				this.loadMonitorEventsFromXMLFile(selectedFile);
