@@ -201,8 +201,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy
 			ConversationStatus conversationStatus = this.getConversationStatus(conversation);
 			if (conversationStatus is TransitionStatus)
 			{
-				TransitionStatus transitionStatus = (TransitionStatus)conversationStatus;
-				return transitionStatus;
+				return (TransitionStatus)conversationStatus;
 			}
 			if (conversationStatus != null)
 			{

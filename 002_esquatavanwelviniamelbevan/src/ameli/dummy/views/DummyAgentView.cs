@@ -87,8 +87,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		public virtual bool showConfirmExit()
 		{
 			int res = JOptionPane.showConfirmDialog(controller.getView().getFrame(), properties.getValue("CONFIRM_EXIT"), properties.getValue("CONFIRM_EXIT_TITLE"), JOptionPane.YES_NO_OPTION);
-			bool answer = res == JOptionPane.YES_OPTION;
-			return answer;
+			return res == JOptionPane.YES_OPTION;
 		}
 
 		/// <summary>
@@ -462,8 +461,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		public virtual bool showConfirmOpenConnection()
 		{
 			int res = JOptionPane.showConfirmDialog(controller.getView().getFrame(), properties.getValue("CONFIRM_OPEN_CONNECTION"), properties.getValue("CONFIRM_OPEN_CONNECTION_TITLE"), JOptionPane.YES_NO_OPTION);
-			bool answer = res == JOptionPane.YES_OPTION;
-			return answer;
+			return res == JOptionPane.YES_OPTION;
 		}
 
 		/// <summary>
@@ -543,8 +541,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		public virtual bool showConfirmCloseConnection()
 		{
 			int res = JOptionPane.showConfirmDialog(controller.getView().getFrame(), properties.getValue("CONFIRM_CLOSE_CONNECTION"), properties.getValue("CONFIRM_CLOSE_CONNECTION_TITLE"), JOptionPane.YES_NO_OPTION);
-			bool answer = res == JOptionPane.YES_OPTION;
-			return answer;
+			return res == JOptionPane.YES_OPTION;
 		}
 
 		/// <summary>
@@ -553,8 +550,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		public virtual bool showConfirmRestart()
 		{
 			int res = JOptionPane.showConfirmDialog(controller.getView().getFrame(), properties.getValue("CONFIRM_RESTART"), properties.getValue("CONFIRM_RESTART_TITLE"), JOptionPane.YES_NO_OPTION);
-			bool answer = res == JOptionPane.YES_OPTION;
-			return answer;
+			return res == JOptionPane.YES_OPTION;
 		}
 
 		/// <summary>

@@ -948,14 +948,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				value = this.optionPane.getValue();
 				if (value == null)
 				{
-					es.quatavan.welvinia.melbevan.ameli.content.SceneMessage result = null;
-					return result;
+					return null;
 				}
 				// Option 0 is the OK choice of the option pane; every other choice cancels.
 				if (((Integer)value).intValue() != 0)
 				{
-					es.quatavan.welvinia.melbevan.ameli.content.SceneMessage result = null;
-					return result;
+					return null;
 				}
 				if (selectedRow < 0)
 				{
