@@ -61,8 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 				else
 					return null;
 			}
-			Element root = EInstitutionEventXml.addTimeStamp(@event, element);
-			return root;
+			return EInstitutionEventXml.addTimeStamp(@event, element);
 		}
 
 		/// <summary>

@@ -27,8 +27,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml
 			// addQuery and the whole result is null.
 			Element element = createElement(@event);
 			Element root1 = addQuery(@event, element);
-			Element root2 = EInstitutionEventXml.addTimeStamp(@event, root1);
-			return root2;
+			return EInstitutionEventXml.addTimeStamp(@event, root1);
 		}
 
 		public static ReplyEvent toReplyEvent(Element root)
