@@ -132,8 +132,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			if (propertyValue is Collection)
 			{
 				Collection collection = (Collection)propertyValue;
-				int num = collection.size();
-				return num;
+				return collection.size();
 			}
 			return float.NaN;
 		}

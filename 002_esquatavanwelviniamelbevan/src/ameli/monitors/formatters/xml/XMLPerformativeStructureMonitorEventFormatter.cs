@@ -265,8 +265,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.formatters.xml
 			{
 				return null;
 			}
-			ConversationAttribute conversationAttribute = ConversationAttributeXml.toConversationAttribute(conversationAttributeElement);
-			return conversationAttribute;
+			return ConversationAttributeXml.toConversationAttribute(conversationAttributeElement);
 		}
 
 		public override object format(MonitorEvent @event)
