@@ -41,8 +41,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 			{
 				return null;
 			}
-			global::es.quatavan.welvinia.melbevan.ameli.onp2p.model.AgentResourceInfo result = global::es.quatavan.welvinia.melbevan.ameli.onp2p.xml.AgentResourceInfoXML.createAgentResourceInfo(resourceInfoElement);
-			return result;
+			return global::es.quatavan.welvinia.melbevan.ameli.onp2p.xml.AgentResourceInfoXML.createAgentResourceInfo(resourceInfoElement);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

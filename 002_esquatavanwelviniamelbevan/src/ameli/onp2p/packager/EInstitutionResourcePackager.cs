@@ -40,8 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 			{
 				return null;
 			}
-			global::es.quatavan.welvinia.melbevan.ameli.onp2p.model.EInstitutionResourceInfo result = global::es.quatavan.welvinia.melbevan.ameli.onp2p.xml.EInstitutionResourceInfoXML.createEInstitutionResourceInfo(resourceInfoElement);
-			return result;
+			return global::es.quatavan.welvinia.melbevan.ameli.onp2p.xml.EInstitutionResourceInfoXML.createEInstitutionResourceInfo(resourceInfoElement);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

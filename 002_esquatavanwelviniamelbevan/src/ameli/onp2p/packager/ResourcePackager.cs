@@ -237,8 +237,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.packager
 					builder.setFeature("http://xml.org/sax/features/external-general-entities", false);
 					builder.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
 					Document doc = builder.build(infoFileStream);
-					Element rootElement = doc.getRootElement();
-					return rootElement;
+					return doc.getRootElement();
 				}
 				catch (JDOMException)
 				{

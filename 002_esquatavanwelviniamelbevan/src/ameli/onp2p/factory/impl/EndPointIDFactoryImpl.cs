@@ -15,8 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.factory.impl
       // Math.random() is in [0, 1), so the value ranges from 0 up to Long.MAX_VALUE, for example
       // 0.5 gives about 4611686018427387904.
       long bits = (long)(java.lang.Long.MAX_VALUE * java.lang.Math.random());
-      var endPointIDImpl = new EndPointIDImpl(java.lang.Long.toString(bits), inetSocketAddress);
-      return endPointIDImpl;
+      return new EndPointIDImpl(java.lang.Long.toString(bits), inetSocketAddress);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
