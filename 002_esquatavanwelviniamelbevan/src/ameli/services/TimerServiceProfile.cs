@@ -40,8 +40,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
 
         [LineNumberTable(81)]
         public virtual bool cancelTask(TimerListener listener, string taskName) {
-            var param = timerService.cancelTask(listener, taskName) ? true : false;
-            return param;
+            return timerService.cancelTask(listener, taskName);
         }
         static TimerServiceProfile() {
             NAME = "Timer Service";
