@@ -60,7 +60,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
                 for (int i = 0; i < layers.size(); i++)
                 {
                     MonitorLayer layer = (MonitorLayer)layers.get(i);
-                    if (layer.arj == monitor)
+                    if (layer.eInstitutionMonitor == monitor)
                     {
                         layer.stop();
                         layers.remove(i);

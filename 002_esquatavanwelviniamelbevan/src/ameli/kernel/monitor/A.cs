@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         {
             // The listener is read from the layer when inform() runs, not when the informer is
             // built, so a listener swapped in between receives the event.
-            layer.arj.createdTransition(transition, time);
+            layer.eInstitutionMonitor.createdTransition(transition, time);
         }
 
         protected internal override string getDebugMessage()
@@ -61,7 +61,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.saidMessage(scene, message, agent, time);
+            layer.eInstitutionMonitor.saidMessage(scene, message, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -89,7 +89,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.exitedScene(scene, agent, time);
+            layer.eInstitutionMonitor.exitedScene(scene, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -119,7 +119,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.exitedTransition(transition, agent, time);
+            layer.eInstitutionMonitor.exitedTransition(transition, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -146,7 +146,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.destroyedTransition(transition, time);
+            layer.eInstitutionMonitor.destroyedTransition(transition, time);
         }
 
         protected internal override string getDebugMessage()
@@ -170,7 +170,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.destroyedScene(scene, time);
+            layer.eInstitutionMonitor.destroyedScene(scene, time);
         }
 
         protected internal override string getDebugMessage()
@@ -198,7 +198,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.exited(agent, time);
+            layer.eInstitutionMonitor.exited(agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -226,7 +226,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.entered(agent, time);
+            layer.eInstitutionMonitor.entered(agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -256,7 +256,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.timeout(scene, timeoutName, time);
+            layer.eInstitutionMonitor.timeout(scene, timeoutName, time);
         }
 
         protected internal override string getDebugMessage()
@@ -289,7 +289,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.stayedAndGone(source, target, agent, time);
+            layer.eInstitutionMonitor.stayedAndGone(source, target, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -318,7 +318,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.startedPerformativeStructure(structure, time);
+            layer.eInstitutionMonitor.startedPerformativeStructure(structure, time);
         }
 
         protected internal override string getDebugMessage()
@@ -348,7 +348,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.createdScene(scene, agent, time);
+            layer.eInstitutionMonitor.createdScene(scene, agent, time);
         }
 
         protected internal override string getDebugMessage()
@@ -376,7 +376,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         protected internal override void inform()
         {
-            layer.arj.finishedPerformativeStructure(structure, time);
+            layer.eInstitutionMonitor.finishedPerformativeStructure(structure, time);
         }
 
         protected internal override string getDebugMessage()

@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// The agent argument is typed AgentAttribute, which selects the agent overload of
 			// changedPropertyValue.
-			monitorLayer.arj.changedPropertyValue(agent, propertyName, propertyValue, time);
+			monitorLayer.eInstitutionMonitor.changedPropertyValue(agent, propertyName, propertyValue, time);
 		}
 
 

@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Changing the field type would silently move this call to a different overload of
 			// changedPropertyValue.
-			monitorLayer.arj.changedPropertyValue(conversation, propertyName, propertyValue, time);
+			monitorLayer.eInstitutionMonitor.changedPropertyValue(conversation, propertyName, propertyValue, time);
 		}
 
 

@@ -49,7 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Forwards the held values to the monitor exactly as captured. Nothing is rechecked,
 			// so a null conversation or agent reaches the monitor unchanged.
-			monitorLayer.arj.enteredPerformativeStructure(conversation, agent, time);
+			monitorLayer.eInstitutionMonitor.enteredPerformativeStructure(conversation, agent, time);
 		}
 
 

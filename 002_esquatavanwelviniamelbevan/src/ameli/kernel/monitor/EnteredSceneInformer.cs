@@ -52,7 +52,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Forwards all four values. None is checked here, so nulls pass through to the
 			// monitor.
-			monitorLayer.arj.enteredScene(parentConversation, conversation, agent, time);
+			monitorLayer.eInstitutionMonitor.enteredScene(parentConversation, conversation, agent, time);
 		}
 
 

@@ -51,7 +51,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override void inform()
 		{
 			// The four arguments go out in the same order they came into the constructor.
-			monitorLayer.arj.enteredTransition(parentConversation, conversation, text, time);
+			monitorLayer.eInstitutionMonitor.enteredTransition(parentConversation, conversation, text, time);
 		}
 
 

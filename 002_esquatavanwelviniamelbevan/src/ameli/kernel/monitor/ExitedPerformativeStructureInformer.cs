@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Passes the values captured at construction, not the monitor layer's state at
 			// delivery time.
-			monitorLayer.arj.exitedPerformativeStructure(conversation, agent, time);
+			monitorLayer.eInstitutionMonitor.exitedPerformativeStructure(conversation, agent, time);
 		}
 
 

@@ -15,7 +15,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
     /// <summary>
     /// Stands between the institution and one of its monitors: each callback is queued as an
     /// informer and a thread of the layer delivers the queue, in order, to the monitor held in
-    /// arj. The institution is so never held up by a slow monitor.
+    /// eInstitutionMonitor. The institution is so never held up by a slow monitor.
     /// </summary>
     public class MonitorLayer : java.lang.Object, EInstitutionMonitor
     {
@@ -50,7 +50,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         {
             internal MonitorLayer layer;
 
-            internal LayerThread(MonitorLayer layer) : base("MonitorLayer(" + layer.arj + ")")
+            internal LayerThread(MonitorLayer layer) : base("MonitorLayer(" + layer.eInstitutionMonitor + ")")
             {
                 this.layer = layer;
             }
@@ -78,7 +78,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         }
 
         /// <summary>the monitor informed.</summary>
-        internal EInstitutionMonitor arj;
+        internal EInstitutionMonitor eInstitutionMonitor;
 
         protected internal java.util.LinkedList informers;
 
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 
         public MonitorLayer(EInstitutionMonitor monitor)
         {
-            arj = monitor;
+            eInstitutionMonitor = monitor;
             informers = new java.util.LinkedList();
             running = false;
             logger = org.apache.log4j.Logger.getLogger(java.lang.Object.instancehelper_getClass(this));
@@ -151,7 +151,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
             }
             catch (global::System.Exception e)
             {
-                logger.warn("Can't inform the monitor '" + arj + "' of " + informer.getDebugMessage(), e);
+                logger.warn("Can't inform the monitor '" + eInstitutionMonitor + "' of " + informer.getDebugMessage(), e);
             }
         }
 
@@ -159,12 +159,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         {
             // The start and finish of the institution reach the monitor through the element
             // itself, not through the layer.
-            arj.started(name, timeStamp);
+            eInstitutionMonitor.started(name, timeStamp);
         }
 
         public virtual void finished(string name, long timeStamp)
         {
-            arj.finished(name, timeStamp);
+            eInstitutionMonitor.finished(name, timeStamp);
         }
 
         public virtual void entered(string agent, long timeStamp)

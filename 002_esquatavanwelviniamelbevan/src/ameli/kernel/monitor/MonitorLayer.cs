@@ -17,7 +17,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
             base(layer, null)
         {
             // The layer is kept here as well as passed to the base constructor, because inform()
-            // reaches the monitor through this field's arj.
+            // reaches the monitor through this field's eInstitutionMonitor.
             this.layer = layer;
             this.conversation = conversation;
             this.ways = ways;
@@ -33,7 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         protected internal override void inform()
         {
             // Forwards the stored arguments in the same order the constructor received them.
-            this.layer.arj.moveToScenes(this.conversation, this.ways, this.name, this.time);
+            this.layer.eInstitutionMonitor.moveToScenes(this.conversation, this.ways, this.name, this.time);
         }
 
         
@@ -87,7 +87,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
        
         protected internal override void inform()
         {
-            this.layer.arj.moveToScenesFailed(this.conversation, this.ways, this.name, this.reason, this.time);
+            this.layer.eInstitutionMonitor.moveToScenesFailed(this.conversation, this.ways, this.name, this.reason, this.time);
         }
 
         
@@ -132,7 +132,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
        
         protected internal override void inform()
         {
-            this.layer.arj.synchronizedMoveToScenes(this.conversation, this.ways, this.name, this.time);
+            this.layer.eInstitutionMonitor.synchronizedMoveToScenes(this.conversation, this.ways, this.name, this.time);
         }
 
         
@@ -173,7 +173,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
        
         protected internal override void inform()
         {
-            this.layer.arj.moveToTransitionFailed(this.conversation, this.target, this.name, this.reason, this.time);
+            this.layer.eInstitutionMonitor.moveToTransitionFailed(this.conversation, this.target, this.name, this.reason, this.time);
         }
 
        
@@ -211,7 +211,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
         
         protected internal override void inform()
         {
-            this.layer.arj.sayMessageFailed(this.conversation, this.message, this.name, this.reason, this.time);
+            this.layer.eInstitutionMonitor.sayMessageFailed(this.conversation, this.message, this.name, this.reason, this.time);
         }
 
         

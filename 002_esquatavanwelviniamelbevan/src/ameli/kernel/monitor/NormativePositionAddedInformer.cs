@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// The monitor receives only the position. Any timing has to come from the position
 			// itself.
-			monitorLayer.arj.normativePositionAdded(position);
+			monitorLayer.eInstitutionMonitor.normativePositionAdded(position);
 		}
 
 

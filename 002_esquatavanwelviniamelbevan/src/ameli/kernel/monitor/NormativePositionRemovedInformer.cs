@@ -38,7 +38,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override void inform()
 		{
 			// Tells the monitor about the removal with the same position object that was captured.
-			monitorLayer.arj.normativePositionRemoved(position);
+			monitorLayer.eInstitutionMonitor.normativePositionRemoved(position);
 		}
 
 

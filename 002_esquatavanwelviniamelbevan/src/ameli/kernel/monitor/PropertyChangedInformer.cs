@@ -44,7 +44,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override void inform()
 		{
 			// The overload with no owner argument is used.
-			monitorLayer.arj.changedPropertyValue(propertyName, propertyValue, time);
+			monitorLayer.eInstitutionMonitor.changedPropertyValue(propertyName, propertyValue, time);
 		}
 
 

@@ -43,7 +43,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override void inform()
 		{
 			// The timeout time is the one captured at construction, not the time of delivery.
-			monitorLayer.arj.sceneNodeTimeout(conversation, agent, time);
+			monitorLayer.eInstitutionMonitor.sceneNodeTimeout(conversation, agent, time);
 		}
 
 

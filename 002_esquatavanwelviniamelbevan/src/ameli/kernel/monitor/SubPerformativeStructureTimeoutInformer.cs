@@ -46,7 +46,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		protected internal override void inform()
 		{
 			// The same array instance is handed to the monitor.
-			monitorLayer.arj.finishedSubPerformativeStructureNodeByTimeout(conversation, nodeNames, time);
+			monitorLayer.eInstitutionMonitor.finishedSubPerformativeStructureNodeByTimeout(conversation, nodeNames, time);
 		}
 
 		[LineNumberTable(new byte[]

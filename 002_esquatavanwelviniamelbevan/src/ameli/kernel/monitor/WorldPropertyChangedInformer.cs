@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
 		{
 			// Uses a separate monitor method, so world changes never mix with the global
 			// changedPropertyValue.
-			monitorLayer.arj.changedWorldPropertyValue(propertyName, propertyValue, time);
+			monitorLayer.eInstitutionMonitor.changedWorldPropertyValue(propertyName, propertyValue, time);
 		}
 
 
