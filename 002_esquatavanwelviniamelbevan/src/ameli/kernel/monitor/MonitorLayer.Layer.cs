@@ -8,7 +8,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
     /// Marker type of the second constructor of MonitorLayer.EventInformer (always passed as
     /// null).
     /// </summary>
-    internal sealed class dz
+    internal sealed class EventInformerMarker
     {
     }
 
@@ -28,7 +28,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.monitor
             {
             }
 
-            internal EventInformer(MonitorLayer layer, dz marker) : this(layer)
+            internal EventInformer(MonitorLayer layer, EventInformerMarker marker) : this(layer)
             {
             }
 
