@@ -13,7 +13,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 
 	/// <summary>
 	/// Runnable handed to the Swing event queue so the table rows are only touched on the
-	/// interface thread (as dp does for the tree view). A null event reloads the table.
+	/// interface thread (as TreeUpdater does for the tree view). A null event reloads the table.
 	/// </summary>
 	internal sealed class EventTableUpdateTask : Object, Runnable
 	{

@@ -888,7 +888,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			// The table update is handed to the Swing event thread, so this method can be called
 			// from any thread.
-			dq updater = new dq(this, message);
+			SceneMessageUpdater updater = new SceneMessageUpdater(this, message);
 			SwingUtilities.invokeLater(updater);
 		}
 

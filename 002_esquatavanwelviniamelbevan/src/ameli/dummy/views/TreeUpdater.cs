@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
     [EnclosingMethod("es.quatavan.welvinia.melbevan.ameli.dummy.views.DummyTreeView", "updateTree", "(Ljava.lang.Object;)V")]
     [SourceFile("DummyTreeView.java")]
     [Modifiers(Modifiers.Super)]
-	sealed class dp : global::java.lang.Object, global::java.lang.Runnable
+	sealed class TreeUpdater : global::java.lang.Object, global::java.lang.Runnable
 	{
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
         internal object value;
@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 
 		[LineNumberTable(807)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal dp(global::es.quatavan.welvinia.melbevan.ameli.dummy.views.DummyTreeView treeView, object value)
+		internal TreeUpdater(global::es.quatavan.welvinia.melbevan.ameli.dummy.views.DummyTreeView treeView, object value)
             : base()
 		{
 			// Both fields are final, so run always uses the value captured at creation, even if

@@ -5,15 +5,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 {
 	/// <summary>
 	/// Runnable that carries one scene message into the message dialog's table on the Swing
-	/// event thread (as dp does for the tree view).
+	/// event thread (as TreeUpdater does for the tree view).
 	/// </summary>
-	sealed class dq : global::java.lang.Object, global::java.lang.Runnable
+	sealed class SceneMessageUpdater : global::java.lang.Object, global::java.lang.Runnable
 	{
 		internal global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message;
 
 		internal SceneMessageInputDialog dialog;
 
-		internal dq(SceneMessageInputDialog dialog, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message)
+		internal SceneMessageUpdater(SceneMessageInputDialog dialog, global::es.quatavan.welvinia.melbevan.ameli.content.SceneMessage message)
 			: base()
 		{
 			this.dialog = dialog;
