@@ -57,12 +57,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			
 			// Values are expected to be Long; any other value type in the map makes this cast
 			// throw.
-			java.lang.Long num = (java.lang.Long) agents.get(agent);
-			if (num == null)
+			java.lang.Long id = (java.lang.Long) agents.get(agent);
+			if (id == null)
 				return 0;
 			
 			else
-				return num.longValue();
+				return id.longValue();
 		}
 		
 		/// <summary>Build a DefaultSynchronizedMoveToScenesEvent with all components undefined. </summary>
@@ -143,10 +143,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 		{
 			if (agent == null || agents == null)
 				return 0;
-			java.lang.Long num = (java.lang.Long) agents.remove(agent);
-			if (num == null)
+			java.lang.Long id = (java.lang.Long) agents.remove(agent);
+			if (id == null)
 				return 0;
-			return num.longValue();
+			return id.longValue();
 		}
 		
 		/// <summary>Return the ways estructures. </summary>

@@ -33,12 +33,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 			
 			// The map is keyed by AgentAttribute, so lookup relies on that type's equals and
 			// hashCode.
-			java.lang.Long num = (java.lang.Long) agents.get(agent);
-			if (num == null)
+			java.lang.Long id = (java.lang.Long) agents.get(agent);
+			if (id == null)
 				return 0;
 			
 			else
-				return num.longValue();
+				return id.longValue();
 		}
 		
 		/// <summary>Build a DefaultTransitionSynchronizedActionEvent with all components undefined. </summary>
@@ -141,10 +141,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.transition
 				return 0;
 			// Removing an absent agent returns zero, the same as removing an agent stored with id
 			// zero.
-			java.lang.Long num = (java.lang.Long) agents.remove(agent);
-			if (num == null)
+			java.lang.Long id = (java.lang.Long) agents.remove(agent);
+			if (id == null)
 				return 0;
-			return num.longValue();
+			return id.longValue();
 		}
 		
 		/// <summary>
