@@ -33,20 +33,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 				}
 				return false;
 			}
-			string[] array = @event.getPropertyNames();
+			string[] names = @event.getPropertyNames();
 			if (this.propertyNames == null)
 			{
-				if (array == null)
+				if (names == null)
 				{
 					return true;
 				}
 				return false;
 			}
 			// Arrays of different length are never equal, so the sort is skipped for them.
-			if (array != null && this.propertyNames.Length == array.Length)
+			if (names != null && this.propertyNames.Length == names.Length)
 			{
 				string[] mine = (string[])this.propertyNames.Clone();
-				string[] other = (string[])array.Clone();
+				string[] other = (string[])names.Clone();
 				java.util.Arrays.sort(mine);
 				java.util.Arrays.sort(other);
 				// Element-wise after sorting; duplicate names count, so {"a","a"} does not match
@@ -92,15 +92,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 			{
 				// The sum of element hashes ignores order, so two events that equal each other hash
 				// alike.
-				int num2 = 0;
+				int namesHash = 0;
 				foreach (string name in this.propertyNames)
 				{
 					if (name != null)
 					{
-						num2 += java.lang.Object.instancehelper_hashCode(name);
+						namesHash += java.lang.Object.instancehelper_hashCode(name);
 					}
 				}
-				return (hash + num2);
+				return (hash + namesHash);
 			}
 			return hash;
 		}
