@@ -269,9 +269,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				}
 			}
 			this.events.add(@event);
-			object obj1;
+			object lockObject;
 			// Waking the sender while it waits lets the new event go out right away.
-			global::System.Threading.Monitor.Enter(obj1 = (java.util.List)(object)this.events);
+			global::System.Threading.Monitor.Enter(lockObject = (java.util.List)(object)this.events);
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
@@ -314,20 +314,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			attender = null;
 			this.events.clear();
 			eventIndex = 0;
-			object obj1;
-			global::System.Threading.Monitor.Enter(obj1 = (java.util.List)(object)this.events);
-			bool flag = false;
+			object lockObject;
+			global::System.Threading.Monitor.Enter(lockObject = (java.util.List)(object)this.events);
+			bool released = false;
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 				// The lock is released inside the try, and the flag stops the finally block from
 				// releasing it again.
 				global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
-				flag = true;
+				released = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!released)
 				{
 					global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
 				}
