@@ -111,8 +111,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				// stay consistent with each other.
 				lock( operations )
 				{
-				int num = operations.size();
-				for( int i=0; i<num; i++ )
+				int count = operations.size();
+				for( int i=0; i<count; i++ )
 				{
 					operation = (Operation) operations.get(i);
 					// The first operation whose name matches wins. If none matches, operation
@@ -183,8 +183,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					instructions.add( new ExpressioInstruccio(ExpressioAvaluar.ASSIGNAR, property) );
 				}
 
-				int num = arguments.size();
-				for( int i=1; i<num; i++ )
+				int count = arguments.size();
+				for( int i=1; i<count; i++ )
 				{
 					if( !tokens.hasNextToken() )
 					{
@@ -274,13 +274,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 
 				lock( expressions )
 				{
-				int num = expressions.size();
+				int count = expressions.size();
 				if( instructions==null )
 				{
-					instructions = Collections.synchronizedList( new ArrayList(num) );
+					instructions = Collections.synchronizedList( new ArrayList(count) );
 				}
 
-				for( int i=0; i<num; i++ )
+				for( int i=0; i<count; i++ )
 				{
 					// Each declared action is parsed as a separate rule with its own tokenizer, so
 					// blank entries are skipped instead of being reported as errors.
