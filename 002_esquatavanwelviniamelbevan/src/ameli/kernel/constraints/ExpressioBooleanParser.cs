@@ -33,8 +33,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				List right = conjuncio();
 				if (right == null)
 				{
-					string str = "Waiting for a boolean expression after 'or' at: " + tokens.expandTokens() + ".";
-					throw new ExceptionParser(str);
+					throw new ExceptionParser("Waiting for a boolean expression after 'or' at: " + tokens.expandTokens() + ".");
 				}
 				list.add(new ExpressioInstruccio(ExpressioAvaluar.OR, right));
 			}
@@ -50,8 +49,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				List right = negacio();
 				if (right == null)
 				{
-					string str = "Waiting for a boolean expression after 'and' at: " + tokens.expandTokens() + ".";
-					throw new ExceptionParser(str);
+					throw new ExceptionParser("Waiting for a boolean expression after 'and' at: " + tokens.expandTokens() + ".");
 				}
 				list.add(new ExpressioInstruccio(ExpressioAvaluar.AND, right));
 			}

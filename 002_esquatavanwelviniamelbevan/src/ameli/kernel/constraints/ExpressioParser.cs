@@ -178,8 +178,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str = new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the property is '").append(result).append("'").ToString();
-						throw new ExceptionParser(str);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the property is '").append(result).append("'").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 4)
@@ -202,8 +201,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 							break;
 						}
 						global::java.lang.StringBuilder stringBuilder = new global::java.lang.StringBuilder().append("The field '").append((string)expressioToken.getValor()).append("' isn't present into '").append(dataType).append(", of the property '");
-						string str2 = stringBuilder.append(propertyVariable.getName()).append("' in ").append(tokens.expandTokens()).append(".").ToString();
-						throw new ExceptionParser(str2);
+						throw new ExceptionParser(stringBuilder.append(propertyVariable.getName()).append("' in ").append(tokens.expandTokens()).append(".").ToString());
 					}
 					// Wrapping nests field accesses: a.f.g becomes a DataTypeVariable for g around
 					// a DataTypeVariable for f around a.
@@ -349,14 +347,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (!tokens.hasNextToken())
 			{
-				string str = new global::java.lang.StringBuilder().append("Falta el nom de la variable a :").append(tokens.expandTokens()).append(" que ha de ser un Identificador.").ToString();
-				throw new ExceptionParser(str);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Falta el nom de la variable a :").append(tokens.expandTokens()).append(" que ha de ser un Identificador.").ToString());
 			}
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = nextVariable();
 			if (variable == null)
 			{
-				string str2 = new global::java.lang.StringBuilder().append("La variable a: ").append(tokens.expandTokens()).append(" ,no esta definida.").ToString();
-				throw new ExceptionParser(str2);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("La variable a: ").append(tokens.expandTokens()).append(" ,no esta definida.").ToString());
 			}
 			if (tokens.hasNextToken() && variable.getType() is global::es.quatavan.welvinia.melbevan.common.model.AgentType)
 			{
@@ -422,8 +418,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (!tokens.hasNextToken())
 			{
-				string str = new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString();
-				throw new ExceptionParser(str);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString());
 			}
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = nextVariable();
 			if (variable == null)
@@ -621,8 +616,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str = new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the variable is '").append(variable).append("'").ToString();
-						throw new ExceptionParser(str);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Waiting for the identifier of a field of a data type at:").append(tokens.expandTokens()).append(", the variable is '").append(variable).append("'").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 4)
@@ -642,8 +636,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 							tokens.previousToken();
 							break;
 						}
-						string str2 = new global::java.lang.StringBuilder().append("The field '").append((string)expressioToken.getValor()).append("' isn't present into '").append(dataType).append(", of the variable '").append(variable.getName()).append("' in ").append(tokens.expandTokens()).append(".").ToString();
-						throw new ExceptionParser(str2);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("The field '").append((string)expressioToken.getValor()).append("' isn't present into '").append(dataType).append(", of the variable '").append(variable.getName()).append("' in ").append(tokens.expandTokens()).append(".").ToString());
 					}
 					// The wrapped variable replaces the base one, so the next isDataType check
 					// uses the field's type.
@@ -699,8 +692,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				if (!tokens.hasNextToken())
 				{
 					tokens.previousToken();
-					string str = new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", falta IDvariable.").ToString();
-					throw new ExceptionParser(str);
+					throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", falta IDvariable.").ToString());
 				}
 				variable = nextVariable();
 				if (variable == null)
@@ -708,13 +700,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					// The reset puts the error position back at the opening '(' of the
 					// multi-bound.
 					tokens.reset(mark);
-					string str2 = new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", IDVariable no definit en l'escena.").ToString();
-					throw new ExceptionParser(str2);
+					throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", IDVariable no definit en l'escena.").ToString());
 				}
 				arrayList.add(variable);
 			}
-			string str3 = new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", falta ')'.").ToString();
-			throw new ExceptionParser(str3);
+			throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error en el Multi Bound a :").append(tokens.expandTokens()).append(", falta ')'.").ToString());
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -730,8 +720,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (!tokens.hasNextToken())
 			{
-				string str = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(" , falta 'to' o ')'.").ToString();
-				throw new ExceptionParser(str);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(" , falta 'to' o ')'.").ToString());
 			}
 			ExpressioToken expressioToken = tokens.nextToken();
 			// A single number followed by ')' or ',' is taken as the upper bound with a lower
@@ -870,15 +859,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		{
 			if (!tokens.hasNextToken())
 			{
-				string str = new global::java.lang.StringBuilder().append("Error als parametres de la funcio a: ").append(tokens.expandTokens()).append(" ,falta '('.").ToString();
-				throw new ExceptionParser(str);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error als parametres de la funcio a: ").append(tokens.expandTokens()).append(" ,falta '('.").ToString());
 			}
 			int mark = tokens.mark();
 			ExpressioToken expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 40)
 			{
-				string str2 = new global::java.lang.StringBuilder().append("Error als parametres de la funcio a: ").append(tokens.expandTokens()).append(" ,S'esperava '('.").ToString();
-				throw new ExceptionParser(str2);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error als parametres de la funcio a: ").append(tokens.expandTokens()).append(" ,S'esperava '('.").ToString());
 			}
 			// Parameters are parsed by their declared type codes 1 to 6 in order. Any other code
 			// is an error in the function definition, not in the input.
@@ -908,8 +895,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					list = this.ElementBasic();
 					break;
 				default:
-					string str3 = "Parametre incorrecte a la definicio de la funcio";
-					throw new ExceptionParser(str3);
+					throw new ExceptionParser("Parametre incorrecte a la definicio de la funcio");
 				}
 				if (list != null)
 				{
@@ -927,30 +913,26 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				{
 					if (!tokens.hasNextToken())
 					{
-						string str4 = new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,falta ','.").ToString();
-						throw new ExceptionParser(str4);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,falta ','.").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 44)
 					{
 						tokens.previousToken();
-						string str5 = new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,s'esperava ','.").ToString();
-						throw new ExceptionParser(str5);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,s'esperava ','.").ToString());
 					}
 				}
 				i++;
 			}
 			if (!tokens.hasNextToken())
 			{
-				string str6 = new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,falta ')'.").ToString();
-				throw new ExceptionParser(str6);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,falta ')'.").ToString());
 			}
 			expressioToken = tokens.nextToken();
 			if (expressioToken.getTipus() != 41)
 			{
 				tokens.previousToken();
-				string str7 = new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,s'esperava ')'.").ToString();
-				throw new ExceptionParser(str7);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes a: ").append(tokens.expandTokens()).append(" ,s'esperava ')'.").ToString());
 			}
 			// The argument count is appended after the arguments as a float: f(a, b) gives a, b,
 			// then 12 with 2. With no arguments an empty-list constant is appended instead.
@@ -1076,8 +1058,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			}
 			if (!tokens.hasNextToken())
 			{
-				string str = new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString();
-				throw new ExceptionParser(str);
+				throw new ExceptionParser(new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString());
 			}
 			global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Variable variable = null;
 			// With a multi-bound the later instructions carry the variable list; otherwise they
@@ -1106,8 +1087,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				if (!tokens.hasNextToken())
 				{
-					string str2 = new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString();
-					throw new ExceptionParser(str2);
+					throw new ExceptionParser(new global::java.lang.StringBuilder().append("Falta el tipus del bound o una expressio boleiana a :").append(tokens.expandTokens()).append(".").ToString());
 				}
 				variable = nextVariable();
 				// Reaching here with a variable means '(' was read, and the interval, state or
@@ -1133,15 +1113,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 			{
 				if (!tokens.hasNextToken())
 				{
-					string str3 = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')'. ").ToString();
-					throw new ExceptionParser(str3);
+					throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')'. ").ToString());
 				}
 				expressioToken = tokens.nextToken();
 				if (expressioToken.getTipus() != 41)
 				{
 					tokens.previousToken();
-					string str4 = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'. ").ToString();
-					throw new ExceptionParser(str4);
+					throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'. ").ToString());
 				}
 				if (variable != null)
 				{
@@ -1160,15 +1138,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				{
 					if (!tokens.hasNextToken())
 					{
-						string str5 = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')'. ").ToString();
-						throw new ExceptionParser(str5);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')'. ").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 41)
 					{
 						tokens.previousToken();
-						string str6 = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'. ").ToString();
-						throw new ExceptionParser(str6);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'. ").ToString());
 					}
 					if (variable != null)
 					{
@@ -1184,60 +1160,51 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				{
 					if (!tokens.hasNextToken())
 					{
-						string str7 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ESTAT.").ToString();
-						throw new ExceptionParser(str7);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ESTAT.").ToString());
 					}
 
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 4)
 					{
 						tokens.previousToken();
-						string str8 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ESTAT.").ToString();
-						throw new ExceptionParser(str8);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ESTAT.").ToString());
 					}
 					global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Estat estat = this.buscarEstat((string)expressioToken.getValor());
 					if (estat == null)
 					{
 						tokens.previousToken();
-						string str9 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", l'estat no pertany a l'escena.").ToString();
-						throw new ExceptionParser(str9);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", l'estat no pertany a l'escena.").ToString());
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str10 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ','.").ToString();
-						throw new ExceptionParser(str10);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ','.").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 44)
 					{
 						tokens.previousToken();
-						string str11 = new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ','.").ToString();
-						throw new ExceptionParser(str11);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ','.").ToString());
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str12 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ESTAT.").ToString();
-						throw new ExceptionParser(str12);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", falta ESTAT.").ToString());
 					}
 
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 4)
 					{
 						tokens.previousToken();
-						string str13 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ESTAT.").ToString();
-						throw new ExceptionParser(str13);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ESTAT.").ToString());
 					}
 					global::es.quatavan.welvinia.melbevan.ameli.kernel.scene.Estat estat2 = this.buscarEstat((string)expressioToken.getValor());
 					if (estat2 == null)
 					{
 						tokens.previousToken();
-						string str14 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", l'estat no pertany a l'escena.").ToString();
-						throw new ExceptionParser(str14);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", l'estat no pertany a l'escena.").ToString());
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str15 = new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString();
-						throw new ExceptionParser(str15);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incomplets del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					global::java.util.ArrayList arrayList3;
@@ -1265,8 +1232,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					if (expressioToken.getTipus() != 44)
 					{
 						tokens.previousToken();
-						string str16 = new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString();
-						throw new ExceptionParser(str16);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Parametres incorrectes del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString());
 					}
 					global::java.util.List list6 = null;
 					list2 = this.BoundInterval();
@@ -1274,8 +1240,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					{
 						if (!tokens.hasNextToken())
 						{
-							string str17 = new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString();
-							throw new ExceptionParser(str17);
+							throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString());
 						}
 						expressioToken = tokens.nextToken();
 						if (expressioToken.getTipus() == 41)
@@ -1300,8 +1265,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 						if (expressioToken.getTipus() != 44)
 						{
 							tokens.previousToken();
-							string str18 = new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString();
-							throw new ExceptionParser(str18);
+							throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString());
 						}
 					}
 					else
@@ -1311,8 +1275,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 						{
 							if (!tokens.hasNextToken())
 							{
-								string str19 = new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString();
-								throw new ExceptionParser(str19);
+								throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')' o ','.").ToString());
 							}
 							expressioToken = tokens.nextToken();
 							if (expressioToken.getTipus() == 41)
@@ -1337,16 +1300,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 							if (expressioToken.getTipus() != 44)
 							{
 								tokens.previousToken();
-								string str20 = new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString();
-								throw new ExceptionParser(str20);
+								throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')' o ','.").ToString());
 							}
 						}
 					}
 					global::java.util.List list4 = this.BOOLEAN();
 					if (list4 == null)
 					{
-						string str21 = new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava una expressio BOOLEAN.").ToString();
-						throw new ExceptionParser(str21);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error Parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava una expressio BOOLEAN.").ToString());
 					}
 					// The variables under constraint are those found in the boolean expression
 					// plus the bound variables, each bound variable added once.
@@ -1372,15 +1333,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 					}
 					if (!tokens.hasNextToken())
 					{
-						string str22 = new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')'.").ToString();
-						throw new ExceptionParser(str22);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", falta ')'.").ToString());
 					}
 					expressioToken = tokens.nextToken();
 					if (expressioToken.getTipus() != 41)
 					{
 						tokens.previousToken();
-						string str23 = new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'.").ToString();
-						throw new ExceptionParser(str23);
+						throw new ExceptionParser(new global::java.lang.StringBuilder().append("Error parametres del bound a: ").append(tokens.expandTokens()).append(", s'esperava ')'.").ToString());
 					}
 					global::java.util.ArrayList arrayList4;
 					// An interval read after the states picks the same codes as the case without

@@ -35,8 +35,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 				List right = term();
 				if (right == null)
 				{
-					string str = "Waiting for a set at: " + tokens.expandTokens() + ".";
-					throw new ExceptionParser(str);
+					throw new ExceptionParser("Waiting for a set at: " + tokens.expandTokens() + ".");
 				}
 				list.addAll(right);
 				list.add(new ExpressioInstruccio(op == ExpressioToken.UNIO ? ExpressioAvaluar.UNIO : ExpressioAvaluar.INTERSECCIO));
