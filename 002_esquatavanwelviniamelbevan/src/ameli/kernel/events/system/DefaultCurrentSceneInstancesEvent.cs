@@ -47,15 +47,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
         protected internal virtual int hashCode(string scene)
         {
-            long[] numArray = (long[])instances.get(scene);
-            if (numArray == null)
+            long[] ids = (long[])instances.get(scene);
+            if (ids == null)
                 return 0;
             int hash = 1;
-            for (int index = 0; index < numArray.Length; ++index)
+            for (int index = 0; index < ids.Length; ++index)
             {
                 int num1 = hash;
                 // Example: for instances [5], hash is (1 + 5) * 31 = 186.
-                int num2 = num1 + new java.lang.Long(numArray[index]).hashCode();
+                int num2 = num1 + new java.lang.Long(ids[index]).hashCode();
                 hash = num2*31;
             }
             return hash;
@@ -63,14 +63,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 
         protected internal virtual string toString(string scene)
         {
-            long[] numArray = (long[])instances.get(scene);
+            long[] ids = (long[])instances.get(scene);
             // Example: [3, 7] prints as "[3, 7]".
-            if (numArray.Length == 0)
+            if (ids.Length == 0)
                 return "[]";
-            string str = new java.lang.StringBuilder().append("[").append(numArray[0]).toString();
-            for (int index = 1; index < numArray.Length; ++index)
-                str = new java.lang.StringBuilder().append(str).append(", ").append(numArray[index]).toString();
-            return new java.lang.StringBuilder().append(str).append("]").toString();
+            string text = new java.lang.StringBuilder().append("[").append(ids[0]).toString();
+            for (int index = 1; index < ids.Length; ++index)
+                text = new java.lang.StringBuilder().append(text).append(", ").append(ids[index]).toString();
+            return new java.lang.StringBuilder().append(text).append("]").toString();
         }
 
         /// <summary>
