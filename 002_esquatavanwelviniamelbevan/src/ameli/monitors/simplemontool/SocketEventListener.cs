@@ -100,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the run loop; notifyAll wakes it if it is waiting on an
 				// empty list so it can see the change.
 				thread = null;
-				global::System.Threading.Monitor.Enter((java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter(listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit(listener.messages);
 				}
 			}
 
@@ -317,14 +317,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				// Clearing the field ends the read loop at the next check; a thread blocked in
 				// readLine keeps waiting until a line arrives or the stream ends.
 				thread = null;
-				global::System.Threading.Monitor.Enter((java.util.List)(object)listener.messages);
+				global::System.Threading.Monitor.Enter(listener.messages);
 				try
 				{
 					global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)listener.messages);
 				}
 				finally
 				{
-					global::System.Threading.Monitor.Exit((java.util.List)(object)listener.messages);
+					global::System.Threading.Monitor.Exit(listener.messages);
 				}
 			}
 

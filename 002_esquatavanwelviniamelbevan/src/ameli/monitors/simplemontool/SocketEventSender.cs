@@ -100,14 +100,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			// waiting for events.
 			attender = null;
 			object monitor;
-			global::System.Threading.Monitor.Enter(monitor = (java.util.List)(object)events);
+			global::System.Threading.Monitor.Enter(monitor = events);
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)events);
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((java.util.List)(object)events);
+				global::System.Threading.Monitor.Exit(events);
 			}
 		}
 
@@ -271,14 +271,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.events.add(@event);
 			object lockObject;
 			// Waking the sender while it waits lets the new event go out right away.
-			global::System.Threading.Monitor.Enter(lockObject = (java.util.List)(object)this.events);
+			global::System.Threading.Monitor.Enter(lockObject = this.events);
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit(this.events);
 			}
 		}
 
@@ -315,21 +315,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 			this.events.clear();
 			eventIndex = 0;
 			object lockObject;
-			global::System.Threading.Monitor.Enter(lockObject = (java.util.List)(object)this.events);
+			global::System.Threading.Monitor.Enter(lockObject = this.events);
 			bool released = false;
 			try
 			{
 				global::java.lang.Object.instancehelper_notifyAll((java.lang.Object)this.events);
 				// The lock is released inside the try, and the flag stops the finally block from
 				// releasing it again.
-				global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
+				global::System.Threading.Monitor.Exit(this.events);
 				released = true;
 			}
 			finally
 			{
 				if (!released)
 				{
-					global::System.Threading.Monitor.Exit((java.util.List)(object)this.events);
+					global::System.Threading.Monitor.Exit(this.events);
 				}
 			}
 			try
