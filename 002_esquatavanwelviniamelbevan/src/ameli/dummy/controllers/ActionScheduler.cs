@@ -20,25 +20,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
         /// </summary>
         protected internal virtual void execute(EInstitutionMonitorEvent action) {
             if (action is EnterAgentEInstitutionEvent) {
-                execute((EnterAgentEInstitutionEvent)(object)action);
+                execute((EnterAgentEInstitutionEvent)action);
             } else if (action is AccessTransitionsEvent) {
-                execute((AccessTransitionsEvent)(object)action);
+                execute((AccessTransitionsEvent)action);
             } else if (action is AccessScenesEvent) {
-                execute((AccessScenesEvent)(object)action);
+                execute((AccessScenesEvent)action);
             } else if (action is JoinToTransitionEvent) {
-                execute((JoinToTransitionEvent)(object)action);
+                execute((JoinToTransitionEvent)action);
             } else if (action is MoveToTransitionEvent) {
-                execute((MoveToTransitionEvent)(object)action);
+                execute((MoveToTransitionEvent)action);
             } else if (action is StayAndGoEvent) {
-                execute((StayAndGoEvent)(object)action);
+                execute((StayAndGoEvent)action);
             } else if (action is ExitSceneEvent) {
-                execute((ExitSceneEvent)(object)action);
+                execute((ExitSceneEvent)action);
             } else if (action is MoveToScenesEvent) {
-                execute((MoveToScenesEvent)(object)action);
+                execute((MoveToScenesEvent)action);
             } else if (action is SayMessageEvent) {
-                execute((SayMessageEvent)(object)action);
+                execute((SayMessageEvent)action);
             } else if (action is PossibleMessagesEvent) {
-                execute((PossibleMessagesEvent)(object)action);
+                execute((PossibleMessagesEvent)action);
             } else {
                 // Any type not listed, including a null action, ends here and throws instead of
                 // being ignored.
@@ -47,22 +47,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
         }
         protected internal virtual void execute(FederationMonitorEvent action) {
             if (action is EnterAgentFederationEvent) {
-                execute((EnterAgentFederationEvent)(object)action);
+                execute((EnterAgentFederationEvent)action);
             } else if (action is AccessEInstitutionsEvent) {
-                execute((AccessEInstitutionsEvent)(object)action);
+                execute((AccessEInstitutionsEvent)action);
             } else if (action is ExitAgentFederationEvent) {
-                execute((ExitAgentFederationEvent)(object)action);
+                execute((ExitAgentFederationEvent)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);
             }
         }
         protected internal virtual void execute(PlatformMonitorEvent action) {
             if (action is EnterAgentPlatformEvent) {
-                execute((EnterAgentPlatformEvent)(object)action);
+                execute((EnterAgentPlatformEvent)action);
             } else if (action is AccessFederationsEvent) {
-                execute((AccessFederationsEvent)(object)action);
+                execute((AccessFederationsEvent)action);
             } else if (action is ExitAgentPlatformEvent) {
-                execute((ExitAgentPlatformEvent)(object)action);
+                execute((ExitAgentPlatformEvent)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);
             }
@@ -292,11 +292,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers {
         /// </summary>
         public override void execute(MELBEVANActionEvent action) {
             if (action is EInstitutionMonitorEvent) {
-                execute((EInstitutionMonitorEvent)(object)action);
+                execute((EInstitutionMonitorEvent)action);
             } else if (action is FederationMonitorEvent) {
-                execute((FederationMonitorEvent)(object)action);
+                execute((FederationMonitorEvent)action);
             } else if (action is PlatformMonitorEvent) {
-                execute((PlatformMonitorEvent)(object)action);
+                execute((PlatformMonitorEvent)action);
             } else {
                 throw new java.lang.IllegalArgumentException("Unknown action:" + action);
             }
