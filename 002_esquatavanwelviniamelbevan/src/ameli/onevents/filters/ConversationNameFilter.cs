@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         {
             // Anything that is not a conversation event, or has no conversation, is rejected
             // before the name is compared.
-            if (@event == null || !(@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) || ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation() == null)
+            if (@event == null || !(@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) || ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent)@event).getConversation() == null)
             {
                 return false;
             }
@@ -40,9 +40,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             {
                 // With no name configured, the filter accepts only unnamed conversations, never
                 // every conversation.
-                return (((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation().getName() != null ? 0 : 1) != 0;
+                return (((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent)@event).getConversation().getName() != null ? 0 : 1) != 0;
             }
-            return java.lang.String.instancehelper_equals(name, ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation().getName());
+            return java.lang.String.instancehelper_equals(name, ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent)@event).getConversation().getName());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -73,12 +73,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
         {
             if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent)
             {
-                es.quatavan.welvinia.melbevan.ameli.kernel.events.QueryEvent query = ((es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent) (object) @event).getQuery();
+                es.quatavan.welvinia.melbevan.ameli.kernel.events.QueryEvent query = ((es.quatavan.welvinia.melbevan.ameli.kernel.events.system.CurrentSceneInstancesEvent)@event).getQuery();
                 // Only a scene-instances query carries a structure instance; any other query type
                 // is rejected.
                 if (query is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent)
                 {
-                    es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent sceneInstancesEvent = (es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent) (object) query;
+                    es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent sceneInstancesEvent = (es.quatavan.welvinia.melbevan.ameli.kernel.events.system.SceneInstancesEvent)query;
                     es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute instance = sceneInstancesEvent.getPerformativeStructureInstance();
                     if (psInstance == null)
                     {

@@ -49,15 +49,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             }
             if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent)
             {
-                return this.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent) (object) @event).getConversation());
+                return this.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine.ChangedConversationPropertyByNormEngineEvent)@event).getConversation());
             }
             if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent)
             {
-                return apply((es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent) (object) @event);
+                return apply((es.quatavan.welvinia.melbevan.ameli.kernel.events.transition.EnterAgentsEvent)@event);
             }
             // For blocking and unblocking results, the decision rests on the action that produced
             // the result, not on the result event itself.
-            return (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockedPropertiesEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockedPropertiesEvent) && base.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
+            return (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.BlockedPropertiesEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockPropertiesFailedEvent || @event is es.quatavan.welvinia.melbevan.ameli.kernel.events.system.UnblockedPropertiesEvent) && base.apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent)@event).getAction());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

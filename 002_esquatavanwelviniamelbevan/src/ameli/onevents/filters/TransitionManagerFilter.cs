@@ -27,13 +27,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents.filters
             // again through the recursion.
             if (@event is es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent)
             {
-                return apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent) (object) @event).getAction());
+                return apply(((es.quatavan.welvinia.melbevan.ameli.kernel.events.ResultEvent)@event).getAction());
             }
             if (base.apply(@event))
             {
                 // The cast holds because the base apply accepts only conversation events that have
                 // a conversation.
-                es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation = ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent) (object) @event).getConversation();
+                es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute conversation = ((es.quatavan.welvinia.melbevan.ameli.kernel.events.ConversationEvent)@event).getConversation();
                 es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute structure = conversation.getPerformativeStructure();
                 // This covers both structures being null, or both being the same reference. A null
                 // filter structure then rejects any non-null structure.
