@@ -179,19 +179,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		/// <summary>Inform an MELBEVAN event to trigger actions regarding an 'DummyAgentController' object.
 		/// 
 		/// </summary>
-		/// <param name="event_Renamed">the 'MELBEVANEvent' which mensage is sent.
+		/// <param name="event">the 'MELBEVANEvent' which mensage is sent.
 		/// </param>
-		public override void  inform(MELBEVANEvent event_Renamed)
+		public override void  inform(MELBEVANEvent @event)
 		{
 			// The base class handles the event first; it is then logged and shown in the event
 			// table, the same as actions sent from this controller.
-			base.inform(event_Renamed);
-			this.events.add(event_Renamed);
-			view.getEventView().updateTable(event_Renamed);
+			base.inform(@event);
+			this.events.add(@event);
+			view.getEventView().updateTable(@event);
 
-            if (event_Renamed is CurrentPossibleMessagesEvent)
+            if (@event is CurrentPossibleMessagesEvent)
             {
-                CurrentPossibleMessagesEvent evt = ((CurrentPossibleMessagesEvent)event_Renamed);
+                CurrentPossibleMessagesEvent evt = ((CurrentPossibleMessagesEvent)@event);
                 SceneMessage[] messages = evt.getMessages();
                 // A null or empty message array leaves the dialogs' message lists as they are.
                 if (messages != null && messages.Length > 0)
@@ -345,12 +345,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				int n = this.events.size();
 				for (int i = 0; i < n; i++)
 				{
-					object event_Renamed = this.events.get(i);
+					object @event = this.events.get(i);
 					// Only action events are replayed; received events such as
 					// CurrentPossibleMessagesEvent would make no sense sent again by the clone.
-					if (event_Renamed is MELBEVANActionEvent)
+					if (@event is MELBEVANActionEvent)
 					{
-						list.add(event_Renamed);
+						list.add(@event);
 					}
 				}
 			}
@@ -365,19 +365,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		/// </summary>
 		public virtual void  enterPlatform()
 		{
-			EnterAgentPlatformEvent event_Renamed = new EnterAgentPlatformEvent();
-			event_Renamed.setAgent(dialogs.showAskDummyName());
+			EnterAgentPlatformEvent @event = new EnterAgentPlatformEvent();
+			@event.setAgent(dialogs.showAskDummyName());
 			
 			// A null name means the name dialog was cancelled, and nothing is sent.
-			if (event_Renamed.getAgent() != null)
+			if (@event.getAgent() != null)
 			{
 				// The platform name comes from the agent's platform status, not from the tree
 				// selection.
-				event_Renamed.setPlatform(this.dummy.getPlatformStatus().getName());
+				@event.setPlatform(this.dummy.getPlatformStatus().getName());
 				
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -386,13 +386,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		/// </summary>
 		public virtual void  exitPlatform()
 		{
-			ExitAgentPlatformEvent event_Renamed = new ExitAgentPlatformEvent();
-			event_Renamed.setAgent(this.dummy.getName());
-			event_Renamed.setPlatform(this.dummy.getPlatformStatus().getName());
+			ExitAgentPlatformEvent @event = new ExitAgentPlatformEvent();
+			@event.setAgent(this.dummy.getName());
+			@event.setPlatform(this.dummy.getPlatformStatus().getName());
 			
-			this.events.add(event_Renamed);
-			view.getEventView().updateTable(event_Renamed);
-			this.dummy.getActionController().execute(event_Renamed);
+			this.events.add(@event);
+			view.getEventView().updateTable(@event);
+			this.dummy.getActionController().execute(@event);
 		}
 		
 		/// <summary>To perform the 'ask federations' action.
@@ -400,12 +400,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 		/// </summary>
 		public virtual void  askFederations()
 		{
-			AccessFederationsEvent event_Renamed = new AccessFederationsEvent();
-			event_Renamed.setPlatform(this.dummy.getPlatformStatus().getName());
+			AccessFederationsEvent @event = new AccessFederationsEvent();
+			@event.setPlatform(this.dummy.getPlatformStatus().getName());
 			
-			this.events.add(event_Renamed);
-			view.getEventView().updateTable(event_Renamed);
-			this.dummy.getActionController().execute(event_Renamed);
+			this.events.add(@event);
+			view.getEventView().updateTable(@event);
+			this.dummy.getActionController().execute(@event);
 		}
 		
 		/// <summary>To perform the 'enter federation' action.
@@ -416,14 +416,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			FederationStatus federation = obtainFederation();
 			if (federation != null)
 			{
-				EnterAgentFederationEvent event_Renamed = new EnterAgentFederationEvent();
-				event_Renamed.setPlatform(federation.getPlatform().getName());
-				event_Renamed.setFederation(federation.getName());
-				event_Renamed.setAgent(this.dummy.getName());
+				EnterAgentFederationEvent @event = new EnterAgentFederationEvent();
+				@event.setPlatform(federation.getPlatform().getName());
+				@event.setFederation(federation.getName());
+				@event.setAgent(this.dummy.getName());
 				
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -435,14 +435,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			FederationStatus federation = obtainFederation();
 			if (federation != null)
 			{
-				ExitAgentFederationEvent event_Renamed = new ExitAgentFederationEvent();
-				event_Renamed.setPlatform(federation.getPlatform().getName());
-				event_Renamed.setFederation(federation.getName());
-				event_Renamed.setAgent(this.dummy.getName());
+				ExitAgentFederationEvent @event = new ExitAgentFederationEvent();
+				@event.setPlatform(federation.getPlatform().getName());
+				@event.setFederation(federation.getName());
+				@event.setAgent(this.dummy.getName());
 				
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -454,13 +454,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			FederationStatus federation = obtainFederation();
 			if (federation != null)
 			{
-				AccessEInstitutionsEvent event_Renamed = new AccessEInstitutionsEvent();
-				event_Renamed.setPlatform(federation.getPlatform().getName());
-				event_Renamed.setFederation(federation.getName());
+				AccessEInstitutionsEvent @event = new AccessEInstitutionsEvent();
+				@event.setPlatform(federation.getPlatform().getName());
+				@event.setFederation(federation.getName());
 				
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -477,16 +477,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				
 				if (role != null)
 				{
-					EnterAgentEInstitutionEvent event_Renamed = new EnterAgentEInstitutionEvent();
-					event_Renamed.setPlatform(eInstitution.getFederation().getPlatform().getName());
-					event_Renamed.setFederation(eInstitution.getFederation().getName());
-					event_Renamed.setEInstitution(eInstitution.getName());
-					event_Renamed.setAgent(this.dummy.getName());
-					event_Renamed.setRole(role);
+					EnterAgentEInstitutionEvent @event = new EnterAgentEInstitutionEvent();
+					@event.setPlatform(eInstitution.getFederation().getPlatform().getName());
+					@event.setFederation(eInstitution.getFederation().getName());
+					@event.setEInstitution(eInstitution.getName());
+					@event.setAgent(this.dummy.getName());
+					@event.setRole(role);
 					
-					this.events.add(event_Renamed);
-					view.getEventView().updateTable(event_Renamed);
-					this.dummy.getActionController().execute(event_Renamed);
+					this.events.add(@event);
+					view.getEventView().updateTable(@event);
+					this.dummy.getActionController().execute(@event);
 				}
 			}
 		}
@@ -499,11 +499,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			ProtocolStatus protocol = obtainProtocol();
 			if (protocol != null)
 			{
-                AccessTransitionsEvent event_Renamed = new AccessTransitionsEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), protocol.getConversation());
+                AccessTransitionsEvent @event = new AccessTransitionsEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), protocol.getConversation());
 
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -515,11 +515,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			TransitionStatus transition = obtainTransition();
 			if (transition != null)
 			{
-                AccessScenesEvent event_Renamed = new AccessScenesEvent(transition.getPlatformName(), transition.getFederationName(), transition.getEInstitutionName(), transition.getPerformativeStructure().getConversation(), transition.getConversation());
+                AccessScenesEvent @event = new AccessScenesEvent(transition.getPlatformName(), transition.getFederationName(), transition.getEInstitutionName(), transition.getPerformativeStructure().getConversation(), transition.getConversation());
 
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -539,11 +539,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 					AgentAttribute[] agents = dialogs.showEditAgents(null);
 					if (agents != null)
 					{
-						MoveToTransitionEvent event_Renamed = new MoveToTransitionEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), this.dummy.getName(), protocol.getConversation(), transition, agents);
+						MoveToTransitionEvent @event = new MoveToTransitionEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), this.dummy.getName(), protocol.getConversation(), transition, agents);
 						
-						this.events.add(event_Renamed);
-						view.getEventView().updateTable(event_Renamed);
-						this.dummy.getActionController().execute(event_Renamed);
+						this.events.add(@event);
+						view.getEventView().updateTable(@event);
+						this.dummy.getActionController().execute(@event);
 					}
 				}
 			}
@@ -563,11 +563,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 					AgentAttribute[] agents = dialogs.showEditAgents(null);
 					if (agents != null)
 					{
-						JoinToTransitionEvent event_Renamed = new JoinToTransitionEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), this.dummy.getName(), protocol.getConversation(), transition, agents);
+						JoinToTransitionEvent @event = new JoinToTransitionEvent(protocol.getPlatformName(), protocol.getFederationName(), protocol.getEInstitutionName(), protocol.getPerformativeStructure().getConversation(), this.dummy.getName(), protocol.getConversation(), transition, agents);
 						
-						this.events.add(event_Renamed);
-						view.getEventView().updateTable(event_Renamed);
-						this.dummy.getActionController().execute(event_Renamed);
+						this.events.add(@event);
+						view.getEventView().updateTable(@event);
+						this.dummy.getActionController().execute(@event);
 					}
 				}
 			}
@@ -581,11 +581,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			SceneStatus scene = obtainScene();
 			if (scene != null)
 			{
-                ExitSceneEvent event_Renamed = new ExitSceneEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), this.dummy.getName(), scene.getConversation());
+                ExitSceneEvent @event = new ExitSceneEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), this.dummy.getName(), scene.getConversation());
 
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -597,11 +597,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			SceneStatus scene = obtainScene();
 			if (scene != null)
 			{
-                StayAndGoEvent event_Renamed = new StayAndGoEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), this.dummy.getName(), scene.getConversation());
+                StayAndGoEvent @event = new StayAndGoEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), this.dummy.getName(), scene.getConversation());
 
-				this.events.add(event_Renamed);
-				view.getEventView().updateTable(event_Renamed);
-				this.dummy.getActionController().execute(event_Renamed);
+				this.events.add(@event);
+				view.getEventView().updateTable(@event);
+				this.dummy.getActionController().execute(@event);
 			}
 		}
 		
@@ -618,11 +618,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				{
 					// The scene's current state is sent with the message, so the message belongs
 					// to the state the scene is in when it is sent.
-					SayMessageEvent event_Renamed = new SayMessageEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), scene.getConversation(), scene.getState(), message);
+					SayMessageEvent @event = new SayMessageEvent(scene.getPlatformName(), scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(), scene.getConversation(), scene.getState(), message);
 					
-					this.events.add(event_Renamed);
-					view.getEventView().updateTable(event_Renamed);
-					this.dummy.getActionController().execute(event_Renamed);
+					this.events.add(@event);
+					view.getEventView().updateTable(@event);
+					this.dummy.getActionController().execute(@event);
 				}
 			}
 		}
@@ -638,11 +638,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 				WayAttribute[] ways = dialogs.showAccessScenesSelection(transition);
 				if (ways != null)
 				{
-					MoveToScenesEvent event_Renamed = new MoveToScenesEvent(transition.getPlatformName(), transition.getFederationName(), transition.getEInstitutionName(), transition.getPerformativeStructure().getConversation(), this.dummy.getName(), transition.getConversation(), ways);
+					MoveToScenesEvent @event = new MoveToScenesEvent(transition.getPlatformName(), transition.getFederationName(), transition.getEInstitutionName(), transition.getPerformativeStructure().getConversation(), this.dummy.getName(), transition.getConversation(), ways);
 					
-					this.events.add(event_Renamed);
-					view.getEventView().updateTable(event_Renamed);
-					this.dummy.getActionController().execute(event_Renamed);
+					this.events.add(@event);
+					view.getEventView().updateTable(@event);
+					this.dummy.getActionController().execute(@event);
 				}
 			}
 		}
@@ -722,13 +722,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
             SceneStatus scene = this.obtainScene();
             if (scene != null)
             {
-                PossibleMessagesEvent event_Renamed = new PossibleMessagesEvent(scene.getPlatformName(),
+                PossibleMessagesEvent @event = new PossibleMessagesEvent(scene.getPlatformName(),
                     scene.getFederationName(), scene.getEInstitutionName(), scene.getPerformativeStructure().getConversation(),
                     scene.getConversation());
 
-                this.events.add(event_Renamed);
-                view.getEventView().updateTable(event_Renamed);
-                this.dummy.getActionController().execute(event_Renamed);
+                this.events.add(@event);
+                view.getEventView().updateTable(@event);
+                this.dummy.getActionController().execute(@event);
             }
         }
 

@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{71, 135})]
-		public EnterAgentPlatformFailedEvent(EnterAgentPlatformFailedEvent event_Renamed):base(event_Renamed)
+		public EnterAgentPlatformFailedEvent(EnterAgentPlatformFailedEvent @event):base(@event)
 		{
 		}
 	}

@@ -60,18 +60,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// Copy constructor. A null source leaves both added fields null.
 		/// </summary>
 		[LineNumberTable(new byte[]{121, 105, 99, 108, 136, 177, 172})]
-		public EnteredAgentEInstitutionEvent(EnteredAgentEInstitutionEvent event_Renamed):base(event_Renamed)
+		public EnteredAgentEInstitutionEvent(EnteredAgentEInstitutionEvent @event):base(@event)
 		{
-			if (event_Renamed != null)
+			if (@event != null)
 			{
-				this.initialNodeInstance = event_Renamed.getInitialNodeInstance();
+				this.initialNodeInstance = @event.getInitialNodeInstance();
 				if (this.initialNodeInstance != null)
 				{
 					// Gives the copy its own node instance, so changing one event's node does not
 					// change the other's.
 					this.initialNodeInstance = new ConversationAttribute(this.initialNodeInstance);
 				}
-				this.role = event_Renamed.getRole();
+				this.role = @event.getRole();
 			}
 		}
 		
@@ -86,13 +86,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{160, 147, 215, 135, 255, 12, 74, 162, 223, 15})]
-		public override bool equals(System.Object object_Renamed)
+		public override bool equals(System.Object @object)
 		{
 			// The type check runs after the base comparison, so a base-class instance with equal
 			// fields is not equal to this subclass.
-			if (base.equals(object_Renamed) && object_Renamed is EnteredAgentEInstitutionEvent)
+			if (base.equals(@object) && @object is EnteredAgentEInstitutionEvent)
 			{
-				EnteredAgentEInstitutionEvent otherEvent = (EnteredAgentEInstitutionEvent) object_Renamed;
+				EnteredAgentEInstitutionEvent otherEvent = (EnteredAgentEInstitutionEvent) @object;
 				// Two null nodes count as equal. A null node never equals a non-null one.
 				if ((this.initialNodeInstance == null && otherEvent.getInitialNodeInstance() != null) || (this.initialNodeInstance != null && !this.initialNodeInstance.equals(otherEvent.getInitialNodeInstance())))
 				{

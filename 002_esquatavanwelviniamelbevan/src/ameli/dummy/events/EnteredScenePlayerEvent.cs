@@ -45,20 +45,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{121, 135})]
-		public EnteredScenePlayerEvent(EnteredScenePlayerEvent event_Renamed):base(event_Renamed)
+		public EnteredScenePlayerEvent(EnteredScenePlayerEvent @event):base(@event)
 		{
-			setRole(event_Renamed.getRole());
+			setRole(@event.getRole());
 		}
 		
 		/// <summary>
 		/// Roles are compared null-safe. Two null roles match.
 		/// </summary>
 		[LineNumberTable(new byte[]{160, 97, 137, 103, 104, 173, 244, 69})]
-		public override bool equals(System.Object object_Renamed)
+		public override bool equals(System.Object @object)
 		{
-			if (base.equals(object_Renamed) && object_Renamed is EnteredScenePlayerEvent)
+			if (base.equals(@object) && @object is EnteredScenePlayerEvent)
 			{
-				EnteredScenePlayerEvent otherEvent = (EnteredScenePlayerEvent) object_Renamed;
+				EnteredScenePlayerEvent otherEvent = (EnteredScenePlayerEvent) @object;
 				if (this.role == null)
 				{
 					return otherEvent.getRole() == null;

@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 	public class ExitAgentFederationEvent:AgentFederationEvent, es.quatavan.welvinia.melbevan.common.events.MELBEVANActionEvent
 	{
 		[LineNumberTable(new byte[]{76, 135})]
-		public ExitAgentFederationEvent(ExitAgentFederationEvent event_Renamed):base(event_Renamed)
+		public ExitAgentFederationEvent(ExitAgentFederationEvent @event):base(@event)
 		{
 		}
 		

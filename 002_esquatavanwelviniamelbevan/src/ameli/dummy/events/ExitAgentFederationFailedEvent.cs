@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{75, 135})]
-		public ExitAgentFederationFailedEvent(ExitAgentFederationFailedEvent event_Renamed):base(event_Renamed)
+		public ExitAgentFederationFailedEvent(ExitAgentFederationFailedEvent @event):base(@event)
 		{
 		}
 	}

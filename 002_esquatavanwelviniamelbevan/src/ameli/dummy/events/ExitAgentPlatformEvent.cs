@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 	public class ExitAgentPlatformEvent:AgentPlatformEvent, es.quatavan.welvinia.melbevan.common.events.MELBEVANActionEvent
 	{
 		[LineNumberTable(new byte[]{72, 135})]
-		public ExitAgentPlatformEvent(ExitAgentPlatformEvent event_Renamed):base(event_Renamed)
+		public ExitAgentPlatformEvent(ExitAgentPlatformEvent @event):base(@event)
 		{
 		}
 		

@@ -34,7 +34,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		}
 		
 		[LineNumberTable(new byte[]{70, 135})]
-		public ExitAgentPlatformFailedEvent(ExitAgentPlatformFailedEvent event_Renamed):base(event_Renamed)
+		public ExitAgentPlatformFailedEvent(ExitAgentPlatformFailedEvent @event):base(@event)
 		{
 		}
 	}

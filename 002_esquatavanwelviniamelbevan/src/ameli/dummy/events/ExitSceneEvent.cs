@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 	public class ExitSceneEvent:MovementEvent, es.quatavan.welvinia.melbevan.common.events.MELBEVANActionEvent
 	{
 		[LineNumberTable(new byte[]{110, 135})]
-		public ExitSceneEvent(ExitSceneEvent event_Renamed):base(event_Renamed)
+		public ExitSceneEvent(ExitSceneEvent @event):base(@event)
 		{
 		}
 		

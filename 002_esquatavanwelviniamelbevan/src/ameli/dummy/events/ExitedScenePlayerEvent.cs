@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// All copied state comes from the movement base constructor.
 		/// </summary>
 		[LineNumberTable(new byte[]{104, 135})]
-		public ExitedScenePlayerEvent(ExitedScenePlayerEvent event_Renamed):base(event_Renamed)
+		public ExitedScenePlayerEvent(ExitedScenePlayerEvent @event):base(@event)
 		{
 		}
 	}

@@ -51,22 +51,22 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.events
 		/// leaves players null.
 		/// </summary>
 		[LineNumberTable(new byte[]{160, 91, 105, 99, 172})]
-		public ExitedSubPerformativeStructureEvent(ExitedSubPerformativeStructureEvent event_Renamed):base(event_Renamed)
+		public ExitedSubPerformativeStructureEvent(ExitedSubPerformativeStructureEvent @event):base(@event)
 		{
-			if (event_Renamed != null)
+			if (@event != null)
 			{
-				setPlayers(event_Renamed.getPlayers());
+				setPlayers(@event.getPlayers());
 			}
 		}
 		
 		[LineNumberTable(new byte[]{160, 138, 209, 135, 104, 173, 212})]
-		public override bool equals(System.Object object_Renamed)
+		public override bool equals(System.Object @object)
 		{
 			// The type check is made after the base comparison, so a plain entered-scene event
 			// never equals this type.
-			if (base.equals(object_Renamed) && object_Renamed is ExitedSubPerformativeStructureEvent)
+			if (base.equals(@object) && @object is ExitedSubPerformativeStructureEvent)
 			{
-				ExitedSubPerformativeStructureEvent otherEvent = (ExitedSubPerformativeStructureEvent) object_Renamed;
+				ExitedSubPerformativeStructureEvent otherEvent = (ExitedSubPerformativeStructureEvent) @object;
 				if (this.players == null)
 				{
 					return otherEvent.getPlayers() == null;

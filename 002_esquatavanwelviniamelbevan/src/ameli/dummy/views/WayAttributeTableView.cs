@@ -523,7 +523,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					return null;
 			}
 			
-			public virtual void  actionPerformed(java.awt.@event.ActionEvent event_Renamed)
+			public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 			{
 				EditorsFactory factory = new EditorsFactory(MELBEVANModelFactoriesImpl.getMELBEVANModelFactories());
 				java.util.List old = ids;
@@ -533,7 +533,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				java.util.List wrongIds = checkIds();
 				while (!(wrongIds.isEmpty()))
 				{
-					javax.swing.JOptionPane.showMessageDialog((javax.swing.JButton) event_Renamed.getSource(), enclosingInstance.properties.getValue("WRONG_IDENTIFIERS", new System.Object[]{wrongIds}), enclosingInstance.properties.getValue("WRONG_IDENTIFIERS_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
+					javax.swing.JOptionPane.showMessageDialog((javax.swing.JButton) @event.getSource(), enclosingInstance.properties.getValue("WRONG_IDENTIFIERS", new System.Object[]{wrongIds}), enclosingInstance.properties.getValue("WRONG_IDENTIFIERS_TITLE"), javax.swing.JOptionPane.ERROR_MESSAGE);
 					// Re-try
 					java.util.List oldAux = ids;
 					ids = factory.showEditorDialog(oldAux, IntegerTypeImpl.getInstance());
@@ -619,7 +619,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				return agents;
 			}
 			
-			public virtual void  actionPerformed(java.awt.@event.ActionEvent event_Renamed)
+			public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 			{
 				// The agents dialog's result becomes the cell value as it is, including null.
 				agents = enclosingInstance.factory.showEditAgents(agents);
@@ -667,18 +667,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				return nodeProperties;
 			}
 			
-			public virtual void  actionPerformed(java.awt.@event.ActionEvent event_Renamed)
+			public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 			{
 				NodePropertiesInputDialog npid = new NodePropertiesInputDialog();
 				if (nodeProperties != null)
-					nodeProperties = (java.util.Map) npid.showDialog((javax.swing.JButton) event_Renamed.getSource(), nodeProperties);
+					nodeProperties = (java.util.Map) npid.showDialog((javax.swing.JButton) @event.getSource(), nodeProperties);
 				else
 				{
 					// When there are no properties yet, the dialog starts on an empty map. If the
 					// same map comes back, nothing was chosen and the value stays null, so the row
 					// keeps having no properties map.
 					java.util.Map aux = new java.util.HashMap();
-					nodeProperties = (java.util.Map) npid.showDialog((javax.swing.JButton) event_Renamed.getSource(), aux);
+					nodeProperties = (java.util.Map) npid.showDialog((javax.swing.JButton) @event.getSource(), aux);
 					if (aux == nodeProperties)
 						nodeProperties = null;
 				}
