@@ -92,8 +92,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 
 			// Compares through the SaidMessageEvent getter, so other implementations of the
 			// interface can match.
-			SaidMessageEvent event_Renamed = (SaidMessageEvent)@object;
-			ActionEvent actionEvent = event_Renamed.getAction();
+			SaidMessageEvent @event = (SaidMessageEvent)@object;
+			ActionEvent actionEvent = @event.getAction();
 
 			// Both actions null counts as equal; a null action against a non-null one is false.
 			// The action is compared with .NET Equals, not the Java-style equals.

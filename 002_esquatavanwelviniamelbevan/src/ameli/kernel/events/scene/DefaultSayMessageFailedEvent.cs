@@ -84,12 +84,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.scene {
 			// The object is type-tested before the cast, so a base-equal fail event of another
 			// type is not equal.
 			if(base.equals(@object) && @object is SayMessageFailedEvent){
-				SayMessageFailedEvent event_Renamed = (SayMessageFailedEvent) @object;
+				SayMessageFailedEvent @event = (SayMessageFailedEvent) @object;
 				// A null state matches only a null state.
 				if(state == null)
-					return (event_Renamed.getState() == null);
+					return (@event.getState() == null);
 				// Uses .NET string equality, which compares characters with no culture rules.
-				return state.Equals(event_Renamed.getState());
+				return state.Equals(@event.getState());
 			}
 			return false;
 		}
