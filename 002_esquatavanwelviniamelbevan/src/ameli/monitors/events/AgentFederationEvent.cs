@@ -83,17 +83,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		/// <param name="event">The event for extracting the initial information.
 		/// </param>
-		public AgentFederationEvent(AgentFederationEvent event_Renamed):base(event_Renamed)
+		public AgentFederationEvent(AgentFederationEvent @event):base(@event)
 		{
 			
 			// Calls the super constructor to built the common information.
 			
-			if (event_Renamed != null)
+			if (@event != null)
 			{
 				
 				// Initializes the information.
 				
-				agent = event_Renamed.getAgent();
+				agent = @event.getAgent();
 			}
 		}
 		
@@ -104,24 +104,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is AgentFederationEvent))
+			if ((base.equals(@object)) && (@object is AgentFederationEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				AgentFederationEvent event_Renamed = (AgentFederationEvent) object_Renamed;
+				AgentFederationEvent @event = (AgentFederationEvent) @object;
 				// A null agent equals only a null agent, so two events with no agent still compare
 				// equal when the base fields match.
 				if (agent == null)
-					return !(event_Renamed.getAgent() != null);
+					return !(@event.getAgent() != null);
 				// Agent names are compared by content, not by reference, so equal strings from
 				// different sources match.
-				return agent.Equals((System.Object) event_Renamed.getAgent());
+				return agent.Equals((System.Object) @event.getAgent());
 			}
 			
 			// Returns that the objects are not equal.

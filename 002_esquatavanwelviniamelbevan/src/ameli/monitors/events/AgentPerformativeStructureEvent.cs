@@ -82,17 +82,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		/// <param name="event">The event for extracting the initial information.
 		/// </param>
-		public AgentPerformativeStructureEvent(AgentPerformativeStructureEvent event_Renamed):base(event_Renamed)
+		public AgentPerformativeStructureEvent(AgentPerformativeStructureEvent @event):base(@event)
 		{
 			
 			// Calls the super constructor to built the common information.
 			
-			if (event_Renamed != null)
+			if (@event != null)
 			{
 				
 				// Initializes the information.
 				
-				agent = event_Renamed.getAgent();
+				agent = @event.getAgent();
 			}
 		}
 		
@@ -118,24 +118,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is AgentPerformativeStructureEvent))
+			if ((base.equals(@object)) && (@object is AgentPerformativeStructureEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				AgentPerformativeStructureEvent event_Renamed = (AgentPerformativeStructureEvent) object_Renamed;
+				AgentPerformativeStructureEvent @event = (AgentPerformativeStructureEvent) @object;
 				// A null agent equals only a null agent; otherwise the base check on platform,
 				// federation, institution and structure decides the rest.
 				if (agent == null)
-					return !(event_Renamed.getAgent() != null);
+					return !(@event.getAgent() != null);
 				// Agent names are compared by string content, so two copies of the same name match
 				// even when they are different instances.
-				return agent.Equals((System.Object) event_Renamed.getAgent());
+				return agent.Equals((System.Object) @event.getAgent());
 			}
 			
 			// Returns that the objects are not equal.

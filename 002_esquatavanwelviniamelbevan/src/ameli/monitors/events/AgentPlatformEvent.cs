@@ -76,17 +76,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </summary>
 		/// <param name="event">The event for extracting the initial information.
 		/// </param>
-		public AgentPlatformEvent(AgentPlatformEvent event_Renamed):base(event_Renamed)
+		public AgentPlatformEvent(AgentPlatformEvent @event):base(@event)
 		{
 			
 			// Calls the super constructor to built the common information.
 			
-			if (event_Renamed != null)
+			if (@event != null)
 			{
 				
 				// Initializes the information.
 				
-				agent = event_Renamed.getAgent();
+				agent = @event.getAgent();
 			}
 		}
 		
@@ -97,24 +97,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is AgentPlatformEvent))
+			if ((base.equals(@object)) && (@object is AgentPlatformEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				AgentPlatformEvent event_Renamed = (AgentPlatformEvent) object_Renamed;
+				AgentPlatformEvent @event = (AgentPlatformEvent) @object;
 				// A null agent equals only a null agent, after the base check on the platform
 				// fields has passed.
 				if (agent == null)
-					return !(event_Renamed.getAgent() != null);
+					return !(@event.getAgent() != null);
 				// Names are compared by string content, so equal names built separately still
 				// match.
-				return agent.Equals((System.Object) event_Renamed.getAgent());
+				return agent.Equals((System.Object) @event.getAgent());
 			}
 			
 			// Returns that the objects are not equal.

@@ -127,16 +127,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the roles of the given event and the current one are the
 		/// same.
 		/// </returns>
-		protected internal virtual bool  equalsRole(ChangedAgentPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsRole(ChangedAgentPropertyValueEvent @event)
 		{
 			// A null event never matches, so this helper can be called on its own without a
 			// separate null check.
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null role matches only a null role.
 			if (role == null)
-				return !(event_Renamed.getRole() != null);
-			return role.Equals((System.Object) event_Renamed.getRole());
+				return !(@event.getRole() != null);
+			return role.Equals((System.Object) @event.getRole());
 		}
 		
 		/// <summary> Determines whether the names of the given event and the current event is
@@ -149,14 +149,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the names of the given event and the current one are the
 		/// same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyName(ChangedAgentPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyName(ChangedAgentPropertyValueEvent @event)
 		{
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null property name matches only a null property name.
 			if (propertyName == null)
-				return !(event_Renamed.getPropertyName() != null);
-			return propertyName.Equals((System.Object) event_Renamed.getPropertyName());
+				return !(@event.getPropertyName() != null);
+			return propertyName.Equals((System.Object) @event.getPropertyName());
 		}
 		
 		/// <summary> Determines whether the values of the given event and the current event is
@@ -169,17 +169,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the values of the given event and the current one are
 		/// the same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyValue(ChangedAgentPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyValue(ChangedAgentPropertyValueEvent @event)
 		{
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null value matches only a null value; otherwise the value's own Equals decides, so
 			// the value type must define equality by content for equal events to match.
 			if (propertyValue == null)
-				return !(event_Renamed.getPropertyValue() != null);
+				return !(@event.getPropertyValue() != null);
 			// The comparison uses this event's value first, so an asymmetric Equals on the value
 			// type can make a.equals(b) differ from b.equals(a).
-			return propertyValue.Equals(event_Renamed.getPropertyValue());
+			return propertyValue.Equals(@event.getPropertyValue());
 		}
 		
 		/// <summary> Builds a default changed event.
@@ -235,20 +235,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is ChangedAgentPropertyValueEvent))
+			if ((base.equals(@object)) && (@object is ChangedAgentPropertyValueEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				ChangedAgentPropertyValueEvent event_Renamed = (ChangedAgentPropertyValueEvent) object_Renamed;
+				ChangedAgentPropertyValueEvent @event = (ChangedAgentPropertyValueEvent) @object;
 				// All three fields must match, and the base class must already agree on its
 				// fields; any single mismatch makes the events unequal.
-				return (equalsRole(event_Renamed) && equalsPropertyName(event_Renamed) && equalsPropertyValue(event_Renamed));
+				return (equalsRole(@event) && equalsPropertyName(@event) && equalsPropertyValue(@event));
 			}
 			
 			// Returns that the objects are not equal.

@@ -115,15 +115,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the names of the given event and the current one are the
 		/// same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyName(ChangedConversationPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyName(ChangedConversationPropertyValueEvent @event)
 		{
 			// A null event never matches, so the helper is usable without a prior type check.
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null property name matches only a null property name.
 			if (propertyName == null)
-				return !(event_Renamed.getPropertyName() != null);
-			return propertyName.Equals((System.Object) event_Renamed.getPropertyName());
+				return !(@event.getPropertyName() != null);
+			return propertyName.Equals((System.Object) @event.getPropertyName());
 		}
 		
 		/// <summary> Determines whether the values of the given event and the current
@@ -136,16 +136,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the values of the given event and the current one are
 		/// the same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyValue(ChangedConversationPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyValue(ChangedConversationPropertyValueEvent @event)
 		{
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null value matches only a null value.
 			if (propertyValue == null)
-				return !(event_Renamed.getPropertyValue() != null);
+				return !(@event.getPropertyValue() != null);
 			// Equality of non-null values depends on the value type's own Equals, so
 			// reference-equality types match only the same instance.
-			return propertyValue.Equals(event_Renamed.getPropertyValue());
+			return propertyValue.Equals(@event.getPropertyValue());
 		}
 		
 		/// <summary> Builds a default changed event.
@@ -193,20 +193,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is ChangedConversationPropertyValueEvent))
+			if ((base.equals(@object)) && (@object is ChangedConversationPropertyValueEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				ChangedConversationPropertyValueEvent event_Renamed = (ChangedConversationPropertyValueEvent) object_Renamed;
+				ChangedConversationPropertyValueEvent @event = (ChangedConversationPropertyValueEvent) @object;
 				// Both the property name and the value must match, after the base class has
 				// compared the conversation fields.
-				return (equalsPropertyName(event_Renamed) && equalsPropertyValue(event_Renamed));
+				return (equalsPropertyName(@event) && equalsPropertyValue(@event));
 			}
 			
 			// Returns that the objects are not equal.

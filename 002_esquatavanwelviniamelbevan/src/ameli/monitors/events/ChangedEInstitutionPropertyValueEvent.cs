@@ -105,15 +105,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the names of the given event and the current one are the
 		/// same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyName(ChangedEInstitutionPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyName(ChangedEInstitutionPropertyValueEvent @event)
 		{
 			// A null event never matches.
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null property name matches only a null property name.
 			if (propertyName == null)
-				return !(event_Renamed.getPropertyName() != null);
-			return propertyName.Equals((System.Object) event_Renamed.getPropertyName());
+				return !(@event.getPropertyName() != null);
+			return propertyName.Equals((System.Object) @event.getPropertyName());
 		}
 		
 		/// <summary> Determines whether the values of the given event and the current event is
@@ -126,16 +126,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// <returns> Whether the values of the given event and the current one are
 		/// the same.
 		/// </returns>
-		protected internal virtual bool  equalsPropertyValue(ChangedEInstitutionPropertyValueEvent event_Renamed)
+		protected internal virtual bool  equalsPropertyValue(ChangedEInstitutionPropertyValueEvent @event)
 		{
-			if (event_Renamed == null)
+			if (@event == null)
 				return false;
 			// A null value matches only a null value.
 			if (propertyValue == null)
-				return !(event_Renamed.getPropertyValue() != null);
+				return !(@event.getPropertyValue() != null);
 			// Non-null values are compared with the value's own Equals, so the result depends on
 			// how that type defines equality.
-			return propertyValue.Equals(event_Renamed.getPropertyValue());
+			return propertyValue.Equals(@event.getPropertyValue());
 		}
 		
 		/// <summary> Builds a default changed event.
@@ -181,19 +181,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events
 		/// </param>
 		/// <returns> Whether the objects are equal.
 		/// </returns>
-		public  override bool equals(System.Object object_Renamed)
+		public  override bool equals(System.Object @object)
 		{
 			
 			// Checks that both objects are equal.
 			
-			if ((base.equals(object_Renamed)) && (object_Renamed is ChangedEInstitutionPropertyValueEvent))
+			if ((base.equals(@object)) && (@object is ChangedEInstitutionPropertyValueEvent))
 			{
 				
 				// Builds the event for makes the comparison.
 				
-				ChangedEInstitutionPropertyValueEvent event_Renamed = (ChangedEInstitutionPropertyValueEvent) object_Renamed;
+				ChangedEInstitutionPropertyValueEvent @event = (ChangedEInstitutionPropertyValueEvent) @object;
 				// Both the name and the value must match, on top of the base institution fields.
-				return (equalsPropertyName(event_Renamed) && equalsPropertyValue(event_Renamed));
+				return (equalsPropertyName(@event) && equalsPropertyValue(@event));
 			}
 			
 			// Returns that the objects are not equal.

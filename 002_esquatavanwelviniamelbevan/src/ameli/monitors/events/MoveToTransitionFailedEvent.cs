@@ -26,7 +26,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// the current time, so the failure is stamped when it is built, not when the original move
 		/// was.
 		/// </summary>
-		public MoveToTransitionFailedEvent(SimpleSynchronizedMovementEvent event_Renamed, es.quatavan.welvinia.melbevan.ameli.content.Reason reason) : base(event_Renamed) {
+		public MoveToTransitionFailedEvent(SimpleSynchronizedMovementEvent @event, es.quatavan.welvinia.melbevan.ameli.content.Reason reason) : base(@event) {
 			timeStamp = java.lang.System.currentTimeMillis();
 			this.reason = reason;
 		}
@@ -56,9 +56,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// <summary>
 		/// A null source leaves every field at its default, including a null reason.
 		/// </summary>
-		public MoveToTransitionFailedEvent(MoveToTransitionFailedEvent event_Renamed) : base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.reason = event_Renamed.getReason();
+		public MoveToTransitionFailedEvent(MoveToTransitionFailedEvent @event) : base(@event) {
+			if (@event != null) {
+				this.reason = @event.getReason();
 			}
 		}
 		
@@ -70,9 +70,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// The object is type-tested before the cast, so a base-equal object of another type is
 		/// not equal.
 		/// </summary>
-		public  override bool equals(System.Object object_Renamed) {
-			if (base.equals(object_Renamed) && object_Renamed is MoveToTransitionFailedEvent) {
-				MoveToTransitionFailedEvent castedObject = (MoveToTransitionFailedEvent) object_Renamed;
+		public  override bool equals(System.Object @object) {
+			if (base.equals(@object) && @object is MoveToTransitionFailedEvent) {
+				MoveToTransitionFailedEvent castedObject = (MoveToTransitionFailedEvent) @object;
 				
 				// Two null reasons count as equal; a null reason never equals a non-null one.
 				if (this.reason == null) {

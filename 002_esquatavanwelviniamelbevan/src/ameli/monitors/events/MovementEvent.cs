@@ -44,10 +44,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Copies references only, so the copy shares the source attribute object with the
 		/// original.
 		/// </summary>
-		public MovementEvent(MovementEvent event_Renamed) : base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.agent = event_Renamed.getAgent();
-				this.source = event_Renamed.getSource();
+		public MovementEvent(MovementEvent @event) : base(@event) {
+			if (@event != null) {
+				this.agent = @event.getAgent();
+				this.source = @event.getSource();
 			}
 		}
 		
@@ -59,32 +59,32 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.source = source;
 		}
 		
-		public  override bool equals(System.Object object_Renamed) {
+		public  override bool equals(System.Object @object) {
 			// The type test makes comparison with an unrelated object return false instead of
 			// failing on the cast.
-			if (base.equals(object_Renamed) && object_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent) {
-				MovementEvent event_Renamed = (MovementEvent) object_Renamed;
+			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.monitors.events.MovementEvent) {
+				MovementEvent @event = (MovementEvent) @object;
 				
 				// Null agent and null source each match only null; otherwise string and attribute
 				// equality decide.
 				if (this.agent == null) {
-					if (event_Renamed.getAgent() != null) {
+					if (@event.getAgent() != null) {
 						return false;
 					}
 				}
 				else {
-					if (!agent.Equals(event_Renamed.getAgent())) {
+					if (!agent.Equals(@event.getAgent())) {
 						return false;
 					}
 				}
 				
 				if (this.source == null) {
-					if (event_Renamed.getSource() != null) {
+					if (@event.getSource() != null) {
 						return false;
 					}
 				}
 				else {
-					if (!this.source.equals(event_Renamed.getSource())) {
+					if (!this.source.equals(@event.getSource())) {
 						return false;
 					}
 				}

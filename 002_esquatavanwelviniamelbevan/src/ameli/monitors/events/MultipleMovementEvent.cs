@@ -28,9 +28,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// The ways array is shared with the original, not cloned, so changing an element shows in
 		/// both events.
 		/// </summary>
-		public MultipleMovementEvent(MultipleMovementEvent event_Renamed):base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.ways = event_Renamed.getWays();
+		public MultipleMovementEvent(MultipleMovementEvent @event):base(@event) {
+			if (@event != null) {
+				this.ways = @event.getWays();
 			}
 		}
 		
@@ -42,9 +42,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.ways = ways;
 		}
 		
-		public  override bool equals(System.Object object_Renamed) {
-			if (base.equals(object_Renamed) && object_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.MultipleMovementEvent) {
-				MultipleMovementEvent castedObject = (MultipleMovementEvent) object_Renamed;
+		public  override bool equals(System.Object @object) {
+			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.monitors.events.MultipleMovementEvent) {
+				MultipleMovementEvent castedObject = (MultipleMovementEvent) @object;
 				
 				if (this.ways == null) {
 					return castedObject.getWays() == null;

@@ -27,9 +27,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Copying from null keeps the reference null and leaves the inherited fields to the base
 		/// copy constructor.
 		/// </summary>
-		public PerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent event_Renamed):base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.performativeStructureRef = event_Renamed.getPerformativeStructureRef();
+		public PerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent @event):base(@event) {
+			if (@event != null) {
+				this.performativeStructureRef = @event.getPerformativeStructureRef();
 			}
 		}
 		
@@ -45,9 +45,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Equal only when the base fields match, the object is of this type, and both references
 		/// are null or both compare equal.
 		/// </summary>
-		public  override bool equals(System.Object object_Renamed) {
-			if (base.equals(object_Renamed) && object_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.PerformativeStructureMonitorEvent) {
-				PerformativeStructureMonitorEvent castedObject = (PerformativeStructureMonitorEvent) object_Renamed;
+		public  override bool equals(System.Object @object) {
+			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.monitors.events.PerformativeStructureMonitorEvent) {
+				PerformativeStructureMonitorEvent castedObject = (PerformativeStructureMonitorEvent) @object;
 				
 				if (this.performativeStructureRef == null) {
 					return castedObject.getPerformativeStructureRef() == null;

@@ -27,9 +27,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.platform = platform;
 		}
 		
-		public PlatformMonitorEvent(PlatformMonitorEvent event_Renamed) : base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.platform = event_Renamed.getPlatform();
+		public PlatformMonitorEvent(PlatformMonitorEvent @event) : base(@event) {
+			if (@event != null) {
+				this.platform = @event.getPlatform();
 			}
 		}
 		
@@ -41,9 +41,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.platform = platform;
 		}
 		
-		public  override bool equals(object object_Renamed) {
-			if (base.equals(object_Renamed) && object_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.PlatformMonitorEvent) {
-				PlatformMonitorEvent castedObject = (PlatformMonitorEvent) object_Renamed;
+		public  override bool equals(object @object) {
+			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.monitors.events.PlatformMonitorEvent) {
+				PlatformMonitorEvent castedObject = (PlatformMonitorEvent) @object;
 				
 				if (this.platform == null) {
 					return castedObject.getPlatform() == null;

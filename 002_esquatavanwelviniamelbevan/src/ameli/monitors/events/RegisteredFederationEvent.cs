@@ -12,7 +12,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		public RegisteredFederationEvent() {
 		}
 		
-		public RegisteredFederationEvent(RegisteredFederationEvent event_Renamed):base(event_Renamed) {
+		public RegisteredFederationEvent(RegisteredFederationEvent @event):base(@event) {
 		}
 	}
 }

@@ -19,6 +19,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Copies through the base, so the copy shares the message and attribute objects with the
 		/// original.
 		/// </summary>
-		public SaidMessageEvent(SaidMessageEvent event_Renamed) : base(event_Renamed) { }
+		public SaidMessageEvent(SaidMessageEvent @event) : base(@event) { }
 	}
 }

@@ -22,7 +22,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 		/// Reuses the fields of the message event but takes the current time, so the failure time
 		/// replaces the original timestamp.
 		/// </summary>
-		public SayMessageFailedEvent(SceneMessageEvent event_Renamed, es.quatavan.welvinia.melbevan.ameli.content.Reason reason) : base(event_Renamed) {
+		public SayMessageFailedEvent(SceneMessageEvent @event, es.quatavan.welvinia.melbevan.ameli.content.Reason reason) : base(@event) {
 			timeStamp = java.lang.System.currentTimeMillis();
 			this.reason = reason;
 		}
@@ -39,9 +39,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			reason = null;
 		}
 		
-		public SayMessageFailedEvent(SayMessageFailedEvent event_Renamed) : base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.reason = event_Renamed.getReason();
+		public SayMessageFailedEvent(SayMessageFailedEvent @event) : base(@event) {
+			if (@event != null) {
+				this.reason = @event.getReason();
 			}
 		}
 		
@@ -49,10 +49,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.reason = reason;
 		}
 		
-		public  override bool equals(System.Object object_Renamed) {
+		public  override bool equals(System.Object @object) {
 			// The type test keeps a base-equal object of another type from failing the cast.
-			if (base.equals(object_Renamed) && object_Renamed is SayMessageFailedEvent) {
-				SayMessageFailedEvent castedObject = (SayMessageFailedEvent) object_Renamed;
+			if (base.equals(@object) && @object is SayMessageFailedEvent) {
+				SayMessageFailedEvent castedObject = (SayMessageFailedEvent) @object;
 				
 				// A null reason matches only a null reason.
 				if (this.reason == null) {

@@ -32,19 +32,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events {
 			this.target = target;
 		}
 		
-		public SimpleMovementEvent(SimpleMovementEvent event_Renamed) : base(event_Renamed) {
-			if (event_Renamed != null) {
-				this.target = event_Renamed.getTarget();
+		public SimpleMovementEvent(SimpleMovementEvent @event) : base(@event) {
+			if (@event != null) {
+				this.target = @event.getTarget();
 			}
 		}
 		
-		public  override bool equals(System.Object object_Renamed) {
-			if (base.equals(object_Renamed) && object_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent) {
-				SimpleMovementEvent event_Renamed = (SimpleMovementEvent) object_Renamed;
+		public  override bool equals(System.Object @object) {
+			if (base.equals(@object) && @object is es.quatavan.welvinia.melbevan.ameli.monitors.events.SimpleMovementEvent) {
+				SimpleMovementEvent @event = (SimpleMovementEvent) @object;
 				if (this.target == null) {
-					return event_Renamed.getTarget() == null;
+					return @event.getTarget() == null;
 				}
-				return this.target.equals(event_Renamed.getTarget());
+				return this.target.equals(@event.getTarget());
 			}
 			return false;
 		}

@@ -37,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events{
 		/// Copies through the base copy constructor only, since there are no extra fields to copy
 		/// here.
 		/// </summary>
-		public StayedAndGoneEvent(StayedAndGoneEvent event_Renamed):base(event_Renamed)
+		public StayedAndGoneEvent(StayedAndGoneEvent @event):base(@event)
 		{
 		}
 	}

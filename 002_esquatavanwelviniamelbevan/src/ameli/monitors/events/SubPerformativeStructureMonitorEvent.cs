@@ -77,24 +77,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events{
 		/// <summary>
 		/// Constructor of the event. Creates a new instance of the event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// A reference to the event we want to copy.
 		/// </param>
-		public SubPerformativeStructureMonitorEvent(SubPerformativeStructureMonitorEvent event_Renamed):base(event_Renamed){
+		public SubPerformativeStructureMonitorEvent(SubPerformativeStructureMonitorEvent @event):base(@event){
 			// A null source is accepted: the base copy constructor receives it first, and this
 			// class then leaves its own reference null.
-			if (event_Renamed != null){
-			    myConversationRef = event_Renamed.getMyConversationRef();
+			if (@event != null){
+			    myConversationRef = @event.getMyConversationRef();
 			}
 		}
 		
 		/// <summary>
 		/// Constructor of the event. Creates a new instance of the event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// A reference to the event we want to copy.
 		/// </param>
-		public SubPerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent event_Renamed):base(event_Renamed){
+		public SubPerformativeStructureMonitorEvent(PerformativeStructureMonitorEvent @event):base(@event){
 		    // The subperformative reference is seeded from the performative structure reference
 		    // already copied by the base constructor, so the two start out identical.
 		    myConversationRef = performativeStructureRef;
@@ -115,24 +115,24 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events{
 		/// <c>PerformativeStructureMonitorEvent</c>
 		/// .
 		/// </summary>
-		/// <param name="object_Renamed">
+		/// <param name="object">
 		/// A reference to the object.
 		/// </param>
 		/// <returns>
 		/// A boolean that indicates whether the object is the same or not.
 		/// </returns>
 		/// <seealso cref="PerformativeStructureMonitorEvent.equals"/>
-		public override bool equals(System.Object object_Renamed)  {
+		public override bool equals(System.Object @object)  {
 			// The base check runs first and must pass; the type test then keeps the cast below
 			// from throwing.
-			if (base.equals(object_Renamed) && object_Renamed is SubPerformativeStructureMonitorEvent){
-				SubPerformativeStructureMonitorEvent event_Renamed = (SubPerformativeStructureMonitorEvent) object_Renamed;
+			if (base.equals(@object) && @object is SubPerformativeStructureMonitorEvent){
+				SubPerformativeStructureMonitorEvent @event = (SubPerformativeStructureMonitorEvent) @object;
 				
 				// Two null references count as equal; otherwise equality is delegated to the
 				// stored reference.
 				return ((myConversationRef == null)?
-				    (event_Renamed.getMyConversationRef() == null):
-				    (myConversationRef.equals(event_Renamed.getMyConversationRef())));
+				    (@event.getMyConversationRef() == null):
+				    (myConversationRef.equals(@event.getMyConversationRef())));
 			}
 			
 			return false;

@@ -62,10 +62,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events{
 		/// <summary>
 		/// Constructor of the event. Creates a new instance of the event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// A reference to the event we want to copy.
 		/// </param>
-		public SynchronizedMovementEvent(SynchronizedMovementEvent event_Renamed):base(event_Renamed){
+		public SynchronizedMovementEvent(SynchronizedMovementEvent @event):base(@event){
 		}
 	}
 }

@@ -45,10 +45,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.events{
 		/// <summary>
 		/// Constructor of the event. Creates a new instance of the event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// A reference to the event we want to copy.
 		/// </param>
-		public UnfederatedEInstitutionEvent(UnfederatedEInstitutionEvent event_Renamed):base(event_Renamed){
+		public UnfederatedEInstitutionEvent(UnfederatedEInstitutionEvent @event):base(@event){
 		}
 	}
 }

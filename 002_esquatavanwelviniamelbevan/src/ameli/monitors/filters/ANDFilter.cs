@@ -56,11 +56,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// <returns> true if all filters return true; false if there are no filters.
 		/// </returns>
 		/// <seealso cref="MonitorEventFilter"/>
-		/// <param name="event_Renamed">
+		/// <param name="event">
        /// The event is the event to be checked if it matches the event filter condition.
        /// If the filter returns true, the action of the filter is started.
 		/// </param>
-		public override bool  apply(es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent event_Renamed)
+		public override bool  apply(es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent @event)
 		{
 			// An empty AND filter matches nothing, unlike the logical convention where an empty
 			// conjunction is true.
@@ -80,7 +80,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 				// Evaluation short-circuits: once any filter returns false, the remaining filters
 				// are not applied.
 				while (i < cSize && result == true){
-                    result &= ((MonitorEventFilter)filters.get(i)).apply(event_Renamed);
+                    result &= ((MonitorEventFilter)filters.get(i)).apply(@event);
 
                     i++;
 				}

@@ -141,25 +141,25 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// <summary> This method applies the agent filter to a SimpleSynchronizedMovementEvent
 		/// event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// The SimpleSynchronizedMovementEvent for applying the agent filter.
 		/// </param>
 		/// <returns> true if the filter matches to the SimpleSynchronizedMovementEvent.
 		/// </returns>
 		/// <seealso cref="SimpleSynchronizedMovementEvent"/>
-		protected internal virtual bool  apply(SimpleSynchronizedMovementEvent event_Renamed)
+		protected internal virtual bool  apply(SimpleSynchronizedMovementEvent @event)
 		{
 			// A null event matches only when the filter itself has no agent, consistent with
 			// applyAgent.
-			if (event_Renamed == null)
+			if (@event == null)
 				return (agent == null);
 			
-			if (applyAgent(event_Renamed.getAgent()))
+			if (applyAgent(@event.getAgent()))
 				return true;
 			
 			// If the main agent does not match, each participant of the synchronized movement is
 			// checked; null entries are skipped.
-			AgentAttribute[] agents = event_Renamed.getAgents();
+			AgentAttribute[] agents = @event.getAgents();
 			
 			if (agents == null || agents.Length == 0)
 				return false;
@@ -178,30 +178,30 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// <summary> This method applies the agent filter to a SaidMessageEvent
 		/// event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// The SaidMessageEvent for applying the agent filter.
 		/// </param>
 		/// <returns> true if the filter matches to the SaidMessageEvent.
 		/// </returns>
 		/// <seealso cref="SaidMessageEvent"/>
-		public virtual bool  apply(SaidMessageEvent event_Renamed)
+		public virtual bool  apply(SaidMessageEvent @event)
 		{
-			if (event_Renamed == null || event_Renamed.getMessage() == null)
+			if (@event == null || @event.getMessage() == null)
 				return false;
 			
-			if (applyAgent(event_Renamed.getMessage().getSender()) || applyAgent(event_Renamed.getMessage().getReceiver()))
+			if (applyAgent(@event.getMessage().getSender()) || applyAgent(@event.getMessage().getReceiver()))
 			{
 				return true;
 			}
 			
 			// A broadcast receiver named "all" also matches when the agent's current role in the
 			// scene is known and the receiver role is either "all" or that role.
-			AgentAttribute receiver = event_Renamed.getMessage().getReceiver();
+			AgentAttribute receiver = @event.getMessage().getReceiver();
 			if (receiver != null && "all".Equals(receiver.getName()))
 			{
 				// The role lookup depends on recorded movements, so this branch only matches when
 				// movements have been collected, either in auto mode or through moved.
-				System.String playingRole = getPlayingRole(event_Renamed);
+				System.String playingRole = getPlayingRole(@event);
 				if (playingRole != null && ("all".Equals(receiver.getRole()) || playingRole.Equals(receiver.getRole())))
 				{
 					return true;
@@ -214,18 +214,18 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// <summary> This method applies the agent filter to a SayMessageFailedEvent
 		/// event.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// The SayMessageFailedEvent for applying the agent filter.
 		/// </param>
 		/// <returns> true if the filter matches to the SayMessageFailedEvent.
 		/// </returns>
-		public virtual bool  apply(SayMessageFailedEvent event_Renamed)
+		public virtual bool  apply(SayMessageFailedEvent @event)
 		{
-			if (event_Renamed == null || event_Renamed.getMessage() == null)
+			if (@event == null || @event.getMessage() == null)
 				return false;
 			
 			// A failed say is attributed only to its sender; the receiver is never checked.
-			return applyAgent(event_Renamed.getMessage().getSender());
+			return applyAgent(@event.getMessage().getSender());
 		}
 		
 		/// <summary> This method applies the agent filter to an agent attributes. It is checked if the agent name of
@@ -252,19 +252,19 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// 
 		/// <p> It may not work for all situations, but it is a fast simple approach.</p>
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// A reference to the conversation event.
 		/// </param>
 		/// <returns> The role being played and null if the role was never played.
 		/// </returns>
-        public virtual string getPlayingRole(ConversationEvent event_Renamed)
+        public virtual string getPlayingRole(ConversationEvent @event)
 		{
 			// The movement list is scanned newest-first. The first movement in the same scene
 			// whose timestamp is not after the event decides the result: an exit or timeout gives
 			// null, and an entry gives its role. For example, with entered@10 followed by
 			// exited@20, an event at 15 skips the exit and returns the entry's role, while an
 			// event at 25 returns null.
-			if (event_Renamed == null)
+			if (@event == null)
 				return null;
 			
 			java.util.List names = movements;
@@ -277,9 +277,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 				{
 					MovementEvent movement = (MovementEvent) movements.get(i);
 					
-					if (isEquivalent(event_Renamed, movement))
+					if (isEquivalent(@event, movement))
 					{
-						if ((movement is ExitedSceneEvent || movement is SceneNodeTimeoutEvent) && event_Renamed.getTimeStamp() >= movement.getTimeStamp())
+						if ((movement is ExitedSceneEvent || movement is SceneNodeTimeoutEvent) && @event.getTimeStamp() >= movement.getTimeStamp())
 						{
 							//The agent may have left the scene earlier that the event timeStamp.
 							
@@ -287,7 +287,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 							
 							return null;
 						}
-						else if ((movement is EnteredSceneEvent) && event_Renamed.getTimeStamp() >= movement.getTimeStamp())
+						else if ((movement is EnteredSceneEvent) && @event.getTimeStamp() >= movement.getTimeStamp())
 						{
 							//The agent may have entered the scene earlier that the event timeStamp.
 							
@@ -389,17 +389,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// ) to
 		/// the list of the agent movements.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// The entered movement to be added to the list of agent movements.
 		/// </param>
-		public virtual bool  moved(EnteredSceneEvent event_Renamed)
+		public virtual bool  moved(EnteredSceneEvent @event)
 		{
 			// Only movements of this filter's agent are recorded, so the role lookup never sees
 			// other agents' moves.
-			if (event_Renamed == null || !(applyAgent(event_Renamed.getAgent())))
+			if (@event == null || !(applyAgent(@event.getAgent())))
 				return false;
 			
-            return movements.add(event_Renamed);
+            return movements.add(@event);
 		}
 		
 		/// <summary>
@@ -408,15 +408,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// )
 		/// to the list of the agent movements.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// The exited movement to be added to the list of agent movements.
 		/// </param>
-		public virtual bool  moved(ExitedSceneEvent event_Renamed)
+		public virtual bool  moved(ExitedSceneEvent @event)
 		{
-			if (event_Renamed == null || !(applyAgent(event_Renamed.getAgent())))
+			if (@event == null || !(applyAgent(@event.getAgent())))
 				return false;
 			
-            return movements.add(event_Renamed);
+            return movements.add(@event);
 		}
 		
 		/// <summary>
@@ -425,15 +425,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// )
 		/// to the list of agent movements.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
         /// The time-out of the scene node in the movement to be added to the list of agent movements.
 		/// </param>
-		public virtual bool  moved(SceneNodeTimeoutEvent event_Renamed)
+		public virtual bool  moved(SceneNodeTimeoutEvent @event)
 		{
-			if (event_Renamed == null || !(applyAgent(event_Renamed.getAgent())))
+			if (@event == null || !(applyAgent(@event.getAgent())))
 				return false;
 			
-            return movements.add(event_Renamed);
+            return movements.add(@event);
 		}
 		
 		/// <summary>
@@ -441,17 +441,17 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// Returns true if the given object is equal according to the base filter and both
 		/// agent filters have the same agent name, the same movements and the same mode.
 		/// </summary>
-		/// <param name="object_Renamed">the object to be compared for equality with this filter.</param>
+		/// <param name="object">the object to be compared for equality with this filter.</param>
 		/// <returns>
 		/// the value true if the specified object is equal to this filter.
 		/// </returns>
 		/// <seealso cref="hashCode"/>
-		public override bool  equals(System.Object object_Renamed)
+		public override bool  equals(System.Object @object)
 		{
-			if (base.equals(object_Renamed))
+			if (base.equals(@object))
 			{
 				// The cast assumes base.equals has already rejected objects of any other class.
-				AgentEventFilter filter = (AgentEventFilter) object_Renamed;
+				AgentEventFilter filter = (AgentEventFilter) @object;
 				
 				// Equality includes the recorded movements, so two filters for the same agent stop
 				// being equal once their histories differ.
@@ -489,59 +489,59 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 		/// <summary>
 		/// This method applies this agent filter to the specified monitor events.
 		/// </summary>
-		/// <param name="event_Renamed">
+		/// <param name="event">
 		/// the event to check if it matches the event filter condition.
 		/// If the filter returns true, the action of the given filter is started.
 		/// In the case of this agent monitor event filter, this event is about
 		/// a specified agent.
 		/// </param>
 		/// <seealso cref="MonitorEventFilter.apply"/>
-		public override bool  apply(MonitorEvent event_Renamed)
+		public override bool  apply(MonitorEvent @event)
 		{
 			// Branch order matters: SimpleSynchronizedMovementEvent is tested before
 			// MovementEvent, so a type that is both reaches its own overload.
-			if (event_Renamed is AgentPlatformEvent)
+			if (@event is AgentPlatformEvent)
 			{
-				return applyAgent(((AgentPlatformEvent) event_Renamed).getAgent());
+				return applyAgent(((AgentPlatformEvent) @event).getAgent());
 			}
-			else if (event_Renamed is AgentFederationEvent)
+			else if (@event is AgentFederationEvent)
 			{
-				return applyAgent(((AgentFederationEvent) event_Renamed).getAgent());
+				return applyAgent(((AgentFederationEvent) @event).getAgent());
 			}
-			else if (event_Renamed is AgentEInstitutionEvent)
+			else if (@event is AgentEInstitutionEvent)
 			{
-				return applyAgent(((AgentEInstitutionEvent) event_Renamed).getAgent());
+				return applyAgent(((AgentEInstitutionEvent) @event).getAgent());
 			}
-			else if (event_Renamed is AgentPerformativeStructureEvent)
+			else if (@event is AgentPerformativeStructureEvent)
 			{
-				return applyAgent(((AgentPerformativeStructureEvent) event_Renamed).getAgent());
+				return applyAgent(((AgentPerformativeStructureEvent) @event).getAgent());
 			}
-			else if (event_Renamed is SimpleSynchronizedMovementEvent)
+			else if (@event is SimpleSynchronizedMovementEvent)
 			{
-				return apply((SimpleSynchronizedMovementEvent) event_Renamed);
+				return apply((SimpleSynchronizedMovementEvent) @event);
 			}
-			else if (event_Renamed is MovementEvent)
+			else if (@event is MovementEvent)
 			{
-				bool result = applyAgent(((MovementEvent) event_Renamed).getAgent());
+				bool result = applyAgent(((MovementEvent) @event).getAgent());
 				// In auto mode, entry, exit or timeout events of this filter's agent are
 				// recorded, as moved does.
 				if (autoMoved && result)
 				{
-					if ((event_Renamed is EnteredSceneEvent) || (event_Renamed is ExitedSceneEvent) || (event_Renamed is SceneNodeTimeoutEvent))
+					if ((@event is EnteredSceneEvent) || (@event is ExitedSceneEvent) || (@event is SceneNodeTimeoutEvent))
 					{
-						movements.add(event_Renamed);
+						movements.add(@event);
 					}
 				}
 				
 				return result;
 			}
-			else if (event_Renamed is SaidMessageEvent)
+			else if (@event is SaidMessageEvent)
 			{
-				return apply((SaidMessageEvent) event_Renamed);
+				return apply((SaidMessageEvent) @event);
 			}
-			else if (event_Renamed is SayMessageFailedEvent)
+			else if (@event is SayMessageFailedEvent)
 			{
-				return apply((SayMessageFailedEvent) event_Renamed);
+				return apply((SayMessageFailedEvent) @event);
 			}
 			// Event types not listed here never match.
 			return false;

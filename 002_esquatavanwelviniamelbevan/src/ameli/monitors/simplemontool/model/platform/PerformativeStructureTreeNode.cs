@@ -28,20 +28,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// <summary>
 		/// Constructor of a performative structure node.
 		/// </summary>
-		public PerformativeStructureTreeNode(PerformativeStructureMonitorEvent event_Renamed) : base()
+		public PerformativeStructureTreeNode(PerformativeStructureMonitorEvent @event) : base()
 		{
 			// Sub-structure events carry the structure in their own conversation reference, so
 			// that one is read; any other event uses its performative structure reference.
-			if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent)
+			if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent)
 			{
-				es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent sub = (es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent) event_Renamed;
+				es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent sub = (es.quatavan.welvinia.melbevan.ameli.monitors.events.SubPerformativeStructureMonitorEvent) @event;
 				this.performativeStructure = sub.getMyConversationRef();
 			}
 			else
-				this.performativeStructure = event_Renamed.getPerformativeStructureRef();
+				this.performativeStructure = @event.getPerformativeStructureRef();
 			// A node built from a finished or timed-out event starts out inactive; every other
 			// event type leaves it active.
-			this.active = !(event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent || event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent);
+			this.active = !(@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent || @event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent);
 		}
 		
 		/// <summary>
@@ -95,29 +95,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// Method used to update the information of this node depending on the information
 		/// represented by the MonitorEvent.
 		/// </summary>
-		public virtual void  upDate(PerformativeStructureMonitorEvent event_Renamed)
+		public virtual void  upDate(PerformativeStructureMonitorEvent @event)
 		{
 			// The timeout case is tested before the plain finished case, so a timeout event is
 			// handled by finishedByTimeout, which also closes the child nodes.
-			if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent)
+			if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent)
 			{
-				es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent) event_Renamed;
+				es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedSubPerformativeStructureNodeByTimeoutEvent) @event;
 				// The stored reference is replaced by the event's one before the state changes, so
 				// the node shows what the latest event reports.
 				this.performativeStructure = e.getMyConversationRef();
 				finishedByTimeout();
 			}
-			else if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent)
+			else if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent)
 			{
-				es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent) event_Renamed;
+				es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPerformativeStructureEvent) @event;
 				this.performativeStructure = e.getMyConversationRef();
 				this.active = false;
 			}
-			else if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent)
+			else if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent)
 			{
 				// Event types not named here leave both the reference and the active flag as they
 				// were.
-				es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent) event_Renamed;
+				es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent e = (es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPerformativeStructureEvent) @event;
 				this.performativeStructure = e.getMyConversationRef();
 				this.active = true;
 			}

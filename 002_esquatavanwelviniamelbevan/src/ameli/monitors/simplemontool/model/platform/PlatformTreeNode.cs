@@ -30,12 +30,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// <summary>
 		/// Constructor of a platform node.
 		/// </summary>
-		public PlatformTreeNode(PlatformMonitorEvent event_Renamed) : base()
+		public PlatformTreeNode(PlatformMonitorEvent @event) : base()
 		{
-			this.platform = event_Renamed.getPlatform();
+			this.platform = @event.getPlatform();
 			// A node created from a finished event starts out inactive; any other platform event
 			// makes it active.
-			this.active = !(event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPlatformEvent);
+			this.active = !(@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPlatformEvent);
 		}
 		
 		/// <summary>
@@ -44,14 +44,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// </summary>
 		/// <returns> true if both are equal and false in other case.
 		/// </returns>
-		public virtual bool equalsPlatform(PlatformMonitorEvent event_Renamed)
+		public virtual bool equalsPlatform(PlatformMonitorEvent @event)
 		{
 			// A null platform only matches an event whose platform is also null; otherwise string
 			// equality is used.
 			if (this.platform == null)
-				return event_Renamed.getPlatform() == null;
+				return @event.getPlatform() == null;
 			else
-				return this.platform.Equals(event_Renamed.getPlatform());
+				return this.platform.Equals(@event.getPlatform());
 		}
 		
 		/// <summary>
@@ -78,20 +78,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// Method used to update the information of this node depending on the information
 		/// represented by the MonitorEvent.
 		/// </summary>
-		public virtual void  upDate(PlatformMonitorEvent event_Renamed)
+		public virtual void  upDate(PlatformMonitorEvent @event)
 		{
 			// Only started and finished events change the node; other event types leave it as it
 			// was.
-			if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPlatformEvent)
+			if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.StartedPlatformEvent)
 			{
 				// The platform string is taken again from the event, so the node holds the value
 				// from the latest started or finished event.
-				this.platform = event_Renamed.getPlatform();
+				this.platform = @event.getPlatform();
 				this.active = true;
 			}
-			else if (event_Renamed is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPlatformEvent)
+			else if (@event is es.quatavan.welvinia.melbevan.ameli.monitors.events.FinishedPlatformEvent)
 			{
-				this.platform = event_Renamed.getPlatform();
+				this.platform = @event.getPlatform();
 				this.active = false;
 			}
 		}
@@ -102,7 +102,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 		/// <returns> null if any federation child has the platform as part of it or
 		/// the federation child that has the platform as part of it.
 		/// </returns>
-		public virtual FederationTreeNode getChildOf(es.quatavan.welvinia.melbevan.ameli.monitors.events.FederationMonitorEvent event_Renamed)
+		public virtual FederationTreeNode getChildOf(es.quatavan.welvinia.melbevan.ameli.monitors.events.FederationMonitorEvent @event)
 		{
 			int childCount = getChildCount();
 			for (int i = 0; i < childCount; i++)
@@ -110,7 +110,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.model.platf
 				// Each child is cast to FederationTreeNode with no type check, so this expects
 				// every child of a platform node to be a federation node.
 				FederationTreeNode child = (FederationTreeNode) getChildAt(i);
-				if (child.equalsFederation(event_Renamed))
+				if (child.equalsFederation(@event))
 					return child;
 			}
 			// Null means no federation child matched, and also covers a node with no children.
