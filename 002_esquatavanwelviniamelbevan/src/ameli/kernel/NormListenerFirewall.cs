@@ -16,7 +16,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		// known, the scene an active instance, its node a MultipleProtocolNode, and the value
 		// valid for the property. Each failure throws IllegalArgumentException and nothing is
 		// sent.
-		private void  scenePropertyValueChanged(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute scene, System.String propertyName, System.Object value_Renamed)
+		private void  scenePropertyValueChanged(es.quatavan.welvinia.melbevan.ameli.content.ConversationAttribute scene, System.String propertyName, System.Object value)
 		{
 			PerformativeStructureEnvironment pse;
 			try
@@ -55,11 +55,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 			{
 				throw new java.lang.IllegalArgumentException("The property '" + propertyName + "' is not defined in '" + scene + "'.");
 			}
-			if (!property.isValidValue(value_Renamed))
+			if (!property.isValidValue(value))
 			{
-				throw new java.lang.IllegalArgumentException("The value '" + value_Renamed + "' is not valid for the property '" + propertyName + "'.");
+				throw new java.lang.IllegalArgumentException("The value '" + value + "' is not valid for the property '" + propertyName + "'.");
 			}
-			manager.sendChangeScenePropertyEvent(scene, propertyName, value_Renamed);
+			manager.sendChangeScenePropertyEvent(scene, propertyName, value);
 		}
 		
 		[LineNumberTable(43), MethodImpl(MethodImplOptions.NoInlining)]

@@ -734,9 +734,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 
 		internal sealed class AnonymousThreadBlock:Thread
 		{
-			internal AnonymousThreadBlock(DummyAgentController enclosing_Renamed, DummyAgent dummyClon, List list)
+			internal AnonymousThreadBlock(DummyAgentController enclosing, DummyAgent dummyClon, List list)
 			{
-				this.enclosing = enclosing_Renamed;
+				this.enclosing = enclosing;
 				this.dummyClon = dummyClon;
 				this.list = list;
 			}

@@ -332,26 +332,26 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				} // switch
 			}
 			
-			public override void  setValueAt(System.Object value_Renamed, int row, int column)
+			public override void  setValueAt(System.Object value, int row, int column)
 			{
 				switch (column)
 				{
 					
 					case SELECTED_COLUMN: 
-						selected[row] = ((java.lang.Boolean) value_Renamed).booleanValue();
+						selected[row] = ((java.lang.Boolean) value).booleanValue();
 						break;
 					
 					case NODE_NAME_COLUMN: 
-						ways[row].setSceneName((System.String) value_Renamed);
+						ways[row].setSceneName((System.String) value);
 						break;
 					
 					case NODE_TYPE_COLUMN: 
 						if (ways[row] is CreateNodeWay)
-							((CreateNodeWay) ways[row]).setNodeType((System.String) value_Renamed);
+							((CreateNodeWay) ways[row]).setNodeType((System.String) value);
 						break;
 					
 					case ROLE_COLUMN: 
-						ways[row].setRole((System.String) value_Renamed);
+						ways[row].setRole((System.String) value);
 						break;
 					
 					case DESTINATION_COLUMN: 
@@ -359,12 +359,12 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 						// cleared and the destination set before the wrap, so the new object is
 						// built from the updated row. Choosing "NEW" again on a row that is
 						// already a CreateNodeWay does nothing.
-						if ("NEW".Equals(value_Renamed))
+						if ("NEW".Equals(value))
 						{
 							if (!(ways[row] is CreateNodeWay))
 							{
 								view.table.setValueAt(null, row, INSTANCES_COLUMN);
-								ways[row].setDestination((System.String) value_Renamed);
+								ways[row].setDestination((System.String) value);
 								ways[row] = new CreateNodeWay(ways[row]);
 							}
 						}
@@ -378,29 +378,29 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 								ways[row] = new WayAttribute(ways[row]);
 								view.table.setValueAt(null, row, NODE_TYPE_COLUMN);
 								view.table.setValueAt(null, row, NODE_PROPERTIES_COLUMN);
-								ways[row].setDestination((System.String) value_Renamed);
+								ways[row].setDestination((System.String) value);
 							}
 							else
-								ways[row].setDestination((System.String) value_Renamed);
+								ways[row].setDestination((System.String) value);
 						}
 						break;
 					
 					case INSTANCES_COLUMN: 
 						ways[row].clearAllConversationIds();
 						// The editor hands over a long[], or null when it has no list.
-						ways[row].addConversationIds((long[]) value_Renamed);
+						ways[row].addConversationIds((long[]) value);
 						break;
 					
 					case AGENTS_COLUMN: 
 						ways[row].clearAllAgents();
 						// The agents editor hands over an AgentAttribute[], which may be null.
-						ways[row].addAgents((AgentAttribute[]) value_Renamed);
+						ways[row].addAgents((AgentAttribute[]) value);
 						break;
 					
 					case NODE_PROPERTIES_COLUMN:
 						
 						if (ways[row] is CreateNodeWay)
-							((CreateNodeWay) ways[row]).setNodeProperties((java.util.Map) value_Renamed);
+							((CreateNodeWay) ways[row]).setNodeProperties((java.util.Map) value);
 						break;
 					} // switch
 				// The cell-updated event fires for every column, including when a CreateNodeWay
@@ -462,20 +462,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				return result;
 			}
 			
-			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value_Renamed, bool isSelected, int row, int column)
+			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value, bool isSelected, int row, int column)
 			{
 				javax.swing.JButton button = new javax.swing.JButton();
 				button.addActionListener(this);
-				if (value_Renamed is java.util.List)
+				if (value is java.util.List)
 				{
 					// The row's own list is kept and not copied, so later dialogs act on it
 					// directly.
-					ids = (java.util.List) value_Renamed;
+					ids = (java.util.List) value;
 					button.setText(System.Convert.ToString(ids));
 				}
-				else if (value_Renamed is long[])
+				else if (value is long[])
 				{
-					long[] longIds = (long[]) value_Renamed;
+					long[] longIds = (long[]) value;
 					int size = longIds.Length;
 					if (this.ids == null)
 						this.ids = new java.util.ArrayList(size);
@@ -572,15 +572,15 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				agents = null;
 			}
 			
-			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value_Renamed, bool isSelected, int row, int column)
+			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value, bool isSelected, int row, int column)
 			{
 				javax.swing.JButton button = new javax.swing.JButton();
 				button.addActionListener(this);
 				// The model gives a List. Copying it into an array lets the dialog receive the
 				// AgentAttribute[] it works with.
-				if (value_Renamed is java.util.List)
+				if (value is java.util.List)
 				{
-					java.util.List agList = (java.util.List) value_Renamed;
+					java.util.List agList = (java.util.List) value;
 					int size = agList.size();
 					agents = new AgentAttribute[size];
 					System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -601,9 +601,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					sb.Append("]");
 					button.setText(sb.ToString());
 				}
-				else if (value_Renamed is AgentAttribute[])
+				else if (value is AgentAttribute[])
 				{
-					agents = (AgentAttribute[]) value_Renamed;
+					agents = (AgentAttribute[]) value;
 					button.setText(java.util.Arrays.asList(agents).ToString());
 				}
 				else
@@ -645,13 +645,13 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				nodeProperties = null;
 			}
 			
-			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value_Renamed, bool isSelected, int row, int column)
+			public virtual java.awt.Component getTableCellEditorComponent(javax.swing.JTable table, System.Object value, bool isSelected, int row, int column)
 			{
 				javax.swing.JButton button = new javax.swing.JButton();
 				button.addActionListener(this);
-				if (value_Renamed is java.util.Map)
+				if (value is java.util.Map)
 				{
-					nodeProperties = (java.util.Map) value_Renamed;
+					nodeProperties = (java.util.Map) value;
 					button.setText(System.Convert.ToString(nodeProperties));
 				}
 				else
