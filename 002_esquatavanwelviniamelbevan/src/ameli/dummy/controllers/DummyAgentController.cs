@@ -356,8 +356,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
 			}
 			
 			// run in other thread to not block the GUI
-			Thread aux = new AnonymousThreadBlock(this, dummyClon, list);
-			aux.start();
+			Thread thread = new CloneActionsThread(this, dummyClon, list);
+			thread.start();
 		}		
 		
 		/// <summary>To perform the 'enter platform' action.
@@ -732,9 +732,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.controllers
             }
         }
 
-		internal sealed class AnonymousThreadBlock:Thread
+		internal sealed class CloneActionsThread:Thread
 		{
-			internal AnonymousThreadBlock(DummyAgentController enclosing, DummyAgent dummyClon, List list)
+			internal CloneActionsThread(DummyAgentController enclosing, DummyAgent dummyClon, List list)
 			{
 				this.enclosing = enclosing;
 				this.dummyClon = dummyClon;

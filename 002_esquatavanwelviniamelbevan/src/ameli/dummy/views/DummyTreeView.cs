@@ -52,16 +52,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			// Tree changes must run on the Swing event thread. This call can come from any thread,
 			// so the update is queued and applied later, after the call returns.
-			javax.swing.SwingUtilities.invokeLater(new RunnableAnonymousInnerClassHelper(this, model));
+			javax.swing.SwingUtilities.invokeLater(new TreeModelUpdater(this, model));
 		}
 
-		private class RunnableAnonymousInnerClassHelper : Runnable
+		private class TreeModelUpdater : Runnable
 		{
 			private readonly DummyTreeView outerInstance;
 
 			private object model;
 
-			public RunnableAnonymousInnerClassHelper(DummyTreeView outerInstance, object model)
+			public TreeModelUpdater(DummyTreeView outerInstance, object model)
 			{
 				this.outerInstance = outerInstance;
 				this.model = model;
