@@ -42,9 +42,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy {
 		
 		virtual public void setPlaying(bool playing)
 		{
-			// Goes through an int, but the result is the same as assigning playing directly.
-			int flag = playing?1:0;
-			this.playing = flag != 0;
+			this.playing = playing;
 		}
 
 		virtual public string getName()
