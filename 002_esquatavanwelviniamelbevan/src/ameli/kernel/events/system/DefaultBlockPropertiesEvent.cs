@@ -33,20 +33,20 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
 				}
 				return false;
 			}
-			string[] array = @event.getPropertyNames();
+			string[] names = @event.getPropertyNames();
 			if (this.propertyNames == null)
 			{
-				if (array == null)
+				if (names == null)
 				{
 					return true;
 				}
 				return false;
 			}
 			// A length mismatch returns false without sorting either array.
-			if (array != null && this.propertyNames.Length == array.Length)
+			if (names != null && this.propertyNames.Length == names.Length)
 			{
 				string[] mine = (string[])this.propertyNames.Clone();
-				string[] other = (string[])array.Clone();
+				string[] other = (string[])names.Clone();
 				java.util.Arrays.sort(mine);
 				java.util.Arrays.sort(other);
 				// Duplicates are kept, so {"x","x"} and {"x","y"} differ.

@@ -56,10 +56,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         public override int hashCode()
         {
             int number = base.hashCode();
-            int num = number*31;
+            int hash = number*31;
             // A null name adds nothing, leaving the base hash times 31. Equal names give equal
             // hashes, in step with equals.
-            return this.agentName != null ? num + java.lang.String.instancehelper_hashCode(this.agentName) : num;
+            return this.agentName != null ? hash + java.lang.String.instancehelper_hashCode(this.agentName) : hash;
         }
 
         public override string toString()

@@ -54,9 +54,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.system
         public override int hashCode()
         {
             int number = base.hashCode();
-            int num = number*31;
+            int hash = number*31;
             // A null name adds nothing to the base hash times 31, in step with equals.
-            return this.agentName != null ? num + java.lang.String.instancehelper_hashCode(this.agentName) : num;
+            return this.agentName != null ? hash + java.lang.String.instancehelper_hashCode(this.agentName) : hash;
         }
 
         public override string toString()
