@@ -105,10 +105,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.onevents
                         int i = 0;
                         for (; i < len; i++)
                         {
-                            object obj = (this.monitors.get(i));
-                            if (obj is EInstitutionMonitor)
+                            object element = (this.monitors.get(i));
+                            if (element is EInstitutionMonitor)
                             {
-                                this.monitorManager.add((EInstitutionMonitor)obj);
+                                this.monitorManager.add((EInstitutionMonitor)element);
                             }
                         }
                     }
