@@ -89,14 +89,14 @@ namespace es.quatavan.welvinia.melbevan.ameli.services {
         public override bool cancelTask(TimerListener listener, string taskName) {
             // The base call cancels the task; the pair's Timer is then cancelled too, ending its
             // thread.
-            var flag = base.cancelTask(listener, taskName) ? true : false;
+            var cancelled = base.cancelTask(listener, taskName) ? true : false;
             var s = new java.lang.StringBuilder().append("").append(java.lang.Object.instancehelper_hashCode(listener)).append(java.lang.String.instancehelper_hashCode(taskName)).toString();
             var timer = (java.util.Timer) registeredTimers.get(s);
             if (timer != null) {
                 timer.cancel();
                 registeredTimers.remove(s);
             }
-            return flag;
+            return cancelled;
         }
 
         // Stops all the tasks execution
