@@ -66,8 +66,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
         {
             // Option type 0 is a yes/no dialog, and a result of 0 means the user picked yes; any
             // other answer, including dismissing the dialog, leaves the process running.
-            int j = JOptionPane.showConfirmDialog((java.awt.Component)windowevent.getSource(), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TEXT"), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TITLE"), 0);
-            if (0 == j)
+            int answer = JOptionPane.showConfirmDialog((java.awt.Component)windowevent.getSource(), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TEXT"), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TITLE"), 0);
+            if (0 == answer)
             {
                 java.lang.System.exit(0);
             }
