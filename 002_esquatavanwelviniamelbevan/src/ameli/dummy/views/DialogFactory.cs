@@ -569,7 +569,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		{
 			// The message type 0 is the same as JOptionPane.ERROR_MESSAGE, which the other error
 			// dialogs use by name.
-			JOptionPane.showMessageDialog(controller.getView().getFrame(), properties.getValue("CONNECT_ERROR", new object[]{address, throwable}), properties.getValue("CONNECT_ERROR_TITLE"), 0);
+			JOptionPane.showMessageDialog(controller.getView().getFrame(), properties.getValue("CONNECT_ERROR", new object[]{address, throwable}), properties.getValue("CONNECT_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 		}
 
 		/// <summary>
@@ -577,7 +577,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		/// <param name="throwable"> The error </param>
 		public virtual void showErrorWhenDisconnect(Exception throwable)
 		{
-			JOptionPane.showMessageDialog(controller.getView().getFrame(), properties.getValue("DISCONNECT_ERROR", new object[]{throwable}), properties.getValue("DISCONNECT_ERROR_TITLE"), 0);
+			JOptionPane.showMessageDialog(controller.getView().getFrame(), properties.getValue("DISCONNECT_ERROR", new object[]{throwable}), properties.getValue("DISCONNECT_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 		}
 	}
 

@@ -957,7 +957,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 				}
 				if (selectedRow < 0)
 				{
-					JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_MESSAGE"), this.properties.getValue("UNSELECTED_MESSAGE_DIALOG_TITLE"), 0);
+					JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_MESSAGE"), this.properties.getValue("UNSELECTED_MESSAGE_DIALOG_TITLE"), JOptionPane.ERROR_MESSAGE);
 				}
 			}
 			while (selectedRow < 0);
@@ -1108,7 +1108,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 					// table is left unchanged.
 					if (selectedRow == -1)
 					{
-						JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_ROW_MESSAGE"), this.properties.getValue("UNSELECTED_ROW_DIALOG_TITLE"), 0);
+						JOptionPane.showMessageDialog(this.table, this.properties.getValue("UNSELECTED_ROW_MESSAGE"), this.properties.getValue("UNSELECTED_ROW_DIALOG_TITLE"), JOptionPane.ERROR_MESSAGE);
 					}
 					else
 					{

@@ -64,10 +64,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
         [LineNumberTable(new byte[] { 160, 178, 255, 29, 70, 100, 166 })]
         public override void windowClosing(WindowEvent windowevent)
         {
-            // Option type 0 is a yes/no dialog, and a result of 0 means the user picked yes; any
-            // other answer, including dismissing the dialog, leaves the process running.
-            int answer = JOptionPane.showConfirmDialog((java.awt.Component)windowevent.getSource(), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TEXT"), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TITLE"), 0);
-            if (0 == answer)
+            // Only a yes exits; any other answer, including dismissing the dialog, leaves the
+            // process running.
+            int answer = JOptionPane.showConfirmDialog((java.awt.Component)windowevent.getSource(), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TEXT"), SimpleMonToolGUI.propertiesOf(this.gui).getValue("CONFIRM_EXIT_MESSAGE_TITLE"), JOptionPane.YES_NO_OPTION);
+            if (JOptionPane.YES_OPTION == answer)
             {
                 java.lang.System.exit(0);
             }
