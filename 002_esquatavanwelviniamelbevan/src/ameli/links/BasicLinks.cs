@@ -75,9 +75,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 			{
 				// Any exception from building the SSL context or connecting is caught, printed and
 				// turned into false.
-				System.Exception ex2 = ByteCodeHelper.MapException<System.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				System.Exception ex3 = ex2;
-				Throwable.instancehelper_printStackTrace(ex3);
+				System.Exception e = ByteCodeHelper.MapException<System.Exception>(ex, ByteCodeHelper.MapFlags.None);
+				Throwable.instancehelper_printStackTrace(e);
 			}
 			return false;
 		}
