@@ -80,11 +80,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 				catch (System.Exception ex)
 				{
 					System.Exception exception = IKVM.Runtime.ByteCodeHelper.MapException<System.Exception>(ex, IKVM.Runtime.ByteCodeHelper.MapFlags.None);
-				    System.Exception ex1 = exception;
 				    // Logged only when the level used here is enabled for this logger.
 				    if (logger.isEnabledFor(org.apache.log4j.Level.ERROR))
 					{
-						logger.error(new StringBuilder().append((object) "Can't inform to the listener '").append(listener).append("' because throws ").append(Throwable.instancehelper_getMessage(ex1)).append(" when has informed of :").append(@event).toString(), ex1);
+						logger.error(new StringBuilder().append((object) "Can't inform to the listener '").append(listener).append("' because throws ").append(Throwable.instancehelper_getMessage(exception)).append(" when has informed of :").append(@event).toString(), exception);
 					}
 				    return;
                 }
