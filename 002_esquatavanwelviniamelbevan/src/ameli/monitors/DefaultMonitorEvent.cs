@@ -83,11 +83,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
 		{
             // The class name hash times 31, plus the timestamp hash. Equal events of the same
             // class and time hash alike.
-            int lastIdentifier = java.lang.String.instancehelper_hashCode(java.lang.Object.instancehelper_getClass(this).getName());
-            lastIdentifier *= 31;
-            int local2 = lastIdentifier;
-            lastIdentifier = local2 + new Long(timeStamp).hashCode();
-            return lastIdentifier;
+            int hash = java.lang.String.instancehelper_hashCode(java.lang.Object.instancehelper_getClass(this).getName());
+            hash *= 31;
+            int local2 = hash;
+            hash = local2 + new Long(timeStamp).hashCode();
+            return hash;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
