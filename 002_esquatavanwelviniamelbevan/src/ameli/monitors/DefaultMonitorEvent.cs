@@ -85,8 +85,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors
             // class and time hash alike.
             int hash = java.lang.String.instancehelper_hashCode(java.lang.Object.instancehelper_getClass(this).getName());
             hash *= 31;
-            int local2 = hash;
-            hash = local2 + new Long(timeStamp).hashCode();
+            hash = hash + new Long(timeStamp).hashCode();
             return hash;
         }
 
