@@ -267,11 +267,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.filters{
 			if (@event == null)
 				return null;
 			
-			java.util.List names = movements;
+			java.util.List lockObject = movements;
 			
             // The list returned by synchronizedList must be locked by hand while iterating with
             // get, or concurrent adds could shift indexes mid-scan.
-            lock (names)
+            lock (lockObject)
 			{
 				for (int i = movements.size() - 1; i >= 0; i--)
 				{
