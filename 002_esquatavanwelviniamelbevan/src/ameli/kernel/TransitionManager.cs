@@ -167,10 +167,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 				// wait explicit Exit or Move transition event (Exit or Move => DefaultExitTransitionEvent and movements.remove
 				// if there isn't any movement of the player, then send the events, else continue to the next player
 				string key = agentName + "@" + conversationId;
-				List temp = (List) movements.get(key);
-				if(temp != null) {
-					lock(temp) {
-						for(Iterator it = temp.iterator(); it.hasNext(); ) {
+				List pendingWays = (List) movements.get(key);
+				if(pendingWays != null) {
+					lock(pendingWays) {
+						for(Iterator it = pendingWays.iterator(); it.hasNext(); ) {
 							WayAttribute way = (WayAttribute) it.next();
 							// only the creation way of the created scene
 							if(java.lang.String.instancehelper_equals("NEW", way.getDestination()) && java.lang.String.instancehelper_equals(scenario, way.getSceneName())) {
@@ -182,7 +182,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 						// The agent leaves its current scene only after every pending way is
 						// confirmed. For example, with two pending ways the exit happens on the
 						// second confirmation.
-						if(temp.isEmpty()) {
+						if(pendingWays.isEmpty()) {
 							movements.remove(key);
 							doExit(conversationId, agentName, events);
 						}
@@ -253,11 +253,11 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 				// if there isn't any movement of the player, then send the events, else continue to the next player
 				int moved = 0;
 				string key = agentName + "@" + conversationId;
-				List temp = (List) movements.get(key);
-				if(temp != null) {
-					lock(temp) {
+				List pendingWays = (List) movements.get(key);
+				if(pendingWays != null) {
+					lock(pendingWays) {
 						//maybe we need to create a new conversation (maybe exists already)
-						for(Iterator it = temp.iterator(); it.hasNext(); ) {
+						for(Iterator it = pendingWays.iterator(); it.hasNext(); ) {
 							WayAttribute way = (WayAttribute) it.next();
 							// A way can target several instances. Each EnteredAgentsEvent removes
 							// one conversation id, and the way is dropped only after its last id
@@ -270,7 +270,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel {
 								break;
 							}
 						}
-						if(temp.isEmpty()) {
+						if(pendingWays.isEmpty()) {
 							movements.remove(key);
 							doExit(conversationId, agentName, events);
 						}
