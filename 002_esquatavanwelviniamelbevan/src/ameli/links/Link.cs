@@ -429,9 +429,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.links
 						}
 					}
 				}
-				catch (java.io.IOException _ex)
+				catch (java.io.IOException exc)
 				{
-					java.io.IOException exc = _ex;
 					if (message.length() > 0)
 					{
 						addMessage(message.toString());
