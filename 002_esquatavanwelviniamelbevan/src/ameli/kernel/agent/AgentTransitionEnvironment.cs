@@ -488,7 +488,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.agent
 					// Name equality is by reference, or by equals when the declared name is
 					// non-null. A null key matches only a declared property whose name is also
 					// null.
-					if (propertyName == name || (name != null && java.lang.String.instancehelper_equals(name, propertyName)))
+					if (propertyName == (object)name || (name != null && java.lang.String.instancehelper_equals(name, propertyName)))
 					{
 						object o = nodeProperties.get(propertyName);
 						if (!property.isValidValue(o))

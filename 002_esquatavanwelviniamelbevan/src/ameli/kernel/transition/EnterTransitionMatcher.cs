@@ -292,7 +292,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.transition
 			string nodeName = node.getName();
 			// Names match if both are null or equal; a type written with a closing parenthesis is
 			// reduced to the text between the first colon and that parenthesis before lookup.
-			if (conversationName == nodeName || conversationName != null && String.instancehelper_equals(conversationName, nodeName))
+			if (conversationName == (object)nodeName || conversationName != null && String.instancehelper_equals(conversationName, nodeName))
 			{
 				string type = conversation.getType();
 				if (String.instancehelper_endsWith(type, ")"))
