@@ -27,7 +27,7 @@ namespace Melbevan.Ameli.Tests
 
         private static string SampleActions([System.Runtime.CompilerServices.CallerFilePath] string source = "")
         {
-            return Path.Combine(Path.GetDirectoryName(source), "..", "..", "002_esquatavanwelviniamelbevan", "samples", "DummyActions.xml");
+            return Path.Combine(Path.GetDirectoryName(source), "..", "..", "es.quatavan.welvinia.melbevan", "samples", "DummyActions.xml");
         }
 
         private static bool HasRow(javax.swing.table.TableModel rows, string eventName)

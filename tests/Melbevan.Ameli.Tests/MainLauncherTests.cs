@@ -62,8 +62,8 @@ namespace Melbevan.Ameli.Tests
 
         private static string SampleActions([System.Runtime.CompilerServices.CallerFilePath] string source = "")
         {
-            // The sample ships in the source tree: 002_esquatavanwelviniamelbevan/samples beside tests/.
-            return Path.Combine(Path.GetDirectoryName(source), "..", "..", "002_esquatavanwelviniamelbevan", "samples", "DummyActions.xml");
+            // The sample ships in the source tree: es.quatavan.welvinia.melbevan/samples beside tests/.
+            return Path.Combine(Path.GetDirectoryName(source), "..", "..", "es.quatavan.welvinia.melbevan", "samples", "DummyActions.xml");
         }
 
         [Fact]
