@@ -45,9 +45,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localizationFor = userPreferences.getLocalizationFor(java.lang.Object.instancehelper_getClass(this));
 				es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser renviLorFileChooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(userPreferences.getWorkingDirectory(), userPreferences.getUserLocale());
 				renviLorFileChooser.setLocale(userPreferences.getUserLocale());
-				string value = localizationFor.getValue("ABUILDER_PROJECT_EXTENSION");
-				string value2 = localizationFor.getValue("ABUILDER_PROJECT_EXTENSION_DESCRIPTION");
-				renviLorFileChooser.addFilterByExtension(value, value2);
+				string extension = localizationFor.getValue("ABUILDER_PROJECT_EXTENSION");
+				string description = localizationFor.getValue("ABUILDER_PROJECT_EXTENSION_DESCRIPTION");
+				renviLorFileChooser.addFilterByExtension(extension, description);
 				java.io.File file = renviLorFileChooser.showStoreDialog((java.awt.Component)@event.getSource());
 				// A null file means the dialog was cancelled, so nothing is changed or saved.
 				if (file != null)
