@@ -147,8 +147,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 		{
 			if (properties != null && !properties.isEmpty())
 			{
-				List obj;
-				System.Threading.Monitor.Enter(obj = properties);
+				List lockObject;
+				System.Threading.Monitor.Enter(lockObject = properties);
 
 				List result;
 				try
@@ -164,7 +164,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate
 				}
 				finally
 				{
-					System.Threading.Monitor.Exit(obj);
+					System.Threading.Monitor.Exit(lockObject);
 				}
 				return result;
 			}
