@@ -45,8 +45,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			{
 				return null;
 			}
-			List obj;
-			Monitor.Enter(obj = this.waitTransitionPerfs);
+			List lockObject;
+			Monitor.Enter(lockObject = this.waitTransitionPerfs);
 			try
 			{
 				int count = this.waitTransitionPerfs.size();
@@ -64,7 +64,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return null;
 		}
@@ -80,8 +80,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				return null;
 			}
 			TransitionPerf candidate = null;
-			List obj;
-			Monitor.Enter(obj = this.waitTransitionPerfs);
+			List lockObject;
+			Monitor.Enter(lockObject = this.waitTransitionPerfs);
 			try
 			{
 				Iterator iterator = this.waitTransitionPerfs.iterator();
@@ -109,7 +109,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return candidate;
 		}
@@ -206,8 +206,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 		{
 			if (transition != null && !this.waitTransitionPerfs.isEmpty())
 			{
-				List obj;
-				Monitor.Enter(obj = this.waitTransitionPerfs);
+				List lockObject;
+				Monitor.Enter(lockObject = this.waitTransitionPerfs);
 				try
 				{
 					Iterator iterator = this.waitTransitionPerfs.iterator();
@@ -228,7 +228,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.performance
 				}
 				finally
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 		}
