@@ -47,10 +47,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					if (arcsBySource != null && !arcsBySource.isEmpty())
 					{
 						List transitions = this.generator.getTask().getProject().getTransitions();
-						List obj = transitions;
 						// The project's transition list is locked for the whole match. If several
 						// generators share a target's name, each one is added.
-						lock (obj)
+						lock (transitions)
 						{
 							int arcCount = arcsBySource.size();
 							for (int i = 0; i < arcCount; i++)

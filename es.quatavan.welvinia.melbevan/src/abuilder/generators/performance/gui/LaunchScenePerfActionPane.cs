@@ -56,8 +56,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 									if (name != null)
 									{
 										List scenes = this.generator.getTask().getProject().getScenes();
-										List obj = scenes;
-										lock (obj)
+										lock (scenes)
 										{
 											int sceneCount = scenes.size();
 											for (int j = 0; j < sceneCount; j++)
@@ -119,8 +118,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 					string text = java.lang.String.instancehelper_trim((string)selectedItem);
 					SceneGenerator sceneGenerator = null;
 					List scenes = this.generator.getTask().getProject().getScenes();
-					List obj = scenes;
-					lock (obj)
+					lock (scenes)
 					{
 						int sceneCount = scenes.size();
 						for (int i = 0; i < sceneCount; i++)
