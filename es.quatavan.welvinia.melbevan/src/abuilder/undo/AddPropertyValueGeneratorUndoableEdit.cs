@@ -61,10 +61,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.undo
 			if (this.model != null)
 			{
 				global::java.util.List propertyValues = ((global::es.quatavan.welvinia.melbevan.abuilder.AgentPopulationGenerator) this.model).getPropertyValues();
-				global::java.util.List obj;
 				// The list is locked while it is scanned and changed, so other code locking the
 				// same list cannot interleave; a null list throws here.
-				lock (obj = propertyValues)
+				lock (propertyValues)
 				{
 					int numPropertyValues = propertyValues.size();
 					for (int i = 0; i < numPropertyValues; i++)
