@@ -20,10 +20,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model
 
         public GoScenesAction(TaskActionGenerator generator, string through, bool accessScenes, WayAttributePattern[] wayPatterns) : base(generator)
         {
-            // The flag goes through an int and back; the stored value always equals the argument.
-            int tmp_accessScenes = accessScenes ? 1 : 0;
             this.through = through;
-            this.accessScenes = tmp_accessScenes != 0;
+            this.accessScenes = accessScenes;
             this.wayPatterns = wayPatterns;
         }
 
@@ -59,9 +57,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model
 
         public GoScenesAction(string location, string scene, string through, bool accessScenes, WayAttributePattern[] wayPatterns) : base(location, scene)
         {
-            int tmp_accessScenes = accessScenes ? 1 : 0;
             this.through = through;
-            this.accessScenes = tmp_accessScenes != 0;
+            this.accessScenes = accessScenes;
             this.wayPatterns = wayPatterns;
         }
 
@@ -100,8 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.reactive.model
 
         public virtual void setAccessScenes(bool accessScenes)
         {
-            int tmp_accessScenes = accessScenes ? 1 : 0;
-            this.accessScenes = tmp_accessScenes != 0;
+            this.accessScenes = accessScenes;
         }
 
 
