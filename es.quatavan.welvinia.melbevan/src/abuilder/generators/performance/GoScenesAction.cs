@@ -144,10 +144,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		})]
 		public GoScenesAction(es.quatavan.welvinia.melbevan.ameli.content.AgentAttribute outRole, string through, bool accessScenes, WayAttributePattern[] wayPatterns)
 		{
-			int num = accessScenes ? 1 : 0;
 			this.outRole = outRole;
 			this.through = through;
-			this.accessScenes = (num != 0);
+			this.accessScenes = accessScenes;
 			this.wayPatterns = wayPatterns;
 		}
 
