@@ -22,12 +22,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         public override java.awt.Component getTableCellRendererComponent(javax.swing.JTable table, object color, bool isSelected, bool hasFocus, int row, int column)
         {
-            int num = isSelected ? 1 : 0;
-            int num2 = hasFocus ? 1 : 0;
             // The value passed in is used only for base styling; the text and icon come from the
             // table model at this row and column. The view indices are converted to model indices
             // so that sorting and column reordering are honoured.
-            base.getTableCellRendererComponent(table, color, num != 0, num2 != 0, row, column);
+            base.getTableCellRendererComponent(table, color, isSelected, hasFocus, row, column);
             object valueAt = table.getModel().getValueAt(table.convertRowIndexToModel(row), table.convertColumnIndexToModel(column));
             if (valueAt is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.SceneGenerator)
             {

@@ -25,11 +25,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, object value, int index, bool isSelected, bool cellHasFocus)
         {
-            int num = isSelected ? 1 : 0;
-            int num2 = cellHasFocus ? 1 : 0;
             // The base call resets text, colours and border for this reuse of the shared
             // component.
-            base.getListCellRendererComponent(list, value, index, num != 0, num2 != 0);
+            base.getListCellRendererComponent(list, value, index, isSelected, cellHasFocus);
             if (value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)
             {
                 global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator classGenerator = (global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)value;

@@ -12,14 +12,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 
         public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, object value, int index, bool isSelected, bool cellHasFocus)
         {
-            int num = isSelected ? 1 : 0;
-            int num2 = cellHasFocus ? 1 : 0;
             // Null is accepted so an empty list slot or combo box with no selection still renders.
             if (value == null || value is global::es.quatavan.welvinia.melbevan.abuilder.generators.performance.ClassGenerator)
             {
                 // The base call sets selection colours and focus border before the text is
                 // replaced.
-                base.getListCellRendererComponent(list, value, index, num != 0, num2 != 0);
+                base.getListCellRendererComponent(list, value, index, isSelected, cellHasFocus);
                 if (value == null)
                 {
                     setText("");
