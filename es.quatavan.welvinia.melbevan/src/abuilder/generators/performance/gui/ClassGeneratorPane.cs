@@ -103,8 +103,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
         /// </summary>
         public override bool stopEditing()
         {
-            object obj = generator;
-            if (obj != null)
+            if (generator != null)
             {
                 stopEditingClassName();
                 stopEditingClassPackage();
