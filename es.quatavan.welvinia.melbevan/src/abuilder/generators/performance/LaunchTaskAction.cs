@@ -67,14 +67,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			return new LaunchTaskAction(this);
 		}
 		
-		public override bool equals(System.Object object_Renamed)
+		public override bool equals(System.Object @object)
 		{
 			// Any subclass instance passes this check, so only the generator decides equality.
-			if (object_Renamed == null || !(object_Renamed is LaunchTaskAction))
+			if (@object == null || !(@object is LaunchTaskAction))
 			{
 				return false;
 			}
-			LaunchTaskAction action = (LaunchTaskAction) object_Renamed;
+			LaunchTaskAction action = (LaunchTaskAction) @object;
 			return equals(this.generator, action.getGenerator());
 		}
 		
