@@ -309,11 +309,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			propertiesTable = null;
 		}
 		
-		protected internal override void  setEditElement(Object obj)
+		protected internal override void  setEditElement(Object @object)
 		{
-			base.setEditElement(obj);
+			base.setEditElement(@object);
 			// The cast throws if something other than a SceneGenerator is passed in.
-			generator = (SceneGenerator) obj;
+			generator = (SceneGenerator) @object;
 		}
 		
 		protected internal override void  buildComponents()
