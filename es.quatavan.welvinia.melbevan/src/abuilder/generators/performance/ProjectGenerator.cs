@@ -989,8 +989,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			// With no licence file given, placeholder content is written instead, and the step
 			// still succeeds if that write works.
 			warning("NO_LICENSE");
-			var text2 = properties.getValue("NO_LICENSE_CONTENT");
-			return write(file, text2);
+			return write(file, properties.getValue("NO_LICENSE_CONTENT"));
 		}
 
 		[LineNumberTable(new byte[]
@@ -1032,8 +1031,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			}
 
 			warning("NO_HEADER");
-			var text2 = properties.getValue("NO_LICENSE_CONTENT");
-			return write(file, text2);
+			return write(file, properties.getValue("NO_LICENSE_CONTENT"));
 		}
 
 		[LineNumberTable(new byte[]
