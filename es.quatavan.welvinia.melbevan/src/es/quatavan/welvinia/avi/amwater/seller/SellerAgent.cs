@@ -102,9 +102,8 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 				java.lang.Long value = java.lang.Long.valueOf(0L);
 				es.quatavan.welvinia.avi.amwater.performance.WRights waterRights = new es.quatavan.welvinia.avi.amwater.performance.WRights(id, area2, value, new java.lang.Double((string)this._parameters.get("quantity")), owner);
 				this.wrList.add(waterRights);
-				string text3 = "-";
 				// The tradable right carries the full "quantity" of the underlying right.
-				es.quatavan.welvinia.avi.amwater.performance.TWRights tradableRights = new es.quatavan.welvinia.avi.amwater.performance.TWRights(text3, new java.lang.Double((string)this._parameters.get("quantity")), waterRights);
+				es.quatavan.welvinia.avi.amwater.performance.TWRights tradableRights = new es.quatavan.welvinia.avi.amwater.performance.TWRights("-", new java.lang.Double((string)this._parameters.get("quantity")), waterRights);
 				string priceText = (string)this._parameters.get("price");
 				java.lang.Double price = java.lang.Double.valueOf(-1.0);
 				try
