@@ -49,15 +49,15 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			es.quatavan.welvinia.avi.amwater.util.WaitVW.waitInterval(es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_AFTER_EXIT_SCENE, es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_INTERVAL);
 			// After the initial scene the seller goes to registration normally, or to
 			// wait-and-info first when WaitVW.isWaitVW is set.
-			int num = 2;
+			int option = 2;
 			if (es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW)
 			{
-				num = 3;
+				option = 3;
 			}
 			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute way;
 			// Cases mirror the target scenes: 1 final, 2 registration, 3 wait-and-info; any other
 			// value throws.
-			switch (num)
+			switch (option)
 			{
 			case 1:
 				way = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute();
@@ -148,9 +148,9 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 		{
 			es.quatavan.welvinia.avi.amwater.util.WaitVW.waitInterval(es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_AFTER_EXIT_SCENE, es.quatavan.welvinia.avi.amwater.util.WaitVW.WAIT_TIME_INTERVAL);
 			// After registration the seller always goes to wait-and-info.
-			int num = 3;
+			int option = 3;
 			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute way;
-			switch (num)
+			switch (option)
 			{
 			case 1:
 				way = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute();
@@ -225,13 +225,13 @@ namespace es.quatavan.welvinia.avi.amwater.seller
 			// Wait-and-info leads to the final scene, or back to registration when WaitVW.isWaitVW
 			// is set, which together with the exit after the initial scene forms the repeating
 			// registration cycle.
-			int num = 1;
+			int option = 1;
 			if (es.quatavan.welvinia.avi.amwater.util.WaitVW.isWaitVW)
 			{
-				num = 2;
+				option = 2;
 			}
 			es.quatavan.welvinia.melbevan.ameli.content.WayAttribute way;
-			switch (num)
+			switch (option)
 			{
 			case 1:
 				way = new es.quatavan.welvinia.melbevan.ameli.content.WayAttribute();
