@@ -105,16 +105,16 @@ namespace es.quatavan.welvinia.avi.amwater.test.basinauth
 			es.quatavan.welvinia.avi.amwater.basinauth.BasinAuthJapaneseAuctionProtocolScenePerf basinAuthJapaneseAuctionProtocolScenePerf = new es.quatavan.welvinia.avi.amwater.basinauth.BasinAuthJapaneseAuctionProtocolScenePerf();
 			java.util.List list = basinAuthJapaneseAuctionProtocolScenePerf.distributeWaterInteger(this.twrdList, this.quantity);
 			java.lang.Integer value = java.lang.Integer.valueOf(0);
-			int num = 0;
+			int buyerIndex = 0;
 			java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				es.quatavan.welvinia.avi.amwater.performance.TWRDemand tWRDemand = (es.quatavan.welvinia.avi.amwater.performance.TWRDemand)iterator.next();
-				java.lang.System.@out.println(new java.lang.StringBuilder().append("Buyer_").append(num).append(" assigned: ").append(tWRDemand.getAssigned().toString()).toString());
+				java.lang.System.@out.println(new java.lang.StringBuilder().append("Buyer_").append(buyerIndex).append(" assigned: ").append(tWRDemand.getAssigned().toString()).toString());
 				// Assigned amounts are truncated to int before summing; a fractional assignment
 				// would make the total fall short.
 				value = java.lang.Integer.valueOf(value.intValue() + tWRDemand.getAssigned().intValue());
-				num++;
+				buyerIndex++;
 			}
 			// The sum must equal 100000 exactly, with no tolerance.
 			org.junit.Assert.assertTrue(new java.lang.StringBuilder().append("Total assigned is not equal to quantity to distribute: ").append(value).append("!=").append(this.quantity).toString(), value.intValue() == this.quantity.intValue());
