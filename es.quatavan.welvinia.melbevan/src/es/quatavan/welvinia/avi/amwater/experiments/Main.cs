@@ -260,14 +260,14 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             160, 77, 127, 57, 103
         })]
-		private static void  createExperimentsSellersPriceService(System.String value_Renamed)
+		private static void  createExperimentsSellersPriceService(System.String value)
 		{
-			es.quatavan.welvinia.avi.amwater.experiments.Experiment experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(10), value_Renamed, java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(10), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//test//fin//");
+			es.quatavan.welvinia.avi.amwater.experiments.Experiment experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(10), value, java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(10), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//test//fin//");
 			experiment.generate();
 		}
 		
 		/// <summary>
-		/// This uses the overload that takes value_Renamed just before 0.2. Output goes to each
+		/// This uses the overload that takes value just before 0.2. Output goes to each
 		/// folder's bidestimation subfolder, which is where the second run of each pair in main
 		/// reads its configuration.
 		/// </summary>
@@ -277,39 +277,39 @@ namespace es.quatavan.welvinia.avi.amwater.experiments
             81, 103, 127, 81, 103, 127, 81, 103, 127, 81, 103, 127, 
             81, 103, 127, 81, 103
         })]
-		private static void  createExperimentsBuyersBidService(System.String value_Renamed)
+		private static void  createExperimentsBuyersBidService(System.String value)
 		{
-			// Apart from value_Renamed, these arguments match the ones createExperiments(bool)
+			// Apart from value, these arguments match the ones createExperiments(bool)
 			// passes for the plain folder, so each pair differs only in that string and the
 			// subfolder.
-			es.quatavan.welvinia.avi.amwater.experiments.Experiment experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//01//bidestimation//");
+			es.quatavan.welvinia.avi.amwater.experiments.Experiment experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//01//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//02//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//02//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//03//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//03//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//04//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//04//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//05//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//05//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//06//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//06//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//07//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//07//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//08//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//08//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//09//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//09//bidestimation//");
 			experiment.generate();
 			
-			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value_Renamed, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//10//bidestimation//");
+			experiment = new es.quatavan.welvinia.avi.amwater.experiments.Experiment(java.lang.Integer.valueOf(100), java.lang.Double.valueOf(7d), java.lang.Double.valueOf(1d), java.lang.Integer.valueOf(100000), java.lang.Integer.valueOf(100), java.lang.Double.valueOf(12d), java.lang.Double.valueOf(2d), java.lang.Integer.valueOf(100000), value, java.lang.Double.valueOf(0.2), "..//..//amWaterExperiments//13_06_2012//10//bidestimation//");
 			experiment.generate();
 		}
 	}
