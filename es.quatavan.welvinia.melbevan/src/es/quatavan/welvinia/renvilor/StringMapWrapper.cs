@@ -48,25 +48,25 @@ namespace es.quatavan.welvinia.renvilor
 				// Value is not null.
 				// Value is already a number.
 				// Value is an integer within a String.
-				var value_Renamed = get(key);
-				if (value_Renamed == null)
+				var value = get(key);
+				if (value == null)
 				{
 					return defaultValue;
 				}
-				if (value_Renamed is java.lang.Number)
+				if (value is java.lang.Number)
 				{
 					// A stored Long or Double is narrowed by intValue, so large or fractional
 					// values are truncated rather than rejected.
-					return ((java.lang.Number) value_Renamed).intValue();
+					return ((java.lang.Number) value).intValue();
 				}
 				System.String propertyValue;
-				if (value_Renamed is System.String)
+				if (value is System.String)
 				{
-					propertyValue = (System.String) value_Renamed;
+					propertyValue = (System.String) value;
 				}
 				else
 				{
-					propertyValue = value_Renamed.ToString();
+					propertyValue = value.ToString();
 				}
 				try
 				{
