@@ -263,8 +263,7 @@ namespace es.quatavan.welvinia.renvilor
 					}
 				}
 				else if (value is java.lang.Class) {
-					var value2 = ((java.lang.Class) value).getName();
-					writer.print(value2);
+					writer.print(((java.lang.Class) value).getName());
 				}
 				else {
 					System.String value4;
@@ -278,8 +277,7 @@ namespace es.quatavan.welvinia.renvilor
 					// The regex replacement writes each newline as the escape \n, which the
 					// properties loader reads back as a newline, so multi-line text survives a
 					// store and load round trip.
-					var value2 = java.lang.String.instancehelper_replaceAll(value4, "\n", "\\\\n");
-					writer.print(value2);
+					writer.print(java.lang.String.instancehelper_replaceAll(value4, "\n", "\\\\n"));
 				}
 			}
 
