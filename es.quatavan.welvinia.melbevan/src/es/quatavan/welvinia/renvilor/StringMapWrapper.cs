@@ -266,18 +266,18 @@ namespace es.quatavan.welvinia.renvilor
 					writer.print(((java.lang.Class) value).getName());
 				}
 				else {
-					System.String value4;
+					System.String text;
 					if (value is System.String) {
-						value4 = (System.String) value;
+						text = (System.String) value;
 					}
 					else {
-						value4 = value.ToString();
+						text = value.ToString();
 					}
 					
 					// The regex replacement writes each newline as the escape \n, which the
 					// properties loader reads back as a newline, so multi-line text survives a
 					// store and load round trip.
-					writer.print(java.lang.String.instancehelper_replaceAll(value4, "\n", "\\\\n"));
+					writer.print(java.lang.String.instancehelper_replaceAll(text, "\n", "\\\\n"));
 				}
 			}
 
