@@ -36,9 +36,8 @@ namespace es.quatavan.welvinia.renvilor.gui
 		public static string toHTML(string text)
 		{
 			// A null text stays null instead of becoming an empty HTML block.
-			bool flag = text == null;
 			string result;
-			if (flag)
+			if (text == null)
 			{
 				result = null;
 			}
