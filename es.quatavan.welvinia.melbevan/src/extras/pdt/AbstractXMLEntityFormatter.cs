@@ -200,8 +200,8 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		protected internal virtual bool getOrBuildEntitiesAndAdd(Element parent, string childName, Map entities, object list)
 		{
 			List children = parent.getChildren(childName);
-			int num = children.size();
-			for (int i = 0; i < num; i++)
+			int count = children.size();
+			for (int i = 0; i < count; i++)
 			{
 				Element element = (Element)children.get(i);
 				object orBuildEntity = getOrBuildEntity(element, entities);
