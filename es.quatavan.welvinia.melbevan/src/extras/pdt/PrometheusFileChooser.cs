@@ -73,10 +73,10 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// No known extension: try the project format first and fall back to the entity format
 			// only when that load returns null.
 			XMLPDTFormatter xMLPDTFormatter2 = new XMLPDTFormatter();
-			object obj = xMLPDTFormatter2.load(selectedFile.toString());
-			if (obj != null)
+			object project = xMLPDTFormatter2.load(selectedFile.toString());
+			if (project != null)
 			{
-				return obj;
+				return project;
 			}
 			XMLPrometheusEntityFormatter xMLPrometheusEntityFormatter2 = new XMLPrometheusEntityFormatter();
 			return xMLPrometheusEntityFormatter2.load(selectedFile.toString());
