@@ -1078,10 +1078,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			// Always starts from a new institution, because null is passed to transform. The
 			// result is null when the project is null.
 			ByteCodeHelper.DynamicCast(project, typeof(PrometheusProjectToElectronicInstitution).TypeHandle, "au.edu.rmit.cs.prometheus.datamodel.jacob.PrometheusProject");
-			PrometheusProjectToElectronicInstitution prometheusProjectToElectronicInstitution = this;
-			object obj = project;
-			ElectronicInstitution value = null;
-			prometheusProjectToElectronicInstitution.transform(obj, value);
+			transform(project, null);
 			return this.eInstitution;
 		}
 	}
