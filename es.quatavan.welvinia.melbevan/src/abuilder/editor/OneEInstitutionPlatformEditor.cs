@@ -67,27 +67,26 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         /// </summary>
         protected internal virtual void clearEditorComponents(bool enabled)
         {
-            int text = enabled ? 1 : 0;
             JTextField component = (JTextField)getComponent(1);
             component.setText("");
-            component.setEditable(text != 0);
+            component.setEditable(enabled);
             component = (JTextField)getComponent(3);
             component.setText("");
-            component.setEditable(text != 0);
+            component.setEditable(enabled);
             component = (JTextField)getComponent(5);
             component.setText("");
-            component.setEditable(text != 0);
+            component.setEditable(enabled);
             component = (JTextField)getComponent(7);
             component.setText("");
-            component.setEditable(text != 0);
+            component.setEditable(enabled);
             JButton jButton = (JButton)getComponent(8);
-            jButton.setEnabled(text != 0);
+            jButton.setEnabled(enabled);
             JCheckBox jCheckBox = (JCheckBox)getComponent(9);
             jCheckBox.setSelected(false);
-            jCheckBox.setEnabled(text != 0);
+            jCheckBox.setEnabled(enabled);
             jCheckBox = (JCheckBox)getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
             jCheckBox.setSelected(false);
-            jCheckBox.setEnabled(text != 0);
+            jCheckBox.setEnabled(enabled);
         }
 
         /// <summary>
