@@ -32,23 +32,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         [LineNumberTable(new byte[] { 159, 67, 67, 109, 107, 135, 141, 103, 135, 109, 103, 135, 109, 103, 135 })]
         protected internal virtual void clearEditorComponents(bool enabled)
         {
-            // The flag is turned into 0 or 1 once and tested as active != 0 in each call below.
-            int active = enabled ? 1 : 0;
             JTextField component = (JTextField) this.getComponent(1);
             component.setText("");
-            component.setEditable(active != 0);
+            component.setEditable(enabled);
             PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(2);
-            editor.setEnabled(active != 0);
+            editor.setEnabled(enabled);
             // Clearing the federations editor's model leaves it showing nothing, even when the
             // panel is being enabled for a new model; setModel installs the model right after
             // this.
             editor.setModel(null);
             JCheckBox box = (JCheckBox) this.getComponent(3);
             box.setSelected(false);
-            box.setEnabled(active != 0);
+            box.setEnabled(enabled);
             box = (JCheckBox) this.getComponent(4);
             box.setSelected(false);
-            box.setEnabled(active != 0);
+            box.setEnabled(enabled);
         }
 
         [LineNumberTable(new byte[] { 160, 213, 109, 103, 131, 205, 167 })]
