@@ -67,21 +67,21 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         /// </summary>
         protected internal virtual void clearEditorComponents(bool enabled)
         {
-            JTextField component = (JTextField)getComponent(1);
+            JTextField component = (JTextField)getComponent(PLATFORM_TEXT_FIELD);
             component.setText("");
             component.setEditable(enabled);
-            component = (JTextField)getComponent(3);
+            component = (JTextField)getComponent(FEDERATION_TEXT_FIELD);
             component.setText("");
             component.setEditable(enabled);
-            component = (JTextField)getComponent(5);
+            component = (JTextField)getComponent(EINSTITUTION_TEXT_FIELD);
             component.setText("");
             component.setEditable(enabled);
-            component = (JTextField)getComponent(7);
+            component = (JTextField)getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD);
             component.setText("");
             component.setEditable(enabled);
-            JButton jButton = (JButton)getComponent(8);
+            JButton jButton = (JButton)getComponent(EINSTITUTION_SPECIFICATION_BUTTON);
             jButton.setEnabled(enabled);
-            JCheckBox jCheckBox = (JCheckBox)getComponent(9);
+            JCheckBox jCheckBox = (JCheckBox)getComponent(MONITORING_CHECK_BOX);
             jCheckBox.setSelected(false);
             jCheckBox.setEnabled(enabled);
             jCheckBox = (JCheckBox)getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
@@ -111,7 +111,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             if (model != null)
             {
-                JTextField text = (JTextField)getComponent(1);
+                JTextField text = (JTextField)getComponent(PLATFORM_TEXT_FIELD);
                 // Surrounding blanks are dropped, and a blank field means "no name". For example,
                 // "  " is stored as null, not as an empty string.
                 string newName = text.getText().Trim();
@@ -240,7 +240,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                 if (federation.hasEInstitutions())
                 {
                     EInstitutionProperties institution = federation.getEInstitution(0);
-                    JCheckBox jCheckBox = (JCheckBox)this.getComponent(9);
+                    JCheckBox jCheckBox = (JCheckBox)this.getComponent(MONITORING_CHECK_BOX);
                     ServiceProperties service = institution.getService(ClassLiteral<SimpleEInstitutionMonitor>.Value);
                     if (service == null)
                     {
@@ -315,11 +315,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             ABuilderUserPreferences userPreferences = this.agentBuilder.getUserPreferences();
             RENVILORFileChooser renvilorFileChooser = new RENVILORFileChooser(userPreferences.getWorkingDirectoryOf("aBuilder.platform.eInstitution.working.directory"), localization.getLocale());
             renvilorFileChooser.addFilterByExtension(localization.getValue("EINSTITUTION_SPECIFICATION_EXTENSION"), localization.getValue("EINSTITUTION_SPECIFICATION_EXTENSION_DESCRIPTION"));
-            java.io.File file = renvilorFileChooser.showLoadDialog(this.getComponent(8));
+            java.io.File file = renvilorFileChooser.showLoadDialog(this.getComponent(EINSTITUTION_SPECIFICATION_BUTTON));
             if (file == null)
                 return;
             userPreferences.put("aBuilder.platform.eInstitution.working.directory", file.getParentFile());
-            ((JTextField)this.getComponent(7)).setText(file.toString());
+            ((JTextField)this.getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD)).setText(file.toString());
             // Setting the text alone does not commit it. The button press gives the field no
             // focusLost or action event, so the edit is committed here.
             this.stopEditingEInstitutionSpecification();
@@ -346,7 +346,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 0.0f;
             constraints.weighty = 0.0f;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 0);
+            this.add(new JLabel(), constraints, PLATFORM_LABEL);
             JTextField component1 = new JTextField();
             // Enter (action) and leaving the field (focus lost) both commit the text, so edits
             // count without pressing Enter.
@@ -358,13 +358,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component1, constraints, 1);
+            this.add(component1, constraints, PLATFORM_TEXT_FIELD);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 2);
+            this.add(new JLabel(), constraints, FEDERATION_LABEL);
             JTextField component2 = new JTextField();
             component2.addActionListener(this);
             component2.addFocusListener(this);
@@ -372,13 +372,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component2, constraints, 3);
+            this.add(component2, constraints, FEDERATION_TEXT_FIELD);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 4);
+            this.add(new JLabel(), constraints, EINSTITUTION_LABEL);
             JTextField component3 = new JTextField();
             component3.addActionListener(this);
             component3.addFocusListener(this);
@@ -386,13 +386,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component3, constraints, 5);
+            this.add(component3, constraints, EINSTITUTION_TEXT_FIELD);
             ++constraints.gridy;
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 6);
+            this.add(new JLabel(), constraints, EINSTITUTION_SPECIFICATION_LABEL);
             JTextField component4 = new JTextField();
             component4.addActionListener(this);
             component4.addFocusListener(this);
@@ -400,14 +400,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.RELATIVE;
-            this.add(component4, constraints, 7);
+            this.add(component4, constraints, EINSTITUTION_SPECIFICATION_TEXT_FIELD);
             JButton component5 = new JButton();
             component5.addActionListener(this);
             ++constraints.gridx;
             constraints.weightx = 0.0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
-            this.add(component5, constraints, 8);
+            this.add(component5, constraints, EINSTITUTION_SPECIFICATION_BUTTON);
             // Check boxes and the button listen only for actions, not focus. So focusLost sees
             // only the four text fields.
             JCheckBox component6 = new JCheckBox();
@@ -416,7 +416,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.gridx = 0;
             constraints.weightx = 0.0f;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component6, constraints, 9);
+            this.add(component6, constraints, MONITORING_CHECK_BOX);
             JCheckBox component7 = new JCheckBox();
             component7.addActionListener(this);
             ++constraints.gridy;
@@ -432,23 +432,23 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         /// </summary>
         protected internal override void localize(DoubleResourceBundle l10n)
         {
-            JLabel component1 = (JLabel)this.getComponent(0);
+            JLabel component1 = (JLabel)this.getComponent(PLATFORM_LABEL);
             component1.setText(l10n.getValue("PLATFORM_TEXT"));
             component1.setToolTipText(l10n.getValue("PLATFORM_TOOL_TIP_TEXT"));
-            JLabel component2 = (JLabel)this.getComponent(2);
+            JLabel component2 = (JLabel)this.getComponent(FEDERATION_LABEL);
             component2.setText(l10n.getValue("FEDERATION_TEXT"));
             component2.setToolTipText(l10n.getValue("FEDERATION_TOOL_TIP_TEXT"));
-            JLabel component3 = (JLabel)this.getComponent(4);
+            JLabel component3 = (JLabel)this.getComponent(EINSTITUTION_LABEL);
             component3.setText(l10n.getValue("EINSTITUTION_TEXT"));
             component3.setToolTipText(l10n.getValue("EINSTITUTION_TOOL_TIP_TEXT"));
-            JLabel component4 = (JLabel)this.getComponent(6);
+            JLabel component4 = (JLabel)this.getComponent(EINSTITUTION_SPECIFICATION_LABEL);
             component4.setText(l10n.getValue("EINSTITUTION_SPECIFICATION_TEXT"));
             component4.setToolTipText(l10n.getValue("EINSTITUTION_SPECIFICATION_TOOL_TIP_TEXT"));
-            JButton component5 = (JButton)this.getComponent(8);
+            JButton component5 = (JButton)this.getComponent(EINSTITUTION_SPECIFICATION_BUTTON);
             JButton jButton = component5;
             jButton.setIcon(new ImageIcon(l10n.getResource("EINSTITUTION_SPECIFICATION_BUTTON_ICON")));
             component5.setToolTipText(l10n.getValue("EINSTITUTION_SPECIFICATION_BUTTON_TOOL_TIP_TEXT"));
-            JCheckBox component6 = (JCheckBox)this.getComponent(9);
+            JCheckBox component6 = (JCheckBox)this.getComponent(MONITORING_CHECK_BOX);
             component6.setText(l10n.getValue("MONITORING_TEXT"));
             component6.setToolTipText(l10n.getValue("MONITORING_TOOL_TIP_TEXT"));
             JCheckBox component7 = (JCheckBox)this.getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX);
@@ -458,22 +458,22 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 
         public virtual JTextField getPlatformTextEditor()
         {
-            return (JTextField)this.getComponent(1);
+            return (JTextField)this.getComponent(PLATFORM_TEXT_FIELD);
         }
 
         public virtual JTextField getFederationTextEditor()
         {
-            return (JTextField)this.getComponent(3);
+            return (JTextField)this.getComponent(FEDERATION_TEXT_FIELD);
         }
 
         public virtual JTextField getEInstitutionTextEditor()
         {
-            return (JTextField)this.getComponent(5);
+            return (JTextField)this.getComponent(EINSTITUTION_TEXT_FIELD);
         }
 
         public virtual JTextField getEInstitutionSpecificationTextEditor()
         {
-            return (JTextField)this.getComponent(7);
+            return (JTextField)this.getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD);
         }
 
         /// <summary>
@@ -489,16 +489,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             this.clearEditorComponents(enabled != 0);
             if (enabled == 0)
                 return;
-            this.setTextTo(1, this.model);
+            this.setTextTo(PLATFORM_TEXT_FIELD, this.model);
             if (this.model.hasFederations())
             {
                 FederationProperties federation = this.model.getFederation(0);
-                this.setTextTo(3, federation);
+                this.setTextTo(FEDERATION_TEXT_FIELD, federation);
                 if (federation.hasEInstitutions())
                 {
                     EInstitutionProperties institution = federation.getEInstitution(0);
-                    this.setTextTo(5, institution);
-                    JTextField component1 = (JTextField)this.getComponent(7);
+                    this.setTextTo(EINSTITUTION_TEXT_FIELD, institution);
+                    JTextField component1 = (JTextField)this.getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD);
                     object specification = institution.getSpecification();
                     // A null specification is shown as an empty field.
                     if (specification == null)
@@ -510,7 +510,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
                     // unticked them.
                     if (service != null)
                     {
-                        JCheckBox component2 = (JCheckBox)this.getComponent(9);
+                        JCheckBox component2 = (JCheckBox)this.getComponent(MONITORING_CHECK_BOX);
                         component2.setSelected(true);
                     }
                 }
@@ -547,17 +547,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void actionPerformed(ActionEvent @event)
         {
             object source = @event.getSource();
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(PLATFORM_TEXT_FIELD))
                 this.stopEditingPlatformName();
-            else if (source == this.getComponent(3))
+            else if (source == this.getComponent(FEDERATION_TEXT_FIELD))
                 this.stopEditingFederationName();
-            else if (source == this.getComponent(5))
+            else if (source == this.getComponent(EINSTITUTION_TEXT_FIELD))
                 this.stopEditingEInstitutionName();
-            else if (source == this.getComponent(7))
+            else if (source == this.getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD))
                 this.stopEditingEInstitutionSpecification();
-            else if (source == this.getComponent(8))
+            else if (source == this.getComponent(EINSTITUTION_SPECIFICATION_BUTTON))
                 this.showEInstitutionSpecificationFileChooser();
-            else if (source == this.getComponent(9))
+            else if (source == this.getComponent(MONITORING_CHECK_BOX))
                 this.stopEditingMonitoring();
             else if (source == this.getComponent(OneEInstitutionPlatformEditor.DUMMY_CHECK_BOX))
             {
@@ -583,13 +583,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void focusLost(FocusEvent @event)
         {
             object source = @event.getSource();
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(PLATFORM_TEXT_FIELD))
                 this.stopEditingPlatformName();
-            else if (source == this.getComponent(3))
+            else if (source == this.getComponent(FEDERATION_TEXT_FIELD))
                 this.stopEditingFederationName();
-            else if (source == this.getComponent(5))
+            else if (source == this.getComponent(EINSTITUTION_TEXT_FIELD))
                 this.stopEditingEInstitutionName();
-            else if (source == this.getComponent(7))
+            else if (source == this.getComponent(EINSTITUTION_SPECIFICATION_TEXT_FIELD))
             {
                 this.stopEditingEInstitutionSpecification();
             }
