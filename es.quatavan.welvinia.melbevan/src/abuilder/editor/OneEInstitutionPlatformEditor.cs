@@ -331,9 +331,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         }
 
         /// <summary>
-        /// Lays out label/field rows with GridBagLayout. anchor 17 is WEST, fill 2 is HORIZONTAL
-        /// and fill 0 is NONE. gridwidth 0 (REMAINDER) ends a row. gridwidth -1 (RELATIVE) leaves
-        /// room for the browse button next to the specification field.
+        /// Lays out label/field rows with GridBagLayout. gridwidth REMAINDER ends a row. RELATIVE
+        /// leaves room for the browse button next to the specification field.
         /// </summary>
         protected internal override void buildComponents()
         {
