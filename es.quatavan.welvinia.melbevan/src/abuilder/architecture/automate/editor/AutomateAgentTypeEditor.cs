@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			// The listener is removed while the list is refilled, so filling and selecting do not
 			// fire actionPerformed and commit a half-built selection.
-			JComboBox comboBox = (JComboBox)getComponent(3);
+			JComboBox comboBox = (JComboBox)getComponent(EINSTITUTION_COMBO_BOX);
 			comboBox.removeActionListener(this);
 			comboBox.removeAllItems();
 			if (agentBuilder != null)
@@ -112,7 +112,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			if (model != null)
 			{
-				JComboBox comboBox = (JComboBox)getComponent(3);
+				JComboBox comboBox = (JComboBox)getComponent(EINSTITUTION_COMBO_BOX);
 				es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties properties = (es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties)comboBox.getSelectedItem();
 				es.quatavan.welvinia.melbevan.ameli.configuration.EInstitutionProperties properties2 = model.getEInstitutionProperties();
 				// Reference check first, then equals, so null-to-null and identical objects make
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			if (model != null)
 			{
-				JTextField textField = (JTextField)getComponent(1);
+				JTextField textField = (JTextField)getComponent(NAME_TEXT_FIELD);
 				string text = textField.getText().Trim();
 				// Blank or whitespace-only input is stored as null, so clearing the field removes
 				// the name rather than setting it to an empty string.
@@ -187,7 +187,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			if (model != null)
 			{
-				JScrollPane scrollPane = (JScrollPane)getComponent(4);
+				JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
 				string text = textArea.getText().Trim();
 				// Same rule as the name: blank text becomes null.
@@ -239,7 +239,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.RELATIVE;
-			add(new JLabel(), gridBagConstraints, 0);
+			add(new JLabel(), gridBagConstraints, NAME_LABEL);
 			JTextField component = new JTextField();
 			component.addActionListener(this);
 			component.addFocusListener(this);
@@ -247,14 +247,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 1f;
 			// 0 is REMAINDER, making the field fill the rest of the row.
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
-			add(component, gridBagConstraints, 1);
+			add(component, gridBagConstraints, NAME_TEXT_FIELD);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			// 0 is NONE, so the label keeps its natural size.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.NONE;
 			gridBagConstraints.gridwidth = 1;
-			add(new JLabel(), gridBagConstraints, 2);
+			add(new JLabel(), gridBagConstraints, EINSTITUTION_LABEL);
 			JComboBox component2 = new JComboBox();
 			component2.setEditable(false);
 			component2.addActionListener(this);
@@ -263,7 +263,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
-			add(component2, gridBagConstraints, 3);
+			add(component2, gridBagConstraints, EINSTITUTION_COMBO_BOX);
 			JTextArea textArea = new JTextArea();
 			textArea.addFocusListener(this);
 			JScrollPane component3 = new JScrollPane(textArea);
@@ -275,7 +275,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
-			add(component3, gridBagConstraints, 4);
+			add(component3, gridBagConstraints, DESCRIPTION_SCROLL_PANE);
 		}
 
 		[LineNumberTable(new byte[]
@@ -286,13 +286,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void localize(es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle l10n)
 		{
-			JLabel nameLabel = (JLabel)getComponent(0);
+			JLabel nameLabel = (JLabel)getComponent(NAME_LABEL);
 			nameLabel.setText(l10n.getValue("NAME_TEXT"));
 			nameLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
-			JLabel eInstitutionLabel = (JLabel)getComponent(2);
+			JLabel eInstitutionLabel = (JLabel)getComponent(EINSTITUTION_LABEL);
 			eInstitutionLabel.setText(l10n.getValue("EINSTITUTION_TEXT"));
 			eInstitutionLabel.setToolTipText(l10n.getValue("EINSTITUTION_TOOL_TIP_TEXT"));
-			JScrollPane scrollPane = (JScrollPane)getComponent(4);
+			JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			scrollPane.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
 			scrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
@@ -311,8 +311,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			// that read it.
 			this.model = (AutomateAgentType)model;
 			base.setModel(model);
-			JTextField nameField = (JTextField)getComponent(1);
-			JScrollPane scrollPane = (JScrollPane)getComponent(4);
+			JTextField nameField = (JTextField)getComponent(NAME_TEXT_FIELD);
+			JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			JTextArea descriptionArea = (JTextArea)scrollPane.getViewport().getView();
 			// A null model clears and locks every field instead of leaving the previous agent's
 			// values visible.
@@ -344,7 +344,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			{
 				nameField.setText("");
 				nameField.setEditable(false);
-				JComboBox component = (JComboBox)getComponent(3);
+				JComboBox component = (JComboBox)getComponent(EINSTITUTION_COMBO_BOX);
 				// Listener is detached so clearing the combo does not trigger a commit.
 				component.removeActionListener(this);
 				component.removeAllItems();
@@ -385,11 +385,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			object source = @event.getSource();
 			// Enter in the name field commits the name; the description area sends no action
 			// events.
-			if (source == getComponent(1))
+			if (source == getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingName();
 			}
-			else if (source == getComponent(3))
+			else if (source == getComponent(EINSTITUTION_COMBO_BOX))
 			{
 				// A rejected institution reports the error in a dialog; 0 is
 				// JOptionPane.ERROR_MESSAGE.
@@ -413,7 +413,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		public virtual void focusLost(java.awt.@event.FocusEvent @event)
 		{
 			object source = @event.getSource();
-			if (source == getComponent(1))
+			if (source == getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingName();
 				return;
@@ -427,7 +427,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual JTextField getNameTextField()
 		{
-			return (JTextField)getComponent(1);
+			return (JTextField)getComponent(NAME_TEXT_FIELD);
 		}
 
 		[HideFromJava]
