@@ -39,7 +39,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			if (model != null)
 			{
-				JTextField textField = (JTextField)getComponent(1);
+				JTextField textField = (JTextField)getComponent(NAME_TEXT_FIELD);
 				string text = textField.getText().Trim();
 				// Whitespace-only input was trimmed to "", and it is stored as null, so an unset
 				// name and a blank field count as equal.
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			{
 				// The area sits inside the scroll pane's viewport, so it is reached through the
 				// view rather than by child index.
-				JScrollPane scrollPane = (JScrollPane)getComponent(2);
+				JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
 				string text = textArea.getText().Trim();
 				if ("" == text)
@@ -166,7 +166,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// Width -1 makes the label next-to-last in its row, leaving the rest of the row to the
 			// name field.
 			gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
-			add(new JLabel(), gridBagConstraints, 0);
+			add(new JLabel(), gridBagConstraints, NAME_LABEL);
 			JTextField jTextField = new JTextField();
 			// Enter in the name field commits the name through actionPerformed.
 			jTextField.addActionListener(this);
@@ -175,7 +175,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.weightx = 1f;
 			// Width 0 ends the row, so the next component starts a new row.
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
-			add(jTextField, gridBagConstraints, 1);
+			add(jTextField, gridBagConstraints, NAME_TEXT_FIELD);
 			JTextArea jTextArea = new JTextArea();
 			jTextArea.addFocusListener(this);
 			JScrollPane jScrollPane = new JScrollPane(jTextArea);
@@ -186,7 +186,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.fill = GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = GridBagConstraints.REMAINDER;
-			add(jScrollPane, gridBagConstraints, 2);
+			add(jScrollPane, gridBagConstraints, DESCRIPTION_SCROLL_PANE);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -204,10 +204,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		})]
 		protected internal override void localize(DoubleResourceBundle l10n)
 		{
-			JLabel jLabel = (JLabel)getComponent(0);
+			JLabel jLabel = (JLabel)getComponent(NAME_LABEL);
 			jLabel.setText(l10n.getValue("NAME_TEXT"));
 			jLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
-			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
+			JScrollPane jScrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			jScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
 			jScrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
@@ -241,8 +241,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// new model.
 			this.model = (ABuilderExperiment)model;
 			base.setModel(model);
-			JTextField jTextField = (JTextField)getComponent(1);
-			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
+			JTextField jTextField = (JTextField)getComponent(NAME_TEXT_FIELD);
+			JScrollPane jScrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			JTextArea jTextArea = (JTextArea)jScrollPane.getViewport().getView();
 			// Null values are shown as empty text; a null model clears both fields but leaves them
 			// editable.
@@ -328,7 +328,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			object source = @event.getSource();
 			// Only two components have this listener, so any source other than the name field is
 			// the description area.
-			if (source == getComponent(1))
+			if (source == getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingName();
 			}
