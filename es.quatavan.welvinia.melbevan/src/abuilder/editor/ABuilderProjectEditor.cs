@@ -41,7 +41,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			if (model != null)
 			{
-				JTextField textField = (JTextField)getComponent(1);
+				JTextField textField = (JTextField)getComponent(NAME_TEXT_FIELD);
 				string text = textField.getText().Trim();
 				// A blank entry becomes null so it matches a model whose name was never set.
 				if ("" == text)
@@ -95,7 +95,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			if (model != null)
 			{
-				JScrollPane scrollPane = (JScrollPane)getComponent(2);
+				JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
 				// The area is fetched through the viewport because child 2 is the scroll pane, not
 				// the area.
@@ -174,7 +174,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
 			gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
-			add(new JLabel(), gridBagConstraints, 0);
+			add(new JLabel(), gridBagConstraints, NAME_LABEL);
 			JTextField jTextField = new JTextField();
 			jTextField.addActionListener(this);
 			jTextField.addFocusListener(this);
@@ -182,7 +182,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.weightx = 1f;
 			// Width 0 makes the name field last in its row so the description starts on a new one.
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
-			add(jTextField, gridBagConstraints, 1);
+			add(jTextField, gridBagConstraints, NAME_TEXT_FIELD);
 			JTextArea jTextArea = new JTextArea();
 			jTextArea.addFocusListener(this);
 			JScrollPane jScrollPane = new JScrollPane(jTextArea);
@@ -193,7 +193,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			gridBagConstraints.fill = GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = GridBagConstraints.REMAINDER;
-			add(jScrollPane, gridBagConstraints, 2);
+			add(jScrollPane, gridBagConstraints, DESCRIPTION_SCROLL_PANE);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,10 +211,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		})]
 		protected internal override void localize(DoubleResourceBundle l10n)
 		{
-			JLabel jLabel = (JLabel)getComponent(0);
+			JLabel jLabel = (JLabel)getComponent(NAME_LABEL);
 			jLabel.setText(l10n.getValue("NAME_TEXT"));
 			jLabel.setToolTipText(l10n.getValue("NAME_TOOL_TIP_TEXT"));
-			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
+			JScrollPane jScrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			jScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder(), l10n.getValue("DESCRIPTION_TEXT")));
 			jScrollPane.setToolTipText(l10n.getValue("DESCRIPTION_TOOL_TIP_TEXT"));
 		}
@@ -252,8 +252,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// model.
 			this.model = (ABuilderProject)model;
 			base.setModel(model);
-			JTextField jTextField = (JTextField)getComponent(1);
-			JScrollPane jScrollPane = (JScrollPane)getComponent(2);
+			JTextField jTextField = (JTextField)getComponent(NAME_TEXT_FIELD);
+			JScrollPane jScrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 			JTextArea jTextArea = (JTextArea)jScrollPane.getViewport().getView();
 			// With a model both fields become editable; with none they are cleared and locked, so
 			// no edit can be typed that has nowhere to go.
@@ -344,7 +344,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			object source = @event.getSource();
 			// The description area is the only other component listening, so every other source
 			// commits the description.
-			if (source == getComponent(1))
+			if (source == getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingName();
 			}
@@ -359,7 +359,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		public virtual JTextField getNameTextField()
 		{
 			// Same child as NAME_TEXT_FIELD; valid only after buildComponents has added it.
-			return (JTextField)getComponent(1);
+			return (JTextField)getComponent(NAME_TEXT_FIELD);
 		}
 
 		public const int NAME_LABEL = 0;
