@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			if (model != null)
 			{
-				JTextField comp = (JTextField) this.getComponent(1);
+				JTextField comp = (JTextField) this.getComponent(CONSTANT_TEXT_FIELD);
 
 				// Text that is not a number records no edit.
 				double newValue;
@@ -114,7 +114,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		/// </summary>
 		protected internal override void localize(DoubleResourceBundle l10n)
 		{
-			JLabel label = (JLabel) this.getComponent(0);
+			JLabel label = (JLabel) this.getComponent(CONSTANT_LABEL);
 			label.setText(l10n.getValue("CONSTANT_TEXT"));
 			label.setToolTipText(l10n.getValue("CONSTANT_TOOL_TIP_TEXT"));
 		}
@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			base.setModel(model);
 
 			// With no model the field shows 0.0, so it always holds text that parses as a number.
-			JTextField text = (JTextField) this.getComponent(1);
+			JTextField text = (JTextField) this.getComponent(CONSTANT_TEXT_FIELD);
 			if (this.model == null)
 			{
 				text.setText(java.lang.Double.toString(0.0));
@@ -164,7 +164,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 
 			// Only the text field is expected to send events here; anything else is logged as a
 			// warning.
-			if (source == this.getComponent(1))
+			if (source == this.getComponent(CONSTANT_TEXT_FIELD))
 			{
 				stopEditingConstantValue();
 				return;
@@ -188,7 +188,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			object source = @event.getSource();
 
-			if (source == this.getComponent(1))
+			if (source == this.getComponent(CONSTANT_TEXT_FIELD))
 			{
 				stopEditingConstantValue();
 				return;
