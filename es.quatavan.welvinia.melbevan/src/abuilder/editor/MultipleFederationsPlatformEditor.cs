@@ -32,19 +32,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         [LineNumberTable(new byte[] { 159, 67, 67, 109, 107, 135, 141, 103, 135, 109, 103, 135, 109, 103, 135 })]
         protected internal virtual void clearEditorComponents(bool enabled)
         {
-            JTextField component = (JTextField) this.getComponent(1);
+            JTextField component = (JTextField) this.getComponent(PLATFORM_TEXT_FIELD);
             component.setText("");
             component.setEditable(enabled);
-            PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(2);
+            PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(FEDERATIONS_LIST);
             editor.setEnabled(enabled);
             // Clearing the federations editor's model leaves it showing nothing, even when the
             // panel is being enabled for a new model; setModel installs the model right after
             // this.
             editor.setModel(null);
-            JCheckBox box = (JCheckBox) this.getComponent(3);
+            JCheckBox box = (JCheckBox) this.getComponent(MONITORING_CHECK_BOX);
             box.setSelected(false);
             box.setEnabled(enabled);
-            box = (JCheckBox) this.getComponent(4);
+            box = (JCheckBox) this.getComponent(DUMMY_CHECK_BOX);
             box.setSelected(false);
             box.setEnabled(enabled);
         }
@@ -73,7 +73,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             if (this.model != null)
             {
-                JTextField field = (JTextField) this.getComponent(1);
+                JTextField field = (JTextField) this.getComponent(PLATFORM_TEXT_FIELD);
                 string newName = java.lang.String.instancehelper_trim(field.getText());
                 // Comparing with == against the literal relies on C# string equality by value, so
                 // "   " trimmed to "" becomes null here.
@@ -110,7 +110,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             if (this.model != null)
             {
-                JCheckBox box = (JCheckBox) this.getComponent(3);
+                JCheckBox box = (JCheckBox) this.getComponent(MONITORING_CHECK_BOX);
                 ServiceProperties property = this.model.getService(ClassLiteral<SimplePlatformMonitor>.Value);
                 if (property == null)
                 {
@@ -152,7 +152,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
          })]
         public virtual bool stopEditingDummy()
         {
-            JCheckBox box = (JCheckBox) this.getComponent(4);
+            JCheckBox box = (JCheckBox) this.getComponent(DUMMY_CHECK_BOX);
             ServiceProperties property = this.model.getService(ClassLiteral<DummyAgent>.Value);
             if (property == null)
             {
@@ -206,7 +206,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 0f;
             constraints.weighty = 0f;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 0);
+            this.add(new JLabel(), constraints, PLATFORM_LABEL);
             JTextField component = new JTextField();
             component.addActionListener(this);
             // Focus loss also commits the name, so a change is recorded without pressing Enter.
@@ -215,7 +215,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component, constraints, 1);
+            this.add(component, constraints, PLATFORM_TEXT_FIELD);
             PlatformFederationsEditor editor2 = new PlatformFederationsEditor(this.agentBuilder);
             editor2.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
             constraints.gridy++;
@@ -226,7 +226,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weighty = 1f;
             constraints.fill = GridBagConstraints.BOTH;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(editor2, constraints, 2);
+            this.add(editor2, constraints, FEDERATIONS_LIST);
             JCheckBox box = new JCheckBox();
             box.addActionListener(this);
             constraints.gridy++;
@@ -235,12 +235,12 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weighty = 0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(box, constraints, 3);
+            this.add(box, constraints, MONITORING_CHECK_BOX);
             JCheckBox box2 = new JCheckBox();
             box2.addActionListener(this);
             // The dummy box uses the monitoring box's constraints, one row lower.
             constraints.gridy++;
-            this.add(box2, constraints, 4);
+            this.add(box2, constraints, DUMMY_CHECK_BOX);
         }
 
         [LineNumberTable(new byte[] { 
@@ -248,17 +248,17 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
          })]
         protected internal override void localize(DoubleResourceBundle l10n)
         {
-            JLabel label = (JLabel) this.getComponent(0);
+            JLabel label = (JLabel) this.getComponent(PLATFORM_LABEL);
             label.setText(l10n.getValue("PLATFORM_TEXT"));
             label.setToolTipText(l10n.getValue("PLATFORM_TOOL_TIP_TEXT"));
-            PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(2);
+            PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(FEDERATIONS_LIST);
             // The cast assumes the titled border set in buildComponents is still in place.
             TitledBorder border = (TitledBorder) editor.getBorder();
             border.setTitle(l10n.getValue("FEDERATIONS_LIST_BORDER_TITLE"));
-            JCheckBox box = (JCheckBox) this.getComponent(3);
+            JCheckBox box = (JCheckBox) this.getComponent(MONITORING_CHECK_BOX);
             box.setText(l10n.getValue("MONITORING_TEXT"));
             box.setToolTipText(l10n.getValue("MONITORING_TOOL_TIP_TEXT"));
-            box = (JCheckBox) this.getComponent(4);
+            box = (JCheckBox) this.getComponent(DUMMY_CHECK_BOX);
             box.setText(l10n.getValue("DUMMY_TEXT"));
             box.setToolTipText(l10n.getValue("DUMMY_TOOL_TIP_TEXT"));
         }
@@ -266,7 +266,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         [LineNumberTable(0x120)]
         public virtual JTextField getPlatformTextEditor()
         {
-            return (JTextField) this.getComponent(1);
+            return (JTextField) this.getComponent(PLATFORM_TEXT_FIELD);
         }
 
         // Keeps this class's own typed model field and the base model in step, then repaints every
@@ -285,20 +285,20 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             this.clearEditorComponents(hasModel != 0);
             if (hasModel != 0)
             {
-                this.setTextTo(1, this.model);
-                PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(2);
+                this.setTextTo(PLATFORM_TEXT_FIELD, this.model);
+                PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(FEDERATIONS_LIST);
                 editor.setModel(this.model);
                 ServiceProperties property = this.model.getService(ClassLiteral<SimplePlatformMonitor>.Value);
                 // The boxes start cleared, so only a present service needs a tick.
                 if (property != null)
                 {
-                    JCheckBox box = (JCheckBox) this.getComponent(3);
+                    JCheckBox box = (JCheckBox) this.getComponent(MONITORING_CHECK_BOX);
                     box.setSelected(true);
                 }
                 ServiceProperties properties2 = this.model.getService(ClassLiteral<DummyAgent>.Value);
                 if (properties2 != null)
                 {
-                    JCheckBox box = (JCheckBox) this.getComponent(4);
+                    JCheckBox box = (JCheckBox) this.getComponent(DUMMY_CHECK_BOX);
                     box.setSelected(true);
                 }
             }
@@ -312,7 +312,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             if (this.model != null)
             {
                 this.stopEditingPlatformName();
-                PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(2);
+                PlatformFederationsEditor editor = (PlatformFederationsEditor) this.getComponent(FEDERATIONS_LIST);
                 editor.stopEditing();
                 this.stopEditingMonitoring();
                 this.stopEditingDummy();
@@ -328,15 +328,15 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             object source = @event.getSource();
             // Sources are matched by reference against the indexed components.
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(PLATFORM_TEXT_FIELD))
             {
                 this.stopEditingPlatformName();
             }
-            else if (source == this.getComponent(3))
+            else if (source == this.getComponent(MONITORING_CHECK_BOX))
             {
                 this.stopEditingMonitoring();
             }
-            else if (source == this.getComponent(4))
+            else if (source == this.getComponent(DUMMY_CHECK_BOX))
             {
                 this.stopEditingDummy();
             }
@@ -360,7 +360,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void focusLost(FocusEvent @event)
         {
             object source = @event.getSource();
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(PLATFORM_TEXT_FIELD))
             {
                 this.stopEditingPlatformName();
             }
