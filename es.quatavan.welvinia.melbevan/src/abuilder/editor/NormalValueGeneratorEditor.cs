@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             if ((this.model != null))
             {
-                JTextField field = (JTextField) this.getComponent(1);
+                JTextField field = (JTextField) this.getComponent(MEAN_TEXT_FIELD);
                 double mean;
                 try
                 {
@@ -68,7 +68,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         {
             if ((this.model != null))
             {
-                JTextField field = (JTextField) this.getComponent(3);
+                JTextField field = (JTextField) this.getComponent(DEVIATION_TEXT_FIELD);
                 double deviation;
                 try
                 {
@@ -110,7 +110,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 0f;
             constraints.weighty = 0f;
             constraints.gridwidth = 1;
-            this.add(new JLabel(), constraints, 0);
+            this.add(new JLabel(), constraints, MEAN_LABEL);
             JTextField component = new JTextField();
             component.addActionListener(this);
             component.addFocusListener(this);
@@ -118,14 +118,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(component, constraints, 1);
+            this.add(component, constraints, MEAN_TEXT_FIELD);
             constraints.gridy++;
             constraints.gridx = 0;
             constraints.weightx = 0f;
             constraints.fill = GridBagConstraints.NONE;
             constraints.gridwidth = 1;
             // gridwidth goes back to 1 here, because the field before it left it at REMAINDER.
-            this.add(new JLabel(), constraints, 2);
+            this.add(new JLabel(), constraints, DEVIATION_LABEL);
             JTextField field2 = new JTextField();
             field2.addActionListener(this);
             field2.addFocusListener(this);
@@ -133,7 +133,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             constraints.weightx = 1f;
             constraints.fill = GridBagConstraints.HORIZONTAL;
             constraints.gridwidth = GridBagConstraints.REMAINDER;
-            this.add(field2, constraints, 3);
+            this.add(field2, constraints, DEVIATION_TEXT_FIELD);
         }
 
         [LineNumberTable(new byte[] { 
@@ -141,10 +141,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
          })]
         protected internal override void localize(DoubleResourceBundle l10n)
         {
-            JLabel label = (JLabel) this.getComponent(0);
+            JLabel label = (JLabel) this.getComponent(MEAN_LABEL);
             label.setText(l10n.getValue("MEAN_TEXT"));
             label.setToolTipText(l10n.getValue("MEAN_TOOL_TIP_TEXT"));
-            label = (JLabel) this.getComponent(2);
+            label = (JLabel) this.getComponent(DEVIATION_LABEL);
             label.setText(l10n.getValue("DEVIATION_TEXT"));
             label.setToolTipText(l10n.getValue("DEVIATION_TOOL_TIP_TEXT"));
         }
@@ -158,8 +158,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             // refreshed.
             this.model = (NormalNumericValueGenerator) model;
             base.setModel(model);
-            JTextField component = (JTextField) this.getComponent(1);
-            JTextField field2 = (JTextField) this.getComponent(3);
+            JTextField component = (JTextField) this.getComponent(MEAN_TEXT_FIELD);
+            JTextField field2 = (JTextField) this.getComponent(DEVIATION_TEXT_FIELD);
             if (this.model == null)
             {
                 // With no model, both fields show "0.0" (the boxed 0 turned into a string) instead
@@ -193,11 +193,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void actionPerformed(ActionEvent @event)
         {
             object source = @event.getSource();
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(MEAN_TEXT_FIELD))
             {
                 this.stopEditingMeanValue();
             }
-            else if (source == this.getComponent(3))
+            else if (source == this.getComponent(DEVIATION_TEXT_FIELD))
             {
                 this.stopEditingDeviationValue();
             }
@@ -222,11 +222,11 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         public virtual void focusLost(FocusEvent @event)
         {
             object source = @event.getSource();
-            if (source == this.getComponent(1))
+            if (source == this.getComponent(MEAN_TEXT_FIELD))
             {
                 this.stopEditingMeanValue();
             }
-            else if (source == this.getComponent(3))
+            else if (source == this.getComponent(DEVIATION_TEXT_FIELD))
             {
                 this.stopEditingDeviationValue();
             }
