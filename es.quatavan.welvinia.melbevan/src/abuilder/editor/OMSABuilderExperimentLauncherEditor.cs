@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// The child at index 3 is always the nested editor (PROCESS_EDITOR), because
 			// buildComponents adds children at fixed indices. Reordering those add calls breaks
 			// every getComponent lookup in this class.
-			component = getComponent(3);
+			component = getComponent(PROCESS_EDITOR);
 			return (AbstractABuilderExperimentLauncherEditor) component;
 		}
 		
@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			if (model != null)
 			{
-				JTextField omsConfigurationTextField = (JTextField) (getComponent(1));
+				JTextField omsConfigurationTextField = (JTextField) (getComponent(OMS_CONFIGURATION_TEXT_FIELD));
 				string text = omsConfigurationTextField.getText().Trim();
 				// Blank or whitespace-only text clears the setting to null rather than storing a
 				// File with an empty path.
@@ -60,10 +60,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			fileChooser.addFilterByExtension(l10n.getValue("OMS_CONFIGURATION_EXTENSION"), l10n.getValue("OMS_CONFIGURATION_EXTENSION_DESCRIPTION"));
 			// The dialog is anchored to the browse button. A null result means the user cancelled,
 			// so the field and model are left unchanged.
-			File omsConfiguration = fileChooser.showLoadDialog(getComponent(2));
+			File omsConfiguration = fileChooser.showLoadDialog(getComponent(OMS_CONFIGURATION_BUTTON));
 			if (omsConfiguration != null)
 			{
-				JTextField omsConfigurationTextField = (JTextField) (getComponent(1));
+				JTextField omsConfigurationTextField = (JTextField) (getComponent(OMS_CONFIGURATION_TEXT_FIELD));
 				omsConfigurationTextField.setText(omsConfiguration.ToString());
 				// setText does not fire an action event, so the chosen file is committed to the
 				// model explicitly.
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.weightx = 0.0F;
 			c.weighty = 0.0F;
 			c.gridwidth = 1;
-			add(new JLabel(), c, 0);
+			add(new JLabel(), c, OMS_CONFIGURATION_LABEL);
 			JTextField omsConfigurationTextField = new JTextField();
 			omsConfigurationTextField.addActionListener(this);
 			omsConfigurationTextField.addFocusListener(this);
@@ -104,14 +104,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			// Gridwidth -1 (RELATIVE) makes it the next-to-last cell in the row.
 			c.fill = GridBagConstraints.HORIZONTAL;
 			c.gridwidth = GridBagConstraints.RELATIVE;
-			add(omsConfigurationTextField, c, 1);
+			add(omsConfigurationTextField, c, OMS_CONFIGURATION_TEXT_FIELD);
 			JButton omsConfigurationButton = new JButton();
 			omsConfigurationButton.addActionListener(this);
 			c.gridx += 1;
 			c.weightx = 0.0F;
 			c.fill = GridBagConstraints.NONE;
 			c.gridwidth = 1;
-			add(omsConfigurationButton, c, 2);
+			add(omsConfigurationButton, c, OMS_CONFIGURATION_BUTTON);
 
 			
 
@@ -126,7 +126,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.gridwidth = GridBagConstraints.REMAINDER;
 			c.gridheight = GridBagConstraints.REMAINDER;
 			// The nested editor starts without a model. setModel later hands it the same launcher.
-			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, 3);
+			add(new AbstractABuilderExperimentLauncherEditor(agentBuilder, null), c, PROCESS_EDITOR);
 		}
 		
 		protected internal override void  localize()
@@ -138,10 +138,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		
 		protected internal override void  localize(DoubleResourceBundle l10n)
 		{
-			JLabel label = (JLabel) getComponent(0);
+			JLabel label = (JLabel) getComponent(OMS_CONFIGURATION_LABEL);
 			label.setText(l10n.getValue("OMS_CONFIGURATION_TEXT"));
 			label.setToolTipText(l10n.getValue("OMS_CONFIGURATION_TOOL_TIP_TEXT"));
-			JButton button = (JButton) getComponent(2);
+			JButton button = (JButton) getComponent(OMS_CONFIGURATION_BUTTON);
 			button.setIcon(new ImageIcon(l10n.getResource("OMS_CONFIGURATION_BUTTON_ICON")));
 			button.setToolTipText(l10n.getValue("OMS_CONFIGURATION_BUTTON_TOOL_TIP_TEXT"));
 		}
@@ -150,7 +150,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			this.model = (OMSABuilderExperimentLauncher)model;
 			base.setModel(model);
-			JTextField omsConfigurationTextField = (JTextField)(this.getComponent(1));
+			JTextField omsConfigurationTextField = (JTextField)(this.getComponent(OMS_CONFIGURATION_TEXT_FIELD));
 			if (this.model != null)
 			{
 				// The path field is editable only while a launcher is set, so focus and Enter
@@ -196,9 +196,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 
             // Pressing Enter in the path field and leaving it both commit the typed path. Either
             // way, the text reaches the model without the user needing to use the dialog.
-            if (eventSource == getComponent(1))
+            if (eventSource == getComponent(OMS_CONFIGURATION_TEXT_FIELD))
                 stopEditingOMSConfiguration();
-            else if (eventSource == getComponent(2))
+            else if (eventSource == getComponent(OMS_CONFIGURATION_BUTTON))
                 showOMSConfigurationFileChooser();
             else
             {
@@ -218,7 +218,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			object eventSource = @event.getSource();
 
-            if (eventSource == getComponent(1))
+            if (eventSource == getComponent(OMS_CONFIGURATION_TEXT_FIELD))
                 stopEditingOMSConfiguration();
             else
             {
