@@ -53,14 +53,14 @@ namespace es.quatavan.welvinia.renvilor.generator
 			gridBagConstraints.weighty = 1f;
 			gridBagConstraints.gridwidth = 3;
 			gridBagConstraints.gridwidth = 0;
-			add(component, gridBagConstraints, 0);
+			add(component, gridBagConstraints, AUTHOR_HEADER_SCROLL);
 			javax.swing.JTextArea jTextArea2 = new javax.swing.JTextArea();
 			jTextArea2.addFocusListener(this);
 			component = new JScrollPane(jTextArea2);
 			component.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			gridBagConstraints.gridy += gridBagConstraints.gridwidth + 1;
 			gridBagConstraints.gridwidth = 0;
-			add(component, gridBagConstraints, 1);
+			add(component, gridBagConstraints, LICENSE_HEADER_SCROLL);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -70,11 +70,11 @@ namespace es.quatavan.welvinia.renvilor.generator
 			})]
 		protected internal override void localize(DoubleResourceBundle l10n)
 		{
-			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
+			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(AUTHOR_HEADER_SCROLL);
 			TitledBorder titledBorder = (TitledBorder)(object)jScrollPane.getBorder();
 			titledBorder.setTitle(l10n.getValue("AUTHOR_HEADER_TITLE"));
 			jScrollPane.setToolTipText(l10n.getValue("AUTHOR_HEADER_TOOL_TIP_TEXT"));
-			jScrollPane = (JScrollPane)(object)getComponent(1);
+			jScrollPane = (JScrollPane)(object)getComponent(LICENSE_HEADER_SCROLL);
 			TitledBorder titledBorder2 = (TitledBorder)(object)jScrollPane.getBorder();
 			titledBorder2.setTitle(l10n.getValue("LICENSE_HEADER_TITLE"));
 			jScrollPane.setToolTipText(l10n.getValue("LICENSE_HEADER_TOOL_TIP_TEXT"));
@@ -96,9 +96,9 @@ namespace es.quatavan.welvinia.renvilor.generator
 					removePropertyChangesListener();
 				}
 				this.model = model;
-				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
+				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(AUTHOR_HEADER_SCROLL);
 				javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
-				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(1);
+				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(LICENSE_HEADER_SCROLL);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane2.getViewport().getView();
 				if (this.model == null)
 				{
@@ -244,7 +244,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 				return;
 			}
 			object source = @event.getSource();
-			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
+			JScrollPane jScrollPane = (JScrollPane)(object)getComponent(AUTHOR_HEADER_SCROLL);
 			javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
 			if (source == jTextArea)
 			{
@@ -252,7 +252,7 @@ namespace es.quatavan.welvinia.renvilor.generator
 			}
 			else
 			{
-				jScrollPane = (JScrollPane)(object)getComponent(1);
+				jScrollPane = (JScrollPane)(object)getComponent(LICENSE_HEADER_SCROLL);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
 				if (source == jTextArea2)
 				{
@@ -280,13 +280,13 @@ namespace es.quatavan.welvinia.renvilor.generator
 			string propertyName = @event.getPropertyName();
 			if (java.lang.String.instancehelper_equals("authorHeader", propertyName))
 			{
-				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(0);
+				JScrollPane jScrollPane = (JScrollPane)(object)getComponent(AUTHOR_HEADER_SCROLL);
 				javax.swing.JTextArea jTextArea = (javax.swing.JTextArea)(object)jScrollPane.getViewport().getView();
 				jTextArea.setText(model.getString("authorHeader"));
 			}
 			else if (java.lang.String.instancehelper_equals("licenseHeader", propertyName))
 			{
-				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(1);
+				JScrollPane jScrollPane2 = (JScrollPane)(object)getComponent(LICENSE_HEADER_SCROLL);
 				javax.swing.JTextArea jTextArea2 = (javax.swing.JTextArea)(object)jScrollPane2.getViewport().getView();
 				jTextArea2.setText(model.getString("licenseHeader"));
 			}
