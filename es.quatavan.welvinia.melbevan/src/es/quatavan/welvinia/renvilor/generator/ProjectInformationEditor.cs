@@ -448,31 +448,31 @@ namespace es.quatavan.welvinia.renvilor.generator
 		public virtual void  actionPerformed(java.awt.@event.ActionEvent @event)
 		{
 			System.Object eventSource = @event.getSource();
-			if (eventSource == this.getComponent(1))
+			if (eventSource == this.getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingProperty("name", NAME_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(4))
+			else if (eventSource == this.getComponent(AUTHOR_TEXT_FIELD))
 			{
 				stopEditingProperty("author", AUTHOR_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(6))
+			else if (eventSource == this.getComponent(WEB_TEXT_FIELD))
 			{
 				stopEditingProperty("web", WEB_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(8))
+			else if (eventSource == this.getComponent(JAVA_VERSION_TEXT_FIELD))
 			{
 				stopEditingProperty("javaVersion", JAVA_VERSION_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(10))
+			else if (eventSource == this.getComponent(JAVA_PACKAGE_TEXT_FIELD))
 			{
 				stopEditingProperty("javaPackage", JAVA_PACKAGE_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(12))
+			else if (eventSource == this.getComponent(DIRECTORY_TEXT_FIELD))
 			{
 				stopEditingProperty("directory", DIRECTORY_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(13))
+			else if (eventSource == this.getComponent(DIRECTORY_BUTTON))
 			{
 				java.io.File currentDirectory = model.getFile("directory");
 				es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser fileChooser = new es.quatavan.welvinia.renvilor.gui.RENVILORFileChooser(currentDirectory, this.getLocale());
@@ -505,23 +505,23 @@ namespace es.quatavan.welvinia.renvilor.generator
 		public virtual void  focusLost(java.awt.@event.FocusEvent @event)
 		{
 			System.Object eventSource = @event.getSource();
-			if (eventSource == this.getComponent(1))
+			if (eventSource == this.getComponent(NAME_TEXT_FIELD))
 			{
 				stopEditingProperty("name", NAME_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(4))
+			else if (eventSource == this.getComponent(AUTHOR_TEXT_FIELD))
 			{
 				stopEditingProperty("author", AUTHOR_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(6))
+			else if (eventSource == this.getComponent(WEB_TEXT_FIELD))
 			{
 				stopEditingProperty("web", WEB_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(8))
+			else if (eventSource == this.getComponent(JAVA_VERSION_TEXT_FIELD))
 			{
 				stopEditingProperty("javaVersion", JAVA_VERSION_TEXT_FIELD);
 			}
-			else if (eventSource == this.getComponent(10))
+			else if (eventSource == this.getComponent(JAVA_PACKAGE_TEXT_FIELD))
 			{
 				stopEditingProperty("javaPackage", JAVA_PACKAGE_TEXT_FIELD);
 			}
