@@ -21,10 +21,10 @@ namespace es.quatavan.welvinia.melbevan.common {
             var hashCode2 = java.lang.Object.instancehelper_hashCode(object2);
             // The hash codes are compared directly, so the result cannot overflow and the
             // order stays consistent.
-            var flag = hashCode1.CompareTo(hashCode2);
+            var result = hashCode1.CompareTo(hashCode2);
             // Unequal objects with the same hash compare as equal, so a stable sort keeps their
             // order and equal arrays sort alike.
-            return flag;
+            return result;
         }
     }
 }
