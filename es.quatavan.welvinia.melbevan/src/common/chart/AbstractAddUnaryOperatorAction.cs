@@ -77,12 +77,12 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			JCheckBox absolute = (JCheckBox)editor.getComponent(ABSOLUTE_CHECK_BOX);
 			return absolute.isSelected();
 		}
-		public override void actionPerformed(ActionEvent event_Renamed)
+		public override void actionPerformed(ActionEvent @event)
 		{
 			DoubleResourceBundle l10n = getLocalization();
 			JPanel editor = buildEditor(l10n);
 			// The source of the event must be a Component, since it parents the dialog.
-			int selOption = JOptionPane.showConfirmDialog((Component)event_Renamed.getSource(), editor, l10n.getValue("ADD_OPERATOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
+			int selOption = JOptionPane.showConfirmDialog((Component)@event.getSource(), editor, l10n.getValue("ADD_OPERATOR_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			if (selOption == JOptionPane.OK_OPTION)
 			{
 				object oper = buildOperator(editor);

@@ -65,7 +65,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				this.path = path;
 			}
 
-			public void actionPerformed(ActionEvent event_Renamed)
+			public void actionPerformed(ActionEvent @event)
 			{
 				outerInstance.newChart(propertyName, path);
 			}
@@ -94,7 +94,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				this.path = path;
 			}
 
-			public void actionPerformed(ActionEvent event_Renamed)
+			public void actionPerformed(ActionEvent @event)
 			{
 				outerInstance.appendToChart(propertyName, path);
 			}

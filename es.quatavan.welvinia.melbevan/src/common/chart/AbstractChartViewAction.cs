@@ -35,7 +35,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			localize(getLocalization());
 			((ChartView)this.view).addPropertyChangeListener(this);
 		}
-		public virtual void propertyChange(PropertyChangeEvent event_Renamed)
+		public virtual void propertyChange(PropertyChangeEvent @event)
 		{
 			localize(getLocalization());
 		}
