@@ -11,7 +11,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 	[Serializable]
 	public class ChartViewListCellRenderer : javax.swing.DefaultListCellRenderer
 	{
-		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value_Renamed, int index, bool isSelected, bool cellHasFocus)
+		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value, int index, bool isSelected, bool cellHasFocus)
 		{
 			// These self-assignments leave the flags unchanged before they are passed on to the
 			// base class.
@@ -19,17 +19,17 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			cellHasFocus = cellHasFocus? true: false;
 			// The base call sets the colours and border for the selection and focus state, and the
 			// branches below then override only the text and tool tip.
-			base.getListCellRendererComponent(list, value_Renamed, index, isSelected, cellHasFocus);
+			base.getListCellRendererComponent(list, value, index, isSelected, cellHasFocus);
 			
-			if (value_Renamed is ChartView)
+			if (value is ChartView)
 			{
-				ChartView chartView = (ChartView) value_Renamed;
+				ChartView chartView = (ChartView) value;
 				this.setText(chartView.getTitle());
 				this.setToolTipText(chartView.getTitle());
 				return this;
 			}
 			// To avoid null's.
-			if (value_Renamed == null)
+			if (value == null)
 			{
 				
 				this.setText("");
@@ -40,7 +40,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			
 			// Any type other than the expected one fails loudly instead of showing a misleading
 			// label.
-			throw new java.lang.IllegalArgumentException("Only can render 'ChartView' instances , so it could not renderer '" + value_Renamed + "'.");
+			throw new java.lang.IllegalArgumentException("Only can render 'ChartView' instances , so it could not renderer '" + value + "'.");
 		}
 	}
 	
@@ -77,17 +77,17 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			}
 		}
 		
-		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value_Renamed, int index, bool isSelected, bool cellHasFocus)
+		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value, int index, bool isSelected, bool cellHasFocus)
 		{
 			isSelected = isSelected? true: false;
 			cellHasFocus = cellHasFocus? true: false;
-			base.getListCellRendererComponent(list, value_Renamed, index, isSelected, cellHasFocus);
+			base.getListCellRendererComponent(list, value, index, isSelected, cellHasFocus);
 			
-			if (value_Renamed is java.lang.Number)
+			if (value is java.lang.Number)
 			{
 				// The number is cut to an int to form a key: a value of 2.7 gives the keys
 				// "MEAN_TYPE_2_TEXT" and "MEAN_TYPE_2_TOOL_TIP_TEXT".
-				int mean_type_num = ((java.lang.Number) value_Renamed).intValue();
+				int mean_type_num = ((java.lang.Number) value).intValue();
 				DoubleResourceBundle language = getLocalization();
 				
 				this.setText(language.getValue("MEAN_TYPE_" + mean_type_num + "_TEXT"));
@@ -96,7 +96,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				return this;
 			}
 			// To avoid null's.
-			if (value_Renamed == null)
+			if (value == null)
 			{
 				
 				this.setText("");
@@ -105,28 +105,28 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				return this;
 			}
 			
-			throw new java.lang.IllegalArgumentException("Only can render 'Number' instances , so it could not renderer '" + value_Renamed + "'.");
+			throw new java.lang.IllegalArgumentException("Only can render 'Number' instances , so it could not renderer '" + value + "'.");
 		}
 	}
 	
 	[Serializable]
 	public class XYSeriesListCellRenderer : javax.swing.DefaultListCellRenderer
 	{
-		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value_Renamed, int index, bool isSelected, bool cellHasFocus)
+		public override java.awt.Component getListCellRendererComponent(javax.swing.JList list, System.Object value, int index, bool isSelected, bool cellHasFocus)
 		{
 			isSelected = isSelected? true: false;
 			cellHasFocus = cellHasFocus? true: false;
-			base.getListCellRendererComponent(list, value_Renamed, index, isSelected, cellHasFocus);
+			base.getListCellRendererComponent(list, value, index, isSelected, cellHasFocus);
 			
-			if (value_Renamed is XYSeries)
+			if (value is XYSeries)
 			{
-				XYSeries serie = (XYSeries) value_Renamed;
+				XYSeries serie = (XYSeries) value;
 				this.setText(java.lang.String.valueOf(serie.getKey()));
 				this.setToolTipText(serie.getDescription());
 				return this;
 			}
 			// To avoid null's.
-			if (value_Renamed == null)
+			if (value == null)
 			{
 				
 				this.setText("");
@@ -135,7 +135,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 				return this;
 			}
 			
-			throw new java.lang.IllegalArgumentException("Only can render 'XYSeries' instances , so it could not renderer '" + value_Renamed + "'.");
+			throw new java.lang.IllegalArgumentException("Only can render 'XYSeries' instances , so it could not renderer '" + value + "'.");
 		}
 	}
 	
@@ -151,7 +151,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 			this.enclosingInstance = enclosingInstance;
 		}
 
-		public override void  windowClosed(java.awt.@event.WindowEvent event_Renamed)
+		public override void  windowClosed(java.awt.@event.WindowEvent @event)
 		{
 			// The chart leaves the controller, and so do the property series it showed.
 			ChartController controller = enclosingInstance.getController();
