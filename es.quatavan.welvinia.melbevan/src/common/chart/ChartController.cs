@@ -257,7 +257,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 		/// only the list lock.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public virtual void  propertyValueChanged(System.String propertyName, long time, double value_Renamed)
+		public virtual void  propertyValueChanged(System.String propertyName, long time, double value)
 		{
 			// Update only when the property's series exists
 			if (propertySeries != null)
@@ -269,7 +269,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 					{
 						ChartPropertySeries serie = (ChartPropertySeries) propertySeries.get(i);
 						if (serie.getPropertyName().Equals(propertyName))
-							serie.add(time, value_Renamed);
+							serie.add(time, value);
 					}
 				}
 			}
