@@ -51,14 +51,14 @@ namespace es.quatavan.welvinia.melbevan.common.events
 		/// 
 		/// </param>
 		/// <seealso cref="MELBEVANEvent"/>
-		protected internal virtual void  fireMELBEVANEvent(MELBEVANEvent event_Renamed)
+		protected internal virtual void  fireMELBEVANEvent(MELBEVANEvent @event)
 		{
 			// Every exception from the listener, including a NullPointerException when no listener
 			// is set, is caught and logged rather than passed on, so firing never fails for the
 			// caller.
 			try
 			{
-				listener.eventInformed(event_Renamed);
+				listener.eventInformed(@event);
 			}
 			catch (System.Exception ex)
 			{
@@ -69,7 +69,7 @@ namespace es.quatavan.welvinia.melbevan.common.events
 				// listener and the event into strings when nothing would be logged.
 				if (log.isEnabledFor(org.apache.log4j.Level.ERROR))
 				{
-					log.error("The listener '" + listener + "' could not be informed about the event '" + event_Renamed + "', because " + java.lang.Throwable.instancehelper_getMessage(ex), ex);
+					log.error("The listener '" + listener + "' could not be informed about the event '" + @event + "', because " + java.lang.Throwable.instancehelper_getMessage(ex), ex);
 				}
 			}
 		}
