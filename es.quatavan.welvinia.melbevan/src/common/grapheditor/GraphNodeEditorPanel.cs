@@ -396,26 +396,26 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
     protected internal virtual void stopXCoordinateEditing() {
       // The cast relies on the field holding a Number, which holds from buildComponents and
       // setNode; an empty field can still return null here.
-      java.lang.Number num = (java.lang.Number) getXCoordinateFormattedTextField().getValue();
-      node.setX(num.floatValue());
+      java.lang.Number xCoordinate = (java.lang.Number) getXCoordinateFormattedTextField().getValue();
+      node.setX(xCoordinate.floatValue());
     }
 
     /**
      * Set the y coordinate of the node in the current editor.
      */
     protected internal virtual void stopYCoordinateEditing() {
-      java.lang.Number num = (java.lang.Number) getYCoordinateFormattedTextField().getValue();
-      node.setY(num.floatValue());
+      java.lang.Number yCoordinate = (java.lang.Number) getYCoordinateFormattedTextField().getValue();
+      node.setY(yCoordinate.floatValue());
     }
 
     /**
      * Set the rotation of the node in the current editor.
      */
     protected internal virtual void stopRotationEditing() {
-      java.lang.Number num = (java.lang.Number) getRotationSpinner().getValue();
+      java.lang.Number rotation = (java.lang.Number) getRotationSpinner().getValue();
       // The spinner limits the value to -360..360, so the remainder only folds the ends: 360 and
       // -360 both become 0 radians.
-      double rot = num.doubleValue() % 360;
+      double rot = rotation.doubleValue() % 360;
       node.setRotation((float) java.lang.Math.toRadians(rot));
     }
 
