@@ -275,8 +275,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			int hash = base.hashCode();
 			hash *= 31;
 			hash += new global::java.lang.Boolean(this.external).hashCode();
-			global::java.util.List obj;
-			global::System.Threading.Monitor.Enter(obj = this.parents);
+			global::java.util.List lockedParents;
+			global::System.Threading.Monitor.Enter(lockedParents = this.parents);
 			int size;
 			int i;
 			try
@@ -296,7 +296,7 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit(obj);
+				global::System.Threading.Monitor.Exit(lockedParents);
 			}
 			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(this.children);
 			global::java.util.Collections.sort(arrayList);
