@@ -203,9 +203,9 @@ namespace es.quatavan.welvinia.melbevan.islander
 				{
 					role.setName(value);
 				}
-				string value2 = (string)this.typeCombo.getSelectedItem();
+				string selectedType = (string)this.typeCombo.getSelectedItem();
 				// Any selection other than "External" makes the role internal.
-				this.role.setExternal(value2.Equals("External"));
+				this.role.setExternal(selectedType.Equals("External"));
 
 				// Update role in dialogical framework object
 				es.quatavan.welvinia.melbevan.common.grapheditor.GraphData graph = dFramework.getGraphData();
