@@ -560,20 +560,20 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 					// The value ends at a comma outside quotes and brackets, so {T:a=[1,2],b=3}
 					// splits after [1,2].
 					index = indexOfSeparator(str, ELEMENT_SEPARATOR);
-					System.String value_Renamed;
+					System.String elementValue;
 					if (index != -1)
 					{
-						value_Renamed = str.Substring(0, (index) - (0)).Trim();
+						elementValue = str.Substring(0, (index) - (0)).Trim();
 						str = str.Substring(index + 1).Trim();
 					}
 					else
 					{
-						value_Renamed = str;
+						elementValue = str;
 						str = "";
 					}
 					// Values written as null or left empty are stored as null without calling
 					// toInstance.
-					if (isNullInstance(value_Renamed))
+					if (isNullInstance(elementValue))
 					{
 						dataTypeInstance.setElementValue(key, null);
 					}
@@ -581,7 +581,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 					{
 						// A value in an unknown format throws, and the partly filled record is
 						// discarded.
-						dataTypeInstance.setElementValue(key, toInstance(value_Renamed));
+						dataTypeInstance.setElementValue(key, toInstance(elementValue));
 					}
 				}
 				return dataTypeInstance;
@@ -658,24 +658,24 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 					// Arguments are split only at top-level commas, so (P:(Q:1,2),3) has two
 					// arguments.
 					index = indexOfSeparator(str, ELEMENT_SEPARATOR);
-					System.String value_Renamed;
+					System.String argument;
 					if (index != -1)
 					{
-						value_Renamed = str.Substring(0, (index) - (0)).Trim();
+						argument = str.Substring(0, (index) - (0)).Trim();
 						str = str.Substring(index + 1).Trim();
 					}
 					else
 					{
-						value_Renamed = str;
+						argument = str;
 						str = "";
 					}
-					if (isNullInstance(value_Renamed))
+					if (isNullInstance(argument))
 					{
 						functionInstance.addArgument(null);
 					}
 					else
 					{
-						functionInstance.addArgument(toInstance(value_Renamed));
+						functionInstance.addArgument(toInstance(argument));
 					}
 					// A trailing comma means one more, empty, argument. (P:1,) gives arguments 1
 					// and null.
@@ -735,24 +735,24 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				while (!"".Equals(str))
 				{
 					int index = indexOfSeparator(str, ELEMENT_SEPARATOR);
-					System.String value_Renamed;
+					System.String element;
 					if (index != - 1)
 					{
-						value_Renamed = str.Substring(0, (index) - (0)).Trim();
+						element = str.Substring(0, (index) - (0)).Trim();
 						str = str.Substring(index + 1).Trim();
 					}
 					else
 					{
-						value_Renamed = str;
+						element = str;
 						str = "";
 					}
-					if (isNullInstance(value_Renamed))
+					if (isNullInstance(element))
 					{
 						list.add(null);
 					}
 					else
 					{
-						list.add(toInstance(value_Renamed));
+						list.add(toInstance(element));
 					}
 					// A trailing comma adds a final null, as with function arguments: [1,] has two
 					// elements. [] has none.
