@@ -89,9 +89,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			}
 			if (!(pattern is global::es.quatavan.welvinia.melbevan.common.model.VariablePattern))
 			{
-				global::System.String text;
-				text = properties.getValue("UNKNOWN_PATTERN", new object[] { pattern });
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("UNKNOWN_PATTERN", new object[] { pattern }));
 			}
 			// Any pattern that is none of the six handled kinds is reported as an UNKNOWN_PATTERN
 			// format error instead of being formatted.
@@ -109,9 +107,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			
 			if (value == null)
 			{
-				global::System.String value2;
-				value2 = properties.getValue("NULL_VALUE");
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(value2);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("NULL_VALUE"));
 			}
 			// The null check must come before the prefix tests, so the null representation and ""
 			// both parse back to a null pattern instead of being read as an instance.
@@ -156,9 +152,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			// This is reached only for an empty string that isNullPattern did not accept, which
 			// cannot happen with the shown isNullPattern; it is a guard for subclasses that
 			// override it.
-			global::System.String text;
-			text = properties.getValue("UNKNOWN_VALUE", new object[] { value });
-			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text);
+			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("UNKNOWN_VALUE", new object[] { value }));
 
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -189,9 +183,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			{
 				if (!isValidVariableName(text))
 				{
-					global::System.String text2;
-					text2 = properties.getValue("BAD_VARIABLE_NAME", new object[] { pattern.getVariableName() });
-					throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text2);
+					throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_VARIABLE_NAME", new object[] { pattern.getVariableName() }));
 				}
 			}
 			stringBuffer.append(text);
@@ -210,9 +202,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				{
 					if (!instanceFormatter.isIdentifier(text))
 					{
-						global::System.String text3;
-						text3 = properties.getValue("BAD_IDENTIFIER_CODIFICATION", new object[] { text });
-						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text3);
+						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_IDENTIFIER_CODIFICATION", new object[] { text }));
 					}
 				}
 				stringBuffer.append(VARIABLE_TYPE_START);
@@ -232,9 +222,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			
 			if (value == null)
 			{
-				global::System.String value2;
-				value2 = properties.getValue("NULL_VALUE");
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(value2);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("NULL_VALUE"));
 			}
 			if (isNullPattern(value))
 			{
@@ -264,9 +252,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				{
 					if (!isValidVariableName(text))
 					{
-						global::System.String text2;
-						text2 = properties.getValue("BAD_VARIABLE_NAME", new object[] { text });
-						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text2);
+						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_VARIABLE_NAME", new object[] { text }));
 					}
 				}
 				// An empty type after ':' becomes null here, so "?x:" and "?x" build the same
@@ -279,16 +265,12 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				{
 					if (nextType != null && !instanceFormatter.isIdentifier(nextType))
 					{
-						global::System.String text3;
-						text3 = properties.getValue("BAD_IDENTIFIER_CODIFICATION", new object[] { nextType });
-						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text3);
+						throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_IDENTIFIER_CODIFICATION", new object[] { nextType }));
 					}
 				}
 				return patternFactory.buildVariablePattern(text, nextType);
 			}
-			global::System.String text4;
-			text4 = properties.getValue("UNKNOWN_VALUE", new object[] { value });
-			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text4);
+			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("UNKNOWN_VALUE", new object[] { value }));
 		}
 		
 		public virtual void setPatternFactory(global::es.quatavan.welvinia.melbevan.common.model.PatternFactory patternFactory)
@@ -327,9 +309,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			{
 				if (!isValidVariableName(text))
 				{
-					global::System.String text2;
-					text2 = properties.getValue("BAD_VARIABLE_NAME", new object[] { text });
-					throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text2);
+					throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_VARIABLE_NAME", new object[] { text }));
 				}
 			}
 			stringBuffer.append(text);
@@ -378,9 +358,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			
 			if (value == null)
 			{
-				global::System.String value2;
-				value2 = properties.getValue("NULL_VALUE");
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(value2);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("NULL_VALUE"));
 			}
 			if (isNullPattern(value))
 			{
@@ -400,13 +378,9 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 				{
 					return patternFactory.buildBoundPattern(text);
 				}
-				global::System.String text2;
-				text2 = properties.getValue("BAD_VARIABLE_NAME", new object[] { text });
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text2);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("BAD_VARIABLE_NAME", new object[] { text }));
 			}
-			global::System.String text3;
-			text3 = properties.getValue("UNKNOWN_VALUE", new object[] { value });
-			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(text3);
+			throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("UNKNOWN_VALUE", new object[] { value }));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 
@@ -419,9 +393,7 @@ namespace es.quatavan.welvinia.melbevan.islander.formatters
 			
 			if (value == null)
 			{
-				global::System.String value2;
-				value2 = properties.getValue("NULL_VALUE");
-				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(value2);
+				throw new global::es.quatavan.welvinia.melbevan.islander.FormatException(properties.getValue("NULL_VALUE"));
 			}
 			if (isNullPattern(value))
 			{
