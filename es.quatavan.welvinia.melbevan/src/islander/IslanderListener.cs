@@ -13,11 +13,11 @@ namespace es.quatavan.welvinia.melbevan.islander {
         /// <summary>
         /// Fired when one element is selected.
         /// </summary>
-        void elementSelected(Islander i, Object obj);
+        void elementSelected(Islander islander, Object element);
 
         /// <summary>
         /// The two-object form carries a second element for context.
         /// </summary>
-        void elementSelected(Islander i, Object obj1, Object obj2);
+        void elementSelected(Islander islander, Object parentElement, Object element);
     }
 }
