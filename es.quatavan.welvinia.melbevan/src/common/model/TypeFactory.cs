@@ -11,21 +11,17 @@ namespace es.quatavan.welvinia.melbevan.common.model {
 
         IntegerType buildIntegerType();
 
-        /// <summary>
-        /// The two bools are passed in unnamed; check the implementation for their order before
-        /// calling.
-        /// </summary>
-        ExtendedType buildExtendedType(String str, Type t, bool b1, bool b2);
+        ExtendedType buildExtendedType(String name, Type type, bool isRequired, bool isList);
 
         BooleanType buildBooleanType();
 
         FloatType buildFloatType();
 
-        DataType buildDataType(String str);
+        DataType buildDataType(String name);
 
         DataTypeElement buildDataTypeElement();
 
-        FunctionType buildFunctionType(String str);
+        FunctionType buildFunctionType(String name);
 
         FunctionTypeArgument buildFunctionTypeArgument();
 
@@ -47,9 +43,9 @@ namespace es.quatavan.welvinia.melbevan.common.model {
 
         EnumerationType buildEnumerationType();
 
-        ExtendedType buildExtendedType(String str, Type t);
+        ExtendedType buildExtendedType(String name, Type type);
 
-        EnumerationType buildEnumerationType(String str, Type t);
+        EnumerationType buildEnumerationType(String name, Type type);
 
         Operation buildOperation();
 
@@ -59,18 +55,18 @@ namespace es.quatavan.welvinia.melbevan.common.model {
         /// The order is name, two flags, type, default value, the same as in buildProperty and
         /// buildOperationArgument.
         /// </summary>
-        DataTypeElement buildDataTypeElement(String str, bool b1, bool b2, Type t, Object obj);
+        DataTypeElement buildDataTypeElement(String name, bool isRequired, bool isList, Type type, Object defaultValue);
 
         /// <summary>
         /// The same shape as the other element builders, without the name.
         /// </summary>
-        FunctionTypeArgument buildFunctionTypeArgument(bool b1, bool b2, Type t, Object obj);
+        FunctionTypeArgument buildFunctionTypeArgument(bool isRequired, bool isList, Type type, Object defaultValue);
 
-        Property buildProperty(String str, bool b1, bool b2, Type t, Object obj);
+        Property buildProperty(String name, bool isRequired, bool isList, Type type, Object defaultValue);
 
-        Operation buildOperation(String str);
+        Operation buildOperation(String name);
 
-        OperationArgument buildOperationArgument(String str, bool b1, bool b2, Type t, Object obj);
+        OperationArgument buildOperationArgument(String name, bool isRequired, bool isList, Type type, Object defaultValue);
     }
 
 }
