@@ -14,7 +14,7 @@ namespace es.quatavan.welvinia.melbevan.common.chart
 		/// <summary>
 		/// Adds a long and double pair for the given property source.
 		/// </summary>
-		void propertyChanged(object cps, long l, double d);
+		void propertyChanged(object cps, long time, double value);
 
 		object getXYSeries();
 	}
