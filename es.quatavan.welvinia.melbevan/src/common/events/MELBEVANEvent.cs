@@ -13,6 +13,6 @@ namespace es.quatavan.welvinia.melbevan.common.events
 	{
 		long getTimeStamp();
 
-		void setTimeStamp(long l);
+		void setTimeStamp(long timeStamp);
 	}
 }
