@@ -131,34 +131,33 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 			Container contentPane = this.getContentPane();
 			contentPane.setLayout(new GridBagLayout());
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
-			// fill 1 is BOTH and gridwidth 0 is REMAINDER, so the table spans the full row and
-			// takes all extra space.
-			gridBagConstraints.fill = 1;
+			// The table spans the full row and takes all extra space.
+			gridBagConstraints.fill = GridBagConstraints.BOTH;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
-			gridBagConstraints.gridwidth = 0;
+			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.weighty = 1f;
 			GraphEditorNodesEditorDialog.NodesTableModel nodesTableModel = new GraphEditorNodesEditorDialog.NodesTableModel(this, graphEditor);
 			JTable jTable = new JTable(nodesTableModel);
 			// Single selection, so valueChanged can treat the minimum index as the one selected
 			// row.
-			jTable.setSelectionMode(0);
+			jTable.setSelectionMode(ListSelectionModel.__Fields.SINGLE_SELECTION);
 			jTable.getSelectionModel().addListSelectionListener(nodesTableModel);
 			TableColumn column = jTable.getColumnModel().getColumn(3);
 			column.setCellEditor(new GraphEditorNodesEditorDialog.RotationColumnEditor(this));
 			JScrollPane jScrollPane = new JScrollPane(jTable);
 			contentPane.add(jScrollPane, gridBagConstraints);
-			// anchor 13 is EAST and 17 is WEST: OK hugs the right of column 0 and Cancel the left
+			// OK hugs the right of column 0 and Cancel the left
 			// of column 1, so the buttons meet in the middle.
-			gridBagConstraints.fill = 0;
-			gridBagConstraints.anchor = 13;
+			gridBagConstraints.fill = GridBagConstraints.NONE;
+			gridBagConstraints.anchor = GridBagConstraints.EAST;
 			gridBagConstraints.weighty = 0f;
 			gridBagConstraints.gridwidth = 1;
 			gridBagConstraints.gridy++;
 			contentPane.add(this.buildOkButton(), gridBagConstraints);
-			gridBagConstraints.anchor = 17;
+			gridBagConstraints.anchor = GridBagConstraints.WEST;
 			gridBagConstraints.gridx++;
 			contentPane.add(this.buildCancelButton(), gridBagConstraints);
 		}
@@ -187,10 +186,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 
 		protected internal GraphEditorNodesEditorDialog(GraphEditor graphEditor, Locale locale)
 		{
-			// setDefaultCloseOperation(1) is HIDE_ON_CLOSE. The window listener gets the close, so
+			// The window listener gets the close, so
 			// closing is handled there instead of disposing outright.
 			this.setModal(true);
-			base.setDefaultCloseOperation(1);
+			base.setDefaultCloseOperation(WindowConstants.__Fields.HIDE_ON_CLOSE);
 			this.addWindowListener(new NodesEditorDialog_windowAdapter(this));
 			this.originalEditorMode = graphEditor.getEditorMode();
 			this.originalSelectedNode = graphEditor.getSelectedGraphNode();
