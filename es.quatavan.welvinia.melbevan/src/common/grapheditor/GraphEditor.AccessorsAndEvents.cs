@@ -558,10 +558,10 @@ namespace es.quatavan.welvinia.melbevan.common.grapheditor
 		public virtual BufferedImage getImage() 
 		{
 			Dimension dimension = graphData.getDimension();
-			// Image type 1 is BufferedImage.TYPE_INT_RGB, which has no alpha. Its size comes from
+			// The image has no alpha. Its size comes from
 			// the graph data, not the panel, and a width or height of 0 makes the constructor
 			// throw.
-			BufferedImage bufferedImage = new BufferedImage((int)dimension.getWidth(), (int)dimension.getHeight(), 1);
+			BufferedImage bufferedImage = new BufferedImage((int)dimension.getWidth(), (int)dimension.getHeight(), BufferedImage.TYPE_INT_RGB);
 			Graphics2D graphics2D = (Graphics2D)bufferedImage.getGraphics();
 			// A fresh image Graphics starts with no clip, so this gives paintComponent a clip
 			// covering the whole image.
