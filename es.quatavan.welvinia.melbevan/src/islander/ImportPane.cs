@@ -379,14 +379,14 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JTable jTable = new javax.swing.JTable(new ImportPane.ImportTableModel(this));
 			javax.swing.JScrollPane jScrollPane = new javax.swing.JScrollPane(jTable);
 			java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
-			gridBagConstraints.fill = 1;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.weighty = 1f;
-			// A gridheight of 0 (REMAINDER) makes the table span both button rows.
-			gridBagConstraints.gridheight = 0;
+			// The table spans both button rows.
+			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
 			this.add(jScrollPane, gridBagConstraints, 0);
 			return jScrollPane;
 		}
@@ -410,7 +410,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JButton jButton = new javax.swing.JButton();
 			java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			gridBagConstraints.fill = 2;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.weightx = 0f;
@@ -440,7 +440,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JButton jButton = new javax.swing.JButton();
 			java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			gridBagConstraints.fill = 2;
+			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 1;
 			gridBagConstraints.weightx = 0f;
