@@ -40,15 +40,14 @@ namespace es.quatavan.welvinia.melbevan.islander
             JLabel nameLabel = new JLabel();
             GridBagConstraints gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-            // A fill of 2 is GridBagConstraints.HORIZONTAL and an anchor of 10 is CENTER. A
-            // gridwidth of -1 (RELATIVE) keeps the label next to the last cell in the row.
-            gridBagConstraints.fill = 2;
-            gridBagConstraints.anchor = 10;
+            // A RELATIVE gridwidth keeps the label next to the last cell in the row.
+            gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
+            gridBagConstraints.anchor = GridBagConstraints.CENTER;
             gridBagConstraints.gridy = 0;
             gridBagConstraints.gridx = 0;
             gridBagConstraints.weightx = 0f;
             gridBagConstraints.weighty = 0f;
-            gridBagConstraints.gridwidth = -1;
+            gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
             // The explicit index argument fixes each component's position in the container. The
             // rest of the class reads them back by position: 0 is the name label, 1 the name
             // field, 2 the performative structure label and 3 the combo box. Changing the order
@@ -59,16 +58,16 @@ namespace es.quatavan.welvinia.melbevan.islander
             nameField.setEditable(true);
             gridBagConstraints.gridx++;
             gridBagConstraints.weightx = 1f;
-            // A gridwidth of 0 (REMAINDER) ends the row, so the next component starts on a new
+            // A REMAINDER gridwidth ends the row, so the next component starts on a new
             // line. With a weightx of 1 this column takes all the extra width.
-            gridBagConstraints.gridwidth = 0;
+            gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(nameField, gridBagConstraints, 1);
 
             JLabel mainPsLabel = new JLabel();
             gridBagConstraints.gridy++;
             gridBagConstraints.gridx = 0;
             gridBagConstraints.weightx = 0f;
-            gridBagConstraints.gridwidth = -1;
+            gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
             this.add(mainPsLabel, gridBagConstraints, 2);
 
             JComboBox mainPsComboBox = new JComboBox();
@@ -77,7 +76,7 @@ namespace es.quatavan.welvinia.melbevan.islander
             mainPsComboBox.setEditable(true);
             gridBagConstraints.gridx++;
             gridBagConstraints.weightx = 1f;
-            gridBagConstraints.gridwidth = 0;
+            gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
             this.add(mainPsComboBox, gridBagConstraints, 3);
         }
 
