@@ -29,13 +29,13 @@ namespace es.quatavan.welvinia.melbevan.islander
 			constraints.insets = new Insets(5, 5, 5, 5);
 			constraints.weightx = 0.0f;
 			constraints.weighty = 0.0f;
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridx = 0;
 			constraints.gridy = 0;
 			this.add(new JLabel(), constraints);
 			constraints.gridx++;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			this.add(new JTextField(), constraints);
 		}
 		
