@@ -37,22 +37,22 @@ namespace es.quatavan.welvinia.melbevan.islander
 			constraints.insets = new Insets(5, 5, 5, 5);
 			constraints.weightx = 0.0f;
 			constraints.weighty = 0.0f;
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			constraints.gridx = 0;
 			constraints.gridy = 0;
 			this.add(new JLabel(), constraints);
 			constraints.gridx++;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			this.add(new JTextField(), constraints);
 			constraints.gridx = 0;
 			constraints.gridy++;
 			constraints.weightx = 0.0f;
-			constraints.fill = 0;
+			constraints.fill = GridBagConstraints.NONE;
 			this.add(new JLabel(), constraints);
 			constraints.gridx++;
 			constraints.weightx = 1f;
-			constraints.fill = 2;
+			constraints.fill = GridBagConstraints.HORIZONTAL;
 			this.add(new JTextField(), constraints);
 			JScrollPane codeScrollPane = new JScrollPane(new JTextArea());
 			// A titled border is needed here because setLocale casts this border to TitledBorder
@@ -60,11 +60,11 @@ namespace es.quatavan.welvinia.melbevan.islander
 			codeScrollPane.setBorder(BorderFactory.createTitledBorder(BorderFactory.createEtchedBorder()));
 			constraints.gridx = 0;
 			constraints.gridy++;
-			// Fill both ways with gridwidth and gridheight 0 (REMAINDER) and weighty 1, so the
+			// Fill both ways with REMAINDER gridwidth and gridheight and weighty 1, so the
 			// code area takes the rest of the panel and all extra height.
-			constraints.fill = 1;
-			constraints.gridwidth = 0;
-			constraints.gridheight = 0;
+			constraints.fill = GridBagConstraints.BOTH;
+			constraints.gridwidth = GridBagConstraints.REMAINDER;
+			constraints.gridheight = GridBagConstraints.REMAINDER;
 			constraints.weighty = 1f;
 			this.add(codeScrollPane, constraints);
 		}
