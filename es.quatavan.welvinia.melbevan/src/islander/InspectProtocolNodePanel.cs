@@ -276,9 +276,9 @@ namespace es.quatavan.welvinia.melbevan.islander
 			javax.swing.JScrollPane timeScroll = new javax.swing.JScrollPane(new javax.swing.JTextArea());
 			timeScroll.setBorder(javax.swing.BorderFactory.createTitledBorder(javax.swing.BorderFactory.createEtchedBorder()));
 			constraints.gridy += constraints.gridheight;
-			// A gridheight of -1 is GridBagConstraints.RELATIVE, which makes the time area
+			// A RELATIVE gridheight makes the time area
 			// next-to-last in its column, ahead of the actions area that takes REMAINDER.
-			constraints.gridheight = - 1;
+			constraints.gridheight = java.awt.GridBagConstraints.RELATIVE;
 			constraints.weighty = 0.5d;
 			multipleNodeTimerTab.add(timeScroll, constraints, TIMER_TIME);
 			javax.swing.JScrollPane actionsBorder = new javax.swing.JScrollPane(new javax.swing.JTextArea());
