@@ -25,7 +25,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		
 		private void initGUI() {
 			this.setBorder(GUIConstants.thickEmptyBorder);
-			this.setLayout(new BoxLayout(this, 1));
+			this.setLayout(new BoxLayout(this, BoxLayout.Y_AXIS));
 			JLabel nameLabel = new JLabel("Name:");
 			nameLabel.setAlignmentX(0.0f);
 			this.nameField = new JTextField(50);
