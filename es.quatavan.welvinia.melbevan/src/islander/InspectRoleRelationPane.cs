@@ -115,8 +115,7 @@ namespace es.quatavan.welvinia.melbevan.islander
 		private void initGUI()
 		{
 			setBorder(GUIConstants.emptyBorder5);
-			// 1 is BoxLayout.Y_AXIS, so the components are stacked vertically.
-			setLayout(new BoxLayout(this, 1));
+			setLayout(new BoxLayout(this, BoxLayout.Y_AXIS));
 			sourceLabel = new JLabel("Source role:");
 			// Every child is left-aligned at 0.0; BoxLayout misplaces children whose alignments
 			// differ.
