@@ -51,9 +51,9 @@ public class DataTypeEditorPanel : ButtonedTablePanel
     GridBagConstraints gbLabel = new GridBagConstraints();
     gbLabel.gridx = 0;
     gbLabel.gridy = constraints.gridy;
-    // Anchor 17 is GridBagConstraints.WEST, the label sits left in column 0 and the text field
+    // The label sits left in column 0 and the text field
     // takes columns 1 to 5.
-    gbLabel.anchor = 17;
+    gbLabel.anchor = GridBagConstraints.WEST;
     gbLabel.gridwidth = 1;
     gbLabel.insets = new Insets(5, 5, 5, 5);
     this.@add(this.constructor, gbLabel);
@@ -64,12 +64,12 @@ public class DataTypeEditorPanel : ButtonedTablePanel
     this.constructor.setLabelFor(constructorPath);
     constructorPath.setEditable(true);
     constraints.gridx = constraints.gridx + 1;
-    constraints.gridwidth = -1;
+    constraints.gridwidth = GridBagConstraints.RELATIVE;
     GridBagConstraints gbConstructorPath = new GridBagConstraints();
     gbConstructorPath.gridx = 1;
     gbConstructorPath.gridy = constraints.gridy;
     gbConstructorPath.gridwidth = 5;
-    gbConstructorPath.fill = 1;
+    gbConstructorPath.fill = GridBagConstraints.BOTH;
     gbConstructorPath.insets = new Insets(5, 5, 5, 5);
     this.@add(constructorPath, gbConstructorPath);
     // set the grid width to 1, the width of non-constant components
