@@ -68,10 +68,10 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			actions.setBorder(BorderFactory.createTitledBorder(actions.getBorder(), ""));
 			actions.setMinimumSize(new Dimension(40, 80));
 			actions.setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
-			// Takes the row under the previous block; gridwidth -1 (RELATIVE) leaves the last
+			// Takes the row under the previous block; a RELATIVE gridwidth leaves the last
 			// column free, and gridheight 2 spans two rows.
 			constraints.gridy++;
-			constraints.gridwidth = -1;
+			constraints.gridwidth = GridBagConstraints.RELATIVE;
 			constraints.gridheight = 2;
 			((GridBagLayout)getLayout()).setConstraints(actions, constraints);
 			add(actions);
@@ -90,7 +90,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			description.setMinimumSize(new Dimension(40, 80));
 			description.setMaximumSize(new Dimension(int.MaxValue, int.MaxValue));
 			constraints.gridy++;
-			constraints.gridwidth = -1;
+			constraints.gridwidth = GridBagConstraints.RELATIVE;
 			constraints.gridheight = 2;
 			((GridBagLayout)getLayout()).setConstraints(description, constraints);
 			add(description);
