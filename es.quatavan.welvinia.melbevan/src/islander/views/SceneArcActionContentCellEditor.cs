@@ -145,8 +145,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			textArea.setToolTipText(l10nResources.getValue("TIME_OUT_EXPRESSION_TOOL_TIP_TEXT"));
 			JScrollPane scrollPane = new JScrollPane(textArea);
 			scrollPane.setPreferredSize(new Dimension(l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_WIDTH"), l10nResources.getIntValue("TIME_OUT_EXPRESSION_TEXT_AREA_HEIHT")));
-			// A message type of -1 is JOptionPane.PLAIN_MESSAGE, so the dialog shows no icon.
-			System.Int32 action = JOptionPane.showConfirmDialog(this.button, scrollPane, l10nResources.getValue("TIME_OUT_EXPRESSION_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, - 1, null);
+			System.Int32 action = JOptionPane.showConfirmDialog(this.button, scrollPane, l10nResources.getValue("TIME_OUT_EXPRESSION_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			if (action == JOptionPane.OK_OPTION)
 			{
 				// Text is trimmed, and blank or whitespace-only text is stored as null, meaning no
@@ -181,7 +180,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			combobox.setSelectedItem(scheme);
 			combobox.setAlignmentX(0.0f);
 			panel.add(combobox);
-			System.Int32 answer = JOptionPane.showConfirmDialog(this.button, panel, l10nResources.getValue("CHOOSE_ILLOCUTION_SCHEME_TITLE"), JOptionPane.OK_CANCEL_OPTION, - 1, null);
+			System.Int32 answer = JOptionPane.showConfirmDialog(this.button, panel, l10nResources.getValue("CHOOSE_ILLOCUTION_SCHEME_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			if (answer == JOptionPane.OK_OPTION)
 			{
 				IllocutionScheme newScheme = combobox.getSelectedIllocutionScheme();
@@ -222,7 +221,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 			// that builds. Cancel or close returns the original pattern unchanged.
 			while (true)
 			{
-				System.Int32 answer = JOptionPane.showConfirmDialog(this.button, panel, l10nResources.getValue("MESSAGE_PATTERN_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, - 1, null);
+				System.Int32 answer = JOptionPane.showConfirmDialog(this.button, panel, l10nResources.getValue("MESSAGE_PATTERN_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 				if (answer == JOptionPane.OK_OPTION)
 				{
 					try
