@@ -67,7 +67,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			// returned.
 			if (itemCount == 0)
 			{
-				global::javax.swing.JOptionPane.showMessageDialog(this.getComponentFrom(@event), localization.getValue("NOT_DEFINED_SCENE_TYPES_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_SCENE_TYPES_ERROR_TITLE"), 0);
+				global::javax.swing.JOptionPane.showMessageDialog(this.getComponentFrom(@event), localization.getValue("NOT_DEFINED_SCENE_TYPES_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_SCENE_TYPES_ERROR_TITLE"), global::javax.swing.JOptionPane.ERROR_MESSAGE);
 				return null;
 			}
 			else if (itemCount == 1)

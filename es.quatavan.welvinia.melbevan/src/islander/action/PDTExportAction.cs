@@ -128,7 +128,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 			// instead of exporting nothing.
 			if (currentEInstitution == null)
 			{
-				JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_TITLE"), 0);
+				JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_MESSAGE"), localization.getValue("NOT_DEFINED_EINSTITUTION_TO_EXPORT_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 			}
 			else
 			{
@@ -155,7 +155,7 @@ namespace es.quatavan.welvinia.melbevan.islander.action
 					{
 						// The chosen file is passed to the message so the user sees which target
 						// failed.
-						JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("COULD_NOT_SAVE_PROJECT_MESSAGE", file), localization.getValue("COULD_NOT_SAVE_PROJECT_TITLE"), 0);
+						JOptionPane.showMessageDialog((Component)action.getSource(), localization.getValue("COULD_NOT_SAVE_PROJECT_MESSAGE", file), localization.getValue("COULD_NOT_SAVE_PROJECT_TITLE"), JOptionPane.ERROR_MESSAGE);
 					}
 				}
 			}
