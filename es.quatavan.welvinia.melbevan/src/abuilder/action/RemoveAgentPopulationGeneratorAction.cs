@@ -78,7 +78,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					javax.swing.JPanel jPanel = new javax.swing.JPanel(new java.awt.GridBagLayout());
 					java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 					gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-					// Swing constant values: fill 2 is HORIZONTAL and anchor 17 is WEST.
 					gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 					gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 					gridBagConstraints.gridy = 0;
@@ -100,8 +99,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 					// Puts the combo box on the row under the label, reusing the same constraints.
 					gridBagConstraints.gridy++;
 					jPanel.add(jComboBox, gridBagConstraints);
-					// Option type 2 is OK_CANCEL and message type -1 is PLAIN. The dialog returns
-					// 0 only for OK.
 					int answer = javax.swing.JOptionPane.showConfirmDialog(parent,
 						jPanel, localizedResources.getValue("SELECT_GENERATOR_DIALOG_TITLE"),
 						javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
