@@ -41,8 +41,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual bool showSelectSceneDialog(JMenuItem parent, java.util.List scenes)
         {
-            // One-column form: label in row 0, combo box in row 1, stretched horizontally (fill 2)
-            // and anchored to the left edge (anchor 17).
+            // One-column form: label in row 0, combo box in row 1, stretched horizontally and
+            // anchored to the left edge.
             JPanel panel = new JPanel(new GridBagLayout());
             GridBagConstraints gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.insets = new Insets(5, 5, 5, 5);
@@ -65,8 +65,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.action
             }
             gridBagConstraints.gridy++;
             panel.add(jComboBox, gridBagConstraints);
-            // OK/Cancel dialog (2) with no icon (-1); only a return of 0 (OK) takes the selected
-            // item, while closing the window counts as a cancel.
+            // Only OK takes the selected item, while closing the window counts as a cancel.
             if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE) == JOptionPane.OK_OPTION)
             {
                 this.setSceneGenerator((SceneGenerator)jComboBox.getSelectedItem());

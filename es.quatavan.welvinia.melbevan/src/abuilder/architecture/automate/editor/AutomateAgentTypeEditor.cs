@@ -230,8 +230,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 		{
 			java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
-			// 2 is GridBagConstraints.HORIZONTAL, 17 is WEST; gridwidth -1 is RELATIVE, so the
-			// label sits next to the last cell of the row.
+			// The label sits next to the last cell of the row.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
@@ -245,13 +244,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			component.addFocusListener(this);
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
-			// 0 is REMAINDER, making the field fill the rest of the row.
+			// The field fills the rest of the row.
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			add(component, gridBagConstraints, NAME_TEXT_FIELD);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
-			// 0 is NONE, so the label keeps its natural size.
+			// The label keeps its natural size.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.NONE;
 			gridBagConstraints.gridwidth = 1;
 			add(new JLabel(), gridBagConstraints, EINSTITUTION_LABEL);
@@ -270,8 +269,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weighty = 1f;
-			// 1 is BOTH with weighty 1, so the description area takes all leftover space;
-			// gridheight REMAINDER puts it on the last row.
+			// With weighty 1 the description area takes all leftover space; gridheight
+			// REMAINDER puts it on the last row.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
@@ -391,8 +390,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.automate.editor
 			}
 			else if (source == getComponent(EINSTITUTION_COMBO_BOX))
 			{
-				// A rejected institution reports the error in a dialog; 0 is
-				// JOptionPane.ERROR_MESSAGE.
+				// A rejected institution reports the error in a dialog.
 				if (!stopEditingEInstitution())
 				{
 					es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle localization = getLocalization();

@@ -42,7 +42,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
         protected internal virtual bool showSelectEIAgentDialog(JMenuItem parent, java.util.List eIAgents)
         {
             // Builds a one-column form: the label in row 0 and the combo box in row 1, both
-            // stretched horizontally (fill 2) and anchored to the left edge (anchor 17).
+            // stretched horizontally and anchored to the left edge.
             JPanel panel = new JPanel(new GridBagLayout());
             GridBagConstraints gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.insets = new Insets(5, 5, 5, 5);
@@ -65,8 +65,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
             }
             gridBagConstraints.gridy++;
             panel.add(jComboBox, gridBagConstraints);
-            // Option type 2 gives OK and Cancel buttons, and -1 shows no icon; only a return of 0
-            // (OK) counts as a choice, so closing the window counts as a cancel.
+            // Only OK counts as a choice, so closing the window counts as a cancel.
             if (JOptionPane.showConfirmDialog(parent, panel, localizedResources.getValue("SELECT_EIAGENT_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE) == JOptionPane.OK_OPTION)
             {
                 this.setEIAgentGenerator((EIAgentGenerator)jComboBox.getSelectedItem());

@@ -47,8 +47,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.action
 			}
 			gridBagConstraints.gridy++;
 			jPanel.add(jComboBox, gridBagConstraints);
-			// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; a return of
-			// 0 means OK, while Cancel or closing the dialog gives other values.
+			// Cancel or closing the dialog does not count as OK.
 			int answer = JOptionPane.showConfirmDialog(parent, jPanel, localizedResources.getValue("SELECT_SCENE_DIALOG_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			if (answer == JOptionPane.OK_OPTION)
 			{

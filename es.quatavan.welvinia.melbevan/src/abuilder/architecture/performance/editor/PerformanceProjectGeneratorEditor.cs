@@ -318,8 +318,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.architecture.performance.editor
 		///          </summary>
 		protected internal override void buildComponents()
 		{
-			// Layout constants: fill 2 is horizontal and 0 none, anchor 17 is west, gridwidth -1
-			// means relative (up to the last cell) and 0 means remainder of the row.
 			global::java.awt.GridBagConstraints c = new global::java.awt.GridBagConstraints();
 			c.insets = new global::java.awt.Insets(5, 5, 5, 5);
 			c.fill = global::java.awt.GridBagConstraints.HORIZONTAL;
