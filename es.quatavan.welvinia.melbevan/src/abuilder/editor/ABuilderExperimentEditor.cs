@@ -155,16 +155,14 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		{
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-			// Fill 2 is horizontal and anchor 17 is west: the label stays left and only stretches
-			// sideways.
+			// The label stays left and only stretches sideways.
 			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.anchor = GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.weightx = 0f;
 			gridBagConstraints.weighty = 0f;
-			// Width -1 makes the label next-to-last in its row, leaving the rest of the row to the
-			// name field.
+			// The label is next-to-last in its row, leaving the rest of the row to the name field.
 			gridBagConstraints.gridwidth = GridBagConstraints.RELATIVE;
 			add(new JLabel(), gridBagConstraints, NAME_LABEL);
 			JTextField jTextField = new JTextField();
@@ -173,7 +171,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			jTextField.addFocusListener(this);
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
-			// Width 0 ends the row, so the next component starts a new row.
+			// The field ends the row, so the next component starts a new row.
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			add(jTextField, gridBagConstraints, NAME_TEXT_FIELD);
 			JTextArea jTextArea = new JTextArea();
@@ -181,7 +179,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			JScrollPane jScrollPane = new JScrollPane(jTextArea);
 			gridBagConstraints.gridy++;
 			gridBagConstraints.gridx = 0;
-			// Weighty 1 and fill 1 (both) let the description take all spare height and width.
+			// Weighty 1 and fill BOTH let the description take all spare height and width.
 			gridBagConstraints.weighty = 1f;
 			gridBagConstraints.fill = GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;

@@ -97,7 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			{
 				JScrollPane scrollPane = (JScrollPane)getComponent(DESCRIPTION_SCROLL_PANE);
 				JTextArea textArea = (JTextArea)scrollPane.getViewport().getView();
-				// The area is fetched through the viewport because child 2 is the scroll pane, not
+				// The area is fetched through the viewport because that child is the scroll pane, not
 				// the area.
 				string text = textArea.getText().Trim();
 				if ("" == text)
@@ -166,8 +166,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
-			// Anchor 17 is west and fill 2 horizontal; gridwidth -1 below makes the label
-			// next-to-last in row 0.
+			// The RELATIVE gridwidth below makes the label next-to-last in row 0.
 			gridBagConstraints.anchor = GridBagConstraints.WEST;
 			gridBagConstraints.gridy = 0;
 			gridBagConstraints.gridx = 0;
@@ -180,7 +179,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			jTextField.addFocusListener(this);
 			gridBagConstraints.gridx++;
 			gridBagConstraints.weightx = 1f;
-			// Width 0 makes the name field last in its row so the description starts on a new one.
+			// The name field is last in its row so the description starts on a new one.
 			gridBagConstraints.gridwidth = GridBagConstraints.REMAINDER;
 			add(jTextField, gridBagConstraints, NAME_TEXT_FIELD);
 			JTextArea jTextArea = new JTextArea();

@@ -95,8 +95,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			constraints.weighty = 0.0F;
 			constraints.gridwidth = 1;
 
-			// Components are added at fixed indexes, and getComponent(0) and getComponent(1)
-			// elsewhere depend on the label being 0 and the field being 1.
+			// Components are added at fixed indexes, which the getComponent lookups elsewhere
+			// depend on.
 			add(new JLabel(), constraints, CONSTANT_LABEL);
 			JTextField comp = new JTextField();
 			// Enter and loss of focus both commit the value, so it is applied however typing ends.

@@ -143,9 +143,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
         }
 
         // Same insert or remove rule as stopEditingMonitoring, but for the dummy-agent service and
-        // its box at index 4. This method reads the model without checking it for null first, so
-        // callers must not reach it with no model. stopEditing checks this; actionPerformed does
-        // not.
+        // its box. This method reads the model without checking it for null first, so callers must
+        // not reach it with no model. stopEditing checks this; actionPerformed does not.
         [LineNumberTable(new byte[] { 
             161, 0x9b, 0x6d, 0x71, 0x83, 0x88, 0x6c, 0x8d, 0x66, 0x68, 0x79, 0xc2, 0xa2, 0x88, 0x8d, 0x66, 
             0x68, 0x79, 0xc2

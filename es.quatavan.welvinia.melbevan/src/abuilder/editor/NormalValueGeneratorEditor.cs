@@ -62,7 +62,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
             return false;
         }
 
-        // Same rule as stopEditingMeanValue, for the deviation field at index 3.
+        // Same rule as stopEditingMeanValue, for the deviation field.
         [LineNumberTable(new byte[] { 160, 220, 0xab, 0x6d, 0x92, 0x8d, 0x84, 0x6d, 0x66, 0x68, 120, 0xc2, 0xe2, 0x45 })]
         public virtual bool stopEditingDeviationValue()
         {

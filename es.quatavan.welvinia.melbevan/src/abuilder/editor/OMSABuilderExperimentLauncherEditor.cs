@@ -29,9 +29,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 		protected internal virtual AbstractABuilderExperimentLauncherEditor getProcessEditor()
 		{
 			java.awt.Component component;
-			// The child at index 3 is always the nested editor (PROCESS_EDITOR), because
-			// buildComponents adds children at fixed indices. Reordering those add calls breaks
-			// every getComponent lookup in this class.
+			// The child at PROCESS_EDITOR is always the nested editor, because buildComponents adds
+			// children at fixed indices. Reordering those add calls breaks every getComponent lookup
+			// in this class.
 			component = getComponent(PROCESS_EDITOR);
 			return (AbstractABuilderExperimentLauncherEditor) component;
 		}
@@ -82,8 +82,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			
 
 			c.insets = new java.awt.Insets(5, 5, 5, 5);
-			// 17 is GridBagConstraints.WEST and fill 0 is NONE, so the label keeps its natural
-			// size at the left.
+			// The label keeps its natural size at the left.
 			c.anchor = GridBagConstraints.WEST;
 			c.fill = GridBagConstraints.NONE;
 			
@@ -100,8 +99,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			omsConfigurationTextField.addFocusListener(this);
 			c.gridx += 1;
 			c.weightx = 1;
-			// Fill 2 (HORIZONTAL) with weightx 1 lets only the text field absorb extra width.
-			// Gridwidth -1 (RELATIVE) makes it the next-to-last cell in the row.
+			// With weightx 1 only the text field absorbs extra width. It is the next-to-last cell
+			// in the row.
 			c.fill = GridBagConstraints.HORIZONTAL;
 			c.gridwidth = GridBagConstraints.RELATIVE;
 			add(omsConfigurationTextField, c, OMS_CONFIGURATION_TEXT_FIELD);
@@ -120,8 +119,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.editor
 			c.gridx = 0;
 			c.weightx = 1;
 			c.weighty = 1;
-			// Fill 1 (BOTH) with gridwidth and gridheight 0 (REMAINDER) lets the nested editor
-			// take all remaining space below the first row.
+			// The nested editor takes all remaining space below the first row.
 			c.fill = GridBagConstraints.BOTH;
 			c.gridwidth = GridBagConstraints.REMAINDER;
 			c.gridheight = GridBagConstraints.REMAINDER;
