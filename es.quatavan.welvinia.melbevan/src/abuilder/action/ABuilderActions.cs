@@ -279,7 +279,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.action
 			ABuilderProject currentProject = properties.getProject();
 			if (currentProject != null && properties.isProjectModified())
 			{
-				// Same Yes, No and Cancel prompt as the open action: 0 saves first, 1 goes on,
+				// Same Yes, No and Cancel prompt as the open action: Yes saves first, No goes on,
 				// anything else aborts.
 				int res = JOptionPane.showConfirmDialog((java.awt.Component)@event.getSource(), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_MESSAGE"), l10n.getValue("SAVE_PROJECT_BEFORE_OPEN_TITLE"), JOptionPane.YES_NO_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 				if (res == JOptionPane.YES_OPTION)
