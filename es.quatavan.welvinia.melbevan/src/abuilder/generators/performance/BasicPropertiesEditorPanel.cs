@@ -153,7 +153,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 						field.removeFocusListener(this);
 						field.setText(properties.getString("BaseDir"));
 						DoubleResourceBundle localization = getLocalization();
-						// Message type 0 is JOptionPane.ERROR_MESSAGE.
 						JOptionPane.showMessageDialog(this, localization.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_MESSAGE", text), localization.getValue("BASE_DIR_NOT_DIRECTORY_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 						field.addActionListener(this);
 						field.addFocusListener(this);
@@ -284,8 +283,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			if (readable != 0)
 			{
 				DoubleResourceBundle localization = getLocalization();
-				// Option type 0 is YES_NO_OPTION and message type 3 is QUESTION_MESSAGE. The
-				// answer 0 is YES.
 				int answer = JOptionPane.showConfirmDialog(this, localization.getValue("LOAD_PREVIOUS_PROPERTIES_MESSAGE"), localization.getValue("LOAD_PREVIOUS_PROPERTIES_TITLE"), JOptionPane.YES_NO_OPTION, JOptionPane.QUESTION_MESSAGE);
 				if (answer == JOptionPane.YES_OPTION)
 				{
@@ -351,7 +348,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		protected internal override void buildEditorComponents() {
 			GridBagConstraints constraints = new GridBagConstraints();
 			constraints.insets = new Insets(5, 5, 5, 5);
-			// Anchor 17 is WEST. Fill 0 is NONE, 2 is HORIZONTAL and 1 is BOTH.
 			constraints.anchor = GridBagConstraints.WEST;
 			JLabel baseDirLabel = new JLabel();
 			constraints.fill = GridBagConstraints.NONE;
@@ -367,8 +363,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			constraints.gridx = constraints.gridx + 1;
 			constraints.weightx = 1;
 			constraints.fill = GridBagConstraints.HORIZONTAL;
-			// Gridwidth -1 is RELATIVE, so the field takes all but the last cell of the row and
-			// the button (gridwidth 0, REMAINDER) ends the row.
+			// The field takes all but the last cell of the row and the button ends the row.
 			constraints.gridwidth = GridBagConstraints.RELATIVE;
 			add(baseDirField, constraints, BASE_DIR_TEXT_FIELD);
 			JButton baseDirButton = new JButton();

@@ -239,8 +239,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			constraints.weightx = 1.0f;
 			constraints.weighty = 1.0f;
 			constraints.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
-			// A gridheight of 0 is REMAINDER, making the role list the last row and letting it
-			// take the remaining vertical space.
+			// Makes the role list the last row and lets it take the remaining vertical space.
 			constraints.gridheight = global::java.awt.GridBagConstraints.REMAINDER;
 			add(roleListScrollPane, constraints, AGENT_ROLES_SCROLL);
 		}

@@ -190,14 +190,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
             java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
             gridBagConstraints.gridx = 0;
             gridBagConstraints.gridy = 0;
-            // 17 is GridBagConstraints.WEST, so labels are left-aligned.
+            // Labels are left-aligned.
             gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
             gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
             add(classPackageLabel, gridBagConstraints);
             gridBagConstraints = new java.awt.GridBagConstraints();
             gridBagConstraints.gridx = 1;
             gridBagConstraints.gridy = 0;
-            // 1 is GridBagConstraints.BOTH.
             gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
             gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
             add(classPackage, gridBagConstraints);

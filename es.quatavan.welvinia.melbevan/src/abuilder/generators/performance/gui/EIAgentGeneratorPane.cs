@@ -339,7 +339,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			java.awt.GridBagConstraints gridBagConstraints = new java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 2;
-			// 17 is GridBagConstraints.WEST. Rows 0 and 1 are left to the base layout.
+			// Rows 0 and 1 are left to the base layout.
 			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.agentRolesLabel, gridBagConstraints);
@@ -347,7 +347,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 2;
 			gridBagConstraints.anchor = java.awt.GridBagConstraints.WEST;
-			// 3 is GridBagConstraints.VERTICAL.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.VERTICAL;
 			gridBagConstraints.insets = new java.awt.Insets(5, 5, 5, 5);
 			this.add(this.agentRoles, gridBagConstraints);
@@ -373,8 +372,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.gridy = 5;
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.weighty = 1f;
-			// 1 is BOTH, and a gridwidth and gridheight of 0 are REMAINDER, so the table takes all
-			// leftover space.
+			// The table takes all leftover space.
 			gridBagConstraints.fill = java.awt.GridBagConstraints.BOTH;
 			gridBagConstraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = java.awt.GridBagConstraints.REMAINDER;

@@ -155,8 +155,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		{
 			base.setLayout();
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
-			// 2 is GridBagConstraints.HORIZONTAL. The label and combo box sit in row 5, below the
-			// rows the base pane lays out.
+			// The label and combo box sit in row 5, below the rows the base pane lays out.
 			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;

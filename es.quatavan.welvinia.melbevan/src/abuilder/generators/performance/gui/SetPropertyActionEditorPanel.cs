@@ -83,15 +83,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.gridx = 0;
 			constraints.weightx = 0f;
 			constraints.weighty = 0f;
-			// A gridheight of -1 is GridBagConstraints.RELATIVE and fill 2 is HORIZONTAL, so the
-			// label stays one line high.
+			// The label stays one line high.
 			constraints.gridheight = java.awt.GridBagConstraints.RELATIVE;
 			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			base.add(this.propertyName, constraints);
 			constraints.gridx++;
 			constraints.weightx = 1f;
-			// A gridwidth of 0 is REMAINDER, so the text field ends the row and takes the
-			// remaining width.
+			// The text field ends the row and takes the remaining width.
 			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
 			constraints.fill = java.awt.GridBagConstraints.HORIZONTAL;
 			base.add(textField, constraints);
@@ -112,8 +110,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			constraints.weightx = 1f;
 			constraints.weighty = 1f;
 			constraints.gridwidth = java.awt.GridBagConstraints.REMAINDER;
-			// REMAINDER in both directions with fill 1 (BOTH) lets the expression area take all
-			// space left over.
+			// The expression area takes all space left over.
 			constraints.gridheight = java.awt.GridBagConstraints.REMAINDER;
 			constraints.fill = java.awt.GridBagConstraints.BOTH;
 			base.add(this.expression, constraints);

@@ -134,7 +134,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.weightx = 1f;
 			gridBagConstraints.weighty = 1f;
-			// 2 is GridBagConstraints.HORIZONTAL: components stretch in width only.
+			// Components stretch in width only.
 			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
 			gridBagConstraints.gridx = 0;

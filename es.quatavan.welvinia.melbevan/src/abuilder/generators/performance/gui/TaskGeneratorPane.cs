@@ -20,8 +20,6 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// The panel is prepared before it goes into the option pane, because pack() below
 				// sizes the dialog from the panel's current contents.
 				panel.showPanel();
-				// Message type -1 is PLAIN_MESSAGE (no icon) and option type 2 is
-				// OK_CANCEL_OPTION, so getValue() yields 0 for OK and 2 for Cancel.
 				global::javax.swing.JOptionPane jOptionPane = new global::javax.swing.JOptionPane(panel, global::javax.swing.JOptionPane.PLAIN_MESSAGE, global::javax.swing.JOptionPane.OK_CANCEL_OPTION, null);
 				// The dialog is parented to the add button so that it opens centred over it, and
 				// its title comes from the panel's own properties, not the pane's.
@@ -30,8 +28,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				dialog.pack();
 				dialog.setVisible(true);
 				// Swing leaves getValue() null when the dialog is closed without pressing a
-				// button; that case is mapped to 2, the CANCEL_OPTION value of JOptionPane, so
-				// callers treat a closed window as a cancel.
+				// button; that case is mapped to CANCEL_OPTION, so callers treat a closed window
+				// as a cancel.
 				return (jOptionPane.getValue() != null) ? ((global::java.lang.Integer)jOptionPane.getValue()).intValue() : global::javax.swing.JOptionPane.CANCEL_OPTION;
 			}
 
@@ -55,7 +53,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 				// first dialog opens again on the same model, so earlier input stays.
 				while (true)
 				{
-					// Any result other than 0 (OK) ends the loop, so Cancel and closing the window
+					// Any result other than OK ends the loop, so Cancel and closing the window
 					// both drop the whole addition.
 					if (global::javax.swing.JOptionPane.OK_OPTION != showAddDialog(createTaskActionGeneratorPane))
 					{
@@ -772,8 +770,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void setLayout()
 		{
-			// Row 2 holds the properties table and row 3 the action list; fill 1 is BOTH,
-			// gridwidth 0 is REMAINDER and gridheight -1 is RELATIVE.
+			// Row 2 holds the properties table and row 3 the action list.
 			base.setLayout();
 			global::java.awt.GridBagConstraints gridBagConstraints = new global::java.awt.GridBagConstraints();
 			gridBagConstraints.gridx = 0;
@@ -819,7 +816,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 			gridBagConstraints.weightx = 1.0;
 			gridBagConstraints.weighty = 1.0;
 			gridBagConstraints.fill = global::java.awt.GridBagConstraints.BOTH;
-			// Gridheight 0 (REMAINDER) makes the action list take the last row.
+			// Gridheight REMAINDER makes the action list take the last row.
 			gridBagConstraints.gridwidth = global::java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.gridheight = global::java.awt.GridBagConstraints.REMAINDER;
 			gridBagConstraints.insets = new global::java.awt.Insets(5, 5, 5, 5);
