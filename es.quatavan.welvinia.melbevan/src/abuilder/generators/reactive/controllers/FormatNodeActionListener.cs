@@ -56,11 +56,10 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			// live edit would change the node before its original values were saved.
 			graphNodeEditorPanel.backupNodeValues();
 			graphNodeEditorPanel.setAutoApply(true);
-			// Option type 2 gives OK and Cancel buttons, and message type -1 shows no icon. The
-			// view is the parent, so the dialog is centred over it.
+			// The view is the parent, so the dialog is centred over it.
 			int result = javax.swing.JOptionPane.showConfirmDialog(owner.controller.getView(), graphNodeEditorPanel, bundle.getValue("FORMAT_NODE_TITLE"), javax.swing.JOptionPane.OK_CANCEL_OPTION, javax.swing.JOptionPane.PLAIN_MESSAGE, null);
-			// Any result other than 0, the OK button, counts as a rejection. This includes Cancel
-			// and closing the window, and in each case the live edits are rolled back.
+			// Any result other than OK counts as a rejection. This includes Cancel and closing
+			// the window, and in each case the live edits are rolled back.
 			if (result != javax.swing.JOptionPane.OK_OPTION)
 			{
 				graphNodeEditorPanel.restoreNodeValues();

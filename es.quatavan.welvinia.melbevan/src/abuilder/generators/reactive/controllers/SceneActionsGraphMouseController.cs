@@ -32,8 +32,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			jFileChooser.addChoosableFileFilter(new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension("png", doubleResourceBundle.getValue("PNG_FILE_FORMAT_HELP")));
 			jFileChooser.addChoosableFileFilter(new es.quatavan.welvinia.renvilor.gui.FileFilterByExtension("svg", doubleResourceBundle.getValue("SVG_FILE_FORMAT_HELP")));
 			int answer = jFileChooser.showSaveDialog(controller.getView());
-			// Zero is JFileChooser.APPROVE_OPTION; cancelling or closing the chooser saves
-			// nothing.
+			// Cancelling or closing the chooser saves nothing.
 			if (answer == JFileChooser.APPROVE_OPTION)
 			{
 				File file = jFileChooser.getSelectedFile();
@@ -80,8 +79,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				}
 				es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel buttonedTablePanel = new es.quatavan.welvinia.renvilor.gui.ButtonedTablePanel(new es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views.AgentStatusConstraintsEditorPanelModel(list, controller.getSceneType(), controller.getView().getLocale()));
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
-				// Option type 2 is OK_CANCEL_OPTION and message type -1 is PLAIN_MESSAGE; only a
-				// result of 0 (OK) stores the edited list.
+				// Only OK stores the edited list.
 				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("STATUS_CONSTRAINTS_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
 				// Commits any table cell still being edited, so a value typed but not confirmed
 				// with Enter still reaches the list before it is stored.
@@ -133,7 +131,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 				}
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
 				// Same OK/Cancel dialog as for status constraints: the edited copy is stored only
-				// when the result is 0 (OK).
+				// on OK.
 				int answer = JOptionPane.showConfirmDialog(controller.getView(), buttonedTablePanel, doubleResourceBundle.getValue("ACTION_SEQUENCE_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE);
 				// Commits any cell still being edited before the result is checked, so the last
 				// typed value is not lost.
@@ -153,8 +151,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.controllers
 			if (node != null)
 			{
 				es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle doubleResourceBundle = controller.getView().getProperties();
-				// Message type 3 is QUESTION_MESSAGE; the current message is offered as the
-				// starting text.
+				// The current message is offered as the starting text.
 				string text = (string)JOptionPane.showInputDialog(controller.getView(), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION"), doubleResourceBundle.getValue("EXCEPTION_MESSAGE_QUESTION_TITLE"), JOptionPane.QUESTION_MESSAGE, null, null, node.getMessage());
 				// A null result means the dialog was cancelled, and the message is left unchanged.
 				if (text != null)

@@ -194,8 +194,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 		protected internal virtual bool showEditorDialogFor(PropertyConstraint constraint)
 		{
 			PropertyConstraintEditor propertyConstraintEditor = new PropertyConstraintEditor(this, constraint);
-			// Option type 2 is OK/Cancel and message type -1 is plain; 0 means OK. The constraint
-			// is changed only on OK, and a cancel leaves it as it was.
+			// The constraint is changed only on OK, and a cancel leaves it as it was.
 			int answer = JOptionPane.showConfirmDialog(null, propertyConstraintEditor, properties.getValue("PROPERTY_CONSTRAINT_EDITOR_TITLE"), JOptionPane.OK_CANCEL_OPTION, JOptionPane.PLAIN_MESSAGE, null);
 			if (answer == JOptionPane.OK_OPTION)
 			{

@@ -222,8 +222,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.reactive.views
 		{
 			global::es.quatavan.welvinia.renvilor.properties.DoubleResourceBundle properties = controller.getView().getProperties();
 			AgentConstraintEditor agentConstraintEditor = new AgentConstraintEditor(this, constraint);
-			// Option type 2 gives OK and Cancel buttons; 0 is OK. Any other result, including
-			// closing the window, leaves the constraint as it was.
+			// Any result other than OK, including closing the window, leaves the constraint as it
+			// was.
 			int answer = global::javax.swing.JOptionPane.showConfirmDialog(null, agentConstraintEditor, properties.getValue("AGENT_CONSTRAINT_EDITOR_TITLE"), global::javax.swing.JOptionPane.OK_CANCEL_OPTION, global::javax.swing.JOptionPane.PLAIN_MESSAGE, null);
 			if (answer == global::javax.swing.JOptionPane.OK_OPTION)
 			{
