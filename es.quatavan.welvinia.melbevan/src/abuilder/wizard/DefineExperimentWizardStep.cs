@@ -73,8 +73,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 			editorPanel=new DefineExperimentEditorPanel(this, new GridBagLayout());
 			gridBagConstraints=new GridBagConstraints();
 			gridBagConstraints.insets=new Insets(5, 5, 5, 5);
-			// In GridBagConstraints, fill 2 is HORIZONTAL and anchor 17 is WEST; the list row
-			// below switches to fill 1, BOTH, so it takes the spare space.
+			// The list row below switches to BOTH, so it takes the spare space.
 			gridBagConstraints.fill=GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.anchor=GridBagConstraints.WEST;
 			gridBagConstraints.gridy=0;

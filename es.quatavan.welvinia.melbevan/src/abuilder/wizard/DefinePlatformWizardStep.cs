@@ -97,8 +97,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.wizard
 	    javax.swing.ButtonGroup buttonGroup = new javax.swing.ButtonGroup();
 	    GridBagConstraints gridBagConstraints = new GridBagConstraints();
 	    gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-	    // 2 is GridBagConstraints.HORIZONTAL and 17 is WEST, so rows stretch across and sit on the
-	    // left.
+	    // Rows stretch across and sit on the left.
 	    gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 	    gridBagConstraints.anchor = GridBagConstraints.WEST;
 	    gridBagConstraints.gridy = 0;
