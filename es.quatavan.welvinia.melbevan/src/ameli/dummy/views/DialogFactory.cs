@@ -567,8 +567,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.dummy.views
 		/// <param name="throwable"> The error </param>
 		public virtual void showErrorWhenConnect(InetSocketAddress address, Exception throwable)
 		{
-			// The message type 0 is the same as JOptionPane.ERROR_MESSAGE, which the other error
-			// dialogs use by name.
 			JOptionPane.showMessageDialog(controller.getView().getFrame(), properties.getValue("CONNECT_ERROR", new object[]{address, throwable}), properties.getValue("CONNECT_ERROR_TITLE"), JOptionPane.ERROR_MESSAGE);
 		}
 
