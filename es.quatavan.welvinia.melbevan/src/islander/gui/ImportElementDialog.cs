@@ -32,7 +32,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 		private Component buildBottomPane()
 		{
 			JPanel buttonRow = new JPanel();
-			// Axis 0 lays the buttons out left to right; the glue pushes them to the right edge.
+			// Lays the buttons out left to right; the glue pushes them to the right edge.
 			buttonRow.setLayout(new BoxLayout(buttonRow, BoxLayout.X_AXIS));
 			buttonRow.setBorder(BorderFactory.createEmptyBorder(5, 0, 0, 0));
 			buttonRow.add(Box.createHorizontalGlue());
@@ -45,7 +45,7 @@ namespace es.quatavan.welvinia.melbevan.islander.gui
 			jButton.addActionListener(this);
 			buttonRow.add(jButton);
 			JPanel bottomPane = new JPanel();
-			// Axis 1 stacks the separator above the button row.
+			// Stacks the separator above the button row.
 			bottomPane.setLayout(new BoxLayout(bottomPane, BoxLayout.Y_AXIS));
 			bottomPane.setBorder(BorderFactory.createEmptyBorder(0, 5, 5, 5));
 			bottomPane.add(new JSeparator());

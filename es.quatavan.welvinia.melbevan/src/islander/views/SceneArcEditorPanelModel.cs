@@ -264,8 +264,7 @@ namespace es.quatavan.welvinia.melbevan.islander.views
 				// The order of the options matters: index 0 is a message, 1 a time-out and 2 a
 				// scheme. The checks below match on these positions.
 				string[] options = new string[]{properties.getValue("SCENE_MESSAGE_ACTION_TEXT"), properties.getValue("SCENE_TIME_OUT_ACTION_TEXT"), properties.getValue("ILLOCUTION_SCHEME_ACTION_TEXT")};
-				// A message type of -1 gives a plain dialog. Cancelling returns null, which
-				// matches no option, so nothing is added.
+				// Cancelling returns null, which matches no option, so nothing is added.
 				string @option = (string) JOptionPane.showInputDialog(null, properties.getValue("ADD_SCENE_ARC_ACTION_MESSAGE"), properties.getValue("ADD_SCENE_ARC_ACTION_TITLE"), JOptionPane.PLAIN_MESSAGE, null, options, options[0]);
 				if(options[0].Equals(@option))
 				{
