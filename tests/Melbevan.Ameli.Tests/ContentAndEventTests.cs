@@ -1,6 +1,9 @@
 using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.content.xml;
+using es.quatavan.welvinia.melbevan.ameli.kernel.events.normengine;
 using es.quatavan.welvinia.melbevan.ameli.kernel.events.scene;
+using es.quatavan.welvinia.melbevan.ameli.kernel.events.xml;
+using es.quatavan.welvinia.melbevan.ameli.norms;
 using es.quatavan.welvinia.melbevan.ameli.monitors.events;
 using es.quatavan.welvinia.melbevan.ameli.monitors.formatters;
 using org.jdom;
@@ -65,6 +68,23 @@ namespace Melbevan.Ameli.Tests
             Assert.False(data.changeElementKey("price", "unit price"));
             Assert.True(data.isKey("price"));
             Assert.Equal(5, ((java.lang.Integer) data.getElementValue("price")).intValue());
+        }
+
+        [Fact]
+        public void NormEngineEventsReadBackOnlyValueClasses()
+        {
+            var agent = new AgentAttribute("bob", "Buyer");
+            var position = new NormativePositionImpl(new[] { agent }, Scene(), new[] { "pay" });
+            var changed = new ChangedAgentPropertyAction(agent, "credit", new java.lang.Integer(5), 7L);
+            var added = (NormativePositionAddedEvent) NormEngineEventXMLFormatter.toNormEngineEvent(
+                Reparse(NormEngineEventXMLFormatter.toElement(new NormativePositionAddedEvent(position, 8L))));
+            var read = (ChangedAgentPropertyAction) NormEngineEventXMLFormatter.toNormEngineEvent(Reparse(NormEngineEventXMLFormatter.toElement(changed)));
+
+            Assert.True(position.equals(added.getNormativePosition()));
+            Assert.Equal(5, ((java.lang.Integer) read.getValue()).intValue());
+            // A value of any other class, here a peer resource element, is not built.
+            var other = new ChangedAgentPropertyAction(agent, "credit", new es.quatavan.welvinia.melbevan.ameli.onp2p.model.EIInstanciableElement(), 7L);
+            Assert.Null(NormEngineEventXMLFormatter.toNormEngineEvent(Reparse(NormEngineEventXMLFormatter.toElement(other))));
         }
     }
 }

@@ -640,6 +640,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml{
 		{
 			try
 			{
+				if (!hasOnlyValues(new org.jdom.input.SAXBuilder().build(new java.io.StringReader(value)).getRootElement()))
+				{
+					return null;
+				}
 				XMLDecoder xmlDecoder = new XMLDecoder(new ByteArrayInputStream(java.lang.String.instancehelper_getBytes(value)));
                 object object_ = xmlDecoder.readObject();
                 xmlDecoder.close();
@@ -651,6 +655,38 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.events.xml{
             }
 		}
 		
+		// The elements and classes that XMLEncoder writes for property values and normative
+		// positions. Text that names anything else is not decoded, since the decoder would build
+		// any class it names and call its methods.
+		private static readonly System.String[] VALUE_ELEMENTS = { "null", "string", "int", "long", "short", "byte", "double", "float", "boolean", "char", "class", "array", "object", "void" };
+		private static readonly System.String[] VALUE_CLASSES = { "java.lang.String", "java.lang.Integer", "java.lang.Long", "java.lang.Short", "java.lang.Byte", "java.lang.Double", "java.lang.Float", "java.lang.Boolean", "java.lang.Character", "int", "long", "short", "byte", "double", "float", "boolean", "char" };
+		private static readonly System.String[] VALUE_PACKAGES = { "java.util.", "es.quatavan.welvinia.melbevan.ameli.content.", "es.quatavan.welvinia.melbevan.ameli.norms.", "es.quatavan.welvinia.melbevan.common.model.", "es.quatavan.welvinia.melbevan.common.model.impl." };
+
+		private static bool isValueClass(System.String name)
+		{
+			int dot = name.LastIndexOf('.');
+			return (System.Array.IndexOf(VALUE_CLASSES, name) >= 0) || (System.Array.IndexOf(VALUE_PACKAGES, name.Substring(0, dot + 1)) >= 0);
+		}
+
+		private static bool hasOnlyValues(Element element)
+		{
+			Iterator it = element.getChildren().iterator();
+			while (it.hasNext())
+			{
+				Element e = (Element) it.next();
+				System.String name = e.getName();
+				System.String className = name.Equals("class") ? e.getTextTrim() : e.getAttributeValue("class");
+				System.String method = e.getAttributeValue("method");
+				if ((System.Array.IndexOf(VALUE_ELEMENTS, name) < 0) || (className != null && !isValueClass(className))
+					|| (method != null && !method.Equals("add") && !method.Equals("put"))
+					|| (element.getName().Equals("object") && !name.Equals("void")) || !hasOnlyValues(e))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Element addPropertyAndValue(DefaultChangedPropertyEvent a, Element e)
 		{
