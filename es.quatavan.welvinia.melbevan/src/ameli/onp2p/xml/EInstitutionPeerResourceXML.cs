@@ -161,6 +161,16 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.xml
 			
             Element eiinstanciableElement = element.getChild(INSTANCIABLE_ELEMENTS_TAG);
             java.util.List eiinstanciableElementList = eiinstanciableElement.getChildren("eiInstanciableElement");
+			java.util.Iterator iter = eiinstanciableElementList.iterator();
+			while (iter.hasNext())
+			{
+				// Entries that EIInstanciableElementXML cannot read are dropped, as the writer does.
+				model.EIInstanciableElement ei = EIInstanciableElementXML.readElementData((Element) iter.next(), new model.EIInstanciableElement());
+				if (ei != null)
+				{
+					peerResource.addEIInstanciableElement(ei);
+				}
+			}
 			return peerResource;
 		}
 	}
