@@ -1,4 +1,7 @@
+using es.quatavan.welvinia.melbevan.ameli.onp2p.id.impl;
+using es.quatavan.welvinia.melbevan.ameli.onp2p.messages.impl;
 using es.quatavan.welvinia.melbevan.ameli.onp2p.model;
+using es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLayer.impl;
 using es.quatavan.welvinia.melbevan.ameli.onp2p.xml;
 using Xunit;
 
@@ -24,6 +27,26 @@ namespace Melbevan.Ameli.Tests
             Assert.Equal("auction", element.getId());
             Assert.Equal(EIInstanciableElement.SCENE_ELEMENT, element.getElementType());
             Assert.True(element.isInstanciable());
+        }
+
+        [Fact]
+        public void MessageBetweenEndPointsIsSentAndJoinedBack()
+        {
+            var message = new MessageImpl();
+            message.setSender(new EndPointIDImpl("17", new java.net.InetSocketAddress("127.0.0.1", 7001)));
+            message.setReceiver(new EndPointIDImpl("18", new java.net.InetSocketAddress("127.0.0.1", 7002)));
+            var bytes = new java.io.ByteArrayOutputStream();
+            new java.io.ObjectOutputStream(bytes).writeObject(message);
+            byte[] data = bytes.toByteArray();
+
+            var joiner = new DataChunkJoiner();
+            joiner.processData(TransmissionHandler.intToByteArray(data.Length));
+            joiner.processData(data);
+
+            var read = joiner.pollMessage();
+            Assert.True(((EndPointIDImpl) message.getSender()).equals(read.getSender()));
+            Assert.True(((EndPointIDImpl) message.getReceiver()).equals(read.getReceiver()));
+            Assert.Null(read.getReplyTo());
         }
     }
 }

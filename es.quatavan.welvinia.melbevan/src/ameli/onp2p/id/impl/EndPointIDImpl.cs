@@ -8,6 +8,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.id.impl
 	/// An identifier bound to a socket address; two instances are equal only when both the
 	/// identifier and the address match.
 	/// </summary>
+	[System.Serializable]
 	public class EndPointIDImpl : IDImpl, EndPointID, ID
 	{
 		protected internal InetSocketAddress inetSocketAddress;

@@ -6,7 +6,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.id.impl
 	/// <summary>
 	/// Base for identifiers compared by their string value; a null identifier is allowed.
 	/// </summary>
-	public abstract class IDImpl : java.lang.Object, ID
+	[System.Serializable]
+	public abstract class IDImpl : java.lang.Object, ID, java.io.Serializable.__Interface
 	{
 		private string identifier;
 
