@@ -29,24 +29,44 @@ namespace Melbevan.Ameli.Tests
             Assert.True(element.isInstanciable());
         }
 
+        // What a peer's transmission handler sends for an object: its length, then its bytes.
+        static DataChunkJoiner Joined(object sent)
+        {
+            var bytes = new java.io.ByteArrayOutputStream();
+            new java.io.ObjectOutputStream(bytes).writeObject(sent);
+            byte[] data = bytes.toByteArray();
+            var joiner = new DataChunkJoiner();
+            joiner.processData(TransmissionHandler.intToByteArray(data.Length));
+            joiner.processData(data);
+            return joiner;
+        }
+
+        [System.Serializable]
+        public class Note
+        {
+            public static int built;
+            [System.Runtime.Serialization.OnDeserialized]
+            void Built(System.Runtime.Serialization.StreamingContext context) => built++;
+        }
+
         [Fact]
         public void MessageBetweenEndPointsIsSentAndJoinedBack()
         {
             var message = new MessageImpl();
             message.setSender(new EndPointIDImpl("17", new java.net.InetSocketAddress("127.0.0.1", 7001)));
             message.setReceiver(new EndPointIDImpl("18", new java.net.InetSocketAddress("127.0.0.1", 7002)));
-            var bytes = new java.io.ByteArrayOutputStream();
-            new java.io.ObjectOutputStream(bytes).writeObject(message);
-            byte[] data = bytes.toByteArray();
 
-            var joiner = new DataChunkJoiner();
-            joiner.processData(TransmissionHandler.intToByteArray(data.Length));
-            joiner.processData(data);
-
-            var read = joiner.pollMessage();
+            var read = Joined(message).pollMessage();
             Assert.True(((EndPointIDImpl) message.getSender()).equals(read.getSender()));
             Assert.True(((EndPointIDImpl) message.getReceiver()).equals(read.getReceiver()));
             Assert.Null(read.getReplyTo());
+        }
+
+        [Fact]
+        public void ObjectOtherThanAMessageIsNotBuiltFromPeerBytes()
+        {
+            Assert.Null(Joined(new Note()).pollMessage());
+            Assert.Equal(0, Note.built);
         }
     }
 }

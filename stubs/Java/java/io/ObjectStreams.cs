@@ -30,9 +30,21 @@ namespace java.io
         public ObjectInputStream(InputStream @in) { this.@in = @in ?? throw new java.lang.NullPointerException(); }
         public virtual object readObject()
         {
-            try { return ((BoxedRoot)new BF().Deserialize(IOUtil.toStream(@in))).v; }
+            try { return ((BoxedRoot)new BF { Binder = new Resolver(this) }.Deserialize(IOUtil.toStream(@in))).v; }
             catch (System.Runtime.Serialization.SerializationException e) { throw new StreamCorruptedException(e.Message); }
             catch (System.InvalidCastException e) { throw new StreamCorruptedException(e.Message); }
+        }
+        // As in Java, every class in the stream passes through resolveClass before an object of it is built.
+        protected virtual java.lang.Class resolveClass(ObjectStreamClass desc) => desc.forClass();
+        sealed class Resolver : System.Runtime.Serialization.SerializationBinder
+        {
+            readonly ObjectInputStream s;
+            internal Resolver(ObjectInputStream s) { this.s = s; }
+            public override System.Type BindToType(string assemblyName, string typeName)
+            {
+                var t = System.Reflection.Assembly.Load(assemblyName).GetType(typeName, true);
+                return t == typeof(BoxedRoot) ? t : s.resolveClass(ObjectStreamClass.lookup(t)).type;
+            }
         }
         public override int read() => @in.read();
         public override int read(byte[] b, int off, int len) => @in.read(b, off, len);
@@ -42,6 +54,15 @@ namespace java.io
         public virtual int readInt() => (next() << 24) | (next() << 16) | (next() << 8) | next();
         public virtual float readFloat() => System.BitConverter.ToSingle(System.BitConverter.GetBytes(readInt()), 0);
         public override void close() => @in.close();
+    }
+
+    public class ObjectStreamClass : java.lang.Object
+    {
+        readonly java.lang.Class cl;
+        ObjectStreamClass(java.lang.Class cl) { this.cl = cl; }
+        public static ObjectStreamClass lookup(java.lang.Class cl) => new ObjectStreamClass(cl);
+        public virtual string getName() => cl.getName();
+        public virtual java.lang.Class forClass() => cl;
     }
 
     [System.Serializable]
@@ -58,5 +79,10 @@ namespace java.io
     public class StreamCorruptedException : ObjectStreamException
     {
         public StreamCorruptedException(string message) : base(message) { }
+    }
+    [System.Serializable]
+    public class InvalidClassException : ObjectStreamException
+    {
+        public InvalidClassException(string cname, string reason) : base(cname + "; " + reason) { }
     }
 }

@@ -58,10 +58,15 @@ namespace java.net
     }
 
     [System.Serializable]
-    public class InetAddress : java.lang.Object, java.io.Serializable.__Interface
+    public class InetAddress : java.lang.Object, java.io.Serializable.__Interface, SRS.ISerializable
     {
         internal readonly N.IPAddress addr; internal string host;
         internal InetAddress(string host, N.IPAddress addr) { this.host = host; this.addr = addr; }
+        // Serialized as Java does, as the host name and the address, naming no class of its own fields.
+        protected InetAddress(SRS.SerializationInfo info, SRS.StreamingContext context)
+        { host = info.GetString("hostName"); addr = new N.IPAddress((byte[])info.GetValue("address", typeof(byte[]))); }
+        public virtual void GetObjectData(SRS.SerializationInfo info, SRS.StreamingContext context)
+        { info.AddValue("hostName", host); info.AddValue("address", addr.GetAddressBytes()); }
         internal static InetAddress of(string host, N.IPAddress a) => a.AddressFamily == N.Sockets.AddressFamily.InterNetworkV6 ? new Inet6Address(host, a) : new Inet4Address(host, a);
         public static InetAddress getByName(string host)
         {
@@ -89,9 +94,17 @@ namespace java.net
         public override string toString() => (host ?? "") + "/" + getHostAddress();
     }
     [System.Serializable]
-    public sealed class Inet4Address : InetAddress { internal Inet4Address(string host, N.IPAddress a) : base(host, a) { } }
+    public sealed class Inet4Address : InetAddress
+    {
+        internal Inet4Address(string host, N.IPAddress a) : base(host, a) { }
+        Inet4Address(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
+    }
     [System.Serializable]
-    public sealed class Inet6Address : InetAddress { internal Inet6Address(string host, N.IPAddress a) : base(host, a) { } }
+    public sealed class Inet6Address : InetAddress
+    {
+        internal Inet6Address(string host, N.IPAddress a) : base(host, a) { }
+        Inet6Address(SRS.SerializationInfo info, SRS.StreamingContext context) : base(info, context) { }
+    }
 
     [System.Serializable]
     public abstract class SocketAddress : java.lang.Object, java.io.Serializable.__Interface

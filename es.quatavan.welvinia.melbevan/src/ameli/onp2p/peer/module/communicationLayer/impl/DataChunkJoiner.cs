@@ -14,6 +14,21 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         private int readMessageBytes;
         private global::org.apache.log4j.Logger logger;
 
+        // Resolves only the classes a peer message is made of, so bytes from a peer that name any
+        // other class are refused before an object of that class is built.
+        private sealed class MessageInputStream : global::java.io.ObjectInputStream {
+            public MessageInputStream(global::java.io.InputStream @in) : base(@in) {
+            }
+
+            protected override global::java.lang.Class resolveClass(global::java.io.ObjectStreamClass desc) {
+                string name = desc.getName();
+                if (name.StartsWith("es.quatavan.welvinia.melbevan.ameli.onp2p.") || name.Equals("java.net.InetSocketAddress") || name.Equals("java.net.Inet4Address") || name.Equals("java.net.Inet6Address")) {
+                    return base.resolveClass(desc);
+                }
+                throw new global::java.io.InvalidClassException(name, "not a class of a peer message");
+            }
+        }
+
         public static int byteArrayToInt(byte[] b) {
             return ((b[0] << 24) + (b[1] << 16) + (b[2] << 8) + b[3]);
         }
@@ -22,7 +37,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onp2p.peer.module.communicationLay
         private Message unserializeMessage(byte[] serializeMessage) {
             try {
                 global::java.io.ByteArrayInputStream byteArrayInputStream = new global::java.io.ByteArrayInputStream(serializeMessage);
-                global::java.io.ObjectInputStream objectInputStream = new global::java.io.ObjectInputStream(byteArrayInputStream);
+                global::java.io.ObjectInputStream objectInputStream = new MessageInputStream(byteArrayInputStream);
                 object @object = objectInputStream.readObject();
                 objectInputStream.close();
                 byteArrayInputStream.close();
