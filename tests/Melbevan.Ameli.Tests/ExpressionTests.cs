@@ -76,5 +76,16 @@ namespace Melbevan.Ameli.Tests
             Assert.False(Bool("?x = \"ann\" or money > 10", variables, properties, bindings));
             Assert.Throws<ExceptionParser>(() => Bool("?y = 1", variables, properties, bindings));
         }
+
+        [Fact]
+        public void ParserTellsWhetherTheWholeExpressionWasProcessed()
+        {
+            var whole = new ExpressioParser(new ExpressioTokenizer("1 + 2"), null, null, null, null, null);
+            Assert.NotNull(whole.NUMERIC());
+            Assert.True(whole.processatTot());
+            var part = new ExpressioParser(new ExpressioTokenizer("1 + 2)"), null, null, null, null, null);
+            Assert.NotNull(part.NUMERIC());
+            Assert.False(part.processatTot());
+        }
     }
 }

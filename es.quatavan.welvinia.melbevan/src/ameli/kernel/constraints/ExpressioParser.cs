@@ -1036,8 +1036,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel.constraints
 		[global::IKVM.Attributes.LineNumberTable(321)]
 		public virtual bool processatTot()
 		{
-			// True while tokens remain, so a false result means the whole input was consumed.
-			return tokens.hasNextToken();
+			// True once no tokens remain, so a false result means part of the input was left over.
+			return !tokens.hasNextToken();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
