@@ -74,9 +74,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 		public override void  propertyValueChanged(System.String property, System.Object value)
 		{
 			// Wait while the manager is dispatching a previous event.
-			while (manager.eInstitutionEnvironment.blockProperty(property) == null)
+			lock (manager.waitBlockEvents)
 			{
-				lock (manager.waitBlockEvents)
+				while (manager.eInstitutionEnvironment.blockProperty(property) == null)
 				{
 					try
 					{
@@ -122,9 +122,9 @@ namespace es.quatavan.welvinia.melbevan.ameli.kernel
 				// on waitBlockEvents and retries, and an interrupt only leads to another attempt.
 				// An unknown property throws IllegalArgumentException and falls through to the
 				// scene path.
-				while (pse.blockProperty(propertyName) == null)
+				lock (manager.waitBlockEvents)
 				{
-					lock (manager.waitBlockEvents)
+					while (pse.blockProperty(propertyName) == null)
 					{
 						try
 						{
