@@ -110,5 +110,32 @@ namespace Melbevan.Ameli.Tests
             thread.interrupt();
             Assert.True(receive.Done.Wait(5000));
         }
+
+        // The monitor window as charting sees it: the events of the clicked property are given.
+        sealed class PropertyEventsView : es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SimpleMonToolGUI
+        {
+            readonly java.util.List events;
+            public PropertyEventsView(java.util.List events) { this.events = events; }
+            public override java.util.List getPropertyMonitorEventsFor(javax.swing.tree.TreePath path) => events;
+        }
+
+        [Fact]
+        public void AppendedChartPropertyTakesThePreviousValues()
+        {
+            var events = new java.util.ArrayList();
+            events.add(new ChangedAgentPropertyValueEvent(3L, "platform", "federation", "fishing", "bob", "FisherMan", "money", new java.lang.Integer(5)));
+            events.add(new ChangedAgentPropertyValueEvent(8L, "platform", "federation", "fishing", "bob", "FisherMan", "money", new java.lang.Integer(9)));
+            var view = new PropertyEventsView(events);
+            var controller = new es.quatavan.welvinia.melbevan.common.chart.ChartController();
+            var menu = new es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.MonitorTreePopupMenu(new javax.swing.JTree(new javax.swing.tree.DefaultTreeModel(new javax.swing.tree.DefaultMutableTreeNode("root"))), controller, view);
+            var series = (es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries)controller.addChartProperty("bob.FisherMan.money");
+
+            menu.addPropertyPreviousValues(series, new javax.swing.tree.TreePath("root"));
+
+            var xy = series.getXYSeries();
+            Assert.Equal(2, xy.getItemCount());
+            Assert.Equal(8.0, xy.getX(1).doubleValue());
+            Assert.Equal(9.0, xy.getY(1).doubleValue());
+        }
     }
 }

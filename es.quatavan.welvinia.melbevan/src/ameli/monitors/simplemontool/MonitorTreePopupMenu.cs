@@ -101,8 +101,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				{
 					ChangedPropertyEvent changedEvent = (ChangedPropertyEvent)item;
 					double time = Runtime.ByteCodeHelper.l2d(changedEvent.getTimeStamp());
-					object value = view.toChartValue(changedEvent);
-					throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.common.chart.ChartPropertySeries");
+					double value = view.toChartValue(changedEvent);
+					propertySeries.add(time, value);
 				}
 				index++;
 			}
