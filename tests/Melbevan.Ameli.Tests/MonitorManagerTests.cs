@@ -137,5 +137,54 @@ namespace Melbevan.Ameli.Tests
             Assert.Equal(8.0, xy.getX(1).doubleValue());
             Assert.Equal(9.0, xy.getY(1).doubleValue());
         }
+
+        sealed class Sender : es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool.SocketEventSender
+        {
+            public Sender(int port) : base(port) { }
+        }
+
+        static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        // Sends events until the client has something to read, for at most about 5 s.
+        static bool Hears(Sender sender, System.Net.Sockets.TcpClient client)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                sender.received(Entered("e" + i));
+                Thread.Sleep(100);
+                if (client.Available > 0) return true;
+            }
+            return false;
+        }
+
+        [Fact]
+        public void SocketSenderServesTheNextClientAfterOneLeaves()
+        {
+            int port = FreePort();
+            var sender = new Sender(port);
+            sender.active();
+            try
+            {
+                using (var first = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                {
+                    Assert.True(Hears(sender, first));
+                }
+                using (var second = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                {
+                    Assert.True(Hears(sender, second));
+                }
+            }
+            finally
+            {
+                sender.inactive();
+            }
+        }
     }
 }

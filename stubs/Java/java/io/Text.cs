@@ -154,6 +154,7 @@ namespace java.io
         void drain() { if (sb.Length > 0) { @out.write(sb.ToString()); sb.Clear(); } }
         public override void write(char[] c, int off, int len) { lock (@lock) { check(); sb.Append(c, off, len); if (sb.Length >= size) drain(); } }
         public override void write(string s, int off, int len) { lock (@lock) { check(); sb.Append(s, off, len); if (sb.Length >= size) drain(); } }
+        public virtual void newLine() => write(PrintText.NL);
         public override void flush() { lock (@lock) { check(); drain(); @out.flush(); } }
         public override void close() { lock (@lock) { if (@out == null) return; try { drain(); @out.close(); } finally { @out = null; } } }
     }

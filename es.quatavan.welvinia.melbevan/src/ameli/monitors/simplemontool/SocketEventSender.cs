@@ -166,7 +166,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 				try
 				{
 					socket = server.accept();
-					PrintWriter writer = new PrintWriter(new BufferedWriter(new OutputStreamWriter(socket.getOutputStream())));
+					BufferedWriter writer = new BufferedWriter(new OutputStreamWriter(socket.getOutputStream()));
 					java.util.List lockedEvents = this.events;
 					global::System.Threading.Monitor.Enter(lockedEvents);
 					try
@@ -192,7 +192,8 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 								// where the previous one stopped.
 								eventIndex++;
 								string output = formatter.toString(@event);
-								writer.println(output);
+								writer.write(output);
+								writer.newLine();
 								writer.flush();
 							}
 						}
