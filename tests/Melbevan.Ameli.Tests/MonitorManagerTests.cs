@@ -186,5 +186,22 @@ namespace Melbevan.Ameli.Tests
                 sender.inactive();
             }
         }
+
+        [Fact]
+        public void StoppedSocketSenderClosesTheClientItServes()
+        {
+            int port = FreePort();
+            var sender = new Sender(port);
+            sender.active();
+            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+            {
+                Assert.True(Hears(sender, client));
+                sender.inactive();
+                var stream = client.GetStream();
+                stream.ReadTimeout = 5000;
+                var buffer = new byte[4096];
+                while (stream.Read(buffer, 0, buffer.Length) > 0) { }
+            }
+        }
     }
 }

@@ -171,9 +171,10 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 					global::System.Threading.Monitor.Enter(lockedEvents);
 					try
 					{
-						// Inner loop never returns by itself; it ends only when writing to the
-						// client throws, and the outer loop then accepts the next client.
-						while (true)
+						// Inner loop ends when writing to the client throws, and the outer loop
+						// then accepts the next client, or when this thread is no longer the
+						// attender, and the client is then let go.
+						while (attender == currentThread)
 						{
 							if (eventIndex >= events.size())
 							{
@@ -197,6 +198,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.monitors.simplemontool
 								writer.flush();
 							}
 						}
+						socket.close();
 					}
 					finally
 					{
