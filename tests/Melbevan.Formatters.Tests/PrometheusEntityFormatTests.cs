@@ -88,5 +88,50 @@ namespace Melbevan.Formatters.Tests
                 File.Delete(file);
             }
         }
+
+        // Saves the project to an entity file and reads it back.
+        private static jacob.PrometheusModelData Reloaded(object project)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "melbevan-pdt-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var chooser = new PrometheusFileChooser(java.util.Locale.getDefault());
+                chooser.setSelectedFile(new java.io.File(file));
+                Assert.True(chooser.saveToSelected(project));
+                return ((jacob.PrometheusProject)chooser.getSelectedPrometheusProject()).getModelData();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static T Added<T>(aos.apib.BaseList list, T entity, string id) where T : jacob.Entity
+        {
+            entity.setName(id);
+            entity.setGlobalIdentifier(id);
+            list.add(entity);
+            return entity;
+        }
+
+        private static jacob.Entity Named(aos.apib.BaseList list, string name) =>
+            Enumerable.Range(0, list.size()).Select(i => (jacob.Entity)list.get(i)).Single(e => e.getName() == name);
+
+        [Fact]
+        public void AgentKeepsItsReferencesThroughAnEntityFile()
+        {
+            var project = new jacob.PrometheusProject();
+            var model = project.getModelData();
+            var agent = Added(model.getAgents(), new jacob.Agent(), "fisher");
+            agent.addGoal(Added(model.getGoals(), new jacob.Goal(), "fish"));
+            agent.addRole(Added(model.getRoles(), new jacob.Role(), "seller"));
+            agent.addPlan(Added(model.getPlans(), new jacob.Plan(), "sail"));
+
+            var again = (jacob.Agent)Named(Reloaded(project).getAgents(), "fisher");
+
+            Assert.Equal("fish|", Names(again.getGoals()));
+            Assert.Equal("seller|", Names(again.getRoles()));
+            Assert.Equal("sail|", Names(again.getPlans()));
+        }
     }
 }

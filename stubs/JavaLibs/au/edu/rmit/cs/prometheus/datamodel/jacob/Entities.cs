@@ -58,6 +58,14 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual void addPercept(Percept e) => percepts.add(e);
         public virtual void addPlan(Plan e) => plans.add(e);
         public virtual void addProtocol(Protocol e) => protocols.add(e);
+        public virtual BaseList getActions() => actions;
+        public virtual BaseList getCapabilities() => capabilities;
+        public virtual BaseList getData() => data;
+        public virtual BaseList getGoals() => goals;
+        public virtual BaseList getMessages() => messages;
+        public virtual BaseList getPercepts() => percepts;
+        public virtual BaseList getPlans() => plans;
+        public virtual BaseList getProtocols() => protocols;
     }
 
     [System.Serializable]
@@ -79,6 +87,7 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual Lifetime getLifetime() => lifetime;
         public virtual void setLifetime(Lifetime v) { lifetime = v; }
         public virtual void addRole(Role e) => roles.add(e);
+        public virtual BaseList getRoles() => roles;
     }
 
     [System.Serializable]
