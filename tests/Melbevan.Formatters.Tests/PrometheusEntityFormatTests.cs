@@ -133,5 +133,25 @@ namespace Melbevan.Formatters.Tests
             Assert.Equal("seller|", Names(again.getRoles()));
             Assert.Equal("sail|", Names(again.getPlans()));
         }
+
+        [Fact]
+        public void DataConnectionKeepsItsTypeAndLinksThroughAnEntityFile()
+        {
+            var project = new jacob.PrometheusProject();
+            var model = project.getModelData();
+            var parent = Added(model.getDataConnections(), new jacob.DataConnection(), "catches");
+            var connection = Added(model.getDataConnections(), new jacob.DataConnection(), "prices");
+            connection.setType("database");
+            connection.setParentConnection(parent);
+            connection.addReadingGoal(Added(model.getGoals(), new jacob.Goal(), "sell"));
+            connection.addWritingPercept(Added(model.getPercepts(), new jacob.Percept(), "bid"));
+
+            var again = (jacob.DataConnection)Named(Reloaded(project).getDataConnections(), "prices");
+
+            Assert.Equal("database", again.getType());
+            Assert.Equal("catches", again.getParentConnection()?.getName());
+            Assert.Equal("sell|", Names(again.getReadingEntities()));
+            Assert.Equal("bid|", Names(again.getWritingEntities()));
+        }
     }
 }

@@ -179,13 +179,20 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			DataConnection theDataConnection = (DataConnection) entity;
 			Element dataConllectionElement = new Element(DATA_CONNECTION_ENTITY);
 			setEntityAttributes(dataConllectionElement, theDataConnection);
+			setAttributeField(dataConllectionElement, TYPE, theDataConnection.getType());
 			
 			//the internal elements for data connection entity
 			au.edu.rmit.cs.prometheus.datamodel.jacob.Data dataType = theDataConnection.getDataType();
-			// Only the data type is written as a reference, with the name flag true; reading,
-			// writing, parent and child links are not written, and the type attribute read in
-			// toEntity is not written either.
+			// Every link is written as a reference with the name flag true; a reading or writing
+			// entity is marked with its own kind, which is its class name.
 			setEntityReference(dataConllectionElement, dataType, XMLDataEntityFormatter.DATA_ENTITY, DATA_TYPE_ENTITY_REFERENCE, true);
+			for (int i = 0; i < theDataConnection.getReadingEntities().size(); i++)
+				setEntityReference(dataConllectionElement, theDataConnection.getReadingEntities().get(i), java.lang.Object.instancehelper_getClass(theDataConnection.getReadingEntities().get(i)).getSimpleName(), READING_ENTITIES_ENTITY_REFERENCE, true);
+			for (int i = 0; i < theDataConnection.getWritingEntities().size(); i++)
+				setEntityReference(dataConllectionElement, theDataConnection.getWritingEntities().get(i), java.lang.Object.instancehelper_getClass(theDataConnection.getWritingEntities().get(i)).getSimpleName(), WRITING_ENTITIES_ENTITY_REFERENCE, true);
+			setEntityReference(dataConllectionElement, theDataConnection.getParentConnection(), XMLProcessor.DATA_CONNECTION_ENTITY, PARENT_CONNECTION_ENTITY_REFERENCE, true);
+			for (int i = 0; i < theDataConnection.getChildConnections().size(); i++)
+				setEntityReference(dataConllectionElement, theDataConnection.getChildConnections().get(i), XMLProcessor.DATA_CONNECTION_ENTITY, CHILD_CONNECTION_ENTITY_REFERENCE, true);
 			
 			return dataConllectionElement;
 		}

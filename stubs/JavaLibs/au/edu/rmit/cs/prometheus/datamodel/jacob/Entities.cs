@@ -135,10 +135,14 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public DataConnection() { }
         public virtual Data getDataType() => dataType;
         public virtual void setDataType(Data v) { dataType = v; }
+        public virtual string getType() => type;
         public virtual void setType(string v) { type = v; }
         public virtual DataConnection getParentConnection() => parentConnection;
         public virtual void setParentConnection(DataConnection v) { parentConnection = v; }
         public virtual void addChildConnection(DataConnection e) => childConnections.add(e);
+        public virtual BaseList getChildConnections() => childConnections;
+        public virtual BaseList getReadingEntities() => readingEntities;
+        public virtual BaseList getWritingEntities() => writingEntities;
         // Reading and writing entities of any kind (goal, percept, plan, action, capability), in the order added.
         public virtual void addReadingAction(Action e) => readingEntities.add(e);
         public virtual void addReadingCapability(Capability e) => readingEntities.add(e);
