@@ -472,6 +472,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
 		/// </summary>
 		public override void storeData()
 		{
+			projectGenerator.setName(projectNameField.getText());
 			// A path that is empty or only whitespace is stored as null rather than as text; a
 			// non-blank path is stored untrimmed, exactly as typed.
 			string text = eInstitutionPathField.getText();
