@@ -158,6 +158,28 @@ namespace Melbevan.Formatters.Tests
         }
 
         [Fact]
+        public void ARoleStillInARelationIsNotDeletedFromTheGraph()
+        {
+            var islander = Open(Shipped);
+            var df = (DialogicalFrameworkGraph)islander.getCurrentEInstitution().getDialogicalFramework("UrukDF");
+            var controller = islander.getIslanderProject().getControllerOf(df);
+            GraphData graph = df.getGraphData();
+            GraphNode seller = null;
+            bool removed = true;
+            Click(() =>
+            {
+                seller = controller.addNode(graph.addNode());
+                GraphNode buyer = controller.addNode(graph.addNode());
+                GraphEdge edge = graph.addEdge(seller, buyer);
+                edge.setEdgeTypeId("ssd");
+                controller.addEdge(seller, buyer, edge);
+                removed = controller.removeNode(seller);
+            });
+            Assert.False(removed);
+            Assert.Contains(seller.getUserObject(), df.getRoles().toArray());
+        }
+
+        [Fact]
         public void TheGraphPaletteOffersNoDeleteModeThatWouldKeepTheEdgeClicks()
         {
             var islander = Open(Shipped);

@@ -251,13 +251,15 @@ namespace es.quatavan.welvinia.melbevan.islander.controllers
 
 		/// <summary>
 		/// Graph editor callback made while the graph itself removes the node, so only the model is
-		/// updated here. It returns true when the node is null, carries no Role, or its role is
-		/// still in a relation, and in that case the model is left unchanged.
+		/// updated here. It returns true when the node is null or carries no Role, and false when
+		/// its role is still in a relation; in both cases the model is left unchanged.
 		/// </summary>
 		public virtual bool removeNode(GraphNode node)
 		{
-			if (node == null || dialogicalFramework == null || !(node.getUserObject() is Role) || isInARoleRelation((Role) node.getUserObject()))
+			if (node == null || dialogicalFramework == null || !(node.getUserObject() is Role))
 				return true;
+			if (isInARoleRelation((Role) node.getUserObject()))
+				return false;
 			
 			Role role = (Role) node.getUserObject();
 			List roles = dialogicalFramework.getRoles();
