@@ -10,6 +10,14 @@ namespace Melbevan.ABuilder.Tests
     // generator, typed into, then saved.
     public class GeneratorPaneTests
     {
+        class Changes : java.lang.Object, EditPaneListener
+        {
+            public int changed;
+            public void dataChanged(EditPane ep, object obj) { changed++; }
+            public void dataStored(EditPane ep, object obj) { }
+            public void paneUpdated(EditPane ep, object obj) { }
+        }
+
         static List<javax.swing.JTextField> Fields(java.awt.Container pane)
         {
             var fields = new List<javax.swing.JTextField>();
@@ -19,6 +27,21 @@ namespace Melbevan.ABuilder.Tests
                 else if (c is java.awt.Container inner) fields.AddRange(Fields(inner));
             }
             return fields;
+        }
+
+        [Fact]
+        public void OneKeystrokeInTheClassNameIsReportedOnce()
+        {
+            var generator = new ConstantClassGenerator();
+            generator.setClassName("Constants");
+            var pane = new ConstantClassGeneratorPane(null);
+            var changes = new Changes();
+            pane.addListener(changes);
+            pane.updatePane(generator);
+            pane.updatePane(generator);
+            var className = Fields(pane).Last();
+            className.getDocument().insertString(className.getText().Length, "s", null);
+            Assert.Equal(1, changes.changed);
         }
 
         [Fact]

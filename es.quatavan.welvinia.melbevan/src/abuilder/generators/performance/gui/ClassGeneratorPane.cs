@@ -78,11 +78,9 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance.gui
                 {
                     build();
                 }
-                // Listeners are detached while the fields are filled so loading data is not
-                // reported as a user edit.
-                removeChangeListeners();
+                // updateData detaches the listeners while it fills the fields, so loading data is
+                // not reported as a user edit.
                 updateData();
-                addChangeListeners();
                 informListenersPaneUpdated(generator);
             }
         }
