@@ -96,6 +96,24 @@ namespace Melbevan.Model.Tests
             Assert.True(lot.Equals(factory.buildCopyOf(lot)));
         }
 
+        // Two threads setting the same new element at once leave it there once.
+        [Fact]
+        public void AnElementSetFromTwoThreadsAtOnceIsKeptOnce()
+        {
+            InstanceFactory factory = F.getInstanceFactory();
+            for (int round = 0; round < 2000; round++)
+            {
+                DataTypeInstance lot = factory.buildDataTypeInstance("lot");
+                var start = new System.Threading.Barrier(2);
+                var other = new System.Threading.Thread(() => { start.SignalAndWait(); lot.setElementValue("price", "5"); });
+                other.Start();
+                start.SignalAndWait();
+                lot.setElementValue("price", "6");
+                other.Join();
+                Assert.Single(lot.getElementKeys());
+            }
+        }
+
         [Fact]
         public void PropertiesSortedByNameStaySortedAfterARename()
         {

@@ -58,10 +58,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 						return ;
 					}
 				}
+				elements.add(new ElementInstance(this, key, value));
 			}
-			// Appended outside the lock, so two threads adding the same new key at once can both
-			// append and leave a duplicate.
-			elements.add(new ElementInstance(this, key, value));
 		}
 		
 		[LineNumberTable(new byte[] {160, 66, 98, 141, 108, 103, 134, 115, 234, 61, 230, 71, 143})]
