@@ -114,6 +114,26 @@ namespace Melbevan.Model.Tests
             }
         }
 
+        // A value is written out while another thread takes its last element away.
+        [Fact]
+        public void AValueIsWrittenOutWhileItsLastElementIsRemoved()
+        {
+            DataTypeInstance lot = F.getInstanceFactory().buildDataTypeInstance("lot");
+            bool done = false;
+            var other = new System.Threading.Thread(() => { while (!done) { lot.setElementValue("price", "5"); lot.removeElement("price"); } });
+            other.Start();
+            try
+            {
+                for (int i = 0; i < 200000; i++)
+                    lot.ToString();
+            }
+            finally
+            {
+                done = true;
+                other.Join();
+            }
+        }
+
         [Fact]
         public void PropertiesSortedByNameStaySortedAfterARename()
         {

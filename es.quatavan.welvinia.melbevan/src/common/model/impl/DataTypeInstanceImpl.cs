@@ -181,10 +181,8 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl{
 				sb.append(name);
 			}
 			sb.append(":");
-			if (!elements.isEmpty()) {
-				// The isEmpty check runs before taking the lock, so a concurrent removal between
-				// the two can make get(0) throw.
-				lock(elements) {
+			lock(elements) {
+				if (!elements.isEmpty()) {
 					ElementInstance element = (ElementInstance) elements.get(0);
 					sb.append(element.getName());
 					sb.append("=");
