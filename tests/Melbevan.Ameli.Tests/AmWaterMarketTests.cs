@@ -1,10 +1,13 @@
 using System.IO;
 using System.Threading;
+using es.quatavan.welvinia.avi.amwater.basinauth;
 using es.quatavan.welvinia.avi.amwater.datalayer;
+using es.quatavan.welvinia.avi.amwater.performance;
 using es.quatavan.welvinia.avi.amwater.util;
 using es.quatavan.welvinia.avi.assistance.pa;
 using es.quatavan.welvinia.melbevan.ameli;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
+using es.quatavan.welvinia.melbevan.ameli.content;
 using es.quatavan.welvinia.melbevan.ameli.onevents;
 using Xunit;
 
@@ -85,6 +88,29 @@ namespace Melbevan.Ameli.Tests
                 PAAgent.setTraceFolder("");
                 PAAgent.setCurrentTraceFolder("");
             }
+        }
+
+        class StartRoundRecorder : BasinAuthJapaneseAuctionProtocolScenePerf
+        {
+            internal double price, increment;
+
+            public override void receivedInformStartRound(AgentAttribute agent, TWRights rights, java.lang.Double wateravailable, java.lang.Double incPrice, java.lang.Long idIteraction, java.lang.Double minquantity)
+            {
+                price = wateravailable.doubleValue();
+                increment = incPrice.doubleValue();
+            }
+        }
+
+        // The facilitator's startRound carries the start price before the increment, and the basin
+        // authority's callback gets them in that order.
+        [Fact]
+        public void BasinAuthorityGetsTheStartRoundPriceAndIncrementInOrder()
+        {
+            var perf = new StartRoundRecorder();
+            perf.received(new SceneMessage("inform", new AgentAttribute("mf", "MrktFacilit"), new AgentAttribute("ba", "BasinAuth"),
+                Ontology.buildStartRound(new TWRights(), java.lang.Double.valueOf(10.0), java.lang.Double.valueOf(2.0), java.lang.Long.valueOf(5L), java.lang.Double.valueOf(1.0))));
+            Assert.Equal(10.0, perf.price);
+            Assert.Equal(2.0, perf.increment);
         }
     }
 }

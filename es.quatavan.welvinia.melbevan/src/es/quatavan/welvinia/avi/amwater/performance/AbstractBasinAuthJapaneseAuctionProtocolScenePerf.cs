@@ -139,14 +139,11 @@ namespace es.quatavan.welvinia.avi.amwater.performance
 						{
 							twr = new TWRights((DataTypeInstance) twrObject);
 						}
-						// Arguments 1 and 2 are swapped on the call: the callback gets argument 2
-						// as its first Double and argument 1 as its second. For arguments (twr,
-						// 1.0, 2.0, 5, 3.0) it receives (twr, 2.0, 1.0, 5, 3.0).
 						Double d = (Double) functionInstance.getArgument(1);
 						Double d2 = (Double) functionInstance.getArgument(2);
 						Long l = (Long) functionInstance.getArgument(3);
 						Double d3 = (Double) functionInstance.getArgument(4);
-						receivedInformStartRound(sender, twr, d2, d, l, d3);
+						receivedInformStartRound(sender, twr, d, d2, l, d3);
 					}
 					else if ("withdraw".Equals(name))
 					{
