@@ -5,6 +5,7 @@ using es.quatavan.welvinia.avi.amwater.datalayer;
 using es.quatavan.welvinia.avi.amwater.performance;
 using es.quatavan.welvinia.avi.amwater.util;
 using es.quatavan.welvinia.avi.assistance.pa;
+using es.quatavan.welvinia.avi.assistance.rtag;
 using es.quatavan.welvinia.melbevan.ameli;
 using es.quatavan.welvinia.melbevan.ameli.configuration;
 using es.quatavan.welvinia.melbevan.ameli.content;
@@ -111,6 +112,30 @@ namespace Melbevan.Ameli.Tests
                 Ontology.buildStartRound(new TWRights(), java.lang.Double.valueOf(10.0), java.lang.Double.valueOf(2.0), java.lang.Long.valueOf(5L), java.lang.Double.valueOf(1.0))));
             Assert.Equal(10.0, perf.price);
             Assert.Equal(2.0, perf.increment);
+        }
+
+        // A runtime agent started on its own waits briefly in init and then goes on to enter.
+        [Fact]
+        public void RuntimeAgentInitEntersTheAssistanceInstitution()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "rtag-" + System.Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "platform.xml", "<platform name=\"rtagPlatform\"><federation name=\"rtagFederation\">" +
+                "<eInstitution name=\"Assistance\"><specification>" + Shipped("Assistance/etc/EInstitution.xml") + "</specification></eInstitution>" +
+                "</federation></platform>");
+            var props = new PlatformProperties();
+            Assert.True(props.load(dir + "platform.xml"));
+            Platform platform = new EventConfigurator().build(props);
+            Assert.True(platform.start());
+            try
+            {
+                var agent = new RtAgAgent("rt", platform.getFederation("rtagFederation").getProfile().buildHelper(), new java.util.HashMap());
+                Assert.Null(Record.Exception(() => agent.init()));
+            }
+            finally
+            {
+                platform.stop();
+            }
         }
     }
 }

@@ -112,9 +112,11 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 		{
 			try
 			{
-				// Waits up to 100 ms before entering. Java's wait requires holding this object's
-				// monitor, which is not taken here.
-				Object.instancehelper_wait(this, 100L);
+				// Waits up to 100 ms before entering, holding this object's monitor as wait requires.
+				lock (this)
+				{
+					Object.instancehelper_wait(this, 100L);
+				}
 			}
 			catch (InterruptedException e)
 			{
