@@ -114,7 +114,8 @@ namespace Melbevan.Ameli.Tests
             Assert.Equal(2.0, perf.increment);
         }
 
-        // A runtime agent started on its own waits briefly in init and then goes on to enter.
+        // A runtime agent started on its own waits briefly in init and then enters the Assistance
+        // institution in the RtAg role.
         [Fact]
         public void RuntimeAgentInitEntersTheAssistanceInstitution()
         {
@@ -131,6 +132,7 @@ namespace Melbevan.Ameli.Tests
             {
                 var agent = new RtAgAgent("rt", platform.getFederation("rtagFederation").getProfile().buildHelper(), new java.util.HashMap());
                 Assert.Null(Record.Exception(() => agent.init()));
+                Assert.True(platform.getFederation("rtagFederation").isPlayingInEInstitutions("rt"));
             }
             finally
             {

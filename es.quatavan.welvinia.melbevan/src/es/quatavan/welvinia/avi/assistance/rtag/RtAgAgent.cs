@@ -122,6 +122,7 @@ namespace es.quatavan.welvinia.avi.assistance.rtag
 			{
 				e.printStackTrace();
 			}
+			this.enter();
 			RtAgPsAssistanceTask eInstitution = new RtAgPsAssistanceTask();
 			// A failed entry is only logged at FATAL; init still returns normally.
 			if (!this.enterEInstitution("RtAg", eInstitution))
