@@ -522,6 +522,11 @@ namespace Zalmetro.OpenSim
                     break;
             }
             Log.Debug("ScriptQuestion - " + ansS);
+            // Another avatar's object may not take the bot's money or controls.
+            if (ev.ObjectOwnerName != FullName)
+            {
+                q &= ~(ScriptPermission.Debit | ScriptPermission.TakeControls);
+            }
             Client.Self.ScriptQuestionReply(ev.Simulator, ev.ItemID, ev.TaskID, q);
         }
 

@@ -82,6 +82,18 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void AnotherAvatarsObjectIsRefusedDebitAndTakeControlsButGetsTheRest()
+        {
+            var bot = NewBot("Asked", "ForMoney");
+            bot.Login();
+            SimulatedGrid.AskScriptQuestion(bot.Client.Self.AgentID, "vendor", "Ann Talker", ScriptPermission.Debit | ScriptPermission.TakeControls | ScriptPermission.TriggerAnimation);
+            Assert.True(WaitFor(() => SimulatedGrid.Actions(bot.Client.Self.AgentID).Any(a => a.StartsWith("ScriptReply"))));
+            var reply = SimulatedGrid.Actions(bot.Client.Self.AgentID).Single(a => a.StartsWith("ScriptReply"));
+            Assert.Equal("TriggerAnimation", reply.Split(new[] { ' ' }, 3)[2]);
+            bot.Logout();
+        }
+
+        [Fact]
         public void LoginWithAWrongPasswordIsNotReportedAsFinished()
         {
             NewBot("Wrong", "Password");
