@@ -53,6 +53,40 @@ namespace Zalmetro.ConnectionServer.Tests
             }
         }
 
+        /// <summary>Unsubscribes the others, from a thread of their own as remoting calls come, when it hears a message.</summary>
+        private class LastListener : MonitorAndServerTests.Callback, IAgentCallback
+        {
+            public IAgentCallback[] Leaving;
+            void IAgentCallback.SayMessage(string message)
+            {
+                SayMessage(message);
+                var t = new Thread(() => { foreach (var c in Leaving) new AgentServer.AgentServer().UnSubscribe(c); });
+                t.Start();
+                t.Join();
+            }
+        }
+
+        [Fact]
+        public void SubscribersLeavingWhileAMessageIsBroadcastStopNoBroadcast()
+        {
+            var service = new AgentServer.AgentServer();
+            var first = new MonitorAndServerTests.Callback();
+            var second = new MonitorAndServerTests.Callback();
+            var last = new LastListener { Leaving = new IAgentCallback[] { first, second } };
+            service.Subscribe(first);
+            service.Subscribe(second);
+            service.Subscribe(last);
+            try
+            {
+                service.SayMessage("bye");
+                Assert.Equal(new[] { "bye" }, last.Messages);
+            }
+            finally
+            {
+                service.UnSubscribe(last);
+            }
+        }
+
         [Fact]
         public void VwScriptLineMovesAndSaysTheClientsArgumentAndSubscribersHearIt()
         {

@@ -27,19 +27,27 @@ namespace Zalmetro.ConnectionServer.AgentServer
 
         public void SayMessage(string message)
         {
-            // Walks backwards so RemoveAt on a failing callback does not shift the entries still
-            // to be visited.
-            for (int index = CallbackList.Count - 1; index >= 0; index--)
+            // Walks a copy, so clients subscribing or leaving on other remoting threads meanwhile
+            // shift no entry still to be visited.
+            IAgentCallback[] callbacks;
+            lock (CallbackList)
+            {
+                callbacks = CallbackList.ToArray();
+            }
+            for (int index = callbacks.Length - 1; index >= 0; index--)
             {
                 try
                 {
-                    CallbackList[index].SayMessage(message);
+                    callbacks[index].SayMessage(message);
                 }
                 catch
                 {
                     // A subscriber whose call throws is dropped, so one dead client stops no
                     // broadcast and gets no later messages.
-                    CallbackList.RemoveAt(index);
+                    lock (CallbackList)
+                    {
+                        CallbackList.RemoveAll(w => ReferenceEquals(w, callbacks[index]));
+                    }
                 }
             }
         }
@@ -98,14 +106,20 @@ namespace Zalmetro.ConnectionServer.AgentServer
         {
             // Subscribing twice keeps one entry, so a client is called once per message. Compared
             // by reference: Equals on a remote callback calls its client, which may be gone.
-            if (!CallbackList.Any(w => ReferenceEquals(w, guest)))
-                CallbackList.Add(guest);
+            lock (CallbackList)
+            {
+                if (!CallbackList.Any(w => ReferenceEquals(w, guest)))
+                    CallbackList.Add(guest);
+            }
         }
 
         public void UnSubscribe(IAgentCallback guest)
         {
-            if (CallbackList.Contains(guest))
-                CallbackList.Remove(guest);
+            lock (CallbackList)
+            {
+                if (CallbackList.Contains(guest))
+                    CallbackList.Remove(guest);
+            }
         }
 
         public string[] GetEis()
