@@ -245,10 +245,20 @@ namespace Zalmetro.ConnectionServer.MovieScript
                 }
                 mevent.Init(message);
                 // Asynchronous actions run on a new thread and report OK at once; their outcome
-                // and exceptions never reach this result.
+                // never reaches this result, and their exceptions are logged there.
                 if (mevent.IsAsync)
                 {
-                    new Thread(delegate() { mevent.Play(message); }).Start();
+                    new Thread(delegate()
+                    {
+                        try
+                        {
+                            mevent.Play(message);
+                        }
+                        catch (Exception e)
+                        {
+                            Log.ErrorException(e, "Unable to execute action '{0}': '{1}'", actionName, e.Message);
+                        }
+                    }).Start();
                     return ActionResult.OK;
                 }
                 else
