@@ -35,6 +35,26 @@ namespace Zalmetro.ConnectionServer.Tests
         }
 
         [Fact]
+        public void PlanPassesOverTheExitEnteredAsNewWhichHasNoProtocol()
+        {
+            // goInitCitizen also leads to the exit, as "new", ahead of its arc to InitRoles
+            var ei = Sample.Load(doc =>
+            {
+                var t1 = doc.SelectSingleNode("//TransitionToProtocolArc[@id='t1']");
+                var t3 = (XmlElement)doc.SelectSingleNode("//TransitionToProtocolArc[@id='t2']").CloneNode(true);
+                t3.SetAttribute("id", "t3");
+                t3.SetAttribute("sourceref", "goInitCitizen");
+                t3.SetAttribute("destination", "new");
+                t1.ParentNode.InsertBefore(t3, t1);
+            });
+            var state = Sample.AgentAt(ei, "FisherMan", "root");
+
+            var plan = new PlanCreator(state, state.Position, ei.MainPs.GetScene("InitRoles")).Create();
+
+            Assert.Equal("root -> goInitCitizen -> InitRoles", plan.ToString());
+        }
+
+        [Fact]
         public void ExpressionsCompareAssignAndEvaluate()
         {
             var vm = new VariableManager();

@@ -179,6 +179,9 @@ namespace Zalmetro.ConnectionServer.Plans
             // "new" enters at the initial state; "one" enters at any state this role may enter.
             if (myArc.DestinationType.Equals("new", StringComparison.InvariantCultureIgnoreCase))
             {
+                if (scene.SceneProtocol == null)
+                    return false;
+
                 Enqueue(node, null, scene.SceneProtocol.States.First(w => w.IsInitial));
             }
             else if (myArc.DestinationType.Equals("one", StringComparison.InvariantCultureIgnoreCase))
