@@ -53,6 +53,20 @@ namespace Zalmetro.ConnectionServer.Tests
             }
         }
 
+        [Fact]
+        public void AClientWhoseSubscriberIsGoneBlocksNoOtherFromLeaving()
+        {
+            var gone = (IAgentCallback)Activator.GetObject(typeof(IAgentCallback), "tcp://localhost:" + FreePort() + "/Callback");
+            var service = new AgentServer.AgentServer();
+            var callback = new MonitorAndServerTests.Callback();
+            service.Subscribe(gone);
+            service.Subscribe(callback);
+            service.UnSubscribe(callback);
+            service.UnSubscribe(gone);
+            service.SayMessage("hello");
+            Assert.Empty(callback.Messages);
+        }
+
         /// <summary>Unsubscribes the others, from a thread of their own as remoting calls come, when it hears a message.</summary>
         private class LastListener : MonitorAndServerTests.Callback, IAgentCallback
         {

@@ -117,8 +117,8 @@ namespace Zalmetro.ConnectionServer.AgentServer
         {
             lock (CallbackList)
             {
-                if (CallbackList.Contains(guest))
-                    CallbackList.Remove(guest);
+                // By reference, as in Subscribe: Equals would call every subscriber's client.
+                CallbackList.RemoveAll(w => ReferenceEquals(w, guest));
             }
         }
 
