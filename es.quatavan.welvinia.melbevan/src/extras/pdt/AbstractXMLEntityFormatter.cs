@@ -344,6 +344,18 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 		}
 
 		/// <summary>
+		/// Adds a reference, as setEntityReference does, for each entity of the list.
+		/// </summary>
+		protected internal virtual void setEntityReferences(Element element, object list, string entityKind, string elementName, bool withName)
+		{
+			BaseList entities = (BaseList)list;
+			for (int i = 0; i < entities.size(); i++)
+			{
+				setEntityReference(element, entities.get(i), entityKind, elementName, withName);
+			}
+		}
+
+		/// <summary>
 		/// Fills a lifetime defined inline from the attributes of its element, keeping what the
 		/// element does not give.
 		/// </summary>

@@ -192,24 +192,15 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			//only record the entity referencess, name defined as false
 
 			setEntityReference(agentElement, theAgent.getLifetime(), LIFETIME_ENTITY, LIFETIME, false);
-			for (int i = 0; i < theAgent.getProtocols().size(); i++)
-				setEntityReference(agentElement, theAgent.getProtocols().get(i), XMLProcessor.PROTOCOL_ENTITY, PROTOCOL_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getGoals().size(); i++)
-				setEntityReference(agentElement, theAgent.getGoals().get(i), XMLProcessor.GOAL_ENTITY, GOAL_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getPercepts().size(); i++)
-				setEntityReference(agentElement, theAgent.getPercepts().get(i), XMLProcessor.PERCEPT_ENTITY, PERCEPT_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getActions().size(); i++)
-				setEntityReference(agentElement, theAgent.getActions().get(i), XMLProcessor.ACTION_ENTITY, ACTION_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getRoles().size(); i++)
-				setEntityReference(agentElement, theAgent.getRoles().get(i), XMLProcessor.ROLE_ENTITY, ROLE_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getMessages().size(); i++)
-				setEntityReference(agentElement, theAgent.getMessages().get(i), XMLProcessor.MESSAGE_ENTITY, MESSAGE_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getData().size(); i++)
-				setEntityReference(agentElement, theAgent.getData().get(i), XMLProcessor.DATA_ENTITY, DATA_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getCapabilities().size(); i++)
-				setEntityReference(agentElement, theAgent.getCapabilities().get(i), XMLProcessor.CAPABILITY_ENTITY, INCLUDED_CAPABILITIES_ENTITY_REFERENCE, false);
-			for (int i = 0; i < theAgent.getPlans().size(); i++)
-				setEntityReference(agentElement, theAgent.getPlans().get(i), XMLProcessor.PLAN_ENTITY, INCLUDED_PLANS_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getProtocols(), XMLProcessor.PROTOCOL_ENTITY, PROTOCOL_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getGoals(), XMLProcessor.GOAL_ENTITY, GOAL_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getPercepts(), XMLProcessor.PERCEPT_ENTITY, PERCEPT_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getActions(), XMLProcessor.ACTION_ENTITY, ACTION_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getRoles(), XMLProcessor.ROLE_ENTITY, ROLE_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getMessages(), XMLProcessor.MESSAGE_ENTITY, MESSAGE_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getData(), XMLProcessor.DATA_ENTITY, DATA_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getCapabilities(), XMLProcessor.CAPABILITY_ENTITY, INCLUDED_CAPABILITIES_ENTITY_REFERENCE, false);
+			setEntityReferences(agentElement, theAgent.getPlans(), XMLProcessor.PLAN_ENTITY, INCLUDED_PLANS_ENTITY_REFERENCE, false);
 			return agentElement;
 		}
 		

@@ -191,8 +191,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			for (int i = 0; i < theDataConnection.getWritingEntities().size(); i++)
 				setEntityReference(dataConllectionElement, theDataConnection.getWritingEntities().get(i), java.lang.Object.instancehelper_getClass(theDataConnection.getWritingEntities().get(i)).getSimpleName(), WRITING_ENTITIES_ENTITY_REFERENCE, true);
 			setEntityReference(dataConllectionElement, theDataConnection.getParentConnection(), XMLProcessor.DATA_CONNECTION_ENTITY, PARENT_CONNECTION_ENTITY_REFERENCE, true);
-			for (int i = 0; i < theDataConnection.getChildConnections().size(); i++)
-				setEntityReference(dataConllectionElement, theDataConnection.getChildConnections().get(i), XMLProcessor.DATA_CONNECTION_ENTITY, CHILD_CONNECTION_ENTITY_REFERENCE, true);
+			setEntityReferences(dataConllectionElement, theDataConnection.getChildConnections(), XMLProcessor.DATA_CONNECTION_ENTITY, CHILD_CONNECTION_ENTITY_REFERENCE, true);
 			
 			return dataConllectionElement;
 		}
