@@ -49,8 +49,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void run()
         {
-            // A handler failure is replaced by a NoClassDefFoundError; the original exception is
-            // discarded.
             try
             {
                 this.handler.deliver(this.message);
@@ -58,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
             catch (System.Exception e)
             {
                 ByteCodeHelper.MapException<System.Exception>(e, ByteCodeHelper.MapFlags.Unused);
-                throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.ameli.onpastry.PastryManagerImpl");
+                throw;
             }
         }
     }

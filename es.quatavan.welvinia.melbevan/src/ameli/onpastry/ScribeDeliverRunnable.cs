@@ -49,8 +49,6 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void run()
         {
-            // Any exception from the handler is replaced by a NoClassDefFoundError, so the
-            // handler's own exception is not propagated to the runner.
             try
             {
                 this.handler.deliver(this.content);
@@ -58,7 +56,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
             catch (System.Exception e)
             {
                 ByteCodeHelper.MapException<System.Exception>(e, ByteCodeHelper.MapFlags.Unused);
-                throw new java.lang.NoClassDefFoundError("es.quatavan.welvinia.melbevan.ameli.onpastry.PastryManagerImpl");
+                throw;
             }
         }
     }
