@@ -171,5 +171,14 @@ namespace Melbevan.Model.Tests
             Assert.Equal("cost", p.getName());
             Assert.Same(F.getTypeFactory().buildFloatType(), p.getType());
         }
+
+        [Fact]
+        public void PlainAndDescribedElementsOfOneNameAreEqualBothWaysOrNotAtAll()
+        {
+            DefaultNamed plain = new DefaultNamed("w0");
+            SceneState described = F.getSceneTypeComponentFactory().buildSceneState("w0");
+
+            Assert.Equal(java.lang.Object.instancehelper_equals(described, plain), plain.equals(described));
+        }
     }
 }

@@ -95,9 +95,9 @@ namespace es.quatavan.welvinia.melbevan.common.model.impl
             }
             else
             {
-                // Any Named counts, whatever its class, so a plain DefaultNamed can equal an
-                // instance of a subclass with the same name.
-                if (@object is global::es.quatavan.welvinia.melbevan.common.model.Named)
+                // Any Named counts, whatever its class, except that a described element, which also
+                // compares its description, is equal only to a described one, as its own equals has it.
+                if (@object is global::es.quatavan.welvinia.melbevan.common.model.Named && (this is global::es.quatavan.welvinia.melbevan.common.model.Describable || !(@object is global::es.quatavan.welvinia.melbevan.common.model.Describable)))
                 {
                     return this.equalsName((global::es.quatavan.welvinia.melbevan.common.model.Named)@object);
                 }
