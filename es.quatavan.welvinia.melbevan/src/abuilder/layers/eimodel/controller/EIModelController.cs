@@ -55,6 +55,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 						waitAction(action);
 					}
 					
+					// A failed exit wakes the wait with the action finished; the agent is still
+					// in the scene, so nothing more is asked.
+					if (action.isFinished())
+					{
+						return null;
+					}
+					
 					// With stay-and-go the agent stays in the old scene and continues from the
 					// newly created one. Later callbacks come from that new conversation, so the
 					// action is moved to its key.
@@ -330,6 +337,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 			{
 				SceneModel scene = (SceneModel) scenes.get(from);
 				scene.exitSceneFailed(reason);
+			}
+			
+			AgentAction action = (AgentAction) actions.get(from);
+			if ((action != null) && (action is GoScenesAction))
+			{
+				action.setFinished(true);
+				unblockAction(action);
 			}
 		}
 		
