@@ -55,8 +55,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 						waitAction(action);
 					}
 					
-					// A failed exit wakes the wait with the action finished; the agent is still
-					// in the scene, so nothing more is asked.
+					// A failed exit or stay-and-go wakes the wait with the action finished; the
+					// agent is still in the scene, so nothing more is asked.
 					if (action.isFinished())
 					{
 						return null;
@@ -515,6 +515,13 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 			{
 				SceneModel scene = (SceneModel) scenes.get(from);
 				scene.stayAndGoSceneFailed(reason);
+			}
+			
+			AgentAction action = (AgentAction) actions.get(from);
+			if ((action != null) && (action is GoScenesAction))
+			{
+				action.setFinished(true);
+				unblockAction(action);
 			}
 		}
 		
