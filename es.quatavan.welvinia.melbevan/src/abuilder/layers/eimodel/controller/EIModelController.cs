@@ -537,15 +537,16 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 			}
 			
 			AgentAction action = (AgentAction) this.actions.get(from);
-			// The action is copied to the new conversation before the type check, so a null or
-			// non-GoScenesAction entry is copied too.
-			this.actions.put(goneScene, action);
+			// The new scene is registered whether or not a move is waiting, as movedToScene
+			// does, and a waiting action follows the agent to the new conversation.
+			scenes.put(goneScene, node);
+			if (action != null)
+			{
+				this.actions.put(goneScene, action);
+			}
 			
 			if ((action != null) && (action is GoScenesAction))
 			{
-				// The new scene is registered only when a move is waiting. Otherwise its
-				// notifications find no model.
-				scenes.put(goneScene, node);
 				action.setAttribute("goneScene", node);
 				((GoScenesAction) action).setExitedScene(true);
 				unblockAction(action);
