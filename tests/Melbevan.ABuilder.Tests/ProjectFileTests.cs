@@ -100,5 +100,28 @@ namespace Melbevan.ABuilder.Tests
                     copy.delete();
             }
         }
+
+        // The simple agent builder's copy of a specification written in ISO-8859-1 keeps its bytes.
+        [Fact]
+        public void GeneratedProjectCopiesItsSpecificationByteForByte()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            var specification = System.IO.Path.Combine(root, "Pesca.xml");
+            try
+            {
+                System.IO.Directory.CreateDirectory(root);
+                var bytes = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>\n<ElectronicInstitution name=\"Pesca\"><Description>a\u00f1o</Description></ElectronicInstitution>\n");
+                System.IO.File.WriteAllBytes(specification, bytes);
+                var project = new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectGenerator("Pesquer\u00eda");
+                project.setEInstitutionPath(specification);
+                project.setDirectories(new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ProjectDirectoryStructure(System.IO.Path.Combine(root, "out")));
+                project.generate(new es.quatavan.welvinia.melbevan.abuilder.generators.performance.ConsoleGeneratorListener());
+                Assert.Equal(bytes, System.IO.File.ReadAllBytes(System.IO.Path.Combine(root, "out", "doc", "Pesquer\u00eda.xml")));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(root, true);
+            }
+        }
     }
 }

@@ -174,8 +174,7 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 		}
 
 		/// <summary>
-		/// Copies as text, so line separators are normalised by read and binary content is not
-		/// preserved.
+		/// Copies as text, so line separators are normalised by read; the other bytes are kept.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -192,7 +191,19 @@ namespace es.quatavan.welvinia.melbevan.abuilder.generators.performance
 			{
 				return ex;
 			}
-			return Files.write(target, stringBuffer);
+			// The text is written back in the ISO-8859-1 that read decodes, not in the default
+			// encoding of write, so the copy keeps the bytes of the source.
+			try
+			{
+				PrintWriter printWriter = new PrintWriter(new BufferedWriter(new OutputStreamWriter(new FileOutputStream(target), "ISO-8859-1")), true);
+				printWriter.print(stringBuffer.toString());
+				printWriter.close();
+			}
+			catch (System.Exception ex2)
+			{
+				return ByteCodeHelper.MapException<System.Exception>(ex2, 0);
+			}
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
