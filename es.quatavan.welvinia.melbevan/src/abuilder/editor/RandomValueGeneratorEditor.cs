@@ -380,8 +380,8 @@ public override object getCellValue(int row, int column){
             {
                 string className = service.getServiceClassName();
                 if(className == null){
-                    // A null class name is shown as localized placeholder text. If that text is
-                    // committed unchanged, setCellValue passes it on as a class name.
+                    // A null class name is shown as localized placeholder text, which setCellValue
+                    // does not take for a class name when it is committed unchanged.
                     return this.properties.getValue("NO_SERVICE_DEFINED");
                 }
                 return className;
@@ -409,6 +409,11 @@ Sets the value in the cell at <code>columnIndex</code> and
 */
 public override void setCellValue(object value, int row, int column){
     this.checkCell(row,column);
+    // Text committed as the cell shows it changes nothing, so the placeholder shown for a service
+    // without class name or arguments is never stored as one.
+    if(value is string && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim((string)value),this.getCellValue(row,column))){
+        return;
+    }
     switch(column){
         case 0:
             // Values that are not strings are ignored silently, and strings are trimmed before
