@@ -153,5 +153,23 @@ namespace Melbevan.Formatters.Tests
             Assert.Equal("sell|", Names(again.getReadingEntities()));
             Assert.Equal("bid|", Names(again.getWritingEntities()));
         }
+
+        [Fact]
+        public void CapabilityKeepsItsReferencesThroughAnEntityFile()
+        {
+            var project = new jacob.PrometheusProject();
+            var model = project.getModelData();
+            var capability = Added(model.getCapabilities(), new jacob.Capability(), "trading");
+            capability.addGoal(Added(model.getGoals(), new jacob.Goal(), "sell"));
+            capability.addPlan(Added(model.getPlans(), new jacob.Plan(), "auction"));
+            capability.addMessage(Added(model.getMessages(), new jacob.Message(), "bid"));
+
+            var again = (jacob.Capability)Named(Reloaded(project).getCapabilities(), "trading");
+
+            Assert.Equal("sell|", Names(again.getGoals()));
+            Assert.Equal("auction|", Names(again.getPlans()));
+            Assert.Equal("bid|", Names(again.getMessages()));
+        }
+
     }
 }

@@ -151,9 +151,16 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			
 			Capability theCapability = (Capability) entity;
 			Element capabilityElement = new Element(CAPABILITY_ENTITY);
-			// Only the common entity attributes are written; none of the references read in
-			// toEntity are emitted.
 			setEntityAttributes(capabilityElement, theCapability);
+			// Each link is written as a reference whose text is the kind toEntity compares, with the name flag false.
+			setEntityReferences(capabilityElement, theCapability.getGoals(), XMLProcessor.GOAL_ENTITY, GOAL_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getProtocols(), XMLProcessor.PROTOCOL_ENTITY, PROTOCOL_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getActions(), XMLProcessor.ACTION_ENTITY, ACTION_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getPercepts(), XMLProcessor.PERCEPT_ENTITY, PERCEPT_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getCapabilities(), XMLProcessor.CAPABILITY_ENTITY, INCLUDED_CAPABILITIES_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getPlans(), XMLProcessor.PLAN_ENTITY, INCLUDED_PLANS_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getMessages(), XMLProcessor.MESSAGE_ENTITY, MESSAGE_ENTITY_REFERENCE, false);
+			setEntityReferences(capabilityElement, theCapability.getData(), XMLProcessor.DATA_ENTITY, DATA_ENTITY_REFERENCE, false);
 			return capabilityElement;
 		}
 	}
