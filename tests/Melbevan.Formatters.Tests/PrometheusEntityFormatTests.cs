@@ -171,5 +171,29 @@ namespace Melbevan.Formatters.Tests
             Assert.Equal("bid|", Names(again.getMessages()));
         }
 
+        [Fact]
+        public void PerceptRespondingAgentsAreWrittenToTheEntityFile()
+        {
+            var project = new jacob.PrometheusProject();
+            var model = project.getModelData();
+            Added(model.getPercepts(), new jacob.Percept(), "price").addAgentsResponding(Added(model.getAgents(), new jacob.Agent(), "buyer"));
+            string file = Path.Combine(Path.GetTempPath(), "melbevan-pdt-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var chooser = new PrometheusFileChooser(java.util.Locale.getDefault());
+                chooser.setSelectedFile(new java.io.File(file));
+                Assert.True(chooser.saveToSelected(project));
+                var doc = new System.Xml.XmlDocument();
+                doc.Load(file);
+                var reference = doc.SelectSingleNode("//Percept[@name='price']/agentsRespondingEntityReference");
+
+                Assert.Equal("buyer", reference?.Attributes["globalIdentifier"]?.Value);
+                Assert.Equal("Agent", reference?.InnerText);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -131,6 +131,7 @@ namespace es.quatavan.welvinia.melbevan.extras.pdt
 			setAttributeField(perceptElement, PROCESSING, thePercept.getProcessing());
 			setAttributeField(perceptElement, FREQUENCY, thePercept.getFrequency());
 			setAttributeField(perceptElement, SCOPE, thePercept.getScope());
+			setEntityReferences(perceptElement, thePercept.getAgentsResponding(), XMLProcessor.AGENT_ENTITY, AGENTS_RESPONDING_ENTITY_REFERENCE, false);
 			
 			return perceptElement;
 		}

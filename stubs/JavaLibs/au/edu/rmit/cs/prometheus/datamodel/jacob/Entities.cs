@@ -235,6 +235,7 @@ namespace au.edu.rmit.cs.prometheus.datamodel.jacob
         public virtual string getSource() => source;
         public virtual void setSource(string v) { source = v; }
         public virtual void addAgentsResponding(Agent e) => agentsResponding.add(e);
+        public virtual BaseList getAgentsResponding() => agentsResponding;
     }
 
     [System.Serializable]
