@@ -144,6 +144,22 @@ namespace Zalmetro.ConnectionServer.Tests
             Assert.StartsWith("<EnterAgentPlatformEvent><agent>bob</agent><platform>UrukPlatform</platform>", received.Result);
         }
 
+        [Fact]
+        public void SceneStateReportedByAnInProcessEventBecomesTheScenesCurrentState()
+        {
+            CausalConnectionServer.Init("localhost", FreePort(), new[] { Sample.Load() }, "UrukPlatform", "UrukFederation", null, null);
+            CausalConnectionServer.EiStates["Uruk"] = new ElectronicInstitutionState(CausalConnectionServer.Eis[0]);
+            var ps = new ameli.content.ConversationAttribute(-1, "UrukPS", "UrukPS");
+            var scene = new ameli.content.ConversationAttribute(0, "InitRoles", "InitRolesProtocol", ps);
+            AmeliEvents.AmeliEventFactory.Create(new ameli.monitors.events.StartedSceneEvent(1, "UrukPlatform", "UrukFederation", "Uruk", ps, scene, "START")).Play();
+
+            var current = AmeliEvents.AmeliEventFactory.Create(new ameli.dummy.events.CurrentSceneStateEvent("UrukPlatform", "UrukFederation", "Uruk", ps, scene, "W0"));
+
+            Assert.True(current.Play());
+            Assert.Equal("W0", current.Subject);
+            Assert.Equal("W0", CausalConnectionServer.EiStates["Uruk"].GetSceneStates("InitRoles").Single().CurrentState.Name);
+        }
+
         public class Callback : MarshalByRefObject, IAgentCallback
         {
             public readonly List<string> Messages = new List<string>();

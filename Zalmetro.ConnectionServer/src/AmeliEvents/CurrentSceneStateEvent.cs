@@ -24,18 +24,21 @@ namespace Zalmetro.ConnectionServer.AmeliEvents
             : base(evt)
         {
             var ev = (java.events.SceneStateEvent)evt;
+            Subject = ev.getState();
         }
 
         #endregion
 
         /// <summary>
-        /// The XML message is read here even for events built from monitor objects, so
-        /// MessageExternal must be available in both forms.
+        /// The scene's conversation is read from the XML message, or from the monitor event when
+        /// the event was built from one.
         /// </summary>
         public override bool Play()
         {
             // Setting initial scene state
-            var caState = new ConversationAttribute(MessageExternal.SelectSingleNode("/CurrentSceneStateEvent/ConversationAttribute"));
+            var caState = MessageExternal != null
+                ? new ConversationAttribute(MessageExternal.SelectSingleNode("/CurrentSceneStateEvent/ConversationAttribute"))
+                : new ConversationAttribute(((java.events.SceneStateEvent)MessageInternal).getConversation());
 
             var eiState = CausalConnectionServer.EiStates[Institution];
             var sceneState = eiState.GetSceneState(caState);
