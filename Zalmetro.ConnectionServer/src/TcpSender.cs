@@ -156,6 +156,9 @@ namespace Zalmetro.ConnectionServer {
                 bool correct = true;
 
                 var responses = Send(content, BlockEnd);
+                // Whether the replies came, timed out or the write failed, later sends are not
+                // tracked against this message.
+                _currentMessage = null;
 
                 if (responses == null)
                     return false;

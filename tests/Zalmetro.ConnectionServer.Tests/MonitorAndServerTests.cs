@@ -160,6 +160,42 @@ namespace Zalmetro.ConnectionServer.Tests
             Assert.Equal("W0", CausalConnectionServer.EiStates["Uruk"].GetSceneStates("InitRoles").Single().CurrentState.Name);
         }
 
+        [Fact]
+        public void PlainSendAfterAnUnansweredRequestGetsItsOwnReply()
+        {
+            // the runtime's agent port: leaves the first request unanswered, answers the second at once
+            var runtime = new TcpListener(IPAddress.Loopback, 0);
+            runtime.Start();
+            var served = Task.Run(() =>
+            {
+                using (var client = runtime.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    var text = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (text.ToString().Split((char)23).Length < 3)
+                        text.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                    var reply = Encoding.ASCII.GetBytes("<Pong/>" + (char)23);
+                    stream.Write(reply, 0, reply.Length);
+                    stream.ReadByte(); // until the sender closes
+                }
+            });
+            var sender = new TcpSender("bob", "127.0.0.1", ((IPEndPoint)runtime.LocalEndpoint).Port);
+            try
+            {
+                Assert.False(sender.Send(new EnterPlatformMessage { Agent = "bob", Platform = "UrukPlatform" }));
+
+                var watch = Stopwatch.StartNew();
+                Assert.Equal(new[] { "<Pong/>" }, sender.SendSync("<Ping/>"));
+                Assert.True(watch.ElapsedMilliseconds < 5000, "waited for the reply timeout");
+            }
+            finally
+            {
+                sender.Stop();
+                runtime.Stop();
+            }
+        }
+
         public class Callback : MarshalByRefObject, IAgentCallback
         {
             public readonly List<string> Messages = new List<string>();
