@@ -82,6 +82,22 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void BotToldToFlyFliesToTheAvatarWhoAsked()
+        {
+            var ann = NewBot("Sky", "Caller", "Maze", new Vector3(10, 10, 0));
+            var bob = NewBot("Sky", "Flyer", "Maze", new Vector3(24, 10, 0));
+            bob.Navigation = new NavigationSimple(bob);
+            ann.Login();
+            bob.Login();
+            ann.ChatNormal("/Fly", 0);
+            Assert.True(WaitFor(() => Math.Abs(bob.Client.Self.RelativePosition.X - 10) < 1.5f));
+            Assert.Contains("Fly", SimulatedGrid.Actions(bob.Client.Self.AgentID));
+            Assert.DoesNotContain("StopFly", SimulatedGrid.Actions(bob.Client.Self.AgentID));
+            bob.Logout();
+            ann.Logout();
+        }
+
+        [Fact]
         public void AnotherAvatarsObjectIsRefusedDebitAndTakeControlsButGetsTheRest()
         {
             var bot = NewBot("Asked", "ForMoney");

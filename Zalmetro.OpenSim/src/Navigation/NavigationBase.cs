@@ -528,8 +528,8 @@ namespace Zalmetro.OpenSim.Navigation
 
         public bool ApproachFly(Vector3 inPos, float inDistance)
         {
-            // Passing false turns flying off before walking the approach.
-            Client.Self.Fly(false);
+            // Passing true turns flying on before the approach.
+            Client.Self.Fly(true);
             return ApproachSynchronized(inPos, inDistance);
         }
 
