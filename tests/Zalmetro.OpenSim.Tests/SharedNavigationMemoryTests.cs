@@ -27,5 +27,19 @@ namespace Zalmetro.OpenSim.Tests
                 building.Join();
             }
         }
+
+        /// <summary>
+        /// A parcel set after the obstacles were first asked for closes its edge in the next grid.
+        /// </summary>
+        [Fact]
+        public void ParcelSetAfterTheObstaclesWereAskedForClosesItsEdge()
+        {
+            var memory = new NavigationMemory();
+            memory.GetObstacles();
+            memory.SetParcel(new Parcel(0) { AABBMin = new Vector3(0, 0, 0), AABBMax = new Vector3(32, 32, 0), Area = 1024 });
+            var cells = memory.GetObstacles();
+            Assert.Equal(0, cells[0, 20]);
+            Assert.Equal(1, cells[10, 20]);
+        }
     }
 }

@@ -90,6 +90,8 @@ namespace Zalmetro.OpenSim.Navigation
             SetMinCoordinate(minCoordinate);
             SetMaxCoordinate(maxCoordinate);            
             DrawParcelBoundry();
+            // Drops the cached grid so the next GetObstacles has the new bounds and boundary.
+            mObstacles = null;
         }
 
         /// <summary>
