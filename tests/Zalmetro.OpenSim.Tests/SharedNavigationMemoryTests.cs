@@ -2,6 +2,7 @@ using System.Threading;
 using OpenMetaverse;
 using Xunit;
 using Zalmetro.OpenSim.Navigation;
+using Zalmetro.OpenSim.Utils;
 
 namespace Zalmetro.OpenSim.Tests
 {
@@ -40,6 +41,28 @@ namespace Zalmetro.OpenSim.Tests
             var cells = memory.GetObstacles();
             Assert.Equal(0, cells[0, 20]);
             Assert.Equal(1, cells[10, 20]);
+        }
+
+        /// <summary>
+        /// A removed obstacle stays removed when another obstacle is added later.
+        /// </summary>
+        [Fact]
+        public void RemovedObstacleStaysFreeAfterAnotherIsAdded()
+        {
+            var memory = new NavigationMemory();
+            memory.SetParcel(new Parcel(0) { AABBMin = new Vector3(0, 0, 0), AABBMax = new Vector3(64, 64, 0), Area = 4096 });
+            var box = new Primitive { ID = UUID.Random(), Position = new Vector3(20, 20, 21), Scale = new Vector3(4, 4, 2), Rotation = Quaternion.Identity };
+            var bounds = new PrimBounds(box, null);
+            memory.AddObstacle(box, null, bounds);
+            Assert.Equal(0, memory.GetObstacles()[20, 20]);
+
+            memory.RemoveObstacle(bounds);
+            Assert.Equal(1, memory.GetObstacles()[20, 20]);
+            var post = new Primitive { ID = UUID.Random(), Position = new Vector3(40, 40, 21), Scale = new Vector3(2, 2, 2), Rotation = Quaternion.Identity };
+            memory.AddObstacle(post, null, new PrimBounds(post, null));
+            Assert.Equal(1, memory.GetObstacles()[20, 20]);
+            Assert.Equal(0, memory.GetObstacles()[40, 40]);
+            Assert.DoesNotContain(memory.MemoryItems, item => item.Bounds == bounds);
         }
     }
 }

@@ -226,17 +226,19 @@ namespace Zalmetro.OpenSim.Navigation
             {
                 try
                 {
+                    MemoryItems.RemoveAll(item => item.Bounds == inBounds);
                     for (int i = minX; i <= maxX; i++) {
                         for (int j = minY; j <= maxY; j++) {
-                            // 1 matches the value GetObstacles writes for cells with no drawn
-                            // pixel.
-                            mObstacles[i, j] = 1;
+                            // A transparent pixel reads as free in GetObstacles.
+                            m_obstaclesMap.SetPixel(i, j, Color.Transparent);
                         }
                     }
                 }
                 catch
                 {
                 }
+                // Drops the cached grid so the next GetObstacles is rebuilt without this obstacle.
+                mObstacles = null;
             }
         }
 
