@@ -106,8 +106,8 @@ namespace Zalmetro.OpenSim.Navigation
             bool hasCollided = SimpleMoveCollisionHeuristic(oldPos);
             if (hasCollided)
             {
-                // The flag is only ever set, never cleared here, so ApproachSynchronized with
-                // stop-on-collision will see it after any earlier blocked step.
+                // The flag is cleared when ApproachSynchronized starts, so stop-on-collision
+                // sees only steps blocked during that approach.
                 _isCollision = true;
             }
 
@@ -468,6 +468,8 @@ namespace Zalmetro.OpenSim.Navigation
         {
             DateTime startTime = DateTime.Now;
             Vector3 lastPosition = Position;
+            // A step blocked before this approach must not stop it.
+            _isCollision = false;
 
             new SynchronizationManager(() =>
             {
