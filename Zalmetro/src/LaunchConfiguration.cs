@@ -111,10 +111,20 @@ namespace Zalmetro
         /// </summary>
         public void Save()
         {
-            // The file under the last saved name is deleted before writing. For example, renaming
-            // "A" to "B" removes A.xml and writes B.xml, so no stale copy is left. With an
-            // unchanged name the same file is deleted and rewritten.
+            // The new file is written first; only then is the file under the last saved name
+            // deleted and the new one put in place. For example, renaming "A" to "B" removes A.xml
+            // and writes B.xml, so no stale copy is left; a failed write keeps the saved file.
             var directory = ZalmetroProject.ActiveProject.GetProjectDirectory(ZalmetroProject.ProjectDirectory.Config);
+
+            var fileName = Path.Combine(directory.FullName, Name + ".xml");
+            using (var file = new StreamWriter(fileName + ".new"))
+            {
+                // Serializes every public property except those marked XmlIgnore, including the
+                // Agents list with their ids and roles.
+                var serializer = new System.Xml.Serialization.XmlSerializer(typeof(LaunchConfiguration));
+                serializer.Serialize(file, this);
+                file.Close();
+            }
 
             // delete the file saved under the original name
             if (!string.IsNullOrEmpty(_originalName))
@@ -124,15 +134,8 @@ namespace Zalmetro
                     File.Delete(originalFile);
             }
 
-            var fileName = Path.Combine(directory.FullName, Name + ".xml");
-            using (var file = new StreamWriter(fileName))
-            {
-                // Serializes every public property except those marked XmlIgnore, including the
-                // Agents list with their ids and roles.
-                var serializer = new System.Xml.Serialization.XmlSerializer(typeof(LaunchConfiguration));
-                serializer.Serialize(file, this);
-                file.Close();
-            }
+            File.Copy(fileName + ".new", fileName, true);
+            File.Delete(fileName + ".new");
 
             // the changes have been saved.. reset the name
             _originalName = Name;

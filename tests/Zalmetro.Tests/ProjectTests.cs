@@ -104,6 +104,18 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void LaunchConfigurationRenamedToANameThatIsNoFileNameKeepsItsSavedFile()
+        {
+            var project = CreateSampleProject();
+            var config = project.ActiveLaunchConfiguration;
+            config.Name = "run 1/2";
+
+            Assert.ThrowsAny<IOException>(() => config.Save());
+
+            Assert.Equal("run", Assert.Single(ZalmetroProject.Load(project.FileName).LaunchConfigurations).Name);
+        }
+
+        [Fact]
         public void LaunchManagerStartsTheRuntimeUnderMonoWithThePlatformFile()
         {
             var project = CreateSampleProject();
