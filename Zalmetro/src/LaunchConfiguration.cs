@@ -189,7 +189,12 @@ namespace Zalmetro
 
             // Avatar rules apply only to servers whose type is not Evt; Evt launches need no
             // avatars.
-            var server = ZalmetroProject.ActiveProject.Servers.First(w => w.Name == ServerName);
+            var server = ZalmetroProject.ActiveProject.Servers.FirstOrDefault(w => w.Name == ServerName);
+            if (server == null)
+            {
+                Log.Warn("Launch server '{0}' not found!", ServerName);
+                return false;
+            }
             if (server.Type != ServerType.Evt)
             {
 

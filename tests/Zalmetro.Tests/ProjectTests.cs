@@ -116,6 +116,15 @@ namespace Zalmetro.Tests
         }
 
         [Fact]
+        public void LaunchConfigurationWhoseServerWasRemovedIsReportedInvalid()
+        {
+            var project = CreateSampleProject();
+            project.RemoveServer(project.Servers[0]);
+
+            Assert.False(project.ActiveLaunchConfiguration.Validate());
+        }
+
+        [Fact]
         public void LaunchManagerStartsTheRuntimeUnderMonoWithThePlatformFile()
         {
             var project = CreateSampleProject();
