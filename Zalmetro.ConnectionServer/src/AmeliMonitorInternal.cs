@@ -41,6 +41,7 @@ namespace Zalmetro.ConnectionServer
             // Background thread, so it does not keep the process alive after shutdown.
             _messageThread.IsBackground = true;
             _messageThread.Name = "MessageThread";
+            _runMessageQueue = true;
             _messageThread.Start();
 
             // 'Link' Ameli monitor with this one
@@ -77,10 +78,6 @@ namespace Zalmetro.ConnectionServer
         // Thread that processes messages in the message queue
         void MessageThread()
         {
-            // The flag is set on the worker thread itself, so a Stop issued before the thread
-            // starts running is overwritten and ignored.
-            _runMessageQueue = true;
-
             // Loop until the service stops => thread dies
             while (_runMessageQueue)
             {
@@ -168,6 +165,7 @@ namespace Zalmetro.ConnectionServer
 
             _messageThread = new Thread(MessageThread);
             _messageThread.Name = "MessageThread";
+            _runMessageQueue = true;
             _messageThread.Start();
         }
 
@@ -192,8 +190,6 @@ namespace Zalmetro.ConnectionServer
         // Thread that processes messages in the message queue
         void MessageThread()
         {
-            _runMessageQueue = true;
-
             // Loop until the service stops => thread dies
             while (_runMessageQueue)
             {

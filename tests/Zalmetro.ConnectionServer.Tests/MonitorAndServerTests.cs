@@ -107,6 +107,25 @@ namespace Zalmetro.ConnectionServer.Tests
         }
 
         [Fact]
+        public void InProcessMonitorStoppedRightAfterStartHandlesNoMoreEvents()
+        {
+            CausalConnectionServer.Init("localhost", FreePort(), new[] { Sample.Load() }, "UrukPlatform", "UrukFederation", null, null);
+            var monitors = new List<AmeliMonitorInternal>();
+            for (int i = 0; i < 20; i++)
+            {
+                CausalConnectionServer.StartInternalAmeliMonitor();
+                monitors.Add(CausalConnectionServer.AmeliMonitor);
+                CausalConnectionServer.StopInternalAmeliMonitor();
+            }
+
+            foreach (var monitor in monitors)
+                monitor.received(new ameli.monitors.events.StartedEInstitutionEvent(1, "UrukPlatform", "UrukFederation", "Uruk"));
+            Thread.Sleep(500);
+
+            Assert.False(CausalConnectionServer.EiStates.ContainsKey("Uruk"), "the stopped monitor's worker still runs");
+        }
+
+        [Fact]
         public void RequestGoesOutOnTheAgentPortAndItsRepliesAreAwaited()
         {
             // the runtime's agent port: reads one request (ended by char 23) and answers with two replies
