@@ -772,8 +772,8 @@ namespace Zalmetro.ConnectionServer
         public virtual EiAgent Clone()
         {
             EiAgent clone = new EiAgent();
-            // The clone's IsClone stays false and it gets no Id, so Save would write it like a
-            // normal agent.
+            // The clone is marked IsClone, so Save never writes it to disk; it gets no Id.
+            clone.IsClone = true;
             clone.Name = _name + "_Clone";
 
             foreach (EiAgentState state in States)

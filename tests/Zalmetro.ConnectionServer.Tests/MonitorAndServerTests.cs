@@ -244,6 +244,23 @@ namespace Zalmetro.ConnectionServer.Tests
             Assert.Equal("FisherMan", CausalConnectionServer.Agents["ann"].States.Single().Role.Name);
         }
 
+        [Fact]
+        public void ClonedAgentIsNotSavedToDisk()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                new EiAgent { Name = "ann" }.Clone().Save(dir);
+
+                Assert.Empty(Directory.GetFiles(dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>Runs the console exe on the input; with a runtime monitor connected to its port 2435 when asked.</summary>
         private static string RunConsole(string input, bool monitorConnected = false)
         {
