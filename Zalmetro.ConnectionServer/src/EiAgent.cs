@@ -20,7 +20,7 @@ namespace Zalmetro.ConnectionServer
     [Export(typeof(IAgent))]
     [ExportMetadata("Type", "Agent")]
     [ExportMetadata("Name", "EiAgent")]
-    public class EiAgent : INotifyPropertyChanged
+    public class EiAgent : IAgent, INotifyPropertyChanged
     {
         public string _foreignID;
         public string _foreignName;
@@ -137,6 +137,16 @@ namespace Zalmetro.ConnectionServer
             }
 
             return agent;
+        }
+
+        IAgent IAgent.GetInstance()
+        {
+            return GetInstance();
+        }
+
+        IAgent IAgent.GetInstance(string filePath)
+        {
+            return GetInstance(filePath);
         }
 
         public IEiAgentExtension GetExtension(string id)

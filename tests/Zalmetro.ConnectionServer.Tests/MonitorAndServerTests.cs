@@ -261,6 +261,17 @@ namespace Zalmetro.ConnectionServer.Tests
             }
         }
 
+        [Fact]
+        public void AgentExportIsComposedAsAnAgentPlugin()
+        {
+            var container = new System.ComponentModel.Composition.Hosting.CompositionContainer(
+                new System.ComponentModel.Composition.Hosting.AssemblyCatalog(typeof(EiAgent).Assembly));
+
+            var agent = container.GetExportedValue<Plugins.IAgent>();
+
+            Assert.IsType<EiAgent>(agent.GetInstance());
+        }
+
         /// <summary>Runs the console exe on the input; with a runtime monitor connected to its port 2435 when asked.</summary>
         private static string RunConsole(string input, bool monitorConnected = false)
         {
