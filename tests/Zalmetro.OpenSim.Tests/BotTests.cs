@@ -142,6 +142,17 @@ namespace Zalmetro.OpenSim.Tests
         }
 
         [Fact]
+        public void ApproachToAPointBetweenWholeMetresIsReportedAsReached()
+        {
+            var bot = NewBot("Half", "Metre", "Maze", new Vector3(10, 50, 0));
+            var nav = new NavigationSimple(bot);
+            bot.Navigation = nav;
+            bot.Login();
+            Assert.True(nav.SmartApproach(new Vector3(14.5f, 50.5f, 0), 0));
+            bot.Logout();
+        }
+
+        [Fact]
         public void BotInAParcelTooSmallToFleeInGivesUpFleeing()
         {
             SimulatedGrid.AddRegion("Box", 20, 15, new Parcel(0) { AABBMin = new Vector3(100, 100, 0), AABBMax = new Vector3(104, 104, 0), Area = 16 });

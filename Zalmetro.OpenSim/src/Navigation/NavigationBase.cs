@@ -520,8 +520,9 @@ namespace Zalmetro.OpenSim.Navigation
             Client.Self.Movement.AtPos = false;
 
             // The final result uses full 3D distance, unlike the loop check, so a height
-            // difference can make it fail.
-            if (Vector3.Distance(inPos, Position) <= inDistance)
+            // difference can make it fail; it is truncated like the loop check, since the target
+            // was truncated to whole metres.
+            if ((int)Vector3.Distance(inPos, Position) <= inDistance)
             {
                 return true;
             }
