@@ -64,5 +64,21 @@ namespace Zalmetro.OpenSim.Tests
             Assert.Equal(0, memory.GetObstacles()[40, 40]);
             Assert.DoesNotContain(memory.MemoryItems, item => item.Bounds == bounds);
         }
+
+        /// <summary>
+        /// An obstacle reaching past the low edge of the map is cleared where it was drawn.
+        /// </summary>
+        [Fact]
+        public void RemovedObstacleReachingPastTheMapEdgeIsFreed()
+        {
+            var memory = new NavigationMemory();
+            memory.SetParcel(new Parcel(0) { AABBMin = new Vector3(0, 0, 0), AABBMax = new Vector3(64, 64, 0), Area = 4096 });
+            var box = new Primitive { ID = UUID.Random(), Position = new Vector3(1, 20, 21), Scale = new Vector3(4, 4, 2), Rotation = Quaternion.Identity };
+            var bounds = new PrimBounds(box, null);
+            memory.AddObstacle(box, null, bounds);
+            Assert.Equal(0, memory.GetObstacles()[2, 20]);
+            memory.RemoveObstacle(bounds);
+            Assert.Equal(1, memory.GetObstacles()[2, 20]);
+        }
     }
 }

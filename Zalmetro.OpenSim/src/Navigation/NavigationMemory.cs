@@ -216,11 +216,12 @@ namespace Zalmetro.OpenSim.Navigation
             Point minCorner = Pos2Point(inBounds.GetBoundsMin());
 
             // Ordering the corners keeps the loops running when rotation makes the min corner come
-            // out larger than the max corner.
-            int minX = Math.Min(minCorner.X, maxCorner.X);
-            int maxX = Math.Max(minCorner.X, maxCorner.X);
-            int minY = Math.Min(minCorner.Y, maxCorner.Y);
-            int maxY = Math.Max(minCorner.Y, maxCorner.Y);
+            // out larger than the max corner. Keeping them inside the bitmap clears the part that
+            // AddObstacle drew when the bounds reach past it.
+            int minX = Math.Max(Math.Min(minCorner.X, maxCorner.X), 0);
+            int maxX = Math.Min(Math.Max(minCorner.X, maxCorner.X), kMemoryUpperBound - 1);
+            int minY = Math.Max(Math.Min(minCorner.Y, maxCorner.Y), 0);
+            int maxY = Math.Min(Math.Max(minCorner.Y, maxCorner.Y), kMemoryUpperBound - 1);
 
             lock (m_obstaclesMap)
             {
