@@ -80,5 +80,20 @@ namespace Zalmetro.OpenSim.Tests
             memory.RemoveObstacle(bounds);
             Assert.Equal(1, memory.GetObstacles()[2, 20]);
         }
+
+        /// <summary>
+        /// In a parcel that does not start at the region corner, an obstacle blocks the cell it
+        /// stands on, counted from the parcel's corner.
+        /// </summary>
+        [Fact]
+        public void ObstacleInAParcelAwayFromTheRegionCornerBlocksItsOwnCell()
+        {
+            var memory = new NavigationMemory();
+            memory.SetParcel(new Parcel(0) { AABBMin = new Vector3(32, 32, 0), AABBMax = new Vector3(96, 96, 0), Area = 4096 });
+            var box = new Primitive { ID = UUID.Random(), Position = new Vector3(40, 40, 21), Scale = new Vector3(2, 2, 2), Rotation = Quaternion.Identity };
+            memory.AddObstacle(box, null, new PrimBounds(box, null));
+            Assert.Equal(0, memory.GetObstacles()[8, 8]);
+            Assert.Equal(1, memory.GetObstacles()[40, 40]);
+        }
     }
 }

@@ -160,9 +160,10 @@ namespace Zalmetro.OpenSim.Navigation
                     
                     System.Drawing.Point[] points = new System.Drawing.Point[inBounds.Bounds2D.Length];
 
+                    // Map points are relative to min, as in Pos2Point.
                     for (int i = 0; i < inBounds.Bounds2D.Length; i++)
                     {
-                        points[i] = new System.Drawing.Point((int)inBounds.Bounds2D[i].X, (int)inBounds.Bounds2D[i].Y);
+                        points[i] = new System.Drawing.Point((int)inBounds.Bounds2D[i].X - min.X, (int)inBounds.Bounds2D[i].Y - min.Y);
                     }
 
                     // Filling after the outline makes the polygon's edge and interior both opaque.
