@@ -49,8 +49,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 					}
 					
 					// exitedScene and stayedAndGoneScene both set this flag, so one check covers
-					// both paths.
-					if (!action.hasExitedScene())
+					// both paths; their failures set finished instead.
+					if (!action.hasExitedScene() && !action.isFinished())
 					{
 						waitAction(action);
 					}
@@ -85,9 +85,8 @@ namespace es.quatavan.welvinia.melbevan.abuilder.layers.eimodel.controller
 				System.String transition = action.getTransition();
 				scene.moveToTransition(transition);
 				
-				// moveToTransitionFailed only sets finished, not this flag, so a failure reaches
-				// this point only if a notify wakes the wait.
-				if (!action.hasMovedToTransition())
+				// moveToTransitionFailed only sets finished, not this flag, so both are checked.
+				if (!action.hasMovedToTransition() && !action.isFinished())
 				{
 					waitAction(action);
 				}
