@@ -29,5 +29,7 @@ namespace es.quatavan.welvinia.melbevan.ameli.onpastry
 		long getTime();
 
 		void informMonitors(global::es.quatavan.welvinia.melbevan.ameli.monitors.MonitorEvent me);
+
+		void deliver(object message);
 	}
 }
