@@ -334,14 +334,16 @@ namespace Zalmetro.Genetics
     private void Mutation(List<string> mutationGroups, float geneMutationPercentage)
     {
       var mutationCount = 0;
+      // Only genes whose category is in mutationGroups may mutate; null or empty leaves all genes.
+      var genes = Genes.Where(w => mutationGroups == null || mutationGroups.Count == 0 || mutationGroups.Contains(w.Category)).ToList();
       // 10 percent of 25 genes gives 2 mutations; the cast truncates, so small lists may get none.
-      mutationCount = (int)(Genes.Count * (geneMutationPercentage / 100.0f));
+      mutationCount = (int)(genes.Count * (geneMutationPercentage / 100.0f));
       var r = new Random();
       for (int i = 0; i < mutationCount; i++)
       {
         Thread.Sleep(2);
-        int geneIdx = r.Next(Genes.Count);
-        var gene = Genes[geneIdx];
+        int geneIdx = r.Next(genes.Count);
+        var gene = genes[geneIdx];
         // Picks a new value in steps of 0.001 from MinValue up to just below MaxValue.
         gene.Value = gene.MinValue + r.Next((int)((gene.MaxValue - gene.MinValue) * 1000.0f)) / 1000.0f;
       }

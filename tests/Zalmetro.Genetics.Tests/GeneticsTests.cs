@@ -74,6 +74,16 @@ namespace Zalmetro.Genetics.Tests
         }
 
         [Fact]
+        public void MutatesOnlyGenesOfTheGivenGroups()
+        {
+            var child = new Chromosome { Father = Parent(0.8f), Mother = Parent(0.8f) };
+
+            Assert.True(child.Generate(Chromosome.CrossoverType.CloneFather, Sex.Male, 0.5f, new List<string> { "hair" }, 100, false));
+
+            Assert.All(child.Genes.Where(g => g.Id != 80 && g.Category != "hair"), g => Assert.Equal(0.8f, g.Value));
+        }
+
+        [Fact]
         public void RandomizesOutfitsFromTheCatalogueByGenderAndLeastUse()
         {
             var catalogue = new Appearance();
