@@ -102,6 +102,39 @@ namespace Zalmetro.Tests
             Assert.Equal(new[] { "Properties" }, changed);
         }
 
+        /// <summary>Reaches only the given object; the agent stands at (0, 0).</summary>
+        private class OneObjectFinder : ActivityFinderBase
+        {
+            public WorldObject Reachable;
+            protected override Point3d CurrentPosition { get; set; } = new Point3d();
+            public override void Pause() { }
+            public override void Resume() { }
+            public override void Stop() { }
+            public override WorldObjectActivity MoveTo(EiAgentState state, WorldObject worldObject, string activity, CancellationToken cancelation)
+            {
+                return worldObject == Reachable ? worldObject.Activities[0] : null;
+            }
+        }
+
+        [Fact]
+        public void KnownLocationThatCannotBeReachedIsForgottenAndTheOtherKept()
+        {
+            var environment = new Zalmetro.Environment();
+            foreach (var x in new[] { 10, 2 })
+            {
+                var well = new WorldObject { Id = "well" + x };
+                well.Activities.Add(new WorldObjectActivity { Activity = "fish" });
+                environment.VwObjects.Add(well);
+                environment.EnvObjects.Add(new EnvironmentObject { Id = well.Id, Boundaries = new List<Point3d> { new Point3d(x, x, 0), new Point3d(x + 2, x + 2, 0) } });
+            }
+            var finder = new OneObjectFinder { Environment = environment, Reachable = environment.VwObjects[0] };
+            var state = new ViAgentState(null) { Agent = new ViAgent { Name = "bob" }, Culture = new Culture() };
+
+            // the nearer well fails and is forgotten; the farther one is reached and still known
+            Assert.NotNull(finder.FindActivity(state, "fish", CancellationToken.None));
+            Assert.Same(finder.Reachable, Assert.Single(state.Culture.GetLocation("fish")).Value);
+        }
+
         [Fact]
         public void PlanFindsTheObjectOfTheActivityAndSaysTheMessageWithItsArguments()
         {

@@ -148,7 +148,7 @@ namespace Zalmetro.ViAgents
                 if (activity == null && !cancellation.IsCancellationRequested)
                 {
                     Log.Warn("Known location of the Scene '{0} at '{1}' does not exist anymore, repeating search", activityName, foundLocation);
-                    state.Culture.RemoveLocation(activityName, foundLocation);
+                    state.Culture.RemoveLocation(activityName, nearestObject);
                     if (!cancellation.IsCancellationRequested)
                     {
                         return this.FindActivity(state, activityName, cancellation);

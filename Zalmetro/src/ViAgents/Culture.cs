@@ -103,11 +103,13 @@ namespace Zalmetro.ViAgents {
             return true;
         }
 
-        public void RemoveLocation(string name, Point3d position) {
+        public void RemoveLocation(string name, WorldObject worldObject) {
             ObservableCollection<CultureNode> collection = GetNodes( Locations, name );
-            // First throws if no child has this name; the position argument plays no part in the
-            // match.
-            collection.Remove( collection.First( w => w.Name == name ) );
+            // Removes only the node holding this world object; an unknown id or object removes
+            // nothing.
+            if ( collection != null ) {
+                collection.Remove( collection.FirstOrDefault( w => w.Name == name && w.Value == worldObject ) );
+            }
         }
 
         #endregion
