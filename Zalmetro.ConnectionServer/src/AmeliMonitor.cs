@@ -40,6 +40,7 @@ namespace Zalmetro.ConnectionServer
             // Messages are processed on this single thread in arrival order.
             _messageThread = new Thread(MessageThread);
             _messageThread.Name = "MessageThread";
+            _runMessageQueue = true;
             _messageThread.Start();
         }
         
@@ -68,8 +69,6 @@ namespace Zalmetro.ConnectionServer
 
         private void MessageThread()
         {
-            _runMessageQueue = true;
-            
                 // Drains the whole queue, then sleeps until EventReceived or Stop signals; an
                 // AutoResetEvent set while draining is kept, so a message enqueued between the
                 // empty check and WaitOne is not missed.
